@@ -1,0 +1,121 @@
+using System;
+using Atalasoft.Annotate;
+
+namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+{
+    /// <summary>
+    /// Referenced-image annotation carrying the shared added fields.
+    /// </summary>
+    [Serializable]
+    public class Image : ReferencedImageData, IAnnotationInterface
+    {
+        #region not_serializable_information
+        #region . . . Public . . .
+        private int zorder;
+        public int ZOrder
+        {
+            get
+            {
+                return zorder;
+            }
+            set
+            {
+                zorder = value;
+            }
+        }
+
+        public string Markedasdeleted
+        {
+            get
+            {
+                return markedasdeleted;
+            }
+            set
+            {
+                markedasdeleted = value;
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region . . . .  Private  . . . .
+        private string annotationId = "";
+        private string timestamp = "";
+        private string markedasdeleted = "false";
+        #endregion
+
+        #region . . . .  IAnnotationInterface Implementation  . . . .
+        public string AnnotationId
+        {
+            get
+            {
+                return annotationId;
+            }
+            set
+            {
+                annotationId = value;
+            }
+        }
+
+        public string Timestamp
+        {
+            get
+            {
+                return timestamp;
+            }
+            set
+            {
+                timestamp = value;
+            }
+        }
+
+        #endregion
+        public Image() : base() { }
+
+        /// <summary>
+        /// Copies nothing from the argument; the result has default values.
+        /// </summary>
+        public Image(Image img)
+        {
+        }
+
+        /// <summary>
+        /// zorder falls back to 0 if absent; the other added keys are required.
+        /// </summary>
+        public Image(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            annotationId = (string)info.GetValue("annotationId", typeof(string));
+            timestamp = (string)info.GetValue("timestamp", typeof(string));
+            markedasdeleted = (string)info.GetValue("markedasdeleted", typeof(string));
+            try
+            {
+                zorder = (int)info.GetValue("zorder", typeof(int));
+            }
+            catch
+            {
+                zorder = 0;
+            }
+        }
+
+        /// <summary>
+        /// Keys must match the serialization constructor; base image data is written last.
+        /// </summary>
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            info.AddValue("annotationId", annotationId, annotationId.GetType());
+            info.AddValue("timestamp", timestamp, timestamp.GetType());
+            info.AddValue("markedasdeleted", markedasdeleted, markedasdeleted.GetType());
+            info.AddValue("zorder", zorder, zorder.GetType());
+            base.GetObjectData(info, context);
+        }
+
+        public string getAnnotationTypeName()
+        {
+            return this.GetType().ToString();
+        }
+
+    }
+}

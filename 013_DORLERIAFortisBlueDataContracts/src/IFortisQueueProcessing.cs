@@ -1,0 +1,22 @@
+using System;
+using System.ServiceModel;
+
+using System.ServiceModel.MsmqIntegration;
+
+namespace DORLERIA.FortisBlue.DataContracts
+{
+   /// <summary>
+   /// ServiceKnownType lets the serializer turn the queued message body into a FortisQueueItem.
+   /// </summary>
+   [ServiceKnownType(typeof(FortisQueueItem))]
+   [ServiceContract]
+   public interface IFortisQueueProcessing
+   {
+      /// <summary>
+      /// With queued MSMQ integration the operation must be one-way, and Action "*" sends every
+      /// message here.
+      /// </summary>
+      [OperationContract(IsOneWay = true, Action = "*")]
+      void ProcessFortisItem(MsmqMessage<FortisQueueItem> msg);
+   }
+}

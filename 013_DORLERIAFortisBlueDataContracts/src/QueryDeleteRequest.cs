@@ -1,0 +1,29 @@
+using System;
+using System.ServiceModel;
+using System.Runtime.Serialization;
+
+namespace DORLERIA.FortisBlue.DataContracts
+{
+    /// <summary>
+    /// Identifies the saved query to delete by database id and query id.
+    /// </summary>
+    [DataContract]
+    public class QueryDeleteRequest : RequestBase
+    {
+        private Guid databaseId;
+        private Guid queryId;
+
+         [DataMember]
+        public Guid DatabaseId
+        {
+            get { return databaseId; }
+            set { databaseId = value; }
+        }
+        [DataMember]
+        public Guid QueryId
+        {
+            get { return queryId; }
+            set { queryId = value; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.Serialization;
+using DORLERIA;
+
+namespace DORLERIA.FortisBlue.DataContracts {
+
+    /// <summary>
+    /// Data contract for the Queue Error retry request.
+    /// </summary>
+    [DataContract]
+    public class QueueErrorRetryRequest : RequestBase
+    {
+        /// <summary>
+        /// Queue error ID
+        /// </summary>
+        Guid queueErrorID;
+
+        /// <summary>
+        /// Gets or sets the queue Error id.
+        /// </summary>
+        [DataMember]
+        public Guid QueueErrorID
+        {
+            // QueueErrorID defaults to Guid.Empty when the caller never sets it.
+            get { return queueErrorID; }
+            set { queueErrorID = value; }
+        }
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace ObjectAccessLayer
+{
+    /// <summary>
+    /// Has no members at present.
+    /// </summary>
+    public class QUERY
+    {
+    }
+}

@@ -1,0 +1,264 @@
+using System;
+using System.Windows.Forms;
+using FortisBlue.TaskUtility.WCFAdminService;
+using FortisBlue.TaskUtility.WCFService;
+using DORLERIA.Fortis;
+using DORLERIA.FortisBlue.Util;
+
+
+namespace FortisBlue.TaskUtility
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Application.Run shows the form, which raises Load. Load runs every requested job and
+            // then calls Application.Exit, so the process ends without any user input.
+            Application.Run(new formMain());
+        }
+    }
+
+    public partial class formMain : Form
+    {
+        /// <summary>
+        /// Each ID stays Guid.Empty unless its switch appears with a value that passes
+        /// StringUtils.IsGuid.
+        /// </summary>
+        private Guid taskID = System.Guid.Empty;
+        private Guid processID = System.Guid.Empty;
+        private Guid fullTextID = System.Guid.Empty;
+        private Guid processRuleID = System.Guid.Empty;
+        private Guid databaseID = System.Guid.Empty;
+        private WCFService.DocumentServiceClient svc;
+        private WCFAdminService.AdministrationServiceClient adminSvc;
+        private string userPassword = "";
+        private string userName = "";
+
+        public formMain()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Runs the whole job. Switches are read left to right and compared case-insensitively.
+        /// Each switch that runs something acts as soon as it is read, so several can be given and
+        /// they run in command-line order. The first exception stops every later switch. It is
+        /// logged, and the process still exits.
+        /// </summary>
+        private void formMain_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                // Element 0 is the executable path, which matches none of the switches.
+                string[] args = Environment.GetCommandLineArgs();
+                string sArg = "";
+
+                svc = new WCFService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
+                adminSvc = new WCFAdminService.AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
+
+                // Both services are called with this one account, and the stored password is
+                // decrypted before first use.
+                userName = ConfigurationManager.Item("processUserName");
+                userPassword = EncryptionHelper.Decrypt(ConfigurationManager.Item("processUserPassword"));
+
+                for (int i = 0; i < args.Length; i++)
+                {
+                    switch (args[i].ToUpper())
+                    {
+                        // This switch only stores its value; /PROCESSRULEID reads it when that
+                        // switch runs. So /DATABASEID must come first. With "/PROCESSRULEID x
+                        // /DATABASEID y", Guid.Empty is sent as the database.
+                        case "/DATABASEID":
+                            // The value is the next argument, and ++i consumes it so it is not
+                            // read again as a switch. A switch given last has no value and throws;
+                            // the catch below logs that.
+                            sArg = args[++i];
+                            // A value that fails IsGuid becomes Guid.Empty rather than an error.
+                            // Switches that run something still send that empty ID to the service.
+                            databaseID = StringUtils.IsGuid(sArg) ? new Guid(sArg) : Guid.Empty;
+                            break;
+
+                        case "/TASKID":
+                            sArg = args[++i];
+                            taskID = StringUtils.IsGuid(sArg) ? new Guid(sArg) : Guid.Empty;
+                            runImportTask(taskID);
+                            break;
+
+                        case "/PROCESSID":
+                            sArg = args[++i];
+                            processID = StringUtils.IsGuid(sArg) ? new Guid(sArg) : Guid.Empty;
+                            runProcess(processID);
+                            break;
+
+                        case "/FULLTEXTID":
+                            sArg = args[++i];
+                            fullTextID = StringUtils.IsGuid(sArg) ? new Guid(sArg) : Guid.Empty;
+                            runFullTextIndex(fullTextID);
+                            break;
+
+                        case "/PROCESSRULEID":
+                            sArg = args[++i];
+                            processRuleID = StringUtils.IsGuid(sArg) ? new Guid(sArg) : Guid.Empty;
+                            runProcessRule(databaseID, processRuleID);
+                            break;
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                LogManager.LogError(err);
+            }
+            finally
+            {
+                // Runs after success and after a logged failure alike, closing both proxies before
+                // the exit.
+                svc.Close();
+                adminSvc.Close();
+                Application.Exit();
+            }
+        }
+
+        /// <summary>
+        /// databaseID is whatever /DATABASEID set before this switch was read. It is Guid.Empty if
+        /// that switch was absent or came later.
+        /// </summary>
+        private void runProcessRule(Guid databaseID, Guid processRuleID)
+        {
+            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            userInfo.UserName = this.userName;
+            userInfo.Password = this.userPassword;
+            userInfo.ProductID = "Service Client";
+
+            WCFService.ProcessRuleRunRequest prrr = new WCFService.ProcessRuleRunRequest
+            {
+                UserInfo = userInfo,
+                DatabaseID = databaseID,
+                ProcessRuleID = processRuleID
+            };
+            svc.ProcessRuleRun(prrr);
+        }
+
+        private void runImportTask(Guid taskID)
+        {
+            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            userInfo.UserName = this.userName;
+            userInfo.Password = this.userPassword;
+            userInfo.ProductID = "Service Client";
+
+            WCFService.BatchImportTaskRunRequest bitrr = new WCFService.BatchImportTaskRunRequest();
+            bitrr.UserInfo = userInfo;
+            bitrr.BatchImportInfo = new WCFService.BatchImportInfo();
+            bitrr.BatchImportInfo.TaskID = taskID;
+
+            svc.BatchImportTaskRun(bitrr);
+        }
+
+        /// <summary>
+        /// WCFAdminService.UserInfo is a separate proxy type from WCFService.UserInfo, so the
+        /// credentials are copied into a new object.
+        /// </summary>
+        private void runFullTextIndex(Guid fullTextID)
+        {
+            WCFAdminService.UserInfo userInfo = new WCFAdminService.UserInfo();
+            userInfo.UserName = this.userName;
+            userInfo.Password = this.userPassword;
+            userInfo.ProductID = "Service Client";
+
+            WCFAdminService.FTReIndexTaskRunRequest ftritr = new WCFAdminService.FTReIndexTaskRunRequest();
+            ftritr.UserInfo = userInfo;
+            ftritr.IndexTaskID = fullTextID;
+
+            adminSvc.FullTextReIndex(ftritr);
+        }
+
+        /// <summary>
+        /// Looks for the process in the root inbox database first, then in every listed database,
+        /// and starts it wherever it is found and active. An inactive or unknown ID starts nothing
+        /// and raises no error.
+        /// </summary>
+        private void runProcess(Guid processID)
+        {
+            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            userInfo.UserName = this.userName;
+            userInfo.Password = this.userPassword;
+            userInfo.ProductID = "Service Client";
+
+            // First, find which database contains the processId
+            // Get the databases
+            WCFService.DatabaseGetListRequest dbGetListRequest = new WCFService.DatabaseGetListRequest();
+            dbGetListRequest.UserInfo = userInfo;
+            WCFService.DatabaseGetListRespond dbGetListResponse = svc.DatabaseGetList(dbGetListRequest);
+
+            // From here on, calls send the UserInfo the service returned, including any extension
+            // data it carried, instead of the one built above.
+            userInfo = dbGetListResponse.UserInfo;
+
+            // Get root inboxes
+            WCFService.InboxesGetListRequest rootInboxesGetListRequest = new WCFService.InboxesGetListRequest();
+            rootInboxesGetListRequest.UserInfo = userInfo;
+            WCFService.InboxesGetListResponse rootInboxesGetListResponse = svc.InboxGetList(rootInboxesGetListRequest);
+            // This DatabaseId from the inbox list is the first database searched, and it is also
+            // passed as the run's DatabaseID.
+            System.Guid rootInboxid = rootInboxesGetListResponse.DatabaseId;
+
+            // Get processes for the root inbox database
+            WCFService.ProcessGetListRequest processGetListRequest = new WCFService.ProcessGetListRequest();
+            processGetListRequest.UserInfo = userInfo;
+            processGetListRequest.DatabaseId = rootInboxid;
+            WCFService.ProcessGetListResponse processGetListResponse = svc.ProcessGetList(processGetListRequest);
+
+            foreach (WCFService.Process p in processGetListResponse.Processes)
+            {
+                if (p.ID == processID)
+                {
+                    if (p.ActiveProcess == true)
+                    {
+                        WCFService.ProcessRunRequest procRunRequest = new WCFService.ProcessRunRequest
+                        {
+                            UserInfo = userInfo,
+                            DatabaseID = rootInboxid,
+                            ProcessIDs = new System.Guid[] { p.ID }
+                        };
+
+                        svc.ProcessRun(procRunRequest);
+                    }
+                }
+            }
+
+            // Loop through databases
+            for (int i = 0; i < dbGetListResponse.Databases.Length; i++)
+            {
+                // Get processes for this database
+                WCFService.ProcessGetListRequest dbProcessGetListRequest = new WCFService.ProcessGetListRequest();
+                dbProcessGetListRequest.UserInfo = userInfo;
+                dbProcessGetListRequest.DatabaseId = dbGetListResponse.Databases[i].ID;
+                WCFService.ProcessGetListResponse dbProcessGetListResponse = svc.ProcessGetList(dbProcessGetListRequest);
+
+                foreach (WCFService.Process p in dbProcessGetListResponse.Processes)
+                {
+                    if (p.ID == processID)
+                    {
+                        if (p.ActiveProcess == true)
+                        {
+                            WCFService.ProcessRunRequest procRunRequest = new WCFService.ProcessRunRequest
+                            {
+                                UserInfo = userInfo,
+                                DatabaseID = dbGetListResponse.Databases[i].ID,
+                                ProcessIDs = new System.Guid[] { p.ID }
+                            };
+                            // Each request names exactly one process, so one process is started
+                            // per database that holds a match.
+                            svc.ProcessRun(procRunRequest);
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+/// <summary>
+/// Only the base result is returned.
+/// </summary>
+[DataContract]
+public class FormItAddStandaloneUserJSONResponse : CBaseResponse
+{
+}

@@ -1,0 +1,37 @@
+using System.Runtime.Serialization;
+
+/// <summary>
+/// Carries an array of a type from the service proxy, so that type must itself be serializable.
+/// </summary>
+[DataContract]
+public class FormItAdminCacheSettingsJSONResponse : CBaseResponse
+{
+
+    #region Private Members
+
+    private FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases;
+
+    #endregion
+
+    #region Public Properties
+
+    /// <summary>
+    /// This may be null or empty. Clients should handle both before iterating.
+    /// </summary>
+    [DataMember]
+    public FormItServiceProxy.FBDocumentService.DatabaseInfo[] Databases
+    {
+        get
+        {
+            return dbiDatabases;
+        }
+
+        set
+        {
+            dbiDatabases = value;
+        }
+    }
+
+    #endregion
+
+}

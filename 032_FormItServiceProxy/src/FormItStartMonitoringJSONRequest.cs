@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+/// <summary>
+/// Carries no members and no UserInfo.
+/// </summary>
+[DataContract]
+public class FormItStartMonitoringJSONRequest
+{
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+/// <summary>
+/// Takes no extra members. Only the base user details are sent.
+/// </summary>
+[DataContract]
+public class FormItUpgradeSettingsJSONRequest : CBaseAdministrationRequest
+{
+}

@@ -1,0 +1,9 @@
+namespace FortisBluePrinting
+{
+    using System;
+
+    public class ClientEventArgs : EventArgs
+    {
+        public object Object { get; set; }
+    }
+}

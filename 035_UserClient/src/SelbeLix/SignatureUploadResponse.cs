@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace SelbeLix
+{
+    [DataContract]
+    public class SignatureUploadResponse : UserClient.WCFService.RespondBase
+    {
+        private string newFileName = "";
+
+        public SignatureUploadResponse(){}
+
+        [DataMember]
+        public string NewFileName { get { return this.newFileName; } set { this.newFileName = value; } }
+
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace UserClient.WCFService {
+    using System.Runtime.Serialization;
+    
+    
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AnnotationsGetRequest", Namespace="http://schemas.datacontract.org/2004/07/DORLERIA.FortisBlue.DataContracts")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(UserClient.WCFService.AnnotationsInfoGetRequest))]
+    public class AnnotationsGetRequest : UserClient.WCFService.RenderPagesAndDataGetRequest {
+    }
+}

@@ -1,0 +1,11 @@
+namespace UserClient.WCFService {
+    using System.Runtime.Serialization;
+    
+    
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AuthenticateUserRequest", Namespace="http://schemas.datacontract.org/2004/07/DORLERIA.FortisBlue.DataContracts")]
+    public class AuthenticateUserRequest : UserClient.WCFService.RequestBase {
+    }
+}

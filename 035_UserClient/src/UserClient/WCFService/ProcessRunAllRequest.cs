@@ -1,0 +1,27 @@
+namespace UserClient.WCFService {
+    using System.Runtime.Serialization;
+    
+    
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ProcessRunAllRequest", Namespace="http://schemas.datacontract.org/2004/07/DORLERIA.FortisBlue.DataContracts")]
+    public class ProcessRunAllRequest : UserClient.WCFService.RequestBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.Guid DatabaseIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid DatabaseID {
+            get {
+                return this.DatabaseIDField;
+            }
+            set {
+                if ((this.DatabaseIDField.Equals(value) != true)) {
+                    this.DatabaseIDField = value;
+                    this.RaisePropertyChanged("DatabaseID");
+                }
+            }
+        }
+    }
+}
