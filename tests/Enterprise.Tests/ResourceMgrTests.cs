@@ -1,0 +1,37 @@
+using System.Globalization;
+using System.Threading;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    public class ResourceMgrTests
+    {
+        public ResourceMgrTests()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        }
+
+        [Fact]
+        public void ServerResourceMgrGivesTextsAndScript()
+        {
+            var rsMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
+
+            Assert.Equal("The user name or password is incorrect.", rsMgr.GetText("AuthenticationFailure"));
+            Assert.Equal("", rsMgr.GetText("NoSuchKey"));
+            Assert.Contains("Privirex.Resource.DefaultDateFormat='n/j/Y';", rsMgr.GetLocalizedText("NoSuchGroup"));
+            Assert.Empty(rsMgr.GetCategoryList("SysCategories"));
+        }
+
+        [Fact]
+        public void FormItResourceMgrGivesTexts()
+        {
+            Assert.Equal("Success", FormIt.ResourceMgr.ResourceMgr.GetInstance().GetText("FormItSvcSuccess"));
+        }
+
+        [Fact]
+        public void ResourceManagerGivesEmptyForUnknownKey()
+        {
+            Assert.Equal("", ResourceManager.ResourceMgr.GetInstance().GetText("NoSuchKey"));
+        }
+    }
+}
