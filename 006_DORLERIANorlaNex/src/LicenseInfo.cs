@@ -1,6 +1,6 @@
 using System;
 
-namespace DORLERIA.NorlaNex
+namespace DORLERIA.FortisBlue
 {
 	public class LicenseInfo
 	{

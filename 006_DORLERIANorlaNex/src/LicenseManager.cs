@@ -5,7 +5,7 @@ using System.IO;
 using DORLERIA.Fortis;
 
 
-namespace DORLERIA.NorlaNex
+namespace DORLERIA.FortisBlue
 {
 	public class LicenseManager
 	{

@@ -3,7 +3,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.IO;
 
-namespace DORLERIA.NorlaNex
+namespace DORLERIA.FortisBlue
 {
 	public class SymmetricEncryption
 	{

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.IO;
 using DORLERIA.Fortis;
+using DORLERIA.FortisBlue;
+using DORLERIA.FortisBlue.Util;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -47,6 +49,37 @@ namespace Enterprise.Tests
             // callers test the result against null before they use it
             Assert.Null(ConfigurationManager.Item(FortisConstants.CONFIG_SECTION_FORTIS_SETTINGS, "TaskUtilityPath"));
             Assert.Null(ConfigurationManager.Item("processUserName"));
+        }
+
+        [Fact]
+        public void EncryptionHelperReadsBackWhatItStored()
+        {
+            string stored = EncryptionHelper.Encrypt("Server=db;Password=s3cret");
+            Assert.NotEqual("Server=db;Password=s3cret", stored);
+            Assert.Equal("Server=db;Password=s3cret", EncryptionHelper.Decrypt(stored));
+            // an empty password in a fresh configuration stays empty
+            Assert.Equal("", EncryptionHelper.Decrypt(""));
+        }
+
+        [Fact]
+        public void AesEncryptionRefusesAWrongPassword()
+        {
+            string file = Path.Combine(TestPaths.NewFolder(), "page.tif");
+            File.WriteAllText(file, "page content");
+            string encrypted, decrypted;
+            Assert.True(AesEncryption.EncryptFile_Aes(file, out encrypted, "right"));
+            Assert.Equal(file + ".fbenc", encrypted);
+
+            Assert.False(AesEncryption.DecryptFile_Aes(encrypted, out decrypted, "wrong", true));
+            Assert.True(AesEncryption.DecryptFile_Aes(encrypted, out decrypted, "right", true));
+            Assert.Equal("page content", File.ReadAllText(decrypted));
+        }
+
+        [Fact]
+        public void LicenseManagerRefusesWithoutALicenceFile()
+        {
+            string missing = Path.Combine(TestPaths.NewFolder(), "FortisBlue.license");
+            Assert.Throws<FileNotFoundException>(() => LicenseManager.GetInstance(missing));
         }
     }
 }
