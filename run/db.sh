@@ -1,0 +1,42 @@
+#!/bin/bash
+# Starts a private PostgreSQL cluster (the stand-in for SQL Server) on 127.0.0.1 for a run and
+# loads the FortisBlue system database from 016_DORLERIA/Sql/SystemDatabase.sql.
+#   run/db.sh [run-folder]        start (run folder: argument, else FORTIS_RUN_DIR)
+#   run/db.sh stop [run-folder]   stop
+# Port: FORTIS_DB_PORT (default 55432). Database name: FORTIS_DB_NAME (default fortissystem).
+# Prints the Npgsql connection string on stdout; state and log stay under the run folder.
+set -e
+root=$(cd "$(dirname "$0")/.." && pwd)
+action=start
+if [ "$1" = stop ]; then action=stop; shift; fi
+dir=${1:-$FORTIS_RUN_DIR}
+port=${FORTIS_DB_PORT:-55432}
+name=${FORTIS_DB_NAME:-fortissystem}
+if [ -z "$dir" ]; then echo "usage: $0 [stop] <run-folder>  (or set FORTIS_RUN_DIR)" >&2; exit 2; fi
+case "$(cd "$(dirname "$dir")" 2>/dev/null && pwd)/" in "$root"/*) echo "$0: the run folder must be outside the source tree" >&2; exit 2;; esac
+
+bin=$(pg_config --bindir 2>/dev/null)
+[ -x "$bin/initdb" ] || bin=/usr/lib/postgresql/15/bin
+# initdb and pg_ctl refuse to run as root: run them as postgres, which owns the run folder.
+if [ "$(id -u)" = 0 ]; then as="runuser -u postgres --"; else as=""; fi
+mkdir -p "$dir"
+dir=$(cd "$dir" && pwd)
+[ "$(id -u)" = 0 ] && chown postgres "$dir"
+
+if [ $action = stop ]; then
+    $as "$bin/pg_ctl" -D "$dir/pgdata" -m fast stop >&2
+    exit 0
+fi
+
+if [ ! -f "$dir/pgdata/PG_VERSION" ]; then
+    $as "$bin/initdb" -D "$dir/pgdata" -A trust -U postgres >"$dir/initdb.log" 2>&1
+    fresh=1
+fi
+if ! $as "$bin/pg_ctl" -D "$dir/pgdata" status >/dev/null 2>&1; then
+    $as "$bin/pg_ctl" -D "$dir/pgdata" -w -o "-p $port -k $dir -c listen_addresses=127.0.0.1" -l "$dir/postgres.log" start >&2
+fi
+if [ -n "$fresh" ]; then
+    psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d postgres -c "CREATE DATABASE $name" >&2
+    psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" -f "$root/016_DORLERIA/Sql/SystemDatabase.sql" >&2
+fi
+echo "Host=127.0.0.1;Port=$port;Username=postgres;Database=$name"

@@ -1,0 +1,159 @@
+// Stand-in for Microsoft SQL Server: an AdoHelper provider that runs the SQL the code writes for
+// SQL Server on PostgreSQL, through Npgsql.
+using System;
+using System.Data;
+using System.Text;
+using System.Text.RegularExpressions;
+using Npgsql;
+
+namespace DORLERIA.Fortis.Data.DAL
+{
+	/// <summary>
+	/// The T-SQL the code sends is adapted here, in PrepareCommand, and nowhere else:
+	/// - [name] and "name" become lower-case quoted names. The schema's names are unquoted, which
+	///   PostgreSQL folds to lower case, so names match without regard to case, as in SQL Server.
+	/// - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n.
+	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
+	///   a function of the schema).
+	/// - A stored procedure call becomes SELECT * FROM procedure(name => @name, ...), and its output
+	///   parameters are read from the first row the function returns.
+	/// String literals are left as they are.
+	/// </summary>
+	public class PostgreSql : AdoHelper
+	{
+		static readonly Regex top = new Regex(@"^(\s*SELECT\s+(DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
+		static readonly Regex functions = new Regex(@"\bGETUTCDATE\s*\(\s*\)|\bGETDATE\s*\(\s*\)|\bISNULL\s*\(|\bDATEDIFF\s*\(\s*(\w+)\s*,", RegexOptions.IgnoreCase);
+
+		public override IDbConnection GetConnection(string connectionString)
+		{
+			return new NpgsqlConnection(connectionString);
+		}
+
+		public override IDataParameter GetParameter()
+		{
+			return new NpgsqlParameter();
+		}
+
+		protected override IDbDataAdapter GetDataAdapter()
+		{
+			return new NpgsqlDataAdapter();
+		}
+
+		protected override void PrepareCommand(IDbCommand command)
+		{
+			if (command.CommandType != CommandType.StoredProcedure)
+			{
+				command.CommandText = AdaptSql(command.CommandText);
+				return;
+			}
+			StringBuilder call = new StringBuilder("SELECT * FROM " + command.CommandText + "(");
+			string separator = "";
+			foreach (IDataParameter parameter in command.Parameters)
+			{
+				if (parameter.Direction == ParameterDirection.Input || parameter.Direction == ParameterDirection.InputOutput)
+				{
+					string name = parameter.ParameterName.TrimStart('@');
+					call.Append(separator).Append(name).Append(" => @").Append(name);
+					separator = ", ";
+				}
+			}
+			command.CommandText = call.Append(")").ToString();
+			command.CommandType = CommandType.Text;
+		}
+
+		protected override int ExecuteCommand(IDbCommand command)
+		{
+			bool hasOutput = false;
+			foreach (IDataParameter parameter in command.Parameters)
+			{
+				if (parameter.Direction != ParameterDirection.Input)
+					hasOutput = true;
+			}
+			if (!hasOutput)
+				return base.ExecuteCommand(command);
+
+			using (IDataReader reader = command.ExecuteReader())
+			{
+				if (reader.Read())
+				{
+					for (int i = 0; i < reader.FieldCount; i++)
+					{
+						foreach (IDataParameter parameter in command.Parameters)
+						{
+							if (parameter.Direction != ParameterDirection.Input
+								&& string.Equals(parameter.ParameterName.TrimStart('@'), reader.GetName(i), StringComparison.OrdinalIgnoreCase))
+								parameter.Value = reader.GetValue(i);
+						}
+					}
+				}
+				return reader.RecordsAffected;
+			}
+		}
+
+		/// <summary>
+		/// Rewrites a T-SQL statement as PostgreSQL runs it.
+		/// </summary>
+		public static string AdaptSql(string sql)
+		{
+			StringBuilder adapted = new StringBuilder(sql.Length);
+			int start = 0;
+			for (int i = 0; i < sql.Length; i++)
+			{
+				char c = sql[i];
+				if (c != '\'' && c != '"' && c != '[')
+					continue;
+				adapted.Append(adaptCode(sql.Substring(start, i - start)));
+				int end = closingQuote(sql, i, c == '[' ? ']' : c);
+				string quoted = sql.Substring(i + 1, end - i - 1);
+				if (c == '\'')
+					adapted.Append('\'').Append(quoted).Append('\'');
+				else
+					adapted.Append('"').Append((c == '[' ? quoted.Replace("\"", "\"\"") : quoted).ToLowerInvariant()).Append('"');
+				i = end;
+				start = end + 1;
+			}
+			if (start < sql.Length)
+				adapted.Append(adaptCode(sql.Substring(start)));
+
+			string result = adapted.ToString();
+			Match match = top.Match(result);
+			if (match.Success)
+				result = match.Groups[1].Value + result.Substring(match.Length).TrimEnd(' ', '\t', '\r', '\n', ';') + " LIMIT " + match.Groups[3].Value;
+			return result;
+		}
+
+		/// <summary>
+		/// Index of the quote that closes the one at start; a doubled quote stands for itself.
+		/// </summary>
+		private static int closingQuote(string sql, int start, char quote)
+		{
+			int end = start + 1;
+			while (end < sql.Length)
+			{
+				if (sql[end] == quote)
+				{
+					if (quote == ']' || end + 1 >= sql.Length || sql[end + 1] != quote)
+						return end;
+					end++;
+				}
+				end++;
+			}
+			return sql.Length;
+		}
+
+		private static string adaptCode(string code)
+		{
+			return functions.Replace(code, m =>
+			{
+				string name = m.Value.ToUpperInvariant();
+				if (name.StartsWith("GETUTCDATE"))
+					return "(now() AT TIME ZONE 'utc')";
+				if (name.StartsWith("GETDATE"))
+					return "LOCALTIMESTAMP";
+				if (name.StartsWith("ISNULL"))
+					return "COALESCE(";
+				return "datediff('" + m.Groups[1].Value.ToLowerInvariant() + "',";
+			});
+		}
+	}
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Data;
+using DORLERIA.Fortis.Data.DAL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    [Collection("Database")]
+    public class DataAccessTests
+    {
+        readonly string connectionString;
+        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+
+        public DataAccessTests(TestDatabase database)
+        {
+            connectionString = database.ConnectionString;
+        }
+
+        [Fact]
+        public void ParameterisedInsertIsReadBack()
+        {
+            string token = Guid.NewGuid().ToString();
+            Guid group = Guid.NewGuid();
+            IDataParameter[] insert = helper.GetParameter(5);
+            insert[0] = helper.GetParameter("@p0", token);
+            insert[1] = helper.GetParameter("@p1", "O'Neil");
+            insert[2] = helper.GetParameter("@p2", DateTime.UtcNow);
+            insert[3] = helper.GetParameter("@p3", 1200);
+            insert[4] = helper.GetParameter("@p4", group);
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBAuthentication] ([TokenID], [ProductID], [SessionID], [DomainUserName], [CreationDate], [LastActivity], [Expiration], [GroupID]) " +
+                "VALUES (@p0, 'Test', 's', @p1, @p2, @p2, @p3, @p4)", insert);
+
+            DataSet ds = new DataSet();
+            helper.FillDataset(connectionString, CommandType.Text,
+                "SELECT TOP 1 [DomainUserName], [GroupID] FROM [FTBAuthentication] WHERE [TokenID] = @p0 ORDER BY [TokenID]",
+                ds, new[] { "FTBAuthentication" }, helper.GetParameter("@p0", token));
+
+            DataRow row = ds.Tables["FTBAuthentication"].Rows[0];
+            Assert.Equal("O'Neil", row["DomainUserName"]);
+            Assert.Equal(group, row["GroupID"]);
+        }
+
+        [Fact]
+        public void TokenIsValidOnlyForItsSessionAndWhileActive()
+        {
+            string token = Guid.NewGuid().ToString();
+            helper.ExecuteNonQuery(connectionString, CommandType.StoredProcedure, "fsp_SetNewToken",
+                helper.GetParameter("@token", token), helper.GetParameter("@productid", "Test"),
+                helper.GetParameter("@sessionid", "s1"), helper.GetParameter("@username", "alice"),
+                helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
+
+            Assert.Equal(token, Evaluate(token, "s1", 1200));
+            Assert.Equal(DBNull.Value, Evaluate(token, "other session", 1200));
+
+            // Idle for longer than the inactivity timeout: the token is refused, and the
+            // statement CleanTokens sends lists it for deletion.
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "UPDATE [FTBAuthentication] SET [LastActivity] = @p0 WHERE [TokenID] = @p1",
+                helper.GetParameter("@p0", DateTime.UtcNow.AddSeconds(-1300)), helper.GetParameter("@p1", token));
+            Assert.Equal(DBNull.Value, Evaluate(token, "s1", 1200));
+            DataSet expired = helper.ExecuteDataset(connectionString, CommandType.Text,
+                "Select [TokenID], [ProductID],[SessionID],[DomainUserName] FROM [FTBAuthentication] WHERE (" +
+                "1200 <> 0 AND DATEDIFF(second,[LastActivity],GETUTCDATE()) > [Expiration]) OR (" +
+                "1440 <> 0 AND DATEDIFF(minute,[CreationDate],GETUTCDATE()) > 1440)");
+            Assert.Contains(expired.Tables[0].Select(), r => (string)r["TokenID"] == token);
+        }
+
+        object Evaluate(string token, string sessionid, int inactivity)
+        {
+            IDataParameter[] parameters = helper.GetParameter(7);
+            parameters[0] = helper.GetParameter("@token", token);
+            parameters[1] = helper.GetParameter("@productid", "Test");
+            parameters[2] = helper.GetParameter("@sessionid", sessionid);
+            parameters[3] = helper.GetParameter("@username", "alice");
+            parameters[4] = helper.GetParameter("@inactivity", inactivity);
+            parameters[5] = helper.GetParameter("@session", 1440);
+            parameters[6] = helper.GetParameter("@tokenID", DbType.String, 128, ParameterDirection.Output);
+            helper.ExecuteNonQuery(connectionString, CommandType.StoredProcedure, "fsp_EvaluateToken", parameters);
+            return parameters[6].Value;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The PostgreSQL system database for tests: the one named by FORTIS_DB_CONNECTION (which
+    /// .ci/run sets after run/db.sh), else a private cluster that run/db.sh starts under a temp
+    /// folder and that is stopped after the tests.
+    /// </summary>
+    public class TestDatabase : IDisposable
+    {
+        public string ConnectionString { get; private set; }
+        string runDir;
+
+        public TestDatabase()
+        {
+            ConnectionString = Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
+            if (!string.IsNullOrEmpty(ConnectionString))
+                return;
+            runDir = TestPaths.NewFolder();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            ConnectionString = DbScript("", port).Trim();
+        }
+
+        string DbScript(string action, int port)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "run", "db.sh")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            var start = new ProcessStartInfo("bash", $"\"{Path.Combine(root, "run", "db.sh")}\" {action} \"{runDir}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            start.EnvironmentVariables["FORTIS_DB_PORT"] = port.ToString();
+            using (var process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, "run/db.sh failed");
+                return output;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (runDir != null)
+                DbScript("stop", 0);
+        }
+    }
+
+    [CollectionDefinition("Database")]
+    public class DatabaseCollection : ICollectionFixture<TestDatabase>
+    {
+    }
+}
