@@ -1,7 +1,7 @@
 using System;
 using Atalasoft.Annotate;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Ellipse annotation extending the base ellipse with the shared added fields.

@@ -1,7 +1,7 @@
 using System;
 using Atalasoft.Annotate;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Freehand annotation with the shared id, timestamp, deleted flag and stacking order.

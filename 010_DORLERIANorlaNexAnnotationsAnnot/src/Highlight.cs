@@ -1,7 +1,7 @@
 using System;
 using Atalasoft.Annotate;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Highlight annotation built on rectangle data; only its type name sets it apart from

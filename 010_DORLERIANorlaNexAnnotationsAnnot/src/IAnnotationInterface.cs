@@ -1,4 +1,4 @@
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {   
     /// <summary>
     /// Shared contract for the annotation classes: id, timestamp, a string deleted flag, stacking
@@ -28,6 +28,15 @@ namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
         }
 
         int ZOrder
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Served by the annotation data's own Visible flag.
+        /// </summary>
+        bool Visible
         {
             get;
             set;

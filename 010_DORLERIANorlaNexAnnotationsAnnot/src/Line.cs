@@ -1,7 +1,7 @@
 using System;
 using Atalasoft.Annotate;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Serializable annotation that adds an id, timestamp, deleted flag and stacking order to the

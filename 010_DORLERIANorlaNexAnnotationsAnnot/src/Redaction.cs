@@ -1,7 +1,7 @@
 using System;
 using Atalasoft.Annotate;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Redaction annotation built on rectangle data with the shared added fields.

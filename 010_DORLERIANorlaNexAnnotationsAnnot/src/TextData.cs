@@ -2,7 +2,7 @@ using Atalasoft.Annotate;
 using System;
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.Annotations.AnnotationClasses
+namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
 {
     /// <summary>
     /// Text annotation carrying the same added fields as the other annotation classes, under the

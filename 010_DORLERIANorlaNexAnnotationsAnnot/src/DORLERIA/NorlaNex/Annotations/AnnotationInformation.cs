@@ -2,10 +2,10 @@ using System;
 using Atalasoft.Annotate;
 using Atalasoft.Annotate.Formatters;
 using System.IO;
-using DORLERIA.NorlaNex.Annotations.AnnotationClasses;
+using DORLERIA.FortisBlue.Annotations.AnnotationClasses;
 
 
-namespace DORLERIA.NorlaNex.Annotations
+namespace DORLERIA.FortisBlue.Annotations
 {
      /// <summary>
      /// Pairs deserialized annotation data with the rewritten XMP text when namespace conversion
@@ -58,7 +58,7 @@ namespace DORLERIA.NorlaNex.Annotations
                 deserializedObj = annotationFormatter.Deserialize(ms);
             }
 
-            if (deserializedObj == null) // If we are here it means we have PrivirexAnnotation Information. Need to replace its namespace as DORLERIA.NorlaNex.Annotations
+            if (deserializedObj == null) // If we are here it means we have PrivirexAnnotation Information. Need to replace its namespace as DORLERIA.FortisBlue.Annotations
             {
                 using (MemoryStream ms = new MemoryStream(serializedData))
                 {
@@ -68,8 +68,8 @@ namespace DORLERIA.NorlaNex.Annotations
                     string raw = objReader.ReadToEnd();
                     // The longer class namespace is replaced first; the second replace then
                     // catches the remaining bare namespace names.
-                    raw = raw.Replace("PrivirexAnnotations.AnnotationClasses", "DORLERIA.NorlaNex.Annotations.AnnotationClasses");
-                    annotationString = raw.Replace("PrivirexAnnotations", "DORLERIA.NorlaNex.Annotations");
+                    raw = raw.Replace("PrivirexAnnotations.AnnotationClasses", "DORLERIA.FortisBlue.Annotations.AnnotationClasses");
+                    annotationString = raw.Replace("PrivirexAnnotations", "DORLERIA.FortisBlue.Annotations");
 
                     // Rewritten text is written back with StreamWriter's default UTF-8 encoding
                     // before the second deserialization.
