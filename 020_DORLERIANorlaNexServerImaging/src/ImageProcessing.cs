@@ -10,7 +10,7 @@ using Atalasoft.Imaging.ImageProcessing.Transforms;
 using Atalasoft.Imaging.ImageProcessing.Document;
 using AtalasoftLicenser;
 
-namespace DORLERIA.NorlaNex.Server.Imaging
+namespace DORLERIA.FortisBlue.Server.Imaging
 {
     /// <summary>
     /// 
