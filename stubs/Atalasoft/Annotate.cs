@@ -48,15 +48,18 @@ namespace Atalasoft.Annotate
     public class AnnotationBrush : ISerializable
     {
         private Color _color;
+        private Color _hatchForeColor;
 
         public AnnotationBrush(Color color)
         {
             _color = color;
+            _hatchForeColor = color;
         }
 
         protected AnnotationBrush(SerializationInfo info, StreamingContext context)
         {
             _color = (Color)info.GetValue("Color", typeof(Color));
+            _hatchForeColor = (Color)info.GetValue("HatchForeColor", typeof(Color));
         }
 
         public Color Color
@@ -65,10 +68,62 @@ namespace Atalasoft.Annotate
             set { _color = value; }
         }
 
+        /// <summary>The colour that text drawn with the brush takes.</summary>
+        public Color HatchForeColor
+        {
+            get { return _hatchForeColor; }
+            set { _hatchForeColor = value; }
+        }
+
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Color", _color);
+            info.AddValue("HatchForeColor", _hatchForeColor);
         }
+    }
+
+    [Serializable]
+    public class AnnotationFont : ISerializable
+    {
+        private string _name;
+        private float _size;
+
+        public AnnotationFont(string name, float size)
+        {
+            _name = name;
+            _size = size;
+        }
+
+        protected AnnotationFont(SerializationInfo info, StreamingContext context)
+        {
+            _name = info.GetString("Name");
+            _size = info.GetSingle("Size");
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
+        /// <summary>Points.</summary>
+        public float Size
+        {
+            get { return _size; }
+            set { _size = value; }
+        }
+
+        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Name", _name);
+            info.AddValue("Size", _size);
+        }
+    }
+
+    public enum AnnotationUnit
+    {
+        Pixel,
+        Inch
     }
 
     /// <summary>Base of every annotation: where it sits, how big it is, and whether it shows.</summary>
@@ -79,6 +134,7 @@ namespace Atalasoft.Annotate
         private SizeF _size;
         private bool _visible = true;
         private string _name = "";
+        private bool _canRotate;
 
         protected AnnotationData() { }
 
@@ -88,6 +144,7 @@ namespace Atalasoft.Annotate
             _size = (SizeF)info.GetValue("Size", typeof(SizeF));
             _visible = info.GetBoolean("Visible");
             _name = info.GetString("Name");
+            _canRotate = info.GetBoolean("CanRotate");
         }
 
         public PointF Location
@@ -124,12 +181,19 @@ namespace Atalasoft.Annotate
             set { _name = value; }
         }
 
+        public bool CanRotate
+        {
+            get { return _canRotate; }
+            set { _canRotate = value; }
+        }
+
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Location", _location);
             info.AddValue("Size", _size);
             info.AddValue("Visible", _visible);
             info.AddValue("Name", _name);
+            info.AddValue("CanRotate", _canRotate);
         }
     }
 
@@ -226,16 +290,21 @@ namespace Atalasoft.Annotate
         protected EllipseData(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 
+    /// <summary>Shared by the annotations that show text: the text, its font and its brush.</summary>
     [Serializable]
-    public class TextData : RectangleBaseData
+    public abstract class TextBaseData : RectangleBaseData
     {
         private string _text = "";
+        private AnnotationFont _font = new AnnotationFont("Arial", 12);
+        private AnnotationBrush _fontBrush = new AnnotationBrush(Color.Black);
 
-        public TextData() { }
+        protected TextBaseData() { }
 
-        protected TextData(SerializationInfo info, StreamingContext context) : base(info, context)
+        protected TextBaseData(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             _text = info.GetString("Text");
+            _font = (AnnotationFont)info.GetValue("Font", typeof(AnnotationFont));
+            _fontBrush = (AnnotationBrush)info.GetValue("FontBrush", typeof(AnnotationBrush));
         }
 
         public string Text
@@ -244,36 +313,39 @@ namespace Atalasoft.Annotate
             set { _text = value; }
         }
 
+        public AnnotationFont Font
+        {
+            get { return _font; }
+            set { _font = value; }
+        }
+
+        public AnnotationBrush FontBrush
+        {
+            get { return _fontBrush; }
+            set { _fontBrush = value; }
+        }
+
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
             info.AddValue("Text", _text);
+            info.AddValue("Font", _font);
+            info.AddValue("FontBrush", _fontBrush);
         }
     }
 
     [Serializable]
-    public class RubberStampData : RectangleBaseData
+    public class TextData : TextBaseData
     {
-        private string _text = "";
+        public TextData() { }
+        protected TextData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
 
+    [Serializable]
+    public class RubberStampData : TextBaseData
+    {
         public RubberStampData() { }
-
-        protected RubberStampData(SerializationInfo info, StreamingContext context) : base(info, context)
-        {
-            _text = info.GetString("Text");
-        }
-
-        public string Text
-        {
-            get { return _text; }
-            set { _text = value; }
-        }
-
-        public override void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            base.GetObjectData(info, context);
-            info.AddValue("Text", _text);
-        }
+        protected RubberStampData(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 
     /// <summary>An image annotation that carries the image's bytes.</summary>
@@ -288,8 +360,26 @@ namespace Atalasoft.Annotate
     [Serializable]
     public class ReferencedImageData : RectangleBaseData
     {
+        private string _fileName = "";
+
         public ReferencedImageData() { }
-        protected ReferencedImageData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+        protected ReferencedImageData(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            _fileName = info.GetString("FileName");
+        }
+
+        public string FileName
+        {
+            get { return _fileName; }
+            set { _fileName = value; }
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("FileName", _fileName);
+        }
     }
 
     [Serializable]

@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using BitMiracle.LibTiff.Classic;
+using LibTiff = BitMiracle.LibTiff.Classic.Tiff;
 
 namespace Atalasoft.Imaging.Codec
 {
@@ -70,7 +71,7 @@ namespace Atalasoft.Imaging.Codec
         {
             if (GetImageType(stream) != ImageType.Tiff)
                 return 1;
-            using (Tiff tif = Tiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
+            using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
                 return tif.NumberOfDirectories();
         }
 
@@ -102,7 +103,7 @@ namespace Atalasoft.Imaging.Codec
 
         internal static Bitmap ReadPage(Stream stream, int frame)
         {
-            using (Tiff tif = Tiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
+            using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
             {
                 tif.SetDirectory((short)frame);
                 int width = tif.GetField(TiffTag.IMAGEWIDTH)[0].ToInt();
@@ -167,7 +168,7 @@ namespace Atalasoft.Imaging.Codec
 
         public override void Save(Stream stream, AtalaImage image, ProgressEventHandler progress)
         {
-            image.ToBitmap().Save(stream, _format);
+            image.Bitmap.Save(stream, _format);
         }
     }
 
@@ -185,7 +186,7 @@ namespace Atalasoft.Imaging.Codec
             ImageCodecInfo codec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
             EncoderParameters parameters = new EncoderParameters(1);
             parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)_quality);
-            image.ToBitmap().Save(stream, codec, parameters);
+            image.Bitmap.Save(stream, codec, parameters);
         }
     }
 
@@ -193,6 +194,8 @@ namespace Atalasoft.Imaging.Codec
     {
         private TiffCompression _compression;
         private bool _append;
+
+        public TiffEncoder() : this(TiffCompression.Default, false) { }
 
         public TiffEncoder(TiffCompression compression) : this(compression, false) { }
 
@@ -212,9 +215,9 @@ namespace Atalasoft.Imaging.Codec
         {
             bool addPage = stream.Length > 0 && (_append || stream.Position > 0);
             stream.Position = 0;
-            using (Tiff tif = Tiff.ClientOpen("out", addPage ? "a" : "w", new NonClosingStream(stream), new TiffStream()))
+            using (LibTiff tif = LibTiff.ClientOpen("out", addPage ? "a" : "w", new NonClosingStream(stream), new TiffStream()))
             {
-                Bitmap bmp = image.ToBitmap();
+                Bitmap bmp = image.Bitmap;
                 int width = bmp.Width, height = bmp.Height;
                 bool bilevel = _compression == TiffCompression.Group4FaxEncoding || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
                 tif.SetField(TiffTag.IMAGEWIDTH, width);
@@ -320,5 +323,27 @@ namespace Atalasoft.Imaging.Codec
         public override void SetLength(long value) { _inner.SetLength(value); }
         public override void Write(byte[] buffer, int offset, int count) { _inner.Write(buffer, offset, count); }
         protected override void Dispose(bool disposing) { _inner.Flush(); }
+    }
+}
+
+namespace Atalasoft.Imaging.Codec.Tiff
+{
+    /// <summary>The page directory of a TIFF file, read without decoding the pages.</summary>
+    public class TiffFile
+    {
+        private System.Collections.Generic.List<Size> _images = new System.Collections.Generic.List<Size>();
+
+        /// <summary>The size of each page.</summary>
+        public System.Collections.Generic.List<Size> Images { get { return _images; } }
+
+        public void Read(Stream stream)
+        {
+            _images.Clear();
+            using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
+                do
+                {
+                    _images.Add(new Size(tif.GetField(TiffTag.IMAGEWIDTH)[0].ToInt(), tif.GetField(TiffTag.IMAGELENGTH)[0].ToInt()));
+                } while (tif.ReadDirectory());
+        }
     }
 }

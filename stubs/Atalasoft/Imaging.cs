@@ -35,6 +35,12 @@ namespace Atalasoft.Imaging
         Tiff
     }
 
+    public enum FlipDirection
+    {
+        Horizontal,
+        Vertical
+    }
+
     public struct Dpi
     {
         private double _x;
@@ -98,9 +104,12 @@ namespace Atalasoft.Imaging
         }
 
         /// <summary>The bitmap behind the image, for the codecs and commands.</summary>
+        internal Bitmap Bitmap { get { return _bitmap; } }
+
+        /// <summary>A copy of the image as a bitmap of its own.</summary>
         public Bitmap ToBitmap()
         {
-            return _bitmap;
+            return (Bitmap)_bitmap.Clone();
         }
 
         public Graphics GetGraphics()
@@ -170,11 +179,25 @@ namespace Atalasoft.Imaging
         }
     }
 
+    public class ImageCollection : List<AtalaImage>
+    {
+        /// <summary>The images as one file in the encoder's format (TIFF: one page each).</summary>
+        public byte[] ToByteArray(ImageEncoder encoder, ProgressEventHandler progress)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                foreach (AtalaImage image in this)
+                    encoder.Save(ms, image, progress);
+                return ms.ToArray();
+            }
+        }
+    }
+
     public class Workspace
     {
-        private List<AtalaImage> _images = new List<AtalaImage>();
+        private ImageCollection _images = new ImageCollection();
 
-        public List<AtalaImage> Images { get { return _images; } }
+        public ImageCollection Images { get { return _images; } }
 
         public void Save(string fileName, ImageEncoder encoder)
         {
