@@ -135,6 +135,7 @@ namespace Atalasoft.Annotate
         private bool _visible = true;
         private string _name = "";
         private bool _canRotate;
+        private string _toolTip = "";
 
         protected AnnotationData() { }
 
@@ -145,6 +146,7 @@ namespace Atalasoft.Annotate
             _visible = info.GetBoolean("Visible");
             _name = info.GetString("Name");
             _canRotate = info.GetBoolean("CanRotate");
+            _toolTip = info.GetString("ToolTip");
         }
 
         public PointF Location
@@ -187,6 +189,12 @@ namespace Atalasoft.Annotate
             set { _canRotate = value; }
         }
 
+        public string ToolTip
+        {
+            get { return _toolTip; }
+            set { _toolTip = value; }
+        }
+
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Location", _location);
@@ -194,6 +202,7 @@ namespace Atalasoft.Annotate
             info.AddValue("Visible", _visible);
             info.AddValue("Name", _name);
             info.AddValue("CanRotate", _canRotate);
+            info.AddValue("ToolTip", _toolTip);
         }
     }
 
@@ -348,12 +357,52 @@ namespace Atalasoft.Annotate
         protected RubberStampData(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 
+    /// <summary>The bytes of an image file, carried inside an annotation.</summary>
+    [Serializable]
+    public class AnnotationImage : ISerializable
+    {
+        private byte[] _data;
+
+        public AnnotationImage(string fileName)
+        {
+            _data = System.IO.File.ReadAllBytes(fileName);
+        }
+
+        protected AnnotationImage(SerializationInfo info, StreamingContext context)
+        {
+            _data = (byte[])info.GetValue("Data", typeof(byte[]));
+        }
+
+        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Data", _data);
+        }
+    }
+
     /// <summary>An image annotation that carries the image's bytes.</summary>
     [Serializable]
     public class EmbeddedImageData : RectangleBaseData
     {
+        private AnnotationImage _image;
+
         public EmbeddedImageData() { }
-        protected EmbeddedImageData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+        protected EmbeddedImageData(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            _image = (AnnotationImage)info.GetValue("Image", typeof(AnnotationImage));
+        }
+
+        public AnnotationImage Image
+        {
+            get { return _image; }
+            set { _image = value; }
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Image", _image);
+        }
     }
 
     /// <summary>An image annotation that names an image file.</summary>

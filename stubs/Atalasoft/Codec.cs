@@ -17,7 +17,8 @@ namespace Atalasoft.Imaging.Codec
         NoCompression,
         Lzw,
         JpegCompression,
-        Group4FaxEncoding
+        Group4FaxEncoding,
+        Modified1D
     }
 
     public class ImageInfo
@@ -176,6 +177,8 @@ namespace Atalasoft.Imaging.Codec
     {
         private int _quality;
 
+        public JpegEncoder() : this(80) { }
+
         public JpegEncoder(int quality)
         {
             _quality = quality;
@@ -219,7 +222,7 @@ namespace Atalasoft.Imaging.Codec
             {
                 Bitmap bmp = image.Bitmap;
                 int width = bmp.Width, height = bmp.Height;
-                bool bilevel = _compression == TiffCompression.Group4FaxEncoding || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
+                bool bilevel = _compression == TiffCompression.Group4FaxEncoding || _compression == TiffCompression.Modified1D || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
                 tif.SetField(TiffTag.IMAGEWIDTH, width);
                 tif.SetField(TiffTag.IMAGELENGTH, height);
                 tif.SetField(TiffTag.XRESOLUTION, bmp.HorizontalResolution);
@@ -230,7 +233,7 @@ namespace Atalasoft.Imaging.Codec
                 tif.SetField(TiffTag.BITSPERSAMPLE, bilevel ? 1 : 8);
                 tif.SetField(TiffTag.SAMPLESPERPIXEL, bilevel ? 1 : 3);
                 tif.SetField(TiffTag.PHOTOMETRIC, bilevel ? Photometric.MINISWHITE : Photometric.RGB);
-                tif.SetField(TiffTag.COMPRESSION, bilevel ? (_compression == TiffCompression.Lzw ? Compression.LZW : Compression.CCITTFAX4)
+                tif.SetField(TiffTag.COMPRESSION, bilevel ? (_compression == TiffCompression.Lzw ? Compression.LZW : _compression == TiffCompression.Modified1D ? Compression.CCITTRLE : Compression.CCITTFAX4)
                     : _compression == TiffCompression.JpegCompression ? Compression.JPEG
                     : _compression == TiffCompression.NoCompression ? Compression.NONE : Compression.LZW);
                 int[] argb = Pixels.Read(bmp);
@@ -328,22 +331,62 @@ namespace Atalasoft.Imaging.Codec
 
 namespace Atalasoft.Imaging.Codec.Tiff
 {
-    /// <summary>The page directory of a TIFF file, read without decoding the pages.</summary>
+    /// <summary>One page of a TIFF file: a page of the file read, or an image to write.</summary>
+    public class TiffDirectory
+    {
+        private byte[] _file;
+        private int _page;
+        private AtalaImage _image;
+        private TiffCompression _compression = TiffCompression.Lzw;
+
+        internal TiffDirectory(byte[] file, int page)
+        {
+            _file = file;
+            _page = page;
+        }
+
+        public TiffDirectory(AtalaImage image, TiffCompression compression)
+        {
+            _image = image;
+            _compression = compression;
+        }
+
+        internal AtalaImage Image
+        {
+            get
+            {
+                if (_image == null)
+                    using (MemoryStream ms = new MemoryStream(_file))
+                        _image = new AtalaImage(TiffDecoder.ReadPage(ms, _page));
+                return _image;
+            }
+        }
+
+        internal TiffCompression Compression { get { return _compression; } }
+    }
+
+    /// <summary>The pages of a TIFF file, read without decoding them, and written back.</summary>
     public class TiffFile
     {
-        private System.Collections.Generic.List<Size> _images = new System.Collections.Generic.List<Size>();
+        private System.Collections.Generic.List<TiffDirectory> _images = new System.Collections.Generic.List<TiffDirectory>();
 
-        /// <summary>The size of each page.</summary>
-        public System.Collections.Generic.List<Size> Images { get { return _images; } }
+        public System.Collections.Generic.List<TiffDirectory> Images { get { return _images; } }
 
         public void Read(Stream stream)
         {
+            MemoryStream ms = new MemoryStream();
+            stream.CopyTo(ms);
             _images.Clear();
-            using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
-                do
-                {
-                    _images.Add(new Size(tif.GetField(TiffTag.IMAGEWIDTH)[0].ToInt(), tif.GetField(TiffTag.IMAGELENGTH)[0].ToInt()));
-                } while (tif.ReadDirectory());
+            int count = RegisteredDecoders.GetFrameCount(ms);
+            for (int i = 0; i < count; i++)
+                _images.Add(new TiffDirectory(ms.ToArray(), i));
+        }
+
+        public void Save(string fileName)
+        {
+            using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
+                foreach (TiffDirectory page in _images)
+                    new TiffEncoder(page.Compression, true).Save(fs, page.Image, null);
         }
     }
 }

@@ -22,7 +22,15 @@ namespace Atalasoft.Imaging
         Pixel32bppBgr,
         Pixel32bppBgra,
         Pixel48bppBgr,
-        Pixel64bppBgra
+        Pixel64bppBgra,
+        /// <summary>Flag for formats a display cannot show; the stand-in shows every format it reads.</summary>
+        UnsupportedDisplay = 0x10000
+    }
+
+    /// <summary>Thrown when an image's pixels cannot be held in memory.</summary>
+    public class PixelMemoryException : Exception
+    {
+        public PixelMemoryException(string message, Exception inner) : base(message, inner) { }
     }
 
     public enum ImageType
@@ -62,10 +70,21 @@ namespace Atalasoft.Imaging
     {
         private Bitmap _bitmap;
 
-        public AtalaImage(string fileName)
+        public AtalaImage(string fileName) : this(fileName, 0) { }
+
+        internal AtalaImage(string fileName, int frame)
         {
             using (FileStream fs = File.OpenRead(fileName))
-                _bitmap = RegisteredDecoders.Read(fs, 0);
+            {
+                try
+                {
+                    _bitmap = RegisteredDecoders.Read(fs, frame);
+                }
+                catch (OutOfMemoryException ex)
+                {
+                    throw new PixelMemoryException("The image is too large to hold in memory.", ex);
+                }
+            }
         }
 
         public AtalaImage(Stream stream)

@@ -225,11 +225,3 @@ namespace Atalasoft.Annotate.Renderer
         }
     }
 }
-
-namespace Atalasoft.Annotate.UI
-{
-    /// <summary>The factories that make interactive annotations from data; the stand-in's list is empty.</summary>
-    public class AnnotationUIFactoryCollection : List<object>
-    {
-    }
-}
