@@ -125,7 +125,7 @@ namespace Atalasoft.Imaging.Codec
                 bmp.UnlockBits(data);
                 FieldValue[] xres = tif.GetField(TiffTag.XRESOLUTION);
                 FieldValue[] yres = tif.GetField(TiffTag.YRESOLUTION);
-                if (xres != null && yres != null)
+                if (xres != null && yres != null && xres[0].ToFloat() > 0 && yres[0].ToFloat() > 0)
                 {
                     FieldValue[] unit = tif.GetField(TiffTag.RESOLUTIONUNIT);
                     float scale = unit != null && (ResUnit)unit[0].ToInt() == ResUnit.CENTIMETER ? 2.54f : 1f;
@@ -225,8 +225,9 @@ namespace Atalasoft.Imaging.Codec
                 bool bilevel = _compression == TiffCompression.Group4FaxEncoding || _compression == TiffCompression.Modified1D || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
                 tif.SetField(TiffTag.IMAGEWIDTH, width);
                 tif.SetField(TiffTag.IMAGELENGTH, height);
-                tif.SetField(TiffTag.XRESOLUTION, bmp.HorizontalResolution);
-                tif.SetField(TiffTag.YRESOLUTION, bmp.VerticalResolution);
+                // A bitmap made in memory may carry no resolution; TIFF readers expect one.
+                tif.SetField(TiffTag.XRESOLUTION, bmp.HorizontalResolution > 0 ? bmp.HorizontalResolution : 96);
+                tif.SetField(TiffTag.YRESOLUTION, bmp.VerticalResolution > 0 ? bmp.VerticalResolution : 96);
                 tif.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
                 tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
                 tif.SetField(TiffTag.ROWSPERSTRIP, height);
@@ -284,7 +285,7 @@ namespace Atalasoft.Imaging.Codec
         internal static Bitmap Write(int[] pixels, int width, int height, Bitmap like)
         {
             Bitmap bmp = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            bmp.SetResolution(like.HorizontalResolution, like.VerticalResolution);
+            Pixels.SameResolution(bmp, like);
             BitmapData data = bmp.LockBits(new System.Drawing.Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             for (int y = 0; y < height; y++)
                 Marshal.Copy(pixels, y * width, data.Scan0 + y * data.Stride, width);
@@ -292,11 +293,18 @@ namespace Atalasoft.Imaging.Codec
             return bmp;
         }
 
+        /// <summary>Gives dst the resolution of src, where src has one.</summary>
+        internal static void SameResolution(Bitmap dst, Bitmap src)
+        {
+            if (src.HorizontalResolution > 0 && src.VerticalResolution > 0)
+                dst.SetResolution(src.HorizontalResolution, src.VerticalResolution);
+        }
+
         /// <summary>A 32-bit ARGB copy that Graphics can draw on.</summary>
         internal static Bitmap Copy(Bitmap bmp)
         {
             Bitmap copy = new Bitmap(bmp.Width, bmp.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            copy.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+            Pixels.SameResolution(copy, bmp);
             using (Graphics g = Graphics.FromImage(copy))
                 g.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
             return copy;
@@ -376,6 +384,7 @@ namespace Atalasoft.Imaging.Codec.Tiff
         {
             MemoryStream ms = new MemoryStream();
             stream.CopyTo(ms);
+            ms.Position = 0;
             _images.Clear();
             int count = RegisteredDecoders.GetFrameCount(ms);
             for (int i = 0; i < count; i++)
