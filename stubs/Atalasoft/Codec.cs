@@ -17,7 +17,8 @@ namespace Atalasoft.Imaging.Codec
         NoCompression,
         Lzw,
         JpegCompression,
-        Group4FaxEncoding
+        Group4FaxEncoding,
+        Modified1D
     }
 
     public class ImageInfo
@@ -124,7 +125,7 @@ namespace Atalasoft.Imaging.Codec
                 bmp.UnlockBits(data);
                 FieldValue[] xres = tif.GetField(TiffTag.XRESOLUTION);
                 FieldValue[] yres = tif.GetField(TiffTag.YRESOLUTION);
-                if (xres != null && yres != null)
+                if (xres != null && yres != null && xres[0].ToFloat() > 0 && yres[0].ToFloat() > 0)
                 {
                     FieldValue[] unit = tif.GetField(TiffTag.RESOLUTIONUNIT);
                     float scale = unit != null && (ResUnit)unit[0].ToInt() == ResUnit.CENTIMETER ? 2.54f : 1f;
@@ -176,6 +177,8 @@ namespace Atalasoft.Imaging.Codec
     {
         private int _quality;
 
+        public JpegEncoder() : this(80) { }
+
         public JpegEncoder(int quality)
         {
             _quality = quality;
@@ -219,18 +222,19 @@ namespace Atalasoft.Imaging.Codec
             {
                 Bitmap bmp = image.Bitmap;
                 int width = bmp.Width, height = bmp.Height;
-                bool bilevel = _compression == TiffCompression.Group4FaxEncoding || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
+                bool bilevel = _compression == TiffCompression.Group4FaxEncoding || _compression == TiffCompression.Modified1D || image.PixelFormat == PixelFormat.Pixel1bppIndexed;
                 tif.SetField(TiffTag.IMAGEWIDTH, width);
                 tif.SetField(TiffTag.IMAGELENGTH, height);
-                tif.SetField(TiffTag.XRESOLUTION, bmp.HorizontalResolution);
-                tif.SetField(TiffTag.YRESOLUTION, bmp.VerticalResolution);
+                // A bitmap made in memory may carry no resolution; TIFF readers expect one.
+                tif.SetField(TiffTag.XRESOLUTION, bmp.HorizontalResolution > 0 ? bmp.HorizontalResolution : 96);
+                tif.SetField(TiffTag.YRESOLUTION, bmp.VerticalResolution > 0 ? bmp.VerticalResolution : 96);
                 tif.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
                 tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
                 tif.SetField(TiffTag.ROWSPERSTRIP, height);
                 tif.SetField(TiffTag.BITSPERSAMPLE, bilevel ? 1 : 8);
                 tif.SetField(TiffTag.SAMPLESPERPIXEL, bilevel ? 1 : 3);
                 tif.SetField(TiffTag.PHOTOMETRIC, bilevel ? Photometric.MINISWHITE : Photometric.RGB);
-                tif.SetField(TiffTag.COMPRESSION, bilevel ? (_compression == TiffCompression.Lzw ? Compression.LZW : Compression.CCITTFAX4)
+                tif.SetField(TiffTag.COMPRESSION, bilevel ? (_compression == TiffCompression.Lzw ? Compression.LZW : _compression == TiffCompression.Modified1D ? Compression.CCITTRLE : Compression.CCITTFAX4)
                     : _compression == TiffCompression.JpegCompression ? Compression.JPEG
                     : _compression == TiffCompression.NoCompression ? Compression.NONE : Compression.LZW);
                 int[] argb = Pixels.Read(bmp);
@@ -281,7 +285,7 @@ namespace Atalasoft.Imaging.Codec
         internal static Bitmap Write(int[] pixels, int width, int height, Bitmap like)
         {
             Bitmap bmp = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            bmp.SetResolution(like.HorizontalResolution, like.VerticalResolution);
+            Pixels.SameResolution(bmp, like);
             BitmapData data = bmp.LockBits(new System.Drawing.Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             for (int y = 0; y < height; y++)
                 Marshal.Copy(pixels, y * width, data.Scan0 + y * data.Stride, width);
@@ -289,11 +293,18 @@ namespace Atalasoft.Imaging.Codec
             return bmp;
         }
 
+        /// <summary>Gives dst the resolution of src, where src has one.</summary>
+        internal static void SameResolution(Bitmap dst, Bitmap src)
+        {
+            if (src.HorizontalResolution > 0 && src.VerticalResolution > 0)
+                dst.SetResolution(src.HorizontalResolution, src.VerticalResolution);
+        }
+
         /// <summary>A 32-bit ARGB copy that Graphics can draw on.</summary>
         internal static Bitmap Copy(Bitmap bmp)
         {
             Bitmap copy = new Bitmap(bmp.Width, bmp.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            copy.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+            Pixels.SameResolution(copy, bmp);
             using (Graphics g = Graphics.FromImage(copy))
                 g.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
             return copy;
@@ -328,22 +339,63 @@ namespace Atalasoft.Imaging.Codec
 
 namespace Atalasoft.Imaging.Codec.Tiff
 {
-    /// <summary>The page directory of a TIFF file, read without decoding the pages.</summary>
+    /// <summary>One page of a TIFF file: a page of the file read, or an image to write.</summary>
+    public class TiffDirectory
+    {
+        private byte[] _file;
+        private int _page;
+        private AtalaImage _image;
+        private TiffCompression _compression = TiffCompression.Lzw;
+
+        internal TiffDirectory(byte[] file, int page)
+        {
+            _file = file;
+            _page = page;
+        }
+
+        public TiffDirectory(AtalaImage image, TiffCompression compression)
+        {
+            _image = image;
+            _compression = compression;
+        }
+
+        internal AtalaImage Image
+        {
+            get
+            {
+                if (_image == null)
+                    using (MemoryStream ms = new MemoryStream(_file))
+                        _image = new AtalaImage(TiffDecoder.ReadPage(ms, _page));
+                return _image;
+            }
+        }
+
+        internal TiffCompression Compression { get { return _compression; } }
+    }
+
+    /// <summary>The pages of a TIFF file, read without decoding them, and written back.</summary>
     public class TiffFile
     {
-        private System.Collections.Generic.List<Size> _images = new System.Collections.Generic.List<Size>();
+        private System.Collections.Generic.List<TiffDirectory> _images = new System.Collections.Generic.List<TiffDirectory>();
 
-        /// <summary>The size of each page.</summary>
-        public System.Collections.Generic.List<Size> Images { get { return _images; } }
+        public System.Collections.Generic.List<TiffDirectory> Images { get { return _images; } }
 
         public void Read(Stream stream)
         {
+            MemoryStream ms = new MemoryStream();
+            stream.CopyTo(ms);
+            ms.Position = 0;
             _images.Clear();
-            using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))
-                do
-                {
-                    _images.Add(new Size(tif.GetField(TiffTag.IMAGEWIDTH)[0].ToInt(), tif.GetField(TiffTag.IMAGELENGTH)[0].ToInt()));
-                } while (tif.ReadDirectory());
+            int count = RegisteredDecoders.GetFrameCount(ms);
+            for (int i = 0; i < count; i++)
+                _images.Add(new TiffDirectory(ms.ToArray(), i));
+        }
+
+        public void Save(string fileName)
+        {
+            using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
+                foreach (TiffDirectory page in _images)
+                    new TiffEncoder(page.Compression, true).Save(fs, page.Image, null);
         }
     }
 }
