@@ -265,7 +265,7 @@ namespace DORLERIA.FortisBlue.OAL.FullText
         public static string GetWorkingPath()
         {
             string retPath = ConfigurationManager.Item(FortisConstants.CONFIG_SECTION_IMAGE_SERVICE, FortisConstants.CONFIG_KEY_IMAGE_FULLTEXTPATH).ToString();
-            retPath = System.IO.Path.Combine(retPath, @"working\");
+            retPath = System.IO.Path.Combine(retPath, "working" + System.IO.Path.DirectorySeparatorChar);
             if (!System.IO.Directory.Exists(retPath))
             {
                System.IO.Directory.CreateDirectory(retPath);
@@ -309,9 +309,9 @@ namespace DORLERIA.FortisBlue.OAL.FullText
                         for (int i = 0; i < results.Count; i++)
                         {
                             results.GetNthDoc(i);
-                            // Im only saving off the result if the display name doesnt contain _Page which would mean the search result
+                            // Im only saving off the result if the display name doesnt contain _page which would mean the search result
                             // was from a page by page search.  I don't want to mess up the page offset index matrix.
-                            if (!results.CurrentItem.DisplayName.Contains("_Page"))
+                            if (!results.CurrentItem.DisplayName.Contains("_page"))
                             {
                                 string offsetText = results.GetHitByteOffsets();
                                 // Offsets come back as ";"-separated groups. A trailing ";" gives
@@ -719,21 +719,21 @@ namespace DORLERIA.FortisBlue.OAL.FullText
                 _create = true;
             }
 
-            path += @"\" + _databaseId.ToString();
+            path = System.IO.Path.Combine(path, _databaseId.ToString());
             // Now create the database folder
             if (!System.IO.Directory.Exists(path))
             {
                 System.IO.Directory.CreateDirectory(path);
                 _create = true;
             }
-            path += @"\" + _typeId.ToString();
+            path = System.IO.Path.Combine(path, _typeId.ToString());
             // Now create the DoctypeDatabase folder
             if (!System.IO.Directory.Exists(path))
             {
                 System.IO.Directory.CreateDirectory(path);
                 _create = true;
             }
-            if (!System.IO.File.Exists(path + @"\index_a.ix"))
+            if (!System.IO.File.Exists(System.IO.Path.Combine(path, "index_a.ix")))
             {
                 _create = true;
             }

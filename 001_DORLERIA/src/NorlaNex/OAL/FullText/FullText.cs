@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using DORLERIA.NorlaNex.Util;
-using DORLERIA.NorlaNex.OAL.FullText.DataContracts;
+using DORLERIA.FortisBlue.OAL.FullText.DataContracts;
 
-namespace DORLERIA.NorlaNex.OAL.FullText
+namespace DORLERIA.FortisBlue.OAL.FullText
 {
     /// <summary>
     /// Each call builds a new FullTextEngine scoped to one database and document type, so no engine

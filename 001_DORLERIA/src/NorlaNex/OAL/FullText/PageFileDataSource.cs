@@ -3,7 +3,7 @@ using System.IO;
 using dtSearch;
 using dtSearch.Engine;
 
-namespace DORLERIA.NorlaNex.OAL.FullText
+namespace DORLERIA.FortisBlue.OAL.FullText
 {
     /// <summary>
     /// Data source that yields exactly one document, read into memory as bytes rather than passed

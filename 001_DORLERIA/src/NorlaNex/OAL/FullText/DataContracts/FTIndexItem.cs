@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.OAL.FullText.DataContracts
+namespace DORLERIA.FortisBlue.OAL.FullText.DataContracts
 {
     /// <summary>
     /// One search hit, identifying the indexed version and page file and carrying match details.

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.OAL.FullText.DataContracts
+namespace DORLERIA.FortisBlue.OAL.FullText.DataContracts
 {
     /// <summary>
     /// Position of one matched word, given as word, character, page and paragraph offsets within

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.OAL.FullText.DataContracts
+namespace DORLERIA.FortisBlue.OAL.FullText.DataContracts
 {
     /// <summary>
     /// Query text and the matching modes applied to it.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.OAL.FullText.DataContracts
+namespace DORLERIA.FortisBlue.OAL.FullText.DataContracts
 {
     /// <summary>
     /// Search input: the database and document type choose which index is opened, and SearchOptions

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.OAL.FullText.DataContracts
+namespace DORLERIA.FortisBlue.OAL.FullText.DataContracts
 {
     /// <summary>
     /// Search output, carrying the scope and options of the request together with the matching
