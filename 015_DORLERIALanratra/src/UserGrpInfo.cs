@@ -7,7 +7,8 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.IO;
 using System.Security.Permissions;
-using DORLERIA.Lanratra.Server.ResourceMgr;
+using DORLERIA.Fortis;
+using DORLERIA.Fortis.Server.ResourceMgr;
 
 namespace DORLERIA.Lanratra
 {
