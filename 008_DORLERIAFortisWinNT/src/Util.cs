@@ -124,8 +124,8 @@ namespace DORLERIA.Fortis.WinNT
         }
 
         /// <summary>
-        /// Layout: byte 0 revision, bytes 1-6 authority, byte 7 sub-authority count, then 4-byte
-        /// little-endian sub-authorities.
+        /// Layout: byte 0 revision, byte 1 sub-authority count, bytes 2-7 authority (highest byte
+        /// first), then 4-byte little-endian sub-authorities.
         /// </summary>
         public static string ConvertByteToStringSid(byte[] sidBytes)
         {
@@ -137,27 +137,27 @@ namespace DORLERIA.Fortis.WinNT
                 strSid.Append(sidBytes[0].ToString());
 
                 // Next six bytes are SID authority value.
-                if (sidBytes[6] != 0 || sidBytes[5] != 0)
+                if (sidBytes[2] != 0 || sidBytes[3] != 0)
                 {
-                   string strSidAuthority = "0x" +string.Format( "{0:2x}{1:2x}{2:2x}{3:2x}{4:2x}{5:2x}",
-                        (Int16)sidBytes[1], (Int16)sidBytes[2],
-                        (Int16)sidBytes[3], (Int16)sidBytes[4],
-                        (Int16)sidBytes[5], (Int16)sidBytes[6]);
+                   string strSidAuthority = "0x" +string.Format( "{0:x2}{1:x2}{2:x2}{3:x2}{4:x2}{5:x2}",
+                        (Int16)sidBytes[2], (Int16)sidBytes[3],
+                        (Int16)sidBytes[4], (Int16)sidBytes[5],
+                        (Int16)sidBytes[6], (Int16)sidBytes[7]);
 
                     strSid.Append("-");
                     strSid.Append(strSidAuthority);
                 }
                 else
                 {
-                    // Example: bytes 1-4 = 5,0,0,0 add up to authority 5, giving "S-1-5".
-                    Int64 iVal = (Int32)(sidBytes[1]) + (Int32)(sidBytes[2] << 8) +
-                        (Int32)(sidBytes[3] << 16) + (Int32)(sidBytes[4] << 24);
+                    // Example: bytes 4-7 = 0,0,0,5 add up to authority 5, giving "S-1-5".
+                    Int64 iVal = ((Int64)sidBytes[4] << 24) + (Int32)(sidBytes[5] << 16) +
+                        (Int32)(sidBytes[6] << 8) + (Int32)(sidBytes[7]);
                     strSid.Append("-");
                     strSid.Append(iVal.ToString());
                 }
 
                 // Get sub authority count...
-                int iSubCount = Convert.ToInt32(sidBytes[7]);
+                int iSubCount = Convert.ToInt32(sidBytes[1]);
                 int idxAuth = 0;
                 for (int i = 0; i < iSubCount; i++)
                 {

@@ -130,32 +130,32 @@ namespace DORLERIA.Lanratra
 			{ 
 				// Add SID revision.
 				strSid.Append(sidBytes[0].ToString());
-				// Next six bytes are SID authority value.
-				if (sidBytes[6] != 0 || sidBytes[5] != 0)
+				// Bytes 2 to 7 are the SID authority value, highest byte first.
+				if (sidBytes[2] != 0 || sidBytes[3] != 0)
 				{
-					// Used when byte 5 or 6 is nonzero; the authority is then written as a
+					// Used when byte 2 or 3 is nonzero; the authority is then written as a
 					// hexadecimal value prefixed with 0x instead of a decimal number.
-					string strValue = string.Format("0x{0:2x}{1:2x}{2:2x}{3:2x}{4:2x}{5:2x}",
-						(Int16)sidBytes[1],
+					string strValue = string.Format("0x{0:x2}{1:x2}{2:x2}{3:x2}{4:x2}{5:x2}",
 						(Int16)sidBytes[2],
 						(Int16)sidBytes[3],
 						(Int16)sidBytes[4],
 						(Int16)sidBytes[5],
-						(Int16)sidBytes[6]);
+						(Int16)sidBytes[6],
+						(Int16)sidBytes[7]);
 					strSid.Append("-");
 					strSid.Append(strValue);
 				}
 				else
 				{
-					// Used when bytes 5 and 6 are zero. Bytes 1 to 4 are combined lowest byte
-					// first, so bytes 01 00 00 00 give 1 and bytes 00 01 00 00 give 256.
-					Int64 iVal = (Int32)(sidBytes[1]) + (Int32)(sidBytes[2] << 8) + (Int32)(sidBytes[3] << 16) + (Int32)(sidBytes[4] << 24);
+					// Used when bytes 2 and 3 are zero. Bytes 4 to 7 are combined highest byte
+					// first, so bytes 00 00 00 05 give 5 and bytes 00 00 01 00 give 256.
+					Int64 iVal = ((Int64)sidBytes[4] << 24) + (Int32)(sidBytes[5] << 16) + (Int32)(sidBytes[6] << 8) + (Int32)(sidBytes[7]);
 					strSid.Append("-");
 					strSid.Append (iVal.ToString());
 				}
 			
 				// Get sub authority count...
-				int subAuthorityCount = Convert.ToInt32(sidBytes[7]);
+				int subAuthorityCount = Convert.ToInt32(sidBytes[1]);
 				int byteOffset = 0;
 				// Loop through Sub Authorities.
 				for (int i = 0; i < subAuthorityCount; i++) 

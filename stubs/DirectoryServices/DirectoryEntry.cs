@@ -7,7 +7,8 @@
 // found by its sAMAccountName and bound with its DN, as Active Directory does. NativeGuid is the
 // entry's entryUUID as 32 hex digits. Invoke("Groups") lists the groups whose member attribute
 // holds the entry, Invoke("Members") the entries in its own member attribute. Attributes of the
-// Octet String syntax come back as byte[], the others as strings.
+// Octet String syntax come back as byte[], the others as strings; distinguishedName holds the
+// entry's DN, as in Active Directory.
 using System.Collections;
 using Novell.Directory.Ldap;
 
@@ -78,6 +79,8 @@ namespace System.DirectoryServices
                             values.AddRange(attribute.StringValueArray);
                         }
                     }
+                    if (properties["distinguishedName"].Value == null)
+                        properties["distinguishedName"].Add(entry.DN);
                 }
                 return properties;
             }
