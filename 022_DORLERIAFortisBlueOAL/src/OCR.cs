@@ -6,7 +6,6 @@ using Nuance.OmniPage.CSDK;
 using Nuance.OmniPage.CSDK.ArgTypes;
 using DORLERIA.Fortis;
 using System.IO;
-using DORLERIA.Fortis.Util;
 
 namespace DORLERIA.FortisBlue.OAL
 {
