@@ -289,9 +289,11 @@ namespace DORLERIA.FortisBlue.OAL
 			// never share a path. The copy is deleted if licensing or init fails, and again on
 			// unload.
 			licensePathUsed = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".lcxz");
-			File.Copy(openLicensePath, licensePathUsed);
 			try
 			{
+				// A missing licence file fails the load like a refused licence, rather than ending
+				// the worker thread and the process.
+				File.Copy(openLicensePath, licensePathUsed);
 				CheckErrorThrowException("loadEngine: kRecSetLicense", RecAPI.kRecSetLicense(licensePathUsed, openLicensePassword));
 			}
 			catch (Exception e)

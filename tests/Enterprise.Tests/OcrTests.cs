@@ -30,11 +30,10 @@ namespace Enterprise.Tests
             Address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/OCRService/";
             listener.Stop();
 
-            // The engine folder as installed, with its licence file; the OmniPage stand-in refuses
-            // every licence, so its text recognition answers with an error.
+            // The engine folder holds no OmniPage licence file: the engine load fails, and only
+            // barcode reading, which does not use OmniPage, answers.
             string engine = Path.Combine(Folder, "engine");
             Directory.CreateDirectory(engine);
-            File.WriteAllText(Path.Combine(engine, "omnipage.lcxz"), "");
             string config = Path.Combine(Folder, "OCRService.config");
             string section = "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\"";
             File.WriteAllText(config,
