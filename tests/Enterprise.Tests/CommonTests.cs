@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Globalization;
+using System.Threading;
 using System.IO;
 using DORLERIA.Fortis;
 using DORLERIA.FortisBlue;
@@ -80,6 +82,38 @@ namespace Enterprise.Tests
         {
             string missing = Path.Combine(TestPaths.NewFolder(), "FortisBlue.license");
             Assert.Throws<FileNotFoundException>(() => LicenseManager.GetInstance(missing));
+        }
+
+        [Fact]
+        public void RowverComparesTimestampsByValue()
+        {
+            // concurrency checks compare the stored timestamp with the one the caller holds
+            Rowver stored = new byte[] { 0, 0, 0, 0, 0, 0, 7, 209 };
+            Assert.True(stored == (Rowver)new byte[] { 0, 0, 0, 0, 0, 0, 7, 209 });
+            Assert.True(stored != (Rowver)new byte[] { 0, 0, 0, 0, 0, 0, 7, 210 });
+            Assert.True(new Rowver() == new Rowver(8));
+        }
+
+        [Fact]
+        public void PhpFormatMasksConvertBackToNetPatterns()
+        {
+            string net = "M/d/yyyy h:mm:ss tt";
+            Assert.Equal(net, StringUtils.ConvertPHPToNet(StringUtils.ConvertNetToPHP(net)));
+            Assert.Equal("dd.MM.yyyy HH:mm", StringUtils.ConvertPHPToNet("d.m.Y H:i"));
+        }
+
+        [Fact]
+        public void GlobalVariableNumbersAreRoundedOrRefused()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            string value = "123.456";
+            Utils.CheckScalePrecisionForGV(ref value, 2, 5);
+            Assert.Equal("123.46", value);
+            value = "1234.5";
+            Utils.CheckScalePrecisionForGV(ref value, 2, 5);
+            Assert.Equal("error", value);
+            Assert.False("12a".CheckCompatibility("Integer", "10"));
+            Assert.False("too long".CheckCompatibility("Text", "3"));
         }
     }
 }
