@@ -115,5 +115,18 @@ namespace Enterprise.Tests
             Assert.False("12a".CheckCompatibility("Integer", "10"));
             Assert.False("too long".CheckCompatibility("Text", "3"));
         }
+
+        [Fact]
+        public void LogErrorWithReThrowHandsOnTheErrorCode()
+        {
+            // the fault providers report ErrorCode to the caller
+            OALSafeException safe = Assert.Throws<OALSafeException>(
+                () => LogManager.LogErrorWithReThrow(new OALSafeException("No view permission"), "ADM:901"));
+            Assert.Equal("ADM:901", safe.ErrorCode);
+            OALException wrapped = Assert.Throws<OALException>(
+                () => LogManager.LogErrorWithReThrow(new System.IO.IOException("disk"), "DOC:131"));
+            Assert.Equal("DOC:131", wrapped.ErrorCode);
+            Assert.IsType<System.IO.IOException>(wrapped.InnerException);
+        }
     }
 }
