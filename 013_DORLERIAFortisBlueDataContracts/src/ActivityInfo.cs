@@ -64,12 +64,12 @@ namespace DORLERIA.FortisBlue.DataContracts
             this.DatabaseID = info.DatabaseID;
             this.Name = info.Name;
             this.TimeStamp = info.TimeStamp;
-            this.ActType = info.ActType;
+            this.ActType = (ActivityType)info.ActType;
             this.DateCompleted = info.DateCompleted;
             this.TotalItems = info.TotalItems;
             this.ItemsComplete = info.ItemsComplete;
             this.DateLastModified = info.DateLastModified;
-            this.State = info.State;
+            this.State = (ActivityState)info.State;
             this.DateCreated = info.DateCreated;
         }
 

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Security.Principal;
 using System.Security;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.Server.Security;
 
 
 namespace DORLERIA.FortisBlue.DataContracts
@@ -580,7 +579,7 @@ namespace DORLERIA.FortisBlue.DataContracts
             this.EmailAddress = user.EmailAddress;
             // The timestamp array reference is taken as is, not copied element by element.
             this.timeStamp = user.TimeStamp;
-            this.userLevel = user.UserLevel;
+            this.userLevel = (AccountLevel)user.UserLevel;
         }
 
         [DataMember]

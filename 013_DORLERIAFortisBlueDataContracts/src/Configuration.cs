@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Runtime.Serialization;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Server.Resource;
 
 namespace DORLERIA.FortisBlue.DataContracts
 {

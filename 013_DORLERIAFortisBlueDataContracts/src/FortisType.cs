@@ -63,7 +63,7 @@ namespace DORLERIA.FortisBlue.DataContracts
 
             // The lookup definition is rebuilt with the same field ID array reference and options,
             // or left null.
-            this._databaseLookupDefinition= fortisType.DatabaseLookupDefinition==null ? null : new DatabaseLookupDefinition { DatabaseLookupFields = fortisType.DatabaseLookupDefinition.DatabaseLookupFields, SearchOptions = fortisType.DatabaseLookupDefinition.SearchOptions };
+            this._databaseLookupDefinition= fortisType.DatabaseLookupDefinition==null ? null : new DatabaseLookupDefinition { DatabaseLookupFields = fortisType.DatabaseLookupDefinition.DatabaseLookupFields, SearchOptions = (DatabaseLookupOptions)fortisType.DatabaseLookupDefinition.SearchOptions };
         }
 
         /// <summary>

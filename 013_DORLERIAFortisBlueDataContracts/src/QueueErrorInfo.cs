@@ -35,7 +35,7 @@ namespace DORLERIA.FortisBlue.DataContracts
 			queueErrorID = error.QueueErrorID;
 			databaseID = error.DatabaseID;
 			objectID = error.ObjectID;
-			itemType = error.ItemType;
+			itemType = (QueueItemType)error.ItemType;
 			name = error.Name;
 			// The array is shared with the source record, not copied.
 			timeStamp = error.TimeStamp;

@@ -89,7 +89,7 @@ namespace DORLERIA.FortisBlue.DataContracts
                     i++;
                 }
                 // The server member is named Options. Here it is exposed as SearchOptions.
-                this.DatabaseLookup.SearchOptions = typeDef.DatabaseLookup.Options;
+                this.DatabaseLookup.SearchOptions = (DatabaseLookupOptions)typeDef.DatabaseLookup.Options;
             }
             else
                 this.DatabaseLookup = null;
@@ -684,7 +684,7 @@ namespace DORLERIA.FortisBlue.DataContracts
             this.DateCreated = dbProps.DateCreated.ToString();
             this.DateModified = dbProps.DateModified.ToString();
             this.Description = dbProps.Description;
-            this.status = dbProps.Status;
+            this.status = (DatabaseStatus)dbProps.Status;
         }
 
         [DataMember]

@@ -3,9 +3,9 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Security;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.DataContracts
+namespace DORLERIA.FortisBlue.DataContracts
 {
     /// <summary>
     /// Has no DataMember, so nothing in it is serialized and clients receive an empty object.
@@ -155,7 +155,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// to Int32, so clients get the raw numeric value, with combined days passed as one
         /// integer.
         /// </summary>
-        public TaskTrigger(DORLERIA.NorlaNex.Server.DataContracts.TaskTrigger info)
+        public TaskTrigger(DORLERIA.FortisBlue.Server.DataContracts.TaskTrigger info)
         {
             if (info != null)
             {
@@ -242,7 +242,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// Copies schedule state and rebuilds each trigger through the TaskTrigger copy
         /// constructor. A null source leaves every member at its default.
         /// </summary>
-        public TaskSchedule(DORLERIA.NorlaNex.Server.DataContracts.TaskSchedule info)
+        public TaskSchedule(DORLERIA.FortisBlue.Server.DataContracts.TaskSchedule info)
         {
             if (info != null)
             {
@@ -259,7 +259,7 @@ namespace DORLERIA.NorlaNex.DataContracts
                 {
                     this.Triggers = new TaskTrigger[info.Triggers.Length];
                     Int32 x = 0;
-                    foreach (DORLERIA.NorlaNex.Server.DataContracts.TaskTrigger trigger in info.Triggers)
+                    foreach (DORLERIA.FortisBlue.Server.DataContracts.TaskTrigger trigger in info.Triggers)
                     {
                         this.Triggers[x] = new TaskTrigger(trigger);
                         x++;
@@ -463,7 +463,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// Copies a server batch import into client form. The info argument is dereferenced at
         /// once, so null throws. DecryptPassword is copied as is into the serialized contract.
         /// </summary>
-        public BatchImportInfo(DORLERIA.NorlaNex.Server.DataContracts.BatchImportInfo info)
+        public BatchImportInfo(DORLERIA.FortisBlue.Server.DataContracts.BatchImportInfo info)
         {
             this.TaskID = info.TaskID;
             this.BatchImportName = info.BatchImportName;
@@ -495,15 +495,15 @@ namespace DORLERIA.NorlaNex.DataContracts
 
             // Maps the server enum to the client enum by name, so the two enums can differ in
             // numeric values. Any value not listed falls back to Single.
-            if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.Single)
+            if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.Single)
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.Single;
-            else if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.PageCount)
+            else if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.PageCount)
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.PageCount;
-            else if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.BlankPage)
+            else if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.BlankPage)
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.BlankPage;
-            else if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.BarcodeSeperation)
+            else if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.BarcodeSeperation)
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.BarcodeSeperation;
-            else if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.None)
+            else if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.None)
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.None;
             else
                 this.ImportPageSeperation = DataContracts.ImportPageSeperation.Single;//Default to Single
@@ -511,7 +511,7 @@ namespace DORLERIA.NorlaNex.DataContracts
             // A zero or negative page count would make page-count splitting meaningless, so it is
             // raised to 1. For example, 0 becomes 1 and 5 stays 5. With any other mode PageCount
             // stays 0.
-            if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.PageCount)
+            if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.PageCount)
             {
                 if (info.PageCount <= 0)
                     this.PageCount = 1;
@@ -521,10 +521,10 @@ namespace DORLERIA.NorlaNex.DataContracts
             
             // Settings are created only in barcode mode, so otherwise they stay null. In that mode
             // a null source BarcodeSeperationSettings throws.
-            if (info.ImportPageSeperation == DORLERIA.NorlaNex.Server.DataContracts.ImportPageSeperation.BarcodeSeperation)
+            if (info.ImportPageSeperation == DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation.BarcodeSeperation)
             {
                 this.BarcodeSeperationSettings = new BarcodeSeperationSettings();
-                this.BarcodeSeperationSettings.BarCodeType = info.BarcodeSeperationSettings.BarCodeType;
+                this.BarcodeSeperationSettings.BarCodeType = (BarCodeType)info.BarcodeSeperationSettings.BarCodeType;
                 this.BarcodeSeperationSettings.DeleteBarcodePage = info.BarcodeSeperationSettings.DeleteBarcodePage;
             }
 
@@ -534,7 +534,7 @@ namespace DORLERIA.NorlaNex.DataContracts
                 // FieldData to hold a string[][] at runtime, or it throws InvalidCastException.
                 this.FieldGroupData = new FieldGroupData[info.FieldGroupData.Length];
                 Int32 x = 0;
-                foreach (DORLERIA.NorlaNex.Server.DataContracts.FieldGroupData dataGroup in info.FieldGroupData)
+                foreach (DORLERIA.FortisBlue.Server.DataContracts.FieldGroupData dataGroup in info.FieldGroupData)
                 {
                     DataContracts.FieldGroupData fGroup = new FieldGroupData();
                     fGroup.FieldData = (string[][])dataGroup.FieldData;

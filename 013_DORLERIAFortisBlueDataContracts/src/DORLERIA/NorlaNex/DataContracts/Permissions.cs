@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.DataContracts
+namespace DORLERIA.FortisBlue.DataContracts
 {
     /// <summary>
     /// Client-facing set of permission flags sent over WCF. Every flag defaults to false, so a
@@ -21,7 +21,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// Copies each flag from the server-side Permissions of the same name. A new flag has to be
         /// added here and as a DataMember, or clients will always see it as false.
         /// </summary>
-        public Permissions(DORLERIA.NorlaNex.Server.DataContracts.Permissions perms)
+        public Permissions(DORLERIA.FortisBlue.Server.DataContracts.Permissions perms)
         {
             // A null source leaves every flag false, the same state the parameterless constructor
             // gives.

@@ -1,4 +1,4 @@
-namespace DORLERIA.NorlaNex.DataContracts
+namespace DORLERIA.FortisBlue.DataContracts
 {
 
 	using System;
@@ -269,11 +269,11 @@ namespace DORLERIA.NorlaNex.DataContracts
         }
         public CriteriaField(Server.DataContracts.CriteriaField fld)
         {
-            ContinuationOperator = fld.ContinuationOperator;
+            ContinuationOperator = (ContinuationOperators)fld.ContinuationOperator;
             Criteria = fld.Criteria;
             Prompt = fld.Prompt;
             HasPrompt = fld.HasPrompt;
-            SearchOperator = fld.SearchOperator;
+            SearchOperator = (SearchOperators)fld.SearchOperator;
             RightBracket = fld.RightBracket;
             LeftBracket = fld.LeftBracket;
 
@@ -579,7 +579,7 @@ namespace DORLERIA.NorlaNex.DataContracts
             stemming = sType.Stemming;
             synonyms = sType.Synonyms;
             phonic = sType.Phonic;
-            searchOperator = sType.SearchOperator;
+            searchOperator = (FTOperators)sType.SearchOperator;
             showPrompt = sType.ShowPrompt;
         }
         [DataMember]
@@ -1039,7 +1039,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// </summary>
         public ProcessAction(Server.DataContracts.ProcessAction act)
         {
-            ActionType = act.ActionType;
+            ActionType = (ProcessActions)act.ActionType;
             if (act.EmailData != null)
             {
                 emailData = new EmailAction();
@@ -1103,7 +1103,7 @@ namespace DORLERIA.NorlaNex.DataContracts
                 DatabaseLookupData = new DatabaseLookupAction();
                 // FieldIDs is the same array instance as on the server object, not a copy.
                 DatabaseLookupData.FieldIDs = act.DatabaseLookupData.FieldIDs;
-                DatabaseLookupData.LookupOption = act.DatabaseLookupData.LookupOption;
+                DatabaseLookupData.LookupOption = (MultiRecordOption)act.DatabaseLookupData.LookupOption;
                 
             }
 

@@ -1,9 +1,9 @@
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Security;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.DataContracts
+namespace DORLERIA.FortisBlue.DataContracts
 {
     /// <summary>
     /// Client-facing form of a server security policy: its ObjectBase header fields plus one
@@ -20,7 +20,7 @@ namespace DORLERIA.NorlaNex.DataContracts
         /// NullReferenceException. Dates are sent as strings formatted with ToString under the
         /// current culture, so clients that parse them must use the same culture.
         /// </summary>
-        public SecurityPolicy(DORLERIA.NorlaNex.Server.DataContracts.SecurityPolicy policy)
+        public SecurityPolicy(DORLERIA.FortisBlue.Server.DataContracts.SecurityPolicy policy)
         {
             this.ID = policy.ID;
             this.Name = policy.Name;
@@ -40,7 +40,7 @@ namespace DORLERIA.NorlaNex.DataContracts
                 // The flags are copied one by one instead of through the Permissions copy
                 // constructor, so a new flag must be added both here and there. The
                 // ObjectPermissions user fields are copied only here.
-                foreach (DORLERIA.NorlaNex.Server.DataContracts.ObjectPermissions perm in policy.Permissions)
+                foreach (DORLERIA.FortisBlue.Server.DataContracts.ObjectPermissions perm in policy.Permissions)
                 {
                     this.Permissions[x] = new DataContracts.ObjectPermissions();
                     this.Permissions[x].DocumentHistory = perm.DocumentHistory;

@@ -1,0 +1,13 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum AccountLevel
+    {
+        NormalUser,
+        ClientAdmin,
+        BusinessUnitAdministrator,
+        SystemAdministrator,
+        UserAcount
+    }
+}

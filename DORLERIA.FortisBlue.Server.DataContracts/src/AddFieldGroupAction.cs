@@ -1,0 +1,11 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class AddFieldGroupAction
+    {
+        public int FieldGroupIndex { get; set; }
+        public string[] FieldGroupData { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class Container : TypedObjectBase
+    {
+        public int ItemCount { get; set; }
+        public string Location { get; set; }
+        public string StorageLocation { get; set; }
+        public bool StorageLocationIsInherited { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class DatabaseInfo
+    {
+        public string Description { get; set; }
+        public Guid ID { get; set; }
+        public string Name { get; set; }
+        public int Status { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class Format : Base
+    {
+        public int Attributes { get; set; }
+        public FormatType FormatType { get; set; }
+        public string Mask { get; set; }
+    }
+}

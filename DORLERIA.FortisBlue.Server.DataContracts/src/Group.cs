@@ -1,0 +1,10 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class Group : User
+    {
+        public Guid[] UsersAndGroups { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class Inbox : Container
+    {
+        public bool Closed { get; set; }
+    }
+}

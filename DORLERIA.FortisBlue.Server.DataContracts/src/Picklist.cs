@@ -1,0 +1,10 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class Picklist : Base
+    {
+        public int PicklistType { get; set; }
+    }
+}

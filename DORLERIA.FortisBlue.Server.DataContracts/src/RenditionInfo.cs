@@ -1,0 +1,11 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class RenditionInfo
+    {
+        public string DocumentPath { get; set; }
+        public string[] Files { get; set; }
+    }
+}

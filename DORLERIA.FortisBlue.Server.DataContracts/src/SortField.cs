@@ -1,0 +1,13 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class SortField
+    {
+        public bool Ascending { get; set; }
+        public Guid FieldID { get; set; }
+        public bool IsFieldGroupField { get; set; }
+        public string SystemFieldColumnName { get; set; }
+    }
+}

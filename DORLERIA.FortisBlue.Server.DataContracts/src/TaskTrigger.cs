@@ -1,0 +1,17 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class TaskTrigger
+    {
+        public int DayOfMonth { get; set; }
+        public int DaysOfWeek { get; set; }
+        public int Duration { get; set; }
+        public string EndBoundary { get; set; }
+        public int Interval { get; set; }
+        public string StartBoundary { get; set; }
+        public string Summary { get; set; }
+        public enTriggerType TriggerType { get; set; }
+    }
+}

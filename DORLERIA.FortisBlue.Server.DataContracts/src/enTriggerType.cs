@@ -1,0 +1,11 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum enTriggerType
+    {
+        Daily,
+        Weekly,
+        Monthly
+    }
+}
