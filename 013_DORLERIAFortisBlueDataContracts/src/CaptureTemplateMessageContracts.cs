@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using Atalasoft.DotAnnotate;
 
 namespace DORLERIA.FortisBlue.DataContracts
 {

@@ -9,5 +9,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public string Location { get; set; }
         public string StorageLocation { get; set; }
         public bool StorageLocationIsInherited { get; set; }
+        public bool ActiveProcess { get; set; }
+        public bool Closed { get; set; }
     }
 }

@@ -6,6 +6,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     {
         None,
         And,
-        Or
+        Or,
+        NULL
     }
 }

@@ -7,5 +7,9 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     {
         public Guid DDID { get; set; }
         public string ForeignDatabaseColumnName { get; set; }
+        public string DataType { get; set; }
+        public Guid FieldId { get; set; }
+        public string FieldName { get; set; }
+        public string ForeignDatabaseColumnType { get; set; }
     }
 }

@@ -17,5 +17,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public RenditionInfo RenderedImages { get; set; }
         public string RepositoryType { get; set; }
         public string Version { get; set; }
+        public bool OnHold { get; set; }
     }
 }

@@ -3,12 +3,10 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class DocumentResults
+    public class DocumentResults : Results
     {
         public Guid DatabaseID { get; set; }
         public Document[] Documents { get; set; }
-        public FieldGroup[] FieldGroups { get; set; }
-        public Field[] Fields { get; set; }
         public Guid TypeID { get; set; }
         public string TypeName { get; set; }
     }

@@ -18,5 +18,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public string ObjectPath { get; set; }
         public string ReasonCode { get; set; }
         public string UserName { get; set; }
+        public string ObjectSecurityPolicyName { get; set; }
+        public ObjectTypes ObjectType { get; set; }
     }
 }

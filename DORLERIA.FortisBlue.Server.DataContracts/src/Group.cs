@@ -6,5 +6,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public class Group : User
     {
         public Guid[] UsersAndGroups { get; set; }
+        public string Password { get; set; }
     }
 }

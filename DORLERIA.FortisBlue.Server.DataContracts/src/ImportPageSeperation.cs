@@ -8,6 +8,13 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         PageCount,
         BlankPage,
         BarcodeSeperation,
-        None
+        None,
+        ASCIIControlCode,
+        Barcode,
+        Bates,
+        File,
+        MetadataFile,
+        MultiPageTIFF,
+        One
     }
 }

@@ -5,6 +5,5 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     [Serializable]
     public class Inbox : Container
     {
-        public bool Closed { get; set; }
     }
 }

@@ -3,9 +3,7 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class Location
+    public class Location : SearchLocation
     {
-        public Guid ContainerID { get; set; }
-        public Guid DatabaseID { get; set; }
     }
 }

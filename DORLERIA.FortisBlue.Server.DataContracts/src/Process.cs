@@ -3,9 +3,8 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class Process : Base
+    public class Process : Container
     {
-        public bool ActiveProcess { get; set; }
         public TaskSchedule TaskSchedule { get; set; }
     }
 }

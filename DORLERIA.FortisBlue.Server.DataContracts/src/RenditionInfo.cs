@@ -7,5 +7,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     {
         public string DocumentPath { get; set; }
         public string[] Files { get; set; }
+        public string[] SHA1Hashes { get; set; }
     }
 }

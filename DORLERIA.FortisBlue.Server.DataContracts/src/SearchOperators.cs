@@ -20,6 +20,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         NotBeginsWith,
         EndsWith,
         NotEndsWith,
-        Between
+        Between,
+        Eq
     }
 }

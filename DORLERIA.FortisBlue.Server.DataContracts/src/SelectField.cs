@@ -3,10 +3,7 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class SelectField
+    public class SelectField : QueryField
     {
-        public Guid FieldID { get; set; }
-        public bool IsFieldGroupField { get; set; }
-        public string SystemFieldColumnName { get; set; }
     }
 }

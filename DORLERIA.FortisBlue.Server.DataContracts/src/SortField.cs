@@ -3,11 +3,8 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class SortField
+    public class SortField : QueryField
     {
         public bool Ascending { get; set; }
-        public Guid FieldID { get; set; }
-        public bool IsFieldGroupField { get; set; }
-        public string SystemFieldColumnName { get; set; }
     }
 }

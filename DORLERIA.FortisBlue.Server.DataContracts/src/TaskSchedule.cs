@@ -13,5 +13,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public string Status { get; set; }
         public Guid TaskID { get; set; }
         public TaskTrigger[] Triggers { get; set; }
+        public string CommandSwitch { get; set; }
+        public string TaskType { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public class TaskTrigger
     {
         public int DayOfMonth { get; set; }
-        public int DaysOfWeek { get; set; }
+        public enDaysOfTheWeek DaysOfWeek { get; set; }
         public int Duration { get; set; }
         public string EndBoundary { get; set; }
         public int Interval { get; set; }

@@ -12,5 +12,9 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid ID { get; set; }
         public string Name { get; set; }
         public RelatedDocumentDefinition[] RelatedDocumentDefinitions { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateModified { get; set; }
+        public string Description { get; set; }
+        public SystemField[] SystemFields { get; set; }
     }
 }

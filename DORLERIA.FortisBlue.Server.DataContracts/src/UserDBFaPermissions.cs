@@ -15,5 +15,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public bool HasFolderAdd { get; set; }
         public bool HasQueryAdd { get; set; }
         public bool HasQueryExport { get; set; }
+        public bool HasInboxAdd { get; set; }
     }
 }

@@ -7,6 +7,9 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         Create,
         Update,
         Delete,
-        StartTask
+        StartTask,
+        Allow,
+        delete,
+        submit
     }
 }

@@ -6,6 +6,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     {
         Daily,
         Weekly,
-        Monthly
+        Monthly,
+        WEEKLY
     }
 }

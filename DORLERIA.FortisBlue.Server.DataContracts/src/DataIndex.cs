@@ -1,0 +1,15 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class DataIndex
+    {
+        public Guid containerID { get; set; }
+        public DataField[] dataFields { get; set; }
+        public string description { get; set; }
+        public object[] fieldData { get; set; }
+        public string name { get; set; }
+        public Guid typeID { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum EditMode
+    {
+        Add,
+        Edit
+    }
+}

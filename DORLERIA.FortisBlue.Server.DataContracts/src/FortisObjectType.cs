@@ -1,0 +1,17 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum FortisObjectType
+    {
+        Database,
+        Folder,
+        Form,
+        Image,
+        Inbox,
+        MasterForm,
+        None,
+        Page,
+        Query
+    }
+}

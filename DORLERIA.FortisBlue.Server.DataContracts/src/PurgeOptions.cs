@@ -1,0 +1,17 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum PurgeOptions
+    {
+        ALL,
+        CaseVitalDataOnly,
+        Contents,
+        Document,
+        FileOnly,
+        PAGE_ONLY,
+        VersionAndFiles,
+        VersionOnly,
+        eAll
+    }
+}

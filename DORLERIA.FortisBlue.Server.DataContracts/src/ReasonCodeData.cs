@@ -1,0 +1,9 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class ReasonCodeData
+    {
+    }
+}

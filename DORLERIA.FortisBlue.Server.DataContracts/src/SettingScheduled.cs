@@ -1,0 +1,9 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    public enum SettingScheduled
+    {
+
+    }
+}
