@@ -32,8 +32,8 @@ namespace SchedulerLib
                     strBaseDir = strBaseDir.Remove(strBaseDir.Length - 4, 4);
                 }
                 
-                // Callers append "\Settings\..." themselves, so a trailing separator left here
-                // would double the backslash.
+                // Callers join the Settings folder to it themselves (Path.Combine), with the
+                // separator of the system they run on.
                 strBaseDir = strBaseDir.TrimEnd('\\');
 
             }
@@ -60,8 +60,8 @@ namespace SchedulerLib
             {
                 SchedulerDataSet.dtScheduleSettingsDataTable dtSettings = new SchedulerDataSet.dtScheduleSettingsDataTable();
                 SchedulerDataSet.dtScheduleSettingsRow rSetting = null;
-                string strSettingsDir = this.GetBaseDirectory() + "\\Settings\\";
-                string strSettingsPath = this.GetBaseDirectory() + "\\Settings\\ScheduleSettings.xml";
+                string strSettingsDir = Path.Combine(this.GetBaseDirectory(), "Settings");
+                string strSettingsPath = Path.Combine(this.GetBaseDirectory(), "Settings", "ScheduleSettings.xml");
 
                 //create the settings dir if it does not exist
                 if (!Directory.Exists(strSettingsDir))
@@ -194,7 +194,7 @@ namespace SchedulerLib
             {
                 SchedulerDataSet.dtScheduleSettingsDataTable dtSettings = new SchedulerDataSet.dtScheduleSettingsDataTable();
                 SchedulerDataSet.dtScheduleSettingsRow rSetting = null;
-                string strSettingsPath = this.GetBaseDirectory() + "\\Settings\\ScheduleSettings.xml";
+                string strSettingsPath = Path.Combine(this.GetBaseDirectory(), "Settings", "ScheduleSettings.xml");
 
                 //if the settings file exists read it into the dataset
                 if (File.Exists(strSettingsPath))
@@ -255,7 +255,7 @@ namespace SchedulerLib
             try
             {
                 SchedulerDataSet.dtScheduleSettingsDataTable dtSettings = new SchedulerDataSet.dtScheduleSettingsDataTable();
-                string strSettingsPath = this.GetBaseDirectory() + "\\Settings\\ScheduleSettings.xml";
+                string strSettingsPath = Path.Combine(this.GetBaseDirectory(), "Settings", "ScheduleSettings.xml");
 
                 //if the settings file exists read it into the dataset
                 if (File.Exists(strSettingsPath))
@@ -336,7 +336,7 @@ namespace SchedulerLib
                 }
                 else
                 {
-                    strSettingsPath = this.GetBaseDirectory() + "\\Settings\\ScheduleSettings.xml";
+                    strSettingsPath = Path.Combine(this.GetBaseDirectory(), "Settings", "ScheduleSettings.xml");
                 }
 
                 //if the settings file exists read it into the dataset
@@ -380,7 +380,7 @@ namespace SchedulerLib
             try
             {
                 SchedulerDataSet.dtScheduleSettingsDataTable dtSettings = new SchedulerDataSet.dtScheduleSettingsDataTable();
-                string strSettingsPath = this.GetBaseDirectory() + "\\Settings\\ScheduleSettings.xml";
+                string strSettingsPath = Path.Combine(this.GetBaseDirectory(), "Settings", "ScheduleSettings.xml");
 
                 //if the settings file exists read it into the dataset
                 if (File.Exists(strSettingsPath))
