@@ -14,8 +14,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public GetAllSchedulesJSONResponse GetAllSchedulesJSON(GetAllSchedulesJSONRequest request)
         {
             GetAllSchedulesJSONResponse response = new GetAllSchedulesJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int i = 0; int j = 0;
 
             try
@@ -185,8 +185,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public SaveScheduleJSONResponse SaveScheduleJSON(SaveScheduleJSONRequest request)
         {
             SaveScheduleJSONResponse response = new SaveScheduleJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -336,8 +336,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public DeleteScheduleJSONResponse DeleteScheduleJSON(DeleteScheduleJSONRequest request)
         {
             DeleteScheduleJSONResponse response = new DeleteScheduleJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             string strDeletedName = "";
 
@@ -346,7 +346,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref ResultInfo))
                 {
                     SchedulerLib.Settings Settings = new SchedulerLib.Settings();
-                    if (Settings.DeleteSchedule(request.GUID, ref strDeletedName))
+                    if (Settings.DeleteSchedule(request.GUID, out strDeletedName))
                     {
                         response.DeletedName = strDeletedName;
                         response.ResultInfo.ResultCode = "0";
@@ -382,8 +382,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public GetMultipleNextRunTimesJSONResponse GetMultipleNextRunTimesJSON(GetMultipleNextRunTimesJSONRequest request)
         {
             GetMultipleNextRunTimesJSONResponse response = new GetMultipleNextRunTimesJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int i = 0; int j = 0;
 
             try
@@ -467,8 +467,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public GetAllMonitoringTasksJSONResponse GetAllMonitoringTasksJSON(GetAllMonitoringTasksJSONRequest request)
         {
             GetAllMonitoringTasksJSONResponse response = new GetAllMonitoringTasksJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             SchedulerWindowsService swsNew = new SchedulerWindowsService();
             int i = 0;
@@ -522,8 +522,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public RemoveAllMonitoringTasksJSONResponse RemoveAllMonitoringTasksJSON(RemoveAllMonitoringTasksJSONRequest request)
         {
             RemoveAllMonitoringTasksJSONResponse response = new RemoveAllMonitoringTasksJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             SchedulerWindowsService swsNew = new SchedulerWindowsService();
             int i = 0;
@@ -563,8 +563,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public CreateMonitoringTaskJSONResponse CreateMonitoringTaskJSON(CreateMonitoringTaskJSONRequest request)
         {
             CreateMonitoringTaskJSONResponse response = new CreateMonitoringTaskJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             SchedulerWindowsService swsNew = new SchedulerWindowsService();
 
@@ -595,8 +595,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public UpdateMonitoringTaskJSONResponse UpdateMonitoringTaskJSON(UpdateMonitoringTaskJSONRequest request)
         {
             UpdateMonitoringTaskJSONResponse response = new UpdateMonitoringTaskJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             SchedulerWindowsService swsNew = new SchedulerWindowsService();
             int i = 0;
@@ -671,8 +671,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         public RemoveMonitoringTaskJSONResponse RemoveMonitoringTaskJSON(RemoveMonitoringTaskJSONRequest request)
         {
             RemoveMonitoringTaskJSONResponse response = new RemoveMonitoringTaskJSONResponse();
-            response.ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo ResultInfo = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             SchedulerWindowsService swsNew = new SchedulerWindowsService();
             int i = 0;
@@ -715,20 +715,20 @@ namespace DORLERIA.FortisBlue.SchedulerService
         }
         #endregion
 
-        public DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminResponse AuthenticateAdminJSONProxy(DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminRequest request)
+        public DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse AuthenticateAdminJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request)
         {
             DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AdministrationServiceClient adminServiceProxy = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
 
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminResponse response = adminServiceProxy.AuthenticateAdminJSON(request);
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse response = adminServiceProxy.AuthenticateAdminJSON(request);
 
             return response;
         }
 
-        private bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.ResultInfo riResultInfo)
+        private bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo)
         {
             bool bReturn = false;
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminRequest request = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminRequest();
-            DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminResponse response = new DORLERIA.FortisBlue.SchedulerService.FBAdministrationService.AuthenticateAdminResponse();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse response = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse();
             request.UserInfo = uiUserInfo;
             response = AuthenticateAdminJSONProxy(request);
             if (response.ResultInfo.ResultCode == "0")
