@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using DORLERIA.FortisBlue.SchedulerService;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -74,6 +78,45 @@ namespace Enterprise.Tests
             Assert.Equal("Nightly", run.Delete(guid));
             Assert.False(run.Exists(guid));
             Assert.Null(run.Delete(guid));
+        }
+
+        // The scheduler checks every caller through AdministrationService.AuthenticateAdminJSON;
+        // with no administration service to confirm the caller, the request is refused.
+        [Fact]
+        public void SchedulerServiceRefusesACallerTheAdministrationServiceDoesNotConfirm()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string address = "net.tcp://127.0.0.1:" + port + "/SchedulerWebServices";
+
+            var host = new ServiceHost(typeof(SchedulerWebServices));
+            host.AddServiceEndpoint(typeof(ISchedulerWebServices), new NetTcpBinding(), address);
+            host.Open();
+            try
+            {
+                var client = new ChannelFactory<ISchedulerWebServices>(new NetTcpBinding(), address).CreateChannel();
+                var request = new SaveScheduleJSONRequest
+                {
+                    UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo("admin", "wrong password", ""),
+                    Action = "New",
+                    Name = "Refused",
+                    Enabled = "True",
+                    ScheduleType = "Daily",
+                    DailyRecurEveryDays = "1"
+                };
+
+                SaveScheduleJSONResponse response = client.SaveScheduleJSON(request);
+
+                Assert.NotEqual("0", response.ResultInfo.ResultCode);
+                Assert.Null(response.GUID);
+                Assert.Empty(new SchedulerLib.Settings().GetAllSchedules());
+            }
+            finally
+            {
+                host.Abort();
+            }
         }
     }
 }
