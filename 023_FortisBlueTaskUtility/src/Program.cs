@@ -4,6 +4,7 @@ using FortisBlue.TaskUtility.WCFAdminService;
 using FortisBlue.TaskUtility.WCFService;
 using DORLERIA.Fortis;
 using DORLERIA.FortisBlue.Util;
+using DORLERIA.FortisBlue.DataContracts;
 
 
 namespace FortisBlue.TaskUtility
@@ -20,7 +21,15 @@ namespace FortisBlue.TaskUtility
             Application.SetCompatibleTextRenderingDefault(false);
             // Application.Run shows the form, which raises Load. Load runs every requested job and
             // then calls Application.Exit, so the process ends without any user input.
-            Application.Run(new formMain());
+            try
+            {
+                Application.Run(new formMain());
+            }
+            catch (ObjectDisposedException)
+            {
+                // Mono shows a minimised form through its handle after Load, and Load's
+                // Application.Exit has already disposed it: the jobs have run by then.
+            }
         }
     }
 
@@ -130,12 +139,12 @@ namespace FortisBlue.TaskUtility
         /// </summary>
         private void runProcessRule(Guid databaseID, Guid processRuleID)
         {
-            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            UserInfo userInfo = new UserInfo();
             userInfo.UserName = this.userName;
             userInfo.Password = this.userPassword;
             userInfo.ProductID = "Service Client";
 
-            WCFService.ProcessRuleRunRequest prrr = new WCFService.ProcessRuleRunRequest
+            ProcessRuleRunRequest prrr = new ProcessRuleRunRequest
             {
                 UserInfo = userInfo,
                 DatabaseID = databaseID,
@@ -146,31 +155,30 @@ namespace FortisBlue.TaskUtility
 
         private void runImportTask(Guid taskID)
         {
-            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            UserInfo userInfo = new UserInfo();
             userInfo.UserName = this.userName;
             userInfo.Password = this.userPassword;
             userInfo.ProductID = "Service Client";
 
-            WCFService.BatchImportTaskRunRequest bitrr = new WCFService.BatchImportTaskRunRequest();
+            BatchImportTaskRunRequest bitrr = new BatchImportTaskRunRequest();
             bitrr.UserInfo = userInfo;
-            bitrr.BatchImportInfo = new WCFService.BatchImportInfo();
+            bitrr.BatchImportInfo = new BatchImportInfo();
             bitrr.BatchImportInfo.TaskID = taskID;
 
             svc.BatchImportTaskRun(bitrr);
         }
 
         /// <summary>
-        /// WCFAdminService.UserInfo is a separate proxy type from WCFService.UserInfo, so the
-        /// credentials are copied into a new object.
+        /// The AdministrationService call gets a UserInfo of its own with the same credentials.
         /// </summary>
         private void runFullTextIndex(Guid fullTextID)
         {
-            WCFAdminService.UserInfo userInfo = new WCFAdminService.UserInfo();
+            UserInfo userInfo = new UserInfo();
             userInfo.UserName = this.userName;
             userInfo.Password = this.userPassword;
             userInfo.ProductID = "Service Client";
 
-            WCFAdminService.FTReIndexTaskRunRequest ftritr = new WCFAdminService.FTReIndexTaskRunRequest();
+            FTReIndexTaskRunRequest ftritr = new FTReIndexTaskRunRequest();
             ftritr.UserInfo = userInfo;
             ftritr.IndexTaskID = fullTextID;
 
@@ -184,42 +192,42 @@ namespace FortisBlue.TaskUtility
         /// </summary>
         private void runProcess(Guid processID)
         {
-            WCFService.UserInfo userInfo = new WCFService.UserInfo();
+            UserInfo userInfo = new UserInfo();
             userInfo.UserName = this.userName;
             userInfo.Password = this.userPassword;
             userInfo.ProductID = "Service Client";
 
             // First, find which database contains the processId
             // Get the databases
-            WCFService.DatabaseGetListRequest dbGetListRequest = new WCFService.DatabaseGetListRequest();
+            DatabaseGetListRequest dbGetListRequest = new DatabaseGetListRequest();
             dbGetListRequest.UserInfo = userInfo;
-            WCFService.DatabaseGetListRespond dbGetListResponse = svc.DatabaseGetList(dbGetListRequest);
+            DatabaseGetListRespond dbGetListResponse = svc.DatabaseGetList(dbGetListRequest);
 
             // From here on, calls send the UserInfo the service returned, including any extension
             // data it carried, instead of the one built above.
             userInfo = dbGetListResponse.UserInfo;
 
             // Get root inboxes
-            WCFService.InboxesGetListRequest rootInboxesGetListRequest = new WCFService.InboxesGetListRequest();
+            InboxesGetListRequest rootInboxesGetListRequest = new InboxesGetListRequest();
             rootInboxesGetListRequest.UserInfo = userInfo;
-            WCFService.InboxesGetListResponse rootInboxesGetListResponse = svc.InboxGetList(rootInboxesGetListRequest);
+            InboxesGetListResponse rootInboxesGetListResponse = svc.InboxGetList(rootInboxesGetListRequest);
             // This DatabaseId from the inbox list is the first database searched, and it is also
             // passed as the run's DatabaseID.
             System.Guid rootInboxid = rootInboxesGetListResponse.DatabaseId;
 
             // Get processes for the root inbox database
-            WCFService.ProcessGetListRequest processGetListRequest = new WCFService.ProcessGetListRequest();
+            ProcessGetListRequest processGetListRequest = new ProcessGetListRequest();
             processGetListRequest.UserInfo = userInfo;
             processGetListRequest.DatabaseId = rootInboxid;
-            WCFService.ProcessGetListResponse processGetListResponse = svc.ProcessGetList(processGetListRequest);
+            ProcessGetListResponse processGetListResponse = svc.ProcessGetList(processGetListRequest);
 
-            foreach (WCFService.Process p in processGetListResponse.Processes)
+            foreach (Process p in processGetListResponse.Processes)
             {
                 if (p.ID == processID)
                 {
                     if (p.ActiveProcess == true)
                     {
-                        WCFService.ProcessRunRequest procRunRequest = new WCFService.ProcessRunRequest
+                        ProcessRunRequest procRunRequest = new ProcessRunRequest
                         {
                             UserInfo = userInfo,
                             DatabaseID = rootInboxid,
@@ -235,18 +243,18 @@ namespace FortisBlue.TaskUtility
             for (int i = 0; i < dbGetListResponse.Databases.Length; i++)
             {
                 // Get processes for this database
-                WCFService.ProcessGetListRequest dbProcessGetListRequest = new WCFService.ProcessGetListRequest();
+                ProcessGetListRequest dbProcessGetListRequest = new ProcessGetListRequest();
                 dbProcessGetListRequest.UserInfo = userInfo;
                 dbProcessGetListRequest.DatabaseId = dbGetListResponse.Databases[i].ID;
-                WCFService.ProcessGetListResponse dbProcessGetListResponse = svc.ProcessGetList(dbProcessGetListRequest);
+                ProcessGetListResponse dbProcessGetListResponse = svc.ProcessGetList(dbProcessGetListRequest);
 
-                foreach (WCFService.Process p in dbProcessGetListResponse.Processes)
+                foreach (Process p in dbProcessGetListResponse.Processes)
                 {
                     if (p.ID == processID)
                     {
                         if (p.ActiveProcess == true)
                         {
-                            WCFService.ProcessRunRequest procRunRequest = new WCFService.ProcessRunRequest
+                            ProcessRunRequest procRunRequest = new ProcessRunRequest
                             {
                                 UserInfo = userInfo,
                                 DatabaseID = dbGetListResponse.Databases[i].ID,
