@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Customer_License_Utility;
 using DORLERIA.FortisBlue;
@@ -52,6 +54,37 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { LicenseManager.getMachineID().ToString(), "No License file has been selected", "Installed License",
                 "Not Activated", "-", "-", "-", "False", "False" }, shown.Skip(1));
             Assert.Equal(new[] { config }, Directory.GetFileSystemEntries(folder));
+        }
+
+        // The AdministrationService does not answer: the switch's error is logged and the
+        // program still ends, with the exit code of a run that ended normally.
+        [Fact]
+        public void TaskUtilityLogsAnUnreachableServiceAndExits()
+        {
+            string folder = TestPaths.NewFolder();
+            string exe = Path.Combine(folder, "FortisBlue.TaskUtility.exe");
+            string log = Path.Combine(folder, "taskutility.log");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.TaskUtility.exe"), exe);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/";
+            listener.Stop();
+            File.WriteAllText(exe + ".config", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
+                "    <section name=\"DORLERIA.Fortis.Log.Settings\" type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\" />\n" +
+                "  </configSections>\n  <DORLERIA.Fortis.Log.Settings>\n    <add key=\"LogFilePath\" value=\"" + log + "\" />\n  </DORLERIA.Fortis.Log.Settings>\n" +
+                "  <appSettings>\n    <add key=\"processUserName\" value=\"admin\" />\n  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
+                "      <endpoint address=\"" + address + "DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"WCFService.IDocumentService\" name=\"BasicHttpBinding_IDocumentService\" />\n" +
+                "      <endpoint address=\"" + address + "AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"WCFAdminService.IAdministrationService\" name=\"BasicHttpBinding_IAdministrationService\" />\n" +
+                "    </client>\n  </system.serviceModel>\n</configuration>\n");
+
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /FULLTEXTID " + Guid.NewGuid()) { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+            using (Process program = Process.Start(start))
+            {
+                Assert.True(program.WaitForExit(60000));
+                Assert.Equal(0, program.ExitCode);
+            }
+            Assert.Contains("EndpointNotFoundException", File.ReadAllText(log));
         }
 
         static void OpenUpgradeForm()
