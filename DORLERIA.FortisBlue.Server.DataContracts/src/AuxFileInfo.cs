@@ -8,5 +8,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid auxFileID { get; set; }
         public string originalFileName { get; set; }
         public string relativeFolder { get; set; }
+        public string objectPath { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public object[][] fieldGroupData { get; set; }
         public DataField[] fieldGroupFields { get; set; }
         public Guid fieldGroupID { get; set; }
+        public string fieldGroupName { get; set; }
     }
 }

@@ -11,5 +11,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public object[] fieldData { get; set; }
         public string name { get; set; }
         public Guid typeID { get; set; }
+        public Guid autoFolderID { get; set; }
+        public Guid captureTemplate { get; set; }
+        public DataFieldGroup[] dataFieldGroups { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public enum EditMode
     {
         Add,
-        Edit
+        Edit,
+        New
     }
 }

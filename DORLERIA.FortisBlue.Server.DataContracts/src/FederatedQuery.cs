@@ -5,6 +5,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     [Serializable]
     public class FederatedQuery : Query
     {
-        public Location[] Locations { get; set; }
+        public SearchLocation[] Locations { get; set; }
     }
 }

@@ -16,5 +16,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid fileID { get; set; }
         public string mimeType { get; set; }
         public string storageName { get; set; }
+        public string FileName { get; set; }
+        public bool isReadOnly { get; set; }
+        public string objectPath { get; set; }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class FolderResults
+    public class FolderResults : ContainerResults
     {
-        public DocumentResults[] ResultTypes { get; set; }
     }
 }

@@ -12,6 +12,11 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         MasterForm,
         None,
         Page,
-        Query
+        Query,
+        Annotation,
+        DOCUMENT,
+        Document,
+        Type,
+        Unset
     }
 }

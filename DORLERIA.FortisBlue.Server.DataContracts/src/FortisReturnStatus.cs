@@ -4,6 +4,11 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum FortisReturnStatus
     {
-
+        FailRecordNotFound,
+        GlobalVariableInUse,
+        OK,
+        Success,
+        failure,
+        success
     }
 }

@@ -4,6 +4,10 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum GVObjectType
     {
-
+        Environment,
+        ExternalDataSource,
+        GlobalVariable,
+        Script,
+        UserDefined
     }
 }

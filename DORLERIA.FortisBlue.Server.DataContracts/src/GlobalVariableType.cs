@@ -4,6 +4,10 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum GlobalVariableType
     {
-
+        Instance,
+        InstanceVariable,
+        System,
+        User,
+        UserDefined
     }
 }

@@ -15,5 +15,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid typeID { get; set; }
         public bool[] renderedFileType { get; set; }
         public DORLERIA.Fortis.FileScrubMode scrubSetting { get; set; }
+        public DORLERIA.Fortis.Rowver modTimestamp { get; set; }
     }
 }

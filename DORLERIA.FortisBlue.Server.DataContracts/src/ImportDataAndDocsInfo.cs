@@ -8,7 +8,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public ImportDataAndDocsInfo()
         {
         }
-        
+
         /// <summary>
         /// Takes the destination, type, template and file settings of a batch import task; its path
         /// or data file becomes DataFile.
@@ -28,7 +28,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
             DeleteDataFile = info.DeleteDataFileOnImport;
             DeleteDocumentFiles = info.DeleteFilesOnImport;
         }
-        
+
         public string BackupPath { get; set; }
         public Guid CaptureTemplateId { get; set; }
         public string DataFile { get; set; }

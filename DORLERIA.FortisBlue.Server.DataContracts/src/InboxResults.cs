@@ -3,7 +3,7 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class InboxResults
+    public class InboxResults : ContainerResults
     {
     }
 }

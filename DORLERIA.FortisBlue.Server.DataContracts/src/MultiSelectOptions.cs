@@ -17,6 +17,10 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         Session,
         SkipOnFailure,
         StopOnFailure,
-        Try
+        Try,
+        Always,
+        FilteredDB,
+        Multiple,
+        Single
     }
 }

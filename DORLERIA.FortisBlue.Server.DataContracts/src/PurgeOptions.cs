@@ -12,6 +12,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         PAGE_ONLY,
         VersionAndFiles,
         VersionOnly,
-        eAll
+        eAll,
+        CompletelyRemoveFromSystem,
+        Everything
     }
 }

@@ -4,6 +4,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum ScheduleStatus
     {
-
+        Active,
+        Inactive
     }
 }

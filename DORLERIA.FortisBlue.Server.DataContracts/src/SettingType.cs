@@ -4,6 +4,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum SettingType
     {
-
+        Default,
+        Standard
     }
 }

@@ -4,6 +4,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum SortingFormat
     {
-        Asc
+        Asc,
+        Ascending,
+        Insensitive
     }
 }

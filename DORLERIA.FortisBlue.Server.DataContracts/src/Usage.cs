@@ -8,7 +8,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Usage()
         {
         }
-        
+
         public Usage(Guid objectID, string objectType, string objectName, string objectPath)
         {
             ObjectID = objectID;
@@ -16,7 +16,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
             ObjectName = objectName;
             ObjectPath = objectPath;
         }
-        
+
         public Guid ObjectID { get; set; }
         public string ObjectName { get; set; }
         public string ObjectPath { get; set; }

@@ -5,5 +5,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     [Serializable]
     public class UserProfile
     {
+        public Guid ProfileID { get; set; }
+        public Guid UserID { get; set; }
     }
 }
