@@ -4,10 +4,10 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum AccountLevel
     {
-        NormalUser,
-        ClientAdmin,
-        BusinessUnitAdministrator,
-        SystemAdministrator,
-        UserAcount
+        UserAcount = 0,
+        NormalUser = 1,
+        BusinessUnitAdministrator = 2,
+        ClientAdmin = 2,
+        SystemAdministrator = 3
     }
 }

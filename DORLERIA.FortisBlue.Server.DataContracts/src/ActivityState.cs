@@ -4,9 +4,9 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum ActivityState
     {
-        Added,
-        aActive,
-        Finished,
-        Failed
+        Added = 1,
+        aActive = 1,
+        Finished = 2,
+        Failed = 3
     }
 }

@@ -4,8 +4,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     public enum ActivityType
     {
-        Other,
-        FullTextIndex,
-        aDocCopy
+        aDocCopy = 0,
+        FullTextIndex = 1
     }
 }

@@ -7,6 +7,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         None,
         And,
         Or,
-        NULL
+        NULL = None
     }
 }

@@ -21,6 +21,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         EndsWith,
         NotEndsWith,
         Between,
-        Eq
+        EQ = Equals,
+        Eq = Equals
     }
 }

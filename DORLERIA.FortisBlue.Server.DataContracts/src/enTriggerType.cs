@@ -7,6 +7,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         Daily,
         Weekly,
         Monthly,
-        WEEKLY
+        WEEKLY = Weekly
     }
 }

@@ -1,9 +1,0 @@
-using System;
-
-namespace DORLERIA.FortisBlue.Server.DataContracts
-{
-    public enum DaysOfTheWeek
-    {
-        AllDays
-    }
-}
