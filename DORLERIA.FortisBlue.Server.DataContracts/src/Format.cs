@@ -6,7 +6,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public class Format : Base
     {
         public int Attributes { get; set; }
-        public FormatType FormatType { get; set; }
+        public int FormatType { get; set; }
         public string Mask { get; set; }
     }
 }
