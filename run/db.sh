@@ -1,6 +1,7 @@
 #!/bin/bash
 # Starts a private PostgreSQL cluster (the stand-in for SQL Server) on 127.0.0.1 for a run and
-# loads the FortisBlue system database from 016_DORLERIA/Sql/SystemDatabase.sql.
+# loads the FortisBlue system database: 016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL (without its GO
+# lines), then 016_DORLERIA/Sql/SystemDatabase.sql.
 #   run/db.sh [run-folder]        start (run folder: argument, else FORTIS_RUN_DIR)
 #   run/db.sh stop [run-folder]   stop
 # Port: FORTIS_DB_PORT (default 55432). Database name: FORTIS_DB_NAME (default fortissystem).
@@ -37,6 +38,7 @@ if ! $as "$bin/pg_ctl" -D "$dir/pgdata" status >/dev/null 2>&1; then
 fi
 if [ -n "$fresh" ]; then
     psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d postgres -c "CREATE DATABASE $name" >&2
+    grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" >&2
     psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" -f "$root/016_DORLERIA/Sql/SystemDatabase.sql" >&2
 fi
 echo "Host=127.0.0.1;Port=$port;Username=postgres;Database=$name"

@@ -2875,6 +2875,11 @@ namespace ObjectAccessLayer {
                 return rowFTBACLRow;
             }
             
+            public FTBACLRow FindByListID(System.Guid ListID) {
+                return ((FTBACLRow)(this.Rows.Find(new object[] {
+                            ListID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -2902,6 +2907,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnListID);
                 this.columnTimestamp = new System.Data.DataColumn("Timestamp", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTimestamp);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBACL_PK", new System.Data.DataColumn[] {
+                                this.columnListID}, true));
+                this.columnListID.AllowDBNull = false;
+                this.columnListID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBACLRow NewFTBACLRow() {
@@ -2975,12 +2985,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ListID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBACL.ListIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBACL.ListIDColumn]));
                 }
                 set {
                     this[this.tableFTBACL.ListIDColumn] = value;
@@ -3007,14 +3012,6 @@ namespace ObjectAccessLayer {
             
             public void SetNameNull() {
                 this[this.tableFTBACL.NameColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsListIDNull() {
-                return this.IsNull(this.tableFTBACL.ListIDColumn);
-            }
-            
-            public void SetListIDNull() {
-                this[this.tableFTBACL.ListIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsTimestampNull() {
@@ -3455,6 +3452,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOwnerName);
                 this.columnOwnerType = new System.Data.DataColumn("OwnerType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOwnerType);
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public fvw_ACLRow Newfvw_ACLRow() {
@@ -6700,6 +6698,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateModified);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public ACLRow NewACLRow() {

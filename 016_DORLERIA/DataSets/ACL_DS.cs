@@ -378,6 +378,11 @@ namespace ObjectAccessLayer {
                 return rowFTBACLRow;
             }
             
+            public FTBACLRow FindByListID(System.Guid ListID) {
+                return ((FTBACLRow)(this.Rows.Find(new object[] {
+                            ListID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -417,6 +422,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateModified);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBACL_PK", new System.Data.DataColumn[] {
+                                this.columnListID}, true));
+                this.columnListID.AllowDBNull = false;
+                this.columnListID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBACLRow NewFTBACLRow() {
@@ -476,12 +486,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ListID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBACL.ListIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBACL.ListIDColumn]));
                 }
                 set {
                     this[this.tableFTBACL.ListIDColumn] = value;
@@ -570,14 +575,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBACL.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsListIDNull() {
-                return this.IsNull(this.tableFTBACL.ListIDColumn);
-            }
-            
-            public void SetListIDNull() {
-                this[this.tableFTBACL.ListIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsOwnerIDNull() {
@@ -1330,6 +1327,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOwnerName);
                 this.columnOwnerType = new System.Data.DataColumn("OwnerType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOwnerType);
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public fvw_ACLRow Newfvw_ACLRow() {

@@ -384,6 +384,7 @@ namespace ObjectAccessLayer {
                                 this.columnActivityID}, true));
                 this.columnActivityID.AllowDBNull = false;
                 this.columnActivityID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBActivityRow NewFTBActivityRow() {

@@ -279,6 +279,11 @@ namespace ObjectAccessLayer {
                 return rowFTBPageAnnotationRow;
             }
             
+            public FTBPageAnnotationRow FindByAnnotationID(System.Guid AnnotationID) {
+                return ((FTBPageAnnotationRow)(this.Rows.Find(new object[] {
+                            AnnotationID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -315,6 +320,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTimestamp);
                 this.columnAnnotationData = new System.Data.DataColumn("AnnotationData", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAnnotationData);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBPageAnnotation_PK", new System.Data.DataColumn[] {
+                                this.columnAnnotationID}, true));
+                this.columnAnnotationID.AllowDBNull = false;
+                this.columnAnnotationID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBPageAnnotationRow NewFTBPageAnnotationRow() {
@@ -374,12 +384,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid AnnotationID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBPageAnnotation.AnnotationIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBPageAnnotation.AnnotationIDColumn]));
                 }
                 set {
                     this[this.tableFTBPageAnnotation.AnnotationIDColumn] = value;
@@ -454,14 +459,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBPageAnnotation.AnnotationDataColumn] = value;
                 }
-            }
-            
-            public bool IsAnnotationIDNull() {
-                return this.IsNull(this.tableFTBPageAnnotation.AnnotationIDColumn);
-            }
-            
-            public void SetAnnotationIDNull() {
-                this[this.tableFTBPageAnnotation.AnnotationIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsVersionIDNull() {

@@ -2270,6 +2270,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBReasonCodeListRow NewFTBReasonCodeListRow() {
@@ -2803,6 +2804,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTimestamp);
                 this.columnSetting = new System.Data.DataColumn("Setting", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSetting);
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBTimestampsRow NewFTBTimestampsRow() {

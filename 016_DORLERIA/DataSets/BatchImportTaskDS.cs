@@ -395,6 +395,11 @@ namespace ObjectAccessLayer {
                 return rowFTBBatchImportTaskRow;
             }
             
+            public FTBBatchImportTaskRow FindByTaskID(System.Guid TaskID) {
+                return ((FTBBatchImportTaskRow)(this.Rows.Find(new object[] {
+                            TaskID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -464,6 +469,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDeleteDataFileOnImport);
                 this.columnIsDataFolder = new System.Data.DataColumn("IsDataFolder", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnIsDataFolder);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBBatchImportTask_PK", new System.Data.DataColumn[] {
+                                this.columnTaskID}, true));
+                this.columnTaskID.AllowDBNull = false;
+                this.columnTaskID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBBatchImportTaskRow NewFTBBatchImportTaskRow() {
@@ -523,12 +533,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid TaskID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBBatchImportTask.TaskIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBBatchImportTask.TaskIDColumn]));
                 }
                 set {
                     this[this.tableFTBBatchImportTask.TaskIDColumn] = value;
@@ -757,14 +762,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBBatchImportTask.IsDataFolderColumn] = value;
                 }
-            }
-            
-            public bool IsTaskIDNull() {
-                return this.IsNull(this.tableFTBBatchImportTask.TaskIDColumn);
-            }
-            
-            public void SetTaskIDNull() {
-                this[this.tableFTBBatchImportTask.TaskIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

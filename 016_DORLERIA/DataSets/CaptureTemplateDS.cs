@@ -312,6 +312,11 @@ namespace ObjectAccessLayer {
                 return rowFTBCaptureTemplatePagesRow;
             }
             
+            public FTBCaptureTemplatePagesRow FindByTemplatePageID(System.Guid TemplatePageID) {
+                return ((FTBCaptureTemplatePagesRow)(this.Rows.Find(new object[] {
+                            TemplatePageID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -339,6 +344,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCaptureTemplateID);
                 this.columnPageNumber = new System.Data.DataColumn("PageNumber", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPageNumber);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBCaptureTemplatePages_PK", new System.Data.DataColumn[] {
+                                this.columnTemplatePageID}, true));
+                this.columnTemplatePageID.AllowDBNull = false;
+                this.columnTemplatePageID.Unique = true;
             }
             
             public FTBCaptureTemplatePagesRow NewFTBCaptureTemplatePagesRow() {
@@ -398,12 +407,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid TemplatePageID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn]));
                 }
                 set {
                     this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn] = value;
@@ -436,14 +440,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBCaptureTemplatePages.PageNumberColumn] = value;
                 }
-            }
-            
-            public bool IsTemplatePageIDNull() {
-                return this.IsNull(this.tableFTBCaptureTemplatePages.TemplatePageIDColumn);
-            }
-            
-            public void SetTemplatePageIDNull() {
-                this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsCaptureTemplateIDNull() {
@@ -676,6 +672,11 @@ namespace ObjectAccessLayer {
                 return rowFTBCaptureTemplateZonesRow;
             }
             
+            public FTBCaptureTemplateZonesRow FindByZoneID(System.Guid ZoneID) {
+                return ((FTBCaptureTemplateZonesRow)(this.Rows.Find(new object[] {
+                            ZoneID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -736,6 +737,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnBarCodeType);
                 this.columnHandWritingStyle = new System.Data.DataColumn("HandWritingStyle", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnHandWritingStyle);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBCaptureTemplateZones_PK", new System.Data.DataColumn[] {
+                                this.columnZoneID}, true));
+                this.columnZoneID.AllowDBNull = false;
+                this.columnZoneID.Unique = true;
             }
             
             public FTBCaptureTemplateZonesRow NewFTBCaptureTemplateZonesRow() {
@@ -795,12 +800,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ZoneID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBCaptureTemplateZones.ZoneIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplateZones.ZoneIDColumn]));
                 }
                 set {
                     this[this.tableFTBCaptureTemplateZones.ZoneIDColumn] = value;
@@ -987,14 +987,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBCaptureTemplateZones.HandWritingStyleColumn] = value;
                 }
-            }
-            
-            public bool IsZoneIDNull() {
-                return this.IsNull(this.tableFTBCaptureTemplateZones.ZoneIDColumn);
-            }
-            
-            public void SetZoneIDNull() {
-                this[this.tableFTBCaptureTemplateZones.ZoneIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsTemplatePageIDNull() {
@@ -1225,6 +1217,11 @@ namespace ObjectAccessLayer {
                 return rowFTBCaptureTemplatesRow;
             }
             
+            public FTBCaptureTemplatesRow FindByItemID(System.Guid ItemID) {
+                return ((FTBCaptureTemplatesRow)(this.Rows.Find(new object[] {
+                            ItemID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1255,6 +1252,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDisplayName);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBCaptureTemplates_PK", new System.Data.DataColumn[] {
+                                this.columnItemID}, true));
+                this.columnItemID.AllowDBNull = false;
+                this.columnItemID.Unique = true;
             }
             
             public FTBCaptureTemplatesRow NewFTBCaptureTemplatesRow() {
@@ -1314,12 +1315,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ItemID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBCaptureTemplates.ItemIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplates.ItemIDColumn]));
                 }
                 set {
                     this[this.tableFTBCaptureTemplates.ItemIDColumn] = value;
@@ -1366,14 +1362,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBCaptureTemplates.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsItemIDNull() {
-                return this.IsNull(this.tableFTBCaptureTemplates.ItemIDColumn);
-            }
-            
-            public void SetItemIDNull() {
-                this[this.tableFTBCaptureTemplates.ItemIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsTypeIDNull() {

@@ -503,6 +503,7 @@ namespace ObjectAccessLayer {
                                 this.columnContainerID}, true));
                 this.columnContainerID.AllowDBNull = false;
                 this.columnContainerID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBContainerRow NewFTBContainerRow() {

@@ -372,6 +372,11 @@ namespace ObjectAccessLayer {
                 return rowFTBDDAttributeRow;
             }
             
+            public FTBDDAttributeRow FindByDDFieldID(System.Guid DDFieldID) {
+                return ((FTBDDAttributeRow)(this.Rows.Find(new object[] {
+                            DDFieldID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -429,6 +434,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnInputSource);
                 this.columnAttributes = new System.Data.DataColumn("Attributes", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAttributes);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBDDAttribute_PK", new System.Data.DataColumn[] {
+                                this.columnDDFieldID}, true));
+                this.columnDDFieldID.AllowDBNull = false;
+                this.columnDDFieldID.Unique = true;
             }
             
             public FTBDDAttributeRow NewFTBDDAttributeRow() {
@@ -488,12 +497,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid DDFieldID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBDDAttribute.DDFieldIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBDDAttribute.DDFieldIDColumn]));
                 }
                 set {
                     this[this.tableFTBDDAttribute.DDFieldIDColumn] = value;
@@ -666,14 +670,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBDDAttribute.AttributesColumn] = value;
                 }
-            }
-            
-            public bool IsDDFieldIDNull() {
-                return this.IsNull(this.tableFTBDDAttribute.DDFieldIDColumn);
-            }
-            
-            public void SetDDFieldIDNull() {
-                this[this.tableFTBDDAttribute.DDFieldIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsMinSizeNull() {
@@ -977,6 +973,11 @@ namespace ObjectAccessLayer {
                 return rowFTBDataDictionaryRow;
             }
             
+            public FTBDataDictionaryRow FindByDDFieldID(System.Guid DDFieldID) {
+                return ((FTBDataDictionaryRow)(this.Rows.Find(new object[] {
+                            DDFieldID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1034,6 +1035,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateModified);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBDataDictionary_PK", new System.Data.DataColumn[] {
+                                this.columnDDFieldID}, true));
+                this.columnDDFieldID.AllowDBNull = false;
+                this.columnDDFieldID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBDataDictionaryRow NewFTBDataDictionaryRow() {
@@ -1093,12 +1099,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid DDFieldID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBDataDictionary.DDFieldIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBDataDictionary.DDFieldIDColumn]));
                 }
                 set {
                     this[this.tableFTBDataDictionary.DDFieldIDColumn] = value;
@@ -1271,14 +1272,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBDataDictionary.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsDDFieldIDNull() {
-                return this.IsNull(this.tableFTBDataDictionary.DDFieldIDColumn);
-            }
-            
-            public void SetDDFieldIDNull() {
-                this[this.tableFTBDataDictionary.DDFieldIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

@@ -342,6 +342,7 @@ namespace ObjectAccessLayer {
                                 this.columnDbID}, true));
                 this.columnDbID.AllowDBNull = false;
                 this.columnDbID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBDatabaseRow NewFTBDatabaseRow() {

@@ -1934,6 +1934,11 @@ namespace ObjectAccessLayer {
                 return rowFTBCheckoutRow;
             }
             
+            public FTBCheckoutRow FindByVersionID(System.Guid VersionID) {
+                return ((FTBCheckoutRow)(this.Rows.Find(new object[] {
+                            VersionID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1976,6 +1981,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCheckOutDocInfo);
                 this.columnTimeStamp = new System.Data.DataColumn("TimeStamp", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTimeStamp);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBCheckout_PK", new System.Data.DataColumn[] {
+                                this.columnVersionID}, true));
+                this.columnVersionID.AllowDBNull = false;
+                this.columnVersionID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBCheckoutRow NewFTBCheckoutRow() {
@@ -2049,12 +2059,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid VersionID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBCheckout.VersionIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBCheckout.VersionIDColumn]));
                 }
                 set {
                     this[this.tableFTBCheckout.VersionIDColumn] = value;
@@ -2151,14 +2156,6 @@ namespace ObjectAccessLayer {
             
             public void SetDocumentIDNull() {
                 this[this.tableFTBCheckout.DocumentIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsVersionIDNull() {
-                return this.IsNull(this.tableFTBCheckout.VersionIDColumn);
-            }
-            
-            public void SetVersionIDNull() {
-                this[this.tableFTBCheckout.VersionIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsUserIDNull() {
@@ -3133,6 +3130,11 @@ namespace ObjectAccessLayer {
                 return rowFTBDocumentNonElectronicRow;
             }
             
+            public FTBDocumentNonElectronicRow FindByVersionID(System.Guid VersionID) {
+                return ((FTBDocumentNonElectronicRow)(this.Rows.Find(new object[] {
+                            VersionID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3175,6 +3177,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCustody);
                 this.columnMediaDescription = new System.Data.DataColumn("MediaDescription", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMediaDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBDocumentNonElectronic_PK", new System.Data.DataColumn[] {
+                                this.columnVersionID}, true));
+                this.columnVersionID.AllowDBNull = false;
+                this.columnVersionID.Unique = true;
             }
             
             public FTBDocumentNonElectronicRow NewFTBDocumentNonElectronicRow() {
@@ -3234,12 +3240,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid VersionID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBDocumentNonElectronic.VersionIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBDocumentNonElectronic.VersionIDColumn]));
                 }
                 set {
                     this[this.tableFTBDocumentNonElectronic.VersionIDColumn] = value;
@@ -3342,14 +3343,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBDocumentNonElectronic.MediaDescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsVersionIDNull() {
-                return this.IsNull(this.tableFTBDocumentNonElectronic.VersionIDColumn);
-            }
-            
-            public void SetVersionIDNull() {
-                this[this.tableFTBDocumentNonElectronic.VersionIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsPrimaryKeyNull() {
@@ -3568,6 +3561,11 @@ namespace ObjectAccessLayer {
                 return rowFTBDocumentRecordSeriesRow;
             }
             
+            public FTBDocumentRecordSeriesRow FindByVersionID(System.Guid VersionID) {
+                return ((FTBDocumentRecordSeriesRow)(this.Rows.Find(new object[] {
+                            VersionID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3610,6 +3608,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnNextDispositionChange);
                 this.columnDispositionChangeApprovalRequired = new System.Data.DataColumn("DispositionChangeApprovalRequired", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDispositionChangeApprovalRequired);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBDocumentRecordSeries_PK", new System.Data.DataColumn[] {
+                                this.columnVersionID}, true));
+                this.columnVersionID.AllowDBNull = false;
+                this.columnVersionID.Unique = true;
             }
             
             public FTBDocumentRecordSeriesRow NewFTBDocumentRecordSeriesRow() {
@@ -3669,12 +3671,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid VersionID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBDocumentRecordSeries.VersionIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBDocumentRecordSeries.VersionIDColumn]));
                 }
                 set {
                     this[this.tableFTBDocumentRecordSeries.VersionIDColumn] = value;
@@ -3777,14 +3774,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBDocumentRecordSeries.DispositionChangeApprovalRequiredColumn] = value;
                 }
-            }
-            
-            public bool IsVersionIDNull() {
-                return this.IsNull(this.tableFTBDocumentRecordSeries.VersionIDColumn);
-            }
-            
-            public void SetVersionIDNull() {
-                this[this.tableFTBDocumentRecordSeries.VersionIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsAttributesNull() {
@@ -4114,6 +4103,7 @@ namespace ObjectAccessLayer {
                                 this.columnVersionID}, true));
                 this.columnVersionID.AllowDBNull = false;
                 this.columnVersionID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBDocumentVersionRow NewFTBDocumentVersionRow() {
@@ -4586,6 +4576,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFileTokenRow;
             }
             
+            public FTBFileTokenRow FindByFileToken(System.Guid FileToken) {
+                return ((FTBFileTokenRow)(this.Rows.Find(new object[] {
+                            FileToken})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -4622,6 +4617,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOriginalFileName);
                 this.columnDateCreated = new System.Data.DataColumn("DateCreated", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateCreated);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFileToken_PK", new System.Data.DataColumn[] {
+                                this.columnFileToken}, true));
+                this.columnFileToken.AllowDBNull = false;
+                this.columnFileToken.Unique = true;
             }
             
             public FTBFileTokenRow NewFTBFileTokenRow() {
@@ -4681,12 +4680,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FileToken {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFileToken.FileTokenColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFileToken.FileTokenColumn]));
                 }
                 set {
                     this[this.tableFTBFileToken.FileTokenColumn] = value;
@@ -4761,14 +4755,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFileToken.DateCreatedColumn] = value;
                 }
-            }
-            
-            public bool IsFileTokenNull() {
-                return this.IsNull(this.tableFTBFileToken.FileTokenColumn);
-            }
-            
-            public void SetFileTokenNull() {
-                this[this.tableFTBFileToken.FileTokenColumn] = System.Convert.DBNull;
             }
             
             public bool IsSequenceNumberNull() {
@@ -5297,6 +5283,11 @@ namespace ObjectAccessLayer {
                 return rowFTBPageInfoRow;
             }
             
+            public FTBPageInfoRow FindByFileID(System.Guid FileID) {
+                return ((FTBPageInfoRow)(this.Rows.Find(new object[] {
+                            FileID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -5348,6 +5339,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnFileType);
                 this.columnRenderedFileType = new System.Data.DataColumn("RenderedFileType", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRenderedFileType);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBPageInfo_PK", new System.Data.DataColumn[] {
+                                this.columnFileID}, true));
+                this.columnFileID.AllowDBNull = false;
+                this.columnFileID.Unique = true;
             }
             
             public FTBPageInfoRow NewFTBPageInfoRow() {
@@ -5407,12 +5402,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FileID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBPageInfo.FileIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBPageInfo.FileIDColumn]));
                 }
                 set {
                     this[this.tableFTBPageInfo.FileIDColumn] = value;
@@ -5557,14 +5547,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBPageInfo.RenderedFileTypeColumn] = value;
                 }
-            }
-            
-            public bool IsFileIDNull() {
-                return this.IsNull(this.tableFTBPageInfo.FileIDColumn);
-            }
-            
-            public void SetFileIDNull() {
-                this[this.tableFTBPageInfo.FileIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsStorageIDNull() {
@@ -5894,6 +5876,7 @@ namespace ObjectAccessLayer {
                                 this.columnQueryID}, true));
                 this.columnQueryID.AllowDBNull = false;
                 this.columnQueryID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBQueryRow NewFTBQueryRow() {
@@ -7549,6 +7532,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDispositionChanged);
                 this.columnTypeID = new System.Data.DataColumn("TypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTypeID);
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public fvw_DocumentSysColumnsRow Newfvw_DocumentSysColumnsRow() {

@@ -339,6 +339,11 @@ namespace ObjectAccessLayer {
                 return rowFTBEmailInboxMonitorRow;
             }
             
+            public FTBEmailInboxMonitorRow FindByPrimaryKey(string PrimaryKey) {
+                return ((FTBEmailInboxMonitorRow)(this.Rows.Find(new object[] {
+                            PrimaryKey})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -375,6 +380,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCheckInterval);
                 this.columnCheckEnabled = new System.Data.DataColumn("CheckEnabled", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCheckEnabled);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBEmailInboxMonitor_PK", new System.Data.DataColumn[] {
+                                this.columnPrimaryKey}, true));
+                this.columnPrimaryKey.AllowDBNull = false;
+                this.columnPrimaryKey.Unique = true;
             }
             
             public FTBEmailInboxMonitorRow NewFTBEmailInboxMonitorRow() {
@@ -434,12 +443,7 @@ namespace ObjectAccessLayer {
             
             public string PrimaryKey {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((string)(this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn]));
                 }
                 set {
                     this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn] = value;
@@ -514,14 +518,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBEmailInboxMonitor.CheckEnabledColumn] = value;
                 }
-            }
-            
-            public bool IsPrimaryKeyNull() {
-                return this.IsNull(this.tableFTBEmailInboxMonitor.PrimaryKeyColumn);
-            }
-            
-            public void SetPrimaryKeyNull() {
-                this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn] = System.Convert.DBNull;
             }
             
             public bool IsEmailInboxDataNull() {

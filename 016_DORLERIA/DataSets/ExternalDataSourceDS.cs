@@ -555,6 +555,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBExternalDataSourceRow NewFTBExternalDataSourceRow() {
@@ -1258,6 +1259,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSourceId);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBGlobalVariable_PK", new System.Data.DataColumn[] {
                                 this.columnID}, true));
+                this.columnTimestamp.ReadOnly = true;
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
             }

@@ -720,6 +720,11 @@ namespace ObjectAccessLayer {
                 return rowFTBAccessRolesRow;
             }
             
+            public FTBAccessRolesRow FindByRoleID(System.Guid RoleID) {
+                return ((FTBAccessRolesRow)(this.Rows.Find(new object[] {
+                            RoleID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -762,6 +767,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateModified);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBAccessRoles_PK", new System.Data.DataColumn[] {
+                                this.columnRoleID}, true));
+                this.columnRoleID.AllowDBNull = false;
+                this.columnRoleID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBAccessRolesRow NewFTBAccessRolesRow() {
@@ -821,12 +831,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid RoleID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBAccessRoles.RoleIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBAccessRoles.RoleIDColumn]));
                 }
                 set {
                     this[this.tableFTBAccessRoles.RoleIDColumn] = value;
@@ -929,14 +934,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBAccessRoles.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsRoleIDNull() {
-                return this.IsNull(this.tableFTBAccessRoles.RoleIDColumn);
-            }
-            
-            public void SetRoleIDNull() {
-                this[this.tableFTBAccessRoles.RoleIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsTypeNull() {
@@ -1110,6 +1107,13 @@ namespace ObjectAccessLayer {
                 return rowFTBUserDBRolesRow;
             }
             
+            public FTBUserDBRolesRow FindByUserIDRoleIDDatabaseID(System.Guid UserID, System.Guid RoleID, System.Guid DatabaseID) {
+                return ((FTBUserDBRolesRow)(this.Rows.Find(new object[] {
+                            UserID,
+                            RoleID,
+                            DatabaseID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1137,6 +1141,13 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnRoleID);
                 this.columnDatabaseID = new System.Data.DataColumn("DatabaseID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDatabaseID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBUserDBRoles_PK", new System.Data.DataColumn[] {
+                                this.columnUserID,
+                                this.columnRoleID,
+                                this.columnDatabaseID}, true));
+                this.columnUserID.AllowDBNull = false;
+                this.columnRoleID.AllowDBNull = false;
+                this.columnDatabaseID.AllowDBNull = false;
             }
             
             public FTBUserDBRolesRow NewFTBUserDBRolesRow() {
@@ -1196,12 +1207,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid UserID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUserDBRoles.UserIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUserDBRoles.UserIDColumn]));
                 }
                 set {
                     this[this.tableFTBUserDBRoles.UserIDColumn] = value;
@@ -1210,12 +1216,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid RoleID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUserDBRoles.RoleIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUserDBRoles.RoleIDColumn]));
                 }
                 set {
                     this[this.tableFTBUserDBRoles.RoleIDColumn] = value;
@@ -1224,40 +1225,11 @@ namespace ObjectAccessLayer {
             
             public System.Guid DatabaseID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUserDBRoles.DatabaseIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUserDBRoles.DatabaseIDColumn]));
                 }
                 set {
                     this[this.tableFTBUserDBRoles.DatabaseIDColumn] = value;
                 }
-            }
-            
-            public bool IsUserIDNull() {
-                return this.IsNull(this.tableFTBUserDBRoles.UserIDColumn);
-            }
-            
-            public void SetUserIDNull() {
-                this[this.tableFTBUserDBRoles.UserIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsRoleIDNull() {
-                return this.IsNull(this.tableFTBUserDBRoles.RoleIDColumn);
-            }
-            
-            public void SetRoleIDNull() {
-                this[this.tableFTBUserDBRoles.RoleIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsDatabaseIDNull() {
-                return this.IsNull(this.tableFTBUserDBRoles.DatabaseIDColumn);
-            }
-            
-            public void SetDatabaseIDNull() {
-                this[this.tableFTBUserDBRoles.DatabaseIDColumn] = System.Convert.DBNull;
             }
         }
         

@@ -306,6 +306,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFormatsRow;
             }
             
+            public FTBFormatsRow FindByFormatID(System.Guid FormatID) {
+                return ((FTBFormatsRow)(this.Rows.Find(new object[] {
+                            FormatID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -351,6 +356,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateCreated);
                 this.columnDateModified = new System.Data.DataColumn("DateModified", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateModified);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFormats_PK", new System.Data.DataColumn[] {
+                                this.columnFormatID}, true));
+                this.columnFormatID.AllowDBNull = false;
+                this.columnFormatID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBFormatsRow NewFTBFormatsRow() {
@@ -410,12 +420,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FormatID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFormats.FormatIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFormats.FormatIDColumn]));
                 }
                 set {
                     this[this.tableFTBFormats.FormatIDColumn] = value;
@@ -532,14 +537,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFormats.DateModifiedColumn] = value;
                 }
-            }
-            
-            public bool IsFormatIDNull() {
-                return this.IsNull(this.tableFTBFormats.FormatIDColumn);
-            }
-            
-            public void SetFormatIDNull() {
-                this[this.tableFTBFormats.FormatIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

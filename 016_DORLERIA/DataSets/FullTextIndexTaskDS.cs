@@ -315,6 +315,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFullTextIndexTaskRow;
             }
             
+            public FTBFullTextIndexTaskRow FindByTaskID(System.Guid TaskID) {
+                return ((FTBFullTextIndexTaskRow)(this.Rows.Find(new object[] {
+                            TaskID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -363,6 +368,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnIncrementalCrawl);
                 this.columnDateLastPerformed = new System.Data.DataColumn("DateLastPerformed", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateLastPerformed);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFullTextIndexTask_PK", new System.Data.DataColumn[] {
+                                this.columnTaskID}, true));
+                this.columnTaskID.AllowDBNull = false;
+                this.columnTaskID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBFullTextIndexTaskRow NewFTBFullTextIndexTaskRow() {
@@ -422,12 +432,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid TaskID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFullTextIndexTask.TaskIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFullTextIndexTask.TaskIDColumn]));
                 }
                 set {
                     this[this.tableFTBFullTextIndexTask.TaskIDColumn] = value;
@@ -558,14 +563,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFullTextIndexTask.DateLastPerformedColumn] = value;
                 }
-            }
-            
-            public bool IsTaskIDNull() {
-                return this.IsNull(this.tableFTBFullTextIndexTask.TaskIDColumn);
-            }
-            
-            public void SetTaskIDNull() {
-                this[this.tableFTBFullTextIndexTask.TaskIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

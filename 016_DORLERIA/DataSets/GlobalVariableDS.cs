@@ -499,6 +499,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBGlobalVariableRow NewFTBGlobalVariableRow() {

@@ -740,6 +740,11 @@ namespace ObjectAccessLayer {
                 return rowFTBNestedPicklistRow;
             }
             
+            public FTBNestedPicklistRow FindByNestedID(System.Guid NestedID) {
+                return ((FTBNestedPicklistRow)(this.Rows.Find(new object[] {
+                            NestedID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -776,6 +781,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateCreated);
                 this.columnDateModified = new System.Data.DataColumn("DateModified", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateModified);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBNestedPicklist_PK", new System.Data.DataColumn[] {
+                                this.columnNestedID}, true));
+                this.columnNestedID.AllowDBNull = false;
+                this.columnNestedID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBNestedPicklistRow NewFTBNestedPicklistRow() {
@@ -835,12 +845,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid NestedID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBNestedPicklist.NestedIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBNestedPicklist.NestedIDColumn]));
                 }
                 set {
                     this[this.tableFTBNestedPicklist.NestedIDColumn] = value;
@@ -915,14 +920,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBNestedPicklist.DateModifiedColumn] = value;
                 }
-            }
-            
-            public bool IsNestedIDNull() {
-                return this.IsNull(this.tableFTBNestedPicklist.NestedIDColumn);
-            }
-            
-            public void SetNestedIDNull() {
-                this[this.tableFTBNestedPicklist.NestedIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

@@ -432,6 +432,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFieldAttributeRow;
             }
             
+            public FTBFieldAttributeRow FindByFieldID(System.Guid FieldID) {
+                return ((FTBFieldAttributeRow)(this.Rows.Find(new object[] {
+                            FieldID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -489,6 +494,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTypeID);
                 this.columnAutoNumberID = new System.Data.DataColumn("AutoNumberID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAutoNumberID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFieldAttribute_PK", new System.Data.DataColumn[] {
+                                this.columnFieldID}, true));
+                this.columnFieldID.AllowDBNull = false;
+                this.columnFieldID.Unique = true;
             }
             
             public FTBFieldAttributeRow NewFTBFieldAttributeRow() {
@@ -548,12 +557,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FieldID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldAttribute.FieldIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFieldAttribute.FieldIDColumn]));
                 }
                 set {
                     this[this.tableFTBFieldAttribute.FieldIDColumn] = value;
@@ -726,14 +730,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = value;
                 }
-            }
-            
-            public bool IsFieldIDNull() {
-                return this.IsNull(this.tableFTBFieldAttribute.FieldIDColumn);
-            }
-            
-            public void SetFieldIDNull() {
-                this[this.tableFTBFieldAttribute.FieldIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsMinSizeNull() {
@@ -956,6 +952,11 @@ namespace ObjectAccessLayer {
                 return rowFTBObjectSecurityRow;
             }
             
+            public FTBObjectSecurityRow FindByObjectID(System.Guid ObjectID) {
+                return ((FTBObjectSecurityRow)(this.Rows.Find(new object[] {
+                            ObjectID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -986,6 +987,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOwnerID);
                 this.columnObjectType = new System.Data.DataColumn("ObjectType", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnObjectType);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBObjectSecurity_PK", new System.Data.DataColumn[] {
+                                this.columnObjectID}, true));
+                this.columnObjectID.AllowDBNull = false;
+                this.columnObjectID.Unique = true;
             }
             
             public FTBObjectSecurityRow NewFTBObjectSecurityRow() {
@@ -1045,12 +1050,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ObjectID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBObjectSecurity.ObjectIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBObjectSecurity.ObjectIDColumn]));
                 }
                 set {
                     this[this.tableFTBObjectSecurity.ObjectIDColumn] = value;
@@ -1097,14 +1097,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBObjectSecurity.ObjectTypeColumn] = value;
                 }
-            }
-            
-            public bool IsObjectIDNull() {
-                return this.IsNull(this.tableFTBObjectSecurity.ObjectIDColumn);
-            }
-            
-            public void SetObjectIDNull() {
-                this[this.tableFTBObjectSecurity.ObjectIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsListIDNull() {

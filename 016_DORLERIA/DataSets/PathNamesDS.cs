@@ -291,6 +291,11 @@ namespace ObjectAccessLayer {
                 return rowFTBPathNamesRow;
             }
             
+            public FTBPathNamesRow FindByObjectID(System.Guid ObjectID) {
+                return ((FTBPathNamesRow)(this.Rows.Find(new object[] {
+                            ObjectID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -321,6 +326,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnObjectName);
                 this.columnContainerID = new System.Data.DataColumn("ContainerID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContainerID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBPathNames_PK", new System.Data.DataColumn[] {
+                                this.columnObjectID}, true));
+                this.columnObjectID.AllowDBNull = false;
+                this.columnObjectID.Unique = true;
             }
             
             public FTBPathNamesRow NewFTBPathNamesRow() {
@@ -380,12 +389,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ObjectID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBPathNames.ObjectIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBPathNames.ObjectIDColumn]));
                 }
                 set {
                     this[this.tableFTBPathNames.ObjectIDColumn] = value;
@@ -432,14 +436,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBPathNames.ContainerIDColumn] = value;
                 }
-            }
-            
-            public bool IsObjectIDNull() {
-                return this.IsNull(this.tableFTBPathNames.ObjectIDColumn);
-            }
-            
-            public void SetObjectIDNull() {
-                this[this.tableFTBPathNames.ObjectIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsObjectTypeNull() {
@@ -581,6 +577,12 @@ namespace ObjectAccessLayer {
                 return rowFTBUniqueNameCounterRow;
             }
             
+            public FTBUniqueNameCounterRow FindByContainerIDNamePattern(System.Guid ContainerID, string NamePattern) {
+                return ((FTBUniqueNameCounterRow)(this.Rows.Find(new object[] {
+                            ContainerID,
+                            NamePattern})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -608,6 +610,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnNamePattern);
                 this.columncounter = new System.Data.DataColumn("counter", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columncounter);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBUniqueNameCounter_PK", new System.Data.DataColumn[] {
+                                this.columnContainerID,
+                                this.columnNamePattern}, true));
+                this.columnContainerID.AllowDBNull = false;
+                this.columnNamePattern.AllowDBNull = false;
             }
             
             public FTBUniqueNameCounterRow NewFTBUniqueNameCounterRow() {
@@ -667,12 +674,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ContainerID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUniqueNameCounter.ContainerIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUniqueNameCounter.ContainerIDColumn]));
                 }
                 set {
                     this[this.tableFTBUniqueNameCounter.ContainerIDColumn] = value;
@@ -681,12 +683,7 @@ namespace ObjectAccessLayer {
             
             public string NamePattern {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBUniqueNameCounter.NamePatternColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((string)(this[this.tableFTBUniqueNameCounter.NamePatternColumn]));
                 }
                 set {
                     this[this.tableFTBUniqueNameCounter.NamePatternColumn] = value;
@@ -705,22 +702,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBUniqueNameCounter.counterColumn] = value;
                 }
-            }
-            
-            public bool IsContainerIDNull() {
-                return this.IsNull(this.tableFTBUniqueNameCounter.ContainerIDColumn);
-            }
-            
-            public void SetContainerIDNull() {
-                this[this.tableFTBUniqueNameCounter.ContainerIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsNamePatternNull() {
-                return this.IsNull(this.tableFTBUniqueNameCounter.NamePatternColumn);
-            }
-            
-            public void SetNamePatternNull() {
-                this[this.tableFTBUniqueNameCounter.NamePatternColumn] = System.Convert.DBNull;
             }
             
             public bool IscounterNull() {

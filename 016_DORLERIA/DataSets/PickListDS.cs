@@ -462,6 +462,7 @@ namespace ObjectAccessLayer {
                                 this.columnPicklistID}, true));
                 this.columnPicklistID.AllowDBNull = false;
                 this.columnPicklistID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBPicklistRow NewFTBPicklistRow() {
@@ -1014,6 +1015,11 @@ namespace ObjectAccessLayer {
                 return rowFTBPicklistItemRow;
             }
             
+            public FTBPicklistItemRow FindByItemID(System.Guid ItemID) {
+                return ((FTBPicklistItemRow)(this.Rows.Find(new object[] {
+                            ItemID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1062,6 +1068,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOrder);
                 this.columnInactive = new System.Data.DataColumn("Inactive", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInactive);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBPicklistItem_PK", new System.Data.DataColumn[] {
+                                this.columnItemID}, true));
+                this.columnItemID.AllowDBNull = false;
+                this.columnItemID.Unique = true;
             }
             
             public FTBPicklistItemRow NewFTBPicklistItemRow() {
@@ -1121,12 +1131,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ItemID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBPicklistItem.ItemIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBPicklistItem.ItemIDColumn]));
                 }
                 set {
                     this[this.tableFTBPicklistItem.ItemIDColumn] = value;
@@ -1257,14 +1262,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBPicklistItem.InactiveColumn] = value;
                 }
-            }
-            
-            public bool IsItemIDNull() {
-                return this.IsNull(this.tableFTBPicklistItem.ItemIDColumn);
-            }
-            
-            public void SetItemIDNull() {
-                this[this.tableFTBPicklistItem.ItemIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsPicklistIDNull() {

@@ -342,6 +342,7 @@ namespace ObjectAccessLayer {
                                 this.columnProfileID}, true));
                 this.columnProfileID.AllowDBNull = false;
                 this.columnProfileID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBProfileRow NewFTBProfileRow() {
@@ -602,6 +603,12 @@ namespace ObjectAccessLayer {
                 return rowFTBUsersProfileRow;
             }
             
+            public FTBUsersProfileRow FindByUserIDProfileID(System.Guid UserID, System.Guid ProfileID) {
+                return ((FTBUsersProfileRow)(this.Rows.Find(new object[] {
+                            UserID,
+                            ProfileID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -626,6 +633,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnUserID);
                 this.columnProfileID = new System.Data.DataColumn("ProfileID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnProfileID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBUsersProfile_PK", new System.Data.DataColumn[] {
+                                this.columnUserID,
+                                this.columnProfileID}, true));
+                this.columnUserID.AllowDBNull = false;
+                this.columnProfileID.AllowDBNull = false;
             }
             
             public FTBUsersProfileRow NewFTBUsersProfileRow() {
@@ -685,12 +697,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid UserID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUsersProfile.UserIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUsersProfile.UserIDColumn]));
                 }
                 set {
                     this[this.tableFTBUsersProfile.UserIDColumn] = value;
@@ -699,32 +706,11 @@ namespace ObjectAccessLayer {
             
             public System.Guid ProfileID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUsersProfile.ProfileIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUsersProfile.ProfileIDColumn]));
                 }
                 set {
                     this[this.tableFTBUsersProfile.ProfileIDColumn] = value;
                 }
-            }
-            
-            public bool IsUserIDNull() {
-                return this.IsNull(this.tableFTBUsersProfile.UserIDColumn);
-            }
-            
-            public void SetUserIDNull() {
-                this[this.tableFTBUsersProfile.UserIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsProfileIDNull() {
-                return this.IsNull(this.tableFTBUsersProfile.ProfileIDColumn);
-            }
-            
-            public void SetProfileIDNull() {
-                this[this.tableFTBUsersProfile.ProfileIDColumn] = System.Convert.DBNull;
             }
         }
         

@@ -661,6 +661,7 @@ namespace ObjectAccessLayer {
                                 this.columnQueryID}, true));
                 this.columnQueryID.AllowDBNull = false;
                 this.columnQueryID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBQueryRow NewFTBQueryRow() {

@@ -372,6 +372,7 @@ namespace ObjectAccessLayer {
                                 this.columnQueueErrorID}, true));
                 this.columnQueueErrorID.AllowDBNull = false;
                 this.columnQueueErrorID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBQueueErrorRow NewFTBQueueErrorRow() {

@@ -318,6 +318,11 @@ namespace ObjectAccessLayer {
                 return rowFTBRecordSeriesRow;
             }
             
+            public FTBRecordSeriesRow FindBySeriesID(System.Guid SeriesID) {
+                return ((FTBRecordSeriesRow)(this.Rows.Find(new object[] {
+                            SeriesID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -357,6 +362,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTimestamp);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBRecordSeries_PK", new System.Data.DataColumn[] {
+                                this.columnSeriesID}, true));
+                this.columnSeriesID.AllowDBNull = false;
+                this.columnSeriesID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBRecordSeriesRow NewFTBRecordSeriesRow() {
@@ -416,12 +426,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid SeriesID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBRecordSeries.SeriesIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBRecordSeries.SeriesIDColumn]));
                 }
                 set {
                     this[this.tableFTBRecordSeries.SeriesIDColumn] = value;
@@ -510,14 +515,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBRecordSeries.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsSeriesIDNull() {
-                return this.IsNull(this.tableFTBRecordSeries.SeriesIDColumn);
-            }
-            
-            public void SetSeriesIDNull() {
-                this[this.tableFTBRecordSeries.SeriesIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

@@ -414,6 +414,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBScheduleRow NewFTBScheduleRow() {
@@ -935,6 +936,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBSettingRow NewFTBSettingRow() {

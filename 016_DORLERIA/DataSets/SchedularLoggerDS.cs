@@ -288,6 +288,11 @@ namespace ObjectAccessLayer {
                 return rowFTBSchedulerLogRow;
             }
             
+            public FTBSchedulerLogRow FindByID(System.Guid ID) {
+                return ((FTBSchedulerLogRow)(this.Rows.Find(new object[] {
+                            ID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -327,6 +332,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnLogMessage);
                 this.columnComments = new System.Data.DataColumn("Comments", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnComments);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBSchedulerLog_PK", new System.Data.DataColumn[] {
+                                this.columnID}, true));
+                this.columnID.AllowDBNull = false;
+                this.columnID.Unique = true;
             }
             
             public FTBSchedulerLogRow NewFTBSchedulerLogRow() {
@@ -386,12 +395,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBSchedulerLog.IDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBSchedulerLog.IDColumn]));
                 }
                 set {
                     this[this.tableFTBSchedulerLog.IDColumn] = value;
@@ -480,14 +484,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBSchedulerLog.CommentsColumn] = value;
                 }
-            }
-            
-            public bool IsIDNull() {
-                return this.IsNull(this.tableFTBSchedulerLog.IDColumn);
-            }
-            
-            public void SetIDNull() {
-                this[this.tableFTBSchedulerLog.IDColumn] = System.Convert.DBNull;
             }
             
             public bool IsScheduleIDNull() {

@@ -411,6 +411,11 @@ namespace ObjectAccessLayer {
                 return rowFTBExternalRepositorySharePointRow;
             }
             
+            public FTBExternalRepositorySharePointRow FindBySPID(System.Guid SPID) {
+                return ((FTBExternalRepositorySharePointRow)(this.Rows.Find(new object[] {
+                            SPID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -471,6 +476,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSPAdminPassword);
                 this.columnPortNumber = new System.Data.DataColumn("PortNumber", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPortNumber);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBExternalRepositorySharePoint_PK", new System.Data.DataColumn[] {
+                                this.columnSPID}, true));
+                this.columnSPID.AllowDBNull = false;
+                this.columnSPID.Unique = true;
+                this.columnTimeStamp.ReadOnly = true;
             }
             
             public FTBExternalRepositorySharePointRow NewFTBExternalRepositorySharePointRow() {
@@ -530,12 +540,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid SPID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBExternalRepositorySharePoint.SPIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBExternalRepositorySharePoint.SPIDColumn]));
                 }
                 set {
                     this[this.tableFTBExternalRepositorySharePoint.SPIDColumn] = value;
@@ -722,14 +727,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBExternalRepositorySharePoint.PortNumberColumn] = value;
                 }
-            }
-            
-            public bool IsSPIDNull() {
-                return this.IsNull(this.tableFTBExternalRepositorySharePoint.SPIDColumn);
-            }
-            
-            public void SetSPIDNull() {
-                this[this.tableFTBExternalRepositorySharePoint.SPIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

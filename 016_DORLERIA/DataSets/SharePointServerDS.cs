@@ -297,6 +297,11 @@ namespace ObjectAccessLayer {
                 return rowFTBSharePointServerRow;
             }
             
+            public FTBSharePointServerRow FindByServerID(System.Guid ServerID) {
+                return ((FTBSharePointServerRow)(this.Rows.Find(new object[] {
+                            ServerID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -339,6 +344,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDescription);
                 this.columnServerID = new System.Data.DataColumn("ServerID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnServerID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBSharePointServer_PK", new System.Data.DataColumn[] {
+                                this.columnServerID}, true));
+                this.columnTimeStamp.ReadOnly = true;
+                this.columnServerID.AllowDBNull = false;
+                this.columnServerID.Unique = true;
             }
             
             public FTBSharePointServerRow NewFTBSharePointServerRow() {
@@ -496,12 +506,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ServerID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBSharePointServer.ServerIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBSharePointServer.ServerIDColumn]));
                 }
                 set {
                     this[this.tableFTBSharePointServer.ServerIDColumn] = value;
@@ -562,14 +567,6 @@ namespace ObjectAccessLayer {
             
             public void SetDescriptionNull() {
                 this[this.tableFTBSharePointServer.DescriptionColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsServerIDNull() {
-                return this.IsNull(this.tableFTBSharePointServer.ServerIDColumn);
-            }
-            
-            public void SetServerIDNull() {
-                this[this.tableFTBSharePointServer.ServerIDColumn] = System.Convert.DBNull;
             }
         }
         

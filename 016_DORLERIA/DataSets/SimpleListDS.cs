@@ -309,6 +309,11 @@ namespace ObjectAccessLayer {
                 return rowFTBSimpleListRow;
             }
             
+            public FTBSimpleListRow FindByListID(System.Guid ListID) {
+                return ((FTBSimpleListRow)(this.Rows.Find(new object[] {
+                            ListID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -345,6 +350,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTimestamp);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBSimpleList_PK", new System.Data.DataColumn[] {
+                                this.columnListID}, true));
+                this.columnListID.AllowDBNull = false;
+                this.columnListID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBSimpleListRow NewFTBSimpleListRow() {
@@ -404,12 +414,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ListID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBSimpleList.ListIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBSimpleList.ListIDColumn]));
                 }
                 set {
                     this[this.tableFTBSimpleList.ListIDColumn] = value;
@@ -484,14 +489,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBSimpleList.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsListIDNull() {
-                return this.IsNull(this.tableFTBSimpleList.ListIDColumn);
-            }
-            
-            public void SetListIDNull() {
-                this[this.tableFTBSimpleList.ListIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

@@ -591,6 +591,11 @@ namespace ObjectAccessLayer {
                 return rowFTBCaptureTemplatesRow;
             }
             
+            public FTBCaptureTemplatesRow FindByItemID(System.Guid ItemID) {
+                return ((FTBCaptureTemplatesRow)(this.Rows.Find(new object[] {
+                            ItemID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -621,6 +626,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDisplayName);
                 this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDescription);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBCaptureTemplates_PK", new System.Data.DataColumn[] {
+                                this.columnItemID}, true));
+                this.columnItemID.AllowDBNull = false;
+                this.columnItemID.Unique = true;
             }
             
             public FTBCaptureTemplatesRow NewFTBCaptureTemplatesRow() {
@@ -680,12 +689,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid ItemID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBCaptureTemplates.ItemIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplates.ItemIDColumn]));
                 }
                 set {
                     this[this.tableFTBCaptureTemplates.ItemIDColumn] = value;
@@ -732,14 +736,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBCaptureTemplates.DescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsItemIDNull() {
-                return this.IsNull(this.tableFTBCaptureTemplates.ItemIDColumn);
-            }
-            
-            public void SetItemIDNull() {
-                this[this.tableFTBCaptureTemplates.ItemIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsTypeIDNull() {
@@ -1998,6 +1994,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFieldAttributeRow;
             }
             
+            public FTBFieldAttributeRow FindByFieldID(System.Guid FieldID) {
+                return ((FTBFieldAttributeRow)(this.Rows.Find(new object[] {
+                            FieldID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -2055,6 +2056,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTypeID);
                 this.columnAutoNumberID = new System.Data.DataColumn("AutoNumberID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAutoNumberID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFieldAttribute_PK", new System.Data.DataColumn[] {
+                                this.columnFieldID}, true));
+                this.columnFieldID.AllowDBNull = false;
+                this.columnFieldID.Unique = true;
             }
             
             public FTBFieldAttributeRow NewFTBFieldAttributeRow() {
@@ -2114,12 +2119,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FieldID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldAttribute.FieldIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFieldAttribute.FieldIDColumn]));
                 }
                 set {
                     this[this.tableFTBFieldAttribute.FieldIDColumn] = value;
@@ -2292,14 +2292,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = value;
                 }
-            }
-            
-            public bool IsFieldIDNull() {
-                return this.IsNull(this.tableFTBFieldAttribute.FieldIDColumn);
-            }
-            
-            public void SetFieldIDNull() {
-                this[this.tableFTBFieldAttribute.FieldIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsMinSizeNull() {
@@ -3046,6 +3038,11 @@ namespace ObjectAccessLayer {
                 return rowFTBFileScrubSettingRow;
             }
             
+            public FTBFileScrubSettingRow FindByTypeID(System.Guid TypeID) {
+                return ((FTBFileScrubSettingRow)(this.Rows.Find(new object[] {
+                            TypeID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3073,6 +3070,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnFileScrubMode);
                 this.columnAttributes = new System.Data.DataColumn("Attributes", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAttributes);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBFileScrubSetting_PK", new System.Data.DataColumn[] {
+                                this.columnTypeID}, true));
+                this.columnTypeID.AllowDBNull = false;
+                this.columnTypeID.Unique = true;
             }
             
             public FTBFileScrubSettingRow NewFTBFileScrubSettingRow() {
@@ -3132,12 +3133,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid TypeID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFileScrubSetting.TypeIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBFileScrubSetting.TypeIDColumn]));
                 }
                 set {
                     this[this.tableFTBFileScrubSetting.TypeIDColumn] = value;
@@ -3170,14 +3166,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBFileScrubSetting.AttributesColumn] = value;
                 }
-            }
-            
-            public bool IsTypeIDNull() {
-                return this.IsNull(this.tableFTBFileScrubSetting.TypeIDColumn);
-            }
-            
-            public void SetTypeIDNull() {
-                this[this.tableFTBFileScrubSetting.TypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsFileScrubModeNull() {
@@ -3338,6 +3326,11 @@ namespace ObjectAccessLayer {
                 return rowFTBRelatedDocumentsRow;
             }
             
+            public FTBRelatedDocumentsRow FindByRelatedDocumentID(System.Guid RelatedDocumentID) {
+                return ((FTBRelatedDocumentsRow)(this.Rows.Find(new object[] {
+                            RelatedDocumentID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3374,6 +3367,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnTargetFieldID);
                 this.columnTypeID = new System.Data.DataColumn("TypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTypeID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBRelatedDocuments_PK", new System.Data.DataColumn[] {
+                                this.columnRelatedDocumentID}, true));
+                this.columnRelatedDocumentID.AllowDBNull = false;
+                this.columnRelatedDocumentID.Unique = true;
             }
             
             public FTBRelatedDocumentsRow NewFTBRelatedDocumentsRow() {
@@ -3433,12 +3430,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid RelatedDocumentID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBRelatedDocuments.RelatedDocumentIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBRelatedDocuments.RelatedDocumentIDColumn]));
                 }
                 set {
                     this[this.tableFTBRelatedDocuments.RelatedDocumentIDColumn] = value;
@@ -3513,14 +3505,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBRelatedDocuments.TypeIDColumn] = value;
                 }
-            }
-            
-            public bool IsRelatedDocumentIDNull() {
-                return this.IsNull(this.tableFTBRelatedDocuments.RelatedDocumentIDColumn);
-            }
-            
-            public void SetRelatedDocumentIDNull() {
-                this[this.tableFTBRelatedDocuments.RelatedDocumentIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsRelatedDocumentNameNull() {
@@ -3912,6 +3896,7 @@ namespace ObjectAccessLayer {
                                 this.columnTypeID}, true));
                 this.columnTypeID.AllowDBNull = false;
                 this.columnTypeID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBTypeRow NewFTBTypeRow() {

@@ -372,6 +372,7 @@ namespace ObjectAccessLayer {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBIconRow NewFTBIconRow() {

@@ -825,6 +825,11 @@ namespace ObjectAccessLayer {
                 return rowFTBReservedLicensesRow;
             }
             
+            public FTBReservedLicensesRow FindByGroupID(System.Guid GroupID) {
+                return ((FTBReservedLicensesRow)(this.Rows.Find(new object[] {
+                            GroupID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -849,6 +854,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnGroupID);
                 this.columnLicenseCount = new System.Data.DataColumn("LicenseCount", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLicenseCount);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBReservedLicenses_PK", new System.Data.DataColumn[] {
+                                this.columnGroupID}, true));
+                this.columnGroupID.AllowDBNull = false;
+                this.columnGroupID.Unique = true;
             }
             
             public FTBReservedLicensesRow NewFTBReservedLicensesRow() {
@@ -908,12 +917,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid GroupID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBReservedLicenses.GroupIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBReservedLicenses.GroupIDColumn]));
                 }
                 set {
                     this[this.tableFTBReservedLicenses.GroupIDColumn] = value;
@@ -932,14 +936,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBReservedLicenses.LicenseCountColumn] = value;
                 }
-            }
-            
-            public bool IsGroupIDNull() {
-                return this.IsNull(this.tableFTBReservedLicenses.GroupIDColumn);
-            }
-            
-            public void SetGroupIDNull() {
-                this[this.tableFTBReservedLicenses.GroupIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsLicenseCountNull() {
@@ -1233,6 +1229,7 @@ namespace ObjectAccessLayer {
                                 this.columnUserID}, true));
                 this.columnUserID.AllowDBNull = false;
                 this.columnUserID.Unique = true;
+                this.columnTimestamp.ReadOnly = true;
             }
             
             public FTBUserRow NewFTBUserRow() {

@@ -495,6 +495,11 @@ namespace ObjectAccessLayer {
                 return rowFTBUserPreferencesRow;
             }
             
+            public FTBUserPreferencesRow FindByUserID(System.Guid UserID) {
+                return ((FTBUserPreferencesRow)(this.Rows.Find(new object[] {
+                            UserID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -594,6 +599,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnScanBarcodeReadOption);
                 this.columnFolderVersion = new System.Data.DataColumn("FolderVersion", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolderVersion);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBUserPreferences_PK", new System.Data.DataColumn[] {
+                                this.columnUserID}, true));
+                this.columnUserID.AllowDBNull = false;
+                this.columnUserID.Unique = true;
             }
             
             public FTBUserPreferencesRow NewFTBUserPreferencesRow() {
@@ -653,12 +662,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid UserID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUserPreferences.UserIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUserPreferences.UserIDColumn]));
                 }
                 set {
                     this[this.tableFTBUserPreferences.UserIDColumn] = value;
@@ -1027,14 +1031,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBUserPreferences.FolderVersionColumn] = value;
                 }
-            }
-            
-            public bool IsUserIDNull() {
-                return this.IsNull(this.tableFTBUserPreferences.UserIDColumn);
-            }
-            
-            public void SetUserIDNull() {
-                this[this.tableFTBUserPreferences.UserIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsAttributesNull() {

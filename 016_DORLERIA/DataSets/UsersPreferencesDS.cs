@@ -282,6 +282,12 @@ namespace ObjectAccessLayer {
                 return rowFTBUsersPreferencesRow;
             }
             
+            public FTBUsersPreferencesRow FindByUserIDPreferenceID(System.Guid UserID, System.Guid PreferenceID) {
+                return ((FTBUsersPreferencesRow)(this.Rows.Find(new object[] {
+                            UserID,
+                            PreferenceID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -309,6 +315,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnPreferenceID);
                 this.columnValue = new System.Data.DataColumn("Value", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnValue);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBUsersPreferences_PK", new System.Data.DataColumn[] {
+                                this.columnUserID,
+                                this.columnPreferenceID}, true));
+                this.columnUserID.AllowDBNull = false;
+                this.columnPreferenceID.AllowDBNull = false;
             }
             
             public FTBUsersPreferencesRow NewFTBUsersPreferencesRow() {
@@ -368,12 +379,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid UserID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUsersPreferences.UserIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUsersPreferences.UserIDColumn]));
                 }
                 set {
                     this[this.tableFTBUsersPreferences.UserIDColumn] = value;
@@ -382,12 +388,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid PreferenceID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBUsersPreferences.PreferenceIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBUsersPreferences.PreferenceIDColumn]));
                 }
                 set {
                     this[this.tableFTBUsersPreferences.PreferenceIDColumn] = value;
@@ -406,22 +407,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBUsersPreferences.ValueColumn] = value;
                 }
-            }
-            
-            public bool IsUserIDNull() {
-                return this.IsNull(this.tableFTBUsersPreferences.UserIDColumn);
-            }
-            
-            public void SetUserIDNull() {
-                this[this.tableFTBUsersPreferences.UserIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsPreferenceIDNull() {
-                return this.IsNull(this.tableFTBUsersPreferences.PreferenceIDColumn);
-            }
-            
-            public void SetPreferenceIDNull() {
-                this[this.tableFTBUsersPreferences.PreferenceIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsValueNull() {

@@ -261,6 +261,12 @@ namespace ObjectAccessLayer {
                 return rowFTBViewStateRow;
             }
             
+            public FTBViewStateRow FindByUserIdObjectName(System.Guid UserId, string ObjectName) {
+                return ((FTBViewStateRow)(this.Rows.Find(new object[] {
+                            UserId,
+                            ObjectName})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -291,6 +297,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnObjectName);
                 this.columnObject = new System.Data.DataColumn("Object", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnObject);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBViewState_PK", new System.Data.DataColumn[] {
+                                this.columnUserId,
+                                this.columnObjectName}, true));
+                this.columnUserId.AllowDBNull = false;
+                this.columnObjectName.AllowDBNull = false;
             }
             
             public FTBViewStateRow NewFTBViewStateRow() {
@@ -350,12 +361,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid UserId {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBViewState.UserIdColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBViewState.UserIdColumn]));
                 }
                 set {
                     this[this.tableFTBViewState.UserIdColumn] = value;
@@ -378,12 +384,7 @@ namespace ObjectAccessLayer {
             
             public string ObjectName {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBViewState.ObjectNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((string)(this[this.tableFTBViewState.ObjectNameColumn]));
                 }
                 set {
                     this[this.tableFTBViewState.ObjectNameColumn] = value;
@@ -404,28 +405,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsUserIdNull() {
-                return this.IsNull(this.tableFTBViewState.UserIdColumn);
-            }
-            
-            public void SetUserIdNull() {
-                this[this.tableFTBViewState.UserIdColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsIDNull() {
                 return this.IsNull(this.tableFTBViewState.IDColumn);
             }
             
             public void SetIDNull() {
                 this[this.tableFTBViewState.IDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsObjectNameNull() {
-                return this.IsNull(this.tableFTBViewState.ObjectNameColumn);
-            }
-            
-            public void SetObjectNameNull() {
-                this[this.tableFTBViewState.ObjectNameColumn] = System.Convert.DBNull;
             }
             
             public bool IsObjectNull() {

@@ -315,6 +315,11 @@ namespace ObjectAccessLayer {
                 return rowFTBWorkflowRunHistoryRow;
             }
             
+            public FTBWorkflowRunHistoryRow FindByGUID(System.Guid GUID) {
+                return ((FTBWorkflowRunHistoryRow)(this.Rows.Find(new object[] {
+                            GUID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -363,6 +368,10 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnFinishDateTime);
                 this.columnVerboseLogFile = new System.Data.DataColumn("VerboseLogFile", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnVerboseLogFile);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBWorkflowRunHistory_PK", new System.Data.DataColumn[] {
+                                this.columnGUID}, true));
+                this.columnGUID.AllowDBNull = false;
+                this.columnGUID.Unique = true;
             }
             
             public FTBWorkflowRunHistoryRow NewFTBWorkflowRunHistoryRow() {
@@ -422,12 +431,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid GUID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBWorkflowRunHistory.GUIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBWorkflowRunHistory.GUIDColumn]));
                 }
                 set {
                     this[this.tableFTBWorkflowRunHistory.GUIDColumn] = value;
@@ -558,14 +562,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBWorkflowRunHistory.VerboseLogFileColumn] = value;
                 }
-            }
-            
-            public bool IsGUIDNull() {
-                return this.IsNull(this.tableFTBWorkflowRunHistory.GUIDColumn);
-            }
-            
-            public void SetGUIDNull() {
-                this[this.tableFTBWorkflowRunHistory.GUIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsProcessNameNull() {

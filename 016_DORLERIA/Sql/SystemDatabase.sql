@@ -1,25 +1,7 @@
--- FortisBlue system database, in SQL that PostgreSQL runs (loaded by run/db.sh).
+-- FortisBlue system database, in SQL that PostgreSQL runs. run/db.sh loads DOCUMENTDBSCRIPT.SQL
+-- first (the tables every database has, and the T-SQL compatibility functions), then this file.
 -- Names are unquoted, so PostgreSQL keeps them in lower case; the PostgreSql provider
 -- (stubs/PostgreSql) lower-cases the quoted names the code sends, so they match.
-
--- T-SQL forms the code sends: DATEDIFF(unit, start, end) (the provider quotes the unit) and
--- comparisons of bit columns with 1 and 0.
-CREATE OR REPLACE FUNCTION datediff(unit text, startdate timestamp, enddate timestamp) RETURNS bigint
-LANGUAGE sql IMMUTABLE AS $$
-  SELECT CASE unit
-    WHEN 'second' THEN (extract(epoch FROM date_trunc('second', enddate)) - extract(epoch FROM date_trunc('second', startdate)))::bigint
-    WHEN 'minute' THEN (extract(epoch FROM date_trunc('minute', enddate)) - extract(epoch FROM date_trunc('minute', startdate)))::bigint / 60
-    WHEN 'hour' THEN (extract(epoch FROM date_trunc('hour', enddate)) - extract(epoch FROM date_trunc('hour', startdate)))::bigint / 3600
-    WHEN 'day' THEN (enddate::date - startdate::date)::bigint
-    WHEN 'month' THEN ((extract(year FROM enddate) - extract(year FROM startdate)) * 12 + extract(month FROM enddate) - extract(month FROM startdate))::bigint
-    WHEN 'year' THEN (extract(year FROM enddate) - extract(year FROM startdate))::bigint
-  END
-$$;
-
-CREATE OR REPLACE FUNCTION bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 = ($2 <> 0) $$;
-CREATE OR REPLACE FUNCTION bool_ne_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 <> ($2 <> 0) $$;
-CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_eq_int);
-CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_ne_int);
 
 -- Session tokens (Authentication.cs). Expiration is the inactivity timeout in seconds;
 -- CreationDate and LastActivity are UTC. GroupID is the reserved-licence group, Guid.Empty for

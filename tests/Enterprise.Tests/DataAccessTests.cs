@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Text;
 using DORLERIA.Fortis.Data.DAL;
 using Xunit;
 
@@ -64,6 +66,46 @@ namespace Enterprise.Tests
                 "1200 <> 0 AND DATEDIFF(second,[LastActivity],GETUTCDATE()) > [Expiration]) OR (" +
                 "1440 <> 0 AND DATEDIFF(minute,[CreationDate],GETUTCDATE()) > 1440)");
             Assert.Contains(expired.Tables[0].Select(), r => (string)r["TokenID"] == token);
+        }
+
+        [Fact]
+        public void DocumentDatabaseScriptRunsThroughTheProvider()
+        {
+            // As RWDatabase.CreateDocumentDatabase does: a new database, then the script batch by
+            // batch (a batch ends at a line GO), each batch through the provider.
+            string name = "fbdoc" + Guid.NewGuid().ToString("N");
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "CREATE DATABASE " + name);
+            var builder = new Npgsql.NpgsqlConnectionStringBuilder(connectionString) { Database = name };
+            try
+            {
+                var batch = new StringBuilder();
+                foreach (string line in File.ReadAllLines(Path.Combine(TestDatabase.SourceRoot(), "016_DORLERIA", "Sql", "DOCUMENTDBSCRIPT.SQL")))
+                {
+                    if (line == "GO")
+                    {
+                        helper.ExecuteNonQuery(builder.ConnectionString, CommandType.Text, batch.ToString());
+                        batch.Clear();
+                    }
+                    else
+                        batch.AppendLine(line);
+                }
+
+                // A folder row gets its rowversion from the database, and a bit column answers
+                // the T-SQL comparison with 1.
+                Guid folder = Guid.NewGuid();
+                helper.ExecuteNonQuery(builder.ConnectionString, CommandType.Text,
+                    "INSERT INTO [FTBContainer] ([ContainerID], [Name], [MarkedAsDeleted]) VALUES (@p0, 'Root', @p1)",
+                    helper.GetParameter("@p0", folder), helper.GetParameter("@p1", true));
+                DataSet ds = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text,
+                    "SELECT [ContainerID], [Timestamp] FROM [FTBContainer] WHERE [MarkedAsDeleted] = 1");
+                Assert.Equal(folder, ds.Tables[0].Rows[0]["ContainerID"]);
+                Assert.Equal(8, ((byte[])ds.Tables[0].Rows[0]["Timestamp"]).Length);
+            }
+            finally
+            {
+                Npgsql.NpgsqlConnection.ClearAllPools();
+                helper.ExecuteNonQuery(connectionString, CommandType.Text, "DROP DATABASE " + name);
+            }
         }
 
         object Evaluate(string token, string sessionid, int inactivity)

@@ -30,11 +30,17 @@ namespace Enterprise.Tests
             ConnectionString = DbScript("", port).Trim();
         }
 
-        string DbScript(string action, int port)
+        public static string SourceRoot()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "run", "db.sh")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            return root;
+        }
+
+        string DbScript(string action, int port)
+        {
+            string root = SourceRoot();
             var start = new ProcessStartInfo("bash", $"\"{Path.Combine(root, "run", "db.sh")}\" {action} \"{runDir}\"")
             {
                 UseShellExecute = false,

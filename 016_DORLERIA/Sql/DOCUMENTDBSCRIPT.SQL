@@ -1,0 +1,1297 @@
+-- FortisBlue document database script, in SQL that PostgreSQL runs. RWDatabase.CreateDocumentDatabase
+-- runs it batch by batch (a batch ends at a line GO) through the database provider; run/db.sh
+-- also loads it into the system database. Names are unquoted, so PostgreSQL keeps them in lower
+-- case; the PostgreSql provider lower-cases the quoted names the code sends, so they match.
+-- Tables and columns follow the typed DataSets in 016_DORLERIA/DataSets.
+
+-- T-SQL forms the code sends: DATEDIFF(unit, start, end) (the provider quotes the unit) and
+-- comparisons of bit columns with 1 and 0.
+CREATE OR REPLACE FUNCTION datediff(unit text, startdate timestamp, enddate timestamp) RETURNS bigint
+LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE unit
+    WHEN 'second' THEN (extract(epoch FROM date_trunc('second', enddate)) - extract(epoch FROM date_trunc('second', startdate)))::bigint
+    WHEN 'minute' THEN (extract(epoch FROM date_trunc('minute', enddate)) - extract(epoch FROM date_trunc('minute', startdate)))::bigint / 60
+    WHEN 'hour' THEN (extract(epoch FROM date_trunc('hour', enddate)) - extract(epoch FROM date_trunc('hour', startdate)))::bigint / 3600
+    WHEN 'day' THEN (enddate::date - startdate::date)::bigint
+    WHEN 'month' THEN ((extract(year FROM enddate) - extract(year FROM startdate)) * 12 + extract(month FROM enddate) - extract(month FROM startdate))::bigint
+    WHEN 'year' THEN (extract(year FROM enddate) - extract(year FROM startdate))::bigint
+  END
+$$;
+GO
+CREATE OR REPLACE FUNCTION bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 = ($2 <> 0) $$;
+GO
+CREATE OR REPLACE FUNCTION bool_ne_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 <> ($2 <> 0) $$;
+GO
+CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_eq_int);
+GO
+CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_ne_int);
+GO
+-- Timestamp columns stand for SQL Server rowversion: set from one sequence on insert and update,
+-- as 8 bytes; the DataSets mark them read-only, so the code never writes them.
+CREATE SEQUENCE rowver;
+GO
+CREATE OR REPLACE FUNCTION next_rowver() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+  NEW.timestamp := int8send(nextval('rowver'));
+  RETURN NEW;
+END
+$$;
+GO
+CREATE TABLE FTBACL (
+  Name varchar,
+  ListID uuid NOT NULL,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  OwnerID uuid,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  PRIMARY KEY (ListID)
+);
+GO
+CREATE TRIGGER FTBACL_rowver BEFORE UPDATE ON FTBACL FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBACLPermissions (
+  ListID uuid NOT NULL,
+  UserID uuid NOT NULL,
+  FolderView boolean,
+  MasterDocumentView boolean,
+  OldDocumentView boolean,
+  QueryView boolean,
+  TypeView boolean,
+  TypeAdd boolean,
+  InboxView boolean,
+  Permissions bytea,
+  PRIMARY KEY (ListID, UserID)
+);
+GO
+CREATE TABLE FTBActivity (
+  ActivityID uuid NOT NULL,
+  Name varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  DatabaseID uuid,
+  ActivityType integer,
+  ActivityCompleted timestamp,
+  TotalItems integer,
+  ItemsComplete integer,
+  LastModified timestamp,
+  ActivityState integer,
+  DateCreated timestamp,
+  PRIMARY KEY (ActivityID)
+);
+GO
+CREATE TRIGGER FTBActivity_rowver BEFORE UPDATE ON FTBActivity FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBPageAnnotation (
+  AnnotationID uuid NOT NULL,
+  VersionID uuid,
+  FileID uuid,
+  PageOffset integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  AnnotationData bytea,
+  PRIMARY KEY (AnnotationID)
+);
+GO
+CREATE TRIGGER FTBPageAnnotation_rowver BEFORE UPDATE ON FTBPageAnnotation FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBAttributeEvent (
+  Name varchar,
+  Value integer,
+  PreviousValue integer,
+  EventID uuid
+);
+GO
+CREATE TABLE FTBDBEvent (
+  EventID uuid,
+  DatabaseID uuid
+);
+GO
+CREATE TABLE FTBDatabaseNames (
+  DatabaseID uuid,
+  DatabaseName varchar
+);
+GO
+CREATE TABLE FTBEvent (
+  EventID uuid NOT NULL,
+  PRIMARY KEY (EventID)
+);
+GO
+CREATE TABLE FTBEventName (
+  DatabaseSpecific boolean,
+  EventGroupName varchar,
+  EventName varchar,
+  EventPosition integer,
+  EventNameID uuid NOT NULL,
+  MayBeDisabled boolean,
+  ReasonCodeSettingAvailable boolean,
+  PRIMARY KEY (EventNameID)
+);
+GO
+CREATE TABLE FTBEventSetting (
+  DatabaseID uuid,
+  EventNameID uuid,
+  ReasonCodeList varchar
+);
+GO
+CREATE TABLE FTBReasonCodeList (
+  ID uuid NOT NULL,
+  Name varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBReasonCodeList_rowver BEFORE UPDATE ON FTBReasonCodeList FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBReasonCodeListItem (
+  ID uuid NOT NULL,
+  Code varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TABLE FTBTimestamps (
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Setting varchar
+);
+GO
+CREATE TRIGGER FTBTimestamps_rowver BEFORE UPDATE ON FTBTimestamps FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBUser (
+  UserID uuid NOT NULL,
+  DistinguishedName varchar,
+  FriendlyName varchar,
+  DomainUserName varchar,
+  UserType varchar,
+  ObjectGuid varchar,
+  Description varchar,
+  EMail varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Password varchar,
+  AccountType smallint,
+  Salt varchar,
+  PRIMARY KEY (UserID)
+);
+GO
+CREATE TRIGGER FTBUser_rowver BEFORE UPDATE ON FTBUser FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBBatchImportTask (
+  TaskID uuid NOT NULL,
+  Name varchar,
+  Description varchar,
+  IsPath boolean,
+  PathOrDataFile varchar,
+  SearchPattern varchar,
+  DeleteFilesOnImport boolean,
+  ImportInfo varchar,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  DatabaseID uuid,
+  DocumentTypeID uuid,
+  IsPlanetPress boolean,
+  BackupPath varchar,
+  DeleteDataFileOnImport boolean,
+  IsDataFolder boolean,
+  PRIMARY KEY (TaskID)
+);
+GO
+CREATE TRIGGER FTBBatchImportTask_rowver BEFORE UPDATE ON FTBBatchImportTask FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBCaptureTemplatePages (
+  TemplatePageID uuid NOT NULL,
+  CaptureTemplateID uuid,
+  PageNumber integer,
+  PRIMARY KEY (TemplatePageID)
+);
+GO
+CREATE TABLE FTBCaptureTemplateZones (
+  ZoneID uuid NOT NULL,
+  TemplatePageID uuid,
+  SequenceNumber integer,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  FieldID uuid,
+  ZoneType integer,
+  TextType integer,
+  ReadInDir integer,
+  Attributes smallint,
+  BarCodeType integer,
+  HandWritingStyle integer,
+  PRIMARY KEY (ZoneID)
+);
+GO
+CREATE TABLE FTBCaptureTemplates (
+  ItemID uuid NOT NULL,
+  TypeID uuid,
+  DisplayName varchar,
+  Description varchar,
+  PRIMARY KEY (ItemID)
+);
+GO
+CREATE TABLE FTBContainer (
+  ContainerID uuid NOT NULL,
+  TypeID uuid,
+  ParentID uuid,
+  OwnerID uuid,
+  Attributes integer,
+  MarkedAsDeleted boolean,
+  Name varchar,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  InitialStorageLocation varchar,
+  StorageID uuid,
+  DateCreated timestamp,
+  DateModified timestamp,
+  DateDeleted timestamp,
+  Description varchar,
+  GlobalVariableID uuid,
+  ActiveProcessID uuid,
+  ActiveProcess boolean,
+  PRIMARY KEY (ContainerID)
+);
+GO
+CREATE TRIGGER FTBContainer_rowver BEFORE UPDATE ON FTBContainer FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBDDAttribute (
+  DDFieldID uuid NOT NULL,
+  MinSize integer,
+  MaxSize integer,
+  MinReal double precision,
+  MaxReal double precision,
+  MinDate timestamp,
+  MaxDate timestamp,
+  InputFormatID uuid,
+  OutputFormatID uuid,
+  PicklistID uuid,
+  AutoNumberID uuid,
+  InputSource varchar,
+  Attributes integer,
+  PRIMARY KEY (DDFieldID)
+);
+GO
+CREATE TABLE FTBDataDictionary (
+  DDFieldID uuid NOT NULL,
+  Name varchar,
+  ColumnName varchar,
+  FieldName varchar,
+  DataType varchar,
+  Size integer,
+  Precision integer,
+  Scale integer,
+  FieldType integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  PRIMARY KEY (DDFieldID)
+);
+GO
+CREATE TRIGGER FTBDataDictionary_rowver BEFORE UPDATE ON FTBDataDictionary FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBDatabase (
+  DbID uuid NOT NULL,
+  Name varchar,
+  Version varchar,
+  Flags integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  PRIMARY KEY (DbID)
+);
+GO
+CREATE TRIGGER FTBDatabase_rowver BEFORE UPDATE ON FTBDatabase FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSysDatabase (
+  DbID uuid NOT NULL,
+  DBMSName varchar,
+  Version varchar,
+  Name varchar,
+  DBUser uuid,
+  DBAdmin uuid,
+  DateCreated timestamp,
+  DateModified timestamp,
+  SvrName varchar,
+  Provider varchar,
+  Owner varchar,
+  ConnectionOptions varchar,
+  Description varchar,
+  UserDB integer,
+  Online integer,
+  SingleUserID uuid,
+  PRIMARY KEY (DbID)
+);
+GO
+CREATE TABLE FTBAuxFile (
+  AuxFileID uuid NOT NULL,
+  StorageID uuid,
+  FileID uuid,
+  FileName varchar,
+  CaptureFileName varchar,
+  RelativeFolder varchar,
+  PRIMARY KEY (AuxFileID)
+);
+GO
+CREATE TABLE FTBCheckinHistory (
+  DocumentID uuid,
+  UserID uuid,
+  CheckedInTime timestamp,
+  MajorVersion integer,
+  MinorVersion integer,
+  Action varchar,
+  Comment varchar
+);
+GO
+CREATE TABLE FTBCheckinPages (
+  FileID uuid,
+  VersionID uuid,
+  FileNameGuid uuid,
+  NewFileName varchar,
+  StorageID uuid
+);
+GO
+CREATE TABLE FTBCheckout (
+  DocumentID uuid,
+  VersionID uuid NOT NULL,
+  UserID uuid,
+  CheckedOutTime timestamp,
+  CheckedOutLocation varchar,
+  CheckedOutVersionID uuid,
+  CheckOutDocInfo varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  PRIMARY KEY (VersionID)
+);
+GO
+CREATE TRIGGER FTBCheckout_rowver BEFORE UPDATE ON FTBCheckout FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBDelayedImport (
+  VersionID uuid,
+  FileOrder integer,
+  CaptureSource smallint,
+  FilePath varchar,
+  Attributes integer,
+  RelativeFolder varchar
+);
+GO
+CREATE TABLE FTBDocument (
+  DocumentID uuid NOT NULL,
+  TypeID uuid,
+  VersionID uuid,
+  OriginalOwner uuid,
+  CaptureTemplateID uuid,
+  FolderID uuid,
+  Name varchar,
+  PRIMARY KEY (DocumentID)
+);
+GO
+CREATE TABLE FTBDocumentNonElectronic (
+  VersionID uuid NOT NULL,
+  PrimaryKey varchar,
+  MediaType integer,
+  CheckedOutBy uuid,
+  DateCheckedout timestamp,
+  RecordLocation varchar,
+  Custody varchar,
+  MediaDescription varchar,
+  PRIMARY KEY (VersionID)
+);
+GO
+CREATE TABLE FTBDocumentRecordSeries (
+  VersionID uuid NOT NULL,
+  Attributes integer,
+  Disposition integer,
+  Superseded boolean,
+  DispositionChangeApproval boolean,
+  DispositionChanged varchar,
+  NextDispositionChange varchar,
+  DispositionChangeApprovalRequired boolean,
+  PRIMARY KEY (VersionID)
+);
+GO
+CREATE TABLE FTBDocumentVersion (
+  VersionID uuid NOT NULL,
+  DocumentID uuid,
+  MajorVersion integer,
+  MinorVersion integer,
+  Master boolean,
+  MarkedAsDeleted boolean,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  PageCount integer,
+  DateCreated timestamp,
+  DateModified timestamp,
+  DateDeleted timestamp,
+  Description varchar,
+  ArchiveID uuid,
+  PRIMARY KEY (VersionID)
+);
+GO
+CREATE TRIGGER FTBDocumentVersion_rowver BEFORE UPDATE ON FTBDocumentVersion FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBFileToken (
+  FileToken uuid NOT NULL,
+  SequenceNumber integer,
+  CaptureSource integer,
+  FullPathName varchar,
+  OriginalFileName varchar,
+  DateCreated timestamp,
+  PRIMARY KEY (FileToken)
+);
+GO
+CREATE TABLE FTBPageDetails (
+  VersionID uuid,
+  FileID uuid,
+  FilePageNumber integer,
+  RotationDegree smallint
+);
+GO
+CREATE TABLE FTBPageInfo (
+  FileID uuid NOT NULL,
+  StorageID uuid,
+  VersionID uuid,
+  FileName varchar,
+  SeqPageNumber integer,
+  NumberOfPages integer,
+  StorageType integer,
+  CaptureSource smallint,
+  CaptureFileName varchar,
+  FileType varchar,
+  RenderedFileType boolean,
+  PRIMARY KEY (FileID)
+);
+GO
+CREATE TABLE FTBQuery (
+  ParentFolderID uuid,
+  QueryID uuid NOT NULL,
+  MarkedAsDeleted boolean,
+  Name varchar,
+  DateDeleted timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  StopOnError boolean,
+  IsValid boolean,
+  OwnerID uuid,
+  PRIMARY KEY (QueryID)
+);
+GO
+CREATE TRIGGER FTBQuery_rowver BEFORE UPDATE ON FTBQuery FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBQueryCriteriaFields (
+  QueryID uuid,
+  HasPrompt boolean,
+  Prompt varchar,
+  QueryResultTypeID uuid,
+  IsFieldGroupField boolean,
+  FieldID uuid,
+  SystemFieldColumnName varchar,
+  Ascending boolean,
+  Criteria varchar,
+  Operator integer,
+  LeftBracket integer,
+  RightBracket integer,
+  Continuation integer,
+  Position integer
+);
+GO
+CREATE TABLE FTBQuerySortFields (
+  QueryResultTypeID uuid,
+  FieldID uuid,
+  IsFieldGroupField boolean,
+  SystemFieldColumnName varchar,
+  Ascending boolean,
+  Position integer,
+  QueryID uuid
+);
+GO
+CREATE TABLE FTBDocumentOCRRecognition (
+  ItemID uuid,
+  VersionID uuid
+);
+GO
+CREATE TABLE FTBPageOCRBarCodes (
+  ItemID uuid,
+  OCRID uuid,
+  FileID uuid,
+  DocPageNumber integer,
+  Text varchar,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  LastModified timestamp
+);
+GO
+CREATE TABLE FTBPageOCRHandwriting (
+  ItemID uuid,
+  OCRID uuid,
+  FileID uuid,
+  DocPageNumber integer,
+  Text varchar,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  LastModified timestamp
+);
+GO
+CREATE TABLE FTBPageOCRMICR (
+  ItemID uuid,
+  OCRID uuid,
+  FileID uuid,
+  DocPageNumber integer,
+  Text varchar,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  LastModified timestamp
+);
+GO
+CREATE TABLE FTBPageOCRPlainText (
+  ItemID uuid,
+  OCRID uuid,
+  FileID uuid,
+  DocPageNumber integer,
+  PlainText varchar,
+  LastModified timestamp
+);
+GO
+CREATE TABLE FTBPageOCRWordBlocks (
+  ItemID uuid,
+  OCRID uuid,
+  FileID uuid,
+  DocPageNumber integer,
+  Text varchar,
+  OriginalText varchar,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  LastModified timestamp,
+  SequenceNumber integer
+);
+GO
+CREATE TABLE FTBPageOCRZone (
+  OCRID uuid,
+  DocPageNumber integer,
+  XPos integer,
+  YPos integer,
+  Width integer,
+  Height integer,
+  SequenceNumber integer,
+  Text varchar,
+  ItemID uuid,
+  FileID uuid,
+  LastModified timestamp
+);
+GO
+CREATE TABLE FTBEmailInboxMonitor (
+  PrimaryKey varchar NOT NULL,
+  EmailInboxData varchar,
+  LastChecked timestamp,
+  LastCompleted timestamp,
+  CheckInterval integer,
+  CheckEnabled boolean,
+  PRIMARY KEY (PrimaryKey)
+);
+GO
+CREATE TABLE FTBEmailInboxMonitorFieldMapping (
+  EmailInboxMonitorID varchar,
+  FieldID uuid,
+  MappingID integer,
+  PrimaryKey varchar,
+  LastChecked timestamp,
+  LastCompleted timestamp
+);
+GO
+CREATE TABLE FTBEmailInboxMonitorLookup (
+  Processed boolean,
+  MessageId varchar,
+  ProcessedNotImported boolean,
+  EmailInboxMonitorID varchar
+);
+GO
+CREATE TABLE FTBExternalDataSource (
+  ID uuid NOT NULL,
+  DataSourceName varchar,
+  Type integer,
+  DataSourceType integer,
+  DataSourceProvider varchar,
+  DataSourceLocation varchar,
+  AutheticationType integer,
+  SourceName varchar,
+  RefreshRate varchar,
+  Request varchar,
+  ResponseSchema varchar,
+  IsEnabled integer,
+  XSLTTEmplate varchar,
+  IsIP integer,
+  IsStatic integer,
+  WebMethodParameters bytea,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  OwnerID uuid,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBExternalDataSource_rowver BEFORE UPDATE ON FTBExternalDataSource FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBGlobalVariable (
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  ID uuid NOT NULL,
+  GlobalVarType integer,
+  Name varchar,
+  InputFormatID uuid,
+  DateModified timestamp,
+  SourceId uuid,
+  Type integer,
+  Description varchar,
+  DataType integer,
+  OutputFormatID uuid,
+  SourceValue varchar,
+  Scale integer,
+  Precision integer,
+  Size integer,
+  DatabaseID uuid,
+  DateCreated timestamp,
+  OwnerID uuid,
+  ScriptIndexString varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBGlobalVariable_rowver BEFORE UPDATE ON FTBGlobalVariable FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBAccessPermissions (
+  RoleID uuid,
+  Category varchar,
+  Permission varchar,
+  AllowPermission boolean,
+  DenyPermission boolean
+);
+GO
+CREATE TABLE FTBAccessRoles (
+  RoleID uuid NOT NULL,
+  Type smallint,
+  Name varchar,
+  OwnerID uuid,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  PRIMARY KEY (RoleID)
+);
+GO
+CREATE TRIGGER FTBAccessRoles_rowver BEFORE UPDATE ON FTBAccessRoles FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBUserDBRoles (
+  UserID uuid NOT NULL,
+  RoleID uuid NOT NULL,
+  DatabaseID uuid NOT NULL,
+  PRIMARY KEY (UserID, RoleID, DatabaseID)
+);
+GO
+CREATE TABLE FTBUserRoles (
+  UserID uuid NOT NULL,
+  RoleID uuid NOT NULL,
+  PRIMARY KEY (RoleID, UserID)
+);
+GO
+CREATE TABLE FTBFormats (
+  FormatID uuid NOT NULL,
+  Name varchar,
+  Mask varchar,
+  Type integer,
+  Attributes integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  PRIMARY KEY (FormatID)
+);
+GO
+CREATE TRIGGER FTBFormats_rowver BEFORE UPDATE ON FTBFormats FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBFullTextIndexTask (
+  TaskID uuid NOT NULL,
+  Name varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  DatabaseID uuid,
+  DocumentTypeID uuid,
+  DeleteExistingIndex boolean,
+  IncrementalCrawl boolean,
+  DateLastPerformed timestamp,
+  PRIMARY KEY (TaskID)
+);
+GO
+CREATE TRIGGER FTBFullTextIndexTask_rowver BEFORE UPDATE ON FTBFullTextIndexTask FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBLog (
+  Category integer,
+  Source varchar,
+  Message varchar,
+  CreatedDateTime timestamp,
+  LogId uuid NOT NULL,
+  PRIMARY KEY (LogId)
+);
+GO
+CREATE TABLE FTBNestedPickListItem (
+  NestedPLItemID uuid,
+  NestedID uuid,
+  ParentPicklistID uuid,
+  ParentItemID uuid,
+  ChildPicklistID uuid,
+  ChildItemID uuid,
+  "order" integer
+);
+GO
+CREATE TABLE FTBNestedPicklist (
+  NestedID uuid NOT NULL,
+  Name varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  PRIMARY KEY (NestedID)
+);
+GO
+CREATE TRIGGER FTBNestedPicklist_rowver BEFORE UPDATE ON FTBNestedPicklist FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBNestedPicklistAssociation (
+  NestedID uuid,
+  NestedPicklistID uuid,
+  PicklistAssociationID uuid
+);
+GO
+CREATE TABLE FTBImageEnhancementSettings (
+
+);
+GO
+CREATE TABLE FTBOCRSettings (
+
+);
+GO
+CREATE TABLE FTBFieldAttribute (
+  FieldID uuid NOT NULL,
+  MinSize integer,
+  MaxSize integer,
+  MinReal double precision,
+  MaxReal double precision,
+  MinDate timestamp,
+  MaxDate timestamp,
+  InputFormatID uuid,
+  OutputFormatID uuid,
+  PicklistID uuid,
+  InputSource varchar,
+  TypeID uuid,
+  AutoNumberID uuid,
+  PRIMARY KEY (FieldID)
+);
+GO
+CREATE TABLE FTBObjectSecurity (
+  ObjectID uuid NOT NULL,
+  ListID uuid,
+  OwnerID uuid,
+  ObjectType integer,
+  PRIMARY KEY (ObjectID)
+);
+GO
+CREATE TABLE FTBPathNames (
+  ObjectID uuid NOT NULL,
+  ObjectType integer,
+  ObjectName varchar,
+  ContainerID uuid,
+  PRIMARY KEY (ObjectID)
+);
+GO
+CREATE TABLE FTBUniqueNameCounter (
+  ContainerID uuid NOT NULL,
+  NamePattern varchar NOT NULL,
+  counter integer,
+  PRIMARY KEY (ContainerID, NamePattern)
+);
+GO
+CREATE TABLE FTBPicklist (
+  PicklistID uuid NOT NULL,
+  Name varchar,
+  PicklistType integer,
+  QueryID uuid,
+  ValueField varchar,
+  Alias1Field varchar,
+  Alias2Field varchar,
+  Alias3Field varchar,
+  Alias4Field varchar,
+  Alias5Field varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  DatabaseID uuid,
+  PRIMARY KEY (PicklistID)
+);
+GO
+CREATE TRIGGER FTBPicklist_rowver BEFORE UPDATE ON FTBPicklist FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBPicklistItem (
+  ItemID uuid NOT NULL,
+  PicklistID uuid,
+  ItemDescription varchar,
+  Alias1 varchar,
+  Alias2 varchar,
+  Alias3 varchar,
+  Alias4 varchar,
+  Alias5 varchar,
+  "order" integer,
+  Inactive boolean,
+  PRIMARY KEY (ItemID)
+);
+GO
+CREATE TABLE FTBProfile (
+  ProfileID uuid NOT NULL,
+  Name varchar,
+  DatabaseID uuid,
+  QueryID uuid,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  PRIMARY KEY (ProfileID)
+);
+GO
+CREATE TRIGGER FTBProfile_rowver BEFORE UPDATE ON FTBProfile FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBUsersProfile (
+  UserID uuid NOT NULL,
+  ProfileID uuid NOT NULL,
+  PRIMARY KEY (UserID, ProfileID)
+);
+GO
+CREATE TABLE FTBQueryActions (
+  Position integer,
+  QueryResultTypeID uuid,
+  ActionType smallint,
+  Action varchar,
+  QueryID uuid
+);
+GO
+CREATE TABLE FTBQueryResultType (
+  QueryResultTypeID uuid NOT NULL,
+  Position integer,
+  QueryID uuid,
+  DataBaseID uuid,
+  TypeID uuid,
+  QueryFolderID uuid,
+  Stemming boolean,
+  SearchSubFolders boolean,
+  Synonym boolean,
+  Phonic boolean,
+  UseFuzzy boolean,
+  FuzzyLevel smallint,
+  Operator integer,
+  SearchText varchar,
+  ShowPrompt boolean,
+  SystemFieldsOrder varchar,
+  PRIMARY KEY (QueryResultTypeID)
+);
+GO
+CREATE TABLE FTBQuerySearchLocations (
+  QueryID uuid,
+  DatabaseID uuid,
+  FolderID uuid
+);
+GO
+CREATE TABLE FTBQuerySelectFields (
+  Position integer,
+  FieldID uuid,
+  QueryResultTypeID uuid,
+  QueryID uuid,
+  IsFieldGroupField boolean,
+  SystemFieldColumnName varchar
+);
+GO
+CREATE TABLE FTBQueueError (
+  QueueErrorID uuid NOT NULL,
+  Name varchar,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DatabaseID uuid,
+  ObjectID uuid,
+  ErrorText varchar,
+  ItemXML varchar,
+  ActivityType smallint,
+  DateCreated timestamp,
+  LastModified timestamp,
+  PRIMARY KEY (QueueErrorID)
+);
+GO
+CREATE TRIGGER FTBQueueError_rowver BEFORE UPDATE ON FTBQueueError FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBReasonCode (
+  ID uuid NOT NULL,
+  ReasonCode varchar,
+  Description varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TABLE FTBRecordSeries (
+  SeriesID uuid NOT NULL,
+  Name varchar,
+  Code varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  PRIMARY KEY (SeriesID)
+);
+GO
+CREATE TRIGGER FTBRecordSeries_rowver BEFORE UPDATE ON FTBRecordSeries FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBRecordSeriesRetention (
+  SeriesID uuid,
+  RetentionPolicy integer,
+  PolicyDurationBasis integer,
+  PolicyDuration integer,
+  PolicyDurationPeriod integer,
+  Attributes integer
+);
+GO
+CREATE TABLE FTBResultListViewState (
+  ContainerID uuid,
+  ColumnOrder integer
+);
+GO
+CREATE TABLE FTBSchedule (
+  ID uuid NOT NULL,
+  SettingId uuid,
+  ScheduleObject varchar,
+  NextDateTime timestamp,
+  RunAs uuid,
+  Status integer,
+  Occurence integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBSchedule_rowver BEFORE UPDATE ON FTBSchedule FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSetting (
+  ID uuid NOT NULL,
+  OwnerID uuid,
+  Description varchar,
+  SettingType integer,
+  SettingSubType integer,
+  SettingObject varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Name varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBSetting_rowver BEFORE UPDATE ON FTBSetting FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSchedulerLog (
+  ID uuid NOT NULL,
+  ScheduleID uuid,
+  SettingID uuid,
+  DateCreated timestamp,
+  MessageType integer,
+  LogMessage varchar,
+  Comments varchar,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TABLE FTBExternalRepositorySharePoint (
+  SPID uuid NOT NULL,
+  Name varchar,
+  Description varchar,
+  SPAddress varchar,
+  SPIntegrationEPAddress varchar,
+  SPVersion integer,
+  SPSharedFolder varchar,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  SPServerID varchar,
+  SPAdminName varchar,
+  SPAdminPassword varchar,
+  PortNumber integer,
+  PRIMARY KEY (SPID)
+);
+GO
+CREATE TRIGGER FTBExternalRepositorySharePoint_rowver BEFORE UPDATE ON FTBExternalRepositorySharePoint FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSharepointFieldMapping (
+  SharepointTypeMappingID uuid,
+  FbFieldID uuid,
+  FbFieldName varchar,
+  SpFieldID uuid,
+  SpFieldName varchar,
+  SpFieldType integer
+);
+GO
+CREATE TABLE FTBSharepointTypeMapping (
+  SharepointTypeMappingID uuid NOT NULL,
+  SharepointSiteID uuid,
+  ContentTypeID uuid,
+  ContentTypeName varchar,
+  TypeID uuid,
+  TypeName varchar,
+  PRIMARY KEY (SharepointTypeMappingID)
+);
+GO
+CREATE TABLE FTBSharePointServer (
+  ServerName varchar,
+  MachineID varchar,
+  Authorized boolean,
+  TimeStamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  ServerID uuid NOT NULL,
+  PRIMARY KEY (ServerID)
+);
+GO
+CREATE TRIGGER FTBSharePointServer_rowver BEFORE UPDATE ON FTBSharePointServer FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSimpleList (
+  ListID uuid NOT NULL,
+  Name varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  PRIMARY KEY (ListID)
+);
+GO
+CREATE TRIGGER FTBSimpleList_rowver BEFORE UPDATE ON FTBSimpleList FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBSimpleListItems (
+  ListID uuid,
+  ListItem varchar
+);
+GO
+CREATE TABLE FTBStorage (
+  StorageID uuid NOT NULL,
+  VolumeLabel varchar,
+  StoragePath varchar,
+  PRIMARY KEY (StorageID)
+);
+GO
+CREATE TABLE FTBDatabaseLookup (
+  TypeID uuid,
+  ConnectionString varchar,
+  TableName varchar,
+  SchemaName varchar,
+  Options integer,
+  DatabaseLookupID serial NOT NULL,
+  PRIMARY KEY (DatabaseLookupID)
+);
+GO
+CREATE TABLE FTBDatabaseLookupFieldMapping (
+  DatabaseLookupID integer,
+  DDID uuid,
+  ForeignDatabaseColumnName varchar,
+  ForeignDatabaseColumnType varchar
+);
+GO
+CREATE TABLE FTBField (
+  FieldID uuid NOT NULL,
+  TypeID uuid,
+  DDFieldID uuid,
+  Position integer,
+  FieldGroupID uuid,
+  Attributes integer,
+  PRIMARY KEY (FieldID)
+);
+GO
+CREATE TABLE FTBFieldGroup (
+  FieldID uuid,
+  Position integer,
+  Attributes integer,
+  FieldGroupID uuid NOT NULL,
+  FieldGroupName varchar,
+  ObjectID uuid,
+  ObjectName varchar,
+  ObjectPath varchar,
+  objDataBaseID uuid,
+  ObjectType integer,
+  TableName varchar,
+  PRIMARY KEY (FieldGroupID)
+);
+GO
+CREATE TABLE FTBFileScrubSetting (
+  TypeID uuid NOT NULL,
+  FileScrubMode integer,
+  Attributes integer,
+  PRIMARY KEY (TypeID)
+);
+GO
+CREATE TABLE FTBRelatedDocuments (
+  RelatedDocumentID uuid NOT NULL,
+  RelatedDocumentName varchar,
+  KeyFieldID uuid,
+  TargetDocumentTypeID uuid,
+  TargetFieldID uuid,
+  TypeID uuid,
+  PRIMARY KEY (RelatedDocumentID)
+);
+GO
+CREATE TABLE FTBType (
+  TypeID uuid NOT NULL,
+  ParentTypeID uuid,
+  Name varchar,
+  TableName varchar,
+  ViewName varchar,
+  Attributes integer,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  DateCreated timestamp,
+  DateModified timestamp,
+  Description varchar,
+  AutoCreateFolder varchar,
+  PrimaryFieldID uuid,
+  IconID uuid,
+  SeriesID uuid,
+  OfficeOfRecord varchar,
+  SpecialHandling varchar,
+  Citations varchar,
+  AuditFieldID uuid,
+  PRIMARY KEY (TypeID)
+);
+GO
+CREATE TRIGGER FTBType_rowver BEFORE UPDATE ON FTBType FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBIcon (
+  ID uuid NOT NULL,
+  Name varchar,
+  Path varchar,
+  LargeIcon boolean,
+  LargeImageData bytea,
+  ImageData bytea,
+  Timestamp bytea DEFAULT int8send(nextval('rowver')),
+  Description varchar,
+  DateCreated timestamp,
+  DateModified timestamp,
+  PRIMARY KEY (ID)
+);
+GO
+CREATE TRIGGER FTBIcon_rowver BEFORE UPDATE ON FTBIcon FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+CREATE TABLE FTBFlatGroupMembership (
+  GroupID uuid NOT NULL,
+  UserID uuid NOT NULL,
+  PRIMARY KEY (GroupID, UserID)
+);
+GO
+CREATE TABLE FTBGroupMembership (
+  GroupID uuid NOT NULL,
+  UserID uuid NOT NULL,
+  PRIMARY KEY (GroupID, UserID)
+);
+GO
+CREATE TABLE FTBReservedLicenses (
+  GroupID uuid NOT NULL,
+  LicenseCount integer,
+  PRIMARY KEY (GroupID)
+);
+GO
+CREATE TABLE FTBUserPreferences (
+  UserID uuid NOT NULL,
+  Attributes integer,
+  InterfaceLimitSearchTimeValue integer,
+  InterfaceHomeLocation varchar,
+  InterfaceResultPaneCount integer,
+  ViewDocumentEdit varchar,
+  ViewDocumentInitialSize integer,
+  ViewDocumentThumbnailSize integer,
+  EmailContains varchar,
+  EmailFormat integer,
+  EmailNamingConvention varchar,
+  EmailIndexDataFormat integer,
+  OCRLanguage varchar,
+  OCRResultFormat integer,
+  OCRZoneType integer,
+  BarZoneType integer,
+  PrintFormat integer,
+  MoveErrorOption integer,
+  UndoErrorOption integer,
+  WorkingFolder varchar,
+  DatabaseID uuid,
+  QueryID uuid,
+  DefaultQuery varchar,
+  ScanBlankPageThreshold integer,
+  ScanAutoAcceptValue integer,
+  ScanBarcodeReadOption integer,
+  FolderVersion integer,
+  PRIMARY KEY (UserID)
+);
+GO
+CREATE TABLE FTBUsersPreferences (
+  UserID uuid NOT NULL,
+  PreferenceID uuid NOT NULL,
+  Value varchar,
+  PRIMARY KEY (UserID, PreferenceID)
+);
+GO
+CREATE TABLE FTBUsersPreferencesJoin (
+
+);
+GO
+CREATE TABLE FTBViewState (
+  UserId uuid NOT NULL,
+  ID uuid,
+  ObjectName varchar NOT NULL,
+  Object bytea,
+  PRIMARY KEY (UserId, ObjectName)
+);
+GO
+CREATE TABLE FTBWorkflowRunHistory (
+  GUID uuid NOT NULL,
+  ProcessName varchar,
+  MSMQName varchar,
+  RunType integer,
+  ManualRunUserName varchar,
+  ScheduleName varchar,
+  ScheduleGUID uuid,
+  StartDateTime bigint,
+  FinishDateTime bigint,
+  VerboseLogFile varchar,
+  PRIMARY KEY (GUID)
+);
+GO
+
+-- Views the DataSets read.
+CREATE VIEW fvw_Documents AS
+  SELECT v.VersionID, d.DocumentID, d.FolderID, v.Master, v.MajorVersion, v.MinorVersion, v.MarkedAsDeleted, v.DateCreated
+  FROM FTBDocument d JOIN FTBDocumentVersion v ON v.DocumentID = d.DocumentID;
+GO
+CREATE VIEW fvw_DocumentSysColumns AS
+  SELECT v.VersionID, v.Timestamp, v.DateCreated, v.DateModified, d.Name, v.Description, d.DocumentID, d.FolderID,
+    v.MajorVersion, v.MinorVersion, v.Master, v.MarkedAsDeleted, v.PageCount, d.OriginalOwner, d.CaptureTemplateID,
+    v.DateDeleted, v.ArchiveID, r.Disposition, r.NextDispositionChange, r.DispositionChangeApprovalRequired, r.Attributes,
+    r.Superseded, r.DispositionChangeApproval, r.DispositionChanged, d.TypeID
+  FROM FTBDocument d JOIN FTBDocumentVersion v ON v.DocumentID = d.DocumentID
+  LEFT JOIN FTBDocumentRecordSeries r ON r.VersionID = v.VersionID;
+GO
+CREATE VIEW fvw_FolderTypes AS
+  SELECT DISTINCT d.FolderID, d.TypeID FROM FTBDocument d;
+GO
+CREATE VIEW fvw_GroupMembership AS
+  SELECT m.GroupID, m.UserID, g.DistinguishedName FROM FTBGroupMembership m JOIN FTBUser g ON g.UserID = m.GroupID;
+GO
+CREATE VIEW fvw_ReservedLicenses AS
+  SELECT r.GroupID, g.DistinguishedName, r.LicenseCount FROM FTBReservedLicenses r JOIN FTBUser g ON g.UserID = r.GroupID;
+GO
+CREATE VIEW fvw_DataDictionary AS
+  SELECT d.DDFieldID, d.FieldName, d.Description, d.DateCreated, d.DateModified, d.ColumnName, d.DataType, d.Size, d.Precision, d.Scale,
+    a.InputSource, a.MinSize, a.MaxSize
+  FROM FTBDataDictionary d LEFT JOIN FTBDDAttribute a ON a.DDFieldID = d.DDFieldID;
+GO
+CREATE VIEW fvw_ACL AS
+  SELECT l.ListID, l.Name, l.DateCreated, l.DateModified, l.Description, l.OwnerID, l.Timestamp, u.DistinguishedName AS OwnerName, u.UserType AS OwnerType
+  FROM FTBACL l LEFT JOIN FTBUser u ON u.UserID = l.OwnerID;
+GO
