@@ -1295,3 +1295,94 @@ CREATE VIEW fvw_ACL AS
   SELECT l.ListID, l.Name, l.DateCreated, l.DateModified, l.Description, l.OwnerID, l.Timestamp, u.DistinguishedName AS OwnerName, u.UserType AS OwnerType
   FROM FTBACL l LEFT JOIN FTBUser u ON u.UserID = l.OwnerID;
 GO
+
+-- Objects of one type that a user may view (or, for types, add): the object is owned by the user,
+-- or its access list grants the right to the user or to a group the user belongs to.
+CREATE FUNCTION ffn_ViewableFolderIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT s.ObjectID FROM FTBObjectSecurity s
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.FolderView
+    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+$$;
+GO
+CREATE FUNCTION ffn_ViewableDocumentIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT s.ObjectID FROM FTBObjectSecurity s
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.MasterDocumentView
+    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+$$;
+GO
+CREATE FUNCTION ffn_ViewableQueryIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT s.ObjectID FROM FTBObjectSecurity s
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.QueryView
+    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+$$;
+GO
+CREATE FUNCTION ffn_ViewableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT s.ObjectID FROM FTBObjectSecurity s
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeView
+    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+$$;
+GO
+CREATE FUNCTION ffn_AddableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT s.ObjectID FROM FTBObjectSecurity s
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeAdd
+    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+$$;
+GO
+-- Check-out (CheckOut.cs): who holds a document and since when; who holds a version; what a user holds.
+CREATE FUNCTION ffn_GetCheckedOutInfo(documentid uuid) RETURNS TABLE (DistinguishedName varchar, CheckedOutTime timestamp)
+LANGUAGE sql STABLE AS $$
+  SELECT u.DistinguishedName, c.CheckedOutTime FROM FTBCheckout c LEFT JOIN FTBUser u ON u.UserID = c.UserID WHERE c.DocumentID = $1
+$$;
+GO
+CREATE FUNCTION ffn_GetCheckedOutUserName(versionid uuid) RETURNS SETOF varchar
+LANGUAGE sql STABLE AS $$
+  SELECT u.DistinguishedName FROM FTBCheckout c JOIN FTBUser u ON u.UserID = c.UserID WHERE c.VersionID = $1
+$$;
+GO
+CREATE FUNCTION fsp_GetCheckedOutData(userid uuid)
+RETURNS TABLE (DocumentID uuid, VersionID uuid, Name varchar, TypeID uuid, FolderID uuid, CheckedOutTime timestamp, CheckedOutLocation varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT d.DocumentID, c.VersionID, d.Name, d.TypeID, d.FolderID, c.CheckedOutTime, c.CheckedOutLocation
+  FROM FTBCheckout c JOIN FTBDocument d ON d.DocumentID = c.DocumentID WHERE c.UserID = $1
+$$;
+GO
+-- Documents (Document.8.cs): the master versions in a folder, the type of a version, the number
+-- of documents of a type.
+CREATE FUNCTION fsp_GetLatestVersionIDs(containerid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT v.VersionID FROM FTBDocument d JOIN FTBDocumentVersion v ON v.DocumentID = d.DocumentID
+  WHERE d.FolderID = $1 AND v.Master AND NOT coalesce(v.MarkedAsDeleted, false)
+$$;
+GO
+CREATE FUNCTION fsp_GetDocumentTypeInfo(versionid uuid, OUT typeid uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT d.TypeID FROM FTBDocumentVersion v JOIN FTBDocument d ON d.DocumentID = v.DocumentID WHERE v.VersionID = $1
+$$;
+GO
+CREATE FUNCTION fsp_GetDocumentTypeCount(typeid uuid) RETURNS integer
+LANGUAGE sql STABLE AS $$
+  SELECT count(*)::integer FROM FTBDocument d WHERE d.TypeID = $1
+$$;
+GO
+-- Users (SysUserglclassObjectAccess.cs): user id from a user name or directory object guid, and
+-- user name from id; null when there is none. Names match without regard to case.
+CREATE FUNCTION fsp_GetUserIDFromName(username varchar, OUT userid uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT u.UserID FROM FTBUser u WHERE lower(u.DomainUserName) = lower($1) LIMIT 1
+$$;
+GO
+CREATE FUNCTION fsp_GetUserIDFromObjectGuid(objectguid varchar, OUT userid uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT u.UserID FROM FTBUser u WHERE lower(u.ObjectGuid) = lower($1) LIMIT 1
+$$;
+GO
+CREATE FUNCTION fsp_GetUserNameFromID(userid uuid, OUT username varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT u.DomainUserName FROM FTBUser u WHERE u.UserID = $1
+$$;
+GO

@@ -53,3 +53,24 @@ LANGUAGE sql AS $$
           ORDER BY a.LastActivity DESC LIMIT 1),
          (SELECT count(*)::integer FROM FTBAuthentication a WHERE a.DomainUserName = $4)
 $$;
+
+-- Document databases (Database.cs, UserGrp.cs): those a user may use, with their display name and
+-- online status; those a user administers; the users who belong to a database user or admin group.
+CREATE FUNCTION ffn_DatabaseGroupAccess(userid uuid) RETURNS TABLE (DbID uuid, Name varchar, Status integer)
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID, d.Name, d.Online FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBUser = $1 OR d.DBAdmin = $1
+    OR d.DBUser IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+    OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAdminGroupAccess(userid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBAdmin = $1 OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAccessList(dbuserid uuid, dbadminid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT DISTINCT m.UserID FROM FTBFlatGroupMembership m WHERE m.GroupID IN ($1, $2)
+$$;

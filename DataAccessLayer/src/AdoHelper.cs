@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 
@@ -53,6 +54,11 @@ namespace DORLERIA.Fortis.Data.DAL
 		public abstract IDataParameter GetParameter();
 
 		protected abstract IDbDataAdapter GetDataAdapter();
+
+		/// <summary>
+		/// Fills the command's parameters from the stored procedure it names.
+		/// </summary>
+		protected abstract void DeriveParameters(IDbCommand command);
 
 		public IDataParameter GetParameter(string name, object value)
 		{
@@ -162,13 +168,49 @@ namespace DORLERIA.Fortis.Data.DAL
 		}
 
 		/// <summary>
-		/// Runs a stored procedure; the values are the procedure's parameters.
+		/// Runs a stored procedure. The values are either its parameters, or plain values that are
+		/// given, in order, to the parameters the procedure declares.
 		/// </summary>
 		public IDataReader ExecuteReader(IDbConnection connection, string spName, params object[] parameterValues)
 		{
-			IDataParameter[] commandParameters = parameterValues == null ? null
-				: Array.ConvertAll(parameterValues, value => (IDataParameter)value);
+			IDataParameter[] commandParameters = null;
+			if (parameterValues != null && parameterValues.Length > 0)
+			{
+				if (parameterValues[0] is IDataParameter)
+					commandParameters = Array.ConvertAll(parameterValues, value => (IDataParameter)value);
+				else
+				{
+					commandParameters = getSpParameterSet(connection, spName);
+					for (int i = 0; i < parameterValues.Length; i++)
+						commandParameters[i].Value = parameterValues[i];
+				}
+			}
 			return ExecuteReader(connection, CommandType.StoredProcedure, spName, commandParameters);
+		}
+
+		private IDataParameter[] getSpParameterSet(IDbConnection connection, string spName)
+		{
+			bool mustCloseConnection = openConnection(connection);
+			try
+			{
+				IDbCommand command = connection.CreateCommand();
+				command.CommandText = spName;
+				command.CommandType = CommandType.StoredProcedure;
+				DeriveParameters(command);
+				List<IDataParameter> parameters = new List<IDataParameter>();
+				foreach (IDataParameter parameter in command.Parameters)
+				{
+					if (parameter.Direction != ParameterDirection.ReturnValue)
+						parameters.Add(parameter);
+				}
+				command.Parameters.Clear();
+				return parameters.ToArray();
+			}
+			finally
+			{
+				if (mustCloseConnection)
+					connection.Close();
+			}
 		}
 		#endregion
 

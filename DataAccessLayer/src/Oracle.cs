@@ -19,6 +19,11 @@ namespace DORLERIA.Fortis.Data.DAL
 			return new OracleParameter();
 		}
 
+		protected override void DeriveParameters(IDbCommand command)
+		{
+			OracleCommandBuilder.DeriveParameters((OracleCommand)command);
+		}
+
 		protected override IDbDataAdapter GetDataAdapter()
 		{
 			return new OracleDataAdapter();

@@ -18,6 +18,11 @@ namespace DORLERIA.Fortis.Data.DAL
 			return new SqlParameter();
 		}
 
+		protected override void DeriveParameters(IDbCommand command)
+		{
+			SqlCommandBuilder.DeriveParameters((SqlCommand)command);
+		}
+
 		protected override IDbDataAdapter GetDataAdapter()
 		{
 			return new SqlDataAdapter();

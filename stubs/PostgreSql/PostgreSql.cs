@@ -39,6 +39,15 @@ namespace DORLERIA.Fortis.Data.DAL
 			return new NpgsqlDataAdapter();
 		}
 
+		/// <summary>
+		/// PostgreSQL keeps unquoted function names in lower case.
+		/// </summary>
+		protected override void DeriveParameters(IDbCommand command)
+		{
+			command.CommandText = command.CommandText.ToLowerInvariant();
+			NpgsqlCommandBuilder.DeriveParameters((NpgsqlCommand)command);
+		}
+
 		protected override void PrepareCommand(IDbCommand command)
 		{
 			if (command.CommandType != CommandType.StoredProcedure)

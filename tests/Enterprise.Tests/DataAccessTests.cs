@@ -69,6 +69,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StoredProcedureTakesPlainValuesInDeclaredOrder()
+        {
+            // As DataAccessBase.GetIDs(storedProcedureName, Guid) calls it: the value is matched to
+            // the parameter that fsp_GetLatestVersionIDs declares.
+            Guid folder = Guid.NewGuid(), document = Guid.NewGuid(), master = Guid.NewGuid(), old = Guid.NewGuid();
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "INSERT INTO [FTBDocument] ([DocumentID], [FolderID]) VALUES (@p0, @p1)",
+                helper.GetParameter("@p0", document), helper.GetParameter("@p1", folder));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBDocumentVersion] ([VersionID], [DocumentID], [Master], [MarkedAsDeleted]) VALUES (@p0, @p1, @p2, @p3), (@p4, @p1, @p5, @p3)",
+                helper.GetParameter("@p0", master), helper.GetParameter("@p1", document), helper.GetParameter("@p2", true),
+                helper.GetParameter("@p3", false), helper.GetParameter("@p4", old), helper.GetParameter("@p5", false));
+
+            using (IDbConnection connection = helper.GetConnection(connectionString))
+            {
+                connection.Open();
+                using (IDataReader reader = helper.ExecuteReader(connection, "fsp_GetLatestVersionIDs", folder))
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal(master, reader.GetGuid(0));
+                    Assert.False(reader.Read());
+                }
+            }
+        }
+
+        [Fact]
         public void DocumentDatabaseScriptRunsThroughTheProvider()
         {
             // As RWDatabase.CreateDocumentDatabase does: a new database, then the script batch by
