@@ -336,7 +336,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBScheduleRow AddFTBScheduleRow(System.Guid ID, System.Guid SettingId, string ScheduleObject, System.DateTime NextDateTime, System.Guid RunAs, int Status, int Occurence, byte[] Timestamp, string Description, System.DateTime DateCreated, System.DateTime DateModified) {
+            public FTBScheduleRow AddFTBScheduleRow(System.Guid ID, System.Guid SettingId, byte[] ScheduleObject, System.DateTime NextDateTime, System.Guid RunAs, int Status, int Occurence, byte[] Timestamp, string Description, System.DateTime DateCreated, System.DateTime DateModified) {
                 FTBScheduleRow rowFTBScheduleRow = ((FTBScheduleRow)(this.NewRow()));
                 rowFTBScheduleRow.ItemArray = new object[] {
                         ID,
@@ -392,7 +392,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnID);
                 this.columnSettingId = new System.Data.DataColumn("SettingId", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSettingId);
-                this.columnScheduleObject = new System.Data.DataColumn("ScheduleObject", typeof(string), null, System.Data.MappingType.Element);
+                this.columnScheduleObject = new System.Data.DataColumn("ScheduleObject", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnScheduleObject);
                 this.columnNextDateTime = new System.Data.DataColumn("NextDateTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnNextDateTime);
@@ -495,10 +495,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string ScheduleObject {
+            public byte[] ScheduleObject {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBSchedule.ScheduleObjectColumn]));
+                        return ((byte[])(this[this.tableFTBSchedule.ScheduleObjectColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -862,7 +862,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBSettingRow AddFTBSettingRow(System.Guid ID, System.Guid OwnerID, string Description, int SettingType, int SettingSubType, string SettingObject, System.DateTime DateCreated, System.DateTime DateModified, byte[] Timestamp, string Name) {
+            public FTBSettingRow AddFTBSettingRow(System.Guid ID, System.Guid OwnerID, string Description, int SettingType, int SettingSubType, byte[] SettingObject, System.DateTime DateCreated, System.DateTime DateModified, byte[] Timestamp, string Name) {
                 FTBSettingRow rowFTBSettingRow = ((FTBSettingRow)(this.NewRow()));
                 rowFTBSettingRow.ItemArray = new object[] {
                         ID,
@@ -922,7 +922,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSettingType);
                 this.columnSettingSubType = new System.Data.DataColumn("SettingSubType", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSettingSubType);
-                this.columnSettingObject = new System.Data.DataColumn("SettingObject", typeof(string), null, System.Data.MappingType.Element);
+                this.columnSettingObject = new System.Data.DataColumn("SettingObject", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSettingObject);
                 this.columnDateCreated = new System.Data.DataColumn("DateCreated", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateCreated);
@@ -1059,10 +1059,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string SettingObject {
+            public byte[] SettingObject {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBSetting.SettingObjectColumn]));
+                        return ((byte[])(this[this.tableFTBSetting.SettingObjectColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -964,7 +964,7 @@ GO
 CREATE TABLE FTBSchedule (
   ID uuid NOT NULL,
   SettingId uuid,
-  ScheduleObject varchar,
+  ScheduleObject bytea,
   NextDateTime timestamp,
   RunAs uuid,
   Status integer,
@@ -984,7 +984,7 @@ CREATE TABLE FTBSetting (
   Description varchar,
   SettingType integer,
   SettingSubType integer,
-  SettingObject varchar,
+  SettingObject bytea,
   DateCreated timestamp,
   DateModified timestamp,
   Timestamp bytea DEFAULT int8send(nextval('rowver')),

@@ -74,3 +74,30 @@ CREATE FUNCTION ffn_DatabaseAccessList(dbuserid uuid, dbadminid uuid) RETURNS SE
 LANGUAGE sql STABLE AS $$
   SELECT DISTINCT m.UserID FROM FTBFlatGroupMembership m WHERE m.GroupID IN ($1, $2)
 $$;
+
+-- Feature access (FeatureAccess.cs): the system roles and the database roles of a user, held
+-- directly or through a group, ordered so that the rows of one role follow each other.
+CREATE FUNCTION fsp_GetUsersRoleMembership(userid uuid) RETURNS TABLE (RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.RoleID, r.UserID FROM FTBUserRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.RoleID
+$$;
+
+CREATE FUNCTION fsp_GetUsersDBRoleMembership(userid uuid) RETURNS TABLE (DatabaseID uuid, RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.DatabaseID, r.RoleID, r.UserID FROM FTBUserDBRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.DatabaseID, r.RoleID
+$$;
+
+-- Saved settings (SavedSettings.cs), in the column order the caller reads: ScheduleID is the
+-- schedule of the setting, null when it has none.
+CREATE FUNCTION fsp_GetSavedSetting()
+RETURNS TABLE (ID uuid, OwnerID uuid, Description varchar, SettingType integer, SettingSubType integer, DateCreated timestamp,
+  DateModified timestamp, "timestamp" bytea, ScheduleID uuid, Name varchar, SettingObject bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT s.ID, s.OwnerID, s.Description, s.SettingType, s.SettingSubType, s.DateCreated, s.DateModified, s.Timestamp,
+    (SELECT c.ID FROM FTBSchedule c WHERE c.SettingId = s.ID LIMIT 1), s.Name, s.SettingObject
+  FROM FTBSetting s
+$$;
