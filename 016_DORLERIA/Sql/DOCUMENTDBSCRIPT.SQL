@@ -1288,7 +1288,8 @@ CREATE VIEW fvw_ReservedLicenses AS
 GO
 CREATE VIEW fvw_DataDictionary AS
   SELECT d.DDFieldID, d.FieldName, d.Description, d.DateCreated, d.DateModified, d.ColumnName, d.DataType, d.Size, d.Precision, d.Scale,
-    a.InputSource, a.MinSize, a.MaxSize
+    a.InputSource, a.MinSize, a.MaxSize, a.MinDate, a.MaxDate, a.MinReal, a.MaxReal, a.InputFormatID, a.OutputFormatID,
+    a.PicklistID, a.AutoNumberID
   FROM FTBDataDictionary d LEFT JOIN FTBDDAttribute a ON a.DDFieldID = d.DDFieldID;
 GO
 CREATE VIEW fvw_ACL AS
