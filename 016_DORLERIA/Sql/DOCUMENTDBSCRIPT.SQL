@@ -1237,10 +1237,6 @@ CREATE TABLE FTBUsersPreferences (
   PRIMARY KEY (UserID, PreferenceID)
 );
 GO
-CREATE TABLE FTBUsersPreferencesJoin (
-
-);
-GO
 CREATE TABLE FTBViewState (
   UserId uuid NOT NULL,
   ID uuid,

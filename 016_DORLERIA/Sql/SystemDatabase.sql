@@ -101,3 +101,28 @@ LANGUAGE sql STABLE AS $$
     (SELECT c.ID FROM FTBSchedule c WHERE c.SettingId = s.ID LIMIT 1), s.Name, s.SettingObject
   FROM FTBSetting s
 $$;
+
+-- Schedules (Schedule.cs): the schedules in the given status that are due at the given time,
+-- each with the saved setting it runs.
+CREATE FUNCTION fsp_GetScheduleToExecute("time" timestamp, status integer)
+RETURNS TABLE (ID uuid, SettingId uuid, ScheduleObject bytea, NextDateTime timestamp, RunAs uuid, Status integer, Occurence integer,
+  "timestamp" bytea, Description varchar, DateCreated timestamp, DateModified timestamp, Name varchar, SettingType integer,
+  SettingSubType integer, SettingObject bytea, OwnerID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT c.ID, c.SettingId, c.ScheduleObject, c.NextDateTime, c.RunAs, c.Status, c.Occurence, c.Timestamp, c.Description,
+    c.DateCreated, c.DateModified, s.Name, s.SettingType, s.SettingSubType, s.SettingObject, s.OwnerID
+  FROM FTBSchedule c LEFT JOIN FTBSetting s ON s.ID = c.SettingId
+  WHERE c.Status = $2 AND c.NextDateTime <= $1
+$$;
+
+-- Maintenance (Schedule.cs): PostgreSQL keeps no fragmentation figure to compare with the
+-- threshold, so every FTB table is rebuilt.
+CREATE FUNCTION fsp_ReindexTables(ireindexthreshold integer, breorg integer) RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE t text;
+BEGIN
+  FOR t IN SELECT tablename FROM pg_tables WHERE schemaname = 'public' AND tablename LIKE 'ftb%' LOOP
+    EXECUTE format('REINDEX TABLE %I', t);
+  END LOOP;
+END
+$$;

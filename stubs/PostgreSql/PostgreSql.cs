@@ -15,7 +15,7 @@ namespace DORLERIA.Fortis.Data.DAL
 	/// - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n.
 	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
 	///   a function of the schema).
-	/// - A stored procedure call becomes SELECT * FROM procedure(name => @name, ...), and its output
+	/// - A stored procedure call becomes SELECT * FROM procedure("name" => @name, ...), and its output
 	///   parameters are read from the first row the function returns.
 	/// String literals are left as they are.
 	/// </summary>
@@ -61,8 +61,9 @@ namespace DORLERIA.Fortis.Data.DAL
 			{
 				if (parameter.Direction == ParameterDirection.Input || parameter.Direction == ParameterDirection.InputOutput)
 				{
+					// Quoted, so that names such as Time, which PostgreSQL reserves, can be used.
 					string name = parameter.ParameterName.TrimStart('@');
-					call.Append(separator).Append(name).Append(" => @").Append(name);
+					call.Append(separator).Append('"').Append(name.ToLowerInvariant()).Append("\" => @").Append(name);
 					separator = ", ";
 				}
 			}
