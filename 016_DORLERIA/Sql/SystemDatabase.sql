@@ -1,25 +1,7 @@
--- FortisBlue system database, in SQL that PostgreSQL runs (loaded by run/db.sh).
+-- FortisBlue system database, in SQL that PostgreSQL runs. run/db.sh loads DOCUMENTDBSCRIPT.SQL
+-- first (the tables every database has, and the T-SQL compatibility functions), then this file.
 -- Names are unquoted, so PostgreSQL keeps them in lower case; the PostgreSql provider
 -- (stubs/PostgreSql) lower-cases the quoted names the code sends, so they match.
-
--- T-SQL forms the code sends: DATEDIFF(unit, start, end) (the provider quotes the unit) and
--- comparisons of bit columns with 1 and 0.
-CREATE OR REPLACE FUNCTION datediff(unit text, startdate timestamp, enddate timestamp) RETURNS bigint
-LANGUAGE sql IMMUTABLE AS $$
-  SELECT CASE unit
-    WHEN 'second' THEN (extract(epoch FROM date_trunc('second', enddate)) - extract(epoch FROM date_trunc('second', startdate)))::bigint
-    WHEN 'minute' THEN (extract(epoch FROM date_trunc('minute', enddate)) - extract(epoch FROM date_trunc('minute', startdate)))::bigint / 60
-    WHEN 'hour' THEN (extract(epoch FROM date_trunc('hour', enddate)) - extract(epoch FROM date_trunc('hour', startdate)))::bigint / 3600
-    WHEN 'day' THEN (enddate::date - startdate::date)::bigint
-    WHEN 'month' THEN ((extract(year FROM enddate) - extract(year FROM startdate)) * 12 + extract(month FROM enddate) - extract(month FROM startdate))::bigint
-    WHEN 'year' THEN (extract(year FROM enddate) - extract(year FROM startdate))::bigint
-  END
-$$;
-
-CREATE OR REPLACE FUNCTION bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 = ($2 <> 0) $$;
-CREATE OR REPLACE FUNCTION bool_ne_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 <> ($2 <> 0) $$;
-CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_eq_int);
-CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_ne_int);
 
 -- Session tokens (Authentication.cs). Expiration is the inactivity timeout in seconds;
 -- CreationDate and LastActivity are UTC. GroupID is the reserved-licence group, Guid.Empty for
@@ -70,4 +52,77 @@ LANGUAGE sql AS $$
             AND ($6 = 0 OR datediff('minute', a.CreationDate, now() AT TIME ZONE 'utc') <= $6)
           ORDER BY a.LastActivity DESC LIMIT 1),
          (SELECT count(*)::integer FROM FTBAuthentication a WHERE a.DomainUserName = $4)
+$$;
+
+-- Document databases (Database.cs, UserGrp.cs): those a user may use, with their display name and
+-- online status; those a user administers; the users who belong to a database user or admin group.
+CREATE FUNCTION ffn_DatabaseGroupAccess(userid uuid) RETURNS TABLE (DbID uuid, Name varchar, Status integer)
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID, d.Name, d.Online FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBUser = $1 OR d.DBAdmin = $1
+    OR d.DBUser IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+    OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAdminGroupAccess(userid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBAdmin = $1 OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAccessList(dbuserid uuid, dbadminid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT DISTINCT m.UserID FROM FTBFlatGroupMembership m WHERE m.GroupID IN ($1, $2)
+$$;
+
+-- Feature access (FeatureAccess.cs): the system roles and the database roles of a user, held
+-- directly or through a group, ordered so that the rows of one role follow each other.
+CREATE FUNCTION fsp_GetUsersRoleMembership(userid uuid) RETURNS TABLE (RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.RoleID, r.UserID FROM FTBUserRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.RoleID
+$$;
+
+CREATE FUNCTION fsp_GetUsersDBRoleMembership(userid uuid) RETURNS TABLE (DatabaseID uuid, RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.DatabaseID, r.RoleID, r.UserID FROM FTBUserDBRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.DatabaseID, r.RoleID
+$$;
+
+-- Saved settings (SavedSettings.cs), in the column order the caller reads: ScheduleID is the
+-- schedule of the setting, null when it has none.
+CREATE FUNCTION fsp_GetSavedSetting()
+RETURNS TABLE (ID uuid, OwnerID uuid, Description varchar, SettingType integer, SettingSubType integer, DateCreated timestamp,
+  DateModified timestamp, "timestamp" bytea, ScheduleID uuid, Name varchar, SettingObject bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT s.ID, s.OwnerID, s.Description, s.SettingType, s.SettingSubType, s.DateCreated, s.DateModified, s.Timestamp,
+    (SELECT c.ID FROM FTBSchedule c WHERE c.SettingId = s.ID LIMIT 1), s.Name, s.SettingObject
+  FROM FTBSetting s
+$$;
+
+-- Schedules (Schedule.cs): the schedules in the given status that are due at the given time,
+-- each with the saved setting it runs.
+CREATE FUNCTION fsp_GetScheduleToExecute("time" timestamp, status integer)
+RETURNS TABLE (ID uuid, SettingId uuid, ScheduleObject bytea, NextDateTime timestamp, RunAs uuid, Status integer, Occurence integer,
+  "timestamp" bytea, Description varchar, DateCreated timestamp, DateModified timestamp, Name varchar, SettingType integer,
+  SettingSubType integer, SettingObject bytea, OwnerID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT c.ID, c.SettingId, c.ScheduleObject, c.NextDateTime, c.RunAs, c.Status, c.Occurence, c.Timestamp, c.Description,
+    c.DateCreated, c.DateModified, s.Name, s.SettingType, s.SettingSubType, s.SettingObject, s.OwnerID
+  FROM FTBSchedule c LEFT JOIN FTBSetting s ON s.ID = c.SettingId
+  WHERE c.Status = $2 AND c.NextDateTime <= $1
+$$;
+
+-- Maintenance (Schedule.cs): PostgreSQL keeps no fragmentation figure to compare with the
+-- threshold, so every FTB table is rebuilt.
+CREATE FUNCTION fsp_ReindexTables(ireindexthreshold integer, breorg integer) RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE t text;
+BEGIN
+  FOR t IN SELECT tablename FROM pg_tables WHERE schemaname = 'public' AND tablename LIKE 'ftb%' LOOP
+    EXECUTE format('REINDEX TABLE %I', t);
+  END LOOP;
+END
 $$;
