@@ -33,14 +33,15 @@ namespace Enterprise.Tests
                 "INSERT INTO [FTBAuthentication] ([TokenID], [ProductID], [SessionID], [DomainUserName], [CreationDate], [LastActivity], [Expiration], [GroupID]) " +
                 "VALUES (@p0, 'Test', 's', @p1, @p2, @p2, @p3, @p4)", insert);
 
-            DataSet ds = new DataSet();
+            // Read back into the typed DataSet, as Authentication.SetNewToken reads its rows.
+            var ds = new ObjectAccessLayer.AuthenticationDS();
             helper.FillDataset(connectionString, CommandType.Text,
-                "SELECT TOP 1 [DomainUserName], [GroupID] FROM [FTBAuthentication] WHERE [TokenID] = @p0 ORDER BY [TokenID]",
+                "SELECT TOP 1 [TokenID], [DomainUserName], [GroupID] FROM [FTBAuthentication] WHERE [TokenID] = @p0 ORDER BY [TokenID]",
                 ds, new[] { "FTBAuthentication" }, helper.GetParameter("@p0", token));
 
-            DataRow row = ds.Tables["FTBAuthentication"].Rows[0];
-            Assert.Equal("O'Neil", row["DomainUserName"]);
-            Assert.Equal(group, row["GroupID"]);
+            Assert.Equal(1, ds.FTBAuthentication.Count);
+            Assert.Equal("O'Neil", ds.FTBAuthentication[0].DomainUserName);
+            Assert.Equal(group, ds.FTBAuthentication[0].GroupID);
         }
 
         [Fact]
