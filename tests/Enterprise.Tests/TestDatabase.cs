@@ -28,6 +28,8 @@ namespace Enterprise.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             ConnectionString = DbScript("", port).Trim();
+            // Also on exit, should the runner end without disposing the fixture.
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Dispose();
         }
 
         public static string SourceRoot()
@@ -58,8 +60,10 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
-            if (runDir != null)
-                DbScript("stop", 0);
+            if (runDir == null)
+                return;
+            DbScript("stop", 0);
+            runDir = null;
         }
     }
 
