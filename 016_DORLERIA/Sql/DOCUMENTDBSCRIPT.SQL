@@ -1383,3 +1383,21 @@ LANGUAGE sql STABLE AS $$
   SELECT u.DomainUserName FROM FTBUser u WHERE u.UserID = $1
 $$;
 GO
+-- Types (FortisType.cs): four result sets, in this order: the type, its fields, their field
+-- groups, its related documents. Each is returned as a cursor, which the provider fetches.
+CREATE FUNCTION fsp_GetTypeInfo(typeid uuid) RETURNS SETOF refcursor
+LANGUAGE plpgsql AS $$
+DECLARE
+  c1 refcursor; c2 refcursor; c3 refcursor; c4 refcursor;
+BEGIN
+  OPEN c1 FOR SELECT * FROM FTBType t WHERE t.TypeID = $1;
+  RETURN NEXT c1;
+  OPEN c2 FOR SELECT * FROM FTBField f WHERE f.TypeID = $1 ORDER BY f.Position;
+  RETURN NEXT c2;
+  OPEN c3 FOR SELECT * FROM FTBFieldGroup g WHERE g.FieldGroupID IN (SELECT f.FieldGroupID FROM FTBField f WHERE f.TypeID = $1);
+  RETURN NEXT c3;
+  OPEN c4 FOR SELECT * FROM FTBRelatedDocuments r WHERE r.TypeID = $1;
+  RETURN NEXT c4;
+END
+$$;
+GO

@@ -97,6 +97,11 @@ namespace DORLERIA.Fortis.Data.DAL
 		{
 			return command.ExecuteNonQuery();
 		}
+
+		protected virtual void Fill(IDbDataAdapter adapter, DataSet dataSet)
+		{
+			adapter.Fill(dataSet);
+		}
 		#endregion
 
 		#region ExecuteNonQuery
@@ -238,7 +243,7 @@ namespace DORLERIA.Fortis.Data.DAL
 					for (int i = 0; i < tableNames.Length; i++)
 						adapter.TableMappings.Add(i == 0 ? "Table" : "Table" + i, tableNames[i]);
 				}
-				adapter.Fill(dataSet);
+				Fill(adapter, dataSet);
 				adapter.SelectCommand.Parameters.Clear();
 				if (adapter is IDisposable)
 					((IDisposable)adapter).Dispose();

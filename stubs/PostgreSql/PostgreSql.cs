@@ -1,7 +1,9 @@
 // Stand-in for Microsoft SQL Server: an AdoHelper provider that runs the SQL the code writes for
 // SQL Server on PostgreSQL, through Npgsql.
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Text;
 using System.Text.RegularExpressions;
 using Npgsql;
@@ -16,7 +18,8 @@ namespace DORLERIA.Fortis.Data.DAL
 	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
 	///   a function of the schema).
 	/// - A stored procedure call becomes SELECT * FROM procedure("name" => @name, ...), and its output
-	///   parameters are read from the first row the function returns.
+	///   parameters are read from the first row the function returns. A procedure with several
+	///   result sets is a function that returns a refcursor for each; Fill fetches them in order.
 	/// String literals are left as they are.
 	/// </summary>
 	public class PostgreSql : AdoHelper
@@ -97,6 +100,56 @@ namespace DORLERIA.Fortis.Data.DAL
 					}
 				}
 				return reader.RecordsAffected;
+			}
+		}
+
+		/// <summary>
+		/// Fills from the command's result sets; when the command returns refcursors, from the rows
+		/// of those cursors instead, fetched in the same transaction.
+		/// </summary>
+		protected override void Fill(IDbDataAdapter adapter, DataSet dataSet)
+		{
+			NpgsqlCommand command = (NpgsqlCommand)adapter.SelectCommand;
+			NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? command.Connection.BeginTransaction() : null;
+			command.Transaction = transaction;
+			List<string> cursors = new List<string>();
+			using (NpgsqlDataReader reader = command.ExecuteReader())
+			{
+				if (reader.FieldCount == 1 && reader.GetDataTypeName(0) == "refcursor")
+				{
+					while (reader.Read())
+						cursors.Add(reader.GetString(0));
+				}
+				else
+					new ReaderAdapter(adapter.TableMappings).Fill(dataSet, reader);
+			}
+			if (cursors.Count > 0)
+			{
+				StringBuilder fetch = new StringBuilder();
+				foreach (string cursor in cursors)
+					fetch.Append("FETCH ALL FROM \"").Append(cursor.Replace("\"", "\"\"")).Append("\";");
+				using (NpgsqlCommand fetchCommand = new NpgsqlCommand(fetch.ToString(), command.Connection, transaction))
+				using (NpgsqlDataReader reader = fetchCommand.ExecuteReader())
+					new ReaderAdapter(adapter.TableMappings).Fill(dataSet, reader);
+			}
+			if (transaction != null)
+				transaction.Commit();
+		}
+
+		/// <summary>
+		/// Fills a DataSet from an open reader with the table mappings of the caller's adapter.
+		/// </summary>
+		class ReaderAdapter : DbDataAdapter
+		{
+			public ReaderAdapter(ITableMappingCollection mappings)
+			{
+				foreach (DataTableMapping mapping in mappings)
+					TableMappings.Add(mapping.SourceTable, mapping.DataSetTable);
+			}
+
+			public void Fill(DataSet dataSet, IDataReader reader)
+			{
+				Fill(dataSet, "Table", reader, 0, 0);
 			}
 		}
 

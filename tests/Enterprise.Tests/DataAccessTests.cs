@@ -95,6 +95,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ProcedureResultSetsFillTheirTablesInOrder()
+        {
+            // As FortisType.EstablishObject loads a type: fsp_GetTypeInfo gives the type, its
+            // fields, field groups and related documents, one table each.
+            Guid type = Guid.NewGuid();
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "INSERT INTO [FTBType] ([TypeID], [Name]) VALUES (@p0, 'Invoice')",
+                helper.GetParameter("@p0", type));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBField] ([FieldID], [TypeID], [Position]) VALUES (@p0, @p2, 2), (@p1, @p2, 1)",
+                helper.GetParameter("@p0", Guid.NewGuid()), helper.GetParameter("@p1", Guid.NewGuid()), helper.GetParameter("@p2", type));
+
+            var ds = new ObjectAccessLayer.TypeDS();
+            ds.EnforceConstraints = false;
+            helper.FillDataset(connectionString, CommandType.StoredProcedure, "fsp_GetTypeInfo", ds,
+                new[] { ds.FTBType.TableName, ds.FTBField.TableName, ds.FTBFieldGroup.TableName, ds.FTBRelatedDocuments.TableName },
+                helper.GetParameter("@typeID", type));
+
+            Assert.Equal("Invoice", ds.FTBType[0].Name);
+            Assert.Equal(new[] { 1, 2 }, new[] { ds.FTBField[0].Position, ds.FTBField[1].Position });
+            Assert.Equal(0, ds.FTBRelatedDocuments.Count);
+        }
+
+        [Fact]
         public void DocumentDatabaseScriptRunsThroughTheProvider()
         {
             // As RWDatabase.CreateDocumentDatabase does: a new database, then the script batch by
