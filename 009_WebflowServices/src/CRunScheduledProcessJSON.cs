@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 
 namespace WebflowServices
 {

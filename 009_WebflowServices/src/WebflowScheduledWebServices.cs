@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Messaging;
 using WebflowServiceProxy.FBSchedulerService;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 
 namespace WebflowServices
 {
@@ -27,7 +28,7 @@ namespace WebflowServices
 
 	    [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse GetValidAuthenticationToken();
+        DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse GetValidAuthenticationToken();
     }
 
     public class WebflowScheduledWebServices : IWebflowScheduledWebServices
@@ -36,7 +37,7 @@ namespace WebflowServices
         {
             Settings THESETTINGS = new Settings();
     		GetInitialTaskListToMonitorJSONGenericResponse theResponse = new GetInitialTaskListToMonitorJSONGenericResponse();
-    		theResponse.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo();
+    		theResponse.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
     		theResponse.Tasks = new SchedulerWindowsServiceTask[0];
     		int intCounter = 0;
     		int intSubCounter = 0;
@@ -106,9 +107,9 @@ namespace WebflowServices
         public UpdateServiceSettingsJSONResponse UpdateServiceSettingsJSON(UpdateServiceSettingsJSONRequest request)
         {
             UpdateServiceSettingsJSONResponse theResponse = new UpdateServiceSettingsJSONResponse();
-            theResponse.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            theResponse.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-            WebflowServiceProxy.FBAdministrationService.ResultInfo riAdmin = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo riAdmin = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -150,7 +151,7 @@ namespace WebflowServices
                 theProcess.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "\\WebflowRunProcess.exe";
                 theProcess.StartInfo.Arguments = "";
                 WebflowService FortisBlueService = new WebflowService();
-                WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse theToken = this.GetValidAuthenticationToken();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse theToken = this.GetValidAuthenticationToken();
                 
                 if(request.ProcessStartType == enumProcessStartType.New)
                 {
@@ -174,7 +175,7 @@ namespace WebflowServices
 
                 WorkflowAuditEventCreateRequest waecRequest = new WorkflowAuditEventCreateRequest()
                 {
-                      EventType = WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent.ProcessModified
+                      EventType = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ProcessModified
                     , ObjectName = request.Name
                     , UserInfo = theToken.UserInfo
                     , AttributeNames = new string[] {"Run Type", "Start Type"}
@@ -242,13 +243,13 @@ namespace WebflowServices
         }
 
         //get the current valid authentication token to use
-        public WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse GetValidAuthenticationToken()
+        public DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse GetValidAuthenticationToken()
         {
-            WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse aarResponse = new WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse aarResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse();
 
             try
             {
-                WebflowServiceProxy.FBAdministrationService.ResultInfo riResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+                DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
                 if (IsFortisBlueAdminAuthenticated(WebflowWindowsService.fbaAuthenticateAdminResponse.UserInfo, ref riResultInfo, true) == true)
                 {
                     aarResponse = WebflowWindowsService.fbaAuthenticateAdminResponse;
@@ -277,15 +278,15 @@ namespace WebflowServices
             return aarResponse;
         }
 
-        public bool IsFortisBlueAdminAuthenticated(WebflowServiceProxy.FBAdministrationService.UserInfo uiUserInfo, ref WebflowServiceProxy.FBAdministrationService.ResultInfo riResultInfo, bool bUpdateTime)
+        public bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo, bool bUpdateTime)
         {
             bool bAuthenticated = false;
             WebflowService FortisBlueService = new WebflowService();
 
             try
             {   
-                WebflowServiceProxy.FBAdministrationService.AuthenticateAdminRequest request = new WebflowServiceProxy.FBAdministrationService.AuthenticateAdminRequest();
-                WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse response = new WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse response = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse();
                 request.UserInfo = uiUserInfo;
 
                 response = FortisBlueService.AuthenticateAdminJSONProxy(request);

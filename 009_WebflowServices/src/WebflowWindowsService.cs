@@ -6,6 +6,7 @@ using System.ServiceModel.Description;
 using System.Timers;
 using WebflowServiceProxy;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.Fortis;
 using System.Messaging;
 using System.Data.SqlClient;
@@ -254,9 +255,9 @@ namespace WebflowServices
         /// <summary>
         /// Both converters copy the same six fields between the proxy UserInfo types.
         /// </summary>
-        private WebflowServiceProxy.FBSchedulerService.UserInfo FBConvertUserInfo(UserInfo ui)
+        private DORLERIA.FortisBlue.SchedulerService.UserInfo FBConvertUserInfo(UserInfo ui)
         {
-            WebflowServiceProxy.FBSchedulerService.UserInfo us = new WebflowServiceProxy.FBSchedulerService.UserInfo();
+            DORLERIA.FortisBlue.SchedulerService.UserInfo us = new DORLERIA.FortisBlue.SchedulerService.UserInfo();
             us.AuthenticationToken = ui.AuthenticationToken;
             us.IPAddress = ui.IPAddress;
             us.Password = ui.Password;
@@ -265,9 +266,9 @@ namespace WebflowServices
             us.UserName = ui.UserName;
             return us;
         }
-        private WebflowServiceProxy.FBDocumentService.UserInfo FBConvertAdminUserInfoToDocument(UserInfo ui)
+        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertAdminUserInfoToDocument(UserInfo ui)
         {
-            WebflowServiceProxy.FBDocumentService.UserInfo us = new WebflowServiceProxy.FBDocumentService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo us = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             us.AuthenticationToken = ui.AuthenticationToken;
             us.IPAddress = ui.IPAddress;
             us.Password = ui.Password;
@@ -308,13 +309,13 @@ namespace WebflowServices
             // On error this returns the previous stored response unchanged.
             return fbaAuthenticateAdminResponse;
         }
-        private void BlueLogout(WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo)
+        private void BlueLogout(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo)
         {
             WebflowService WebflowService = new WebflowService();
 
             try
             {
-                WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest aurLogout = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest aurLogout = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                 aurLogout.UserInfo = uiUserInfo;
                 WebflowService.LogoutUserJSONProxy(aurLogout);
                 bLoggedIn = false;

@@ -14,6 +14,7 @@ using System.Configuration;
 
 using WebflowServiceProxy.FBDocumentService;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using WebflowServiceProxy.WebflowScheduledWebServices;
 
 namespace WebflowRunProcess
@@ -25,7 +26,7 @@ namespace WebflowRunProcess
 
         private static ServiceHost serviceHost = null;
 
-        private static WebflowServiceProxy.FBDocumentService.UserInfo uiGlobalUserInfo;
+        private static DORLERIA.FortisBlue.DataContracts.UserInfo uiGlobalUserInfo;
 
         private static bool bAllMSMQMessagesProcessed = true;
 
@@ -110,7 +111,7 @@ namespace WebflowRunProcess
                     else bLog = true;
 
                     // Create UserInfo in fborclient format
-                    WebflowServiceProxy.FBAdministrationService.UserInfo fbAdminUserInfo = new WebflowServiceProxy.FBAdministrationService.UserInfo();
+                    DORLERIA.FortisBlue.DataContracts.UserInfo fbAdminUserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
                     fbAdminUserInfo.AuthenticationToken = uiGlobalUserInfo.AuthenticationToken;
                     fbAdminUserInfo.UserName = uiGlobalUserInfo.UserName;
                     fbAdminUserInfo.ProductID = uiGlobalUserInfo.ProductID;
@@ -204,10 +205,10 @@ namespace WebflowRunProcess
                         objQueue.SetPermissions("Everyone", MessageQueueAccessRights.FullControl);
 
                         // Authenthicate to retreive user settings
-                        WebflowServiceProxy.FBAdministrationService.AuthenticateAdminRequest adAuthRequest = new WebflowServiceProxy.FBAdministrationService.AuthenticateAdminRequest();
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest adAuthRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest();
                         // Set UserInfo based on proper adminstration type
                         adAuthRequest.UserInfo = fbAdminUserInfo;
-                        WebflowServiceProxy.FBAdministrationService.AuthenticateAdminResponse adAuthResponse = FBAdminWcfClient.AuthenticateAdminJSON(adAuthRequest);
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse adAuthResponse = FBAdminWcfClient.AuthenticateAdminJSON(adAuthRequest);
 
                         if (bLog) dcLog.LogError(@"Authenticating: " + adAuthRequest.UserInfo.UserName, strLogName, strLogPath, false);
 
@@ -330,8 +331,8 @@ namespace WebflowRunProcess
                                     }
 
                                     // Prepare Event Log   
-                                    WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateRequest auditEventRequest = new WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateRequest();
-                                    auditEventRequest.EventType = WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent.ScheduledStepExecution;
+                                    DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest auditEventRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest();
+                                    auditEventRequest.EventType = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledStepExecution;
                                     auditEventRequest.ObjectName = schProcess.strName;
                                     auditEventRequest.UserInfo = FBConvertUserInfo(uiGlobalUserInfo);
                                     auditEventRequest.AttributeNames = listAuditEventAttrs.ToArray();
@@ -498,14 +499,14 @@ namespace WebflowRunProcess
             try
             {
                 // Get Adminstration Service Client for Webflow
-                WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest dbGetListRequest = new WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest();
+                DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest dbGetListRequest = new DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest();
 
                 dbGetListRequest.UserInfo = GetUserInfo();
-                WebflowServiceProxy.FBDocumentService.DatabaseGetListRespond dbGetListRespond = swService.DatabaseGetListJSONProxy(dbGetListRequest);
+                DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond dbGetListRespond = swService.DatabaseGetListJSONProxy(dbGetListRequest);
 
                 if (dbGetListRespond.ResultInfo.ResultCode == "0")
                 {
-                    foreach (WebflowServiceProxy.FBDocumentService.DatabaseInfo dbi in dbGetListRespond.Databases)
+                    foreach (DORLERIA.FortisBlue.DataContracts.DatabaseInfo dbi in dbGetListRespond.Databases)
                     {
                         if (databaseNameLookup.ContainsKey(dbi.ID))
                         {
@@ -551,12 +552,12 @@ namespace WebflowRunProcess
 
         // Globals
 
-        public WebflowServiceProxy.FBDocumentService.UserInfo GetUserInfo()
+        public DORLERIA.FortisBlue.DataContracts.UserInfo GetUserInfo()
         {
             return uiGlobalUserInfo;
         }
 
-        public void SetUserInfo(WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo)
+        public void SetUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo)
         {
             uiGlobalUserInfo = uiUserInfo;
         }
@@ -837,7 +838,7 @@ namespace WebflowRunProcess
                     if (iStep == 0)
                     {
                         // Get Documents
-                        WebflowServiceProxy.FBDocumentService.SimpleDocumentResults[] sdrResults = new WebflowServiceProxy.FBDocumentService.SimpleDocumentResults[1];
+                        DORLERIA.FortisBlue.DataContracts.SimpleDocumentResults[] sdrResults = new DORLERIA.FortisBlue.DataContracts.SimpleDocumentResults[1];
                         int iCount = 0;
                         
                         // Build search reults
@@ -879,10 +880,10 @@ namespace WebflowRunProcess
                                 {
                                     if (bLog)  dcLog.LogError("Running Saved Query", strLogName, strLogPath, false);
 
-                                    WebflowServiceProxy.FBDocumentService.QueryPromptsGetRequest fbquerypromptsgetrequest = new WebflowServiceProxy.FBDocumentService.QueryPromptsGetRequest();
-                                    WebflowServiceProxy.FBDocumentService.QueryPromptsGetRespond fbquerypromptsgetrespond = new WebflowServiceProxy.FBDocumentService.QueryPromptsGetRespond();
-                                    WebflowServiceProxy.FBDocumentService.QueryRunByTypeRequest fbquerybytyperequest = new WebflowServiceProxy.FBDocumentService.QueryRunByTypeRequest();
-                                    WebflowServiceProxy.FBDocumentService.QueryRunByTypeResponse fbquerybytyperespond = new WebflowServiceProxy.FBDocumentService.QueryRunByTypeResponse();
+                                    DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest fbquerypromptsgetrequest = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest();
+                                    DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond fbquerypromptsgetrespond = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond();
+                                    DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest fbquerybytyperequest = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest();
+                                    DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse fbquerybytyperespond = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse();
 
                                     // Setup the query prompt get info
                                     fbquerypromptsgetrequest.DatabaseId = new Guid(qso.StepUser.StepFortisQuery.DatabaseID);
@@ -931,10 +932,10 @@ namespace WebflowRunProcess
                                     if (bLog)  dcLog.LogError("Building Browse Query", strLogName, strLogPath, false);
 
                                     // Build Run Part Query EAB Request
-                                    WebflowServiceProxy.FBDocumentService.FederatedQueryRunByTypeRequest fbquerybytyperequest = new WebflowServiceProxy.FBDocumentService.FederatedQueryRunByTypeRequest();
+                                    DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest fbquerybytyperequest = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest();
 
                                     fbquerybytyperequest.DatabaseId = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].DatabaseID);
-                                    fbquerybytyperequest.QueryDef = new WebflowServiceProxy.FBDocumentService.FederatedQuery();
+                                    fbquerybytyperequest.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
                                     fbquerybytyperequest.QueryDef.DatabaseId = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].DatabaseID);
                                     fbquerybytyperequest.TypeNameOrID = qso.StepUser.StepBrowseQuery.DocTypeID;
                                     fbquerybytyperequest.GetSimpleResults = true;
@@ -943,35 +944,35 @@ namespace WebflowRunProcess
                                     fbquerybytyperequest.GetCount = true;
 
                                     // Setup Locations
-                                    fbquerybytyperequest.QueryDef.Locations = new WebflowServiceProxy.FBDocumentService.Location[qso.StepUser.StepBrowseQuery.StartFolders.Length];
+                                    fbquerybytyperequest.QueryDef.Locations = new DORLERIA.FortisBlue.DataContracts.Location[qso.StepUser.StepBrowseQuery.StartFolders.Length];
                                     for (int ispc = 0; ispc < qso.StepUser.StepBrowseQuery.StartFolders.Length; ispc++)
                                     {
-                                        fbquerybytyperequest.QueryDef.Locations[ispc] = new WebflowServiceProxy.FBDocumentService.Location();
+                                        fbquerybytyperequest.QueryDef.Locations[ispc] = new DORLERIA.FortisBlue.DataContracts.Location();
                                         fbquerybytyperequest.QueryDef.Locations[ispc].ContainerID = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[ispc].FolderID);
                                         fbquerybytyperequest.QueryDef.Locations[ispc].DatabaseID = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[ispc].DatabaseID);
                                     }
 
                                     // Setup Query Types
-                                    fbquerybytyperequest.QueryDef.QueryTypes = new WebflowServiceProxy.FBDocumentService.QueryType[1];
-                                    fbquerybytyperequest.QueryDef.QueryTypes[0] = new WebflowServiceProxy.FBDocumentService.QueryType();
+                                    fbquerybytyperequest.QueryDef.QueryTypes = new DORLERIA.FortisBlue.DataContracts.QueryType[1];
+                                    fbquerybytyperequest.QueryDef.QueryTypes[0] = new DORLERIA.FortisBlue.DataContracts.QueryType();
                                     fbquerybytyperequest.QueryDef.QueryTypes[0].TypeID = new Guid(qso.StepUser.StepBrowseQuery.DocTypeID);
                                     fbquerybytyperequest.QueryDef.QueryTypes[0].DatabaseID = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].DatabaseID);
                                     fbquerybytyperequest.QueryDef.QueryTypes[0].SearchSubFolders = qso.StepUser.StepBrowseQuery.SubFolders.ToLower() == "true";
                                     fbquerybytyperequest.QueryDef.QueryTypes[0].SearchFolderID = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].FolderID);
-                                    fbquerybytyperequest.QueryDef.QueryTypes[0].SelectFields = null as WebflowServiceProxy.FBDocumentService.SelectField[];
+                                    fbquerybytyperequest.QueryDef.QueryTypes[0].SelectFields = null as DORLERIA.FortisBlue.DataContracts.SelectField[];
 
                                     //Setup criteria
-                                    fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields = new WebflowServiceProxy.FBDocumentService.CriteriaField[qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules.Length];
+                                    fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields = new DORLERIA.FortisBlue.DataContracts.CriteriaField[qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules.Length];
                                     for (int iarc = 0; iarc < qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules.Length; iarc++)
                                     {
-                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc] = new WebflowServiceProxy.FBDocumentService.CriteriaField();
+                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc] = new DORLERIA.FortisBlue.DataContracts.CriteriaField();
 
                                         string strOperator = qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules[iarc].QOperator;
                                         string strContinue = qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules[iarc].QContinue;
                                         Guid guidField = new Guid(qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules[iarc].QFieldID);
 
-                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].SearchOperator = (WebflowServiceProxy.FBDocumentService.SearchOperators)Convert.ToInt32(strOperator);
-                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].ContinuationOperator = (WebflowServiceProxy.FBDocumentService.ContinuationOperators)Convert.ToInt32(strContinue);
+                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].SearchOperator = (DORLERIA.FortisBlue.DataContracts.SearchOperators)Convert.ToInt32(strOperator);
+                                        fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].ContinuationOperator = (DORLERIA.FortisBlue.DataContracts.ContinuationOperators)Convert.ToInt32(strContinue);
                                         fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].FieldID = guidField;
                                         fbquerybytyperequest.QueryDef.QueryTypes[0].CriteriaFields[iarc].Criteria = swService.ReplaceAllTags(qso.StepUser.StepBrowseQuery.StepBrowseQueryFieldRules[iarc].QValue, tagReplacementValues, true, true, false);
                                     }
@@ -979,7 +980,7 @@ namespace WebflowRunProcess
                                     fbquerybytyperequest.UserInfo = GetUserInfo();
 
                                     // Get the run by type result
-                                    WebflowServiceProxy.FBDocumentService.FederatedQueryRunByTypeResponse fbquerybytyperespond = swService.FederatedQueryRunAdHocByTypeJSONProxy(fbquerybytyperequest);
+                                    DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse fbquerybytyperespond = swService.FederatedQueryRunAdHocByTypeJSONProxy(fbquerybytyperequest);
 
                                     // Set the query result and the count
                                     sdrResults[0] = fbquerybytyperespond.SimpleResults;
@@ -1045,7 +1046,7 @@ namespace WebflowRunProcess
                                     {
                                         for (int iSimDoc = 0; iSimDoc <= sdrResults[0].Documents.Length - 1; iSimDoc++)
                                         {
-                                            WebflowServiceProxy.FBDocumentService.SimpleDocument sdDocument = sdrResults[0].Documents[iSimDoc];
+                                            DORLERIA.FortisBlue.DataContracts.SimpleDocument sdDocument = sdrResults[0].Documents[iSimDoc];
 
                                             if (sdDocument.CheckedOutBy.Length == 0)
                                             {
@@ -1240,7 +1241,7 @@ namespace WebflowRunProcess
 
                                             string strAppendComma = (i + 1) >= sdrResults[0].Documents.Length ? "" : ",";
 
-                                            WebflowServiceProxy.FBDocumentService.SimpleDocument singleSD = sdrResults[0].Documents[i];
+                                            DORLERIA.FortisBlue.DataContracts.SimpleDocument singleSD = sdrResults[0].Documents[i];
 
                                             LocalQueueObject.DatabaseID += singleSD.DatabaseID.ToString() + strAppendComma;
                                             LocalQueueObject.ID += singleSD.ID.ToString() + strAppendComma;
@@ -1418,9 +1419,9 @@ namespace WebflowRunProcess
 
 
         // Convert UserInfo from FB admin object to FB doc object
-        private WebflowServiceProxy.FBDocumentService.UserInfo FBConvertUserInfo(WebflowServiceProxy.FBAdministrationService.UserInfo ui)
+        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
         {
-            WebflowServiceProxy.FBDocumentService.UserInfo uiReturn = new WebflowServiceProxy.FBDocumentService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
             uiReturn.AuthenticationToken = ui.AuthenticationToken;
             uiReturn.IPAddress = ui.IPAddress;
@@ -1432,9 +1433,9 @@ namespace WebflowRunProcess
             return uiReturn;
         }
 
-        private WebflowServiceProxy.FBAdministrationService.UserInfo FBConvertUserInfo(WebflowServiceProxy.FBDocumentService.UserInfo ui)
+        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
         {
-            WebflowServiceProxy.FBAdministrationService.UserInfo uiReturn = new WebflowServiceProxy.FBAdministrationService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
             uiReturn.AuthenticationToken = ui.AuthenticationToken;
             uiReturn.IPAddress = ui.IPAddress;
@@ -1446,9 +1447,9 @@ namespace WebflowRunProcess
             return uiReturn;
         }
 
-        private WebflowServiceProxy.FBDocumentService.UserInfo FBConvertUserInfo(WebflowServiceProxy.WebflowScheduledWebServices.UserInfo ui )
+        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(WebflowServiceProxy.WebflowScheduledWebServices.UserInfo ui )
         {
-            WebflowServiceProxy.FBDocumentService.UserInfo uiReturn = new WebflowServiceProxy.FBDocumentService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
             uiReturn.AuthenticationToken = ui.AuthenticationToken;
             uiReturn.IPAddress = ui.IPAddress;

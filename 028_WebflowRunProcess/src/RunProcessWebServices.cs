@@ -18,13 +18,14 @@ using System.Transactions;
 using WebflowRunProcess.DataContracts;
 using WebflowServiceProxy.FBDocumentService;
 using WebflowServiceProxy.FBAdministrationService;
-using UserInfo = WebflowServiceProxy.FBDocumentService.UserInfo;
-using Author = WebflowServiceProxy.FBDocumentService.Author;
-using CheckoutInfo = WebflowServiceProxy.FBDocumentService.CheckoutInfo;
-using enumFBVersion = WebflowServiceProxy.FBDocumentService.enumFBVersion;
-using Field = WebflowServiceProxy.FBDocumentService.Field;
-using FieldTypeDate = WebflowServiceProxy.FBDocumentService.FieldTypeDate;
-using TableLocator = WebflowServiceProxy.FBDocumentService.TableLocator;
+using DORLERIA.FortisBlue.DataContracts;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
+using Author = DORLERIA.FortisBlue.DataContracts.Author;
+using CheckoutInfo = DORLERIA.FortisBlue.DataContracts.CheckoutInfo;
+using enumFBVersion = DORLERIA.FortisBlue.DataContracts.enumFBVersion;
+using Field = DORLERIA.FortisBlue.DataContracts.Field;
+using FieldTypeDate = DORLERIA.FortisBlue.DataContracts.FieldTypeDate;
+using TableLocator = DORLERIA.FortisBlue.DataContracts.TableLocator;
 
 
 namespace WebflowRunProcess
@@ -2209,8 +2210,8 @@ namespace WebflowRunProcess
                     string strSearchOp = stepToProcess.StepBrowseQuery.StepBrowseQueryFieldRules[iTemp].QOperator;
                     string strContinuationOp = stepToProcess.StepBrowseQuery.StepBrowseQueryFieldRules[iTemp].QContinue;
                     Guid gTemp = new Guid(stepToProcess.StepBrowseQuery.StepBrowseQueryFieldRules[iTemp].QFieldID);
-                    fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].SearchOperator = (WebflowServiceProxy.FBDocumentService.SearchOperators)Convert.ToInt32(strSearchOp);
-                    fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].ContinuationOperator = (WebflowServiceProxy.FBDocumentService.ContinuationOperators)Convert.ToInt32(strContinuationOp);
+                    fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].SearchOperator = (DORLERIA.FortisBlue.DataContracts.SearchOperators)Convert.ToInt32(strSearchOp);
+                    fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].ContinuationOperator = (DORLERIA.FortisBlue.DataContracts.ContinuationOperators)Convert.ToInt32(strContinuationOp);
                     fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].FieldID = gTemp;
                     fbqttTemp.QueryDef.QueryTypes[0].CriteriaFields[iTemp].Criteria = wsTemp.ReplaceAllTags(stepToProcess.StepBrowseQuery.StepBrowseQueryFieldRules[iTemp].QValue, tagReplace, true, true);
                 }
@@ -2408,9 +2409,9 @@ namespace WebflowRunProcess
             }
         }
 
-        WebflowServiceProxy.FBAdministrationService.UserInfo FBConvertUserInfo(UserInfo ui)
+        DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(UserInfo ui)
         {
-            WebflowServiceProxy.FBAdministrationService.UserInfo _UserInfo = new WebflowServiceProxy.FBAdministrationService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo _UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             _UserInfo.AuthenticationToken = ui.AuthenticationToken;
             _UserInfo.IPAddress = ui.IPAddress;
             _UserInfo.Password = ui.Password;

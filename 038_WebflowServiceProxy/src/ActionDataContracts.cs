@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using System.Web.Util;
+using WebflowServiceProxy;
 
 #region General
 

@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using WebflowServiceProxy;
 
 #region Get All
 

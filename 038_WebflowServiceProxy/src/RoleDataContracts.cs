@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
+using WebflowServiceProxy;
 
 #region Get All Roles
 

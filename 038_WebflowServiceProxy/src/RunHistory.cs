@@ -4,8 +4,8 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Timers;
 using System.Xml.Serialization;
-using FortisBlue = DORLERIA.FortisBlue.Util.ExceptionExpert;
 using System.Runtime.Serialization.Json;
+using WebflowServiceProxy;
 
 	#region JSON Request/Response Wrapper Classes
 	/// <summary>
@@ -348,7 +348,7 @@ using System.Runtime.Serialization.Json;
         #endregion
     }
     [DataContract]
-    public class WebflowGetAllDocTypesJSONRequest : WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListRequest
+    public class WebflowGetAllDocTypesJSONRequest : DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest
     {
         #region Constructors
         public WebflowGetAllDocTypesJSONRequest()
@@ -384,10 +384,10 @@ using System.Runtime.Serialization.Json;
     /// single response.
     /// </summary>
     [DataContract]
-    public class WebflowTypeDefinition : WebflowServiceProxy.FBAdministrationService.TypeDefinition
+    public class WebflowTypeDefinition : DORLERIA.FortisBlue.DataContracts.TypeDefinition
     {
         #region Instance Member Variables
-        private WebflowServiceProxy.FBDocumentService.CaptureTemplate[] captureTemplateDefinitions;
+        private DORLERIA.FortisBlue.DataContracts.CaptureTemplate[] captureTemplateDefinitions;
         #endregion
         #region Constructors
         /// <summary>
@@ -395,7 +395,7 @@ using System.Runtime.Serialization.Json;
         /// unless a line is added here. A null docTypeDefinition throws NullReferenceException on
         /// the first read.
         /// </summary>
-        public WebflowTypeDefinition(WebflowServiceProxy.FBAdministrationService.TypeDefinition docTypeDefinition)
+        public WebflowTypeDefinition(DORLERIA.FortisBlue.DataContracts.TypeDefinition docTypeDefinition)
             : base()
         {
             this.AuditField = docTypeDefinition.AuditField;
@@ -430,7 +430,7 @@ using System.Runtime.Serialization.Json;
         /// The constructor never sets this, so it is null until the caller fills it.
         /// </summary>
         [DataMember]
-        public WebflowServiceProxy.FBDocumentService.CaptureTemplate[] CaptureTemplateDefinitions
+        public DORLERIA.FortisBlue.DataContracts.CaptureTemplate[] CaptureTemplateDefinitions
         {
             get { return this.captureTemplateDefinitions; }
             set { this.captureTemplateDefinitions = value; }

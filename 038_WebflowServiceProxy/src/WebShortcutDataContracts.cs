@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using WebflowServiceProxy;
 
 /// <summary>
 /// Request to save a web shortcut. Only URL and Roles are serialized here; any other field, such as

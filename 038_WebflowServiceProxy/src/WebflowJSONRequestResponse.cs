@@ -5,11 +5,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 
 using DORLERIA;
-using DORLERIA.Common;
 using DORLERIA.FortisBlue.Util;
 using WebflowLib;
-using WebflowLib.FBAdministrationService;
-using WebflowServiceProxy.FBAssemblerService;
+using WebflowServiceProxy;
 
 /// <summary>
 /// Data contract types are serialized through their DataMember properties. The wire names are the
@@ -663,7 +661,7 @@ public class WebflowSnapshotDocuments
 	/// Uses the document-service proxy type by its full name, because another imported namespace
 	/// may declare a type with the same short name.
 	/// </summary>
-	WebflowServiceProxy.FBDocumentService.DocumentResults[] arrDocuments;
+	DORLERIA.FortisBlue.DataContracts.DocumentResults[] arrDocuments;
 
 	public WebflowSnapshotDocuments() {}
 
@@ -675,7 +673,7 @@ public class WebflowSnapshotDocuments
 	}
 
 	[DataMember()]
-	public WebflowServiceProxy.FBDocumentService.DocumentResults[] Documents
+	public DORLERIA.FortisBlue.DataContracts.DocumentResults[] Documents
 	{
 		get { return arrDocuments; }
 		set { arrDocuments = value; }
@@ -1087,7 +1085,7 @@ public class WebflowDeleteScheduledStepJSONResponse : CBaseResponse
 /// tick string, so a change to the base changes this wire shape too.
 /// </summary>
 [DataContract()]
-public class WebflowGetMultipleJSONRequest : WebflowServiceProxy.FBSchedulerService.GetMultipleNextRunTimesJSONRequest
+public class WebflowGetMultipleJSONRequest : DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONRequest
 {
 	string strStartTimeTick;
 
@@ -1111,7 +1109,7 @@ public class WebflowGetMultipleJSONRequest : WebflowServiceProxy.FBSchedulerServ
 /// text.
 /// </summary>
 [DataContract()]
-public class WebflowGetMultipleJSONResponse : WebflowServiceProxy.FBSchedulerService.GetMultipleNextRunTimesJSONResponse
+public class WebflowGetMultipleJSONResponse : DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONResponse
 {
 	string strLastRunTimeTick;
 
@@ -1137,7 +1135,7 @@ public class WebflowGetAllScheduledRunHistorysJSONRequest : CBaseGetAllRequest
 	/// Named in full for the same reason. The filter type comes from the administration-service
 	/// proxy namespace.
 	/// </summary>
-	WebflowServiceProxy.FBAdministrationService.WorkflowSearchFilter wsfFilter;
+	DORLERIA.FortisBlue.DataContracts.WorkflowSearchFilter wsfFilter;
 	string strSortField;
 	int startRow;
 	int pageSize;
@@ -1158,7 +1156,7 @@ public class WebflowGetAllScheduledRunHistorysJSONRequest : CBaseGetAllRequest
 	}
 
 	[DataMember()]
-	public WebflowServiceProxy.FBAdministrationService.WorkflowSearchFilter Filter
+	public DORLERIA.FortisBlue.DataContracts.WorkflowSearchFilter Filter
 	{
 		get { return wsfFilter; }
 		set { wsfFilter = value; }

@@ -1,16 +1,16 @@
 using System;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Util;
 using System.Collections;
 using System.IO.Compression;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using DORLERIA.Fortis.Server.WebflowLib;
 using System.ServiceProcess;
 using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 using FBSchedulerService = WebflowServiceProxy.FBSchedulerService;
 using WebflowScheduledWebServices = WebflowServiceProxy.WebflowScheduledWebServices;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     #region Scheduled Processes
@@ -32,9 +32,9 @@ public partial class WebflowService : IWebflowService
         // when the scheduler is down, 50 when the settings delete fails, -5 on an exception, or
         // the authentication result copied in whole.
         WebflowDeleteScheduledProcessJSONResponse rsp = new WebflowDeleteScheduledProcessJSONResponse();
-        rsp.ResultInfo = new FBAdministrationService.ResultInfo();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-        FBAdministrationService.ResultInfo cResInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo cResInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         try {
 
             // The process is deleted from settings and audited before the scheduler is checked. A
@@ -44,16 +44,16 @@ public partial class WebflowService : IWebflowService
                 Settings cSettings = new Settings();
 
                 if (cSettings.DeleteScheduledProcess(request.Name)) {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ScheduledProcessDelete, request.Name, request.UserInfo);
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledProcessDelete, request.Name, request.UserInfo);
                     // This step removes only runs the scheduler has already queued. It is skipped
                     // when the scheduler endpoint is not running, so those runs stay queued there.
                     if (IsServiceRunning("NetTcpBinding_ISchedulerWebServices")) {
                         //  Remove any Future scheduled process runs.
-                        FBSchedulerService.RemoveMonitoringTaskJSONRequest rtReq = new FBSchedulerService.RemoveMonitoringTaskJSONRequest();
+                        DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONRequest rtReq = new DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONRequest();
                         rtReq.UserInfo = CreateSchedulerUserInfo(request.UserInfo);
-                        rtReq.Task = new FBSchedulerService.SchedulerWindowsServiceTask();
+                        rtReq.Task = new DORLERIA.FortisBlue.SchedulerService.SchedulerWindowsService.Task();
 
-                        rtReq.Task.TaskType = FBSchedulerService.enumTaskType.WebflowProcess;
+                        rtReq.Task.TaskType = DORLERIA.FortisBlue.SchedulerService.enumTaskType.WebflowProcess;
                         // The task is identified by its process name in Options[0]. The GUID is
                         // left empty and no schedules are sent, so the removal is keyed by name
                         // and task type alone.
@@ -119,9 +119,9 @@ public partial class WebflowService : IWebflowService
         // and when that service was not running. The message is the only way to tell the two
         // apart.
         WebflowManuallyRunScheduledProcessJSONResponse rsp = new WebflowManuallyRunScheduledProcessJSONResponse();
-        rsp.ResultInfo = new FBAdministrationService.ResultInfo();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-        FBAdministrationService.ResultInfo cResInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo cResInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref cResInfo, true)) {
@@ -146,7 +146,7 @@ public partial class WebflowService : IWebflowService
                     tcpClient.Close();
                     // The audit entry is written only after the run request returns. It records
                     // the same "Manual" run type and New start type that were sent.
-                    AuditWorkflowEvent((FBAdministrationService.WorkflowAuditEvent)FBAdministrationService.WorkflowAuditEvent.ScheduledProcessManuallyStart, request.Name, request.UserInfo, new string[] { "Run Type", "Start Type" }, new string[] { "Manual", WebflowServiceProxy.WebflowScheduledWebServices.enumProcessStartType.New.ToString() });
+                    AuditWorkflowEvent((DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent)DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledProcessManuallyStart, request.Name, request.UserInfo, new string[] { "Run Type", "Start Type" }, new string[] { "Manual", WebflowServiceProxy.WebflowScheduledWebServices.enumProcessStartType.New.ToString() });
 
                     rsp.ResultInfo.ResultCode = "0";
                     rsp.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
@@ -190,10 +190,10 @@ public partial class WebflowService : IWebflowService
     /// Called By     : WebflowAdmin
     /// Date Created  : 1/30/2007
     /// </summary>
-    public FBSchedulerService.GetAllSchedulesJSONResponse WebflowGetAllSchedulesJSON(FBSchedulerService.GetAllSchedulesJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse WebflowGetAllSchedulesJSON(DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONRequest request)
     {
-        FBSchedulerService.GetAllSchedulesJSONResponse rsp = new FBSchedulerService.GetAllSchedulesJSONResponse();
-        rsp.ResultInfo = new FBSchedulerService.ResultInfo();
+        DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse rsp = new DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             // The scheduler's response replaces the local one entirely, including its ResultInfo
@@ -235,10 +235,10 @@ public partial class WebflowService : IWebflowService
     /// Called By     : WebflowAdmin
     /// Date Created  : 1/30/2007
     /// </summary>
-    public FBSchedulerService.SaveScheduleJSONResponse WebflowSaveScheduleJSON(FBSchedulerService.SaveScheduleJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONResponse WebflowSaveScheduleJSON(DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONRequest request)
     {
-        FBSchedulerService.SaveScheduleJSONResponse rsp = new FBSchedulerService.SaveScheduleJSONResponse();
-        rsp.ResultInfo = new FBSchedulerService.ResultInfo();
+        DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONResponse rsp = new DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONResponse();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsServiceRunning("NetTcpBinding_ISchedulerWebServices")) {
@@ -248,12 +248,12 @@ public partial class WebflowService : IWebflowService
                 // Only a scheduler result of "0" is audited. The codes -1 and -2 from the
                 // scheduler pass through unaudited.
                 if (rsp.ResultInfo.ResultCode == "0") {
-                    FBAdministrationService.WorkflowAuditEvent nEventID;
-                    nEventID = FBAdministrationService.WorkflowAuditEvent.ScheduleCreate;
+                    DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent nEventID;
+                    nEventID = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduleCreate;
 
                     // Any Action other than "Modify" is audited as a create.
                     if (request.Action == "Modify") {
-                        nEventID = FBAdministrationService.WorkflowAuditEvent.ScheduleUpdate;
+                        nEventID = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduleUpdate;
                     }
 
                     //  Webflow will not audit <all> events.  Send in just the ScheduleName as a TransInstanceID.
@@ -295,10 +295,10 @@ public partial class WebflowService : IWebflowService
     /// Called By     : WebflowAdmin
     /// Date Created  : 1/30/2007
     /// </summary>
-    public FBSchedulerService.DeleteScheduleJSONResponse WebflowDeleteScheduleJSON(FBSchedulerService.DeleteScheduleJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONResponse WebflowDeleteScheduleJSON(DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONRequest request)
     {
-        FBSchedulerService.DeleteScheduleJSONResponse rsp = new FBSchedulerService.DeleteScheduleJSONResponse();
-        rsp.ResultInfo = new FBSchedulerService.ResultInfo();
+        DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONResponse rsp = new DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONResponse();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsServiceRunning("NetTcpBinding_ISchedulerWebServices")) {
@@ -311,7 +311,7 @@ public partial class WebflowService : IWebflowService
                 int nCounter = 0;
                 int nCounter2 = 0;
                 if (rsp.ResultInfo.ResultCode == "0") {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ScheduleDelete, rsp.DeletedName, FBConvertUserInfo(request.UserInfo));
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduleDelete, rsp.DeletedName, FBConvertUserInfo(request.UserInfo));
 
                     // Each process stores its schedule GUIDs as one string joined by "*&*". The
                     // deleted GUID is removed from that list and the rest are joined again in
@@ -368,7 +368,7 @@ public partial class WebflowService : IWebflowService
     /// Inputs        : a StartTime Tick
     ///               : a GUID for the Schedule - Blank for ALL Schedules
     ///               : a NumberToGet int
-    ///               : FBSchedulerService.HeaderUserInfo
+    ///               : DORLERIA.FortisBlue.SchedulerService.HeaderUserInfo
     /// Outputs       : an array of schedules and their next runtimes        
     /// Dependencies  : 
     /// Called By     : WebflowAdmin
@@ -377,12 +377,12 @@ public partial class WebflowService : IWebflowService
     public WebflowGetMultipleJSONResponse WebflowGetMultipleNextRunTimesJSON(WebflowGetMultipleJSONRequest request)
     {
         WebflowGetMultipleJSONResponse rsp = new WebflowGetMultipleJSONResponse();
-        rsp.ResultInfo = new FBSchedulerService.ResultInfo();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         //  return an array of schedules.
         try {
             if (IsServiceRunning("NetTcpBinding_ISchedulerWebServices")) {
-                FBSchedulerService.GetMultipleNextRunTimesJSONRequest mreq = new FBSchedulerService.GetMultipleNextRunTimesJSONRequest();
+                DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONRequest mreq = new DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONRequest();
                 mreq.GUID = request.GUID;
                 mreq.NumberToGet = request.NumberToGet;
                 // An empty or missing start tick is sent as 0. Any other value must parse as a
@@ -393,7 +393,7 @@ public partial class WebflowService : IWebflowService
                     mreq.StartTimeTick = Convert.ToInt64(request.StringStartTimeTick);
                 }
                 mreq.UserInfo = request.UserInfo;
-                FBSchedulerService.GetMultipleNextRunTimesJSONResponse res = GetMultipleNextRunTimesJSONProxy(mreq);
+                DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONResponse res = GetMultipleNextRunTimesJSONProxy(mreq);
                 // A positive last tick is moved forward by one tick. Passing it back as the next
                 // start time then begins just after the last returned run, instead of returning
                 // that run again. For example, 100 becomes 101. A tick of 0 is left as 0.
@@ -443,9 +443,9 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllScheduledStepsJSONResponse WebflowGetAllScheduledStepsJSON(WebflowGetAllScheduledStepsJSONRequest request)
     {
         WebflowGetAllScheduledStepsJSONResponse rsp = new WebflowGetAllScheduledStepsJSONResponse();
-        rsp.ResultInfo = new FBAdministrationService.ResultInfo();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-        FBAdministrationService.ResultInfo cResInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo cResInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int nCounter = 0;
         int cCounter = 0;
@@ -641,9 +641,9 @@ public partial class WebflowService : IWebflowService
     public WebflowSaveScheduledStepJSONResponse WebflowSaveScheduledStepJSON(WebflowSaveScheduledStepJSONRequest request)
     {
         WebflowSaveScheduledStepJSONResponse rsp = new WebflowSaveScheduledStepJSONResponse();
-        rsp.ResultInfo = new FBAdministrationService.ResultInfo();
+        rsp.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-        FBAdministrationService.ResultInfo cResInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo cResInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
 
         int nCounter = 0;
@@ -708,7 +708,7 @@ public partial class WebflowService : IWebflowService
                     cSettings.SetScheduledStepValue(strName, "ActionConditions", strActionConditions);
 
                     //  Webflow will not audit <all> events.  Send in just the ScheduleName as a TransInstanceID.
-                    AuditWorkflowEvent((FBAdministrationService.WorkflowAuditEvent)FBAdministrationService.WorkflowAuditEvent.ScheduledStepUpdate, strName, request.UserInfo, new string[] { "DocType" }, new string[] { request.DocType });
+                    AuditWorkflowEvent((DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent)DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledStepUpdate, strName, request.UserInfo, new string[] { "DocType" }, new string[] { request.DocType });
 
                     //#6214 - WebflowAdmin needs to inform user if changing the DocType of 
                     //        a Step that is being used in a process.  Removing the step from
@@ -773,7 +773,7 @@ public partial class WebflowService : IWebflowService
                         cSettings.SetScheduledStepValue(strName, "ActionConditions", strActionConditions);
 
                         //Webflow will not audit <all> events.  Send in just the ScheduleName as a TransInstanceID.
-                        AuditWorkflowEvent((FBAdministrationService.WorkflowAuditEvent)FBAdministrationService.WorkflowAuditEvent.ScheduledStepCreate, strName, request.UserInfo, new string[] { "DocType" }, new string[] { request.DocType });
+                        AuditWorkflowEvent((DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent)DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledStepCreate, strName, request.UserInfo, new string[] { "DocType" }, new string[] { request.DocType });
 
                     } else {
                         rsp.ScheduledStepExists = true;
@@ -837,4 +837,5 @@ public partial class WebflowService : IWebflowService
         return false;
     }
     #endregion
+}
 }

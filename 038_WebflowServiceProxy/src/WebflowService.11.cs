@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Util;
-using WebflowHelper;
 using WebflowServiceProxy.FBAdministrationService;
 using WebflowServiceProxy.FBSchedulerService;
 using WebflowServiceProxy.FBDocumentService;
-using WebflowServiceProxy.FBExportService;
-using FortisBlueWebFlow;
+using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     /// <summary>
@@ -29,8 +29,8 @@ public partial class WebflowService : IWebflowService
             // refreshes it several times.
             UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
 
-            WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListRequest documenttypesgetlistrequest = new WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListRequest() { UserInfo = request.UserInfo };
-            WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListResponse documenttypesgetlistresponse = DocumentTypesGetListJSONProxy(documenttypesgetlistrequest);
+            DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest documenttypesgetlistrequest = new DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest() { UserInfo = request.UserInfo };
+            DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListResponse documenttypesgetlistresponse = DocumentTypesGetListJSONProxy(documenttypesgetlistrequest);
 
             // A ResultCode of "0" means success. Any other code is passed back to the caller
             // unchanged, and nothing more is fetched.
@@ -43,8 +43,8 @@ public partial class WebflowService : IWebflowService
             // Capture templates come from the document service, whose UserInfo type differs from
             // the administration one, so the caller's UserInfo is converted first. All templates
             // are fetched once here rather than once per type.
-            WebflowServiceProxy.FBDocumentService.CaptureTemplateGetListRequest capturetemplategetlistrequest = new WebflowServiceProxy.FBDocumentService.CaptureTemplateGetListRequest() { UserInfo = FBConvertUserInfo(request.UserInfo) };
-            WebflowServiceProxy.FBDocumentService.CaptureTemplateGetListResponse capturetemplategetlistresponse = CaptureTemplateGetListJSONProxy(capturetemplategetlistrequest);
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListRequest capturetemplategetlistrequest = new DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListRequest() { UserInfo = FBConvertUserInfo(request.UserInfo) };
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListResponse capturetemplategetlistresponse = CaptureTemplateGetListJSONProxy(capturetemplategetlistrequest);
 
             if (capturetemplategetlistresponse.ResultInfo.ResultCode != "0")
             {
@@ -59,10 +59,10 @@ public partial class WebflowService : IWebflowService
             // Every listed type costs one more call to the administration service, so the number
             // of back-end calls grows with the number of types. An empty type list skips the loop
             // and produces a success with an empty Types array.
-            foreach (WebflowServiceProxy.FBAdministrationService.TypeInfo typeinfo in documenttypesgetlistresponse.TypeList)
+            foreach (DORLERIA.FortisBlue.DataContracts.TypeInfo typeinfo in documenttypesgetlistresponse.TypeList)
             {
-                WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest documenttypegetrequest = new WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest() { UserInfo = request.UserInfo, TypeID = typeinfo.ID };
-                WebflowServiceProxy.FBAdministrationService.DocumentTypeGetResponse documenttypegetresponse = DocumentTypeGetJSONProxy(documenttypegetrequest);
+                DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest documenttypegetrequest = new DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest() { UserInfo = request.UserInfo, TypeID = typeinfo.ID };
+                DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse documenttypegetresponse = DocumentTypeGetJSONProxy(documenttypegetrequest);
 
                 // A failure on one type stops the whole loop. Types gathered so far are discarded,
                 // because Types is only assigned when ResultInfo is still null after the loop.
@@ -72,12 +72,12 @@ public partial class WebflowService : IWebflowService
                     break;
                 }
 
-                List<WebflowServiceProxy.FBDocumentService.CaptureTemplate> captureTemplateList = new List<WebflowServiceProxy.FBDocumentService.CaptureTemplate>();
+                List<DORLERIA.FortisBlue.DataContracts.CaptureTemplate> captureTemplateList = new List<DORLERIA.FortisBlue.DataContracts.CaptureTemplate>();
                 // Templates are matched to types by scanning the whole template list for every
                 // type. For example, 3 types and 10 templates give 30 comparisons. A template
                 // whose TypeID matches no listed type appears under no type, and a type with no
                 // templates gets an empty array.
-                foreach (WebflowServiceProxy.FBDocumentService.CaptureTemplate captureTemplate in capturetemplategetlistresponse.TemplateDefinitions)
+                foreach (DORLERIA.FortisBlue.DataContracts.CaptureTemplate captureTemplate in capturetemplategetlistresponse.TemplateDefinitions)
                 {
                     // The match uses the ID from the fetched definition, not the ID from the list
                     // entry.
@@ -96,7 +96,7 @@ public partial class WebflowService : IWebflowService
             // success signal for the loop.
             if (response.ResultInfo == null)
             {
-                response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo
+                response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo
                 {
                     ResultCode = "0",
                     ResultDetail = rsMgr.GetText("WebflowSvcSuccess"),
@@ -117,7 +117,7 @@ public partial class WebflowService : IWebflowService
             // fields are overwritten with the exception result.
             if (response.ResultInfo == null)
             {
-                response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+                response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             }
             // "-5" is the result code these methods use for an exception caught in this service,
             // as opposed to an error code returned by a back-end service. ResultDetail carries the
@@ -135,7 +135,7 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     /// <param name="request">The request message</param>
     /// <returns>The response message</returns>
-    public AuthenticateAdminResponse AuthenticateAdminJSONProxy(WebflowServiceProxy.FBAdministrationService.AuthenticateAdminRequest request)
+    public AuthenticateAdminResponse AuthenticateAdminJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request)
     {
         // The string names the client endpoint entry in the service configuration. Renaming it
         // there breaks every call that uses it. This call does not refresh the active-user time,
@@ -148,12 +148,12 @@ public partial class WebflowService : IWebflowService
     /// <summary>
     /// This call does not refresh the active-user time, since it runs during authentication.
     /// </summary>
-    public WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse AuthenticateUserJSONProxy(WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest request)
+    public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse AuthenticateUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
     {
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").AuthenticateUserJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse LogoutUserJSONProxy(WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest request)
+    public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse LogoutUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
     {
         // The user is removed from the active list before the remote logout. Removal therefore
         // happens even if the logout call throws.
@@ -161,13 +161,13 @@ public partial class WebflowService : IWebflowService
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").LogoutUser(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.LicenseInfoGetResponse LicenceInfoGetJSONProxy(WebflowServiceProxy.FBAdministrationService.LicenseInfoGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse LicenceInfoGetJSONProxy(DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").LicenseInfoGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DatabaseGetListRespond DatabaseFolderTreeGetListJSONProxy(WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseFolderTreeGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseFolderTreeGetListJSON(request);
@@ -177,25 +177,25 @@ public partial class WebflowService : IWebflowService
     /// The document and administration proxies let exceptions from the remote call reach their
     /// caller. WebflowGetAllDocTypesJSON relies on its own catch block for those calls.
     /// </summary>
-    public WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListResponse DocumentTypesGetListJSONProxy(WebflowServiceProxy.FBAdministrationService.DocumentTypesGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListResponse DocumentTypesGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").DocumentTypesGetListJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.DocumentTypeGetResponse DocumentTypeGetJSONProxy(WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse DocumentTypeGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").DocumentTypeGetJSON(request);
     }    
       
-    public WebflowServiceProxy.FBAdministrationService.GroupsAndUsersGetResponse GroupsAndUsersGetJSONProxy(WebflowServiceProxy.FBAdministrationService.GroupsAndUsersGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse GroupsAndUsersGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupsAndUsersGetJSON(request);        
     }
 
-    public WebflowServiceProxy.FBAdministrationService.GroupNamesOfUserGetResponse GroupNamesOfUserGetJSONProxy(WebflowServiceProxy.FBAdministrationService.GroupNamesOfUserGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetResponse GroupNamesOfUserGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupNamesOfUserGetJSON(request);
@@ -204,220 +204,220 @@ public partial class WebflowService : IWebflowService
     /// <summary>
     /// Unlike its neighbours, this call does not refresh the active-user time.
     /// </summary>
-    public WebflowServiceProxy.FBAdministrationService.GroupGetResponse GroupGetJSONProxy(WebflowServiceProxy.FBAdministrationService.GroupGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.GroupGetResponse GroupGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupGetRequest request)
     {
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupGetJSON(request);
     }    
 
-    public WebflowServiceProxy.FBAdministrationService.ConfigAdminGetResponse ConfigAdminGetJSONProxy(WebflowServiceProxy.FBAdministrationService.ConfigAdminGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.ConfigAdminGetResponse ConfigAdminGetJSONProxy(DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").ConfigAdminGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryCreateResponse WorkflowRunHistoryEntryCreateJSONProxy(WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryCreateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateResponse WorkflowRunHistoryEntryCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryCreateJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryUpdateResponse WorkflowRunHistoryEntryUpdateJSONProxy(WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryUpdateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateResponse WorkflowRunHistoryEntryUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryUpdateJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryGetResponse WorkflowRunHistoryGetJSONProxy(WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetResponse WorkflowRunHistoryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryDeleteResponse WorkflowRunHistoryEntryDeleteJSONProxy(WebflowServiceProxy.FBAdministrationService.WorkflowRunHistoryEntryDeleteRequest request)
+    public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteResponse WorkflowRunHistoryEntryDeleteJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryDeleteJSON(request); 
     }
 
-    public WebflowServiceProxy.FBDocumentService.QueryGetResponse QueryGetJSONProxy(WebflowServiceProxy.FBDocumentService.QueryGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.QueryGetResponse QueryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.QueryPromptsGetRespond QueryPromptsGetJSONProxy(WebflowServiceProxy.FBDocumentService.QueryPromptsGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond QueryPromptsGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryPromptsGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.QueryGetTypesAndPromptsResponse QueryGetTypesAndPromptsJSONProxy(WebflowServiceProxy.FBDocumentService.QueryGetTypesAndPromptsRequest request)
+    public DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsResponse QueryGetTypesAndPromptsJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryGetTypesAndPromptsJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.QueryRunResponse QueryRunJSONProxy(WebflowServiceProxy.FBDocumentService.QueryRunRequest request)
+    public DORLERIA.FortisBlue.DataContracts.QueryRunResponse QueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to QueryRun, the operation without the JSON suffix, on the document service.
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryRun(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.QueryRunByTypeResponse QueryRunByTypeJSONProxy(WebflowServiceProxy.FBDocumentService.QueryRunByTypeRequest request)
+    public DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse QueryRunByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryRunByTypeJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.SimpleQueryRunResponse SimpleQueryRunJSONProxy(WebflowServiceProxy.FBDocumentService.SimpleQueryRunRequest request)
+    public DORLERIA.FortisBlue.DataContracts.SimpleQueryRunResponse SimpleQueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.SimpleQueryRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to SimpleQueryRun, the operation without the JSON suffix.
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SimpleQueryRun(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.SimpleQueryRunByTypeResponse SimpleQueryRunByTypeJSONProxy(WebflowServiceProxy.FBDocumentService.SimpleQueryRunByTypeRequest request)
+    public DORLERIA.FortisBlue.DataContracts.SimpleQueryRunByTypeResponse SimpleQueryRunByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.SimpleQueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SimpleQueryRunByTypeJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.PickListGetListWithDataRespond PickListGetJSONProxy(WebflowServiceProxy.FBDocumentService.PickListGetListWithDataRequest request)
+    public DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRespond PickListGetJSONProxy(DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").PickListGetListWithDataJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DocumentGetResponse DocumentGetJSONProxy(WebflowServiceProxy.FBDocumentService.DocumentGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentGetResponse DocumentGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse DocumentUpdateJSONProxy(WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentUpdateJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.OutputDocumentResponse OutputDocumentJSONProxy(WebflowServiceProxy.FBDocumentService.OutputDocumentRequest request)
+    public DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse OutputDocumentJSONProxy(DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").OutputDocumentJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.RenderPagesAndDataGetRespond DocumentRenderAndGetJSONProxy(WebflowServiceProxy.FBDocumentService.RenderPagesAndDataGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRespond DocumentRenderAndGetJSONProxy(DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").RenderPagesAndDataGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DocumentMoveResponse DocumentMoveJSONProxy(WebflowServiceProxy.FBDocumentService.DocumentMoveRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentMoveResponse DocumentMoveJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentMoveRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentMoveJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.FolderGetResponse FolderGetJSONProxy(WebflowServiceProxy.FBDocumentService.FolderGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FolderGetResponse FolderGetJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.FolderGetListRespond FolderGetListJSONProxy(WebflowServiceProxy.FBDocumentService.FolderGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FolderGetListRespond FolderGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderGetListJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.FolderCreateResponse FolderCreateJSONProxy(WebflowServiceProxy.FBDocumentService.FolderCreateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FolderCreateResponse FolderCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderCreateJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DocumentDeleteResponse DocumentDeleteJSONProxy(WebflowServiceProxy.FBDocumentService.DocumentDeleteRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentDeleteResponse DocumentDeleteJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentDeleteRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentDeleteJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DatabaseGetListRespond DatabaseGetListJSONProxy(WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseGetListJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.InboxesGetListResponse InboxGetListJSONProxy(WebflowServiceProxy.FBDocumentService.InboxesGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.InboxesGetListResponse InboxGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.InboxesGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").InboxGetListJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.FederatedQueryRunByTypeResponse FederatedQueryRunAdHocByTypeJSONProxy(WebflowServiceProxy.FBDocumentService.FederatedQueryRunByTypeRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse FederatedQueryRunAdHocByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FederatedQueryRunAdHocByTypeJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.FederatedQueryGetResponse FederatedQueryGetJSONProxy(WebflowServiceProxy.FBDocumentService.FederatedQueryGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FederatedQueryGetResponse FederatedQueryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.FederatedQueryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to FederatedQueryGet, the operation without the JSON suffix.
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FederatedQueryGet(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.TypeGetInfoResponse TypeGetInfoJSONProxy(WebflowServiceProxy.FBDocumentService.TypeGetInfoRequest request)
+    public DORLERIA.FortisBlue.DataContracts.TypeGetInfoResponse TypeGetInfoJSONProxy(DORLERIA.FortisBlue.DataContracts.TypeGetInfoRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").TypeGetInfoJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.TypesGetDefinitionByDBResponse TypeGetDefinitionByDBJSONProxy(WebflowServiceProxy.FBDocumentService.TypesGetDefinitionByDBRequest request)
+    public DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionByDBResponse TypeGetDefinitionByDBJSONProxy(DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionByDBRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to TypesGetDefinitionByDB, the operation without the JSON suffix.
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").TypesGetDefinitionByDB(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.SecurityPoliciesGetResponse SecurityPoliciesGetJSONProxy(WebflowServiceProxy.FBDocumentService.SecurityPoliciesGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetResponse SecurityPoliciesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SecurityPoliciesGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DocumentPropertiesUpdateResponse DocumentPropertiesUpdateJSONProxy(WebflowServiceProxy.FBDocumentService.DocumentPropertiesUpdateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateResponse DocumentPropertiesUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentPropertiesUpdateJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.DatabaseLookupValuesGetResponse DatabaseLookupValuesGetJSONProxy(WebflowServiceProxy.FBDocumentService.DatabaseLookupValuesGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetResponse DatabaseLookupValuesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseLookupValuesGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateResponse WorkflowAuditEventCreateJSONProxy(WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateResponse WorkflowAuditEventCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowAuditEventCreateJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.CaptureTemplateGetListResponse CaptureTemplateGetListJSONProxy(WebflowServiceProxy.FBDocumentService.CaptureTemplateGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListResponse CaptureTemplateGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateGetListJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.CaptureTemplateGetResponse CaptureTemplateGetJSONProxy(WebflowServiceProxy.FBDocumentService.CaptureTemplateGetRequest request)
+    public DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse CaptureTemplateGetJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateGetJSON(request);
     }
 
-    public WebflowServiceProxy.FBDocumentService.CaptureTemplateRunResponse CaptureTemplateRunJSONProxy(WebflowServiceProxy.FBDocumentService.CaptureTemplateRunRequest request)
+    public DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunResponse CaptureTemplateRunJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateRunJSON(request);
@@ -432,7 +432,7 @@ public partial class WebflowService : IWebflowService
     /// time. Unlike the document and administration proxies, they catch every exception and return
     /// it as a "-5" result instead of throwing.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.GetAllSchedulesJSONResponse GetAllSchedulesJSONProxy(WebflowServiceProxy.FBSchedulerService.GetAllSchedulesJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse GetAllSchedulesJSONProxy(DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONRequest request)
     {
         // The response is created before the call so the catch block always has an object to
         // attach the error result to. After a failure the caller gets this otherwise empty
@@ -455,7 +455,7 @@ public partial class WebflowService : IWebflowService
 
             // The error result is built in the scheduler service's own ResultInfo type, with the
             // same "-5" code, stack trace and message as the other methods.
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -471,7 +471,7 @@ public partial class WebflowService : IWebflowService
     /// Same pattern as GetAllSchedulesJSONProxy: a failure comes back as an empty response carrying
     /// a "-5" ResultInfo.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.SaveScheduleJSONResponse SaveScheduleJSONProxy(WebflowServiceProxy.FBSchedulerService.SaveScheduleJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONResponse SaveScheduleJSONProxy(DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONRequest request)
     {
         SaveScheduleJSONResponse response = new SaveScheduleJSONResponse();
 
@@ -489,7 +489,7 @@ public partial class WebflowService : IWebflowService
             oDbgO.LogError(" " + ex.StackTrace, "Webflow");
             oDbgO.LogError("---------------------------------------------------------------------", "Webflow");
 
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -504,7 +504,7 @@ public partial class WebflowService : IWebflowService
     /// Same pattern as GetAllSchedulesJSONProxy. A failed delete is reported only through
     /// ResultInfo, never by an exception.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.DeleteScheduleJSONResponse DeleteScheduleJSONProxy(WebflowServiceProxy.FBSchedulerService.DeleteScheduleJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONResponse DeleteScheduleJSONProxy(DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONRequest request)
     {
         DeleteScheduleJSONResponse response = new DeleteScheduleJSONResponse();
 
@@ -522,7 +522,7 @@ public partial class WebflowService : IWebflowService
             oDbgO.LogError(" " + ex.StackTrace, "Webflow");
             oDbgO.LogError("---------------------------------------------------------------------", "Webflow");
 
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -537,7 +537,7 @@ public partial class WebflowService : IWebflowService
     /// Same pattern as GetAllSchedulesJSONProxy. Callers must check ResultInfo before reading run
     /// times, because after a failure the response holds no data.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.GetMultipleNextRunTimesJSONResponse GetMultipleNextRunTimesJSONProxy(WebflowServiceProxy.FBSchedulerService.GetMultipleNextRunTimesJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONResponse GetMultipleNextRunTimesJSONProxy(DORLERIA.FortisBlue.SchedulerService.GetMultipleNextRunTimesJSONRequest request)
     {
         GetMultipleNextRunTimesJSONResponse response = new GetMultipleNextRunTimesJSONResponse();
 
@@ -555,7 +555,7 @@ public partial class WebflowService : IWebflowService
             oDbgO.LogError(" " + ex.StackTrace, "Webflow");
             oDbgO.LogError("---------------------------------------------------------------------", "Webflow");
 
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -573,7 +573,7 @@ public partial class WebflowService : IWebflowService
     /// The monitoring-task proxies use the same scheduler client and endpoint, and the same error
     /// handling, as the schedule proxies.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.GetAllMonitoringTasksJSONResponse GetAllMonitoringTasksJSONProxy(WebflowServiceProxy.FBSchedulerService.GetAllMonitoringTasksJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.GetAllMonitoringTasksJSONResponse GetAllMonitoringTasksJSONProxy(DORLERIA.FortisBlue.SchedulerService.GetAllMonitoringTasksJSONRequest request)
     {
         GetAllMonitoringTasksJSONResponse response = new GetAllMonitoringTasksJSONResponse();
 
@@ -591,7 +591,7 @@ public partial class WebflowService : IWebflowService
             oDbgO.LogError(" " + ex.StackTrace, "Webflow");
             oDbgO.LogError("---------------------------------------------------------------------", "Webflow");
 
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -606,7 +606,7 @@ public partial class WebflowService : IWebflowService
     /// Same pattern as GetAllMonitoringTasksJSONProxy. A failed removal is reported only through
     /// ResultInfo.
     /// </summary>
-    public WebflowServiceProxy.FBSchedulerService.RemoveAllMonitoringTasksJSONResponse RemoveAllMonitoringTasksJSONProxy(WebflowServiceProxy.FBSchedulerService.RemoveAllMonitoringTasksJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.RemoveAllMonitoringTasksJSONResponse RemoveAllMonitoringTasksJSONProxy(DORLERIA.FortisBlue.SchedulerService.RemoveAllMonitoringTasksJSONRequest request)
     {
         RemoveAllMonitoringTasksJSONResponse response = new RemoveAllMonitoringTasksJSONResponse();
 
@@ -624,7 +624,7 @@ public partial class WebflowService : IWebflowService
             oDbgO.LogError(" " + ex.StackTrace, "Webflow");
             oDbgO.LogError("---------------------------------------------------------------------", "Webflow");
 
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo()
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo()
             {
                 ResultCode = "-5",
                 ResultDetail = ex.StackTrace,
@@ -635,4 +635,5 @@ public partial class WebflowService : IWebflowService
         return response;
     }
     #endregion
+}
 }

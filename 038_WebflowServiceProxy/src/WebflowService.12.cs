@@ -8,12 +8,13 @@ using System.ServiceModel.Activation;
 using System.IO;
 using System.Web;
 using System.Xml.Serialization;
-using System.Web.Services;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Text.RegularExpressions;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService 
 {
     #region ProxyCalls
@@ -23,11 +24,11 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     /// <param name="request">CreateMonitoringTaskJSONRequest - Web Service Message Request</param>
     /// <returns>CreateMonitoringTaskJSONResponse - Web Service Message Response</returns>
-    public WebflowServiceProxy.FBSchedulerService.CreateMonitoringTaskJSONResponse CreateMonitoringTaskJSONProxy(WebflowServiceProxy.FBSchedulerService.CreateMonitoringTaskJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONResponse CreateMonitoringTaskJSONProxy(DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONRequest request)
     {
         // The response is created before the call so that the catch block has an object to attach
         // the -5 ResultInfo to.
-        WebflowServiceProxy.FBSchedulerService.CreateMonitoringTaskJSONResponse response = new WebflowServiceProxy.FBSchedulerService.CreateMonitoringTaskJSONResponse();
+        DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONResponse response = new DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONResponse();
         try
         {
 
@@ -49,7 +50,7 @@ public partial class WebflowService : IWebflowService
             objDebug.LogError("---------------------------------------------------------------------", "Webflow");
             // Failures are turned into a response with ResultCode -5 rather than a fault, so
             // callers must check ResultInfo instead of catching an exception.
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo
             {
                 ResultCode = "-5",
                 ResultDetail = e.StackTrace,
@@ -65,11 +66,11 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     /// <param name="request">UpdateMonitoringTaskJSONRequest - Web Service Message Request</param>
     /// <returns>UpdateMonitoringTaskJSONResponse - Web Service Message Response</returns>
-    public WebflowServiceProxy.FBSchedulerService.UpdateMonitoringTaskJSONResponse UpdateMonitoringTaskJSONProxy(WebflowServiceProxy.FBSchedulerService.UpdateMonitoringTaskJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONResponse UpdateMonitoringTaskJSONProxy(DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONRequest request)
     {
         // This is created ahead of the call for the same reason as in the create proxy: the catch
         // block needs an object for the -5 ResultInfo.
-        WebflowServiceProxy.FBSchedulerService.UpdateMonitoringTaskJSONResponse response = new WebflowServiceProxy.FBSchedulerService.UpdateMonitoringTaskJSONResponse();
+        DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONResponse response = new DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONResponse();
         try
         {
             //'Put Service Call Below
@@ -84,7 +85,7 @@ public partial class WebflowService : IWebflowService
             objDebug.LogError(" " + e.Source, "Webflow");
             objDebug.LogError(" " + e.StackTrace, "Webflow");
             objDebug.LogError("---------------------------------------------------------------------", "Webflow");
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo
             {
                 ResultCode = "-5",
                 ResultDetail = e.StackTrace,
@@ -100,11 +101,11 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     /// <param name="request">RemoveMonitoringTaskJSONRequest - Web Service Message Request</param>
     /// <returns>RemoveMonitoringTaskJSONResponse - Web Service Message Response</returns>
-    public WebflowServiceProxy.FBSchedulerService.RemoveMonitoringTaskJSONResponse RemoveMonitoringTaskJSONProxy(WebflowServiceProxy.FBSchedulerService.RemoveMonitoringTaskJSONRequest request)
+    public DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONResponse RemoveMonitoringTaskJSONProxy(DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONRequest request)
     {
         // This is created ahead of the call for the same reason as in the create proxy: the catch
         // block needs an object for the -5 ResultInfo.
-        WebflowServiceProxy.FBSchedulerService.RemoveMonitoringTaskJSONResponse response = new WebflowServiceProxy.FBSchedulerService.RemoveMonitoringTaskJSONResponse();
+        DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONResponse response = new DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONResponse();
         try
         {
             //'Put Service Call Below
@@ -119,7 +120,7 @@ public partial class WebflowService : IWebflowService
             objDebug.LogError(" " + e.Source, "Webflow");
             objDebug.LogError(" " + e.StackTrace, "Webflow");
             objDebug.LogError("---------------------------------------------------------------------", "Webflow");
-            response.ResultInfo = new WebflowServiceProxy.FBSchedulerService.ResultInfo
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo
             {
                 ResultCode = "-5",
                 ResultDetail = e.StackTrace,
@@ -139,7 +140,7 @@ public partial class WebflowService : IWebflowService
     /// <param name="eventType">WorkflowAuditEvents - Indicates the type of event being audited.</param>
     /// <param name="name">String - Identifies the object being audited.  For workflow object this is the workflow name.</param>
     /// <param name="userInfo">UserInfo - Contains the information about the user that performed the action being audited.</param>
-    private void AuditWorkflowEvent(WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent eventType, String name, WebflowServiceProxy.FBAdministrationService.UserInfo userInfo)
+    private void AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent eventType, String name, DORLERIA.FortisBlue.DataContracts.UserInfo userInfo)
     {
         // The attribute arrays and the document ID are left null for events that record no
         // attribute changes.
@@ -160,11 +161,11 @@ public partial class WebflowService : IWebflowService
     /// <param name="attributeValues">StringArray - The new values for each attribute to be audited.</param>
     /// <param name="attributePreviousValues">StringArray - The previous values for each attribute to be audited.</param>
     /// <param name="strDocumentID">String - The identifier of the document associated with the event being audited.</param>
-    private void AuditWorkflowEvent(WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent eventType, String name, WebflowServiceProxy.FBAdministrationService.UserInfo userInfo, String[] attributeNames, String[] attributeValues, String[] attributePreviousValues, String strDocumentID)
+    private void AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent eventType, String name, DORLERIA.FortisBlue.DataContracts.UserInfo userInfo, String[] attributeNames, String[] attributeValues, String[] attributePreviousValues, String strDocumentID)
     {
         // The three attribute arrays are parallel, and index i in each describes the same
         // attribute. No check here ensures their lengths match.
-        WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateRequest request = new WebflowServiceProxy.FBAdministrationService.WorkflowAuditEventCreateRequest
+        DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest request = new DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest
         {
             EventType = eventType,
             ObjectName = name,
@@ -555,9 +556,9 @@ public partial class WebflowService : IWebflowService
     /// <param name="uiUserInfo">uiUserInfo - UserInfo - Identifies the user to validate by providing the information
     /// disclosed when authenticated.</param>
     /// <returns>ResultInfo - Struct - Web Service Message Response</returns>
-    public WebflowServiceProxy.FBDocumentService.ResultInfo SendEmail(EmailTypeRule etEmailRuleDefinition, string strDatabaseID, string strVersionID, TagReplacementValues tvTagValues, WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo)
+    public DORLERIA.FortisBlue.DataContracts.ResultInfo SendEmail(EmailTypeRule etEmailRuleDefinition, string strDatabaseID, string strVersionID, TagReplacementValues tvTagValues, DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo)
     {
-        WebflowServiceProxy.FBDocumentService.ResultInfo riResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         string strError = "";
         int intLoop = 0;
         string strAttachment = "";
@@ -702,15 +703,15 @@ public partial class WebflowService : IWebflowService
                     {
                         for (intLoop = 0; intLoop < VersionId.Length; intLoop++)
                         {
-                            WebflowServiceProxy.FBDocumentService.OutputDocumentRequest OutputDocumentRequest = new WebflowServiceProxy.FBDocumentService.OutputDocumentRequest();
+                            DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest OutputDocumentRequest = new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest();
                             OutputDocumentRequest.DatabaseID = new System.Guid(DatabaseId[intLoop]);
                             OutputDocumentRequest.VersionID = new System.Guid(VersionId[intLoop]);
-                            OutputDocumentRequest.RequestedOutput = new WebflowServiceProxy.FBDocumentService.OutputRequest();
+                            OutputDocumentRequest.RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest();
                             // The PDF rendition attaches only the first file of each rendition.
                             // The native output below attaches every file.
-                            OutputDocumentRequest.RequestedOutput.Format = WebflowServiceProxy.FBDocumentService.OutputFormat.Pdf;
+                            OutputDocumentRequest.RequestedOutput.Format = DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf;
                             OutputDocumentRequest.UserInfo = uiUserInfo;
-                            WebflowServiceProxy.FBDocumentService.OutputDocumentResponse DOResult = OutputDocumentJSONProxy(OutputDocumentRequest);
+                            DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse DOResult = OutputDocumentJSONProxy(OutputDocumentRequest);
 
                             // A nonzero result code or an empty file list adds the localized error
                             // to strError and moves on to the next document. It does not abort the
@@ -768,13 +769,13 @@ public partial class WebflowService : IWebflowService
                     {
                         for (intLoop = 0; intLoop < VersionId.Length; intLoop++)
                         {
-                            WebflowServiceProxy.FBDocumentService.OutputDocumentRequest OutputDocumentRequest = new WebflowServiceProxy.FBDocumentService.OutputDocumentRequest();
+                            DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest OutputDocumentRequest = new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest();
                             OutputDocumentRequest.DatabaseID = new System.Guid(DatabaseId[intLoop]);
                             OutputDocumentRequest.VersionID = new System.Guid(VersionId[intLoop]);
-                            OutputDocumentRequest.RequestedOutput = new WebflowServiceProxy.FBDocumentService.OutputRequest();
-                            OutputDocumentRequest.RequestedOutput.Format = WebflowServiceProxy.FBDocumentService.OutputFormat.Native;
+                            OutputDocumentRequest.RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest();
+                            OutputDocumentRequest.RequestedOutput.Format = DORLERIA.FortisBlue.DataContracts.OutputFormat.Native;
                             OutputDocumentRequest.UserInfo = uiUserInfo;
-                            WebflowServiceProxy.FBDocumentService.OutputDocumentResponse DOResult = OutputDocumentJSONProxy(OutputDocumentRequest);
+                            DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse DOResult = OutputDocumentJSONProxy(OutputDocumentRequest);
 
                             if (DOResult.ResultInfo.ResultCode == "0" && DOResult.OutputRendition.Files.Length > 0)
                             {
@@ -993,4 +994,5 @@ public partial class WebflowService : IWebflowService
 
 
 
+}
 }

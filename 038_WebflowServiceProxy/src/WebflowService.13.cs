@@ -11,12 +11,13 @@ using System.Security.Principal;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 
-using FortisLib;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.Util;
 
 #endregion
 
+namespace WebflowServiceProxy
+{
   public partial class WebflowService : IWebflowService
   {
     /// <summary>
@@ -848,3 +849,4 @@ using DORLERIA.FortisBlue.Util;
       }
     }
   }
+}

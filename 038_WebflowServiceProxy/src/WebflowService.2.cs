@@ -9,13 +9,15 @@ using System.ServiceModel.Description;
 using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 using FBDocumentService = WebflowServiceProxy.FBDocumentService;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     public WebflowGetAllFormItFormsJSONResponse WebflowGetAllFormItFormsJSON(WebflowGetAllFormItFormsJSONRequest request)
     {
         WebflowGetAllFormItFormsJSONResponse retVal = new WebflowGetAllFormItFormsJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -79,8 +81,8 @@ public partial class WebflowService : IWebflowService
     public WebflowSaveFormItFormJSONResponse WebflowSaveFormItFormJSON(WebflowSaveFormItFormJSONRequest request)
     {
         WebflowSaveFormItFormJSONResponse retVal = new WebflowSaveFormItFormJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -123,7 +125,7 @@ public partial class WebflowService : IWebflowService
                     Settings.SetFormItValue(strName, "URL", url);
                     Settings.SetFormItValue(strName, "Roles", strRoles);
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.FormItFormUpdate, strName, request.UserInfo, new string[] { "URL" }, new string[] { url });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.FormItFormUpdate, strName, request.UserInfo, new string[] { "URL" }, new string[] { url });
                 }
                 else
                 {
@@ -135,7 +137,7 @@ public partial class WebflowService : IWebflowService
                         Settings.SetFormItValue(strName, "URL", url);
                         Settings.SetFormItValue(strName, "Roles", strRoles);
 
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.FormItFormCreate, strName, request.UserInfo, new string[] { "URL" }, new string[] { url });
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.FormItFormCreate, strName, request.UserInfo, new string[] { "URL" }, new string[] { url });
                     }
                     else
                     {
@@ -173,8 +175,8 @@ public partial class WebflowService : IWebflowService
     public WebflowDeleteFormItFormJSONResponse WebflowDeleteFormItFormJSON(WebflowDeleteFormItFormJSONRequest request)
     {
         WebflowDeleteFormItFormJSONResponse retVal = new WebflowDeleteFormItFormJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int inx = 0;
         int inx2 = 0;
 
@@ -188,7 +190,7 @@ public partial class WebflowService : IWebflowService
                 // still replaces it with -5 in the catch block.
                 if (Settings.DeleteFormIt(request.Name))
                 {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.FormItFormDelete, request.Name, request.UserInfo);
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.FormItFormDelete, request.Name, request.UserInfo);
 
                     retVal.ResultInfo.ResultCode = "0";
                     retVal.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
@@ -269,7 +271,7 @@ public partial class WebflowService : IWebflowService
         try
         {
             //Check to see if there is a valid user from fortis blue
-            FBDocumentService.ResultInfo trueUser = new FBDocumentService.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo trueUser = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             if (IsFortisBlueUserAuthenticated(FBConvertUserInfo(request.UserInfo), ref trueUser))
             {
@@ -307,7 +309,7 @@ public partial class WebflowService : IWebflowService
     private WebflowGetAllRolesJSONResponse getAllRoles(ArrayList alBlueUsers, bool bIgnoreFind = false)
     {
         WebflowGetAllRolesJSONResponse retVal = new WebflowGetAllRolesJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int inx = 0;
         int inx2 = 0;
@@ -400,8 +402,8 @@ public partial class WebflowService : IWebflowService
     public WebflowSaveRoleJSONResponse WebflowSaveRoleJSON(WebflowSaveRoleJSONRequest request)
     {
         WebflowSaveRoleJSONResponse retVal = new WebflowSaveRoleJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int inx = 0;
 
@@ -447,7 +449,7 @@ public partial class WebflowService : IWebflowService
                         Settings.SetRoleValue(strName, "OpenStepName", "");
                     }
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.UserRoleUpdate, strName, request.UserInfo);
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.UserRoleUpdate, strName, request.UserInfo);
                 }
                 else
                 {
@@ -473,7 +475,7 @@ public partial class WebflowService : IWebflowService
                         retVal.RoleExists = true;
                     }
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.UserRoleCreate, strName, request.UserInfo);
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.UserRoleCreate, strName, request.UserInfo);
                 }
 
                 retVal.ResultInfo.ResultCode = "0";
@@ -504,8 +506,8 @@ public partial class WebflowService : IWebflowService
     public WebflowDeleteRoleJSONResponse WebflowDeleteRoleJSON(WebflowDeleteRoleJSONRequest request)
     {
         WebflowDeleteRoleJSONResponse retVal = new WebflowDeleteRoleJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int inx = 0;
         int inx2 = 0;
@@ -520,7 +522,7 @@ public partial class WebflowService : IWebflowService
                 // returns code 50 and leaves them as they were.
                 if (Settings.DeleteRole(request.Name))
                 {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.UserRoleDelete, request.Name, request.UserInfo);
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.UserRoleDelete, request.Name, request.UserInfo);
 
                     retVal.ResultInfo.ResultCode = "0";
                     retVal.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
@@ -655,8 +657,8 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllUsersJSONResponse WebflowGetAllUsersJSON(WebflowGetAllUsersJSONRequest request)
     {
         WebflowGetAllUsersJSONResponse retVal = new WebflowGetAllUsersJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int inx = 0;
 
@@ -666,10 +668,10 @@ public partial class WebflowService : IWebflowService
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultNewError))
             {
                 // Get all users and groups
-                FBAdministrationService.GroupsAndUsersGetRequest grpAndUsers = new FBAdministrationService.GroupsAndUsersGetRequest();
+                DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest grpAndUsers = new DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest();
                 grpAndUsers.UserInfo = request.UserInfo;
                 // The directory call uses the caller's own credentials.
-                FBAdministrationService.GroupsAndUsersGetResponse result = GroupsAndUsersGetJSONProxy(grpAndUsers);
+                DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse result = GroupsAndUsersGetJSONProxy(grpAndUsers);
 
                 if (result.ResultInfo.ResultCode == "0")
                 {
@@ -722,7 +724,7 @@ public partial class WebflowService : IWebflowService
                                     int indexOOTOUser = alGrpUsersRaw.BinarySearch(user.strOOTOUserID, blueComp2);
                                     if (indexOOTOUser >= 0)
                                     {
-                                        FBAdministrationService.User ootoUser = (FBAdministrationService.User)alGrpUsersRaw[indexOOTOUser];
+                                        DORLERIA.FortisBlue.DataContracts.User ootoUser = (DORLERIA.FortisBlue.DataContracts.User)alGrpUsersRaw[indexOOTOUser];
                                         user.strOOTOUser = ootoUser.DomainUserName;
                                     }
                                     else
@@ -805,8 +807,8 @@ public partial class WebflowService : IWebflowService
     {
         int inx = 0;
         WebflowToggleWebflowUsersJSONResponse retVal = new WebflowToggleWebflowUsersJSONResponse();
-        retVal.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultNewError = new FBAdministrationService.ResultInfo();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultNewError = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -886,4 +888,5 @@ public partial class WebflowService : IWebflowService
 
         return retVal;
     }
+}
 }

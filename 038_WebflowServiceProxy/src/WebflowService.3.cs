@@ -2,23 +2,19 @@ using System;
 using System.Collections;
 using WebflowServiceProxy.FBDocumentService;
 using WebflowServiceProxy.FBAdministrationService;
-using WebflowServiceProxy.DocumentTypeService;
-using WebflowServiceProxy.ActionService;
-using WebflowServiceProxy.StepService;
-using WebflowServiceProxy.ScheduleService;
-using WebflowServiceProxy.SecurityService;
+using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.Serializer;
-using DORLERIA.ImageModifier;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     public WebflowSaveUserJSONResponse WebflowSaveUserJSON( WebflowSaveUserJSONRequest request )
     {
         WebflowSaveUserJSONResponse newRequest = new WebflowSaveUserJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -29,7 +25,7 @@ public partial class WebflowService : IWebflowService
             }
             else
             {
-                WebflowServiceProxy.FBDocumentService.ResultInfo fd_resultInfo = FBConvertResultInfo(tempResultInfo);
+                DORLERIA.FortisBlue.DataContracts.ResultInfo fd_resultInfo = FBConvertResultInfo(tempResultInfo);
 
                 bAuthenticated = IsFortisBlueUserAuthenticated(FBConvertUserInfo(request.UserInfo),ref fd_resultInfo, true);
             }
@@ -138,8 +134,8 @@ public partial class WebflowService : IWebflowService
     public WebflowDeleteUserJSONResponse WebflowDeleteUserJSON( WebflowDeleteUserJSONRequest request )
     {
         WebflowDeleteUserJSONResponse newRequest = new WebflowDeleteUserJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -185,8 +181,8 @@ public partial class WebflowService : IWebflowService
     public WebflowGetUsersStepsJSONResponse WebflowGetUsersStepsJSON( WebflowGetUsersStepsJSONRequest request )
     {
         WebflowGetUsersStepsJSONResponse newRequest = new WebflowGetUsersStepsJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int i = 0;
         int j = 0;
@@ -291,8 +287,8 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllGlobalActionsJSONResponse WebflowGetAllGlobalActionsJSON( WebflowGetAllGlobalActionsJSONRequest request )
     {
         WebflowGetAllGlobalActionsJSONResponse newRequest = new WebflowGetAllGlobalActionsJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int i = 0;
         int j = 0;
         try
@@ -626,8 +622,8 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllEmailActionsJSONResponse WebflowGetAllEmailActionsJSON( WebflowGetAllEmailActionsJSONRequest request )
     {
         WebflowGetAllEmailActionsJSONResponse newRequest = new WebflowGetAllEmailActionsJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int i = 0;
 
         try
@@ -696,8 +692,8 @@ public partial class WebflowService : IWebflowService
     public WebflowSaveEmailActionJSONResponse WebflowSaveEmailActionJSON( WebflowSaveEmailActionJSONRequest request )
     {
         WebflowSaveEmailActionJSONResponse newRequest = new WebflowSaveEmailActionJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -788,8 +784,8 @@ public partial class WebflowService : IWebflowService
     public WebflowDeleteEmailActionJSONResponse WebflowDeleteEmailActionJSON( WebflowDeleteEmailActionJSONRequest request )
     {
         WebflowDeleteEmailActionJSONResponse newRequest = new WebflowDeleteEmailActionJSONResponse();
-        newRequest.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBAdministrationService.ResultInfo tempResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        newRequest.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo tempResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -838,4 +834,5 @@ public partial class WebflowService : IWebflowService
 
         return newRequest;
     }
+}
 }

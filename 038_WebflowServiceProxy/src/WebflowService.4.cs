@@ -9,17 +9,18 @@ using System.Web;
 using System.Web.SessionState;
 using System.Xml.Serialization;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.FortisBlue.Administration;
 using DORLERIA.FortisBlue.Util;
 using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService {
 
     public WebflowGetAllFieldActionsJSONResponse WebflowGetAllFieldActionsJSON(WebflowGetAllFieldActionsJSONRequest request) {
 
         WebflowGetAllFieldActionsJSONResponse response = new WebflowGetAllFieldActionsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int cnt = 0;
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -95,8 +96,8 @@ public partial class WebflowService : IWebflowService {
     public WebflowSaveFieldActionJSONResponse WebflowSaveFieldActionJSON(WebflowSaveFieldActionJSONRequest request) {
 
         WebflowSaveFieldActionJSONResponse response = new WebflowSaveFieldActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -140,7 +141,7 @@ public partial class WebflowService : IWebflowService {
                     setObj.SetFieldActionValue(actionName, "FieldGroupFields", updatedFieldGroupFields);
                     setObj.SetFieldActionValue(actionName, "FieldGroupValues", updatedFieldGroupValues);
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Field" }, new string[] { "Field Set", request.DocType, request.Field });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Field" }, new string[] { "Field Set", request.DocType, request.Field });
                     if (Convert.ToBoolean(request.DocTypeDirty)) {//DocType was changed.  remove action from any steps that use it.
                         RemoveActionFromSteps("Field", request.Name);
                     }
@@ -160,7 +161,7 @@ public partial class WebflowService : IWebflowService {
                         setObj.SetFieldActionValue(actionName, "FieldGroupFields", updatedFieldGroupFields);
                         setObj.SetFieldActionValue(actionName, "FieldGroupValues", updatedFieldGroupValues);
                         
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Field" }, new string[] { "Field Set", request.DocType, request.Field });
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Field" }, new string[] { "Field Set", request.DocType, request.Field });
                     } else {
                         response.FieldActionExists = true;
                     }
@@ -189,15 +190,15 @@ public partial class WebflowService : IWebflowService {
     public WebflowDeleteFieldActionJSONResponse WebflowDeleteFieldActionJSON(WebflowDeleteFieldActionJSONRequest request) {
 
         WebflowDeleteFieldActionJSONResponse response = new WebflowDeleteFieldActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
                 Settings setObj = new Settings();
 
                 
                 if (setObj.DeleteFieldAction(request.Name) == true) {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Field Set" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Field Set" });
                     response.ResultInfo.ResultCode = "0";
                     response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
                     response.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -227,8 +228,8 @@ public partial class WebflowService : IWebflowService {
     public WebflowGetAllFolderActionsJSONResponse WebflowGetAllFolderActionsJSON(WebflowGetAllFolderActionsJSONRequest request) {
 
         WebflowGetAllFolderActionsJSONResponse response = new WebflowGetAllFolderActionsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int cnt = 0;
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -291,8 +292,8 @@ public partial class WebflowService : IWebflowService {
     public WebflowSaveFolderActionJSONResponse WebflowSaveFolderActionJSON(WebflowSaveFolderActionJSONRequest request) {
 
         WebflowSaveFolderActionJSONResponse response = new WebflowSaveFolderActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -310,7 +311,7 @@ public partial class WebflowService : IWebflowService {
                     setObj.SetFolderActionValue(actionName, "AdditionalFolderPath", request.AdditionalFolderPath);
                    
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType" }, new string[] { "Document Move", request.DocType });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType" }, new string[] { "Document Move", request.DocType });
 
                     
                     if (Convert.ToBoolean(request.DocTypeDirty)) {//DocType was changed.  remove action from any steps that use it.
@@ -327,7 +328,7 @@ public partial class WebflowService : IWebflowService {
                         setObj.SetFolderActionValue(actionName, "StartFolderID", request.StartFolderID);
                         setObj.SetFolderActionValue(actionName, "AdditionalFolderPath", request.AdditionalFolderPath);
 
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType" }, new string[] { "Document Move", request.DocType });
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType" }, new string[] { "Document Move", request.DocType });
                     } else {
                         response.FolderActionExists = true;
                     }
@@ -356,14 +357,14 @@ public partial class WebflowService : IWebflowService {
     public WebflowDeleteFolderActionJSONResponse WebflowDeleteFolderActionJSON(WebflowDeleteFolderActionJSONRequest request) {
 
         WebflowDeleteFolderActionJSONResponse response = new WebflowDeleteFolderActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
                 Settings setObj = new Settings();
 
                 if (setObj.DeleteFolderAction(request.Name) == true) {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Document Move" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Document Move" });
                     response.ResultInfo.ResultCode = "0";
                     response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
                     response.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -393,8 +394,8 @@ public partial class WebflowService : IWebflowService {
     public WebflowGetAllProgramActionsJSONResponse WebflowGetAllProgramActionsJSON(WebflowGetAllProgramActionsJSONRequest request) {
 
         WebflowGetAllProgramActionsJSONResponse response = new WebflowGetAllProgramActionsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int cnt = 0;
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -471,8 +472,8 @@ public partial class WebflowService : IWebflowService {
     public WebflowSaveProgramActionJSONResponse WebflowSaveProgramActionJSON(WebflowSaveProgramActionJSONRequest request) {
 
         WebflowSaveProgramActionJSONResponse response = new WebflowSaveProgramActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
@@ -510,7 +511,7 @@ public partial class WebflowService : IWebflowService {
                             setObj.SetProgramActionValue(actionName, "WaitForExitTimeout", request.WaitForExitTimeout);
                             setObj.SetProgramActionValue(actionName, "KillAfterWait", request.KillAfterWait);
 
-                            AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Program Path" }, new string[] { "Program Execute", request.DocType, request.ProgramPath });
+                            AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionModified, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Program Path" }, new string[] { "Program Execute", request.DocType, request.ProgramPath });
 
                             if (Convert.ToBoolean(request.DocTypeDirty)) {//DocType was changed.  remove action from any steps that use it.
                                 RemoveActionFromSteps("Program Execute", request.Name);
@@ -533,7 +534,7 @@ public partial class WebflowService : IWebflowService {
                                 setObj.SetProgramActionValue(actionName, "WaitForExitTimeout", request.WaitForExitTimeout);
                                 setObj.SetProgramActionValue(actionName, "KillAfterWait", request.KillAfterWait);
 
-                                AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Program Path" }, new string[] { "Program Execute", request.DocType, request.ProgramPath });
+                                AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionCreated, actionName, request.UserInfo, new string[] { "Action Type", "DocType", "Program Path" }, new string[] { "Program Execute", request.DocType, request.ProgramPath });
                             } else {
                                 response.ProgramActionExists = true;
                             }
@@ -571,14 +572,14 @@ public partial class WebflowService : IWebflowService {
     public WebflowDeleteProgramActionJSONResponse WebflowDeleteProgramActionJSON(WebflowDeleteProgramActionJSONRequest request) {
 
         WebflowDeleteProgramActionJSONResponse response = new WebflowDeleteProgramActionJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         try {
             if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true)) {
                 Settings setObj = new Settings();
 
                 if (setObj.DeleteProgramAction(request.Name) == true) {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Program Execute" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Program Execute" });
                     response.ResultInfo.ResultCode = "0";
                     response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
                     response.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -604,4 +605,5 @@ public partial class WebflowService : IWebflowService {
         }
         return response;
     } //end WebflowDeleteProgramActionJSON
+}
 }

@@ -8,20 +8,15 @@ using System.Web;
 
 
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.AgentAppliance;
-using DORLERIA.Fortis.CFlowCOMServices;
-using DORLERIA.Fortis.Fileutil;
-using DORLERIA.Fortis.Util;
-using DORLERIA.Fortis.WMIInfo;
-using DORLERIA.Fortis.WorkGroupProcessorAppliance;
 
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 
-using WebflowServiceProxy.FortisEntityManagementService;
 
-using WebflowServiceProxy.FortisFactoryService;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
 
@@ -33,9 +28,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowGetAllScriptActionsJSONResponse _Response = new WebflowGetAllScriptActionsJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int intLoop=0;
 
 
@@ -126,9 +121,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowSaveScriptActionJSONResponse _Response = new WebflowSaveScriptActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -173,7 +168,7 @@ public partial class WebflowService : IWebflowService
                                 oSettings.SetScriptActionValue(strActionName, "WaitForExitTimeout", request.WaitForExitTimeout);
                                 oSettings.SetScriptActionValue(strActionName, "KillAfterWait", request.KillAfterWait);
 
-                                AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionModified, strActionName, request.UserInfo, new string[] { "Action Type","DocType","Script Path"}, new string[] { "Script Execute", request.DocType, request.ScriptFileName });
+                                AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionModified, strActionName, request.UserInfo, new string[] { "Action Type","DocType","Script Path"}, new string[] { "Script Execute", request.DocType, request.ScriptFileName });
 
                                 if (Convert.ToBoolean(request.DocTypeDirty)==true)
                                 {
@@ -203,7 +198,7 @@ public partial class WebflowService : IWebflowService
                                     oSettings.SetScriptActionValue(strActionName, "WaitForExitTimeout", request.WaitForExitTimeout);
                                     oSettings.SetScriptActionValue(strActionName, "KillAfterWait", request.KillAfterWait);
 
-                                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType","Script Path"}, new string[] { "Script Execute", request.DocType, request.ScriptFileName });
+                                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType","Script Path"}, new string[] { "Script Execute", request.DocType, request.ScriptFileName });
                                 }
                                 else
                                 {
@@ -261,9 +256,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowDeleteScriptActionJSONResponse _Response = new WebflowDeleteScriptActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -273,7 +268,7 @@ public partial class WebflowService : IWebflowService
 
                 if (oSettings.DeleteScriptAction(request.Name)==true)
                 {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionDeleted,  request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Script Execute" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionDeleted,  request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Script Execute" });
 
                     _Response.ResultInfo.ResultCode = "0";
 					_Response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
@@ -320,9 +315,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowGetAllSQLCommandActionsJSONResponse _Response = new WebflowGetAllSQLCommandActionsJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int intLoop=0;
 
 
@@ -392,9 +387,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowSaveSQLCommandActionJSONResponse _Response = new WebflowSaveSQLCommandActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -418,7 +413,7 @@ public partial class WebflowService : IWebflowService
                     oSettings.SetSQLCommandActionValue(strActionName, "SQLCustomConnectionString", request.SQLCustomConnectionString);
                     oSettings.SetSQLCommandActionValue(strActionName, "SQLStatement", request.SQLStatement);
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionModified,  strActionName, request.UserInfo, new string[] { "Action Type","DocType","SQL Statement"}, new string[] { "SQL Command", request.DocType, request.SQLStatement });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionModified,  strActionName, request.UserInfo, new string[] { "Action Type","DocType","SQL Statement"}, new string[] { "SQL Command", request.DocType, request.SQLStatement });
 
                     if (Convert.ToBoolean(request.DocTypeDirty)==true)
                     {
@@ -445,7 +440,7 @@ public partial class WebflowService : IWebflowService
                         oSettings.SetSQLCommandActionValue(strActionName, "SQLCustomConnectionString", request.SQLCustomConnectionString);
                         oSettings.SetSQLCommandActionValue(strActionName, "SQLStatement", request.SQLStatement);
 
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType","SQL Statement"}, new string[] { "SQL Command", request.DocType, request.SQLStatement });
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType","SQL Statement"}, new string[] { "SQL Command", request.DocType, request.SQLStatement });
                     }
                     else
                     {
@@ -481,9 +476,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowDeleteSQLCommandActionJSONResponse _Response = new WebflowDeleteSQLCommandActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -493,7 +488,7 @@ public partial class WebflowService : IWebflowService
 
                 if (oSettings.DeleteSQLCommandAction(request.Name)==true)
                 {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "SQL Command" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionDeleted, request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "SQL Command" });
                     _Response.ResultInfo.ResultCode = "0";
 					_Response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
 					_Response.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -540,9 +535,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowGetAllSecurityPolicyChangeActionsJSONResponse _Response = new WebflowGetAllSecurityPolicyChangeActionsJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int intLoop=0;
 
 
@@ -613,9 +608,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowSaveSecurityPolicyChangeActionJSONResponse _Response = new WebflowSaveSecurityPolicyChangeActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -633,7 +628,7 @@ public partial class WebflowService : IWebflowService
                     oSettings.SetSecurityPolicyChangeActionValue(strActionName, "DocTypeID", request.DocTypeID);
                     oSettings.SetSecurityPolicyChangeActionValue(strActionName, "SecurityPolicyID", request.SecurityPolicyID);
 
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionModified,  strActionName, request.UserInfo, new string[] { "Action Type","DocType"}, new string[] { "Security Policy Change", request.DocType });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionModified,  strActionName, request.UserInfo, new string[] { "Action Type","DocType"}, new string[] { "Security Policy Change", request.DocType });
 
                     if (Convert.ToBoolean(request.DocTypeDirty)==true)
                     {
@@ -654,7 +649,7 @@ public partial class WebflowService : IWebflowService
                         oSettings.SetSecurityPolicyChangeActionValue(strActionName, "DocTypeID", request.DocTypeID);
                         oSettings.SetSecurityPolicyChangeActionValue(strActionName, "SecurityPolicyID", request.SecurityPolicyID);
 
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType"}, new string[] { "Security Policy Change", request.DocType });
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionCreated, strActionName, request.UserInfo, new string[] { "Action Type","DocType"}, new string[] { "Security Policy Change", request.DocType });
                     }
                     else
                     {
@@ -690,9 +685,9 @@ public partial class WebflowService : IWebflowService
     {
         WebflowDeleteSecurityPolicyChangeActionJSONResponse _Response = new WebflowDeleteSecurityPolicyChangeActionJSONResponse();
 
-        _Response.ResultInfo = new FBAdministrationService.ResultInfo();
+        _Response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
-        FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         try
         {
@@ -702,7 +697,7 @@ public partial class WebflowService : IWebflowService
 
                 if (oSettings.DeleteSecurityPolicyChangeAction(request.Name)==true)
                 {
-                    AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.WorkflowActionDeleted,  request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Security Policy Change" });
+                    AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.WorkflowActionDeleted,  request.Name, request.UserInfo, new string[] { "Action Type" }, new string[] { "Security Policy Change" });
                     _Response.ResultInfo.ResultCode = "0";
 					_Response.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
 					_Response.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -739,4 +734,5 @@ public partial class WebflowService : IWebflowService
     }
 
 
+}
 }

@@ -6,18 +6,19 @@ using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
-using DORLERIA.FortisBlue.Library;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     #region WebflowWebLoginJSON
         public WebflowWebLoginJSONResponse WebflowWebLoginJSON(WebflowWebLoginJSONRequest request)
         {
             WebflowWebLoginJSONResponse response = new WebflowWebLoginJSONResponse();
-            response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            response.UserInfo = new WebflowServiceProxy.FBDocumentService.UserInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            response.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
             int i, j, k;
 
@@ -29,15 +30,15 @@ public partial class WebflowService : IWebflowService
                 GeneralSettings objGeneralSettings = objSettings.GetGeneral();
                 UserSettings objUserSettings = new UserSettings();
                 string strUserID = "";
-                WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest authUserRequest = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
-                WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse authUserResponse = new WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest authUserRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
+                DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse authUserResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse();
 
                 #endregion
 
                 #region Authenticate User
                 if (request.UserInfo.AuthenticationToken.Length == 0)
                 {
-                    authUserRequest.UserInfo = new WebflowServiceProxy.FBDocumentService.UserInfo();
+                    authUserRequest.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
                     authUserRequest.UserInfo.UserName = request.UserInfo.UserName;
                     authUserRequest.UserInfo.Password = request.UserInfo.Password;
                     if (request.UserInfo.ProductID == null)
@@ -57,9 +58,9 @@ public partial class WebflowService : IWebflowService
                 }
                 else
                 {
-                    WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest authUserRequest2 = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
-                    WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse authUserResponse2 = new WebflowServiceProxy.FBDocumentService.AuthenticateUserResponse();
-                    authUserRequest2.UserInfo = new WebflowServiceProxy.FBDocumentService.UserInfo();
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest authUserRequest2 = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse authUserResponse2 = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse();
+                    authUserRequest2.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
                     authUserRequest2.UserInfo.AuthenticationToken = request.UserInfo.AuthenticationToken;
                     authUserRequest2.UserInfo.UserName = request.UserInfo.UserName;
                     authUserRequest2.UserInfo.Password = request.UserInfo.Password;
@@ -96,9 +97,9 @@ public partial class WebflowService : IWebflowService
                 {
                     #region Check Product Registration
 
-                    WebflowServiceProxy.FBAdministrationService.LicenseInfoGetRequest liReq = new WebflowServiceProxy.FBAdministrationService.LicenseInfoGetRequest();
+                    DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest liReq = new DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest();
                     liReq.UserInfo = FBConvertUserInfo(response.UserInfo);
-                    WebflowServiceProxy.FBAdministrationService.LicenseInfoGetResponse liResp = LicenceInfoGetJSONProxy(liReq);
+                    DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse liResp = LicenceInfoGetJSONProxy(liReq);
                     if (liResp.ResultInfo.ResultCode == "0")
                     {
                         if (liResp.Info.HasWorkflow || liResp.Info.HasUserWorkflow)
@@ -254,18 +255,18 @@ public partial class WebflowService : IWebflowService
 
                                     #region Get Database List
 
-                                    WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest databaseRequest = new WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest();
+                                    DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest databaseRequest = new DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest();
                                     databaseRequest.UserInfo = authUserResponse.UserInfo;
-                                    WebflowServiceProxy.FBDocumentService.DatabaseGetListRespond databaseResponse = DatabaseGetListJSONProxy(databaseRequest);
+                                    DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond databaseResponse = DatabaseGetListJSONProxy(databaseRequest);
 
                                     // Get the ID of the Inbox.
-                                    WebflowServiceProxy.FBDocumentService.InboxesGetListRequest inboxRequest = new WebflowServiceProxy.FBDocumentService.InboxesGetListRequest();
+                                    DORLERIA.FortisBlue.DataContracts.InboxesGetListRequest inboxRequest = new DORLERIA.FortisBlue.DataContracts.InboxesGetListRequest();
                                     inboxRequest.UserInfo = authUserResponse.UserInfo;
-                                    WebflowServiceProxy.FBDocumentService.InboxesGetListResponse inboxResponse = InboxGetListJSONProxy(inboxRequest);
+                                    DORLERIA.FortisBlue.DataContracts.InboxesGetListResponse inboxResponse = InboxGetListJSONProxy(inboxRequest);
 
                                     // Build the final list with our "virtual" database object.
-                                    response.Databases = new WebflowServiceProxy.FBDocumentService.DatabaseInfo[1];
-                                    response.Databases[0] = new WebflowServiceProxy.FBDocumentService.DatabaseInfo();
+                                    response.Databases = new DORLERIA.FortisBlue.DataContracts.DatabaseInfo[1];
+                                    response.Databases[0] = new DORLERIA.FortisBlue.DataContracts.DatabaseInfo();
                                     response.Databases[0].Name = "Inboxes";
                                     response.Databases[0].ID = inboxResponse.DatabaseId;
                                     response.Databases = response.Databases.Concat(databaseResponse.Databases).ToArray();
@@ -294,7 +295,7 @@ public partial class WebflowService : IWebflowService
                             {
                                 #region Force Logout
 
-                                WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest logoutRequest = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                 logoutRequest.UserInfo = authUserResponse.UserInfo;
                                 LogoutUserJSONProxy(logoutRequest);
                                 response.Registered = false;
@@ -312,7 +313,7 @@ public partial class WebflowService : IWebflowService
                         {
                             #region Force Logout
 
-                            WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest logoutLicenseReq = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutLicenseReq = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                             logoutLicenseReq.UserInfo = authUserResponse.UserInfo;
                             LogoutUserJSONProxy(logoutLicenseReq);
                             response.Registered = false;
@@ -350,7 +351,7 @@ public partial class WebflowService : IWebflowService
             return response;
         }
 
-        private ArrayList BuildUsersRoleList(string strUserID, WebflowServiceProxy.FBDocumentService.UserInfo ui)
+        private ArrayList BuildUsersRoleList(string strUserID, DORLERIA.FortisBlue.DataContracts.UserInfo ui)
         {
             int i, j, k;
 
@@ -553,7 +554,7 @@ public partial class WebflowService : IWebflowService
             }
         }
 
-        private ArrayList BuildUsersStepList(ArrayList alRoles, WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo)
+        private ArrayList BuildUsersStepList(ArrayList alRoles, DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo)
         {
             int i, j, k = 0, l;
 
@@ -904,4 +905,5 @@ public partial class WebflowService : IWebflowService
 
         #endregion
 
+}
 }

@@ -4,12 +4,11 @@ using System.Diagnostics;
 using System.ServiceModel;
 using System.Web;
 using System.Xml.Serialization;
-using DORLERIA.Util;
-using Router;
-using ResourceMgr;
 using WebflowLib;
 
-public class WebflowService : IWebflowService
+namespace WebflowServiceProxy
+{
+public partial class WebflowService : IWebflowService
 {
     /// <summary>
     /// Builds the client-facing UserStep from stored step settings. lRole may be null, which leaves
@@ -702,4 +701,5 @@ public class WebflowService : IWebflowService
         }
         return uStep;
     }
+}
 }

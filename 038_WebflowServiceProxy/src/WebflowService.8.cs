@@ -16,22 +16,16 @@ using System.IO;
 using System.IO.Pipes;
 using System.Net.NetworkInformation;
 using System.ServiceModel.Web;
-using Server.ResourceMgr;
 using WebflowLib;
 using System.Collections.Generic;
 using System.Linq;
 
 
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Rule;
 
-using GetUserDataVerify;
-using UserSettings;
-using Groups;
-using Users;
-using Roles;
-using Tags;
 #endregion
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     #region "Data Methods"
@@ -43,14 +37,14 @@ public partial class WebflowService : IWebflowService
 
         #region "Process Variables"
         WebflowWebProcessDocumentActionJSONResponse WebflowWebProcessDocumentActionJSONResult = new WebflowWebProcessDocumentActionJSONResponse();
-        WebflowWebProcessDocumentActionJSONResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBDocumentService.ResultInfo FBUserAuth = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        WebflowWebProcessDocumentActionJSONResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo FBUserAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         ImpersonateUser ImpersonateMgr = new ImpersonateUser();
         int i = 0;
 
         string[] DocFieldData = request.FieldData;
         request.FieldGroupData = FBFixFieldGroupData(request.FieldGroupData);
-        WebflowServiceProxy.FBDocumentService.FieldGroupData[] DocFieldGroupData = request.FieldGroupData;
+        DORLERIA.FortisBlue.DataContracts.FieldGroupData[] DocFieldGroupData = request.FieldGroupData;
         string strErrorMessage = "";
         string strActionErrorMessage = "";
       
@@ -67,15 +61,15 @@ public partial class WebflowService : IWebflowService
                 WebflowWebProcessDocumentActionJSONResult.DocIDUpdated = request.ID;
 
                 #region "Document Update"
-                WebflowServiceProxy.FBDocumentService.Document objDocument = null; 
+                DORLERIA.FortisBlue.DataContracts.Document objDocument = null; 
 
                 if (request.DocumentDirty)
                 {
-                    WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest DocumentUpdateRequest = new WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest();
+                    DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest DocumentUpdateRequest = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest();
                     DocumentUpdateRequest.DatabaseID = new System.Guid(request.DatabaseID);
-                    DocumentUpdateRequest.Document = new WebflowServiceProxy.FBDocumentService.DocumentResults();
-                    DocumentUpdateRequest.Document.Documents = new WebflowServiceProxy.FBDocumentService.Document[1];
-                    DocumentUpdateRequest.Document.Documents[0] = new WebflowServiceProxy.FBDocumentService.Document();
+                    DocumentUpdateRequest.Document = new DORLERIA.FortisBlue.DataContracts.DocumentResults();
+                    DocumentUpdateRequest.Document.Documents = new DORLERIA.FortisBlue.DataContracts.Document[1];
+                    DocumentUpdateRequest.Document.Documents[0] = new DORLERIA.FortisBlue.DataContracts.Document();
                     DocumentUpdateRequest.Document.Documents[0].DocumentID = new System.Guid(request.DocumentID);
                     DocumentUpdateRequest.Document.Documents[0].FieldData = request.FieldData;
                     DocumentUpdateRequest.Document.Documents[0].FieldGroupData = request.FieldGroupData;
@@ -84,7 +78,7 @@ public partial class WebflowService : IWebflowService
                     DocumentUpdateRequest.Document.Fields = request.DocTypeFields;
                     DocumentUpdateRequest.Document.TypeID = new System.Guid(request.DocTypeID);
                     DocumentUpdateRequest.UserInfo = request.UserInfo;
-                    WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse DocumentUpdateResponse = DocumentUpdateJSONProxy(DocumentUpdateRequest);
+                    DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateResponse = DocumentUpdateJSONProxy(DocumentUpdateRequest);
 
                     if (DocumentUpdateResponse.ResultInfo.ResultCode == "0")
                     {
@@ -110,11 +104,11 @@ public partial class WebflowService : IWebflowService
                 else
                 {
                     // Go retreive the document for the tags
-                    WebflowServiceProxy.FBDocumentService.DocumentGetRequest DocumentGetRequest = new WebflowServiceProxy.FBDocumentService.DocumentGetRequest();
+                    DORLERIA.FortisBlue.DataContracts.DocumentGetRequest DocumentGetRequest = new DORLERIA.FortisBlue.DataContracts.DocumentGetRequest();
                     DocumentGetRequest.DatabaseID = new System.Guid(request.DatabaseID);
                     DocumentGetRequest.VersionID = new System.Guid(request.ID);
                     DocumentGetRequest.UserInfo = request.UserInfo;
-                    WebflowServiceProxy.FBDocumentService.DocumentGetResponse DocumentGetResponse = DocumentGetJSONProxy(DocumentGetRequest);
+                    DORLERIA.FortisBlue.DataContracts.DocumentGetResponse DocumentGetResponse = DocumentGetJSONProxy(DocumentGetRequest);
 
                     if (DocumentGetResponse.ResultInfo.ResultCode == "0")
                     {
@@ -218,7 +212,7 @@ public partial class WebflowService : IWebflowService
                                 if (objActionRule.RuleDefinition[i].RuleType == "Email")
                                 {
                                     #region "Email"
-                                    WebflowServiceProxy.FBDocumentService.ResultInfo objResults = SendEmail(objActionRule.RuleDefinition[i].EmailDefinition, request.DatabaseID, request.ID, objTagValues, request.UserInfo);
+                                    DORLERIA.FortisBlue.DataContracts.ResultInfo objResults = SendEmail(objActionRule.RuleDefinition[i].EmailDefinition, request.DatabaseID, request.ID, objTagValues, request.UserInfo);
 
                                     if (objResults.ResultCode != "0")
                                     {
@@ -256,12 +250,12 @@ public partial class WebflowService : IWebflowService
                                     BuildOutputArray(objActionRule.RuleDefinition[i].FieldDefinition, request.DocTypeFields, ref strFields, ReplaceAllTags(objActionRule.RuleDefinition[i].FieldDefinition.Value, objTagValues, false, true, false), request.DocTypeFieldGroups, request.FieldGroupData);
                                     request.FieldData = strFields;
 
-                                    WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest DocumentUpdateRequest = new WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest();
-                                    WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse DocumentUpdateResponse = new WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest DocumentUpdateRequest = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateResponse = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse();
                                     DocumentUpdateRequest.DatabaseID = new System.Guid(request.DatabaseID);
-                                    DocumentUpdateRequest.Document = new WebflowServiceProxy.FBDocumentService.DocumentResults();
-                                    DocumentUpdateRequest.Document.Documents = new WebflowServiceProxy.FBDocumentService.Document[1];
-                                    DocumentUpdateRequest.Document.Documents[0] = new WebflowServiceProxy.FBDocumentService.Document();
+                                    DocumentUpdateRequest.Document = new DORLERIA.FortisBlue.DataContracts.DocumentResults();
+                                    DocumentUpdateRequest.Document.Documents = new DORLERIA.FortisBlue.DataContracts.Document[1];
+                                    DocumentUpdateRequest.Document.Documents[0] = new DORLERIA.FortisBlue.DataContracts.Document();
                                     DocumentUpdateRequest.Document.Documents[0].DocumentID = new System.Guid(request.DocumentID);
                                     DocumentUpdateRequest.Document.Documents[0].FieldData = request.FieldData;
                                     DocumentUpdateRequest.Document.Documents[0].FieldGroupData = request.FieldGroupData;
@@ -311,20 +305,20 @@ public partial class WebflowService : IWebflowService
                                         String realtivePath = ReplaceAllTags(objActionRule.RuleDefinition[i].FolderDefinition.FolderRuleAdditionalFolderPath, objTagValues, true, true, false).TrimEnd(new char[] { '\\' }).TrimStart(new char[] { '\\' });
                                         String[] arrFolders = realtivePath.Split(new char[] { '\\' });
 
-                                        WebflowServiceProxy.FBDocumentService.FolderGetListRequest FolderGetListRequest = new WebflowServiceProxy.FBDocumentService.FolderGetListRequest();
+                                        DORLERIA.FortisBlue.DataContracts.FolderGetListRequest FolderGetListRequest = new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest();
                                         FolderGetListRequest.DatabaseId = new System.Guid(objActionRule.RuleDefinition[i].FolderDefinition.FolderRuleNewDatabaseID);
                                         FolderGetListRequest.FolderId = NewFolderId;
                                         FolderGetListRequest.UserInfo = request.UserInfo;
-                                        WebflowServiceProxy.FBDocumentService.FolderGetListRespond FolderGetListResponse = FolderGetListJSONProxy(FolderGetListRequest);
+                                        DORLERIA.FortisBlue.DataContracts.FolderGetListRespond FolderGetListResponse = FolderGetListJSONProxy(FolderGetListRequest);
                                         if (FolderGetListResponse.ResultInfo.ResultCode == "0")
                                         {
-                                            WebflowServiceProxy.FBDocumentService.Folder objFolder = FolderGetListResponse.Folders[0];
+                                            DORLERIA.FortisBlue.DataContracts.Folder objFolder = FolderGetListResponse.Folders[0];
                                             for (int intFolder = 0; intFolder < arrFolders.Length; intFolder++)
                                             {
                                                 bool folderFound = false;
                                                 if (objFolder.Folders != null)
                                                 {
-                                                    foreach (WebflowServiceProxy.FBDocumentService.Folder folder in objFolder.Folders)
+                                                    foreach (DORLERIA.FortisBlue.DataContracts.Folder folder in objFolder.Folders)
                                                     {
                                                         if (folder.Name.ToLower() == arrFolders[intFolder].ToLower())
                                                         {
@@ -336,16 +330,16 @@ public partial class WebflowService : IWebflowService
                                                 }
                                                 if (folderFound == false)
                                                 {
-                                                    WebflowServiceProxy.FBDocumentService.FolderCreateRequest FolderCreateRequest = new WebflowServiceProxy.FBDocumentService.FolderCreateRequest();
+                                                    DORLERIA.FortisBlue.DataContracts.FolderCreateRequest FolderCreateRequest = new DORLERIA.FortisBlue.DataContracts.FolderCreateRequest();
                                                     FolderCreateRequest.DatabaseID = new System.Guid(objActionRule.RuleDefinition[i].FolderDefinition.FolderRuleNewDatabaseID);
                                                     FolderCreateRequest.ParentFolderID = objFolder.ID;
-                                                    FolderCreateRequest.FolderInfo = new WebflowServiceProxy.FBDocumentService.Folder();
+                                                    FolderCreateRequest.FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder();
                                                     FolderCreateRequest.FolderInfo.Name = arrFolders[intFolder];
                                                     FolderCreateRequest.FolderInfo.Description = "";
                                                     FolderCreateRequest.FolderInfo.SecurityPolicyID = objFolder.SecurityPolicyID;
                                                     FolderCreateRequest.FolderInfo.StorageLocationIsInherited = true;
                                                     FolderCreateRequest.UserInfo = request.UserInfo;
-                                                    WebflowServiceProxy.FBDocumentService.FolderCreateResponse FolderCreateResponse = FolderCreateJSONProxy(FolderCreateRequest);
+                                                    DORLERIA.FortisBlue.DataContracts.FolderCreateResponse FolderCreateResponse = FolderCreateJSONProxy(FolderCreateRequest);
                                                     if (FolderCreateResponse.ResultInfo.ResultCode != "0")
                                                     {
                                                         WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultCode = FolderCreateResponse.ResultInfo.ResultCode;
@@ -379,23 +373,23 @@ public partial class WebflowService : IWebflowService
                                     }
 
                                     // Now move the document
-                                    WebflowServiceProxy.FBDocumentService.DocumentMoveRequest DocumentMoveRequest = new WebflowServiceProxy.FBDocumentService.DocumentMoveRequest();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentMoveRequest DocumentMoveRequest = new DORLERIA.FortisBlue.DataContracts.DocumentMoveRequest();
                                     DocumentMoveRequest.DatabaseID = new System.Guid(request.DatabaseID);
                                     DocumentMoveRequest.VersionIDs = new System.Guid[] { new System.Guid(request.ID) };
                                     DocumentMoveRequest.NewDatabaseID = new System.Guid(objActionRule.RuleDefinition[i].FolderDefinition.FolderRuleNewDatabaseID);
                                     DocumentMoveRequest.NewParentFolderID = NewFolderId;
                                     DocumentMoveRequest.UserInfo = request.UserInfo;
-                                    WebflowServiceProxy.FBDocumentService.DocumentMoveResponse DocumentMoveResponse = DocumentMoveJSONProxy(DocumentMoveRequest);
+                                    DORLERIA.FortisBlue.DataContracts.DocumentMoveResponse DocumentMoveResponse = DocumentMoveJSONProxy(DocumentMoveRequest);
                                     if (DocumentMoveResponse.ResultInfo.ResultCode == "0")
                                     {
                                         if (request.DatabaseID != DocumentMoveRequest.NewDatabaseID.ToString())
                                         {
                                             // Grab the database name if we changed databases
                                             request.DatabaseID = DocumentMoveRequest.NewDatabaseID.ToString();
-                                            WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest DatabaseGetListRequest = new WebflowServiceProxy.FBDocumentService.DatabaseGetListRequest();
+                                            DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest DatabaseGetListRequest = new DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest();
                                             DatabaseGetListRequest.UserInfo = request.UserInfo;
 
-                                            WebflowServiceProxy.FBDocumentService.DatabaseGetListRespond DatabaseGetListRespond = DatabaseGetListJSONProxy(DatabaseGetListRequest);
+                                            DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseGetListRespond = DatabaseGetListJSONProxy(DatabaseGetListRequest);
                                             if (DatabaseGetListRespond.ResultInfo.ResultCode == "0")
                                             {
                                                 for (int j = 0; j < DatabaseGetListRespond.Databases.Length; j++)
@@ -421,11 +415,11 @@ public partial class WebflowService : IWebflowService
                                         }
 
                                         // Update Document Tags
-                                        WebflowServiceProxy.FBDocumentService.DocumentGetRequest DocumentGetRequest = new WebflowServiceProxy.FBDocumentService.DocumentGetRequest();
+                                        DORLERIA.FortisBlue.DataContracts.DocumentGetRequest DocumentGetRequest = new DORLERIA.FortisBlue.DataContracts.DocumentGetRequest();
                                         DocumentGetRequest.DatabaseID = DocumentMoveRequest.NewDatabaseID;
                                         DocumentGetRequest.VersionID = new System.Guid(request.ID);
                                         DocumentGetRequest.UserInfo = request.UserInfo;
-                                        WebflowServiceProxy.FBDocumentService.DocumentGetResponse DocumentGetResponse = DocumentGetJSONProxy(DocumentGetRequest);
+                                        DORLERIA.FortisBlue.DataContracts.DocumentGetResponse DocumentGetResponse = DocumentGetJSONProxy(DocumentGetRequest);
                                         if (DocumentGetResponse.ResultInfo.ResultCode == "0")
                                         {
                                             request.OriginalFieldData = DocumentGetResponse.Document.Documents[0].FieldData;
@@ -631,13 +625,13 @@ public partial class WebflowService : IWebflowService
                                 if (objActionRule.RuleDefinition[i].RuleType == "Document Delete")
                                 {
                                     #region "Document Delete"
-                                    WebflowServiceProxy.FBDocumentService.DocumentDeleteRequest DocumentDeleteRequest = new WebflowServiceProxy.FBDocumentService.DocumentDeleteRequest();
-                                    DocumentDeleteRequest.DocumentDeleteList = new WebflowServiceProxy.FBDocumentService.DocumentDeleteList[1];
-                                    DocumentDeleteRequest.DocumentDeleteList[0] = new WebflowServiceProxy.FBDocumentService.DocumentDeleteList();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentDeleteRequest DocumentDeleteRequest = new DORLERIA.FortisBlue.DataContracts.DocumentDeleteRequest();
+                                    DocumentDeleteRequest.DocumentDeleteList = new DORLERIA.FortisBlue.DataContracts.DocumentDeleteList[1];
+                                    DocumentDeleteRequest.DocumentDeleteList[0] = new DORLERIA.FortisBlue.DataContracts.DocumentDeleteList();
                                     DocumentDeleteRequest.DocumentDeleteList[0].DatabaseID = new System.Guid(request.DatabaseID);
                                     DocumentDeleteRequest.DocumentDeleteList[0].DocumentID = new System.Guid(request.DocumentID);
                                     DocumentDeleteRequest.UserInfo = request.UserInfo;
-                                    WebflowServiceProxy.FBDocumentService.DocumentDeleteResponse DocumentDeleteResponse = DocumentDeleteJSONProxy(DocumentDeleteRequest);
+                                    DORLERIA.FortisBlue.DataContracts.DocumentDeleteResponse DocumentDeleteResponse = DocumentDeleteJSONProxy(DocumentDeleteRequest);
                                     if (DocumentDeleteResponse.ResultInfo.ResultCode != "0")
                                     {
                                         WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultCode = DocumentDeleteResponse.ResultInfo.ResultCode;
@@ -900,18 +894,18 @@ public partial class WebflowService : IWebflowService
                                 if (objActionRule.RuleDefinition[i].RuleType == "Security Policy Change")
                                 {
                                     #region "Security Policy Change"
-                                    WebflowServiceProxy.FBDocumentService.DocumentPropertiesUpdateRequest DocumentPropertiesUpdateRequest = new WebflowServiceProxy.FBDocumentService.DocumentPropertiesUpdateRequest();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateRequest DocumentPropertiesUpdateRequest = new DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateRequest();
                                     DocumentPropertiesUpdateRequest.DatabaseID = new System.Guid(request.DatabaseID);
-                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults = new WebflowServiceProxy.FBDocumentService.DocumentResults();
+                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults = new DORLERIA.FortisBlue.DataContracts.DocumentResults();
                                     DocumentPropertiesUpdateRequest.DocumentPropertiesResults.DatabaseID = new System.Guid(request.DatabaseID);
                                     DocumentPropertiesUpdateRequest.DocumentPropertiesResults.TypeID = new System.Guid(request.DocTypeID);
-                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents = new WebflowServiceProxy.FBDocumentService.Document[1];
-                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents[0] = new WebflowServiceProxy.FBDocumentService.Document();
+                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents = new DORLERIA.FortisBlue.DataContracts.Document[1];
+                                    DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents[0] = new DORLERIA.FortisBlue.DataContracts.Document();
                                     DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents[0].DatabaseID = new System.Guid(request.DatabaseID);
                                     DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents[0].ID = new System.Guid(request.ID);
                                     DocumentPropertiesUpdateRequest.DocumentPropertiesResults.Documents[0].SecurityPolicyID = new System.Guid(objActionRule.RuleDefinition[i].SecurityPolicyDefinition.SecurityPolicyChangeRuleSecurityPolicyID);
                                     DocumentPropertiesUpdateRequest.UserInfo = request.UserInfo;
-                                    WebflowServiceProxy.FBDocumentService.DocumentPropertiesUpdateResponse DocumentPropertiesUpdateResponse = DocumentPropertiesUpdateJSONProxy(DocumentPropertiesUpdateRequest);
+                                    DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateResponse DocumentPropertiesUpdateResponse = DocumentPropertiesUpdateJSONProxy(DocumentPropertiesUpdateRequest);
                                     if (DocumentPropertiesUpdateResponse.ResultInfo.ResultCode != "0")
                                     {
                                         WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultCode = DocumentPropertiesUpdateResponse.ResultInfo.ResultCode;
@@ -934,18 +928,18 @@ public partial class WebflowService : IWebflowService
                                 if (objActionRule.RuleDefinition[i].RuleType == "Database Lookup")
                                 {
                                     #region "Database Lookup"
-                                    WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest DocumentTypeGetRequest = new WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest();
+                                    DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest DocumentTypeGetRequest = new DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest();
                                     DocumentTypeGetRequest.DatabaseID = new System.Guid(request.DatabaseID);
                                     DocumentTypeGetRequest.TypeID = new System.Guid(request.DocTypeID);
                                     DocumentTypeGetRequest.UserInfo = FBConvertUserInfo(request.UserInfo);
-                                    WebflowServiceProxy.FBAdministrationService.DocumentTypeGetResponse DocumentTypeGetResponse = DocumentTypeGetJSONProxy(DocumentTypeGetRequest);
+                                    DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse DocumentTypeGetResponse = DocumentTypeGetJSONProxy(DocumentTypeGetRequest);
                                     if (DocumentTypeGetResponse.ResultInfo.ResultCode == "0")
                                     {
                                         if (DocumentTypeGetResponse.Type.DatabaseLookup != null && DocumentTypeGetResponse.Type.DatabaseLookup.Mappings != null && DocumentTypeGetResponse.Type.DatabaseLookup.Mappings.Length > 0)
                                         {
                                             // Now that we have our lookup fields and mapped fields both names and ids, we need to perform the db lookup via the FB service - DatabaseLookUpValuesGetRequest
-                                            var lookupFields = new List<WebflowServiceProxy.FBAdministrationService.FieldDefinition>();
-                                            var isSpecifiedField = DocumentTypeGetResponse.Type.DatabaseLookup.SearchOptions == WebflowServiceProxy.FBAdministrationService.DatabaseLookupOptions.UseSpecifiedMappedField;
+                                            var lookupFields = new List<DORLERIA.FortisBlue.DataContracts.FieldDefinition>();
+                                            var isSpecifiedField = DocumentTypeGetResponse.Type.DatabaseLookup.SearchOptions == DORLERIA.FortisBlue.DataContracts.DatabaseLookupOptions.UseSpecifiedMappedField;
                                             if (isSpecifiedField && String.IsNullOrEmpty(objActionRule.RuleDefinition[i].DatabaseLookupDefinition.LookupFieldID))
                                             {
                                                 WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultCode = "-5";
@@ -979,7 +973,7 @@ public partial class WebflowService : IWebflowService
                                             if (lookupFields.Count >= 1)
                                             {
                                                 string lookupFieldValue = "";
-                                                var lookupFieldValueList = new List<WebflowServiceProxy.FBDocumentService.DatabaseLookupField>();
+                                                var lookupFieldValueList = new List<DORLERIA.FortisBlue.DataContracts.DatabaseLookupField>();
                                                 for (int fieldCount = 0; fieldCount < request.DocTypeFields.Length; fieldCount++)
                                                 {
                                                     foreach (var lookupField in lookupFields)
@@ -989,7 +983,7 @@ public partial class WebflowService : IWebflowService
                                                             lookupFieldValue = DocFieldData[fieldCount];
                                                             if (lookupFieldValue != "")
                                                             {
-                                                                lookupFieldValueList.Add(new WebflowServiceProxy.FBDocumentService.DatabaseLookupField()
+                                                                lookupFieldValueList.Add(new DORLERIA.FortisBlue.DataContracts.DatabaseLookupField()
                                                                 {
                                                                     ID = request.DocTypeFields[fieldCount].ID,
                                                                     Name = request.DocTypeFields[fieldCount].Name,
@@ -1001,7 +995,7 @@ public partial class WebflowService : IWebflowService
                                                 }
 
                                                 // Once we have our lookup response, which has all the fields of the mapped result, we use the documenttypeget response to map these values to the appropriate fields of the docuemnt.
-                                                var DatabaseLookupValuesGetRequest = new WebflowServiceProxy.FBDocumentService.DatabaseLookupValuesGetRequest()
+                                                var DatabaseLookupValuesGetRequest = new DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetRequest()
                                                 {
                                                     TypeID = new System.Guid(request.DocTypeID),
                                                     DatabaseID = new System.Guid(request.DatabaseID),
@@ -1024,7 +1018,7 @@ public partial class WebflowService : IWebflowService
                                                     else
                                                     {
                                                         // Now we must map these values to the correct docuemnt field. We will pass these values to the documentupdaterequest, but we need to convert these mapped values to the correct index of the doc type fields.
-                                                        foreach (WebflowServiceProxy.FBDocumentService.DatabaseLookupField dbLookupField in DatabaseLookupValuesGetResponse.Records[0].Fields)
+                                                        foreach (DORLERIA.FortisBlue.DataContracts.DatabaseLookupField dbLookupField in DatabaseLookupValuesGetResponse.Records[0].Fields)
                                                         {
                                                             lookupValues.Add(dbLookupField.ID, dbLookupField.Value);
                                                         }
@@ -1042,12 +1036,12 @@ public partial class WebflowService : IWebflowService
                                                         }
 
                                                         #region Copied
-                                                        WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest DocumentUpdateRequest = new WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest();
-                                                        WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse DocumentUpdateResponse = new WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse();
+                                                        DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest DocumentUpdateRequest = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest();
+                                                        DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateResponse = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse();
                                                         DocumentUpdateRequest.DatabaseID = new System.Guid(request.DatabaseID);
-                                                        DocumentUpdateRequest.Document = new WebflowServiceProxy.FBDocumentService.DocumentResults();
-                                                        DocumentUpdateRequest.Document.Documents = new WebflowServiceProxy.FBDocumentService.Document[1];
-                                                        DocumentUpdateRequest.Document.Documents[0] = new WebflowServiceProxy.FBDocumentService.Document();
+                                                        DocumentUpdateRequest.Document = new DORLERIA.FortisBlue.DataContracts.DocumentResults();
+                                                        DocumentUpdateRequest.Document.Documents = new DORLERIA.FortisBlue.DataContracts.Document[1];
+                                                        DocumentUpdateRequest.Document.Documents[0] = new DORLERIA.FortisBlue.DataContracts.Document();
                                                         DocumentUpdateRequest.Document.Documents[0].DocumentID = new System.Guid(request.DocumentID);
                                                         DocumentUpdateRequest.Document.Documents[0].FieldData = updatedDocTypeFieldData;
                                                         DocumentUpdateRequest.Document.Documents[0].FieldGroupData = request.FieldGroupData;
@@ -1132,29 +1126,29 @@ public partial class WebflowService : IWebflowService
                                 if (objActionRule.RuleDefinition[i].RuleType == "Capture Template")
                                 {
                                     #region "Capture Template"
-                                    WebflowServiceProxy.FBDocumentService.CaptureTemplateGetRequest CaptureTemplateGetRequest = new WebflowServiceProxy.FBDocumentService.CaptureTemplateGetRequest();
+                                    DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest CaptureTemplateGetRequest = new DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest();
                                     if (!String.IsNullOrEmpty(objActionRule.RuleDefinition[i].CaptureTemplateDefinition.CaptureTemplateRuleID))
                                     {
                                         CaptureTemplateGetRequest.TemplateID = new System.Guid(objActionRule.RuleDefinition[i].CaptureTemplateDefinition.CaptureTemplateRuleID);
                                         CaptureTemplateGetRequest.UserInfo = request.UserInfo;
-                                        WebflowServiceProxy.FBDocumentService.CaptureTemplateGetResponse CaptureTemplateGetResponse = CaptureTemplateGetJSONProxy(CaptureTemplateGetRequest);
+                                        DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse CaptureTemplateGetResponse = CaptureTemplateGetJSONProxy(CaptureTemplateGetRequest);
                                     
                                         if (CaptureTemplateGetResponse.ResultInfo.ResultCode == "0")
                                         {
-                                            WebflowServiceProxy.FBDocumentService.CaptureTemplateRunRequest CaptureTemplateRunRequest = new WebflowServiceProxy.FBDocumentService.CaptureTemplateRunRequest();
+                                            DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest CaptureTemplateRunRequest = new DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest();
                                             CaptureTemplateRunRequest.TemplateDefinition = CaptureTemplateGetResponse.TemplateDefinitions;
                                             CaptureTemplateRunRequest.DatabaseId = new System.Guid(request.DatabaseID);
                                             CaptureTemplateRunRequest.VersionId = new System.Guid(request.ID);
                                             CaptureTemplateRunRequest.UserInfo = request.UserInfo;
-                                            WebflowServiceProxy.FBDocumentService.CaptureTemplateRunResponse CaptureTemplateRunResponse = CaptureTemplateRunJSONProxy(CaptureTemplateRunRequest);
+                                            DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunResponse CaptureTemplateRunResponse = CaptureTemplateRunJSONProxy(CaptureTemplateRunRequest);
                                             if (CaptureTemplateRunResponse.ResultInfo.ResultCode == "0")
                                             {
                                                 // Update the document fields with the Capture Template outputs
-                                                WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest DocumentUpdateRequest = new WebflowServiceProxy.FBDocumentService.DocumentUpdateRequest();
+                                                DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest DocumentUpdateRequest = new DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest();
                                                 DocumentUpdateRequest.DatabaseID = new System.Guid(request.DatabaseID);
-                                                DocumentUpdateRequest.Document = new WebflowServiceProxy.FBDocumentService.DocumentResults();
-                                                DocumentUpdateRequest.Document.Documents = new WebflowServiceProxy.FBDocumentService.Document[1];
-                                                DocumentUpdateRequest.Document.Documents[0] = new WebflowServiceProxy.FBDocumentService.Document();
+                                                DocumentUpdateRequest.Document = new DORLERIA.FortisBlue.DataContracts.DocumentResults();
+                                                DocumentUpdateRequest.Document.Documents = new DORLERIA.FortisBlue.DataContracts.Document[1];
+                                                DocumentUpdateRequest.Document.Documents[0] = new DORLERIA.FortisBlue.DataContracts.Document();
                                                 DocumentUpdateRequest.Document.Documents[0].DocumentID = new System.Guid(request.DocumentID);
                                                 DocumentUpdateRequest.Document.Documents[0].FieldData = CaptureTemplateRunResponse.Document.Documents[0].FieldData;
                                                 DocumentUpdateRequest.Document.Documents[0].FieldGroupData = CaptureTemplateRunResponse.Document.Documents[0].FieldGroupData;
@@ -1164,7 +1158,7 @@ public partial class WebflowService : IWebflowService
                                             
                                                 DocumentUpdateRequest.Document.TypeID = new System.Guid(request.DocTypeID);
                                                 DocumentUpdateRequest.UserInfo = request.UserInfo;
-                                                WebflowServiceProxy.FBDocumentService.DocumentUpdateResponse DocumentUpdateResponse = DocumentUpdateJSONProxy(DocumentUpdateRequest);
+                                                DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateResponse = DocumentUpdateJSONProxy(DocumentUpdateRequest);
 
                                                 if (DocumentUpdateResponse.ResultInfo.ResultCode == "0")
                                                 {
@@ -1232,7 +1226,7 @@ public partial class WebflowService : IWebflowService
                             }
                         }
                         #endregion						
-						AuditWorkflowEvent(WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent.UserActionButtonClick, request.ActionNameToProcess, FBConvertUserInfo(request.UserInfo),lstActionName.ToArray(),lstActionResult.ToArray(),null, request.DocumentID);
+						AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.UserActionButtonClick, request.ActionNameToProcess, FBConvertUserInfo(request.UserInfo),lstActionName.ToArray(),lstActionResult.ToArray(),null, request.DocumentID);
 						
                         if (fwError == true)
                         {
@@ -1284,7 +1278,7 @@ public partial class WebflowService : IWebflowService
 			if(WebflowWebProcessDocumentActionJSONResult.ConditionPassed) {
 				lstActionName.Add( "Unexpected Exception - Check Logs");
                 lstActionResult.Add(ex.GetType().ToString() +": "+ ex.Message);
-				AuditWorkflowEvent(WebflowServiceProxy.FBAdministrationService.WorkflowAuditEvent.UserActionButtonClick, request.ActionNameToProcess, FBConvertUserInfo(request.UserInfo),lstActionName.ToArray(),lstActionResult.ToArray(),null, request.DocumentID);
+				AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.UserActionButtonClick, request.ActionNameToProcess, FBConvertUserInfo(request.UserInfo),lstActionName.ToArray(),lstActionResult.ToArray(),null, request.DocumentID);
 			}
         }
         finally
@@ -1299,4 +1293,5 @@ public partial class WebflowService : IWebflowService
         #endregion
     }
     #endregion
+}
 }

@@ -10,6 +10,8 @@ using System.ServiceProcess;
 using FBDocumentService = WebflowServiceProxy.FBDocumentService;
 using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     /// <summary>
@@ -20,20 +22,20 @@ public partial class WebflowService : IWebflowService
     public WebflowTestQueryJSONResponse WebflowTestQueryJSON(WebflowTestQueryJSONRequest request)
     {
         WebflowTestQueryJSONResponse response = new WebflowTestQueryJSONResponse();
-        response.ResultInfo = new FBDocumentService.ResultInfo();
-        FBAdministrationService.ResultInfo adminResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo adminResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int i = 0;
 
-        FBDocumentService.QueryPromptsGetRequest paramsIn;
-        FBDocumentService.QueryPromptsGetRespond paramsOut;
-        FBDocumentService.QueryRunByTypeRequest paramsInDoc;
-        FBDocumentService.QueryRunByTypeResponse paramsOutDoc;
+        DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest paramsIn;
+        DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond paramsOut;
+        DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest paramsInDoc;
+        DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse paramsOutDoc;
 
         // Federated Search
         int j;
-        FBDocumentService.FederatedQueryRunByTypeRequest paramsInFeddoc;
-        FBDocumentService.FederatedQueryRunByTypeResponse paramsOutFeddoc;
+        DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest paramsInFeddoc;
+        DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse paramsOutFeddoc;
         int iStartFolderCount;
         string strStrCompareOpr;
         string strStrCriteria;
@@ -51,10 +53,10 @@ public partial class WebflowService : IWebflowService
                 // Mainline Logic
                 if (request.QueryType == "Saved Query")
                 {
-                    paramsIn = new FBDocumentService.QueryPromptsGetRequest();
-                    paramsOut = new FBDocumentService.QueryPromptsGetRespond();
-                    paramsInDoc = new FBDocumentService.QueryRunByTypeRequest();
-                    paramsOutDoc = new FBDocumentService.QueryRunByTypeResponse();
+                    paramsIn = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest();
+                    paramsOut = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond();
+                    paramsInDoc = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest();
+                    paramsOutDoc = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse();
 
                     paramsIn.DatabaseId = new Guid(request.DatabaseID);
                     paramsIn.QueryId = new Guid(request.QueryID);
@@ -90,7 +92,7 @@ public partial class WebflowService : IWebflowService
                     paramsInDoc.GetCount = false;
 
                     paramsOutDoc = QueryRunByTypeJSONProxy(paramsInDoc);
-                    response.Documents = new FBDocumentService.DocumentResults[1];
+                    response.Documents = new DORLERIA.FortisBlue.DataContracts.DocumentResults[1];
                     response.Documents[0] = paramsOutDoc.DocumentResults;
                     response.ResultInfo = paramsOutDoc.ResultInfo;
 
@@ -101,9 +103,9 @@ public partial class WebflowService : IWebflowService
                 }
                 else if (request.QueryType == "Browse Query")
                 {
-                    paramsInFeddoc = new FBDocumentService.FederatedQueryRunByTypeRequest();
+                    paramsInFeddoc = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest();
                     paramsInFeddoc.DatabaseId = new Guid(request.StartFolders[0].DatabaseID);
-                    paramsInFeddoc.QueryDef = new FBDocumentService.FederatedQuery();
+                    paramsInFeddoc.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
                     paramsInFeddoc.QueryDef.DatabaseId = new Guid(request.StartFolders[0].DatabaseID);
                     paramsInFeddoc.TypeNameOrID = request.DocTypeID;     // Required To Query Documents
 
@@ -112,17 +114,17 @@ public partial class WebflowService : IWebflowService
                     paramsInFeddoc.GetCount = false;
 
                     //Location
-                    paramsInFeddoc.QueryDef.Locations = new FBDocumentService.Location[request.StartFolders.Length];
+                    paramsInFeddoc.QueryDef.Locations = new DORLERIA.FortisBlue.DataContracts.Location[request.StartFolders.Length];
                     for (iStartFolderCount = 0; iStartFolderCount < request.StartFolders.Length; iStartFolderCount++)
                     {
-                        paramsInFeddoc.QueryDef.Locations[iStartFolderCount] = new FBDocumentService.Location();
+                        paramsInFeddoc.QueryDef.Locations[iStartFolderCount] = new DORLERIA.FortisBlue.DataContracts.Location();
                         paramsInFeddoc.QueryDef.Locations[iStartFolderCount].ContainerID = new Guid(request.StartFolders[iStartFolderCount].FolderID);
                         paramsInFeddoc.QueryDef.Locations[iStartFolderCount].DatabaseID = new Guid(request.StartFolders[iStartFolderCount].DatabaseID);
                     }
 
                     // QueryType(s)
-                    paramsInFeddoc.QueryDef.QueryTypes = new FBDocumentService.QueryType[1];
-                    paramsInFeddoc.QueryDef.QueryTypes[0] = new FBDocumentService.QueryType();
+                    paramsInFeddoc.QueryDef.QueryTypes = new DORLERIA.FortisBlue.DataContracts.QueryType[1];
+                    paramsInFeddoc.QueryDef.QueryTypes[0] = new DORLERIA.FortisBlue.DataContracts.QueryType();
                     paramsInFeddoc.QueryDef.QueryTypes[0].TypeID = new Guid(request.DocTypeID);
                     paramsInFeddoc.QueryDef.QueryTypes[0].DatabaseID = new Guid(request.StartFolders[0].DatabaseID);
                     paramsInFeddoc.QueryDef.QueryTypes[0].SearchSubFolders = request.SubFolders.ToLower() == "true" ? true : false;
@@ -132,17 +134,17 @@ public partial class WebflowService : IWebflowService
 
                     // Setup Query Field Criteria
                     int queryFieldRulesCount = 0;
-                    paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields = new FBDocumentService.CriteriaField[request.QueryFieldRules.Length];
+                    paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields = new DORLERIA.FortisBlue.DataContracts.CriteriaField[request.QueryFieldRules.Length];
                     for (queryFieldRulesCount = 0; queryFieldRulesCount < request.QueryFieldRules.Length; queryFieldRulesCount++)
                     {
-                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount] = new FBDocumentService.CriteriaField();
+                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount] = new DORLERIA.FortisBlue.DataContracts.CriteriaField();
                         strStrCompareOpr = request.QueryFieldRules[queryFieldRulesCount][1];
                         strStrCriteria = request.QueryFieldRules[queryFieldRulesCount][2];
                         strStrLogicalOpr = request.QueryFieldRules[queryFieldRulesCount][3];
                         gFieldID = new Guid(request.QueryFieldRules[queryFieldRulesCount][4]);
 
-                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].SearchOperator = (FBDocumentService.SearchOperators)Convert.ToInt32(strStrCompareOpr);
-                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].ContinuationOperator = (FBDocumentService.ContinuationOperators)Convert.ToInt32(strStrLogicalOpr);
+                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].SearchOperator = (DORLERIA.FortisBlue.DataContracts.SearchOperators)Convert.ToInt32(strStrCompareOpr);
+                        paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].ContinuationOperator = (DORLERIA.FortisBlue.DataContracts.ContinuationOperators)Convert.ToInt32(strStrLogicalOpr);
                         paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].FieldID = gFieldID;
 
                         if (strStrCriteria.Contains("**O:System Date And Time**") || strStrCriteria.Contains("**O:System Date**") || strStrCriteria.Contains("**O:System Time**"))
@@ -171,7 +173,7 @@ public partial class WebflowService : IWebflowService
 
                     paramsInFeddoc.UserInfo = request.UserInfo;
                     paramsOutFeddoc = FederatedQueryRunAdHocByTypeJSONProxy(paramsInFeddoc);
-                    response.Documents = new FBDocumentService.DocumentResults[1];
+                    response.Documents = new DORLERIA.FortisBlue.DataContracts.DocumentResults[1];
                     response.Documents[0] = paramsOutFeddoc.DocumentResults;
                     response.ResultInfo = paramsOutFeddoc.ResultInfo;
 
@@ -210,8 +212,8 @@ public partial class WebflowService : IWebflowService
     public WebflowSQLServerTestJSONResponse WebflowSQLServerTestJSON(WebflowSQLServerTestJSONRequest request)
     {
         WebflowSQLServerTestJSONResponse response = new WebflowSQLServerTestJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo adminResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo adminResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         SqlConnection conn;
 
         DebugOut dg = null;
@@ -276,8 +278,8 @@ public partial class WebflowService : IWebflowService
     {
         int i = 0;
         WebflowSQLServerCommandJSONResponse response = new WebflowSQLServerCommandJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBDocumentService.ResultInfo resultInfo = new FBDocumentService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         SqlConnection conn;
 
         DebugOut dg = null;
@@ -359,8 +361,8 @@ public partial class WebflowService : IWebflowService
     {
         int i = 0;
         WebflowSQLServerSelectJSONResponse response = new WebflowSQLServerSelectJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBDocumentService.ResultInfo resultInfo = new FBDocumentService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         SqlConnection conn;
 
         DebugOut dg = null;
@@ -473,8 +475,8 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllCustomSQLSettingsJSONResponse WebflowGetAllCustomSQLSettingsJSON(WebflowGetAllCustomSQLSettingsJSONRequest request)
     {
         WebflowGetAllCustomSQLSettingsJSONResponse response = new WebflowGetAllCustomSQLSettingsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo adminResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo adminResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         int i = 0;
 
@@ -519,8 +521,8 @@ public partial class WebflowService : IWebflowService
     public WebflowSaveCustomSQLSettingsJSONResponse WebflowSaveCustomSQLSettingsJSON(WebflowSaveCustomSQLSettingsJSONRequest request)
     {
         WebflowSaveCustomSQLSettingsJSONResponse response = new WebflowSaveCustomSQLSettingsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo adminResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo adminResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         DebugOut dg = null;
         try
@@ -594,8 +596,8 @@ public partial class WebflowService : IWebflowService
     public WebflowDeleteCustomSQLSettingsJSONResponse WebflowDeleteCustomSQLSettingsJSON(WebflowDeleteCustomSQLSettingsJSONRequest request)
     {
         WebflowDeleteCustomSQLSettingsJSONResponse response = new WebflowDeleteCustomSQLSettingsJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
-        FBAdministrationService.ResultInfo adminResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo adminResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         DebugOut dg = null;
         try
@@ -646,7 +648,7 @@ public partial class WebflowService : IWebflowService
     public WebflowGetServiceStatusJSONResponse WebflowGetServiceStatusJSON(WebflowGetServiceStatusJSONRequest request)
     {
         WebflowGetServiceStatusJSONResponse response = new WebflowGetServiceStatusJSONResponse();
-        response.ResultInfo = new FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         DebugOut dg = new DebugOut();
         ImpersonateUser objIU = new ImpersonateUser();
@@ -740,4 +742,5 @@ public partial class WebflowService : IWebflowService
 
         return response;
     }
+}
 }

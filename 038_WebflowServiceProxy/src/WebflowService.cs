@@ -3,10 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Util;
 using DORLERIA.FortisBlue.Util;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService
 {
     #region NEW JSON FUNCTIONS
@@ -60,7 +62,7 @@ public partial class WebflowService : IWebflowService
         resp.ResultInfo = new ResultInfo();
 
         ResultInfo tRes = new ResultInfo();
-        WebflowServiceProxy.FBDocumentService.ResultInfo nRes = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo nRes = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         int i = 0;
         try
         {
@@ -364,7 +366,7 @@ public partial class WebflowService : IWebflowService
 
                             if (!request.Embedded)
                             {
-                                WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest logout = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logout = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                 logout.UserInfo = FBConvertUserInfo(authResp.UserInfo);
                                 LogoutUserJSONProxy(logout);
 
@@ -385,7 +387,7 @@ public partial class WebflowService : IWebflowService
                         resp.DatabaseLookupRegistered = false;
                         if (!request.Embedded)
                         {
-                            WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest logout = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logout = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                             logout.UserInfo = FBConvertUserInfo(authResp.UserInfo);
                             LogoutUserJSONProxy(logout);
 
@@ -406,7 +408,7 @@ public partial class WebflowService : IWebflowService
                     resp.DatabaseLookupRegistered = false;
                     if (!request.Embedded)
                     {
-                        WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest logout = new WebflowServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logout = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                         logout.UserInfo = FBConvertUserInfo(authResp.UserInfo);
                         LogoutUserJSONProxy(logout);
 
@@ -738,4 +740,5 @@ public partial class WebflowService : IWebflowService
     }
 
     #endregion
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using  WebflowServiceProxy.FBAdministrationService;
 
+namespace WebflowServiceProxy
+{
 /// <summary>
 /// Actions command set.
 /// </summary>
@@ -760,4 +762,5 @@ public partial class WebflowService : IWebflowService
 
         return response;
     }
+}
 }

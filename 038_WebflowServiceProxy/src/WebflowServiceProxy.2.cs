@@ -4,6 +4,8 @@ using FBAdministrationService = WebflowServiceProxy.FBAdministrationService;
 using FBDocumentService = WebflowServiceProxy.FBDocumentService;
 using FBSchedulerService = WebflowServiceProxy.FBSchedulerService;
 
+namespace WebflowServiceProxy
+{
 public partial class WebflowService : IWebflowService {
     private void RemoveScheduledStepFromScheduledProcesses(string strScheduledStepName) {
         Settings setting = new Settings();
@@ -193,7 +195,7 @@ public partial class WebflowService : IWebflowService {
         return bHasDateTag;
     }
 
-    private void AddActiveUser(FBDocumentService.UserInfo uiUserInfo, string strWebflowStationType) {
+    private void AddActiveUser(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, string strWebflowStationType) {
         try {
             var loggedInUser = from LoggedInUser in alLoggedInUsers.Cast<LoggedInUser>()
                                where LoggedInUser.UserInfo.AuthenticationToken == uiUserInfo.AuthenticationToken
@@ -257,12 +259,12 @@ public partial class WebflowService : IWebflowService {
         }
     }
 
-    private bool IsFortisBlueAdminAuthenticated(FBAdministrationService.UserInfo uiUserInfo, ref FBAdministrationService.ResultInfo riResultInfo, bool bUpdateTime) {
+    private bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo, bool bUpdateTime) {
         bool bAuthenticated = false;
 
         try {
-            FBAdministrationService.AuthenticateAdminRequest adminRequest = new FBAdministrationService.AuthenticateAdminRequest();
-            FBAdministrationService.AuthenticateAdminResponse adminResponse = new FBAdministrationService.AuthenticateAdminResponse();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest adminRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse adminResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse();
 
             adminRequest.UserInfo = uiUserInfo;
 
@@ -297,12 +299,12 @@ public partial class WebflowService : IWebflowService {
         return bAuthenticated;
     }
 
-    private bool IsFortisBlueUserAuthenticated(FBDocumentService.UserInfo uiUserInfo, ref FBDocumentService.ResultInfo riResultInfo, bool bUpdateTime) {
+    private bool IsFortisBlueUserAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo, bool bUpdateTime) {
         bool bAuthenticated = false;
 
         try {
-            FBDocumentService.AuthenticateUserRequest docRequest = new FBDocumentService.AuthenticateUserRequest();
-            FBDocumentService.AuthenticateUserResponse docResponse = new FBDocumentService.AuthenticateUserResponse();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest docRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse docResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse();
 
             docRequest.UserInfo = uiUserInfo;
 
@@ -341,10 +343,10 @@ public partial class WebflowService : IWebflowService {
         bool bIsValid = false;
 
         try {
-            FBAdministrationService.AuthenticateAdminRequest adminRequest = new FBAdministrationService.AuthenticateAdminRequest();
-            FBAdministrationService.AuthenticateAdminResponse adminResponse = new FBAdministrationService.AuthenticateAdminResponse();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest adminRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse adminResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse();
 
-            adminRequest.UserInfo = new FBAdministrationService.UserInfo();
+            adminRequest.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
             adminRequest.UserInfo.UserName = strFortisUser;
             adminRequest.UserInfo.Password = strFortisPassword;
@@ -356,7 +358,7 @@ public partial class WebflowService : IWebflowService {
             if (adminResponse.ResultInfo.ResultCode == "0") {
                 bIsValid = true;
 
-                var docRequest = new FBDocumentService.AuthenticateUserRequest();
+                var docRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                 docRequest.UserInfo = FBConvertUserInfo(adminResponse.UserInfo);
                 this.LogoutUserJSONProxy(docRequest);
             }
@@ -374,29 +376,29 @@ public partial class WebflowService : IWebflowService {
         return bIsValid;
     }
 
-    public string DocumentAndDataExportDocuments(string strExportType, string strExportPath, string strExportName, string strDatabaseID, string strDocumentID, FBDocumentService.UserInfo uiUserInfo) {
+    public string DocumentAndDataExportDocuments(string strExportType, string strExportPath, string strExportName, string strDatabaseID, string strDocumentID, DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo) {
         string strReturnValue = "";
         int x = 0;
 
         try {
-            FBDocumentService.OutputDocumentRequest f = new FBDocumentService.OutputDocumentRequest();
-            FBDocumentService.OutputDocumentResponse g = new FBDocumentService.OutputDocumentResponse();
+            DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest f = new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest();
+            DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse g = new DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse();
 
             f.DatabaseID = new System.Guid(strDatabaseID);
             f.VersionID = new System.Guid(strDocumentID);
-            f.RequestedOutput = new FBDocumentService.OutputRequest();
+            f.RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest();
             f.UserInfo = uiUserInfo;
 
             switch (strExportType)
             {
                 case "PDF":
-                    f.RequestedOutput.Format = FBDocumentService.OutputFormat.Pdf;
+                    f.RequestedOutput.Format = DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf;
                     break;
                 case "TIFF":
-                    f.RequestedOutput.Format = FBDocumentService.OutputFormat.Tiff;
+                    f.RequestedOutput.Format = DORLERIA.FortisBlue.DataContracts.OutputFormat.Tiff;
                     break;
                 case "Original":
-                    f.RequestedOutput.Format = FBDocumentService.OutputFormat.Native;
+                    f.RequestedOutput.Format = DORLERIA.FortisBlue.DataContracts.OutputFormat.Native;
                     break;
             }
 
@@ -571,7 +573,7 @@ public partial class WebflowService : IWebflowService {
         return bValidAction;
     }
 
-    private FBDocumentService.DocumentResults ApplyFormatsQueryResults(FBDocumentService.DocumentResults DocResults) {
+    private DORLERIA.FortisBlue.DataContracts.DocumentResults ApplyFormatsQueryResults(DORLERIA.FortisBlue.DataContracts.DocumentResults DocResults) {
         try {
             string strValue = "";
             string strNewValue = "";
@@ -603,7 +605,7 @@ public partial class WebflowService : IWebflowService {
         return DocResults;
     }
 
-    private FBDocumentService.Document ApplyFormatsDocument(FBDocumentService.Field[] DocTypeFields, FBDocumentService.Document Document) {
+    private DORLERIA.FortisBlue.DataContracts.Document ApplyFormatsDocument(DORLERIA.FortisBlue.DataContracts.Field[] DocTypeFields, DORLERIA.FortisBlue.DataContracts.Document Document) {
         try {
             string strValue = "";
             string strNewValue = "";
@@ -643,8 +645,8 @@ public partial class WebflowService : IWebflowService {
     }
 
 
-    private FBAdministrationService.UserInfo FBConvertUserInfo(FBDocumentService.UserInfo ui) {
-        var ui2 = new FBAdministrationService.UserInfo();
+    private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui) {
+        var ui2 = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
         ui2.AuthenticationToken = ui.AuthenticationToken;
         ui2.IPAddress = ui.IPAddress;
@@ -658,38 +660,8 @@ public partial class WebflowService : IWebflowService {
         return (ui2);
     }
 
-    private FBAdministrationService.UserInfo FBConvertUserInfo(FBSchedulerService.UserInfo ui) {
-        var ui2 = new FBAdministrationService.UserInfo();
-
-        ui2.AuthenticationToken = ui.AuthenticationToken;
-        ui2.IPAddress = ui.IPAddress;
-        ui2.Password = ui.Password;
-        ui2.ProductID = ui.ProductID;
-        ui2.SessionID = ui.SessionID;
-        ui2.UserName = ui.UserName;
-
-
-
-        return (ui2);
-    }
-
-    private FBDocumentService.UserInfo FBConvertUserInfo(FBAdministrationService.UserInfo ui) {
-        var ui2 = new FBDocumentService.UserInfo();
-
-        ui2.AuthenticationToken = ui.AuthenticationToken;
-        ui2.IPAddress = ui.IPAddress;
-        ui2.Password = ui.Password;
-        ui2.ProductID = ui.ProductID;
-        ui2.SessionID = ui.SessionID;
-        ui2.UserName = ui.UserName;
-
-
-
-        return (ui2);
-    }
-
-    private FBAdministrationService.ResultInfo FBConvertResultInfo(FBDocumentService.ResultInfo ri) {
-        var ri2 = new FBAdministrationService.ResultInfo();
+    private DORLERIA.FortisBlue.DataContracts.ResultInfo FBConvertResultInfo(DORLERIA.FortisBlue.DataContracts.ResultInfo ri) {
+        var ri2 = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         ri2.ExtensionData = ri.ExtensionData;
         ri2.ResultCode = ri.ResultCode;
@@ -699,19 +671,8 @@ public partial class WebflowService : IWebflowService {
         return (ri2);
     }
 
-    private FBDocumentService.ResultInfo FBConvertResultInfo(FBAdministrationService.ResultInfo ri) {
-        var ri2 = new FBDocumentService.ResultInfo();
-
-        ri2.ExtensionData = ri.ExtensionData;
-        ri2.ResultCode = ri.ResultCode;
-        ri2.ResultDetail = ri.ResultDetail;
-        ri2.ResultMessage = ri.ResultMessage;
-
-        return (ri2);
-    }
-
-    private FBSchedulerService.UserInfo CreateSchedulerUserInfo(FBAdministrationService.UserInfo ui) {
-        var ui2 = new FBSchedulerService.UserInfo();
+    private DORLERIA.FortisBlue.DataContracts.UserInfo CreateSchedulerUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui) {
+        var ui2 = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
         ui2.AuthenticationToken = ui.AuthenticationToken;
         ui2.IPAddress = ui.IPAddress;
@@ -725,8 +686,8 @@ public partial class WebflowService : IWebflowService {
         return (ui2);
     }
 
-    public FBDocumentService.FieldGroupData[] FBFixFieldGroupData(FBDocumentService.FieldGroupData[] fieldGroupData) {
-        var fixedFieldGroupData = new FBDocumentService.FieldGroupData[0];
+    public DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FBFixFieldGroupData(DORLERIA.FortisBlue.DataContracts.FieldGroupData[] fieldGroupData) {
+        var fixedFieldGroupData = new DORLERIA.FortisBlue.DataContracts.FieldGroupData[0];
 
         if (fieldGroupData != null) {
             for (int i = 0; i < fieldGroupData.Length; i++) {
@@ -740,4 +701,5 @@ public partial class WebflowService : IWebflowService {
 
         return fixedFieldGroupData;
     }
+}
 }

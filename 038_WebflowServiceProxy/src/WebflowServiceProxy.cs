@@ -2,16 +2,13 @@ using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using Server.ResourceMgr;
   
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Util.Helper;
 
-using DORLERIA.FortisBlue.Util.DataSet;
 using System.Xml.Serialization;
-using DORLERIA.FortisBlue.Util.Serialization;
 using WebflowServiceProxy.FBDocumentService;
-using DORLERIA.FortisBlue.Util.WSICrypto;
+using DORLERIA.FortisBlue.DataContracts;
+using WebflowServiceProxy;
 
 #region FolderTypeRule
 /// <summary>
@@ -1121,12 +1118,12 @@ public class WebflowWebQueryJSONResponse : CBaseResponse
 {
    #region Member vars
 
-   private WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo;
+   private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
    /// <summary>
    /// Null and an empty array serialize differently, so clients may see a null member or an empty
    /// list depending on what the service assigned.
    /// </summary>
-   private WebflowServiceProxy.FBDocumentService.DocumentResults[] arrDocuments;
+   private DORLERIA.FortisBlue.DataContracts.DocumentResults[] arrDocuments;
    /// <summary>
    /// Defaults to 0, so a reply built without setting it reports zero even if Documents holds rows.
    /// </summary>
@@ -1158,7 +1155,7 @@ public class WebflowWebQueryJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.UserInfo UserInfo
+   public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
    {
       get
       {
@@ -1170,7 +1167,7 @@ public class WebflowWebQueryJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.DocumentResults[] Documents
+   public DORLERIA.FortisBlue.DataContracts.DocumentResults[] Documents
    {
       get
       {
@@ -1380,22 +1377,22 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
 {
    #region Member vars
    
-   private WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo;
+   private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
    /// <summary>
    /// Despite the array-style field prefix, this holds a single string. The serialized member is
    /// DocURL.
    /// </summary>
    private string arrDocURL;
-   private WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields;
-   private WebflowServiceProxy.FBDocumentService.FieldGroup[] arrDocTypeFieldGroups;
-   private WebflowServiceProxy.FBDocumentService.Document docDocument;
-   private WebflowServiceProxy.FBDocumentService.PicklistDefinition[] arrPickLists;
+   private DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroup[] arrDocTypeFieldGroups;
+   private DORLERIA.FortisBlue.DataContracts.Document docDocument;
+   private DORLERIA.FortisBlue.DataContracts.PicklistDefinition[] arrPickLists;
    /// <summary>
    /// The original field values are sent back alongside the Document, so a later action request can
    /// return them as OriginalFieldData for comparison.
    /// </summary>
    private string[] arrOriginalFields;
-   private WebflowServiceProxy.FBDocumentService.FieldGroupData[] arrFieldGroupData;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroupData[] arrFieldGroupData;
    /// <summary>
    /// FormatMasks is both the element type and the property name. Inside this class, the bare name
    /// in the property type still resolves to the type.
@@ -1434,7 +1431,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.UserInfo UserInfo
+   public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
    {
       get
       {
@@ -1458,7 +1455,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.Field[] DocTypeFields
+   public DORLERIA.FortisBlue.DataContracts.Field[] DocTypeFields
    {
       get
       {
@@ -1470,7 +1467,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroup[] DocTypeFieldGroups
+   public DORLERIA.FortisBlue.DataContracts.FieldGroup[] DocTypeFieldGroups
    {
       get
       {
@@ -1482,7 +1479,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.Document Document
+   public DORLERIA.FortisBlue.DataContracts.Document Document
    {
       get
       {
@@ -1494,7 +1491,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.PicklistDefinition[] PickLists
+   public DORLERIA.FortisBlue.DataContracts.PicklistDefinition[] PickLists
    {
       get
       {
@@ -1518,7 +1515,7 @@ public class WebflowWebGetDocumentJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroupData[] FieldGroupData
+   public DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FieldGroupData
    {
       get
       {
@@ -1556,12 +1553,12 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
 {
    #region Member vars
 
-   private WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo;
-   private WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields;
-   private WebflowServiceProxy.FBDocumentService.FieldGroup[] arrDocTypeFieldGroups;
-   private WebflowServiceProxy.FBDocumentService.Document docDocument;
+   private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
+   private DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroup[] arrDocTypeFieldGroups;
+   private DORLERIA.FortisBlue.DataContracts.Document docDocument;
    private string[] arrOriginalFields;
-   private WebflowServiceProxy.FBDocumentService.FieldGroupData[] arrFieldGroupData;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroupData[] arrFieldGroupData;
    #endregion
 
    #region Constructors
@@ -1578,7 +1575,7 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
    #region Properties
 
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.UserInfo UserInfo
+   public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
    {
       get
       {
@@ -1590,7 +1587,7 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.Field[] DocTypeFields
+   public DORLERIA.FortisBlue.DataContracts.Field[] DocTypeFields
    {
       get
       {
@@ -1602,7 +1599,7 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroup[] DocTypeFieldGroups
+   public DORLERIA.FortisBlue.DataContracts.FieldGroup[] DocTypeFieldGroups
    {
       get
       {
@@ -1614,7 +1611,7 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.Document Document
+   public DORLERIA.FortisBlue.DataContracts.Document Document
    {
       get
       {
@@ -1638,7 +1635,7 @@ public class WebflowWebGetDocumentDataJSONResponse : CBaseResponse
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroupData[] FieldGroupData
+   public DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FieldGroupData
    {
       get
       {
@@ -1761,9 +1758,9 @@ public class WebflowWebProcessDocumentActionJSONRequest : CBaseDocumentRequest
    /// </summary>
    private string[] arrFieldData;
    private string[] arrOriginalFieldData;
-   private WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields;
-   private WebflowServiceProxy.FBDocumentService.FieldGroupData[] arrFieldGroupData;
-   private WebflowServiceProxy.FBDocumentService.FieldGroup[] arrDocTypeFieldGroups;
+   private DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroupData[] arrFieldGroupData;
+   private DORLERIA.FortisBlue.DataContracts.FieldGroup[] arrDocTypeFieldGroups;
    /// <summary>
    /// Defaults to false when absent, so a client that edits fields but omits this member reports
    /// the document as unchanged.
@@ -1890,7 +1887,7 @@ public class WebflowWebProcessDocumentActionJSONRequest : CBaseDocumentRequest
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.Field[] DocTypeFields
+   public DORLERIA.FortisBlue.DataContracts.Field[] DocTypeFields
    {
       get
       {
@@ -1902,7 +1899,7 @@ public class WebflowWebProcessDocumentActionJSONRequest : CBaseDocumentRequest
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroupData[] FieldGroupData
+   public DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FieldGroupData
    {
       get
       {
@@ -1914,7 +1911,7 @@ public class WebflowWebProcessDocumentActionJSONRequest : CBaseDocumentRequest
       }
    }
    [DataMember]
-   public WebflowServiceProxy.FBDocumentService.FieldGroup[] DocTypeFieldGroups
+   public DORLERIA.FortisBlue.DataContracts.FieldGroup[] DocTypeFieldGroups
    {
       get
       {

@@ -22,34 +22,25 @@ using System.Security.Authentication;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 
-using DocMgrService;
-using FortisInternalAccess;
-using DORLERIA.FortisBlue.Fortis;
 
-using ViewModels.RequestModels;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using WebflowServiceProxy;
-using Webflow;
 using System.Collections.Concurrent;
-using DORLERIA.Data.Models;
-using Webflow.Models;
-using Webflow.Models.Api;
-using ViewModels.ResponseModels;
-using DORLERIA.Util;
 using System.Security.Principal;
 using System.Web;
 
-namespace FortisEmbed
+namespace WebflowServiceProxy
 {
-    public partial class WebflowService : Webflow.IWebflowService
+    public partial class WebflowService : IWebflowService
     {
         #region New Methods for JSON Web Service
 
         public WebflowGetAllProcessesJSONResponse WebflowGetAllProcessesJSON(WebflowGetAllProcessesJSONRequest request)
         {
             WebflowGetAllProcessesJSONResponse vResult = new WebflowGetAllProcessesJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int iProcess = 0;
             int iItem = 0;
 
@@ -147,8 +138,8 @@ namespace FortisEmbed
         public WebflowSaveProcessJSONResponse WebflowSaveProcessJSON(WebflowSaveProcessJSONRequest request)
         {
             WebflowSaveProcessJSONResponse vResult = new WebflowSaveProcessJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int iProcess = 0;
 
             try
@@ -240,8 +231,8 @@ namespace FortisEmbed
         public WebflowDeleteProcessJSONResponse WebflowDeleteProcessJSON(WebflowDeleteProcessJSONRequest request)
         {
             WebflowDeleteProcessJSONResponse vResult = new WebflowDeleteProcessJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -288,8 +279,8 @@ namespace FortisEmbed
         public WebflowUpgradeSettingsJSONResponse WebflowUpgradeSettingsJSON(WebflowUpgradeSettingsJSONRequest request)
         {
             WebflowUpgradeSettingsJSONResponse vResult = new WebflowUpgradeSettingsJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -393,7 +384,7 @@ namespace FortisEmbed
 
                                                 if (vOOTOUser >= 0)
                                                 {
-                                                    WebflowServiceProxy.FBAdministrationService.User vOOTOUserGet = (WebflowServiceProxy.FBAdministrationService.User)vGroupAndUsers[vOOTOUser];
+                                                    DORLERIA.FortisBlue.DataContracts.User vOOTOUserGet = (DORLERIA.FortisBlue.DataContracts.User)vGroupAndUsers[vOOTOUser];
                                                     vUserSetting.strOOTOUserID = vOOTOUserGet.ID.ToString();
                                                 }
                                                 else
@@ -569,8 +560,8 @@ namespace FortisEmbed
         public WebflowTestImpersonateJSONResponse WebflowTestImpersonateJSON(WebflowTestImpersonateJSONRequest request)
         {
             WebflowTestImpersonateJSONResponse vResult = new WebflowTestImpersonateJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             bool bIsNetworkService = false;
             bool bIsAdministrator = false;
@@ -673,8 +664,8 @@ namespace FortisEmbed
         public WebflowEmailLogsJSONResponse WebflowEmailLogsJSON(WebflowEmailLogsJSONRequest request)
         {
             WebflowEmailLogsJSONResponse vResult = new WebflowEmailLogsJSONResponse();
-            vResult.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-            WebflowServiceProxy.FBAdministrationService.ResultInfo vResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+            vResult.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo vResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             vResult.ResultInfo.ResultCode = "0";
 
             try

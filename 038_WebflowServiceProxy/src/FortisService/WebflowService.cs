@@ -6,25 +6,17 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using DORLERIA.Fortis;
-using FortisService.FortisServiceLogs;
 using System.Diagnostics;
 
 using DORLERIA.FortisBlue;
-using DORLERIA.FortisBlue.Communications;
-using DORLERIA.FortisBlue.Data;
-using FortisBlue.Util;
 using DORLERIA.FortisBlue.Util;
 using System.Linq;
-using DORLERIA.FortisBlue.Data.FortisDataBase;
-using DORLERIA.FortisBlue.Data.DataAccess;
 
-using CSEncryption;
 
 using WebflowLib;
 
-using FBConfigurationManager.FortisConfigurationManager;
 
-namespace FortisService
+namespace WebflowServiceProxy
 {
     public partial class WebflowService : IWebflowService
     {
@@ -706,7 +698,7 @@ namespace FortisService
         /// name, and does nothing if no field matches. A field-group rule appends, replaces or
         /// clears the rows of the group whose name matches without regard to case.
         /// </summary>
-        public void BuildOutputArray(FieldTypeRule ftFieldRuleDefinition, WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields, ref string[] arrFieldData, string strValue, WebflowServiceProxy.FBDocumentService.FieldGroup[] DocTypeFieldGroups, WebflowServiceProxy.FBDocumentService.FieldGroupData[] FieldGroupData)
+        public void BuildOutputArray(FieldTypeRule ftFieldRuleDefinition, DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields, ref string[] arrFieldData, string strValue, DORLERIA.FortisBlue.DataContracts.FieldGroup[] DocTypeFieldGroups, DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FieldGroupData)
         {
             try
             {
@@ -821,7 +813,7 @@ namespace FortisService
             }
         }
 
-        public bool ActionConditionsPassed(ActionRule arRule, WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo, WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields, string[] arrFieldData, ref string strConditionResponseMessage, ref string strConditionResponseMessageDetails, WebflowLib.TagReplacementValues tvTagValuesSource)
+        public bool ActionConditionsPassed(ActionRule arRule, DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields, string[] arrFieldData, ref string strConditionResponseMessage, ref string strConditionResponseMessageDetails, TagReplacementValues tvTagValuesSource)
         {
             // Forwards to the full overload with its extra options set to these fixed defaults.
             return ActionConditionsPassed(arRule, uiUserInfo, arrDocTypeFields, arrFieldData, ref strConditionResponseMessage, ref strConditionResponseMessageDetails, tvTagValuesSource, false, 0, "", "", null, true);

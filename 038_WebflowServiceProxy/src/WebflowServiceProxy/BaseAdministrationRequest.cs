@@ -23,14 +23,14 @@ namespace WebflowServiceProxy
         /// Holds the caller's credentials. Derived requests send them under the member name
         /// "UserInfo", so renaming the property changes the JSON the browser must send.
         /// </summary>
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         /// <summary>
         /// Only members marked DataMember are serialized. The private backing fields never appear
         /// in the JSON.
         /// </summary>
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -46,10 +46,10 @@ namespace WebflowServiceProxy
         /// This uses the document service's UserInfo type rather than the administration one, so
         /// derived types serialize that type's members.
         /// </summary>
-        private FBDocumentService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
-        public FBDocumentService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -66,7 +66,7 @@ namespace WebflowServiceProxy
         /// DocType out deserializes with it as null.
         /// </summary>
         private string strDocType;
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
         public string DocType
@@ -76,7 +76,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -95,7 +95,7 @@ namespace WebflowServiceProxy
         private string strName;
         private string strDescription;
         private string strAction;
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
         public string Name
@@ -119,7 +119,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -141,7 +141,7 @@ namespace WebflowServiceProxy
         private string strDocTypeID;
         private string strAction;
         private string strDocTypeDirty;
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
         public string Name
@@ -186,7 +186,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -203,7 +203,7 @@ namespace WebflowServiceProxy
         /// members.
         /// </summary>
         private string strName;
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
         public string Name
@@ -213,7 +213,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }
@@ -229,10 +229,10 @@ namespace WebflowServiceProxy
         /// Every response derives from this class, so each JSON response carries a ResultInfo
         /// member. It stays null unless the server sets it.
         /// </summary>
-        private FBAdministrationService.ResultInfo riResultInfo;
+        private DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo;
 
         [DataMember]
-        public FBAdministrationService.ResultInfo ResultInfo
+        public DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo
         {
             get { return riResultInfo; }
             set { riResultInfo = value; }

@@ -152,7 +152,7 @@ namespace WebflowServiceProxy
         /// This UserInfo is declared here, not inherited, because the response base holds only
         /// ResultInfo.
         /// </summary>
-        private FBAdministrationService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         [DataMember]
         public bool UserWorkflowRegistered
@@ -183,7 +183,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public FBAdministrationService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get { return uiUserInfo; }
             set { uiUserInfo = value; }

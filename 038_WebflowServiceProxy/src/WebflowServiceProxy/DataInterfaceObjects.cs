@@ -16,7 +16,7 @@ namespace WebflowServiceProxy
         private string strConditionResponseMessage;
         private string strConditionResponseMessageDetail;
         private string strDocIDUpdated;
-        private WebflowServiceProxy.FBDocumentService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
 
         public WebflowWebProcessDocumentActionJSONResponse()
         {
@@ -83,7 +83,7 @@ namespace WebflowServiceProxy
         /// regenerated, this contract's shape can change without any edit to this file.
         /// </summary>
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.UserInfo UserInfo
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo
         {
             get
             {
@@ -140,14 +140,14 @@ namespace WebflowServiceProxy
     [DataContractAttribute]
     public class WebflowGetPickListCollectionJSONResponse : CBaseResponse
     {
-        private WebflowServiceProxy.FBDocumentService.PicklistDefinition[] arrPickLists;
+        private DORLERIA.FortisBlue.DataContracts.PicklistDefinition[] arrPickLists;
 
         public WebflowGetPickListCollectionJSONResponse()
         {
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.PicklistDefinition[] PickLists
+        public DORLERIA.FortisBlue.DataContracts.PicklistDefinition[] PickLists
         {
             get
             {
@@ -309,10 +309,10 @@ namespace WebflowServiceProxy
     [DataContractAttribute]
     public class FieldTagValues
     {
-        private WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields;
+        private DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields;
         private string[] strarrFieldData;
-        private WebflowServiceProxy.FBDocumentService.FieldGroup[] arrDocTypeFieldGroups;
-        private WebflowServiceProxy.FBDocumentService.FieldGroupData[] arrFieldGroupData;
+        private DORLERIA.FortisBlue.DataContracts.FieldGroup[] arrDocTypeFieldGroups;
+        private DORLERIA.FortisBlue.DataContracts.FieldGroupData[] arrFieldGroupData;
 
 		/// <summary>
 		/// No defaults are set, so every array here is null until assigned.
@@ -322,7 +322,7 @@ namespace WebflowServiceProxy
 		}
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.Field[] DocTypeFields
+        public DORLERIA.FortisBlue.DataContracts.Field[] DocTypeFields
         {
             get
             {
@@ -348,7 +348,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.FieldGroup[] DocTypeFieldGroups
+        public DORLERIA.FortisBlue.DataContracts.FieldGroup[] DocTypeFieldGroups
         {
             get
             {
@@ -361,7 +361,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.FieldGroupData[] FieldGroupData
+        public DORLERIA.FortisBlue.DataContracts.FieldGroupData[] FieldGroupData
         {
             get
             {
@@ -680,7 +680,7 @@ namespace WebflowServiceProxy
     [DataContractAttribute]
     public class RoleTagValues
     {
-        private WebflowLib.WebflowGetAllRolesJSONResponse roleSettings;
+        private WebflowGetAllRolesJSONResponse roleSettings;
         private string strCurrentRoleName;
         private UserSettings[] userSettings;
 
@@ -697,7 +697,7 @@ namespace WebflowServiceProxy
         /// staying serializable.
         /// </summary>
         [DataMember()]
-        public WebflowLib.WebflowGetAllRolesJSONResponse Roles
+        public WebflowGetAllRolesJSONResponse Roles
         {
             get
             {
@@ -1378,15 +1378,15 @@ namespace WebflowServiceProxy
      [DataContractAttribute]
      public class WebflowTestQueryJSONResponse
      {
-         private WebflowServiceProxy.FBDocumentService.ResultInfo riResultInfo;
-         private WebflowServiceProxy.FBDocumentService.DocumentResults[] arrDocuments;
+         private DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo;
+         private DORLERIA.FortisBlue.DataContracts.DocumentResults[] arrDocuments;
 
          public WebflowTestQueryJSONResponse()
          {
          }
 
          [DataMember()]
-         public WebflowServiceProxy.FBDocumentService.ResultInfo ResultInfo
+         public DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo
          {
              get
              {
@@ -1399,7 +1399,7 @@ namespace WebflowServiceProxy
          }
 
          [DataMember()]
-         public WebflowServiceProxy.FBDocumentService.DocumentResults[] Documents
+         public DORLERIA.FortisBlue.DataContracts.DocumentResults[] Documents
          {
              get
              {
@@ -1603,9 +1603,9 @@ namespace WebflowServiceProxy
     [DataContractAttribute]
     public class WebflowGetTestQueryParametersResponse
     {
-        private WebflowServiceProxy.FBDocumentService.ResultInfo riResultInfo;
-        private WebflowServiceProxy.FBDocumentService.FederatedQuery queryDefinition;
-        private WebflowServiceProxy.FBDocumentService.QueryPrompts queryPrompts;
+        private DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo;
+        private DORLERIA.FortisBlue.DataContracts.FederatedQuery queryDefinition;
+        private DORLERIA.FortisBlue.DataContracts.QueryPrompts queryPrompts;
         private string strDatabaseID;
         private string strDocType;
         private string strDocTypeID;
@@ -1632,7 +1632,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.ResultInfo ResultInfo
+        public DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo
         {
             get
             {
@@ -1645,7 +1645,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.FederatedQuery QueryDefinition
+        public DORLERIA.FortisBlue.DataContracts.FederatedQuery QueryDefinition
         {
             get
             {
@@ -1658,7 +1658,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.QueryPrompts QueryPrompts
+        public DORLERIA.FortisBlue.DataContracts.QueryPrompts QueryPrompts
         {
             get
             {
@@ -1806,9 +1806,9 @@ namespace WebflowServiceProxy
     [DataContractAttribute]
     public class WebflowGetQueryParametersResponse
     {
-        private WebflowServiceProxy.FBDocumentService.ResultInfo riResultInfo;
-        private WebflowServiceProxy.FBDocumentService.FederatedQuery queryDefinition;
-        private WebflowServiceProxy.FBDocumentService.QueryPrompts queryPrompts;
+        private DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo;
+        private DORLERIA.FortisBlue.DataContracts.FederatedQuery queryDefinition;
+        private DORLERIA.FortisBlue.DataContracts.QueryPrompts queryPrompts;
         private string strDatabaseID;
         private string strDocType;
         private string strDocTypeID;
@@ -1820,7 +1820,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.ResultInfo ResultInfo
+        public DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfo
         {
             get
             {
@@ -1833,7 +1833,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.FederatedQuery QueryDefinition
+        public DORLERIA.FortisBlue.DataContracts.FederatedQuery QueryDefinition
         {
             get
             {
@@ -1846,7 +1846,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public WebflowServiceProxy.FBDocumentService.QueryPrompts QueryPrompts
+        public DORLERIA.FortisBlue.DataContracts.QueryPrompts QueryPrompts
         {
             get
             {

@@ -418,7 +418,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.FederatedQueryRunByTypeResponse WebflowFederatedQueryRunAdHocByTypeJSON(FBDocumentService.FederatedQueryRunByTypeRequest request);
+        DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse WebflowFederatedQueryRunAdHocByTypeJSON(DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest request);
 
         /// <summary>
         /// This takes a request type that lacks the JSON suffix other Webflow types use. The
@@ -449,7 +449,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        WebflowWebGetDocumentDataJSONResponse WebflowWebGetDocumentDataJSON(FBDocumentService.DocumentGetRequest request);
+        WebflowWebGetDocumentDataJSONResponse WebflowWebGetDocumentDataJSON(DORLERIA.FortisBlue.DataContracts.DocumentGetRequest request);
 
 
         [OperationContract]
@@ -584,15 +584,15 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBSchedulerService.GetAllSchedulesJSONResponse WebflowGetAllSchedulesJSON(FBSchedulerService.GetAllSchedulesJSONRequest request);
+        DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse WebflowGetAllSchedulesJSON(DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBSchedulerService.SaveScheduleJSONResponse WebflowSaveScheduleJSON(FBSchedulerService.SaveScheduleJSONRequest request);
+        DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONResponse WebflowSaveScheduleJSON(DORLERIA.FortisBlue.SchedulerService.SaveScheduleJSONRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBSchedulerService.DeleteScheduleJSONResponse WebflowDeleteScheduleJSON(FBSchedulerService.DeleteScheduleJSONRequest request);
+        DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONResponse WebflowDeleteScheduleJSON(DORLERIA.FortisBlue.SchedulerService.DeleteScheduleJSONRequest request);
 
         /// <summary>
         /// The method name and its GetMultiple request and response type names differ. Clients post
@@ -677,7 +677,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.AuthenticateUserResponse LogoutUserJSONProxy(FBDocumentService.AuthenticateUserRequest request);
+        DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse LogoutUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request);
 
 
 
@@ -688,7 +688,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.DatabaseGetListRespond DatabaseFolderTreeGetListJSONProxy(FBDocumentService.DatabaseGetListRequest request);
+        DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseFolderTreeGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request);
 
         /// <summary>
         /// The JSONProxy operations forward to types from FBDocumentService,
@@ -697,16 +697,16 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBAdministrationService.DocumentTypesGetListResponse DocumentTypesGetListJSONProxy(FBAdministrationService.DocumentTypesGetListRequest request);
+        DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListResponse DocumentTypesGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest request);
 
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.DatabaseGetListRespond DatabaseGetListJSONProxy(FBDocumentService.DatabaseGetListRequest request);
+        DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBAdministrationService.DocumentTypeGetResponse DocumentTypeGetJSONProxy(FBAdministrationService.DocumentTypeGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse DocumentTypeGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest request);
 
         /// <summary>
         /// Groups and users are returned from FBAdministrationService in one response. This is
@@ -714,23 +714,23 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBAdministrationService.GroupsAndUsersGetResponse GroupsAndUsersGetJSONProxy(FBAdministrationService.GroupsAndUsersGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse GroupsAndUsersGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBAdministrationService.ConfigAdminGetResponse ConfigAdminGetJSONProxy(FBAdministrationService.ConfigAdminGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.ConfigAdminGetResponse ConfigAdminGetJSONProxy(DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.QueryGetResponse QueryGetJSONProxy(FBDocumentService.QueryGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.QueryGetResponse QueryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.QueryPromptsGetRespond QueryPromptsGetJSONProxy(FBDocumentService.QueryPromptsGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond QueryPromptsGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.QueryGetTypesAndPromptsResponse QueryGetTypesAndPromptsJSONProxy(FBDocumentService.QueryGetTypesAndPromptsRequest request);
+        DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsResponse QueryGetTypesAndPromptsJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsRequest request);
 
         /// <summary>
         /// QueryRun and SimpleQueryRun have distinct request types, so a client must choose the
@@ -739,15 +739,15 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.QueryRunResponse QueryRunJSONProxy(FBDocumentService.QueryRunRequest request);
+        DORLERIA.FortisBlue.DataContracts.QueryRunResponse QueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryRunRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.SimpleQueryRunResponse SimpleQueryRunJSONProxy(FBDocumentService.SimpleQueryRunRequest request);
+        DORLERIA.FortisBlue.DataContracts.SimpleQueryRunResponse SimpleQueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.SimpleQueryRunRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.FolderGetListRespond FolderGetListJSONProxy(FBDocumentService.FolderGetListRequest request);
+        DORLERIA.FortisBlue.DataContracts.FolderGetListRespond FolderGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetListRequest request);
 
         /// <summary>
         /// The operation is named PickListGet but carries the PickListGetListWithData types, so the
@@ -756,15 +756,15 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.PickListGetListWithDataRespond PickListGetJSONProxy(FBDocumentService.PickListGetListWithDataRequest request);
+        DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRespond PickListGetJSONProxy(DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.SecurityPoliciesGetResponse SecurityPoliciesGetJSONProxy(FBDocumentService.SecurityPoliciesGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetResponse SecurityPoliciesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.DatabaseLookupValuesGetResponse DatabaseLookupValuesGetJSONProxy(FBDocumentService.DatabaseLookupValuesGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetResponse DatabaseLookupValuesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetRequest request);
 
         /// <summary>
         /// The same types are exposed at 361 under a Webflow name, giving two URLs for one message
@@ -772,16 +772,16 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.FederatedQueryRunByTypeResponse FederatedQueryRunAdHocByTypeJSONProxy(
-            FBDocumentService.FederatedQueryRunByTypeRequest request);
+        DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse FederatedQueryRunAdHocByTypeJSONProxy(
+            DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.CaptureTemplateGetListResponse CaptureTemplateGetListJSONProxy(FBDocumentService.CaptureTemplateGetListRequest request);
+        DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListResponse CaptureTemplateGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListRequest request);
 
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.CaptureTemplateGetResponse CaptureTemplateGetJSONProxy(FBDocumentService.CaptureTemplateGetRequest request);
+        DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse CaptureTemplateGetJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest request);
 
         /// <summary>
         /// Capture templates have list, get and run operations here, and
@@ -790,7 +790,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBDocumentService.CaptureTemplateRunResponse CaptureTemplateRunJSONProxy(FBDocumentService.CaptureTemplateRunRequest request);
+        DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunResponse CaptureTemplateRunJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest request);
 
 
 
@@ -801,7 +801,7 @@ namespace WebflowServiceProxy
         /// </summary>
         [OperationContract]
         [WebInvoke(RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        FBSchedulerService.GetAllMonitoringTasksJSONResponse GetAllMonitoringTasksJSONProxy(FBSchedulerService.GetAllMonitoringTasksJSONRequest request);
+        DORLERIA.FortisBlue.SchedulerService.GetAllMonitoringTasksJSONResponse GetAllMonitoringTasksJSONProxy(DORLERIA.FortisBlue.SchedulerService.GetAllMonitoringTasksJSONRequest request);
 
     }
 

@@ -16,7 +16,7 @@ namespace WebflowServiceProxy
         /// The caller's user info is stored as given, with no null check, so a null argument is
         /// sent as a null member.
         /// </summary>
-        public WebflowGetAllRegisteredOptionsJSONRequest(FBAdministrationService.UserInfo uInfo)
+        public WebflowGetAllRegisteredOptionsJSONRequest(DORLERIA.FortisBlue.DataContracts.UserInfo uInfo)
             : base()
 		{
             // The base constructor runs first, so this assignment replaces anything it set on
@@ -84,7 +84,7 @@ namespace WebflowServiceProxy
     {
         private Boolean bRegistered;
         private Boolean bWorkflowUser;
-        private FBDocumentService.UserInfo uiUserInfo;
+        private DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo;
         /// <summary>
         /// This holds a string, not a Boolean like the two prompt flags below, so its values are
         /// whatever text the service sends.
@@ -102,7 +102,7 @@ namespace WebflowServiceProxy
         /// AllUserProcesses.
         /// </summary>
         private string[] arrOpenStepNames;
-        private FBDocumentService.DatabaseInfo[] diDatabases;
+        private DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] diDatabases;
 
         public WebflowWebLoginJSONResponse()
             : base()
@@ -114,7 +114,7 @@ namespace WebflowServiceProxy
         [DataMember]
         public Boolean WorkflowUser { get { return bWorkflowUser; } set { bWorkflowUser = value; } }
         [DataMember]
-        public FBDocumentService.UserInfo UserInfo { get { return uiUserInfo; } set { uiUserInfo = value; } }
+        public DORLERIA.FortisBlue.DataContracts.UserInfo UserInfo { get { return uiUserInfo; } set { uiUserInfo = value; } }
         [DataMember]
         public String IsUserOOTO { get { return strIsUserOOTO; } set { strIsUserOOTO = value; } }
         [DataMember]
@@ -126,7 +126,7 @@ namespace WebflowServiceProxy
         [DataMember]
         public string[] OpenStepNames { get { return arrOpenStepNames; } set { arrOpenStepNames = value; } }
         [DataMember]
-        public FBDocumentService.DatabaseInfo[] Databases { get { return diDatabases; } set { diDatabases = value; } }
+        public DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] Databases { get { return diDatabases; } set { diDatabases = value; } }
     }
 
     /// <summary>

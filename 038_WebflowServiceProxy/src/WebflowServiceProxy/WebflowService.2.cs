@@ -4,6 +4,7 @@
 namespace WebflowServiceProxy
 {
     using FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
     using System;
     using System.ServiceModel;
     using System.Collections.Generic;
@@ -16,8 +17,8 @@ namespace WebflowServiceProxy
 		public WebflowDeleteStepExecuteActionJSONResponse WebflowDeleteStepExecuteActionJSON (WebflowDeleteStepExecuteActionJSONRequest request)
 		{
 			WebflowDeleteStepExecuteActionJSONResponse response = new WebflowDeleteStepExecuteActionJSONResponse ();
-			response.ResultInfo = new FBAdministrationService.ResultInfo ();
-			FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo ();
+			response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo ();
+			DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo ();
 			try {
 				// The third argument is passed the same way by every operation in this class. On
 				// failure, svcResponse holds the reason, and it is returned unchanged below.
@@ -68,8 +69,8 @@ namespace WebflowServiceProxy
         public WebflowGetAllDatabaseLookupActionsJSONResponse WebflowGetAllDatabaseLookupActionsJSON(WebflowGetAllDatabaseLookupActionsJSONRequest request)
         {
             WebflowGetAllDatabaseLookupActionsJSONResponse response = new WebflowGetAllDatabaseLookupActionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int i = 0;
             try
             {
@@ -139,8 +140,8 @@ namespace WebflowServiceProxy
         public WebflowSaveDatabaseLookupActionJSONResponse WebflowSaveDatabaseLookupActionJSON(WebflowSaveDatabaseLookupActionJSONRequest request)
         {
             WebflowSaveDatabaseLookupActionJSONResponse response = new WebflowSaveDatabaseLookupActionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             try
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref svcResponse, true))
@@ -231,8 +232,8 @@ namespace WebflowServiceProxy
         public WebflowDeleteDatabaseLookupActionJSONResponse WebflowDeleteDatabaseLookupActionJSON(WebflowDeleteDatabaseLookupActionJSONRequest request)
         {
             WebflowDeleteDatabaseLookupActionJSONResponse response = new WebflowDeleteDatabaseLookupActionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             try
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref svcResponse, true))
@@ -284,8 +285,8 @@ namespace WebflowServiceProxy
         public WebflowGetAllCaptureTemplateActionsJSONResponse WebflowGetAllCaptureTemplateActionsJSON(WebflowGetAllCaptureTemplateActionsJSONRequest request)
         {
             WebflowGetAllCaptureTemplateActionsJSONResponse response = new WebflowGetAllCaptureTemplateActionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int i = 0;
             try
             {
@@ -358,8 +359,8 @@ namespace WebflowServiceProxy
         public WebflowSaveCaptureTemplateActionJSONResponse WebflowSaveCaptureTemplateActionJSON(WebflowSaveCaptureTemplateActionJSONRequest request)
         {
             WebflowSaveCaptureTemplateActionJSONResponse response = new WebflowSaveCaptureTemplateActionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             try
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref svcResponse, true))
@@ -441,8 +442,8 @@ namespace WebflowServiceProxy
         public WebflowDeleteCaptureTemplateActionJSONResponse WebflowDeleteCaptureTemplateActionJSON(WebflowDeleteCaptureTemplateActionJSONRequest request)
         {
             WebflowDeleteCaptureTemplateActionJSONResponse response = new WebflowDeleteCaptureTemplateActionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             try
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref svcResponse, true))
@@ -495,8 +496,8 @@ namespace WebflowServiceProxy
         public WebflowGetAllActionConditionsJSONResponse WebflowGetAllActionConditionsJSON(WebflowGetAllActionConditionsJSONRequest request)
         {
             WebflowGetAllActionConditionsJSONResponse response = new WebflowGetAllActionConditionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo svcResponse = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo svcResponse = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             // The loop counters are declared outside the try block and are reused by the nested
             // loops. Any new nesting must not reuse j or k inside an inner loop.
             int i = 0, j = 0, k = 0;

@@ -1,8 +1,5 @@
 using System;
 using FBTypes = WebflowServiceProxy.FBDocumentService;
-using FBCover = WebflowServiceProxy.FBCoverService;
-using FBWorkFlow = WebflowServiceProxy.FBWorkflowService;
-using FBNode = WebflowServiceProxy.FBNodeService;
 using FBAdministration = WebflowServiceProxy.FBAdministrationService;
 using DORLERIA.FortisBlue;
 using System.IO;
@@ -127,10 +124,10 @@ namespace WebflowServiceProxy
 		{
 		
 			WebflowWebQueryJSONResponse lsRtn = new WebflowWebQueryJSONResponse();
-			lsRtn.ResultInfo = new FBAdministration.ResultInfo();
+			lsRtn.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 			
-			FBTypes.ResultInfo lsResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
-			lsRtn.UserInfo = new FBTypes.UserInfo();
+			DORLERIA.FortisBlue.DataContracts.ResultInfo lsResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+			lsRtn.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
 			Settings lsSettings = new Settings();
 			
@@ -185,11 +182,11 @@ namespace WebflowServiceProxy
 
 					if(lsStep.StepQueryType  == "Saved Query")
 					{
-						FBTypes.QueryPromptsGetRequest lsQPRequest = new FBTypes.QueryPromptsGetRequest();
-						FBTypes.QueryPromptsGetRespond lsQPResponse = new FBTypes.QueryPromptsGetRespond();
+						DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest lsQPRequest = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest();
+						DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond lsQPResponse = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond();
 				
-						FBTypes.QueryRunByTypeRequest lsRequest2 = new FBTypes.QueryRunByTypeRequest();
-						FBTypes.QueryRunByTypeResponse lsResponse2 = new FBTypes.QueryRunByTypeResponse();
+						DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest lsRequest2 = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest();
+						DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse lsResponse2 = new DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse();
 
 						lsQPRequest.DatabaseId = new Guid(lsStep.StepFortisQuery.DatabaseID);
 						lsQPRequest.QueryId = new Guid(lsStep.StepFortisQuery.Query);
@@ -235,7 +232,7 @@ namespace WebflowServiceProxy
 						// The response always carries a one-element Documents array, and that
 						// element may be null when the query returned nothing. Formatting is
 						// applied only when it is not null.
-						lsRtn.Documents = new FBTypes.DocumentResults[1];
+						lsRtn.Documents = new DORLERIA.FortisBlue.DataContracts.DocumentResults[1];
 						lsRtn.Documents[0] = lsResponse2.DocumentResults;
 						lsRtn.ResultInfo = FBConvertResultInfo(lsResponse2.ResultInfo);
 						lsRtn.UserInfo = lsResponse2.UserInfo;
@@ -249,13 +246,13 @@ namespace WebflowServiceProxy
 					}
 					else if (lsStep.StepQueryType  == "Browse Query") 
 					{
-						FBTypes.FederatedQueryRunByTypeRequest lsRequest2 = new FBTypes.FederatedQueryRunByTypeRequest();
+						DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest lsRequest2 = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest();
 						// The browse query runs against the database of the first start folder.
 						// The search folder on line 266 also comes from that folder, so
 						// StartFolders must hold at least one entry.
 						lsRequest2.DatabaseId = new Guid(request.Step.StepBrowseQuery.StartFolders[0].DatabaseID);
 
-						lsRequest2.QueryDef = new FBTypes.FederatedQuery();
+						lsRequest2.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
 
 						lsRequest2.QueryDef.DatabaseId = new Guid(request.Step.StepBrowseQuery.StartFolders[0].DatabaseID);
 
@@ -267,18 +264,18 @@ namespace WebflowServiceProxy
 
 						// Every start folder becomes a search location, and each keeps its own
 						// database ID.
-						lsRequest2.QueryDef.Locations = new FBTypes.Location[request.Step.StepBrowseQuery.StartFolders.Length];
+						lsRequest2.QueryDef.Locations = new DORLERIA.FortisBlue.DataContracts.Location[request.Step.StepBrowseQuery.StartFolders.Length];
 
 						for (int i = 0; i < request.Step.StepBrowseQuery.StartFolders.Length; i++)
 						{
-							lsRequest2.QueryDef.Locations[i] = new FBTypes.Location();
+							lsRequest2.QueryDef.Locations[i] = new DORLERIA.FortisBlue.DataContracts.Location();
 							lsRequest2.QueryDef.Locations[i].ContainerID = new Guid(request.Step.StepBrowseQuery.StartFolders[i].FolderID);
 							lsRequest2.QueryDef.Locations[i].DatabaseID = new Guid(request.Step.StepBrowseQuery.StartFolders[i].DatabaseID);
 						}
 
-						lsRequest2.QueryDef.QueryTypes = new FBTypes.QueryType[1];
+						lsRequest2.QueryDef.QueryTypes = new DORLERIA.FortisBlue.DataContracts.QueryType[1];
 
-						lsRequest2.QueryDef.QueryTypes[0] = new FBTypes.QueryType();
+						lsRequest2.QueryDef.QueryTypes[0] = new DORLERIA.FortisBlue.DataContracts.QueryType();
 						
 						lsRequest2.QueryDef.QueryTypes[0].TypeID = new Guid(request.Step.StepBrowseQuery.DocTypeID);
 						lsRequest2.QueryDef.QueryTypes[0].DatabaseID = new Guid(request.Step.StepBrowseQuery.StartFolders[0].DatabaseID);
@@ -290,11 +287,11 @@ namespace WebflowServiceProxy
 
 						lsRequest2.QueryDef.QueryTypes[0].SearchFolderID = new Guid(request.Step.StepBrowseQuery.StartFolders[0].FolderID);
 						lsRequest2.QueryDef.QueryTypes[0].SelectFields = null;
-						lsRequest2.QueryDef.QueryTypes[0].CriteriaFields = new FBTypes.CriteriaField[request.Step.StepBrowseQuery.StepBrowseQueryFieldRules.Length];
+						lsRequest2.QueryDef.QueryTypes[0].CriteriaFields = new DORLERIA.FortisBlue.DataContracts.CriteriaField[request.Step.StepBrowseQuery.StepBrowseQueryFieldRules.Length];
 
 						for(int i=0; i<request.Step.StepBrowseQuery.StepBrowseQueryFieldRules.Length; i++)
 						{
-							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i] = new FBTypes.CriteriaField();
+							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i] = new DORLERIA.FortisBlue.DataContracts.CriteriaField();
 
 							string strQOperator = request.Step.StepBrowseQuery.StepBrowseQueryFieldRules[i].QOperator;
 							string strQContinue = request.Step.StepBrowseQuery.StepBrowseQueryFieldRules[i].QContinue;
@@ -303,18 +300,18 @@ namespace WebflowServiceProxy
 							// Non-numeric text throws FormatException.
 							Guid guidQFieldID = new Guid(request.Step.StepBrowseQuery.StepBrowseQueryFieldRules[i].QFieldID);
 
-							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].SearchOperator = (FBTypes.SearchOperators)Convert.ToInt32(strQOperator);
-							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].ContinuationOperator =  (FBTypes.ContinuationOperators)Convert.ToInt32(strQContinue);
+							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].SearchOperator = (DORLERIA.FortisBlue.DataContracts.SearchOperators)Convert.ToInt32(strQOperator);
+							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].ContinuationOperator =  (DORLERIA.FortisBlue.DataContracts.ContinuationOperators)Convert.ToInt32(strQContinue);
 							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].FieldID = guidQFieldID;
 							lsRequest2.QueryDef.QueryTypes[0].CriteriaFields[i].Criteria = ReplaceAllTags(request.Step.StepBrowseQuery.StepBrowseQueryFieldRules[i].QValue, tagReplacementVals, false, true, false);
 						}
 
 						lsRequest2.UserInfo = request.UserInfo;
 
-						FBTypes.FederatedQueryRunByTypeResponse lsResponse2 = new FBTypes.FederatedQueryRunByTypeResponse();
+						DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse lsResponse2 = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse();
 						lsResponse2 = FederatedQueryRunAdHocByTypeJSONProxy(lsRequest2);
 
-						lsRtn.Documents = new FBTypes.DocumentResults[1];
+						lsRtn.Documents = new DORLERIA.FortisBlue.DataContracts.DocumentResults[1];
 						lsRtn.Documents[0] = lsResponse2.DocumentResults;
 						lsRtn.ResultInfo = FBConvertResultInfo(lsResponse2.ResultInfo);
 						lsRtn.UserInfo = lsResponse2.UserInfo;
@@ -359,7 +356,7 @@ namespace WebflowServiceProxy
 
 		}
 
-		public FBTypes.FederatedQueryRunByTypeResponse WebflowFederatedQueryRunAdHocByTypeJSON(FBTypes.FederatedQueryRunByTypeRequest request)
+		public DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse WebflowFederatedQueryRunAdHocByTypeJSON(DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest request)
 		{
 			// Only the date and time tag is filled here, so user, role and document tags have no
 			// value in this path. The request's criteria and prompt results are changed in place
@@ -393,7 +390,7 @@ namespace WebflowServiceProxy
 				}
 			}
 
-			FBTypes.FederatedQueryRunByTypeResponse response = FederatedQueryRunAdHocByTypeJSONProxy(request);
+			DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse response = FederatedQueryRunAdHocByTypeJSONProxy(request);
 		
 			return response;
 		}
@@ -401,9 +398,9 @@ namespace WebflowServiceProxy
 		public WebflowGetQueryParametersResponse WebflowGetQueryParametersJSON(WebflowGetQueryParametersRequest request)
 		{
 			WebflowGetQueryParametersResponse lsRtn = new WebflowGetQueryParametersResponse();
-			lsRtn.ResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+			lsRtn.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-			FBTypes.ResultInfo lsResultInfo = new FBTypes.ResultInfo();
+			DORLERIA.FortisBlue.DataContracts.ResultInfo lsResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 			Settings lsSettings = new Settings();
 
 			int iCount = 0;
@@ -491,11 +488,11 @@ namespace WebflowServiceProxy
 		public WebflowWebGetDocumentJSONResponse WebflowWebGetDocumentJSON(WebflowWebGetDocumentJSONRequest request)
 		{	
 			WebflowWebGetDocumentJSONResponse lsRtn = new WebflowWebGetDocumentJSONResponse();
-			lsRtn.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+			lsRtn.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 			
-			FBTypes.ResultInfo lsResultInfo = new FBTypes.ResultInfo();
+			DORLERIA.FortisBlue.DataContracts.ResultInfo lsResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-			lsRtn.UserInfo = new FBTypes.UserInfo();
+			lsRtn.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 			
 			Settings lsSettings = new Settings();
 
@@ -506,8 +503,8 @@ namespace WebflowServiceProxy
 			{
 				if (IsFortisBlueUserAuthenticated(request.UserInfo,ref lsResultInfo,true))
 				{
-					FBTypes.RenderPagesAndDataGetRequest lsRequest = new FBTypes.RenderPagesAndDataGetRequest();
-					FBTypes.RenderPagesAndDataGetRespond lsResponse = new FBTypes.RenderPagesAndDataGetRespond();
+					DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRequest lsRequest = new DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRequest();
+					DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRespond lsResponse = new DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRespond();
 
 					lsRequest.UserInfo = request.UserInfo;
 					lsRequest.DatabaseId = new Guid(request.Database);
@@ -561,7 +558,7 @@ namespace WebflowServiceProxy
 
 						ArrayList alPickListResults = new ArrayList();
 
-						FBTypes.PickListGetListWithDataRequest lsRequest2 = new FBTypes.PickListGetListWithDataRequest();
+						DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest lsRequest2 = new DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest();
 						lsRequest2.UserInfo = request.UserInfo;
 
 						bool picklistCached = false;
@@ -599,7 +596,7 @@ namespace WebflowServiceProxy
 										lsRequest2.PickListIds = new Guid[1];
 										lsRequest2.PickListIds[0] = lsRtn.DocTypeFields[iCount].PicklistID;
 
-										FBTypes.PickListGetListWithDataRespond lsResponse2 = PickListGetJSONProxy(lsRequest2);
+										DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRespond lsResponse2 = PickListGetJSONProxy(lsRequest2);
 
 										// A picklist whose fetch fails is left out without an
 										// error, so PickLists can be shorter than the number of
@@ -613,10 +610,10 @@ namespace WebflowServiceProxy
 							}
 						}
 
-						lsRtn.PickLists = new FBTypes.PicklistDefinition[alPickListResults.Count];
+						lsRtn.PickLists = new DORLERIA.FortisBlue.DataContracts.PicklistDefinition[alPickListResults.Count];
 						for(iCount = 0; iCount <= alPickListResults.Count-1; iCount++)
 						{
-							lsRtn.PickLists[iCount] = (FBTypes.PicklistDefinition)alPickListResults[iCount];
+							lsRtn.PickLists[iCount] = (DORLERIA.FortisBlue.DataContracts.PicklistDefinition)alPickListResults[iCount];
 						}
 
 					}
@@ -645,7 +642,7 @@ namespace WebflowServiceProxy
 		public WebflowWebCleanDocumentsJSONResponse WebflowWebCleanDocumentsJSON(WebflowWebCleanDocumentsJSONRequest request)
 		{
 			WebflowWebCleanDocumentsJSONResponse response = new WebflowWebCleanDocumentsJSONResponse();
-			response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+			response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 			Settings set = new Settings();
 
 			try
@@ -691,16 +688,16 @@ namespace WebflowServiceProxy
 			return response;
 		}
 
-		public WebflowWebGetDocumentDataJSONResponse WebflowWebGetDocumentDataJSON(FBTypes.DocumentGetRequest request)
+		public WebflowWebGetDocumentDataJSONResponse WebflowWebGetDocumentDataJSON(DORLERIA.FortisBlue.DataContracts.DocumentGetRequest request)
 		{
 			WebflowWebGetDocumentDataJSONResponse lsRtn = new WebflowWebGetDocumentDataJSONResponse();
-			lsRtn.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+			lsRtn.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-			lsRtn.UserInfo = new FBTypes.UserInfo();
+			lsRtn.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 			
 			try
 			{
-				FBTypes.DocumentGetResponse lsResponse = DocumentGetJSONProxy(request);
+				DORLERIA.FortisBlue.DataContracts.DocumentGetResponse lsResponse = DocumentGetJSONProxy(request);
 
 				lsRtn.ResultInfo = FBConvertResultInfo(lsResponse.ResultInfo);
 				lsRtn.UserInfo = lsResponse.UserInfo;

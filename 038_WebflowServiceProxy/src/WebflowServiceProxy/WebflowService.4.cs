@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using WebflowServiceProxy.FBAdministrationService;
 using WebflowServiceProxy.FBDocumentService;
+using DORLERIA.FortisBlue.DataContracts;
 using System.Collections;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Util;
@@ -25,8 +26,8 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowGetPickListCollectionJSONResponse response = new WebflowServiceProxy.WebflowGetPickListCollectionJSONResponse();
 
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
-        WebflowServiceProxy.FBDocumentService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -36,7 +37,7 @@ public partial class WebflowService : IWebflowService
             if (IsFortisBlueUserAuthenticated(request.UserInfo, ref rqResultInfo, true))
             {
                 // Setup the Data Structures
-                WebflowServiceProxy.FBDocumentService.PickListGetListWithDataRequest rq = new WebflowServiceProxy.FBDocumentService.PickListGetListWithDataRequest();
+                DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest rq = new DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest();
                 rq.UserInfo = request.UserInfo;
                 // A null PickListIDs, or an entry that is not a valid GUID, throws and is reported
                 // through the catch as "-5".
@@ -49,7 +50,7 @@ public partial class WebflowService : IWebflowService
 
                 }
 
-                WebflowServiceProxy.FBDocumentService.PickListGetListWithDataRespond rs = PickListGetJSONProxy(rq);
+                DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRespond rs = PickListGetJSONProxy(rq);
 
                 // Convert Document Service ResultInfo to Administration ResultInfo
                 response.ResultInfo = FBConvertResultInfo(rs.ResultInfo);
@@ -90,10 +91,10 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowGetAllEmailOOTOsJSONResponse response = new WebflowServiceProxy.WebflowGetAllEmailOOTOsJSONResponse();
 
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         // Check security
-        WebflowServiceProxy.FBAdministrationService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try 
         {
@@ -155,10 +156,10 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowSaveEmailOOTOJSONResponse response = new WebflowServiceProxy.WebflowSaveEmailOOTOJSONResponse();
 
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         // Check security
-        WebflowServiceProxy.FBAdministrationService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -251,10 +252,10 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowDeleteEmailOOTOJSONResponse response = new WebflowServiceProxy.WebflowDeleteEmailOOTOJSONResponse();
 
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         // Check security
-        WebflowServiceProxy.FBAdministrationService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -341,10 +342,10 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowTestEmailJSONResponse response = new WebflowServiceProxy.WebflowTestEmailJSONResponse();
         
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         
         // Check security
-        WebflowServiceProxy.FBAdministrationService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         DebugOut wfDebug = new DebugOut();
 
@@ -527,10 +528,10 @@ public partial class WebflowService : IWebflowService
         WebflowServiceProxy.WebflowGetTestQueryParametersResponse response = new WebflowServiceProxy.WebflowGetTestQueryParametersResponse();
 
         // Set result info in case
-        response.ResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         // Check security
-        WebflowServiceProxy.FBAdministrationService.ResultInfo rqResultInfo = new WebflowServiceProxy.FBAdministrationService.ResultInfo();
+        DORLERIA.FortisBlue.DataContracts.ResultInfo rqResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
@@ -630,13 +631,13 @@ public partial class WebflowService : IWebflowService
     /// "Browse Query". Any other queryType returns code "500". Failures from the downstream
     /// services come back as their own ResultInfo through early returns, not as exceptions.
     /// </summary>
-    private WebflowGetQueryParametersResponse GetQueryParameters(FBDocumentService.UserInfo userInfo, string queryType,
+    private WebflowGetQueryParametersResponse GetQueryParameters(DORLERIA.FortisBlue.DataContracts.UserInfo userInfo, string queryType,
         string databaseID, string queryID, string docType, string docTypeID, string[][] queryPromptValues,
         FolderInfo[] startFolders, BrowseQueryFieldRule[] queryFieldRules, bool searchSubFolders, TagReplacementValues tagReplace)
     {
         WebflowGetQueryParametersResponse returnResponse = new WebflowGetQueryParametersResponse();
 
-        returnResponse.ResultInfo = new WebflowServiceProxy.FBDocumentService.ResultInfo();
+        returnResponse.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
         returnResponse.ResultInfo.ResultCode = "0";
         returnResponse.ResultInfo.ResultDetail = "Success";
         returnResponse.ResultInfo.ResultMessage = "Success";
@@ -651,13 +652,13 @@ public partial class WebflowService : IWebflowService
         {
             returnResponse.DatabaseID = databaseID;
 
-            WebflowServiceProxy.FBDocumentService.QueryPromptsGetRequest request = new WebflowServiceProxy.FBDocumentService.QueryPromptsGetRequest();
+            DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest request = new DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest();
 
             request.DatabaseId = new Guid(databaseID);
             request.QueryId = new Guid(queryID);
             request.UserInfo = userInfo;
 
-            WebflowServiceProxy.FBDocumentService.QueryPromptsGetRespond prompts = QueryPromptsGetJSONProxy(request);
+            DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond prompts = QueryPromptsGetJSONProxy(request);
 
             if (prompts.ResultInfo.ResultCode != "0")
             {
@@ -665,7 +666,7 @@ public partial class WebflowService : IWebflowService
                 return returnResponse;
             }
 
-            WebflowServiceProxy.FBDocumentService.QueryPrompts queryPrompts = prompts.QueryPrompts;
+            DORLERIA.FortisBlue.DataContracts.QueryPrompts queryPrompts = prompts.QueryPrompts;
 
             // For saved queries, queryPromptValues must not be null. Every prompt whose
             // PromptString equals the supplied text gets the value, after tag replacement.
@@ -712,12 +713,12 @@ public partial class WebflowService : IWebflowService
             {
                 if (getFederatedQueryResponse.QueryDefinition.QueryTypes[m].TypeID.ToString() == docTypeID)
                 {
-                    WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest docReq = new WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest();
+                    DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest docReq = new DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest();
                     docReq.UserInfo = FBConvertUserInfo(userInfo);
                     docReq.DatabaseID = getFederatedQueryResponse.QueryDefinition.QueryTypes[m].DatabaseID;
                     docReq.TypeID = new Guid(docTypeID);
 
-                    WebflowServiceProxy.FBAdministrationService.DocumentTypeGetResponse docResponse = DocumentTypeGetJSONProxy(docReq);
+                    DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse docResponse = DocumentTypeGetJSONProxy(docReq);
 
                     if (docResponse.ResultInfo.ResultCode != "0")
                     {
@@ -727,11 +728,11 @@ public partial class WebflowService : IWebflowService
 
                     if (docResponse.Type.FieldGroups != null)
                     {
-                        foreach (WebflowServiceProxy.FBAdministrationService.FieldGroupDefinition fieldGroup in docResponse.Type.FieldGroups)
+                        foreach (DORLERIA.FortisBlue.DataContracts.FieldGroupDefinition fieldGroup in docResponse.Type.FieldGroups)
                         {
                             if (fieldGroup.Fields != null)
                             {
-                                foreach (WebflowServiceProxy.FBAdministrationService.FieldDefinition field in fieldGroup.Fields)
+                                foreach (DORLERIA.FortisBlue.DataContracts.FieldDefinition field in fieldGroup.Fields)
                                 {
                                     // Field IDs must be unique across all field groups of the
                                     // type, because Dictionary.Add throws on a duplicate key.
@@ -741,7 +742,7 @@ public partial class WebflowService : IWebflowService
                         }
                     }
 
-                    foreach (WebflowServiceProxy.FBDocumentService.SelectField selectField in getFederatedQueryResponse.QueryDefinition.QueryTypes[m].SelectFields)
+                    foreach (DORLERIA.FortisBlue.DataContracts.SelectField selectField in getFederatedQueryResponse.QueryDefinition.QueryTypes[m].SelectFields)
                     {
                         // Plain fields are resolved to their names through the document type's
                         // Fields. A select field with no match there is silently left out.
@@ -786,30 +787,30 @@ public partial class WebflowService : IWebflowService
             // the query type and for the document type lookup, while every folder becomes its own
             // Location.
             returnResponse.DatabaseID = startFolders[0].DatabaseID;
-            WebflowServiceProxy.FBDocumentService.FederatedQuery fbFederatedQuery = new WebflowServiceProxy.FBDocumentService.FederatedQuery();
+            DORLERIA.FortisBlue.DataContracts.FederatedQuery fbFederatedQuery = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
             fbFederatedQuery.DatabaseId = new Guid(startFolders[0].DatabaseID);
-            fbFederatedQuery.Locations = new WebflowServiceProxy.FBDocumentService.Location[startFolders.Length];
+            fbFederatedQuery.Locations = new DORLERIA.FortisBlue.DataContracts.Location[startFolders.Length];
 
             for (int i = 0; i < startFolders.Length; i++)
             {
-                fbFederatedQuery.Locations[i] = new WebflowServiceProxy.FBDocumentService.Location();
+                fbFederatedQuery.Locations[i] = new DORLERIA.FortisBlue.DataContracts.Location();
                 fbFederatedQuery.Locations[i].ContainerID = new Guid(startFolders[i].FolderID);
                 fbFederatedQuery.Locations[i].DatabaseID = new Guid(startFolders[i].DatabaseID);
             }
 
-            fbFederatedQuery.QueryTypes = new WebflowServiceProxy.FBDocumentService.QueryType[1];
-            fbFederatedQuery.QueryTypes[0] = new WebflowServiceProxy.FBDocumentService.QueryType();
+            fbFederatedQuery.QueryTypes = new DORLERIA.FortisBlue.DataContracts.QueryType[1];
+            fbFederatedQuery.QueryTypes[0] = new DORLERIA.FortisBlue.DataContracts.QueryType();
             fbFederatedQuery.QueryTypes[0].TypeID = new Guid(docTypeID);
             fbFederatedQuery.QueryTypes[0].DatabaseID = new Guid(startFolders[0].DatabaseID);
             fbFederatedQuery.QueryTypes[0].SearchSubFolders = searchSubFolders;
             fbFederatedQuery.QueryTypes[0].SearchFolderID = new Guid(startFolders[0].FolderID);
 
-            WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest docReq = new WebflowServiceProxy.FBAdministrationService.DocumentTypeGetRequest();
+            DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest docReq = new DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest();
             docReq.UserInfo = FBConvertUserInfo(userInfo);
             docReq.DatabaseID = new Guid(startFolders[0].DatabaseID);
             docReq.TypeID = new Guid(docTypeID);
 
-            WebflowServiceProxy.FBAdministrationService.DocumentTypeGetResponse docResponse = DocumentTypeGetJSONProxy(docReq);
+            DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse docResponse = DocumentTypeGetJSONProxy(docReq);
 
             if (docResponse.ResultInfo.ResultCode != "0")
             {
@@ -817,13 +818,13 @@ public partial class WebflowService : IWebflowService
                 return returnResponse;
             }
             // Create Select Fields
-            List<WebflowServiceProxy.FBDocumentService.SelectField> FBselectFields = new List<WebflowServiceProxy.FBDocumentService.SelectField>();
+            List<DORLERIA.FortisBlue.DataContracts.SelectField> FBselectFields = new List<DORLERIA.FortisBlue.DataContracts.SelectField>();
             List<SelectField> selectFields = new List<SelectField>();
 
             // Add in primary fields
             for (int i = 0; i < docResponse.Type.Fields.Length; i++)
             {
-                FBselectFields.Add(new WebflowServiceProxy.FBDocumentService.SelectField() { 
+                FBselectFields.Add(new DORLERIA.FortisBlue.DataContracts.SelectField() { 
                     FieldID = docResponse.Type.Fields[i].ID,
                     IsFieldGroupField = false,
                     SystemFieldColumnName = ""
@@ -850,7 +851,7 @@ public partial class WebflowService : IWebflowService
                     {
                         for (int j = 0; j < docResponse.Type.FieldGroups[i].Fields.Length; j++)
                         {
-                            FBselectFields.Add(new WebflowServiceProxy.FBDocumentService.SelectField() { 
+                            FBselectFields.Add(new DORLERIA.FortisBlue.DataContracts.SelectField() { 
                                 FieldID = docResponse.Type.FieldGroups[i].Fields[j].ID,
                                 IsFieldGroupField = true,
                                 SystemFieldColumnName = ""
@@ -866,10 +867,10 @@ public partial class WebflowService : IWebflowService
 
             // queryFieldRules must not be null for browse queries. With zero rules, the query has
             // no criteria.
-            fbFederatedQuery.QueryTypes[0].CriteriaFields = new WebflowServiceProxy.FBDocumentService.CriteriaField[queryFieldRules.Length];
+            fbFederatedQuery.QueryTypes[0].CriteriaFields = new DORLERIA.FortisBlue.DataContracts.CriteriaField[queryFieldRules.Length];
             for (int i = 0; i < queryFieldRules.Length; i++)
             {
-                fbFederatedQuery.QueryTypes[0].CriteriaFields[i] = new WebflowServiceProxy.FBDocumentService.CriteriaField();
+                fbFederatedQuery.QueryTypes[0].CriteriaFields[i] = new DORLERIA.FortisBlue.DataContracts.CriteriaField();
                 System.String iQOperator = queryFieldRules[i].QOperator;
                 string iQValue = queryFieldRules[i].QValue;
                 System.String iQContinue = queryFieldRules[i].QContinue;
@@ -878,8 +879,8 @@ public partial class WebflowService : IWebflowService
                 // Operator and continuation arrive as integer strings and are cast straight to the
                 // enum values. A non-number throws FormatException, while an out-of-range number
                 // passes through unchecked.
-                fbFederatedQuery.QueryTypes[0].CriteriaFields[i].SearchOperator = (WebflowServiceProxy.FBDocumentService.SearchOperators)Convert.ToInt32(iQOperator);
-                fbFederatedQuery.QueryTypes[0].CriteriaFields[i].ContinuationOperator = (WebflowServiceProxy.FBDocumentService.ContinuationOperators)Convert.ToInt32(iQContinue);
+                fbFederatedQuery.QueryTypes[0].CriteriaFields[i].SearchOperator = (DORLERIA.FortisBlue.DataContracts.SearchOperators)Convert.ToInt32(iQOperator);
+                fbFederatedQuery.QueryTypes[0].CriteriaFields[i].ContinuationOperator = (DORLERIA.FortisBlue.DataContracts.ContinuationOperators)Convert.ToInt32(iQContinue);
                 fbFederatedQuery.QueryTypes[0].CriteriaFields[i].FieldID = iQFieldID;
                 fbFederatedQuery.QueryTypes[0].CriteriaFields[i].Criteria = ReplaceAllTags(iQValue, tagReplace, false, false, true);
 

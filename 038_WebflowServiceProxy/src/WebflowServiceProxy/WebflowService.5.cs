@@ -8,7 +8,6 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
-using DORLERIA.Fortis.Server.WebServices.FBWorkflowService;
 
 //WCF Files
 
@@ -16,16 +15,15 @@ using DORLERIA.Fortis.Server.WebServices.FBWorkflowService;
 
 namespace WebflowServiceProxy
 {
-    public class WebflowService : IWebflowService
+    public partial class WebflowService : IWebflowService
     {
-        protected static DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr rsMgr = null;
 
 
         public WebflowServiceActionJSONResponse WebflowServiceActionJSON(WebflowServiceActionJSONRequest request)
         {
             WebflowServiceActionJSONResponse response = new WebflowServiceActionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
             DebugOut Debug = new DebugOut();
             ImpersonateUser impUser = new ImpersonateUser();
@@ -214,8 +212,8 @@ namespace WebflowServiceProxy
         public WebflowGetServiceJSONResponse WebflowGetServiceJSON(WebflowGetServiceJSONRequest request)
         {
             WebflowGetServiceJSONResponse response = new WebflowGetServiceJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -283,8 +281,8 @@ namespace WebflowServiceProxy
         public WebflowSaveServiceJSONResponse WebflowSaveServiceJSON(WebflowSaveServiceJSONRequest request)
         {
             WebflowSaveServiceJSONResponse response = new WebflowSaveServiceJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -329,7 +327,7 @@ namespace WebflowServiceProxy
                                 WebflowScheduledWebServices.WebflowScheduledWebServicesClient wfschedService = new WebflowServiceProxy.WebflowScheduledWebServices.WebflowScheduledWebServicesClient();
                                 WebflowScheduledWebServices.UpdateServiceSettingsJSONRequest updWfSchedSrcSetRequest = new WebflowServiceProxy.WebflowScheduledWebServices.UpdateServiceSettingsJSONRequest();
 
-                                updWfSchedSrcSetRequest.UserInfo = new WebflowServiceProxy.WebflowScheduledWebServices.UserInfo();
+                                updWfSchedSrcSetRequest.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
                                 updWfSchedSrcSetRequest.UserInfo.AuthenticationToken = request.UserInfo.AuthenticationToken;
                                 updWfSchedSrcSetRequest.UserInfo.IPAddress = request.UserInfo.IPAddress;
                                 updWfSchedSrcSetRequest.UserInfo.Password = request.UserInfo.Password;
@@ -381,8 +379,8 @@ namespace WebflowServiceProxy
         public WebflowSnapshotExecuteProcessStepsJSONResponse WebflowSnapshotExecuteProcessStepsJSON(WebflowSnapshotExecuteProcessStepsJSONRequest request)
         {
             WebflowSnapshotExecuteProcessStepsJSONResponse response = new WebflowSnapshotExecuteProcessStepsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
 
@@ -454,8 +452,8 @@ namespace WebflowServiceProxy
         public WebflowGetAllScheduledProcessesJSONResponse WebflowGetAllScheduledProcessesJSON(WebflowGetAllScheduledProcessesJSONRequest request)
         {
             WebflowGetAllScheduledProcessesJSONResponse response = new WebflowGetAllScheduledProcessesJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             
             try
             {
@@ -502,12 +500,12 @@ namespace WebflowServiceProxy
                             }
                             if (response.SPSettings[i].strSchedules.Length > 0)
                             {
-                                FBSchedulerService.GetAllSchedulesJSONRequest request1 = new FBSchedulerService.GetAllSchedulesJSONRequest();
+                                DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONRequest request1 = new DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONRequest();
                                 request1.UserInfo = CreateSchedulerUserInfo(request.UserInfo);
                                 request1.GUID = "";
                                 request1.Scopes = new string[] { "Global", "Workflow" };
 
-                                FBSchedulerService.GetAllSchedulesJSONResponse response1 = GetAllSchedulesJSONProxy(request1);
+                                DORLERIA.FortisBlue.SchedulerService.GetAllSchedulesJSONResponse response1 = GetAllSchedulesJSONProxy(request1);
 
                                 string[] scheduleUIDs = response.SPSettings[i].strSchedules.Split(new string[] { "*&*" }, StringSplitOptions.None);
                                 ArrayList scheduleArrayList = new ArrayList();
@@ -538,7 +536,7 @@ namespace WebflowServiceProxy
                                 {
                                     object[] tempObjectArray = (object[])scheduleArrayList[j];
 
-                                    FBSchedulerService.ScheduleSettings tempCScheduleSetting = (FBSchedulerService.ScheduleSettings)tempObjectArray[0];
+                                    SchedulerLib.ScheduleSettings tempCScheduleSetting = (SchedulerLib.ScheduleSettings)tempObjectArray[0];
                                     string[] verboseConversion = (string[])tempObjectArray[1];
                                     object[][] nextTime = (object[][])tempObjectArray[2];
 
@@ -594,16 +592,16 @@ namespace WebflowServiceProxy
         {
             WebflowSaveScheduledProcessJSONResponse response = new WebflowSaveScheduledProcessJSONResponse();
             
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo resultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo resultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
             bool bSettingSave = false;
-            FBAdministrationService.WorkflowAuditEvent auditEvent;
+            DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent auditEvent;
 
             try
             {
-                auditEvent = FBAdministrationService.WorkflowAuditEvent.ScheduledProcessCreate;
+                auditEvent = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledProcessCreate;
 
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true))
                 {
@@ -635,7 +633,7 @@ namespace WebflowServiceProxy
                     {
                         response.ScheduledProcessExists = false;
                         bSettingSave = true;
-                        auditEvent = FBAdministrationService.WorkflowAuditEvent.ScheduledProcessUpdate;
+                        auditEvent = DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledProcessUpdate;
                     }
                     else
                     {
@@ -672,14 +670,14 @@ namespace WebflowServiceProxy
                         {
                             if (System.Convert.ToBoolean(request.Enabled) == true)
                             {
-                                FBSchedulerService.CreateMonitoringTaskJSONRequest Req = new FBSchedulerService.CreateMonitoringTaskJSONRequest();
-                                FBSchedulerService.UpdateMonitoringTaskJSONRequest UpReq = new FBSchedulerService.UpdateMonitoringTaskJSONRequest();
+                                DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONRequest Req = new DORLERIA.FortisBlue.SchedulerService.CreateMonitoringTaskJSONRequest();
+                                DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONRequest UpReq = new DORLERIA.FortisBlue.SchedulerService.UpdateMonitoringTaskJSONRequest();
                                 Req.UserInfo = CreateSchedulerUserInfo(request.UserInfo);
                                 UpReq.UserInfo = CreateSchedulerUserInfo(request.UserInfo);
-                                Req.Task = new FBSchedulerService.SchedulerWindowsServiceTask();
-                                UpReq.Task = new FBSchedulerService.SchedulerWindowsServiceTask();
+                                Req.Task = new DORLERIA.FortisBlue.SchedulerService.SchedulerWindowsService.Task();
+                                UpReq.Task = new DORLERIA.FortisBlue.SchedulerService.SchedulerWindowsService.Task();
 
-                                Req.Task.TaskType = FBSchedulerService.enumTaskType.WebflowProcess;
+                                Req.Task.TaskType = DORLERIA.FortisBlue.SchedulerService.enumTaskType.WebflowProcess;
                                 Req.Task.GUID = System.Guid.NewGuid().ToString();
                                 Req.Task.Name = request.Name;
                                 Req.Task.Description = request.Description;
@@ -687,7 +685,7 @@ namespace WebflowServiceProxy
                                 Req.Task.Options[0] = request.Name;
                                 Req.Task.Schedules = new object[0];
 
-                                UpReq.Task.TaskType = FBSchedulerService.enumTaskType.WebflowProcess;
+                                UpReq.Task.TaskType = DORLERIA.FortisBlue.SchedulerService.enumTaskType.WebflowProcess;
                                 UpReq.Task.GUID = System.Guid.NewGuid().ToString();
                                 UpReq.Task.Name = request.Name;
                                 UpReq.Task.Description = request.Description;
@@ -717,11 +715,11 @@ namespace WebflowServiceProxy
                             }
                             else
                             {
-                                FBSchedulerService.RemoveMonitoringTaskJSONRequest Req = new FBSchedulerService.RemoveMonitoringTaskJSONRequest();
+                                DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONRequest Req = new DORLERIA.FortisBlue.SchedulerService.RemoveMonitoringTaskJSONRequest();
                                 Req.UserInfo = CreateSchedulerUserInfo(request.UserInfo);
-                                Req.Task = new FBSchedulerService.SchedulerWindowsServiceTask();
+                                Req.Task = new DORLERIA.FortisBlue.SchedulerService.SchedulerWindowsService.Task();
 
-                                Req.Task.TaskType = FBSchedulerService.enumTaskType.WebflowProcess;
+                                Req.Task.TaskType = DORLERIA.FortisBlue.SchedulerService.enumTaskType.WebflowProcess;
                                 Req.Task.GUID = "";
                                 Req.Task.Name = "";
                                 Req.Task.Description = "";

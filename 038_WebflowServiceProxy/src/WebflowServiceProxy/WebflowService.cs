@@ -11,24 +11,10 @@ using System.ServiceProcess;
 using System.Web;
 
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Server.WebflowTableRelatedClasses;
-using DORLERIA.Fortis.Server.SecurityFramework;
-using DORLERIA.Fortis.Server.Fortis3_0;
-using DORLERIA.Fortis.Server.Log;
-using DORLERIA.Fortis.Server.FortisCommon;
-using DORLERIA.Fortis.Server.DataAccess;
-using DORLERIA.Fortis.Server.AdministrationClasses;
-using DORLERIA.Fortis.Server.FortisLibrary;
-using DORLERIA.Fortis.Server.XmlParser;
-using DORLERIA.Fortis.Server.XmlClassDefinition;
-using DORLERIA.Fortis.Server.Collections;
-using DORLERIA.Services.Remoting.WCF;
-using DORLERIA.Services;
-using DORLERIA.Scheduler.Jobs;
 
-using DORLERIA.Fortis.Fortis3_0_SocketCommunication;
 
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 
 namespace WebflowServiceProxy
 {

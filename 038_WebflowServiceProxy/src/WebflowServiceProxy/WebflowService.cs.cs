@@ -19,38 +19,15 @@ using System.Web;
 using System.Web.Configuration;
 using System.Web.Util;
 using System.Web.Management;
-using System.Web.Http;
 
 
 using DORLERIARegister;
-using DORLERIAWinSvcHook;
 
 
-using DORLERIA.Data.ExtensionMethods;
 using DORLERIA.Fortis;
 using DORLERIA.Fortis.Server;
-using DORLERIA.Fortis.Server.TextResourceMgr;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Account.Status;
-using DORLERIA.Data.Proxy;
-using DORLERIA.Data.Caching;
-using DORLERIA.Fortis.Data;
-using DORLERIA.Fortis.Server.AccountMgr;
-using DORLERIA.Fortis.Server.Document;
-using DORLERIA.Classes;
-using DORLERIA.Util;
-using DORLERIA.Webflow.Auth;
-using DORLERIA.Fortis.Client.Thumbnails;
-using DORLERIA.Fortis.Client.Viewer;
-using DORLERIA.Fortis.Client.Tools;
-using DORLERIA.Fortis.Client.Redaction.RedConversion;
-using DORLERIA.Data;
 using System.ServiceModel.Web;
-using DORLERIA.Fortis.Client;
-using DORLERIA.Fortis.Server.AuditLog;
-using DORLERIA.Fortis.Client.DocumentList;
-using DORLERIA.Fortis.Client.Mailer;
-using DORLERIA.Fortis.Server.Addressee;
 
 
 
@@ -104,8 +81,8 @@ namespace WebflowServiceProxy
         {
             public int Compare(Object x, Object y)
             {
-                WebflowServiceProxy.FBAdministrationService.User lhs = (WebflowServiceProxy.FBAdministrationService.User)x;
-                WebflowServiceProxy.FBAdministrationService.User rhs = (WebflowServiceProxy.FBAdministrationService.User)y;
+                DORLERIA.FortisBlue.DataContracts.User lhs = (DORLERIA.FortisBlue.DataContracts.User)x;
+                DORLERIA.FortisBlue.DataContracts.User rhs = (DORLERIA.FortisBlue.DataContracts.User)y;
 
                 return (string.Compare(lhs.DomainUserName.ToLower(), rhs.DomainUserName.ToLower()));
             }
@@ -117,7 +94,7 @@ namespace WebflowServiceProxy
         {
             public int Compare(Object x, Object y)
             {
-                WebflowServiceProxy.FBAdministrationService.User lhs = (WebflowServiceProxy.FBAdministrationService.User)x;
+                DORLERIA.FortisBlue.DataContracts.User lhs = (DORLERIA.FortisBlue.DataContracts.User)x;
                 String rhs = (String)y;
 
                 return (string.Compare(lhs.DomainUserName.ToLower(), rhs.ToLower()));
@@ -131,8 +108,8 @@ namespace WebflowServiceProxy
         {
             public int Compare(Object x, Object y)
             {
-                WebflowServiceProxy.FBAdministrationService.User lhs = (WebflowServiceProxy.FBAdministrationService.User)x;
-                WebflowServiceProxy.FBAdministrationService.User rhs = (WebflowServiceProxy.FBAdministrationService.User)y;
+                DORLERIA.FortisBlue.DataContracts.User lhs = (DORLERIA.FortisBlue.DataContracts.User)x;
+                DORLERIA.FortisBlue.DataContracts.User rhs = (DORLERIA.FortisBlue.DataContracts.User)y;
 
                 Guid lhsUID = lhs.ID;
                 return (string.Compare(lhsUID.ToString(), rhs.ID.ToString()));
@@ -146,7 +123,7 @@ namespace WebflowServiceProxy
         {
             public int Compare(Object x, Object y)
             {
-                WebflowServiceProxy.FBAdministrationService.User lhs = (WebflowServiceProxy.FBAdministrationService.User)x;
+                DORLERIA.FortisBlue.DataContracts.User lhs = (DORLERIA.FortisBlue.DataContracts.User)x;
                 String rhs = (String)y;
 
                 return (string.Compare(lhs.ID.ToString(), rhs));
@@ -375,15 +352,15 @@ namespace WebflowServiceProxy
         /// Returns an empty list when the result code is not "0" or the call throws. The order must
         /// match the SortType later passed to FindBlueUsersOrGroupByNameOrID.
         /// </summary>
-        public ArrayList GetSortedBlueUsersAndGroups(WebflowServiceProxy.FBAdministrationService.UserInfo ui, SortType st)
+        public ArrayList GetSortedBlueUsersAndGroups(DORLERIA.FortisBlue.DataContracts.UserInfo ui, SortType st)
         {
             ArrayList alRetVal = new ArrayList();
 
             try
             {
-                WebflowServiceProxy.FBAdministrationService.GroupsAndUsersGetRequest temp = new WebflowServiceProxy.FBAdministrationService.GroupsAndUsersGetRequest();
+                DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest temp = new DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest();
                 temp.UserInfo = ui;
-                WebflowServiceProxy.FBAdministrationService.GroupsAndUsersGetResponse response = GroupsAndUsersGetJSONProxy(temp);
+                DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse response = GroupsAndUsersGetJSONProxy(temp);
                 if (response.ResultInfo.ResultCode == "0")
                 {
                     // Copies the response array so the sort does not reorder the response itself.
@@ -441,7 +418,7 @@ namespace WebflowServiceProxy
 
                 if (nIndex >= 0)
                 {
-                    WebflowServiceProxy.FBAdministrationService.User uUser = (WebflowServiceProxy.FBAdministrationService.User)alBlueUsers[nIndex];
+                    DORLERIA.FortisBlue.DataContracts.User uUser = (DORLERIA.FortisBlue.DataContracts.User)alBlueUsers[nIndex];
 
                     // Returns the opposite field: a name search yields the ID, and an ID search
                     // yields DomainUserName.

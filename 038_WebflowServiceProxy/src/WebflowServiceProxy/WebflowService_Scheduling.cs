@@ -96,8 +96,8 @@ namespace WebflowServiceProxy
         public WebflowDeleteScheduledStepJSONResponse WebflowDeleteScheduledStepJSON(WebflowDeleteScheduledStepJSONRequest request)
         {
             WebflowDeleteScheduledStepJSONResponse retValue = new WebflowDeleteScheduledStepJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -106,7 +106,7 @@ namespace WebflowServiceProxy
                     Settings settings = new Settings();
                     if (settings.DeleteScheduledStep(request.Name))
                     {
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ScheduledStepDelete, request.Name, request.UserInfo);
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ScheduledStepDelete, request.Name, request.UserInfo);
                         retValue.ResultInfo.ResultCode = "0";
                         retValue.ResultInfo.ResultDetail = rsMgr.GetText("WebflowSvcSuccess");
                         retValue.ResultInfo.ResultMessage = rsMgr.GetText("WebflowSvcSuccess");
@@ -148,8 +148,8 @@ namespace WebflowServiceProxy
         public WebflowGetAllScheduledRunHistorysJSONResponse WebflowGetAllScheduledRunHistorysJSON(WebflowGetAllScheduledRunHistorysJSONRequest request)
         {
             WebflowGetAllScheduledRunHistorysJSONResponse retValue = new WebflowGetAllScheduledRunHistorysJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -158,7 +158,7 @@ namespace WebflowServiceProxy
                     ArrayList RunHistoryList = new ArrayList();
 
                     //WORKFLOW PROXY CALL
-                    FBAdministrationService.WorkflowRunHistoryGetRequest proxyRequest = new FBAdministrationService.WorkflowRunHistoryGetRequest()
+                    DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest proxyRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest()
                     {
                         UserInfo = request.UserInfo,
                         Filter = request.Filter,
@@ -186,7 +186,7 @@ namespace WebflowServiceProxy
                     }
 
                     //EXECUTE PROXY CALL
-                    FBAdministrationService.WorkflowRunHistoryGetResponse ProxyResult = WorkflowRunHistoryGetJSONProxy(proxyRequest);
+                    DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetResponse ProxyResult = WorkflowRunHistoryGetJSONProxy(proxyRequest);
 
                     //SET RESULT INFORMATION 
                     retValue.ResultInfo = ProxyResult.ResultInfo;
@@ -195,7 +195,7 @@ namespace WebflowServiceProxy
                     if (retValue.ResultInfo.ResultCode == "0")
                     {
                         //Get list of objects and format them
-                        foreach (FBAdministrationService.WorkflowRunEntry proxyKeyEntry in ProxyResult.History)
+                        foreach (DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry proxyKeyEntry in ProxyResult.History)
                         {
                             RunHistoryList.Add(ConvertToScheduleRunHistory(proxyKeyEntry));
                         }
@@ -266,7 +266,7 @@ namespace WebflowServiceProxy
             return retValue;
         }
 
-        private ScheduledRunHistory ConvertToScheduleRunHistory(FBAdministrationService.WorkflowRunEntry entry)
+        private ScheduledRunHistory ConvertToScheduleRunHistory(DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry entry)
         {
             if (entry == null)
                 return null;
@@ -297,8 +297,8 @@ namespace WebflowServiceProxy
         public WebflowSaveScheduledRunHistoryJSONResponse WebflowSaveScheduledRunHistoryJSON(WebflowSaveScheduledRunHistoryJSONRequest request)
         {
             WebflowSaveScheduledRunHistoryJSONResponse retValue = new WebflowSaveScheduledRunHistoryJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -318,10 +318,10 @@ namespace WebflowServiceProxy
                         {
                             tempGuid = new Guid(request.GUID);
                             //Prepare request packet for workflow proxy
-                            FBAdministrationService.WorkflowRunHistoryEntryUpdateRequest proxyEntryUpdateRequest = new FBAdministrationService.WorkflowRunHistoryEntryUpdateRequest();
+                            DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateRequest proxyEntryUpdateRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateRequest();
                             proxyEntryUpdateRequest.UserInfo = request.UserInfo;
 
-                            proxyEntryUpdateRequest.Entry = new FBAdministrationService.WorkflowRunEntry();
+                            proxyEntryUpdateRequest.Entry = new DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry();
                             proxyEntryUpdateRequest.Entry.GUID = tempGuid;
                             proxyEntryUpdateRequest.Entry.ProcessName = request.ProcessName;
                             proxyEntryUpdateRequest.Entry.MSMQName = request.MSMQName;
@@ -334,7 +334,7 @@ namespace WebflowServiceProxy
                             proxyEntryUpdateRequest.Entry.VerboseLogFile = request.VerboseLogFile;
 
                             // PROXY CALL
-                            FBAdministrationService.WorkflowRunHistoryEntryUpdateResponse proxyEntryUpdateResponse = WorkflowRunHistoryEntryUpdateJSONProxy(proxyEntryUpdateRequest);
+                            DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateResponse proxyEntryUpdateResponse = WorkflowRunHistoryEntryUpdateJSONProxy(proxyEntryUpdateRequest);
 
                             //RESPONSE
                             retValue.ResultInfo = proxyEntryUpdateResponse.ResultInfo;
@@ -344,10 +344,10 @@ namespace WebflowServiceProxy
                             tempGuid = Guid.NewGuid();
 
                             //Prepare request packet for workflow proxy
-                            FBAdministrationService.WorkflowRunHistoryEntryCreateRequest proxyEntryCreateRequest = new FBAdministrationService.WorkflowRunHistoryEntryCreateRequest();
+                            DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateRequest proxyEntryCreateRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateRequest();
                             proxyEntryCreateRequest.UserInfo = request.UserInfo;
 
-                            proxyEntryCreateRequest.NewEntry = new WebflowServiceProxy.FBAdministrationService.WorkflowRunEntry();
+                            proxyEntryCreateRequest.NewEntry = new DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry();
                             proxyEntryCreateRequest.NewEntry.GUID = tempGuid;
                             proxyEntryCreateRequest.NewEntry.ProcessName = request.ProcessName;
                             proxyEntryCreateRequest.NewEntry.MSMQName = request.MSMQName;
@@ -360,7 +360,7 @@ namespace WebflowServiceProxy
                             proxyEntryCreateRequest.NewEntry.VerboseLogFile = request.VerboseLogFile;
 
                             // PROXY CALL
-                            FBAdministrationService.WorkflowRunHistoryEntryCreateResponse proxyEntryCreateResponse = WorkflowRunHistoryEntryCreateJSONProxy(proxyEntryCreateRequest);
+                            DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateResponse proxyEntryCreateResponse = WorkflowRunHistoryEntryCreateJSONProxy(proxyEntryCreateRequest);
 
                             //RESPONSE
                             retValue.ResultInfo = proxyEntryCreateResponse.ResultInfo;
@@ -395,8 +395,8 @@ namespace WebflowServiceProxy
         public WebflowEmailScheduledRunHistoryJSONResponse WebflowEmailScheduledRunHistoryJSON(WebflowEmailScheduledRunHistoryJSONRequest request)
         {
             WebflowEmailScheduledRunHistoryJSONResponse retValue = new WebflowEmailScheduledRunHistoryJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             retValue.ResultInfo.ResultCode = "0";
 
             try
@@ -556,8 +556,8 @@ namespace WebflowServiceProxy
         public WebflowDeleteScheduledRunHistoryJSONResponse WebflowDeleteScheduledRunHistoryJSON(WebflowDeleteScheduledRunHistoryJSONRequest request)
         {
             WebflowDeleteScheduledRunHistoryJSONResponse retValue = new WebflowDeleteScheduledRunHistoryJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -581,12 +581,12 @@ namespace WebflowServiceProxy
                     //WORKFLOW PROXY CALL TO DELETE VALUES
                     //------------------------------------------------------------------
                     //Prepare request packet for workflow proxy
-                    FBAdministrationService.WorkflowRunHistoryEntryDeleteRequest proxyEntryDeleteRequest = new FBAdministrationService.WorkflowRunHistoryEntryDeleteRequest();
+                    DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteRequest proxyEntryDeleteRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteRequest();
                     proxyEntryDeleteRequest.UserInfo = request.UserInfo;
                     proxyEntryDeleteRequest.RunHistoryGUIDS = request.RunHistoryGUIDS;
 
                     // PROXY CALL
-                    FBAdministrationService.WorkflowRunHistoryEntryDeleteResponse proxyEntryDeleteResponse = WorkflowRunHistoryEntryDeleteJSONProxy(proxyEntryDeleteRequest);
+                    DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteResponse proxyEntryDeleteResponse = WorkflowRunHistoryEntryDeleteJSONProxy(proxyEntryDeleteRequest);
 
                     //RESPONSE
                     retValue.ResultInfo = proxyEntryDeleteResponse.ResultInfo;
@@ -622,8 +622,8 @@ namespace WebflowServiceProxy
         public WebflowScheduledRunHistoryRetentionJSONResponse WebflowScheduledRunHistoryRetentionJSON(WebflowScheduledRunHistoryRetentionJSONRequest request)
         {
             WebflowScheduledRunHistoryRetentionJSONResponse retValue = new WebflowScheduledRunHistoryRetentionJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -644,10 +644,10 @@ namespace WebflowServiceProxy
                         //WORKFLOW PROXY CALL
 
                         // build the request
-                        FBAdministrationService.WorkflowRunHistoryGetRequest proxyRequest = new FBAdministrationService.WorkflowRunHistoryGetRequest()
+                        DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest proxyRequest = new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest()
                         {
                             UserInfo = request.UserInfo,
-                            Filter = new FBAdministrationService.WorkflowSearchFilter()
+                            Filter = new DORLERIA.FortisBlue.DataContracts.WorkflowSearchFilter()
                             {
                                 ProcessName = proc.strName, // Provide process name
                                 StartDateTimeStart = new DateTime().Ticks.ToString(),  // set results time from the beginning of time
@@ -661,7 +661,7 @@ namespace WebflowServiceProxy
 
 
                         // EXECUTE PROXY CALL
-                        FBAdministrationService.WorkflowRunHistoryGetResponse ProxyResult = WorkflowRunHistoryGetJSONProxy(proxyRequest);
+                        DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetResponse ProxyResult = WorkflowRunHistoryGetJSONProxy(proxyRequest);
 
                         // GATHER DETAIL AND RETENTION INFORMATION
                         if (ProxyResult.History.Length > 0)
@@ -669,7 +669,7 @@ namespace WebflowServiceProxy
                             // gather up GUIDs of expired history items and their logs
                             List<Guid> arrDeleteGuids = new List<Guid>();
                             List<string> arrHistoryLogs = new List<string>();
-                            foreach (FBAdministrationService.WorkflowRunEntry runHist in ProxyResult.History)
+                            foreach (DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry runHist in ProxyResult.History)
                             {
                                 arrDeleteGuids.Add(runHist.GUID);
                                 arrHistoryLogs.Add(runHist.VerboseLogFile);
@@ -712,8 +712,8 @@ namespace WebflowServiceProxy
         public WebflowGetServerFoldersJSONResponse WebflowGetServerFoldersJSON(WebflowGetServerFoldersJSONRequest request)
         {
             WebflowGetServerFoldersJSONResponse retValue = new WebflowGetServerFoldersJSONResponse();
-            retValue.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo AuthResultInfo = new FBAdministrationService.ResultInfo();
+            retValue.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo AuthResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
             int i = 0;
 
             try

@@ -8,11 +8,10 @@ using SD = System.Data;
 using System.Data.SqlClient;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
-using WebflowServiceProxy.WebflowServiceObject;
-using FBConnectionMgmt;
 using WebflowServiceProxy.FBDocumentService;
+using DORLERIA.FortisBlue.DataContracts;
 
-namespace DORLERIA.WebMigrate
+namespace WebflowServiceProxy
 {
     public partial class WebflowService : IWebflowService
     {
@@ -20,7 +19,7 @@ namespace DORLERIA.WebMigrate
 
         public bool ActionConditionsPassed(ActionRule arRule,
                                             UserInfo uiUserInfo,
-                                            WebflowServiceProxy.FBDocumentService.Field[] arrDocTypeFields,
+                                            DORLERIA.FortisBlue.DataContracts.Field[] arrDocTypeFields,
                                             string[] arrFieldData,
                                             ref string strConditionResponseMessage,
                                             ref string strConditionResponseMessageDetails,
@@ -353,7 +352,7 @@ namespace DORLERIA.WebMigrate
                     for (iDoc = 0; iDoc <= docResults.Documents.Length - 1; iDoc++)
                     {
                         bSearchBetweenOrPasses = false;
-                        WebflowServiceProxy.FBDocumentService.Document docDocument = docResults.Documents[iDoc];
+                        DORLERIA.FortisBlue.DataContracts.Document docDocument = docResults.Documents[iDoc];
 
                         // Field definitions and field data are indexed in parallel. GetFieldType
                         // uses a field's position in DocTypeFields to read its value from

@@ -10,11 +10,11 @@ using System.Data.OracleClient;
 using System.ServiceModel;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Util.WorkFlowDataUtil;
 using WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 using System.Collections.Generic;
 
-namespace WebflowServiceProxy.FtpAdmService
+namespace WebflowServiceProxy
 {
     public partial class WebflowService : IWebflowService
     {
@@ -31,8 +31,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowSaveActionConditionJSONResponse WebflowSaveActionConditionJSON(WebflowSaveActionConditionJSONRequest request)
         {
             WebflowSaveActionConditionJSONResponse response = new WebflowSaveActionConditionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
             string strName;
@@ -128,7 +128,7 @@ namespace WebflowServiceProxy.FtpAdmService
 
                         oSettings.SetActionConditionValue(strName, "ConditionRules", strConditionRules);
 
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionUpdate, strName,
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionUpdate, strName,
                                                         request.UserInfo, new string[] { "Condition Type", "Source DocType" },
                                                         new String[] { "General Query", request.SourceDocType });
                         // DocTypeDirty goes through Convert.ToBoolean, so it may be a bool or a
@@ -170,7 +170,7 @@ namespace WebflowServiceProxy.FtpAdmService
 
                             oSettings.SetActionConditionValue(strName, "ConditionRules", strConditionRules);
 
-                            AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionCreate, strName,
+                            AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionCreate, strName,
                                                                 request.UserInfo, new string[] { "Condition Type", "Source DocType" },
                                                                 new String[] { "General Query", request.SourceDocType });
                         }
@@ -217,8 +217,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowDeleteActionConditionJSONResponse WebflowDeleteActionConditionJSON(WebflowDeleteActionConditionJSONRequest request)
         {
             WebflowDeleteActionConditionJSONResponse response = new WebflowDeleteActionConditionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -227,7 +227,7 @@ namespace WebflowServiceProxy.FtpAdmService
                     Settings oSettings = new Settings();
                     if (oSettings.DeleteActionCondition(request.Name))
                     {
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionDelete, request.Name,
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionDelete, request.Name,
                                                        request.UserInfo, new string[] { "Condition Type" },
                                                        new String[] { "General Query" });
                         response.ResultInfo.ResultCode = "0";
@@ -275,8 +275,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowGetAllRequiredFieldConditionsJSONResponse WebflowGetAllRequiredFieldConditionsJSON(WebflowGetAllRequiredFieldConditionsJSONRequest request)
         {
             WebflowGetAllRequiredFieldConditionsJSONResponse response = new WebflowGetAllRequiredFieldConditionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
             int j = 0;
@@ -380,8 +380,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowSaveRequiredFieldConditionJSONResponse WebflowSaveRequiredFieldConditionJSON(WebflowSaveRequiredFieldConditionJSONRequest request)
         {
             WebflowSaveRequiredFieldConditionJSONResponse response = new WebflowSaveRequiredFieldConditionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
             string strName;
@@ -427,7 +427,7 @@ namespace WebflowServiceProxy.FtpAdmService
 
                         // The audit event uses the ActionCondition event values, while the
                         // "Condition Type" pair tells query and required-field conditions apart.
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionUpdate, strName,
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionUpdate, strName,
                                                         request.UserInfo, strAudits.ToArray(),
                                                         strDocTypes.ToArray());
 
@@ -448,7 +448,7 @@ namespace WebflowServiceProxy.FtpAdmService
                             oSettings.SetRequiredFieldConditionValue(strName, "DocTypeID", request.DocTypeID);
                             oSettings.SetRequiredFieldConditionValue(strName, "RequiredFields", strRequiredFields);
 
-                            AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionCreate, strName,
+                            AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionCreate, strName,
                                                                 request.UserInfo, strAudits.ToArray(),
                                                                 strDocTypes.ToArray());
                         }
@@ -487,8 +487,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowDeleteRequiredFieldConditionJSONResponse WebflowDeleteRequiredFieldConditionJSON(WebflowDeleteRequiredFieldConditionJSONRequest request)
         {
             WebflowDeleteRequiredFieldConditionJSONResponse response = new WebflowDeleteRequiredFieldConditionJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -497,7 +497,7 @@ namespace WebflowServiceProxy.FtpAdmService
                     Settings oSettings = new Settings();
                     if (oSettings.DeleteRequiredFieldCondition(request.Name))
                     {
-                        AuditWorkflowEvent(FBAdministrationService.WorkflowAuditEvent.ActionConditionDelete, request.Name,
+                        AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent.ActionConditionDelete, request.Name,
                                                         request.UserInfo, new string[] { "Condition Type" },
                                                         new String[] { "Required Field" });
                         response.ResultInfo.ResultCode = "0";
@@ -542,8 +542,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowGetAllGlobalActionConditionsJSONResponse WebflowGetAllGlobalActionConditionsJSON(WebflowGetAllGlobalActionConditionsJSONRequest request)
         {
             WebflowGetAllGlobalActionConditionsJSONResponse response = new WebflowGetAllGlobalActionConditionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
             int j = 0;
@@ -640,19 +640,19 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowOptionRegisterJSONResponse WebflowOptionRegisterJSON(WebflowOptionRegisterJSONRequest request)
         {
             WebflowOptionRegisterJSONResponse response = new WebflowOptionRegisterJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             DORLERIARegister.Register oRegistration;
-            FBAdministrationService.LicenseInfoGetRequest licRequestGet;
-            FBAdministrationService.LicenseInfoGetResponse licResponseGet;
+            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest licRequestGet;
+            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse licResponseGet;
 
             try
             {
                 if (this.IsFortisBlueAdminAuthenticated(request.UserInfo, ref ResultInfoAuth, true))
                 {
                     oRegistration = new DORLERIARegister.Register();
-                    licRequestGet = new WebflowServiceProxy.FBAdministrationService.LicenseInfoGetRequest();
+                    licRequestGet = new DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest();
                     licRequestGet.UserInfo = request.UserInfo;
                     licResponseGet = this.LicenceInfoGetJSONProxy(licRequestGet);
 
@@ -721,8 +721,8 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowOptionRemoveJSONResponse WebflowOptionRemoveJSON(WebflowOptionRemoveJSONRequest request)
         {
             WebflowOptionRemoveJSONResponse response = new WebflowOptionRemoveJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
-            FBAdministrationService.ResultInfo ResultInfoAuth = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
+            DORLERIA.FortisBlue.DataContracts.ResultInfo ResultInfoAuth = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             try
             {
@@ -783,20 +783,20 @@ namespace WebflowServiceProxy.FtpAdmService
         public WebflowGetAllRegisteredOptionsJSONResponse WebflowGetAllRegisteredOptionsJSON(WebflowGetAllRegisteredOptionsJSONRequest request)
         {
             WebflowGetAllRegisteredOptionsJSONResponse response = new WebflowGetAllRegisteredOptionsJSONResponse();
-            response.ResultInfo = new FBAdministrationService.ResultInfo();
+            response.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
             int i = 0;
 
             ArrayList slistRegisteredOptions;
             DORLERIARegister.Register oRegistration;
-            FBAdministrationService.LicenseInfoGetRequest licRequestGet;
-            FBAdministrationService.LicenseInfoGetResponse licResponseGet;
+            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest licRequestGet;
+            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse licResponseGet;
 
             try
             {
                 slistRegisteredOptions = new ArrayList();
                 oRegistration = new DORLERIARegister.Register();
-                licRequestGet = new WebflowServiceProxy.FBAdministrationService.LicenseInfoGetRequest();
+                licRequestGet = new DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest();
                 licRequestGet.UserInfo = request.UserInfo;
                 licResponseGet = this.LicenceInfoGetJSONProxy(licRequestGet);
 

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 
-namespace DORLERIA.FortisBlue.Util.Webflow
+namespace WebflowServiceProxy
 {
     #region Webflow Original Methods
 
