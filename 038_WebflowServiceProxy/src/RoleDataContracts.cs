@@ -75,7 +75,7 @@ public class WebflowSaveRoleJSONRequest : CBaseSaveGeneralRequest
     /// Typed as System.Array, so the serializer cannot rely on a fixed element type. Whatever is
     /// put in the array must be a type the serializer knows.
     /// </summary>
-    private System.Array arrUsers;
+    private object[][] arrUsers;
     private bool bOpenStep;
     private string strOpenStepName;
 
@@ -84,7 +84,7 @@ public class WebflowSaveRoleJSONRequest : CBaseSaveGeneralRequest
     }
 
     [DataMember]
-    public System.Array Users
+    public object[][] Users
     {
         get
         {

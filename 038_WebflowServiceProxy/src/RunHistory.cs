@@ -396,7 +396,9 @@ using WebflowServiceProxy;
         /// the first read.
         /// </summary>
         public WebflowTypeDefinition(DORLERIA.FortisBlue.DataContracts.TypeDefinition docTypeDefinition)
-            : base()
+            // 013's TypeDefinition has only the constructor from the server type; an empty one is
+            // given, and every member is set from docTypeDefinition below.
+            : base(new DORLERIA.FortisBlue.Server.DataContracts.TypeDefinition { Fields = new DORLERIA.FortisBlue.Server.DataContracts.FieldDefinition[0], DatabaseLookup = new DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookup { Mappings = new DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupMapping[0] } })
         {
             this.AuditField = docTypeDefinition.AuditField;
             this.DatabaseLookup = docTypeDefinition.DatabaseLookup;
@@ -407,9 +409,6 @@ using WebflowServiceProxy;
             this.DateDeleted = docTypeDefinition.DateDeleted;
             this.DateModified = docTypeDefinition.DateModified;
             this.Description = docTypeDefinition.Description;
-            // Copying ExtensionData keeps members the proxy does not know about, so they survive
-            // when this object is serialized again.
-            this.ExtensionData = docTypeDefinition.ExtensionData;
             this.FieldGroups = docTypeDefinition.FieldGroups;
             this.Fields = docTypeDefinition.Fields;
             this.FullText = docTypeDefinition.FullText;

@@ -763,7 +763,7 @@ public class WebflowSaveScheduledProcessJSONRequest : CBaseSaveRequest
 	/// Declared as System.Array, not a typed array. Whatever element values are placed here must be
 	/// of types the data contract serializer knows, or writing the message fails.
 	/// </summary>
-	System.Array arrSteps;
+	object[] arrSteps;
 	string[] strarrSchedules;
 
 	public WebflowSaveScheduledProcessJSONRequest()
@@ -799,7 +799,7 @@ public class WebflowSaveScheduledProcessJSONRequest : CBaseSaveRequest
 	}
 
 	[DataMember()]
-	public Array Steps
+	public object[] Steps
 	{
 		get { return arrSteps; }
 		set { arrSteps = value; }
@@ -947,7 +947,7 @@ public class WebflowSaveScheduledStepJSONRequest : CBaseSaveRequest
 	/// Untyped like the steps array on the process save request. Every element must be of a type
 	/// known to the data contract serializer.
 	/// </summary>
-	System.Array arrQueryFieldRules;
+	object[][] arrQueryFieldRules;
 	/// <summary>
 	/// A typed array, unlike the Array members beside it, so its elements deserialize directly as
 	/// FolderInfo.
@@ -957,13 +957,13 @@ public class WebflowSaveScheduledStepJSONRequest : CBaseSaveRequest
 	string strQuerySet;
 	string strQuery;
 	string strQueryDatabaseID;
-	System.Array arrQueryPromptValues;
+	object[][] arrQueryPromptValues;
 	/// <summary>
 	/// Text like the other flags. The shape does not tie it to the Query value it describes.
 	/// </summary>
 	string strQueryValidated;
-	System.Array arrStepActions;
-	System.Array arrStepActionConditions;
+	object[][] arrStepActions;
+	object[][] arrStepActionConditions;
 
 	public WebflowSaveScheduledStepJSONRequest()
 	{
@@ -977,7 +977,7 @@ public class WebflowSaveScheduledStepJSONRequest : CBaseSaveRequest
 	}
 
 	[DataMember()]
-	public Array QueryFieldRules
+	public object[][] QueryFieldRules
 	{
 		get { return arrQueryFieldRules; }
 		set { arrQueryFieldRules = value; }
@@ -1019,7 +1019,7 @@ public class WebflowSaveScheduledStepJSONRequest : CBaseSaveRequest
 	}
 
 	[DataMember()]
-	public Array QueryPromptValues
+	public object[][] QueryPromptValues
 	{
 		get { return arrQueryPromptValues; }
 		set { arrQueryPromptValues = value; }
@@ -1033,14 +1033,14 @@ public class WebflowSaveScheduledStepJSONRequest : CBaseSaveRequest
 	}
 
 	[DataMember()]
-	public Array StepActions
+	public object[][] StepActions
 	{
 		get { return arrStepActions; }
 		set { arrStepActions = value; }
 	}
 
 	[DataMember()]
-	public Array StepActionConditions
+	public object[][] StepActionConditions
 	{
 		get { return arrStepActionConditions; }
 		set { arrStepActionConditions = value; }

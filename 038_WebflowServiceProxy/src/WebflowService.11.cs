@@ -5,6 +5,7 @@ using System.ServiceModel;
 using DORLERIA.FortisBlue.Util;
 using WebflowServiceProxy.FBAdministrationService;
 using WebflowServiceProxy.FBSchedulerService;
+using DORLERIA.FortisBlue.SchedulerService;
 using WebflowServiceProxy.FBDocumentService;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;

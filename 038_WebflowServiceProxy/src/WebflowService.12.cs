@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Text.RegularExpressions;
+using Microsoft.VisualBasic;
 
 namespace WebflowServiceProxy
 {
@@ -145,6 +146,14 @@ public partial class WebflowService : IWebflowService
         // The attribute arrays and the document ID are left null for events that record no
         // attribute changes.
         AuditWorkflowEvent(eventType, name, userInfo, null, null, null, null);
+    }
+
+    /// <summary>
+    /// Audits the event with the new values of the attributes, without previous values or document.
+    /// </summary>
+    private void AuditWorkflowEvent(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEvent eventType, String name, DORLERIA.FortisBlue.DataContracts.UserInfo userInfo, String[] attributeNames, String[] attributeValues)
+    {
+        AuditWorkflowEvent(eventType, name, userInfo, attributeNames, attributeValues, null, null);
     }
 
     /// <summary>
@@ -400,7 +409,7 @@ public partial class WebflowService : IWebflowService
         {
             string strParsedMask = "";
             int intLoop;
-            if (enuType == enumFormatType.Alpha)
+            if (enuType == enumFormatType.Character)
             {
                 // Only the rule symbols #, @, ! and * are kept for Alpha masks. Any other
                 // character is a literal and is dropped. Example: "###-@@" becomes "###@@".

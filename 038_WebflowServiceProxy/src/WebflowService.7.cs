@@ -691,7 +691,7 @@ public partial class WebflowService : IWebflowService
             // log, followed by a separator line.
             string strErrorMessage;
 
-            DORLERIA.Util.DebugOut oTrace = new DORLERIA.Util.DebugOut();
+            DebugOut oTrace = new DebugOut();
             strErrorMessage = "BuildStepObject - WebflowService.cs - Error Caught:" + Error.Message;
             oTrace.LogError(strErrorMessage, "Webflow");
             oTrace.LogError(" " + Error.Source, "Webflow");

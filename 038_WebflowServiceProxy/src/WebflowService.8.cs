@@ -176,11 +176,11 @@ public partial class WebflowService : IWebflowService
 					
 					objTagValues.RoleTags.Roles = getAllRoles(GetSortedBlueUsersAndGroups(FBConvertUserInfo(request.UserInfo), WebflowService.SortType.UserID), false);
                     System.Collections.ArrayList alUserSettings = objSettings.GetAllUsers(false);
-                    objTagValues.RoleTags.USSettings = new UserSettings.UserSettings[alUserSettings.Count];
+                    objTagValues.RoleTags.USSettings = new UserSettings[alUserSettings.Count];
                     objTagValues.RoleTags.CurrentRoleName = request.StepToProcess.Role.RoleName;
                     for (i = 0; i <= alUserSettings.Count - 1; i++)
                     {
-                        objTagValues.RoleTags.USSettings[i] = (UserSettings.UserSettings)alUserSettings[i];
+                        objTagValues.RoleTags.USSettings[i] = (UserSettings)alUserSettings[i];
                     }
 
                     objTagValues.OtherTags.DateAndTime = System.DateTime.Now;

@@ -105,7 +105,7 @@ public partial class WebflowService : IWebflowService
                 {
                     paramsInFeddoc = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest();
                     paramsInFeddoc.DatabaseId = new Guid(request.StartFolders[0].DatabaseID);
-                    paramsInFeddoc.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
+                    paramsInFeddoc.QueryDef = (DORLERIA.FortisBlue.DataContracts.FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DORLERIA.FortisBlue.DataContracts.FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
                     paramsInFeddoc.QueryDef.DatabaseId = new Guid(request.StartFolders[0].DatabaseID);
                     paramsInFeddoc.TypeNameOrID = request.DocTypeID;     // Required To Query Documents
 

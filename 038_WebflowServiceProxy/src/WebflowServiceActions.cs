@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using  WebflowServiceProxy.FBAdministrationService;
+using DORLERIA.FortisBlue.DataContracts;
 
 namespace WebflowServiceProxy
 {

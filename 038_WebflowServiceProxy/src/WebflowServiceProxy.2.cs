@@ -259,6 +259,10 @@ public partial class WebflowService : IWebflowService {
         }
     }
 
+    private bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo) {
+        return IsFortisBlueAdminAuthenticated(uiUserInfo, ref riResultInfo, true);
+    }
+
     private bool IsFortisBlueAdminAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo, bool bUpdateTime) {
         bool bAuthenticated = false;
 
@@ -297,6 +301,10 @@ public partial class WebflowService : IWebflowService {
         }
 
         return bAuthenticated;
+    }
+
+    private bool IsFortisBlueUserAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo) {
+        return IsFortisBlueUserAuthenticated(uiUserInfo, ref riResultInfo, true);
     }
 
     private bool IsFortisBlueUserAuthenticated(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, ref DORLERIA.FortisBlue.DataContracts.ResultInfo riResultInfo, bool bUpdateTime) {
@@ -663,7 +671,6 @@ public partial class WebflowService : IWebflowService {
     private DORLERIA.FortisBlue.DataContracts.ResultInfo FBConvertResultInfo(DORLERIA.FortisBlue.DataContracts.ResultInfo ri) {
         var ri2 = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
-        ri2.ExtensionData = ri.ExtensionData;
         ri2.ResultCode = ri.ResultCode;
         ri2.ResultDetail = ri.ResultDetail;
         ri2.ResultMessage = ri.ResultMessage;

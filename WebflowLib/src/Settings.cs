@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.IO;
@@ -132,6 +133,11 @@ public class Settings
             {
                 field.SetValue(settings, Convert.ToString(dataRow[column]));
             }
+            field = typeof(T).GetField("b" + column.ColumnName);
+            if (field != null && field.FieldType == typeof(bool) && dataRow[column] != DBNull.Value)
+            {
+                field.SetValue(settings, Convert.ToString(dataRow[column]).ToLower() == "true");
+            }
         }
         return settings;
     }
@@ -202,9 +208,14 @@ public class Settings
 
     /// <summary>
     /// Writes every str field of each UserSettings in the list, matching the stored users by the
-    /// search type given.
+    /// search type given (by name when none is given).
     /// </summary>
-    public void SetUserValue(ArrayList alUsers, SearchType stSearchType)
+    public void SetUserValue(List<UserSettings> alUsers)
+    {
+        SetUserValue(alUsers, SearchType.Name);
+    }
+
+    public void SetUserValue(List<UserSettings> alUsers, SearchType stSearchType)
     {
         DataTable dtSettings = ReadTable("User");
         string strKeyColumn = GetKeyColumn(stSearchType);
@@ -213,6 +224,10 @@ public class Settings
             DataRow dataRow = FindOrAddRow(dtSettings, strKeyColumn, (string)typeof(UserSettings).GetField("str" + strKeyColumn).GetValue(user));
             foreach (FieldInfo field in typeof(UserSettings).GetFields())
             {
+                if (field.FieldType != typeof(string))
+                {
+                    continue;
+                }
                 string strSetting = field.Name.Substring(3);
                 if (!dtSettings.Columns.Contains(strSetting))
                 {
@@ -226,6 +241,27 @@ public class Settings
 
     public UserSettings GetUser(string strUserID) { return Get<UserSettings>("User", "UserID", strUserID); }
     public ArrayList GetAllUsers() { return GetAll<UserSettings>("User"); }
+
+    /// <summary>
+    /// All users, sorted by name when bSortByName is set, else in stored order.
+    /// </summary>
+    public ArrayList GetAllUsers(bool bSortByName)
+    {
+        ArrayList alUsers = GetAllUsers();
+        if (bSortByName)
+        {
+            alUsers.Sort(new UserNameComparer());
+        }
+        return alUsers;
+    }
+
+    private class UserNameComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return string.Compare(((UserSettings)x).strName, ((UserSettings)y).strName, StringComparison.OrdinalIgnoreCase);
+        }
+    }
     public bool UserExists(string strUserID) { return Exists("User", "UserID", strUserID); }
     public bool UserExists(string strKey, SearchType stSearchType) { return Exists("User", GetKeyColumn(stSearchType), strKey); }
     public bool DeleteUser(string strUserID)
@@ -360,6 +396,22 @@ public class Settings
     public void SetStepExecuteActionValue(string strName, string strSetting, string strValue) { SetValue("StepExecuteAction", strName, strSetting, strValue); }
     public StepExecuteActionSettings GetStepExecuteAction(string strName) { return Get<StepExecuteActionSettings>("StepExecuteAction", strName); }
     public ArrayList GetAllStepExecuteActions() { return GetAll<StepExecuteActionSettings>("StepExecuteAction"); }
+
+    /// <summary>
+    /// The step execute actions that run the scheduled step strStepName.
+    /// </summary>
+    public ArrayList GetAllStepExecuteActions(string strStepName)
+    {
+        ArrayList alActions = new ArrayList();
+        foreach (StepExecuteActionSettings action in GetAllStepExecuteActions())
+        {
+            if (action.strStepName.ToLower() == ("" + strStepName).ToLower())
+            {
+                alActions.Add(action);
+            }
+        }
+        return alActions;
+    }
     public bool StepExecuteActionExists(string strName) { return Exists("StepExecuteAction", strName); }
     public bool DeleteStepExecuteAction(string strName) { return Delete("StepExecuteAction", strName); }
 

@@ -1,9 +1,16 @@
 // The Webflow settings items. Each str field holds the setting of the same name (without
 // "str") as Settings stores it.
 
-public class GeneralSettings
+/// <summary>
+/// The name that keys each settings item.
+/// </summary>
+public class CBaseSetting
 {
     public string strName;
+}
+
+public class GeneralSettings : CBaseSetting
+{
     public string strAccountDomain;
     public string strAccountPass;
     public string strAccountType;
@@ -19,9 +26,8 @@ public class GeneralSettings
     public string strTriggerEventHookObjects;
 }
 
-public class ServiceSettings
+public class ServiceSettings : CBaseSetting
 {
-    public string strName;
     public string strAccountDomain;
     public string strAccountPass;
     public string strAccountType;
@@ -37,29 +43,29 @@ public class ServiceSettings
     public string strLogPath;
 }
 
-public class UserSettings
+public class UserSettings : CBaseSetting
 {
-    public string strName;
     public string strConfigured;
     public string strEmailAddress;
     public string strInEmail;
     public string strOOTO;
     public string strOOTOUserID;
     public string strOutEmail;
+    public string strOOTOUser;
+    public string strUserID;
 }
 
-public class RoleSettings
+public class RoleSettings : CBaseSetting
 {
-    public string strName;
+    public bool bOpenStep;
     public string strDescription;
     public string strOpenStep;
     public string strOpenStepName;
     public string strUsers;
 }
 
-public class ProcessSettings
+public class ProcessSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -69,9 +75,8 @@ public class ProcessSettings
     public string strWebShortcuts;
 }
 
-public class StepSettings
+public class StepSettings : CBaseSetting
 {
-    public string strName;
     public string strActionConditions;
     public string strActionRules;
     public string strDescription;
@@ -93,9 +98,8 @@ public class StepSettings
     public string strVisibleFields;
 }
 
-public class ScheduledProcessSettings
+public class ScheduledProcessSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -107,9 +111,8 @@ public class ScheduledProcessSettings
     public string strSteps;
 }
 
-public class ScheduledStepSettings
+public class ScheduledStepSettings : CBaseSetting
 {
-    public string strName;
     public string strActionConditions;
     public string strActionRules;
     public string strDescription;
@@ -126,25 +129,22 @@ public class ScheduledStepSettings
     public string strSubFolders;
 }
 
-public class WebShortcutSettings
+public class WebShortcutSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strRoles;
     public string strURL;
 }
 
-public class FormItSettings
+public class FormItSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strRoles;
     public string strURL;
 }
 
-public class CustomSQLSettings
+public class CustomSQLSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strSQLAuthType;
     public string strSQLCustomConnectionString;
@@ -155,9 +155,8 @@ public class CustomSQLSettings
     public string strSQLUser;
 }
 
-public class EmailActionSettings
+public class EmailActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -171,9 +170,9 @@ public class EmailActionSettings
     public string strEmailTo;
 }
 
-public class FieldActionSettings
+public class FieldActionSettings : CBaseSetting
 {
-    public string strName;
+    public bool bFieldGroup;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -187,9 +186,8 @@ public class FieldActionSettings
     public string strValueType;
 }
 
-public class FolderActionSettings
+public class FolderActionSettings : CBaseSetting
 {
-    public string strName;
     public string strAdditionalFolderPath;
     public string strDescription;
     public string strDocType;
@@ -198,9 +196,8 @@ public class FolderActionSettings
     public string strStartFolderID;
 }
 
-public class ProgramActionSettings
+public class ProgramActionSettings : CBaseSetting
 {
-    public string strName;
     public string strAccountDomain;
     public string strAccountPass;
     public string strAccountType;
@@ -215,9 +212,8 @@ public class ProgramActionSettings
     public string strWaitForExitTimeout;
 }
 
-public class ScriptActionSettings
+public class ScriptActionSettings : CBaseSetting
 {
-    public string strName;
     public string strAccountDomain;
     public string strAccountPass;
     public string strAccountType;
@@ -233,9 +229,8 @@ public class ScriptActionSettings
     public string strWaitForExitTimeout;
 }
 
-public class SQLCommandActionSettings
+public class SQLCommandActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -248,26 +243,23 @@ public class SQLCommandActionSettings
     public string strSQLUser;
 }
 
-public class SecurityPolicyChangeActionSettings
+public class SecurityPolicyChangeActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
     public string strSecurityPolicyID;
 }
 
-public class DocumentDeleteActionSettings
+public class DocumentDeleteActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
 }
 
-public class DataExportActionSettings
+public class DataExportActionSettings : CBaseSetting
 {
-    public string strName;
     public string strAccountDomain;
     public string strAccountPass;
     public string strAccountType;
@@ -285,9 +277,8 @@ public class DataExportActionSettings
     public string strFormatDefinition;
 }
 
-public class StepExecuteActionSettings
+public class StepExecuteActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -299,9 +290,8 @@ public class StepExecuteActionSettings
     public string strStepName;
 }
 
-public class DatabaseLookupActionSettings
+public class DatabaseLookupActionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
@@ -310,18 +300,16 @@ public class DatabaseLookupActionSettings
     public string strMultipleRecords;
 }
 
-public class CaptureTemplateActionSettings
+public class CaptureTemplateActionSettings : CBaseSetting
 {
-    public string strName;
     public string strCaptureTemplateID;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
 }
 
-public class ActionConditionSettings
+public class ActionConditionSettings : CBaseSetting
 {
-    public string strName;
     public string strConditionRules;
     public string strDescription;
     public string strFailedMessage;
@@ -343,18 +331,16 @@ public class ActionConditionSettings
     public string strTargetDocTypeID;
 }
 
-public class RequiredFieldConditionSettings
+public class RequiredFieldConditionSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strDocType;
     public string strDocTypeID;
     public string strRequiredFields;
 }
 
-public class OOTOEmailSettings
+public class OOTOEmailSettings : CBaseSetting
 {
-    public string strName;
     public string strDescription;
     public string strEmailBCC;
     public string strEmailBody;

@@ -35,7 +35,7 @@ namespace WebflowServiceProxy
             String RealNumberType = "Real Number";
             String DecimalType = "Decimal";
             String CurrencyType = "Currency";
-            FortisBlue.Util.DebugOut _DebugOut;
+            DebugOut _DebugOut;
             try
             {
                 int j = 0;
@@ -145,7 +145,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                _DebugOut = new FortisBlue.Util.DebugOut();
+                _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceFieldTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -202,7 +202,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceFieldGroupTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -219,7 +219,7 @@ namespace WebflowServiceProxy
         private string ReplaceDocumentTag(string strInputString, string strPrefix, DocumentTagValues dtDocumentTags)
         {
             string rtnString = strInputString;
-            FortisBlue.Util.DebugOut _DebugOut;
+            DebugOut _DebugOut;
             try
             {
 
@@ -286,7 +286,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                _DebugOut = new FortisBlue.Util.DebugOut();
+                _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceDocumentTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -324,7 +324,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceUserTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -530,7 +530,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceRoleTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -651,7 +651,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceOtherTag - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -682,7 +682,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("ReplaceSpecialFileCharacters - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");
@@ -804,7 +804,7 @@ namespace WebflowServiceProxy
             }
             catch (Exception ex)
             {
-                FortisBlue.Util.DebugOut _DebugOut = new FortisBlue.Util.DebugOut();
+                DebugOut _DebugOut = new DebugOut();
 
                 _DebugOut.LogError("BuildOutputArray - WebflowService.cs - Error Caught:" + ex.Message, "Webflow");
                 _DebugOut.LogError(" " + ex.Source, "Webflow");

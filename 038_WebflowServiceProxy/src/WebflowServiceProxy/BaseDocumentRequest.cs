@@ -325,8 +325,8 @@ namespace WebflowServiceProxy
         /// time. They do not necessarily match the object[][] sent in
         /// WebflowGetGeneralJSONResponse.EventHooks.
         /// </summary>
-        private Array arrEventHooks;
-        private Array arrSouthPanel;
+        private object[] arrEventHooks;
+        private object[] arrSouthPanel;
 
         [DataMember]
         public string AccountType
@@ -392,14 +392,14 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public Array EventHooks
+        public object[] EventHooks
         {
             get { return arrEventHooks; }
             set { arrEventHooks = value; }
         }
 
         [DataMember]
-        public Array SouthPanel
+        public object[] SouthPanel
         {
             get { return arrSouthPanel; }
             set { arrSouthPanel = value; }
@@ -649,7 +649,7 @@ namespace WebflowServiceProxy
         /// Array-typed like the other save payloads, so no element type is enforced during
         /// deserialization.
         /// </summary>
-        private Array arrWebShortcuts;
+        private object[] arrWebShortcuts;
 
         [DataMember]
         public string NumberOfSteps
@@ -673,7 +673,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public Array WebShortcuts
+        public object[] WebShortcuts
         {
             get { return arrWebShortcuts; }
             set { arrWebShortcuts = value; }
@@ -819,7 +819,7 @@ namespace WebflowServiceProxy
         /// </summary>
         private string strQueryType;
         private string strQueryPageSize;
-        private Array arrQueryFieldRules;
+        private object[] arrQueryFieldRules;
         /// <summary>
         /// Typed as FolderInfo[], unlike the Array-typed members around it, so its elements
         /// deserialize as FolderInfo.
@@ -829,14 +829,14 @@ namespace WebflowServiceProxy
         private string strQuerySet;
         private string strQuery;
         private string strQueryDatabaseID;
-        private Array arrQueryPromptValues;
+        private object[] arrQueryPromptValues;
         private string strQueryValidated;
         private string[] strarrRoles;
-        private Array arrStepActions;
-        private Array arrStepActionConditions;
+        private object[] arrStepActions;
+        private object[] arrStepActionConditions;
         private string strShowButtonsInQueryResults;
-        private Array arrVisibleFields;
-        private Array arrHiddenFields;
+        private object[] arrVisibleFields;
+        private object[] arrHiddenFields;
 
         [DataMember]
         public string QueryType
@@ -853,7 +853,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public Array QueryFieldRules
+        public object[] QueryFieldRules
         {
             get { return arrQueryFieldRules; }
             set { arrQueryFieldRules = value; }
@@ -896,7 +896,7 @@ namespace WebflowServiceProxy
 
 
         [DataMember]
-        public Array QueryPromptValues
+        public object[] QueryPromptValues
         {
             get { return arrQueryPromptValues; }
             set { arrQueryPromptValues = value; }
@@ -917,14 +917,14 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public Array StepActions
+        public object[] StepActions
         {
             get { return arrStepActions; }
             set { arrStepActions = value; }
         }
 
         [DataMember]
-        public Array StepActionConditions
+        public object[] StepActionConditions
         {
             get { return arrStepActionConditions; }
             set { arrStepActionConditions = value; }
@@ -938,14 +938,14 @@ namespace WebflowServiceProxy
         }
 
         [DataMember]
-        public Array VisibleFields
+        public object[] VisibleFields
         {
             get { return arrVisibleFields; }
             set { arrVisibleFields = value; }
         }
 
         [DataMember]
-        public Array HiddenFields
+        public object[] HiddenFields
         {
             get { return arrHiddenFields; }
             set { arrHiddenFields = value; }

@@ -1235,7 +1235,7 @@ namespace WebflowServiceProxy
          /// Declared as System.Array, so the contract does not fix the element type of the prompt
          /// values.
          /// </summary>
-         private Array arrQueryPromptValues;
+         private object[] arrQueryPromptValues;
 
          public WebflowTestQueryJSONRequest()
          {
@@ -1362,7 +1362,7 @@ namespace WebflowServiceProxy
          }
 
          [DataMember()]
-         public Array QueryPromptValues
+         public object[] QueryPromptValues
          {
              get
              {
@@ -1463,7 +1463,7 @@ namespace WebflowServiceProxy
         private string[][] arrQueryFieldRules;
         private string strQuerySet;
         private string strQueryID;
-        private Array arrQueryPromptValues;
+        private object[] arrQueryPromptValues;
 
         public WebflowGetTestQueryParametersRequest()
         {
@@ -1587,7 +1587,7 @@ namespace WebflowServiceProxy
         }
 
         [DataMember()]
-        public Array QueryPromptValues
+        public object[] QueryPromptValues
         {
             get
             {

@@ -252,7 +252,7 @@ namespace WebflowServiceProxy
 						// StartFolders must hold at least one entry.
 						lsRequest2.DatabaseId = new Guid(request.Step.StepBrowseQuery.StartFolders[0].DatabaseID);
 
-						lsRequest2.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
+						lsRequest2.QueryDef = (DORLERIA.FortisBlue.DataContracts.FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DORLERIA.FortisBlue.DataContracts.FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
 
 						lsRequest2.QueryDef.DatabaseId = new Guid(request.Step.StepBrowseQuery.StartFolders[0].DatabaseID);
 

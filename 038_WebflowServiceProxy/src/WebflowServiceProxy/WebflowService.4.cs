@@ -787,7 +787,7 @@ public partial class WebflowService : IWebflowService
             // the query type and for the document type lookup, while every folder becomes its own
             // Location.
             returnResponse.DatabaseID = startFolders[0].DatabaseID;
-            DORLERIA.FortisBlue.DataContracts.FederatedQuery fbFederatedQuery = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
+            DORLERIA.FortisBlue.DataContracts.FederatedQuery fbFederatedQuery = (DORLERIA.FortisBlue.DataContracts.FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DORLERIA.FortisBlue.DataContracts.FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
             fbFederatedQuery.DatabaseId = new Guid(startFolders[0].DatabaseID);
             fbFederatedQuery.Locations = new DORLERIA.FortisBlue.DataContracts.Location[startFolders.Length];
 

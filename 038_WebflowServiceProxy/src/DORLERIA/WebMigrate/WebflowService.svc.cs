@@ -179,7 +179,7 @@ namespace WebflowServiceProxy
                             // query definition and the query type, and also the folder used as
                             // SearchFolderID. Every start folder is still added as a location.
                             request.DatabaseId = new Guid(qcQueryCondition.StepBrowseQuery.StartFolders[0].DatabaseID);
-                            request.QueryDef = new FederatedQuery();
+                            request.QueryDef = (FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
                             request.QueryDef.DatabaseId = new Guid(qcQueryCondition.StepBrowseQuery.StartFolders[0].DatabaseID);
                             request.TypeNameOrID = qcQueryCondition.StepBrowseQuery.DocTypeID;
 

@@ -303,8 +303,8 @@ namespace WebflowServiceProxy
         /// of whatever array the caller assigns; the Get All response sends the same data back as
         /// object[][][].
         /// </summary>
-        System.Array arrQueryFieldRules;
-        System.Array arrQueryPromptValues;
+        object[] arrQueryFieldRules;
+        object[] arrQueryPromptValues;
         string strStepName;
         /// <summary>
         /// An unset ProcessType keeps the enum's default value, the zero member, rather than a
@@ -326,7 +326,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the multidimensional array of the query rule data.
         /// </summary>
         [DataMember]
-        public System.Array QueryFieldRules
+        public object[] QueryFieldRules
         {
             get { return arrQueryFieldRules; }
             set { arrQueryFieldRules = value; }
@@ -335,7 +335,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the multidimensional array of the query prompt data.
         /// </summary>
         [DataMember]
-        public System.Array QueryPromptValues
+        public object[] QueryPromptValues
         {
             get { return arrQueryPromptValues; }
             set { arrQueryPromptValues = value; }
@@ -934,7 +934,7 @@ namespace WebflowServiceProxy
         /// so values read from that response have to be reshaped before they are sent back through
         /// this request.
         /// </summary>
-        System.Array arrQueryFieldRules;
+        object[] arrQueryFieldRules;
         FolderInfo[] fiStartFolders;
         string strSubFolders;
         string strQuerySet;
@@ -944,7 +944,7 @@ namespace WebflowServiceProxy
         /// Like QueryFieldRules, this is typed only as System.Array, so the element types inside
         /// come from the runtime array and not from the contract.
         /// </summary>
-        System.Array arrQueryPromptValues;
+        object[] arrQueryPromptValues;
         /// <summary>
         /// The validation state is supplied by the caller as a string; this class does not validate
         /// the query itself.
@@ -954,7 +954,7 @@ namespace WebflowServiceProxy
         /// ConditionRules follows the same System.Array pattern, and DocTypeDirty below controls
         /// whether the document type inside these rule arrays is honored.
         /// </summary>
-        System.Array arrConditionRules;
+        object[] arrConditionRules;
         string strDocTypeDirty;
 
         public WebflowSaveActionConditionJSONRequest() { }
@@ -1044,7 +1044,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the multidimensional array of the query rule data.
         /// </summary>
         [DataMember]
-        public System.Array QueryFieldRules
+        public object[] QueryFieldRules
         {
             get { return arrQueryFieldRules; }
             set { arrQueryFieldRules = value; }
@@ -1098,7 +1098,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the multidimensional array of the query prompt data.
         /// </summary>
         [DataMember]
-        public System.Array QueryPromptValues
+        public object[] QueryPromptValues
         {
             get { return arrQueryPromptValues; }
             set { arrQueryPromptValues = value; }
@@ -1116,7 +1116,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the multidimensional array of the condition rule data.
         /// </summary>
         [DataMember]
-        public System.Array ConditionRules
+        public object[] ConditionRules
         {
             get { return arrConditionRules; }
             set { arrConditionRules = value; }
@@ -1216,7 +1216,7 @@ namespace WebflowServiceProxy
         /// Typed as System.Array, while the Get All response returns RequiredFields as
         /// object[][][], so a save that echoes read data needs the rows reshaped to match.
         /// </summary>
-        System.Array arrRequiredFields;
+        object[] arrRequiredFields;
 
         public WebflowSaveRequiredFieldConditionJSONRequest() { }
 
@@ -1224,7 +1224,7 @@ namespace WebflowServiceProxy
         /// Gets or sets the required field array.
         /// </summary>
         [DataMember]
-        public System.Array RequiredFields
+        public object[] RequiredFields
         {
             get { return arrRequiredFields; }
             set { arrRequiredFields = value; }
