@@ -5,7 +5,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Runtime.Serialization;
 using System.Messaging;
-using WebflowServiceProxy.FBSchedulerService;
+using WebflowServiceProxy;
+using DORLERIA.FortisBlue.SchedulerService;
+using SchedulerWindowsServiceTask = DORLERIA.FortisBlue.SchedulerService.SchedulerWindowsService.Task;
 using WebflowServiceProxy.FBAdministrationService;
 using DORLERIA.FortisBlue.DataContracts;
 
@@ -54,7 +56,7 @@ namespace WebflowServices
     					if (Convert.ToBoolean(schedule.strEnabled))
     					{
     						SchedulerWindowsServiceTask tempTask = new SchedulerWindowsServiceTask();
-    						tempTask.TaskType = enumTaskType.Schedule;
+    						tempTask.TaskType = enumTaskType.WebflowProcess;
     						tempTask.GUID = System.Guid.NewGuid().ToString();
     						tempTask.Name = schedule.strName;
     						tempTask.Description = schedule.strDescription;

@@ -11,6 +11,7 @@ using DORLERIA.Fortis;
 using System.Messaging;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using System.Runtime.InteropServices;
 using System.Threading;
 using WebflowServices;
@@ -255,9 +256,9 @@ namespace WebflowServices
         /// <summary>
         /// Both converters copy the same six fields between the proxy UserInfo types.
         /// </summary>
-        private DORLERIA.FortisBlue.SchedulerService.UserInfo FBConvertUserInfo(UserInfo ui)
+        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(UserInfo ui)
         {
-            DORLERIA.FortisBlue.SchedulerService.UserInfo us = new DORLERIA.FortisBlue.SchedulerService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo us = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             us.AuthenticationToken = ui.AuthenticationToken;
             us.IPAddress = ui.IPAddress;
             us.Password = ui.Password;
