@@ -1,15 +1,7 @@
-using Persits.Workflow.Components;
-using WebflowService;
-using WebflowService.WebflowRoutingService;
-using WebflowService.WebflowRuleEngineService;
-using WebflowService.ACL;
-using WebflowService.LAW;
-using WebflowService.WebflowAPIService;
-using WebflowService.WebflowMappingService;
-using WebflowService.WebflowWorkQueueService;
 using System.Data.SqlClient;
 
 using System.ServiceModel;
+using WebflowServiceProxy;
 
 namespace WebflowRunProcess {
     /// <summary>
@@ -23,8 +15,8 @@ namespace WebflowRunProcess {
         private int iProcessType;
         private int iNoDocHandler;
         private int iRetryCount;
-        private WebflowService.ScheduledStepSettings ssStep;
-        private WebflowService.UserStep usStep;
+        private ScheduledStepSettings ssStep;
+        private UserStep usStep;
 
         /// <summary>
         /// Parameterless constructor leaves every field at its default: strings and both steps
@@ -36,7 +28,7 @@ namespace WebflowRunProcess {
         /// Assigns through the properties, so any check later added to a setter also applies to
         /// objects built here.
         /// </summary>
-        public ProcessStepObject(string strProcessName, string strProcessDescription, int iProcessType, int iNoDocHandler, int iRetryCount, WebflowService.ScheduledStepSettings ssStep, WebflowService.UserStep usStep) {
+        public ProcessStepObject(string strProcessName, string strProcessDescription, int iProcessType, int iNoDocHandler, int iRetryCount, ScheduledStepSettings ssStep, UserStep usStep) {
             this.ProcessName = strProcessName;
             this.ProcessDescription = strProcessDescription;
             this.ProcessType = iProcessType;

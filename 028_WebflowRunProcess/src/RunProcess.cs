@@ -12,6 +12,7 @@ using WebflowRunProcess.DataContracts;
 using System.Transactions;
 using System.Configuration;
 
+using WebflowServiceProxy;
 using WebflowServiceProxy.FBDocumentService;
 using WebflowServiceProxy.FBAdministrationService;
 using DORLERIA.FortisBlue.DataContracts;
@@ -935,7 +936,7 @@ namespace WebflowRunProcess
                                     DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest fbquerybytyperequest = new DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest();
 
                                     fbquerybytyperequest.DatabaseId = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].DatabaseID);
-                                    fbquerybytyperequest.QueryDef = new DORLERIA.FortisBlue.DataContracts.FederatedQuery();
+                                    fbquerybytyperequest.QueryDef = (DORLERIA.FortisBlue.DataContracts.FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DORLERIA.FortisBlue.DataContracts.FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
                                     fbquerybytyperequest.QueryDef.DatabaseId = new Guid(qso.StepUser.StepBrowseQuery.StartFolders[0].DatabaseID);
                                     fbquerybytyperequest.TypeNameOrID = qso.StepUser.StepBrowseQuery.DocTypeID;
                                     fbquerybytyperequest.GetSimpleResults = true;
@@ -1420,34 +1421,6 @@ namespace WebflowRunProcess
 
         // Convert UserInfo from FB admin object to FB doc object
         private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
-        {
-            DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
-
-            uiReturn.AuthenticationToken = ui.AuthenticationToken;
-            uiReturn.IPAddress = ui.IPAddress;
-            uiReturn.Password = ui.Password;
-            uiReturn.ProductID = ui.ProductID;
-            uiReturn.SessionID = ui.SessionID;
-            uiReturn.UserName = ui.UserName;
-
-            return uiReturn;
-        }
-
-        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
-        {
-            DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
-
-            uiReturn.AuthenticationToken = ui.AuthenticationToken;
-            uiReturn.IPAddress = ui.IPAddress;
-            uiReturn.Password = ui.Password;
-            uiReturn.ProductID = ui.ProductID;
-            uiReturn.SessionID = ui.SessionID;
-            uiReturn.UserName = ui.UserName;
-
-            return uiReturn;
-        }
-
-        private DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(WebflowServiceProxy.WebflowScheduledWebServices.UserInfo ui )
         {
             DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 

@@ -16,16 +16,12 @@ using System.Net.Mail;
 using WebflowLib;
 using System.Transactions;
 using WebflowRunProcess.DataContracts;
+using WebflowServiceProxy;
 using WebflowServiceProxy.FBDocumentService;
 using WebflowServiceProxy.FBAdministrationService;
 using DORLERIA.FortisBlue.DataContracts;
 using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
-using Author = DORLERIA.FortisBlue.DataContracts.Author;
-using CheckoutInfo = DORLERIA.FortisBlue.DataContracts.CheckoutInfo;
-using enumFBVersion = DORLERIA.FortisBlue.DataContracts.enumFBVersion;
 using Field = DORLERIA.FortisBlue.DataContracts.Field;
-using FieldTypeDate = DORLERIA.FortisBlue.DataContracts.FieldTypeDate;
-using TableLocator = DORLERIA.FortisBlue.DataContracts.TableLocator;
 
 
 namespace WebflowRunProcess
@@ -1203,7 +1199,7 @@ namespace WebflowRunProcess
                                                         ref strImpError, ref bNetImpErr, ref bSysImpErr))
                                                     {
                                                         //impersonation was successfull, check permissions
-                                                        if (!wsTemp.MinimumPermissionsCheck(AuthenticationLevel.Guest, bNetImpErr, bSysImpErr, ref strMinPermError, ref strMinPermDetError))
+                                                        if (!wsTemp.MinimumPermissionsCheck(AuthenticationLevel.ANY, bNetImpErr, bSysImpErr, ref strMinPermError, ref strMinPermDetError))
                                                         {
                                                             if (bLog)
                                                             {
@@ -1592,7 +1588,7 @@ namespace WebflowRunProcess
                                                     if (dtgResponse.Type.DatabaseLookup != null && dtgResponse.Type.DatabaseLookup.Mappings != null && dtgResponse.Type.DatabaseLookup.Mappings.Length > 0)
                                                     {
                                                         List<FieldDefinition> mappedFieldList = new List<FieldDefinition>();
-                                                        bool onlySelectedField = dtgResponse.Type.DatabaseLookup.SearchOptions == DatabaseLookupOptions.SpecificField;
+                                                        bool onlySelectedField = dtgResponse.Type.DatabaseLookup.SearchOptions == DatabaseLookupOptions.UseSpecifiedMappedField;
                                                         foreach (DatabaseLookupMapping mapping in dtgResponse.Type.DatabaseLookup.Mappings)
                                                         {
                                                             foreach (FieldDefinition def in dtgResponse.Type.Fields)
@@ -2179,7 +2175,7 @@ namespace WebflowRunProcess
                 // set up the query
                 FederatedQueryRunByTypeRequest fbqttTemp = new FederatedQueryRunByTypeRequest();
                 fbqttTemp.DatabaseId = new Guid(stepToProcess.StepBrowseQuery.StartFolders[0].DatabaseID);
-                fbqttTemp.QueryDef = new FederatedQuery();
+                fbqttTemp.QueryDef = (FederatedQuery)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FederatedQuery)); // 013's FederatedQuery has only the constructor from the server type
                 fbqttTemp.QueryDef.DatabaseId = new Guid(stepToProcess.StepBrowseQuery.StartFolders[0].DatabaseID);
                 fbqttTemp.TypeNameOrID = stepToProcess.StepBrowseQuery.DocTypeID;
                 fbqttTemp.StartRow = 0;

@@ -1,15 +1,7 @@
 using System;
-using Persits.Workflow.Components;
-using WebflowService;
-using WebflowService.WebflowRoutingService;
-using WebflowService.WebflowRuleEngineService;
-using WebflowService.ACL;
-using WebflowService.LAW;
-using WebflowService.WebflowAPIService;
-using WebflowService.WebflowMappingService;
-using WebflowService.WebflowWorkQueueService;
 using System.Data.SqlClient;
 using System.ServiceModel;
+using WebflowServiceProxy;
 using System.Runtime.Serialization;
 using System.Web;
 
