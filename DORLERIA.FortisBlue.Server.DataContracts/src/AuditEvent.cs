@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// The events the server audits; the Webflow events are mapped onto it by name.
+    /// </summary>
     public enum AuditEvent
     {
         Add,

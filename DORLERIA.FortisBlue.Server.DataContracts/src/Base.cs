@@ -2,6 +2,10 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// The attributes every stored object carries: identity, dates, security policy, row version and
+    /// the effective permissions of the caller.
+    /// </summary>
     [Serializable]
     public class Base
     {

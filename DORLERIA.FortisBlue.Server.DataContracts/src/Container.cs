@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// A folder, inbox or process: a typed object that holds documents.
+    /// </summary>
     [Serializable]
     public class Container : TypedObjectBase
     {

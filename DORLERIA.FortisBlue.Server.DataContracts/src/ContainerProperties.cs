@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// The settings of a folder or inbox as the OAL creates and updates it.
+    /// </summary>
     [Serializable]
     public class ContainerProperties
     {

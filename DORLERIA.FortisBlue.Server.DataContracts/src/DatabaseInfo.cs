@@ -9,5 +9,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid ID { get; set; }
         public string Name { get; set; }
         public int Status { get; set; }
+        public int DbType { get; set; }
+        public Folder[] Folders { get; set; }
+        public TypeInfo[] TypeInfos { get; set; }
     }
 }

@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// Documents of one type from one database, with the type's fields.
+    /// </summary>
     [Serializable]
     public class DocumentResults : Results
     {

@@ -8,5 +8,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Folder[] ChildFolders { get; set; }
         public bool ClosedFolder { get; set; }
         public Query[] Queries { get; set; }
+        public Folder[] Folders { get; set; }
     }
 }

@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// The kinds of object an audit record or usage names.
+    /// </summary>
     public enum ObjectTypes
     {
         AdminSetting,

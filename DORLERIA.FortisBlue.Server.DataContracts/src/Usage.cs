@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// One place where an object (a global variable, an access list ...) is used.
+    /// </summary>
     [Serializable]
     public class Usage
     {

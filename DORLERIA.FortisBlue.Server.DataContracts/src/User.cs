@@ -16,5 +16,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public byte[] TimeStamp { get; set; }
         public string Type { get; set; }
         public AccountLevel UserLevel { get; set; }
+        public string Password { get; set; }
     }
 }

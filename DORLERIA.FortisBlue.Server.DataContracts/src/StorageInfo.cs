@@ -1,9 +1,0 @@
-using System;
-
-namespace DORLERIA.FortisBlue.Server.DataContracts
-{
-    [Serializable]
-    public class StorageInfo
-    {
-    }
-}
