@@ -42,6 +42,20 @@ namespace DORLERIA.FortisBlue.DataContracts
       /// Monitor an Inbox looking for new email messages to be archived.
       /// </summary>
       [EnumMember]
-      EmailInboxMonitor = 6
+      EmailInboxMonitor = 6,
+      /// <summary>
+      /// The names that the senders in ObjectAccessLayer and the queue service use for the values
+      /// above; they travel as the value's own name.
+      /// </summary>
+      FullText = FullTextIndex,
+      Edit = FullTextIndex,
+      FullTextDeleteType = FullTextIndexDestroy,
+      Destroy = FullTextIndexDestroy,
+      CloseQueue = CloseActivity,
+      ActivityComplete = CloseActivity,
+      Copy = CopyDocumentToFolder,
+      CopyDocument = CopyDocumentToFolder,
+      MoveDocument = MoveDocumentToFolder,
+      EmailProcessing = EmailInboxMonitor
    }    
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
 using System.Threading;
 using Xunit;
 using Client = DORLERIA.FortisBlue.DataContracts;
@@ -47,6 +50,24 @@ namespace Enterprise.Tests
             Assert.Equal(Client.ActivityState.Active, new Client.ActivityInfo(new Server.ActivityInfo { State = Server.ActivityState.Added }).State);
             Assert.Equal(Client.ActivityState.Complete, new Client.ActivityInfo(new Server.ActivityInfo { State = Server.ActivityState.Finished }).State);
             Assert.Equal(Client.ActivityState.Error, new Client.ActivityInfo(new Server.ActivityInfo { State = Server.ActivityState.Failed }).State);
+        }
+
+        [Fact]
+        public void QueueItemTypesSentUnderOneNameAreReadUnderTheOther()
+        {
+            Client.FortisQueueItem sent = new Client.FortisQueueItem { ItemType = Client.QueueItemType.FullText };
+
+            MemoryStream xml = new MemoryStream();
+            new XmlSerializer(typeof(Client.FortisQueueItem)).Serialize(xml, sent);
+            xml.Position = 0;
+            Client.FortisQueueItem read = (Client.FortisQueueItem)new XmlSerializer(typeof(Client.FortisQueueItem)).Deserialize(xml);
+            Assert.Equal(Client.QueueItemType.Edit, read.ItemType);
+
+            MemoryStream wire = new MemoryStream();
+            new DataContractSerializer(typeof(Client.FortisQueueItem)).WriteObject(wire, new Client.FortisQueueItem { ItemType = Client.QueueItemType.CloseQueue });
+            wire.Position = 0;
+            read = (Client.FortisQueueItem)new DataContractSerializer(typeof(Client.FortisQueueItem)).ReadObject(wire);
+            Assert.Equal(Client.QueueItemType.ActivityComplete, read.ItemType);
         }
     }
 }
