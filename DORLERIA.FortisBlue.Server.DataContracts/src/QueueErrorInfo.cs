@@ -9,7 +9,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public DateTime DateCreated { get; set; }
         public DateTime DateModified { get; set; }
         public string ErrorText { get; set; }
-        public QueueItemType ItemType { get; set; }
+        public int ItemType { get; set; }
         public string ItemXML { get; set; }
         public string Name { get; set; }
         public Guid ObjectID { get; set; }
