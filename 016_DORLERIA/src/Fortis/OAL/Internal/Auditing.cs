@@ -100,7 +100,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         }
         
         #region settings
-        private Server.DataContracts.AuditingEvent[] getAuditEvents(bool databaseSpecific, Guid dbID)
+        private FortisBlue.Server.DataContracts.AuditingEvent[] getAuditEvents(bool databaseSpecific, Guid dbID)
         {
             // Select on the in-memory table only sees rows loaded by getSettingsData. That method
             // must run first, or every event comes back with defaults.
@@ -118,12 +118,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             AuditingDS.FTBEventNameRow[] evRows = (AuditingDS.FTBEventNameRow[]) typedDS.FTBEventName.Select(whereClause, typedDS.FTBEventName.EventNameColumn.ColumnName);
             
-            Server.DataContracts.AuditingEvent[] auditEvents = new Server.DataContracts.AuditingEvent[evRows.Length];
+            FortisBlue.Server.DataContracts.AuditingEvent[] auditEvents = new FortisBlue.Server.DataContracts.AuditingEvent[evRows.Length];
             int i = 0;
 
             foreach (AuditingDS.FTBEventNameRow row in evRows)
             {
-                auditEvents[i] = new Server.DataContracts.AuditingEvent();
+                auditEvents[i] = new FortisBlue.Server.DataContracts.AuditingEvent();
                 auditEvents[i].EventGroupName = row.EventGroupName;
                 auditEvents[i].EventName = row.EventName;
                 auditEvents[i].MayBeDisabled = row.MayBeDisabled;
@@ -165,14 +165,14 @@ namespace DORLERIA.Fortis.OAL.Internal
             return auditEvents;
         }
 
-        private Server.DataContracts.AuditingDatabaseEvents[] getDatabaseEvents()
+        private FortisBlue.Server.DataContracts.AuditingDatabaseEvents[] getDatabaseEvents()
         {
-            Server.DataContracts.DatabaseUsers[] databases = DB.GetUserAndInboxDatabaseNamesAndIDs();
-            Server.DataContracts.AuditingDatabaseEvents[] dbEvents = new Server.DataContracts.AuditingDatabaseEvents[databases.Length];
+            FortisBlue.Server.DataContracts.DatabaseUsers[] databases = DB.GetUserAndInboxDatabaseNamesAndIDs();
+            FortisBlue.Server.DataContracts.AuditingDatabaseEvents[] dbEvents = new FortisBlue.Server.DataContracts.AuditingDatabaseEvents[databases.Length];
             int i = 0;
-            foreach (Server.DataContracts.DatabaseUsers db in databases)
+            foreach (FortisBlue.Server.DataContracts.DatabaseUsers db in databases)
             {
-                dbEvents[i] = new Server.DataContracts.AuditingDatabaseEvents();
+                dbEvents[i] = new FortisBlue.Server.DataContracts.AuditingDatabaseEvents();
                 dbEvents[i].DatabaseID = db.DBID;
                 dbEvents[i].DatabaseName = db.DBName;
                 dbEvents[i].DatabaseEvents = getAuditEvents(true, db.DBID);
@@ -194,9 +194,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             GetRecords(typedDS, new DataTable[] { typedDS.FTBEventSetting }, null, null, null, null,null,null);
         }
 
-        public static Server.DataContracts.AuditingEventSettings GetSettings(UserGrp user)
+        public static FortisBlue.Server.DataContracts.AuditingEventSettings GetSettings(UserGrp user)
         {
-            Server.DataContracts.AuditingEventSettings settings = new Server.DataContracts.AuditingEventSettings(); 
+            FortisBlue.Server.DataContracts.AuditingEventSettings settings = new FortisBlue.Server.DataContracts.AuditingEventSettings(); 
             Auditing audit = new Auditing(user);
             audit.getSettingsData();
             settings.SystemEvents = audit.getAuditEvents(false, Guid.Empty);
@@ -208,9 +208,9 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// Changes are staged only in typedDS. Nothing reaches the database until
         /// updateSettingsData runs, so a throw here leaves the stored settings untouched.
         /// </summary>
-        private void updateEvents(Server.DataContracts.AuditingEvent[] auditEvents, Guid databaseID)
+        private void updateEvents(FortisBlue.Server.DataContracts.AuditingEvent[] auditEvents, Guid databaseID)
         {
-            foreach (Server.DataContracts.AuditingEvent auditEvent in auditEvents)
+            foreach (FortisBlue.Server.DataContracts.AuditingEvent auditEvent in auditEvents)
             {
                 string whereClause = FormatSelectColumnname(typedDS.FTBEventName.EventGroupNameColumn.ColumnName) + "=" + FormatLiteral(auditEvent.EventGroupName);
                 whereClause += " AND " + FormatSelectColumnname(typedDS.FTBEventName.EventNameColumn.ColumnName) + "=" + FormatLiteral(auditEvent.EventName);
@@ -289,7 +289,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // Without this update, other instances would keep auditing with their old cached
                 // settings.
                 UpdateTimestamp(settingsDS.FTBTimestamps.TimestampColumn, settingsDS.FTBTimestamps.SettingColumn, 1);
-                this.AuditEvent(ObjectTypes.AdminSetting, Server.DataContracts.AuditEvent.AdminEventUpdate);
+                this.AuditEvent(ObjectTypes.AdminSetting, FortisBlue.Server.DataContracts.AuditEvent.AdminEventUpdate);
 
                 scope.Complete();
             }
@@ -299,12 +299,12 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// System events are saved under Guid.Empty as their database ID. Database events are saved
         /// under each database's own ID.
         /// </summary>
-        public static void UpdateSettings(UserGrp user, Server.DataContracts.AuditingEventSettings settings)
+        public static void UpdateSettings(UserGrp user, FortisBlue.Server.DataContracts.AuditingEventSettings settings)
         {
             Auditing audit = new Auditing(user);
             audit.getSettingsData();
             audit.updateEvents(settings.SystemEvents, Guid.Empty);
-            foreach (Server.DataContracts.AuditingDatabaseEvents dbEvent in settings.DatabaseEventsDatabases)
+            foreach (FortisBlue.Server.DataContracts.AuditingDatabaseEvents dbEvent in settings.DatabaseEventsDatabases)
             {
                 audit.updateEvents(dbEvent.DatabaseEvents, dbEvent.DatabaseID);
             }
@@ -313,13 +313,13 @@ namespace DORLERIA.Fortis.OAL.Internal
         #endregion
 
         #region ReasonCodeLists
-        public static Server.DataContracts.AuditingReasonCodeList[] GetReasonCodeLists(UserGrp user)
+        public static FortisBlue.Server.DataContracts.AuditingReasonCodeList[] GetReasonCodeLists(UserGrp user)
         {
             Auditing audit = new Auditing(user);
             return audit.getReasonCodeLists();
         }
         
-        private Server.DataContracts.AuditingReasonCodeList[] getReasonCodeLists()
+        private FortisBlue.Server.DataContracts.AuditingReasonCodeList[] getReasonCodeLists()
         {
             DataColumn[] columns = new DataColumn[] 
                 { typedDS.FTBReasonCodeList.IDColumn, typedDS.FTBReasonCodeList.NameColumn, 
@@ -327,11 +327,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                     typedDS.FTBReasonCodeList.DescriptionColumn, typedDS.FTBReasonCodeList.TimestampColumn};
             object[][] rows = GetRows(typedDS.FTBReasonCodeList, columns, null, null);
             int count = rows.Length;
-            Server.DataContracts.AuditingReasonCodeList[] list = new Server.DataContracts.AuditingReasonCodeList[count];
+            FortisBlue.Server.DataContracts.AuditingReasonCodeList[] list = new FortisBlue.Server.DataContracts.AuditingReasonCodeList[count];
             for (int i = 0; i < count; i++)
             {
                 object[] row = rows[i];
-                list[i] = new Server.DataContracts.AuditingReasonCodeList();
+                list[i] = new FortisBlue.Server.DataContracts.AuditingReasonCodeList();
                 list[i].ID = (Guid)row[0];
                 list[i].Name = row[1].ToString();
                 list[i].DateCreated = (DateTime)row[2];
@@ -344,16 +344,16 @@ namespace DORLERIA.Fortis.OAL.Internal
             return list;
         }
 
-        public static Server.DataContracts.AuditingReasonCodeList GetReasonCodeList(UserGrp user, Guid ID)
+        public static FortisBlue.Server.DataContracts.AuditingReasonCodeList GetReasonCodeList(UserGrp user, Guid ID)
         {
             Auditing audit = new Auditing(user);
             return audit.getReasonCodeList(ID);
         }
 
-        private Server.DataContracts.AuditingReasonCodeList getReasonCodeList(Guid ID)
+        private FortisBlue.Server.DataContracts.AuditingReasonCodeList getReasonCodeList(Guid ID)
         {
             object[] row = GetRow(typedDS.FTBReasonCodeList, FormatLiteral(ID));
-            Server.DataContracts.AuditingReasonCodeList list = new Server.DataContracts.AuditingReasonCodeList();
+            FortisBlue.Server.DataContracts.AuditingReasonCodeList list = new FortisBlue.Server.DataContracts.AuditingReasonCodeList();
             list.ID = (Guid)row[0];
             list.Name = row[1].ToString();
             list.DateCreated = (DateTime)row[2];
@@ -368,7 +368,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return list;
         }
 
-        public static Guid SetReasonCodeList(UserGrp user, Server.DataContracts.AuditingReasonCodeList list) 
+        public static Guid SetReasonCodeList(UserGrp user, FortisBlue.Server.DataContracts.AuditingReasonCodeList list) 
         {
             Auditing audit = new Auditing(user);
             // Guid.Empty as ID means "create"; the caller receives the generated ID. Any other ID
@@ -380,7 +380,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return audit.updateReasonCodeList(list);
         }
         
-        private void addItems(Guid id, Server.DataContracts.AuditingReasonCodeList list)
+        private void addItems(Guid id, FortisBlue.Server.DataContracts.AuditingReasonCodeList list)
         {
             foreach (string item in list.Items)
             {
@@ -388,7 +388,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
         }
         
-        private Guid addReasonCodeList(Server.DataContracts.AuditingReasonCodeList list)
+        private Guid addReasonCodeList(FortisBlue.Server.DataContracts.AuditingReasonCodeList list)
         {
             Guid id = Guid.NewGuid();
             const int RecordSetIndex = 0;
@@ -417,7 +417,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return id; 
         }
 
-        private Guid updateReasonCodeList(Server.DataContracts.AuditingReasonCodeList list)
+        private Guid updateReasonCodeList(FortisBlue.Server.DataContracts.AuditingReasonCodeList list)
         {
             typedDS.FTBReasonCodeListItem.Clear();
             typedDS.FTBReasonCodeList.Clear();
@@ -484,26 +484,26 @@ namespace DORLERIA.Fortis.OAL.Internal
         #endregion
 
         #region Report and Archive
-        public static Server.DataContracts.AuditReport Report(UserGrp user, Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
+        public static FortisBlue.Server.DataContracts.AuditReport Report(UserGrp user, FortisBlue.Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
         {
             Auditing audit = new Auditing(user);
             return audit.report(reportFilter, sortInfo);
         }
 
-        public static Server.DataContracts.EventAttribute[] GetAttributeData(UserGrp user, Guid eventId)
+        public static FortisBlue.Server.DataContracts.EventAttribute[] GetAttributeData(UserGrp user, Guid eventId)
         {
             Auditing audit = new Auditing(user);
             return audit.getAttributeData(eventId);
         }
 
-        public static int Delete(UserGrp user, Server.DataContracts.AuditReportFilter reportFilter)
+        public static int Delete(UserGrp user, FortisBlue.Server.DataContracts.AuditReportFilter reportFilter)
         {
             Auditing audit = new Auditing(user);
             return audit.delete(reportFilter);
         }
         #endregion
 
-        private int delete(Server.DataContracts.AuditReportFilter reportFilter)
+        private int delete(FortisBlue.Server.DataContracts.AuditReportFilter reportFilter)
         {
             DataColumn[] outMatchColumns;
             string[] outMatchValues;
@@ -530,17 +530,17 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
         }
 
-        private Server.DataContracts.AuditReport report(Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
+        private FortisBlue.Server.DataContracts.AuditReport report(FortisBlue.Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
         {
             object[][] rows = getReportRows(reportFilter, sortInfo);
             
-            Server.DataContracts.AuditReport report = new AuditReport();
-            report.EventData = new Server.DataContracts.Event[rows.Length];
+            FortisBlue.Server.DataContracts.AuditReport report = new AuditReport();
+            report.EventData = new FortisBlue.Server.DataContracts.Event[rows.Length];
 
             int row = 0;
             foreach (object[] rowValues in rows)
             {
-                Server.DataContracts.Event eventData = new Server.DataContracts.Event();
+                FortisBlue.Server.DataContracts.Event eventData = new FortisBlue.Server.DataContracts.Event();
                 eventData.ObjectID = (Guid)rowValues[1];
                 eventData.ObjectType = (ObjectTypes)(Int16)rowValues[2];
                 eventData.EventTime = (DateTime)rowValues[3];
@@ -561,21 +561,21 @@ namespace DORLERIA.Fortis.OAL.Internal
                 report.EventData[row++] = eventData;
             }
             // Running a report is itself recorded as an admin event.
-            AuditEvent(ObjectTypes.AdminSetting, Server.DataContracts.AuditEvent.AuditReportRun);
+            AuditEvent(ObjectTypes.AdminSetting, FortisBlue.Server.DataContracts.AuditEvent.AuditReportRun);
             return report;
         }
 
-        private Server.DataContracts.EventAttribute[] getAttributeData(Guid eventID)
+        private FortisBlue.Server.DataContracts.EventAttribute[] getAttributeData(Guid eventID)
         {
             object[][] rows = GetRows(typedDS.FTBAttributeEvent, new DataColumn[] { typedDS.FTBAttributeEvent.NameColumn, typedDS.FTBAttributeEvent.ValueColumn, typedDS.FTBAttributeEvent.PreviousValueColumn }, typedDS.FTBAttributeEvent.EventIDColumn, FormatLiteral(eventID));
 
-            Server.DataContracts.EventAttribute[] attributes = new Server.DataContracts.EventAttribute[rows.Length];
+            FortisBlue.Server.DataContracts.EventAttribute[] attributes = new FortisBlue.Server.DataContracts.EventAttribute[rows.Length];
 
             int row = 0;
 
             foreach (object[] rowValue in rows)
             {
-                attributes[row] = new Server.DataContracts.EventAttribute();
+                attributes[row] = new FortisBlue.Server.DataContracts.EventAttribute();
                 attributes[row].AttributeName = rowValue[0].ToString();
                 attributes[row].AttributeValue = rowValue[1].ToString();
                 attributes[row].AttributePreviousValue = (rowValue[2] != DBNull.Value ? rowValue[2].ToString() : "");
@@ -588,7 +588,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// The four arrays are parallel. Entry n of each describes one condition, all conditions
         /// are joined with AND, and an empty filter produces empty arrays, meaning no restriction.
         /// </summary>
-        private void getFilterMatchInfo(Server.DataContracts.AuditReportFilter reportFilter, out DataColumn[] outMatchColumns, out string[] outMatchValues, out string[] outLogicalOps, out string[] outArithOps)
+        private void getFilterMatchInfo(FortisBlue.Server.DataContracts.AuditReportFilter reportFilter, out DataColumn[] outMatchColumns, out string[] outMatchValues, out string[] outLogicalOps, out string[] outArithOps)
         {
             ArrayList matchColumns = new ArrayList();
             ArrayList matchValues = new ArrayList();
@@ -676,7 +676,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             outArithOps = (string[])arithOps.ToArray(typeof(string));
         }
 
-        private object[][] getReportRows(Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
+        private object[][] getReportRows(FortisBlue.Server.DataContracts.AuditReportFilter reportFilter, string sortInfo)
         {
             // SearchArchive switches both the table name used in ORDER BY and the source view. The
             // two must stay the same choice, which lines 596 and 635 each make.
@@ -750,7 +750,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             UserGrp user = UserGrp.GetSystemUser();
             string[] attributeNames = { ObjectBase.rsMgr.GetText("LoginName"), ObjectBase.rsMgr.GetText("ProductAudit"), ObjectBase.rsMgr.GetText("IPAddress"), ObjectBase.rsMgr.GetText("Token") };
             string[] attributeVals = { objectName, productid, ipAddress, token };
-            AuditEvent(user, null, Guid.Empty, "", ObjectTypes.AdminSettingAuditing, objectName, "", attributeNames, attributeVals, null, Server.DataContracts.AuditEvent.AdminEventAuthenticationFailure);
+            AuditEvent(user, null, Guid.Empty, "", ObjectTypes.AdminSettingAuditing, objectName, "", attributeNames, attributeVals, null, FortisBlue.Server.DataContracts.AuditEvent.AdminEventAuthenticationFailure);
         }
 
         public static void AuditSessionTimeout(string objectName, string ipAddress, string token, string productid)
@@ -758,13 +758,13 @@ namespace DORLERIA.Fortis.OAL.Internal
             UserGrp user = UserGrp.GetSystemUser();
             string[] attributeNames = { ObjectBase.rsMgr.GetText("LoginName"), ObjectBase.rsMgr.GetText("ProductAudit"), ObjectBase.rsMgr.GetText("IPAddress"), ObjectBase.rsMgr.GetText("Token") };
             string[] attributeVals = { objectName, productid, ipAddress, token };
-            AuditEvent(user, null, Guid.Empty, "", ObjectTypes.AdminSettingAuditing, objectName, "", attributeNames, attributeVals, null, Server.DataContracts.AuditEvent.SessionTimeout);
+            AuditEvent(user, null, Guid.Empty, "", ObjectTypes.AdminSettingAuditing, objectName, "", attributeNames, attributeVals, null, FortisBlue.Server.DataContracts.AuditEvent.SessionTimeout);
         }
 
         /// <summary>
         /// This function audits external events, those events that "belong" to objects managed outside the ObjectAccessLayer (e.g. login)
         /// </summary>
-        public static void AuditEvent(UserGrp user, Guid objectID, string aclName, ObjectTypes objectType, string objectName, Server.DataContracts.AuditEvent configEvent)
+        public static void AuditEvent(UserGrp user, Guid objectID, string aclName, ObjectTypes objectType, string objectName, FortisBlue.Server.DataContracts.AuditEvent configEvent)
         {
             AuditingEventRecordData auditObj = new AuditingEventRecordData(objectID, aclName, objectType, objectName);
             Auditing audit = new Auditing(user);
@@ -774,7 +774,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <summary>
         /// This function audits external events, those events that "belong" to objects managed outside the ObjectAccessLayer (e.g. login)
         /// </summary>
-        public static void AuditEvent(UserGrp user, Guid objectID, ObjectTypes objectType, string objectName, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, Server.DataContracts.AuditEvent configEvent)
+        public static void AuditEvent(UserGrp user, Guid objectID, ObjectTypes objectType, string objectName, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, FortisBlue.Server.DataContracts.AuditEvent configEvent)
         {
             AuditingEventRecordData auditObj = new AuditingEventRecordData(objectID, null, objectType, objectName, null, attributeNames, attributeValues, attributePreviousValues);
             Auditing audit = new Auditing(user);
@@ -784,7 +784,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <summary>
         /// This function audits external events, those events that "belong" to objects managed outside the ObjectAccessLayer (e.g. login)
         /// </summary>
-        public static void AuditEvent(UserGrp user, Database eventDatabase, Guid objectID, string aclName, ObjectTypes objectType, string objectName, Server.DataContracts.AuditEvent configEvent)
+        public static void AuditEvent(UserGrp user, Database eventDatabase, Guid objectID, string aclName, ObjectTypes objectType, string objectName, FortisBlue.Server.DataContracts.AuditEvent configEvent)
         {
             AuditingEventRecordData auditObj = new AuditingEventRecordData(objectID, aclName, objectType, objectName);
             Auditing audit = new Auditing(user, eventDatabase);
@@ -794,14 +794,14 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <summary>
         /// This function audits external events, those events that "belong" to objects managed outside the ObjectAccessLayer (e.g. login)
         /// </summary>
-        public static void AuditEvent(UserGrp user, Guid objectID, string aclName, ObjectTypes objectType, string objectName, string objectPath, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, Server.DataContracts.AuditEvent configEvent, bool withTrans = true)
+        public static void AuditEvent(UserGrp user, Guid objectID, string aclName, ObjectTypes objectType, string objectName, string objectPath, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, FortisBlue.Server.DataContracts.AuditEvent configEvent, bool withTrans = true)
         {
             AuditingEventRecordData auditObj = new AuditingEventRecordData(objectID, aclName, objectType, objectName, objectPath, attributeNames, attributeValues, attributePreviousValues);
             Auditing audit = new Auditing(user);
             audit.auditEvent(auditObj, (int)configEvent, withTrans);
         }
 
-        public static void AuditEvent(UserGrp user, Database eventDatabase, Guid objectID, string aclName, ObjectTypes objectType, string objectName, string objectPath, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, Server.DataContracts.AuditEvent configEvent, string documentID = null, bool withTrans = true, string fieldData = null)
+        public static void AuditEvent(UserGrp user, Database eventDatabase, Guid objectID, string aclName, ObjectTypes objectType, string objectName, string objectPath, string[] attributeNames, string[] attributeValues, string[] attributePreviousValues, FortisBlue.Server.DataContracts.AuditEvent configEvent, string documentID = null, bool withTrans = true, string fieldData = null)
         {
             AuditingEventRecordData auditObj = new AuditingEventRecordData(objectID, aclName, objectType, objectName, objectPath, attributeNames, attributeValues, attributePreviousValues, documentID, fieldData);
             Auditing audit = new Auditing(user, eventDatabase);

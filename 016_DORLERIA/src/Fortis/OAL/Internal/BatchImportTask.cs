@@ -417,7 +417,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                 // Name is read from this instance, not from the deleted row, so it reflects
                 // whatever this object last loaded.
-                Auditing.AuditEvent(DB.User, DB.User.ID, null, ObjectTypes.BatchImportTask, Name, AuditEvent.DeleteBatchImport);
+                Auditing.AuditEvent(DB.User, DB.User.ID, null, ObjectTypes.BatchImportTask, Name, FortisBlue.Server.DataContracts.AuditEvent.DeleteBatchImport);
                 tx.Complete();
             }
         }
@@ -443,7 +443,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 {
                     add(BatchImportTask);
                     Auditing.AuditEvent(DB.User, DB.User.ID, ObjectTypes.BatchImport, BatchImportTask.BatchImportName,
-                        paramColumns.ToArray(), paramNew.ToArray(), paramOld.ToArray(), AuditEvent.CreateBatchImport);
+                        paramColumns.ToArray(), paramNew.ToArray(), paramOld.ToArray(), FortisBlue.Server.DataContracts.AuditEvent.CreateBatchImport);
                 }
                 else
                 {
@@ -456,7 +456,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     }
                     update(BatchImportTask);
                     Auditing.AuditEvent(DB.User, DB.User.ID, ObjectTypes.BatchImport, BatchImportTask.BatchImportName,
-                        paramColumns.ToArray(), paramNew.ToArray(), paramOld.ToArray(), AuditEvent.ModifyBatchImport);
+                        paramColumns.ToArray(), paramNew.ToArray(), paramOld.ToArray(), FortisBlue.Server.DataContracts.AuditEvent.ModifyBatchImport);
                 }
 
 

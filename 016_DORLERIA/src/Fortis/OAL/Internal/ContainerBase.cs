@@ -657,7 +657,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 containerResults.Name = Name;
                 containerResults.ResultTypes = document.GetContainerDocuments(ObjectID);
                 // This overload always audits as DisplayFolder, even on an inbox database.
-                AuditDBEvent(ObjectTypes.Folder, GetPath(), AuditEvent.DisplayFolder);
+                AuditDBEvent(ObjectTypes.Folder, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
                 return containerResults;
             }
             return null;
@@ -690,11 +690,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
                 if (DB.IsInboxDatabase)
                 {
-                    AuditDBEvent(ObjectTypes.InBox, GetPath(), AuditEvent.DisplayInbox);
+                    AuditDBEvent(ObjectTypes.InBox, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayInbox);
                 }
                 else
                 {
-                    AuditDBEvent(ObjectTypes.Folder, GetPath(), AuditEvent.DisplayFolder);
+                    AuditDBEvent(ObjectTypes.Folder, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
                 }
                 return containerResults;
             }

@@ -128,7 +128,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 								// The audit entry is written against this document's path, not the
 								// moved doc's. It is written only for the master version, so a
 								// document with several versions is audited once.
-								base.AuditDBEvent(ObjectTypes.Document,this.GetPath(),new String[] {"Location"},new String[] {newpath},new String[] {orgpath},AuditEvent.FileMove,true);
+								base.AuditDBEvent(ObjectTypes.Document,this.GetPath(),new String[] {"Location"},new String[] {newpath},new String[] {orgpath},FortisBlue.Server.DataContracts.AuditEvent.FileMove,true);
 							}
 						}
 						catch (Exception er)
@@ -456,7 +456,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				this.ObjectName = doc.GetDocInfo().documentName;
 				if(doc.IsMaster)
 				{
-					base.AuditDBEvent(ObjectTypes.Document,this.GetPath(),new String[] {"Location"},new String[] {newpath},new String[] {orgpath},AuditEvent.FileMove,true);
+					base.AuditDBEvent(ObjectTypes.Document,this.GetPath(),new String[] {"Location"},new String[] {newpath},new String[] {orgpath},FortisBlue.Server.DataContracts.AuditEvent.FileMove,true);
 				}
 			}
 			catch (Exception e)
@@ -526,12 +526,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 						String newpath = newVersion.Container.GetPath();
 						if(oldVersion.IsMaster)
 						{
-							oldVersion.AuditDBEvent(ObjectTypes.Document,oldVersion.GetPath(),new String[] {"Moved To"},new String[] {newpath},null,AuditEvent.FileMove,true);
+							oldVersion.AuditDBEvent(ObjectTypes.Document,oldVersion.GetPath(),new String[] {"Moved To"},new String[] {newpath},null,FortisBlue.Server.DataContracts.AuditEvent.FileMove,true);
 							// The destination document is reloaded by its new ID before writing
 							// the "Moved From" audit entry. This way the entry is logged against
 							// the new document's own path.
 							newVersion = DocumentFactory.GetFactory().GetDocument(destDB, new_documentID);
-							newVersion.AuditDBEvent(ObjectTypes.Document,newVersion.GetPath(),new String[] {"Moved From"},new String[] {orgpath},null,AuditEvent.FileMove,true);
+							newVersion.AuditDBEvent(ObjectTypes.Document,newVersion.GetPath(),new String[] {"Moved From"},new String[] {orgpath},null,FortisBlue.Server.DataContracts.AuditEvent.FileMove,true);
 						}
 
 						// sameArchivalPath stays true once any version shares the source archival
@@ -620,9 +620,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 						String newpath = newVersion.Container.GetPath();
 						if (oldVersion.IsMaster)
 						{
-							oldVersion.AuditDBEventForQueue(ObjectTypes.Document, oldVersion.GetPath(), new String[] { "Moved To" }, new String[] { newpath }, null, AuditEvent.FileMove);
+							oldVersion.AuditDBEventForQueue(ObjectTypes.Document, oldVersion.GetPath(), new String[] { "Moved To" }, new String[] { newpath }, null, FortisBlue.Server.DataContracts.AuditEvent.FileMove);
 							newVersion = DocumentFactory.GetFactory().GetDocument(destDB, new_documentID);
-							newVersion.AuditDBEventForQueue(ObjectTypes.Document, newVersion.GetPath(), new String[] { "Moved From" }, new String[] { orgpath }, null, AuditEvent.FileMove);
+							newVersion.AuditDBEventForQueue(ObjectTypes.Document, newVersion.GetPath(), new String[] { "Moved From" }, new String[] { orgpath }, null, FortisBlue.Server.DataContracts.AuditEvent.FileMove);
 						}
 
 						if (oldVersion.Container.ArchivalPath == newVersion.Container.ArchivalPath)

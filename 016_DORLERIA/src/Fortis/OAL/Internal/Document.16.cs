@@ -351,7 +351,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 // The audit entry is written on the master version's object, because the purged
                 // versions' own records are gone.
-                CurrentDocument.AuditDBEvent(ObjectTypes.DocumentObject, MasterVersionID, versionStrings.ToArray(), versionIds.ToArray(), null, AuditEvent.PurgingVersion, inTrans);
+                CurrentDocument.AuditDBEvent(ObjectTypes.DocumentObject, MasterVersionID, versionStrings.ToArray(), versionIds.ToArray(), null, FortisBlue.Server.DataContracts.AuditEvent.PurgingVersion, inTrans);
             }
             return returnValue;
         }
@@ -569,7 +569,7 @@ namespace DORLERIA.Fortis.OAL.Internal
            */
             if (CurrentDocument != null)
             {
-                CurrentDocument.AuditDBEvent(ObjectTypes.DocumentObject, MasterVersionID, versionStrings.ToArray(), versionIds.ToArray(), null, AuditEvent.PurgingVersion);
+                CurrentDocument.AuditDBEvent(ObjectTypes.DocumentObject, MasterVersionID, versionStrings.ToArray(), versionIds.ToArray(), null, FortisBlue.Server.DataContracts.AuditEvent.PurgingVersion);
             }
 
             return returnValue;

@@ -7,7 +7,7 @@ using Atalasoft.Imaging.Codec;
 using MagFileConvert;
 using DORLERIA.Common;
 using DORLERIA.FortisBlue;
-using DORLERIA.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.Util;
 using AuditEvent = DORLERIA.FortisBlue.Server.DataContracts.AuditEvent;
 using BarcodeSeperationSettings = DORLERIA.FortisBlue.Server.DataContracts.BarcodeSeperationSettings;
@@ -1097,7 +1097,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         security.AddSecurityRecord(versionID, aclID, Guid.Empty, DORLERIAObjectType.Document, UseSystemDatabase);
 
                         var doc = DocumentFactory.GetFactory().GetDocument(DB, ObjectID);
-                        doc.AuditDBEvent(ObjectTypes.Document, objectPath, null, null, null, AuditEvent.Indexed, true);
+                        doc.AuditDBEvent(ObjectTypes.Document, objectPath, null, null, null, FortisBlue.Server.DataContracts.AuditEvent.Indexed, true);
 
                         trans.Complete();
                         return ObjectID;

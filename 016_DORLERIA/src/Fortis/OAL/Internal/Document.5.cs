@@ -774,7 +774,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         if (IsMaster)
                         {
                             string oldValue = GetACLName(tmpACLID);
-                            AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), new[] { rsMgr.GetText("SecurityPolicy") }, new[] { oldValue }, new[] { ACLName }, AuditEvent.CHANGE_ACL, true);
+                            AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), new[] { rsMgr.GetText("SecurityPolicy") }, new[] { oldValue }, new[] { ACLName }, FortisBlue.Server.DataContracts.AuditEvent.CHANGE_ACL, true);
                         }
                         ObjectACL = tmpACLID;
                         // The cached policy name is reset so it is looked up again for the new
@@ -796,7 +796,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             originalValues.Add(strOriginalName);
                         }
                         AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), (string[])fieldsChanged.ToArray(typeof(string)),
-                                     (string[])currValues.ToArray(typeof(string)), (string[])originalValues.ToArray(typeof(string)), AuditEvent.CHANGE_VALUES, true);
+                                     (string[])currValues.ToArray(typeof(string)), (string[])originalValues.ToArray(typeof(string)), FortisBlue.Server.DataContracts.AuditEvent.CHANGE_VALUES, true);
                     }
                 }
 

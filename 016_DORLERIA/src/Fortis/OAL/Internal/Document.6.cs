@@ -24,30 +24,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 	/// <summary>
 	/// Document object.
 	/// </summary>
-	public class Document : TypedObjectBase
+	public partial class Document : TypedObjectBase
 	{
-		// Member Variables
-		private DocumentDS typedDS;
-		private Guid      versionID;
-		private Guid      documentID;
-        private int       majorVersion;
-        private int       minorVersion;
-		private bool      master;
-		private Guid      containerID;
-		private int       pagecount;
-		private Guid      captureTemplate;
-		private Guid      archiveID;
-		private Guid	  originalOwnerID;
-		private Page	  page;
-        #region Accessors
-
-        public Guid VersionID { get { return versionID; } }
-
-        public Guid DocumentID { get { return documentID; } }
-
-        public int PageCount { get { return pagecount; } }
-
-        #endregion Accessors
 
         public void MakeCopyAndBurnRedactions(PageAnnotations[] pageRedactions)
 		{
@@ -83,7 +61,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 Document doc = DocumentFactory.GetFactory().GetDocument(DB, VersionID);
             }
 
-            AuditDBEvent(ObjectTypes.Document, GetPath(), AuditEvent.DocumentBurnRedactions);
+            AuditDBEvent(ObjectTypes.Document, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DocumentBurnRedactions);
             updateTimestamp();
             DocumentFactory.GetFactory().DeleteObjectFromCache(ID);
         }
@@ -510,7 +488,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     if ((hasAttributeData) || ((newType.ID == FortisType.SystemTypeID) && (oldType.ID != FortisType.SystemTypeID)))
                     {
-                        AuditDBEvent(ObjectTypes.Document, GetPath(), AuditEvent.DocumentAttributesEdited);
+                        AuditDBEvent(ObjectTypes.Document, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DocumentAttributesEdited);
                     }
 
                     DeleteIndexData(ObjectIDColumn.Table.TableName, ObjectIDColumn.ColumnName, objectIDColumnName, oldType.TableName, objectIDArray, sourceVersionIDs, false);

@@ -821,11 +821,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 FormatLiteral(this.ID));
             if (roleType == RoleType.System)
             {
-                auditEvent = AuditEvent.ObjectFeatureAccessSystemRoleDeleted;
+                auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessSystemRoleDeleted;
             }
             else
             {
-                auditEvent = AuditEvent.ObjectFeatureAccessDatabaseRoleDeleted;
+                auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessDatabaseRoleDeleted;
             }
 
             string name = "";
@@ -894,11 +894,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                     new Rowver(), System.DateTime.UtcNow, System.DateTime.UtcNow, role.Description);
                 if (type == RoleType.System)
                 {
-                    auditEvent = AuditEvent.ObjectFeatureAccessSystemRoleCreated;
+                    auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessSystemRoleCreated;
                 }
                 else
                 {
-                    auditEvent = AuditEvent.ObjectFeatureAccessDatabaseRoleCreated;
+                    auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessDatabaseRoleCreated;
                 }
             }
             else
@@ -957,11 +957,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
                 if (type == RoleType.System)
                 {
-                    auditEvent = AuditEvent.ObjectFeatureAccessSystemRolePropertiesChanged;
+                    auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessSystemRolePropertiesChanged;
                 }
                 else
                 {
-                    auditEvent = AuditEvent.ObjectFeatureAccessDatabaseRolePropertiesChanged;
+                    auditEvent = FortisBlue.Server.DataContracts.AuditEvent.ObjectFeatureAccessDatabaseRolePropertiesChanged;
                 }
             }
             this.ObjectName = role.Name;

@@ -122,7 +122,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
         }
 
-        protected override void getList(DataTable dt, DataTable qdt, Container containerInfo)
+        protected override void getList(DataTable dt, DataTable qdt, DORLERIA.FortisBlue.Server.DataContracts.Container containerInfo)
         {
             // The list is limited to direct children of this inbox, selected from the table the
             // base class filled.

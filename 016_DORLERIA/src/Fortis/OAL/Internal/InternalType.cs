@@ -1,5 +1,5 @@
 using System;
-using DORLERIA.Fortis.Server.DataContracts;
+using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal

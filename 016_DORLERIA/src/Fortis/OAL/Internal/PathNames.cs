@@ -3,7 +3,7 @@ using System.Data;
 using System.Transactions;
 using System.Text.RegularExpressions;
 
-using DORLERIA.Fortis.Server.DataContracts;
+using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.OAL.Transactions;
 
 namespace DORLERIA.Fortis.OAL.Internal

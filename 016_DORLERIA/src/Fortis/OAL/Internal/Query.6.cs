@@ -98,12 +98,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// </summary>
 		/// <param name="includeResultTypes"></param>
 		/// <returns></returns>
-		public Server.DataContracts.Query Get(bool includeResultTypes)
+		public FortisBlue.Server.DataContracts.Query Get(bool includeResultTypes)
 		{
 			if (!HasPermission(ACL.Permission.View))
 				throw new OALSafeException(rsMgr.GetText("NoViewPerm"));
 
-			var queryDefinition = new Server.DataContracts.Query
+			var queryDefinition = new FortisBlue.Server.DataContracts.Query
 			{
 				ID = ID,
 				Name = Name,
@@ -216,7 +216,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// </summary>
 		/// <param name="queryDefinition"></param>
 		/// <returns></returns>
-		public Guid Create(Server.DataContracts.Query queryDefinition)
+		public Guid Create(FortisBlue.Server.DataContracts.Query queryDefinition)
 		{
 			// Set up variables for the Add Query method.
 			parentFolderID = queryDefinition.ParentFolderID;
@@ -274,12 +274,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 					var parent = ProcessFactory.GetFactory().GetProcess(GetDB(DB.ID), parentFolderID);
 					addTaskSchedule(queryDefinition, DB.ID, parent);
 
-					AuditDBEvent(Server.DataContracts.ObjectTypes.ProcessRule, fullPath, Server.DataContracts.AuditEvent.CreateQueryTaskSchedule);
+					AuditDBEvent(FortisBlue.Server.DataContracts.ObjectTypes.ProcessRule, fullPath, FortisBlue.Server.DataContracts.AuditEvent.CreateQueryTaskSchedule);
 				}
 				else
 				{
 					// Add to the Audit Record.
-					AuditDBEvent(Server.DataContracts.ObjectTypes.Query, fullPath, Server.DataContracts.AuditEvent.CreateQuery);
+					AuditDBEvent(FortisBlue.Server.DataContracts.ObjectTypes.Query, fullPath, FortisBlue.Server.DataContracts.AuditEvent.CreateQuery);
 				}
 
 				transaction.Complete();
@@ -293,7 +293,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// leaves the scheduler unchanged. An updated schedule is enabled only while the owning
 		/// process is active.
 		/// </summary>
-		private void addTaskSchedule(Server.DataContracts.Query queryDefinition, Guid? databaseID, Process process)
+		private void addTaskSchedule(FortisBlue.Server.DataContracts.Query queryDefinition, Guid? databaseID, Process process)
 		{
 			var taskschedule = queryDefinition.TaskSchedule;
 			if (taskschedule != null)
@@ -370,12 +370,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 
 					// Add to the Audit Record.
-					AuditDBEvent(Server.DataContracts.ObjectTypes.ProcessRule, fullPath, Server.DataContracts.AuditEvent.CreateQueryTaskSchedule);
+					AuditDBEvent(FortisBlue.Server.DataContracts.ObjectTypes.ProcessRule, fullPath, FortisBlue.Server.DataContracts.AuditEvent.CreateQueryTaskSchedule);
 				}
 				else
 				{
 					// Add to the Audit Record.
-					AuditDBEvent(Server.DataContracts.ObjectTypes.Query, fullPath, Server.DataContracts.AuditEvent.CreateQuery);
+					AuditDBEvent(FortisBlue.Server.DataContracts.ObjectTypes.Query, fullPath, FortisBlue.Server.DataContracts.AuditEvent.CreateQuery);
 				}
 
 				transaction.Complete();
@@ -460,7 +460,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// one field and ")" plus ")" on two later fields gives 2 = 2 and passes. Only the totals
 		/// are compared, so the order of the brackets is not checked.
 		/// </summary>
-		private void validateCriteria(Server.DataContracts.Query queryDefinition)
+		private void validateCriteria(FortisBlue.Server.DataContracts.Query queryDefinition)
 		{
 			if (queryDefinition.ResultTypes != null)
 			{
@@ -487,7 +487,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// Update a Query.
 		/// </summary>
 		/// <param name="queryDefinition"></param>
-		public void Update(Server.DataContracts.Query queryDefinition)
+		public void Update(FortisBlue.Server.DataContracts.Query queryDefinition)
 		{
 			// Check the Permission.
 			if (!HasPermission(ACL.Permission.ManagePermissions))
@@ -720,23 +720,23 @@ namespace DORLERIA.Fortis.OAL.Internal
 			if (IsProcessRule(ParentFolderID))
 			{
 				Auditing.AuditEvent(DB.User, DB, ID, ACLName,
-									Server.DataContracts.ObjectTypes.ProcessRule, name, //targetType, targetName
+									FortisBlue.Server.DataContracts.ObjectTypes.ProcessRule, name, //targetType, targetName
 									path,
 									convertArrayListToStringArray(attributeNames),
 									convertArrayListToStringArray(attributeValues),
 									convertArrayListToStringArray(attributePreviousValues),
-									Server.DataContracts.AuditEvent.UpdateQueryTaskSchedule,
+									FortisBlue.Server.DataContracts.AuditEvent.UpdateQueryTaskSchedule,
 									null, true, null);
 			}
 			else
 			{
 				Auditing.AuditEvent(DB.User, DB, ID, ACLName,
-									Server.DataContracts.ObjectTypes.Query, name, //targetType, targetName
+									FortisBlue.Server.DataContracts.ObjectTypes.Query, name, //targetType, targetName
 									path,
 									convertArrayListToStringArray(attributeNames),
 									convertArrayListToStringArray(attributeValues),
 									convertArrayListToStringArray(attributePreviousValues),
-									Server.DataContracts.AuditEvent.UpdateQuery,
+									FortisBlue.Server.DataContracts.AuditEvent.UpdateQuery,
 									null, true, null);
 			}
 
@@ -768,7 +768,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			return getTypes( getResultTypes() );
 		}
 
-		public string[] GetTypes( Server.DataContracts.Query queryDefinition )
+		public string[] GetTypes( FortisBlue.Server.DataContracts.Query queryDefinition )
 		{
 			return getTypes( queryDefinition.ResultTypes );
 		}
@@ -778,7 +778,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// and audit record still have values. No view check is made here, because there is no
 		/// stored object to check against.
 		/// </summary>
-		public QueryResults Run(Server.DataContracts.Query queryDefinition, QueryPromptFields[] promptFields, bool skipCheckedOutDocs)
+		public QueryResults Run(FortisBlue.Server.DataContracts.Query queryDefinition, QueryPromptFields[] promptFields, bool skipCheckedOutDocs)
 		{
 			ObjectID = Guid.Empty;
 			if (queryDefinition.Name != null)

@@ -33,7 +33,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// empty and the name and parent folder come from the definition. Throws if no type name is
 		/// given.
 		/// </summary>
-		public Server.DataContracts.QueryResults Run(Server.DataContracts.Query queryDefinition, Server.DataContracts.QueryPromptFields[] promptFields, string typeName, string sortOverride, int startRow, int endRow, bool getCount, out long count, bool skipCheckedOutDocs)
+		public FortisBlue.Server.DataContracts.QueryResults Run(FortisBlue.Server.DataContracts.Query queryDefinition, FortisBlue.Server.DataContracts.QueryPromptFields[] promptFields, string typeName, string sortOverride, int startRow, int endRow, bool getCount, out long count, bool skipCheckedOutDocs)
 		{
 			if (typeName == null || typeName == "")
 			{
@@ -59,12 +59,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 			{
 				startRow = 1;
 				UsersPreferences UsrPref = UsersPreferencesFactory.GetFactory().GetUsersPreferences(GetDB(Guid.Empty), this.DB.User.ID);
-				Server.DataContracts.UserPreferences userPref = UsrPref.GetUserPreferences();
+				FortisBlue.Server.DataContracts.UserPreferences userPref = UsrPref.GetUserPreferences();
 				endRow = userPref.ResultPaneCount;
 			}
 			// A plain query runs against its result types only. A FederatedQuery also passes its
 			// search locations to the run.
-			if (!(queryDefinition is Server.DataContracts.FederatedQuery))
+			if (!(queryDefinition is FortisBlue.Server.DataContracts.FederatedQuery))
 			{
 				return this.run(queryDefinition.ResultTypes, promptFields, typeName, sortOverride, startRow, endRow, "", getCount, out count, skipCheckedOutDocs);
 			}
@@ -72,8 +72,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 			{
 				// Counts as federated only when more than one location is given. A single
 				// location, or a null array, leaves the flag false.
-				this.isFederated = ((Server.DataContracts.FederatedQuery)queryDefinition).Locations != null && ((Server.DataContracts.FederatedQuery)queryDefinition).Locations.Length > 1;
-				Server.DataContracts.QueryResults FedResults = this.run(((Server.DataContracts.FederatedQuery)queryDefinition).Locations, queryDefinition.ResultTypes, promptFields, typeName, sortOverride, startRow, endRow, "", getCount, out count,skipCheckedOutDocs);
+				this.isFederated = ((FortisBlue.Server.DataContracts.FederatedQuery)queryDefinition).Locations != null && ((FortisBlue.Server.DataContracts.FederatedQuery)queryDefinition).Locations.Length > 1;
+				FortisBlue.Server.DataContracts.QueryResults FedResults = this.run(((FortisBlue.Server.DataContracts.FederatedQuery)queryDefinition).Locations, queryDefinition.ResultTypes, promptFields, typeName, sortOverride, startRow, endRow, "", getCount, out count,skipCheckedOutDocs);
 
 				return FedResults;
 			}
@@ -83,7 +83,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// Runs this saved query. It needs View permission and a type name, and passes the query's
 		/// path so the run can be audited under it.
 		/// </summary>
-		public Server.DataContracts.QueryResults Run(Server.DataContracts.QueryPromptFields[] promptFields, string typeName, string sortOverride, int startRow, int endRow, bool getCount, out long count, bool skipCheckedOutDocs)
+		public FortisBlue.Server.DataContracts.QueryResults Run(FortisBlue.Server.DataContracts.QueryPromptFields[] promptFields, string typeName, string sortOverride, int startRow, int endRow, bool getCount, out long count, bool skipCheckedOutDocs)
 		{
 			if (!this.HasPermission(ACL.Permission.View))
 			{
@@ -95,7 +95,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				throw new OALSafeException(rsMgr.GetText("TypeNotFound"));
 			}
 
-			Server.DataContracts.QueryResults results = this.run(this.getResultTypes(), promptFields, typeName, sortOverride, startRow, endRow, this.GetPath(), getCount, out count, skipCheckedOutDocs);
+			FortisBlue.Server.DataContracts.QueryResults results = this.run(this.getResultTypes(), promptFields, typeName, sortOverride, startRow, endRow, this.GetPath(), getCount, out count, skipCheckedOutDocs);
             return results;
 		}
 
@@ -110,11 +110,11 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             if (this.IsProcessRule(this.ParentFolderID))
             {
-                Auditing.AuditEvent(DB.User, DB, ID, ACLName, ObjectTypes.ProcessRule, Name, path, names, values, null, AuditEvent.ProcessRuleRun, null, true, null);
+                Auditing.AuditEvent(DB.User, DB, ID, ACLName, ObjectTypes.ProcessRule, Name, path, names, values, null, FortisBlue.Server.DataContracts.AuditEvent.ProcessRuleRun, null, true, null);
             }
             else
             {
-                Auditing.AuditEvent(DB.User, DB, ID, ACLName, ObjectTypes.Query, Name, path, names, values, null, AuditEvent.QueryRun, null, true, null);
+                Auditing.AuditEvent(DB.User, DB, ID, ACLName, ObjectTypes.Query, Name, path, names, values, null, FortisBlue.Server.DataContracts.AuditEvent.QueryRun, null, true, null);
             }
         }
 		#endregion
@@ -137,7 +137,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// </summary>
         public bool CopyQuery(Guid DestDbID, Guid DestParentFldrID)
         {
-            Server.DataContracts.FederatedQuery DCLocation = new FederatedQuery();
+            FortisBlue.Server.DataContracts.FederatedQuery DCLocation = new FederatedQuery();
             DCLocation.ID = this.ID;
             DCLocation.Name = this.Name;
             DCLocation.DateCreated = this.DateCreated;
@@ -223,11 +223,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // Decided by the destination folder, because that is where the copy now lives.
                 if (this.IsProcessRule(DestParentFldrID))
                 {
-                    this.AuditDBEvent(ObjectTypes.ProcessRule, strPath, AuditEvent.ProcessRuleCopy);
+                    this.AuditDBEvent(ObjectTypes.ProcessRule, strPath, FortisBlue.Server.DataContracts.AuditEvent.ProcessRuleCopy);
                 }
                 else
                 {
-                    this.AuditDBEvent(ObjectTypes.Query, strPath, AuditEvent.QueryCopy);
+                    this.AuditDBEvent(ObjectTypes.Query, strPath, FortisBlue.Server.DataContracts.AuditEvent.QueryCopy);
                 }
 
                 transScope.Complete();
@@ -357,9 +357,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                     typedDS.FTBQuerySortFields,
                     typedDS.FTBQueryActions
                 };
-            this.GetDataSetRecords(typedDS, filltables, typedDS.FTBQuery.QueryIDColumn, Query.FormatLiteral(id));
+            this.GetDataSetRecords(typedDS, filltables, typedDS.FTBQuery.QueryIDColumn, this.FormatLiteral(id));
 
-            this.GetDataSetRecords(typedDS, filltables2, null, new DataColumn[] { typedDS.FTBQuery.QueryIDColumn }, new string[] { Query.FormatLiteral(id) }, null, null, new DataColumn[] { typedDS.FTBQueryActions.PositionColumn});
+            this.GetDataSetRecords(typedDS, filltables2, null, new DataColumn[] { typedDS.FTBQuery.QueryIDColumn }, new string[] { this.FormatLiteral(id) }, null, null, new DataColumn[] { typedDS.FTBQueryActions.PositionColumn});
 
             if (typedDS.FTBQuery.Rows.Count != 1) {
                 throw new OALSafeException(rsMgr.GetText("QueryNotFound"));
@@ -436,14 +436,14 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// </summary>
         public DataSet GetQueries(Guid folderID)
         {
-            DataSet ds = GetViewableRecords(typedDS.FTBQuery.TableName, typedDS.FTBQuery.TableName, null, typedDS.FTBQuery.ParentFolderIDColumn, Query.FormatLiteral(folderID), typedDS.FTBQuery.MarkedAsDeletedColumn, typedDS.FTBQuery.NameColumn.ColumnName);
+            DataSet ds = GetViewableRecords(typedDS.FTBQuery.TableName, typedDS.FTBQuery.TableName, null, typedDS.FTBQuery.ParentFolderIDColumn, this.FormatLiteral(folderID), typedDS.FTBQuery.MarkedAsDeletedColumn, typedDS.FTBQuery.NameColumn.ColumnName);
             this.AddColumnData(ds, typedDS.FTBQuery.TableName, FortisObjectType.Query);
             return ds;
         }
 
         public DataSet GetMarkedAsDeletedQueries(Guid folderID)
         {
-            DataSet ds = this.GetViewableMarkedAsDeletedRecords(typedDS.FTBQuery.TableName, typedDS.FTBQuery.TableName, null, typedDS.FTBQuery.ParentFolderIDColumn, Query.FormatLiteral(folderID), typedDS.FTBQuery.MarkedAsDeletedColumn, null);			
+            DataSet ds = this.GetViewableMarkedAsDeletedRecords(typedDS.FTBQuery.TableName, typedDS.FTBQuery.TableName, null, typedDS.FTBQuery.ParentFolderIDColumn, this.FormatLiteral(folderID), typedDS.FTBQuery.MarkedAsDeletedColumn, null);			
             this.AddColumnData(ds, typedDS.FTBQuery.TableName, FortisObjectType.Query);
             return ds;
         }
@@ -457,8 +457,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 };
             string[] qualifier = new string[]
                 {
-                    Query.FormatLiteral(name),
-                    Query.FormatLiteral(parentFolderID)
+                    this.FormatLiteral(name),
+                    this.FormatLiteral(parentFolderID)
                 };
 
             return this.GetID(typedDS.FTBQuery, typedDS.FTBQuery.QueryIDColumn, filter, qualifier);
@@ -518,7 +518,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     FortisType currentType = TypeFactory.GetFactory().GetType(this.DB, docs.TypeID);
                     if (currentType.Fulltext)
                     {
-                        foreach (Server.DataContracts.Document doc in docs.Documents)
+                        foreach (FortisBlue.Server.DataContracts.Document doc in docs.Documents)
                         {
                             ++cnt;
                             ++calls;
@@ -647,7 +647,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 							typedDS.FTBQuery.TableName							
 						};
 
-                    int[] ResultsSet = this.DeleteDataTableRecords(TableNames, new string[] { typedDS.FTBQuery.QueryIDColumn.ColumnName }, new string[] { Query.FormatLiteral(this.ObjectID) });
+                    int[] ResultsSet = this.DeleteDataTableRecords(TableNames, new string[] { typedDS.FTBQuery.QueryIDColumn.ColumnName }, new string[] { this.FormatLiteral(this.ObjectID) });
 
                     // Index 4 is FTBQueryResultType in the table list above. Only that table's
                     // delete result is checked.
@@ -663,11 +663,11 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                         if (this.IsProcessRule(this.ParentFolderID))
                         {
-                            this.AuditDBEvent(ObjectTypes.ProcessRule, strPath, AuditEvent.ProcessRulePurge);
+                            this.AuditDBEvent(ObjectTypes.ProcessRule, strPath, FortisBlue.Server.DataContracts.AuditEvent.ProcessRulePurge);
                         }
                         else
                         {
-                            this.AuditDBEvent(ObjectTypes.Query, strPath, AuditEvent.QueryPurge);
+                            this.AuditDBEvent(ObjectTypes.Query, strPath, FortisBlue.Server.DataContracts.AuditEvent.QueryPurge);
                         }
 
                         transScope.Complete();
@@ -712,7 +712,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     // Issues one count per row, so the cost grows with the number of queries in
                     // the folder.
-                    int promptCount = this.GetCount(this.typedDS.FTBQueryCriteriaFields, new DataColumn[] { this.typedDS.FTBQueryCriteriaFields.QueryIDColumn, this.typedDS.FTBQueryCriteriaFields.HasPromptColumn}, new string[] { Query.FormatLiteral((Guid)row[this.typedDS.FTBQuery.QueryIDColumn.ColumnName]), Query.FormatLiteral(true)}, new string[] { Logical.And.ToString()}, new string[] {"=","="});
+                    int promptCount = this.GetCount(this.typedDS.FTBQueryCriteriaFields, new DataColumn[] { this.typedDS.FTBQueryCriteriaFields.QueryIDColumn, this.typedDS.FTBQueryCriteriaFields.HasPromptColumn}, new string[] { this.FormatLiteral((Guid)row[this.typedDS.FTBQuery.QueryIDColumn.ColumnName]), this.FormatLiteral(true)}, new string[] { Logical.And.ToString()}, new string[] {"=","="});
                     row[objectPromptColumn] = promptCount > 0;
                 }
 
@@ -729,7 +729,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
         internal Guid[] GetQueryIDs(Guid folderID)
         {
-            return this.GetIDs(typedDS.FTBQuery, typedDS.FTBQuery.QueryIDColumn, typedDS.FTBQuery.ParentFolderIDColumn, Query.FormatLiteral(folderID));
+            return this.GetIDs(typedDS.FTBQuery, typedDS.FTBQuery.QueryIDColumn, typedDS.FTBQuery.ParentFolderIDColumn, this.FormatLiteral(folderID));
         }
 
         internal Guid[] GetQueryIDs(Guid folderID, bool markedAsDeleted)
@@ -741,15 +741,15 @@ namespace DORLERIA.Fortis.OAL.Internal
                 };
             string[] dataQualifiers = new string[]
                 {
-                    Query.FormatLiteral(folderID),
-                    Query.FormatLiteral(markedAsDeleted)
+                    this.FormatLiteral(folderID),
+                    this.FormatLiteral(markedAsDeleted)
                 };
             return this.GetIDs(typedDS.FTBQuery, typedDS.FTBQuery.QueryIDColumn, dataColumns, dataQualifiers, null);
         }
 
         internal int GetNumberInContainer(Guid id)
         {
-            return this.GetViewableCount(typedDS.FTBQuery, new DataColumn[] { typedDS.FTBQuery.ParentFolderIDColumn, typedDS.FTBQuery.MarkedAsDeletedColumn }, new string[] { Query.FormatLiteral(id), Query.FormatLiteral(false) }, new string[] { Logical.And.ToString() }, new string[] { "=", "=" }, false);
+            return this.GetViewableCount(typedDS.FTBQuery, new DataColumn[] { typedDS.FTBQuery.ParentFolderIDColumn, typedDS.FTBQuery.MarkedAsDeletedColumn }, new string[] { this.FormatLiteral(id), this.FormatLiteral(false) }, new string[] { Logical.And.ToString() }, new string[] { "=", "=" }, false);
         }
 
         /// <summary>
@@ -814,7 +814,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// </summary>
         internal ArrayList GetTypeUsage(Guid typeID)
         {
-            Guid[] IDs = this.GetIDs(new DataTable[] { typedDS.FTBQuery, typedDS.FTBQueryResultType }, typedDS.FTBQuery.QueryIDColumn, typedDS.FTBQuery.QueryIDColumn, new DataColumn[] { typedDS.FTBQueryResultType.TypeIDColumn }, new string[] { Query.FormatLiteral(typeID) }, null, true);
+            Guid[] IDs = this.GetIDs(new DataTable[] { typedDS.FTBQuery, typedDS.FTBQueryResultType }, typedDS.FTBQuery.QueryIDColumn, typedDS.FTBQuery.QueryIDColumn, new DataColumn[] { typedDS.FTBQueryResultType.TypeIDColumn }, new string[] { this.FormatLiteral(typeID) }, null, true);
             ArrayList returnList = new ArrayList();
             foreach (Guid id in IDs)
             {
@@ -880,66 +880,6 @@ namespace DORLERIA.Fortis.OAL.Internal
         }
         #endregion
         protected static string objectPromptedColumnName = "Prompted";
-        #endregion
-        #region Internal properties
-        public class FexDoc
-        {
-            public string DocumentId;
-            public string DocumentVersionId;
-            public string DatabaseName;
-            public string DatabaseId;
-            public string DocTypeName;
-            public string DocTypeId;
-
-            public FexDoc()
-            {}
-
-            public FexDoc(string documentId, string documentVersionId, string databaseId, string databaseName, string docTypeId, string docTypeName)
-            {
-                DocumentId = documentId;
-                DocumentVersionId = documentVersionId;
-                DatabaseName = databaseName;
-                DatabaseId = databaseId;
-                DocTypeName = docTypeName;
-                DocTypeId = docTypeId;
-            }
-        }
-
-        public class FexDatabase : IEquatable<FexDatabase>
-        {
-            public string DatabaseName;
-            public string DatabaseId;
-            
-            public FexDatabase()
-            {}
-            
-            public FexDatabase(string databaseId, string databaseName)
-            {
-                DatabaseName = databaseName;
-                DatabaseId = databaseId;
-            }
-
-            /// <summary>
-            /// Equality needs both the ID and the name to match.
-            /// </summary>
-            public bool Equals(FexDatabase other)
-            {
-                return other.DatabaseId == DatabaseId && other.DatabaseName == DatabaseName;
-            }
-        }
-
-        public class FexFile
-        {
-            public string InstallType;
-            public string ServerName;
-            public string UserName;
-            public string QueryName;
-            public FexDatabase[] Databases;
-            public FexDoc[] Documents;
-
-            public FexFile()
-            {}
-        }
         #endregion
     }
 }

@@ -8,7 +8,7 @@ using System.Collections;
 using System.IO;
 using DORLERIA.FortisBlue.RenditionFactory;
 using DORLERIA.FortisBlue.ImageEnhancement;
-using DORLERIA.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 using ExcelLibrary.SpreadSheet;
 using DORLERIA.FortisBlue.Util;
 using System.Xml.Serialization;

@@ -9,7 +9,7 @@ namespace DORLERIA.Fortis.OAL.Internal
   /// _tempGVField are shared instance state between calls, so one instance must not run two
   /// resolutions at the same time.
   /// </summary>
-  public class ResolveVariable : ObjectBase
+  public class ResolveVariable : ObjectBase, IResolveVariable
   {
     #region Private variable declarations
     /// <summary>

@@ -6,11 +6,11 @@ using System.Reflection;
 using Microsoft.Win32;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using DORLERIA.Lanratra.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using ObjectAccessLayer;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
     /// <summary>
     /// Class implements the ExternalDataSource object functions.
@@ -99,7 +99,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
                 //Retrieving the eds data
                 if (objResolveVariable == null)
                 {
-                    this.objResolveVariable = DORLERIA.Lanratra.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
+                    this.objResolveVariable = DORLERIA.Fortis.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
                 }
                 this._strRequest = objResolveVariable.GetVariablesNames(_strRequest);
 
@@ -135,7 +135,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
 
                 if (objResolveVariable == null)
                 {
-                    this.objResolveVariable = DORLERIA.Lanratra.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
+                    this.objResolveVariable = DORLERIA.Fortis.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
                 }
 
                 for (int rowIndex = 0; rowIndex < rgrvValues.Length; rowIndex++)
@@ -244,7 +244,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
                 {
                     if (objResolveVariable == null)
                     {
-                        this.objResolveVariable = DORLERIA.Lanratra.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
+                        this.objResolveVariable = DORLERIA.Fortis.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
                     }
 
                     objEdsField.Request = objResolveVariable.GetVariableGuid(objEdsField.Request);
@@ -559,7 +559,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         {
             MemoryStream memoryStream = new MemoryStream();
             string strMessage = null;
-            DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr objReMgr = null;
+            DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr objReMgr = null;
             try
             {
                 BinaryFormatter formatterValue = new BinaryFormatter();
@@ -567,7 +567,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
             }
             catch (Exception objEx)
             {
-                objReMgr = DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance();
+                objReMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
                 strMessage = objReMgr.GetText("ErrorSerializing");
                 throw new System.Exception(strMessage, objEx);
             }
@@ -581,7 +581,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         {
             ExternalDataSourceWebMethodParameters[] objOutput = new ExternalDataSourceWebMethodParameters[] { };
             string strMessage = string.Empty;
-            DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr objReMgr = null;
+            DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr objReMgr = null;
             try
             {
                 MemoryStream memoryStreamValue = new MemoryStream((byte[])serializedStream);
@@ -590,7 +590,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
             }
             catch (Exception objEx)
             {
-                objReMgr = DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance();
+                objReMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
                 strMessage = objReMgr.GetText("ErrorDeserializing");
                 throw new Exception(strMessage, objEx);
             }
@@ -604,7 +604,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         {
             string[][] objOutput = new string[][] { };
             string strMessage = string.Empty;
-            DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr objReMgr = null;
+            DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr objReMgr = null;
             try
             {
                 MemoryStream memoryStreamValue = new MemoryStream(serializedStream);
@@ -613,7 +613,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
             }
             catch (Exception objEx)
             {
-                objReMgr = DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance();
+                objReMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
                 strMessage = objReMgr.GetText("ErrorDeserializing");
                 throw new Exception(strMessage, objEx);
             }
@@ -662,7 +662,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
                 //Retrieving the eds data
                 if (objResolveVariable == null)
                 {
-                    this.objResolveVariable = DORLERIA.Lanratra.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
+                    this.objResolveVariable = DORLERIA.Fortis.OAL.Internal.ResolveVariableFactory.GetFactory().GetResolveVariable(this.DB);
                 }
 
                 edsTemp.Request = objResolveVariable.GetVariableGuid(edsTemp.Request);

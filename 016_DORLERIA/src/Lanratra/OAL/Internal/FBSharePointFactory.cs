@@ -1,6 +1,6 @@
 using System;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
     /// <summary>
     /// Factory to retrieve FBSharePoint objects

@@ -6,10 +6,10 @@ using System.Transactions;
 using DORLERIA.Lanratra.Server;
 using DORLERIA.Lanratra.Server.OAL;
 using DORLERIA.Lanratra.Server.DataAccessLayer;
-using DORLERIA.Lanratra.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.LanratraBlue;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
     public class FBSharePointServer : ObjectBase
     {
@@ -116,7 +116,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         /// Gets all SharePoint servers.
         /// </summary>
         /// <returns>Returns an array of SharePointServer</returns>
-        public DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[] GetSharePointServers()
+        public DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[] GetSharePointServers()
         {
             // No filter column, so every server row is read.
             object[][] test = GetRows(_objSharePointServerDS.FTBSharePointServer,
@@ -131,11 +131,11 @@ namespace DORLERIA.Lanratra.OAL.Internal
                 null, null);
             // Unlike EstablishObject, these casts take no DBNull into account; a null machine id,
             // flag or timestamp in any row makes the cast throw.
-            DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[] returnArray = new DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[test.GetLength(0)];
+            DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[] returnArray = new DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[test.GetLength(0)];
             for (int i = 0; i < returnArray.Length; i++)
             {
                 object[] values = test[i];
-                returnArray[i] = new LanratraBlue.Server.DataContracts.SharePointServer();
+                returnArray[i] = new FortisBlue.Server.DataContracts.SharePointServer();
                 returnArray[i].ID = (Guid)values[0];
                 returnArray[i].Name = (string)values[1];
                 returnArray[i].Description = "";
@@ -155,7 +155,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         /// return the results for this SharePoint server for use with UI controls.
         /// </summary>
         /// <returns></returns>
-        public DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer Get()
+        public DORLERIA.FortisBlue.Server.DataContracts.SharePointServer Get()
         {
             object[][] test = GetRows(_objSharePointServerDS.FTBSharePointServer,
                 new DataColumn[] {
@@ -169,11 +169,11 @@ namespace DORLERIA.Lanratra.OAL.Internal
                 _objSharePointServerDS.FTBSharePointServer.ServerIDColumn, FormatLiteral(ObjectID));
             // When no row matches, an empty contract object is returned instead of null, so
             // callers can tell a missing server only by its empty ID.
-            DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer returnArray = new DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer();
+            DORLERIA.FortisBlue.Server.DataContracts.SharePointServer returnArray = new DORLERIA.FortisBlue.Server.DataContracts.SharePointServer();
             if (test.GetLength(0) > 0)
             {
                 object[] values = test[0];
-                returnArray = new LanratraBlue.Server.DataContracts.SharePointServer();
+                returnArray = new FortisBlue.Server.DataContracts.SharePointServer();
                 returnArray.ID = (Guid)values[0];
                 returnArray.Name = (string)values[1];
                 returnArray.Description = "";
@@ -220,7 +220,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         /// </summary>
         /// <param name="sharePointServer">SharePoint Server information.</param>
         /// <returns></returns>
-        public Guid Set(LanratraBlue.Server.DataContracts.SharePointServer sharePointServer)
+        public Guid Set(FortisBlue.Server.DataContracts.SharePointServer sharePointServer)
         {
             // An empty ID adds a new server, any other ID updates the loaded one. Both go in one
             // transaction, committed only if neither throws.
@@ -257,7 +257,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
             {
                 return true;
             }
-            DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[] _objSharePointServerDS = GetSharePointServers();
+            DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[] _objSharePointServerDS = GetSharePointServers();
             // No break: if several rows share the machine id, the last one's flag wins.
             for (int i = 0; i < _objSharePointServerDS.Length; i++)
             {
@@ -283,11 +283,11 @@ namespace DORLERIA.Lanratra.OAL.Internal
         bool CheckNameAvailable(string name)
         {
             // Match ignores case, so "Srv1" and "SRV1" clash.
-            DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[] items = GetSharePointServers();
-            foreach (DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer item in items)
+            DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[] items = GetSharePointServers();
+            foreach (DORLERIA.FortisBlue.Server.DataContracts.SharePointServer item in items)
             {
                 if (item.Name.ToUpper() == name.ToUpper())
-                    throw new OALSafeException(DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrExists"));
+                    throw new OALSafeException(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrExists"));
             }
 
             return true;
@@ -300,7 +300,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
         bool CheckLicensing(int machineID)
         {
             bool result = true;
-            DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer[] items = GetSharePointServers();
+            DORLERIA.FortisBlue.Server.DataContracts.SharePointServer[] items = GetSharePointServers();
             Hashtable ht = new Hashtable();
             for (int i = 0; i < items.Length; i++)
             {
@@ -317,23 +317,23 @@ namespace DORLERIA.Lanratra.OAL.Internal
             // A license that allows zero servers refuses every machine.
             if (cnt == 0)
             {
-                throw new OALSafeException(DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrCountExceeded"));
+                throw new OALSafeException(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrCountExceeded"));
             }
             if (ht.Keys.Count > cnt)
             {
-                throw new OALSafeException(DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrCountExceeded"));
+                throw new OALSafeException(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPSvrCountExceeded"));
             }
             // At the limit exactly, only a machine already authorized may pass; e.g. limit 2 with
             // machines 5 and 7 authorized rejects machine 9 as a changed machine id.
             if (ht.Keys.Count == cnt && !ht.ContainsKey(machineID))
             {
-                throw new OALSafeException(DORLERIA.Lanratra.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPMachineIDChanged"));
+                throw new OALSafeException(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SPMachineIDChanged"));
             }
 
             return result;
         }
 
-        void add(DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer sharePointServer)
+        void add(DORLERIA.FortisBlue.Server.DataContracts.SharePointServer sharePointServer)
         {
             // Throws on a duplicate name before any field or row is touched.
             CheckNameAvailable(sharePointServer.Name);
@@ -376,7 +376,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
 
         }
 
-        void update(DORLERIA.LanratraBlue.Server.DataContracts.SharePointServer sharePointServer)
+        void update(DORLERIA.FortisBlue.Server.DataContracts.SharePointServer sharePointServer)
         {
             // Optimistic concurrency: the caller's timestamp must match the stored row version,
             // otherwise someone changed the server since it was read.

@@ -2,7 +2,7 @@ using System;
 
 using DORLERIA.Lanratra.Server.DataAccessLayer;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
 
     /// <summary>

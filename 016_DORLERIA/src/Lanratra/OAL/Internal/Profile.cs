@@ -1,8 +1,8 @@
 using System;
 using System.Data;
-using DORLERIA.Lanratra.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
     /// <summary>
     /// Singleton factory for Profile objects. It uses the same double-checked locking as

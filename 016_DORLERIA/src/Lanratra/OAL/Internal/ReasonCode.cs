@@ -1,9 +1,9 @@
 using System;
 using System.Transactions;
 using System.Data;
-using DORLERIA.Lanratra.Server.ResourceMgr;
+using DORLERIA.Fortis.Server.ResourceMgr;
 
-namespace DORLERIA.Lanratra.OAL.Internal
+namespace DORLERIA.Fortis.OAL.Internal
 {
     /// <summary>
     /// Singleton factory for ReasonCode objects; instances are built through BaseFactory.GetObject,
@@ -67,7 +67,7 @@ namespace DORLERIA.Lanratra.OAL.Internal
     /// One reason code row in the system database, plus list, add, update and delete operations on
     /// its table.
     /// </summary>
-    public class ReasonCode : DORLERIA.Lanratra.OAL.Internal.ObjectBase
+    public class ReasonCode : DORLERIA.Fortis.OAL.Internal.ObjectBase
     {
         private ObjectAccessLayer.ReasonCodeDS _objTypedDS;
         /// <summary>
