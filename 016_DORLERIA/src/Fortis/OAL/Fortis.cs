@@ -102,6 +102,8 @@ namespace DORLERIA.Fortis.OAL
         /// <summary>The object types.</summary>
         public enum DORLERIAObjectType
         {
+            /// <summary>No object: a path name that is not registered.</summary>
+            None = 0,
             /// <summary>An unused object type.</summary>
             Type = 1,
             /// <summary>A data type object.</summary>

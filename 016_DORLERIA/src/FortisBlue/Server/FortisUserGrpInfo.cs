@@ -2,7 +2,6 @@ namespace DORLERIA.FortisBlue.Server {
 	using System.Collections;
 	using DORLERIA.Fortis;
 	using DORLERIA.Fortis.OAL;
-	using DORLERIA.Fortis.DAL;
     using DORLERIA.Fortis.OAL.Internal;
 
 	internal class FortisUserGrpInfo : IUserGrpInfo

@@ -6,11 +6,9 @@ using System.Text;
 using System.Threading;
 using System.Transactions;
 
-using DORLERIA.Fortis.OAL.DAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIASecurityLib;
 using System.Linq;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.Server.BusinessContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,6 +1,5 @@
 using System;
 
-using DORLERIA.Fortis.DALSqlServer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Transactions;
 using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Util;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -532,7 +532,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // The registry type comes from the contract type, Folder or InBox, not from
                     // the object type of this instance.
                     this.ResetName(this.ID, row.Name,
-                        (container is DORLERIA.FortisBlue.Server.DataContracts.Folder ? DORLERIAObjectType.Folder : DORLERIAObjectType.InBox), this.parentID);
+                        (container is DORLERIA.FortisBlue.Server.DataContracts.Folder ? DORLERIAObjectType.Folder : DORLERIAObjectType.Inbox), this.parentID);
                     // ResetName changes the stored row version, so the timestamp is reloaded to
                     // keep later comparisons valid.
                     UpdateTimestamp();

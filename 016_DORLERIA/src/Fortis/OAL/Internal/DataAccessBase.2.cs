@@ -536,7 +536,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                            null, orderby, distinct);
       }
 
-      protected DataSet GetUDFRecords(string UDFName, string[] argList)
+      protected DataSet GetUDFRecords(string UDFName, params string[] argList)
       {
          if (database == null)
          {

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using DORLERIA.Fortis.Data.DAL;
-using DORLERIA.Fortis.Server.Common;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Server.ServerException;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

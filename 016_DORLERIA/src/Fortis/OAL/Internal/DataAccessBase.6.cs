@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using DORLERIA.Fortis.Data.DAL;
-using DORLERIA.Fortis.Util;
-using DORLERIA.Fortis.DataContracts.Document;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.OracleClient;
 
-using DORLERIA.Fortis.Common;
 using DORLERIA.Fortis.OAL.Internal;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 
-using DORLERIA.Fortis.RenditionFactory;
 using DORLERIA.Fortis.OAL;
-using DORLERIA.Fortis.OAL.Exceptions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.OleDb;
 using System.Globalization;
-using DORLERIA.FortisBlue.Server.Common;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
 

@@ -8,9 +8,7 @@ using System.Transactions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using System.IO;
-using DORLERIA.FortisBlue.DataAccess;
 using PDFNet = pdftron.PDF;
-using DORLERIA.FortisBlue.Common;
 using DORLERIA.Fortis.OAL.Internal;
 using DocumentFormat.OpenXml.ExtendedProperties;
 using DORLERIA.FortisBlue.OAL.FullText;

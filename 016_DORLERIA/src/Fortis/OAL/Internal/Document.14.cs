@@ -5,10 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using DORLERIA.Fortis.OAL.Internal.Exceptions;
 using DORLERIA.FortisBlue.OCRServiceFactory;
-using DORLERIA.FortisBlue.RenditionFactory;
-using DORLERIA.Server.Common;
 using w = DORLERIA.FortisBlue.Server.DataContracts;
 
 

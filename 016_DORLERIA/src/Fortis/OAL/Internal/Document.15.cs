@@ -11,7 +11,6 @@ using System.Linq;
 using DSOFile;
 using ExcelLibrary.SpreadSheet;
 
-using Server.Common;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.RenditionEngine;

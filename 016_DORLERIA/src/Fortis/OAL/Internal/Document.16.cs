@@ -4,20 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using DORLERIA.FortisBlue.Server.Common;
-using DORLERIA.FortisBlue.Server.DataAccess;
-using DORLERIA.FortisBlue.Server.DataAccess.TypedDataSets;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.Server.Forecast;
-using static DORLERIA.FortisBlue.Server.Common.GlobalConstants;
-using DORLERIA.FortisBlue.Server.Common.DBTransaction;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Server.Common.Util;
-using DORLERIA.FortisBlue.Server.AtalaSoft;
-using DORLERIA.FortisBlue.Server.EmailOut;
-using DORLERIA.FortisBlue.Server.Licensing;
 
-using DORLERIA.FortisBlue.Server.RetentionEngine;
 
 
 namespace DORLERIA.Fortis.OAL.Internal
@@ -48,7 +37,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // get the info for the version
             ImageDocProperties docInfo = GetImageDocProperties(Guid.Empty);
             // Prepare table list for purge
-            string[] tableDeleteList = GetTablenameList(false, true);
+            string[] tableDeleteList = GetTablenameList(false, true, true);
             // Just in case - before we delete...
             GetPath();
             // delete the physical files
@@ -130,7 +119,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             AnnotationsFactory annoFactory = AnnotationsFactory.GetFactory();
             // get this factory
-            docAnnotations = annoFactory.GetDocumentAnnotations(DB);
+            docAnnotations = annoFactory.GetDocumentAnnotations(DB, Guid.Empty);
             // do the delete
             docAnnotations.DeleteAll(this.versionID);
 
@@ -694,7 +683,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             page.DeletePageData(versionID);
 
             // Prepare table list for purge
-            string[] tableDeleteList = GetTablenameList(includeDocTable, true);
+            string[] tableDeleteList = GetTablenameList(includeDocTable, true, true);
 
             // delete the Document version record
             int[] retVals = DeleteDataTableRecords(

@@ -12,15 +12,12 @@ using System.Reflection;
 using System.Threading;
 using System.IO;
 
-using DORLERIA.Fortis.RE;
 using DORLERIA.FortisBlue;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server; //DataContracts.Results
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 
-using DORLERIA.Fortis.OCR;
-using DORLERIA.Fortis.OCR.Native;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

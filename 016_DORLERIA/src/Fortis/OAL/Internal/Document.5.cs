@@ -10,9 +10,6 @@ using System.Transactions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.OCRProcessor.Shared;
-using DORLERIA.FortisBlue.ImageEnhancement.Shared;
-using DORLERIA.FortisBlue.OCRService;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
 
@@ -465,7 +462,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return dr;
         }
 
-        public DocumentResults Get(bool getFileInfo, bool setFieldInfo, bool renderPages, int startPage, int endPage, Guid queryID, string hhPath, string ftSearchText)
+        public DocumentResults Get(bool getFileInfo, bool setFieldInfo, bool renderPages, int startPage = 0, int endPage = 0, Guid queryID = default(Guid), string hhPath = "", string ftSearchText = "")
         {
             DataSet ds = Data;
 

@@ -8,12 +8,9 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Transactions;
 using System.Linq;
-using DORLERIA.Fortis.BD;
-using DORLERIA.Fortis.BD.Interfaces;
 using DORLERIA.Fortis.OAL.Internal;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using CallerenSoftware.Diagnostics;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,12 +4,7 @@ using System.Data;
 
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.DataObjects;
-using DORLERIA.Fortis.OAL.Models.Explorer;
-using DORLERIA.Fortis.OAL.Models.Explorer.Enums;
-using DORLERIA.Fortis.OAL.NonElectronic;
 using System.Collections.Generic;
-using static DORLERIA.FortisBlue.ImageEnhancement.ServiceStructs;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,7 +1,5 @@
 using System;
 
-using DORLERIA.Fortis.OAL.FortisSchemaTableAdapters;
-using DORLERIA.FortisBlue.Server.Common;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Text;
 
-using DORLERIA.Util;
 using DORLERIA.OCR;
 using System.Transactions;
 
-using TransactionalDAL;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,5 +1,4 @@
 using System;
-using DORLERIA.Fortis.OAL.Common;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

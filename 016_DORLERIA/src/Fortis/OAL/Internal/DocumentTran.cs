@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Transactions;
-using DORLERIA.Fortis.DAL;
-using DORLERIA.Fortis.OAL.Files;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -9,17 +9,9 @@ using System.Globalization;
 using ExcelLibrary;
 using YAXLib;
 
-using O2;
-using O2.Support;
-using O2.Interfaces.XmlMessages;
 
-using DORLERIA.Fortis.DAL;
-using DORLERIA.Fortis.Util;
-using DORLERIA.Fortis.OAL.Serializer;
 
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.ImageEnhancement;
-using DORLERIA.FortisBlue.RenditionFactory;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;

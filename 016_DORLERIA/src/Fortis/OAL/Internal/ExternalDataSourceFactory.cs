@@ -1,5 +1,4 @@
 using System;
-using DORLERIA.Fortis.Server.DataAccessLayer;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Transactions;
-using DORLERIA.Fortis.RM;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -1,5 +1,4 @@
 using System;
-using DORLERIA.Fortis.DAL.Internal;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -3,8 +3,6 @@ using System.ServiceModel;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.RenditionFactory.Common;
-using DORLERIA.FortisBlue.Server.Common;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

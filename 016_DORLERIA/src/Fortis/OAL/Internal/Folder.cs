@@ -3,12 +3,10 @@ using System.Data;
 using System.Collections;
 using System.Runtime.InteropServices;
 
-using DORLERIA.Fortis.Server.Constants;
 using DORLERIA.Fortis.OAL.Internal;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 
-using LogManager = DORLERIA.Fortis.Server.LogMgr.LogManager;
 using System.Transactions;
 using System.Messaging;
 

@@ -5,7 +5,6 @@ namespace DORLERIA.Fortis.OAL.Internal
 	using System.Data;
 	using System.Data.SqlClient;
 	using DORLERIA.Fortis.Server;
-	using DORLERIA.Fortis.Server.Settings;
 	using Util = DORLERIA.FortisBlue.Util.Utils;
 	using DORLERIA.Fortis.OAL;
 	using System.Text;

@@ -3,12 +3,10 @@ using System.IO;
 using System.Data;
 using System.Data.OracleClient;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.Server.Common;
 using System.Collections.Generic;
 using System.Collections;
 using System.Transactions;
 using System.Xml;
-using DORLERIA.Fortis.DAL.SystemDB;
 
 using DORLERIA.Fortis.OAL.Internal;
 namespace DORLERIA.Fortis.OAL.Internal

@@ -1,7 +1,6 @@
 using System;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
-using DORLERIA.FortisBlue.RenditionFactory.Common;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal

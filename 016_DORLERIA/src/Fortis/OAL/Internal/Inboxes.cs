@@ -7,7 +7,6 @@ using System.Threading;
 using System.ComponentModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.Fortis.Enumerations;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 

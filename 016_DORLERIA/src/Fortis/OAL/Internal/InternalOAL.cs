@@ -3,17 +3,12 @@
 using System;
 using System.Data;
 using System.IO;
-using DORLERIA.Fortis.Common;
-using DORLERIA.Fortis.DAL;
 using System.Linq;
 using LicenseManager;
 using System.Runtime.InteropServices;
 using System.Text;
-using DORLERIA.Common;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
-using DORLERIA.Fortis.Interop;
-using DORLERIA.Fortis.Interop.OCR;
 
 
 #endregion

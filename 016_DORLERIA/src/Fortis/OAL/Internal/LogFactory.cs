@@ -5,7 +5,6 @@ using System.Data.OracleClient;
 using System.Transactions;
 
 using DORLERIA.Fortis.OAL.Internal;
-using DORLERIA.Fortis.OAL.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using DORLERIA.Common; 
 using DORLERIA.Fortis.Data;
-using DORLERIA.Fortis.DataAccess;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 

@@ -4,7 +4,6 @@ using System.Transactions;
 using System.Text.RegularExpressions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.Fortis.OAL.Transactions;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

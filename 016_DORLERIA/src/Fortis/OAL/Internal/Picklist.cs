@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Collections;
 using System.Transactions;
 
-using DORLERIA.Fortis.Resources.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal

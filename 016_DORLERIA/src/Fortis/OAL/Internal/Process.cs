@@ -2,10 +2,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 {
   using System;
    
-  using DORLERIA.FortisBlue.Server.Common;    
   using DORLERIA.FortisBlue.Server.DataContracts;
  
-  using EC = DORLERIA.FortisBlue.DataAccess.EntityConnection;
   using ACL = DORLERIA.FortisBlue.Server.DataContracts.ACL;
   
   /// <summary>

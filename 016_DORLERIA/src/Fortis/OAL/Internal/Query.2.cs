@@ -6,7 +6,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 
-using DORLERIA.Fortis.BDL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText;
 using DORLERIA.FortisBlue.OAL.FullText.DataContracts;

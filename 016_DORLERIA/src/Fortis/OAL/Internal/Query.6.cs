@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Transactions;
-using DORLERIA.Fortis.OAL.FTBDataSetTableAdapters;
-using FortisSecurity;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using FortisBlueUtility.RuleTransaction;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -7,13 +7,10 @@ using System.Runtime.Remoting;
 using System.Threading;
 using System.Transactions;
 
-using DataAccessLayer;
-using DataAccessLayer.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Util.DataUtil;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
-using DORLERIA.FullText;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

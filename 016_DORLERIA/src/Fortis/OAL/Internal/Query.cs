@@ -1,20 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DORLERIA.FortisBlue.Server.ResourceStrings;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.FortisBlue.DataAccessLayer;
 using System.Collections;
 using System.IO;
-using DORLERIA.FortisBlue.RenditionFactory;
-using DORLERIA.FortisBlue.ImageEnhancement;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using ExcelLibrary.SpreadSheet;
 using DORLERIA.FortisBlue.Util;
 using System.Xml.Serialization;
 
-using DORLERIA.FortisBlue.Common.OALProxyRenamed;
-using DORLERIA.Messaging;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using DORLERIA.Fortis.Server.Audit;
-using DORLERIA.Fortis.Server.Query;
 using System.Data;
 using System.Transactions;
 using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr;

@@ -1,8 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
-using DORLERIA.Fortis.Common;
-using DORLERIA.Fortis.DAL;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Messaging;
-using DataAccessLayer;
-using RenditionEngine;
-using Database=DataAccessLayer.Database;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,7 +4,6 @@ using System.Data.OracleClient;
 using System.Data.SqlClient;
 using System.Text;
 using DORLERIA.Fortis.Data.DAL;
-using DORLERIA.Fortis.Util;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using DORLERIA.Fortis.OAL.Internal;
-using DORLERIA.FortisBlue.DataContracts.Datasets;
 using DORLERIA.FortisBlue.Util;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -7,13 +7,8 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Transactions;
 
-using DORLERIA.Fortis.Exceptions;
-using DORLERIA.Fortis.DataAccess;
 using DORLERIA.Fortis.OAL;
 using System.Security.Principal;
-using Server.Common;
-using FortisKernelExceptions = DORLERIA.Fortis.Exceptions;
-using FortisData = DORLERIA.Fortis.DataAccess;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
 using System.Linq;
-using Fortis;
-using DORLERIA.Fortis.DALSqlServer;
 using Microsoft.Win32.TaskScheduler;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.Fortis.OAL;
 
-using Fortis.Exceptions;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -1,5 +1,4 @@
 using System;
-using DORLERIA.Util;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using Server.Common;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;

@@ -1,9 +1,6 @@
 using System;
 using System.Messaging;
-using DataAccessLayer;
-using RenditionEngine;
 using DORLERIA.FortisBlue.Util;
-using Database=DataAccessLayer.Database;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

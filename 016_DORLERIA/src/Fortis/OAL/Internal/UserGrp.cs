@@ -5,10 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Transactions;
-using DataAccessLayer;
-using Server.Common;
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.Interfaces;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 

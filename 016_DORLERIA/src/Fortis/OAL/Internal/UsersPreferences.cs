@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Transactions;
-using Server.Common;
 using DORLERIA.FortisBlue.Util;
 using PrivirexUserPreferences = DORLERIA.FortisBlue.Server.DataContracts.UserPreferences;
 

@@ -1,7 +1,5 @@
 using System;
 
-using DORLERIA.Fortis.Common.Cache;
-using DORLERIA.Fortis.Fmb;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public class UsersPreferencesFactory : BaseFactory

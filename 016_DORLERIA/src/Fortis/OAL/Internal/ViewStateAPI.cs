@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using DORLERIA.Shared;
-using DO = DORLERIA.Fortis.DAL;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using System.Data.OracleClient;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OracleClient;
-using DORLERIA.FortisBlue.DataAccessLayer;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Util;
 

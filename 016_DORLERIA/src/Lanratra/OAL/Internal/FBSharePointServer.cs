@@ -3,11 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Transactions;
 
-using DORLERIA.Lanratra.Server;
-using DORLERIA.Lanratra.Server.OAL;
-using DORLERIA.Lanratra.Server.DataAccessLayer;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.LanratraBlue;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,6 +1,5 @@
 using System;
 
-using DORLERIA.Lanratra.Server.DataAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
