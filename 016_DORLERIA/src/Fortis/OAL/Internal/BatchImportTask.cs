@@ -5,7 +5,6 @@ using System.Data;
 using YAXLib;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using System.Transactions;
-using System.Windows.Forms;
 using DORLERIA.FortisBlue;
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Windows.Forms;
 using Atalasoft.Drawing.Codec.Xps;
 using DORLERIA.FortisBlue.OAL.FullText;
 using DORLERIA.RenditionEngine;
@@ -20,7 +19,6 @@ using System.Drawing.Imaging;
 using Datum = DORLERIA.FortisBlue.DataContracts.Datum;
 using DataType = DORLERIA.FortisBlue.DataContracts.DataType;
 using LicenseManager;
-using PDFNet;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public partial class Document: TypedObjectBase

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Collections;
-using System.Windows.Forms;
 using DORLERIA.Fortis.Server;
 using FortisLibrary = DORLERIA.Fortis.Server;
 
