@@ -1,6 +1,10 @@
 using System.Collections;
+using System.Globalization;
+using System.Threading;
 using System.IO;
 using DORLERIA.Fortis;
+using DORLERIA.FortisBlue;
+using DORLERIA.FortisBlue.Util;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -47,6 +51,69 @@ namespace Enterprise.Tests
             // callers test the result against null before they use it
             Assert.Null(ConfigurationManager.Item(FortisConstants.CONFIG_SECTION_FORTIS_SETTINGS, "TaskUtilityPath"));
             Assert.Null(ConfigurationManager.Item("processUserName"));
+        }
+
+        [Fact]
+        public void EncryptionHelperReadsBackWhatItStored()
+        {
+            string stored = EncryptionHelper.Encrypt("Server=db;Password=s3cret");
+            Assert.NotEqual("Server=db;Password=s3cret", stored);
+            Assert.Equal("Server=db;Password=s3cret", EncryptionHelper.Decrypt(stored));
+            // an empty password in a fresh configuration stays empty
+            Assert.Equal("", EncryptionHelper.Decrypt(""));
+        }
+
+        [Fact]
+        public void AesEncryptionRefusesAWrongPassword()
+        {
+            string file = Path.Combine(TestPaths.NewFolder(), "page.tif");
+            File.WriteAllText(file, "page content");
+            string encrypted, decrypted;
+            Assert.True(AesEncryption.EncryptFile_Aes(file, out encrypted, "right"));
+            Assert.Equal(file + ".fbenc", encrypted);
+
+            Assert.False(AesEncryption.DecryptFile_Aes(encrypted, out decrypted, "wrong", true));
+            Assert.True(AesEncryption.DecryptFile_Aes(encrypted, out decrypted, "right", true));
+            Assert.Equal("page content", File.ReadAllText(decrypted));
+        }
+
+        [Fact]
+        public void LicenseManagerRefusesWithoutALicenceFile()
+        {
+            string missing = Path.Combine(TestPaths.NewFolder(), "FortisBlue.license");
+            Assert.Throws<FileNotFoundException>(() => LicenseManager.GetInstance(missing));
+        }
+
+        [Fact]
+        public void RowverComparesTimestampsByValue()
+        {
+            // concurrency checks compare the stored timestamp with the one the caller holds
+            Rowver stored = new byte[] { 0, 0, 0, 0, 0, 0, 7, 209 };
+            Assert.True(stored == (Rowver)new byte[] { 0, 0, 0, 0, 0, 0, 7, 209 });
+            Assert.True(stored != (Rowver)new byte[] { 0, 0, 0, 0, 0, 0, 7, 210 });
+            Assert.True(new Rowver() == new Rowver(8));
+        }
+
+        [Fact]
+        public void PhpFormatMasksConvertBackToNetPatterns()
+        {
+            string net = "M/d/yyyy h:mm:ss tt";
+            Assert.Equal(net, StringUtils.ConvertPHPToNet(StringUtils.ConvertNetToPHP(net)));
+            Assert.Equal("dd.MM.yyyy HH:mm", StringUtils.ConvertPHPToNet("d.m.Y H:i"));
+        }
+
+        [Fact]
+        public void GlobalVariableNumbersAreRoundedOrRefused()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            string value = "123.456";
+            Utils.CheckScalePrecisionForGV(ref value, 2, 5);
+            Assert.Equal("123.46", value);
+            value = "1234.5";
+            Utils.CheckScalePrecisionForGV(ref value, 2, 5);
+            Assert.Equal("error", value);
+            Assert.False("12a".CheckCompatibility("Integer", "10"));
+            Assert.False("too long".CheckCompatibility("Text", "3"));
         }
     }
 }
