@@ -92,12 +92,4 @@ namespace DORLERIA.Fortis
             this.request = request;
         }
     }
-
-    /// <summary>
-    /// Barcode types of the recognition engine, by the names the capture settings store.
-    /// </summary>
-    public enum BarCodesType
-    {
-        BT_Autodetect = 0x3fff
-    }
 }

@@ -55,7 +55,7 @@ namespace pdftron.PDF
         public Date GetModDate() { return Date.FromDateTime(info.ModificationDate); }
     }
 
-    public class PDFDoc : IDisposable
+    public partial class PDFDoc : IDisposable
     {
         private readonly PdfDocument document;
 

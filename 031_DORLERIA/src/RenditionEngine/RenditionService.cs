@@ -15,6 +15,8 @@ using DORLERIA.FortisBlue.RenditionFactory;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.RenditionEngine.ImageDocument;
 using DORLERIA.RenditionEngine.RenditionBase;
+using FileInfo = System.IO.FileInfo;
+using Type = System.Type;
 
 
 namespace DORLERIA.RenditionEngine

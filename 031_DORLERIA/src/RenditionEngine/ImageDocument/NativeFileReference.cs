@@ -395,7 +395,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                             lengthArray[i] = (int)lengthList[i];
                         }
 
-                        pageCount = DORLERIA.FortisBlue.RenditionFactory.RenditionFactoryManager.StellentExportToImageFileWithHitHighlights(this.InputFilePath, name, quality, errorMsgSB, errorMsgSB.Capacity, offsetArray, lengthArray);
+                        pageCount = DORLERIA.FortisBlue.RenditionFactory.RenditionFactoryManager.StellentExportToImageFileWithHitHighlights(this.InputFilePath, name, quality, errorMsgSB, errorMsgSB.Capacity, offsetArray, offsetArray.Length, lengthArray);
                     }
                     else
                     {

@@ -8,9 +8,6 @@ namespace DORLERIA.RenditionEngine.ImageDocument
     using Atalasoft.Imaging.ImageProcessing.Channels;
     using Atalasoft.Imaging.WebControls;
 
-    using DBHelper;
-    using Helper;
-    using LogFileWriter;
 
     using DORLERIA.RenditionEngine.RenditionBase;
 
