@@ -867,6 +867,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                         case RenditionFormat.Thumb:
                             ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.CacheBytes;
                             break;
+                        case RenditionFormat.JPEG:
                         case RenditionFormat.Native:
                             ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.PageBytes;
                             break;
@@ -926,6 +927,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                                 ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.CacheBytes;
                                 break;
 
+                            case RenditionFormat.JPEG:
                             case RenditionFormat.Native:
                                 ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.PageBytes;
                                 break;
@@ -987,6 +989,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                                 ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.CacheBytes;
                                 break;
 
+                            case RenditionFormat.JPEG:
                             case RenditionFormat.Native:
                                 ((object[])exportResponse.ExplodedPagesResult)[pageArrayIndex] = renderedTiff.PageBytes;
                                 break;

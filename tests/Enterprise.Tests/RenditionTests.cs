@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Atalasoft.Annotate;
+using Atalasoft.Imaging;
+using Atalasoft.Imaging.Codec;
+using DORLERIA.Fortis;
+using DORLERIA.FortisBlue.Annotations;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using DORLERIA.RenditionEngine;
+using PdfSharp.Pdf.IO;
+using Xunit;
+using RectangleAnnotation = DORLERIA.FortisBlue.Annotations.AnnotationClasses.Rectangle;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// Runs the rendition engine (031) in an application domain whose configuration names a cache
+    /// folder of the test.
+    /// </summary>
+    public class RenditionFixture : IDisposable
+    {
+        public readonly string Folder = TestPaths.NewFolder();
+        public readonly RenditionHost Host;
+        readonly AppDomain domain;
+
+        public RenditionFixture()
+        {
+            string config = Path.Combine(Folder, "Rendition.config");
+            string section = "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\"";
+            File.WriteAllText(config,
+                "<configuration><configSections><section name=\"DORLERIA.Image.Processing\" " + section + " /></configSections>" +
+                "<DORLERIA.Image.Processing><add key=\"cacheBasePath\" value=\"" + Path.Combine(Folder, "cache") + "\" />" +
+                "<add key=\"cacheQuality\" value=\"0\" /><add key=\"pdfResourcePath\" value=\"" + Folder + "\" />" +
+                "<add key=\"skipRenderFileTypes\" value=\"\" /></DORLERIA.Image.Processing></configuration>");
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            domain = AppDomain.CreateDomain("Rendition", null, setup);
+            Host = (RenditionHost)domain.CreateInstanceAndUnwrap(typeof(RenditionHost).Assembly.FullName, typeof(RenditionHost).FullName);
+        }
+
+        public void Dispose()
+        {
+            AppDomain.Unload(domain);
+        }
+    }
+
+    public class RenditionHost : MarshalByRefObject
+    {
+        /// <summary>
+        /// Exports pages of a stored two-page TIFF as the document service does, and returns the
+        /// bytes of the first file made.
+        /// </summary>
+        public byte[] Output(string tiff, RenditionFormat format, int startPage, int endPage, PageAnnotations[] annotations)
+        {
+            ImageDocProperties docProps = new ImageDocProperties();
+            docProps.fileID = new[] { Guid.NewGuid() };
+            docProps.pageCount = new[] { 2 };
+            docProps.storagePath = new[] { tiff };
+            docProps.sequenceNum = new[] { 1 };
+            docProps.mimeType = new[] { "image/tiff" };
+            docProps.originalFileName = new[] { "scan.tif" };
+            docProps.fileLastModified = new[] { File.GetLastWriteTimeUtc(tiff) };
+            docProps.renderedFileType = new[] { true };
+            docProps.scrubSetting = FileScrubMode.None;
+
+            ImageOperationRequest request = new ImageOperationRequest();
+            request.format = format;
+            request.ImageRequestOtion = ImageRequestType.PageFiles;
+            request.RangeStartPage = startPage;
+            request.RangeEndPage = endPage;
+            request.Quality = 90;
+            // JPEG pages come back one file each (exploded), a PDF as one document.
+            request.ExplodedExport = format == RenditionFormat.JPG;
+
+            RenditionInfo info = new RenditionService().Output(Guid.NewGuid(), Guid.NewGuid(), request, docProps, annotations);
+            return File.ReadAllBytes(info.DocumentPath + info.Files[0]);
+        }
+    }
+
+    public class RenditionTests : IClassFixture<RenditionFixture>
+    {
+        readonly RenditionFixture fixture;
+
+        public RenditionTests(RenditionFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>A two-page TIFF of white pages with a black word on each.</summary>
+        string TwoPageTiff()
+        {
+            string dir = TestPaths.NewFolder();
+            string tiff = Path.Combine(dir, "scan.tif");
+            TiffEncoder append = new TiffEncoder(TiffCompression.Lzw, true);
+            foreach (string text in new[] { "Page one", "Page two" })
+            {
+                using (Bitmap bmp = new Bitmap(400, 300))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.White);
+                        g.DrawString(text, new Font(FontFamily.GenericSansSerif, 14), Brushes.Black, 60, 220);
+                    }
+                    new AtalaImage(bmp).Save(tiff, append, null);
+                }
+            }
+            return tiff;
+        }
+
+        [Fact]
+        public void FirstPageRendersToJpegWithItsRectangleBurntIn()
+        {
+            RectangleAnnotation rect = new RectangleAnnotation(new RectangleData(new RectangleF(50, 40, 200, 100),
+                new AnnotationBrush(Color.Blue), new AnnotationPen(Color.Blue, 2), null, PointF.Empty));
+            PageAnnotations page1 = new PageAnnotations { Page = 1, Annotations = new[] { new Annotation { Data = AnnotationInformation.Serialize(rect) } } };
+
+            byte[] jpeg = fixture.Host.Output(TwoPageTiff(), RenditionFormat.JPG, 1, 1, new[] { page1 });
+
+            using (Bitmap bmp = new Bitmap(new MemoryStream(jpeg)))
+            {
+                Assert.Equal(ImageFormat.Jpeg, bmp.RawFormat);
+                Assert.Equal(new Size(400, 300), bmp.Size);
+                Color inside = bmp.GetPixel(150, 90);
+                Assert.True(inside.B > 200 && inside.R < 60 && inside.G < 60, "pixel inside the rectangle is " + inside);
+                Color outside = bmp.GetPixel(350, 20);
+                Assert.True(outside.R > 200 && outside.G > 200 && outside.B > 200, "pixel outside the rectangle is " + outside);
+            }
+        }
+
+        [Fact]
+        public void TwoPagesExportToATwoPagePdf()
+        {
+            byte[] pdf = fixture.Host.Output(TwoPageTiff(), RenditionFormat.PDF, 1, 2, null);
+
+            using (var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(2, document.PageCount);
+            }
+        }
+    }
+}
