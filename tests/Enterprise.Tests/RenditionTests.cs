@@ -2,12 +2,18 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
 using Atalasoft.Annotate;
 using Atalasoft.Imaging;
 using Atalasoft.Imaging.Codec;
 using DORLERIA.Fortis;
 using DORLERIA.FortisBlue.Annotations;
+using DORLERIA.FortisBlue.RenditionFactory;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using DORLERIA.FortisBlue.Services.RenditionService;
 using DORLERIA.RenditionEngine;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -75,6 +81,106 @@ namespace Enterprise.Tests
 
             RenditionInfo info = new RenditionService().Output(Guid.NewGuid(), Guid.NewGuid(), request, docProps, annotations);
             return File.ReadAllBytes(info.DocumentPath + info.Files[0]);
+        }
+    }
+
+    /// <summary>
+    /// Starts the rendition service (037) on 127.0.0.1 in an application domain whose
+    /// configuration also holds the client endpoint that RenditionFactoryManager calls.
+    /// </summary>
+    public class RenditionServiceFixture : IDisposable
+    {
+        public readonly RenditionServiceHost Host;
+        readonly AppDomain domain;
+
+        public RenditionServiceFixture()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/RenditionService/";
+            listener.Stop();
+
+            string config = Path.Combine(TestPaths.NewFolder(), "RenditionService.config");
+            File.WriteAllText(config,
+                "<configuration><system.serviceModel><services><service name=\"DORLERIA.FortisBlue.Services.RenditionService.Service1\"><host><baseAddresses>" +
+                "<add baseAddress=\"" + address + "\" /></baseAddresses></host><endpoint address=\"\" binding=\"basicHttpBinding\" " +
+                "contract=\"DORLERIA.FortisBlue.Services.RenditionService.IService1\" /></service></services>" +
+                "<client><endpoint name=\"BasicHttpBinding_IStellentService\" address=\"" + address + "\" binding=\"basicHttpBinding\" " +
+                "contract=\"DORLERIA.FortisBlue.Server.Rendition.IStellentService\" /></client>" +
+                "<behaviors><serviceBehaviors><behavior name=\"\" /></serviceBehaviors></behaviors></system.serviceModel></configuration>");
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            domain = AppDomain.CreateDomain("RenditionService", null, setup);
+            Host = (RenditionServiceHost)domain.CreateInstanceAndUnwrap(typeof(RenditionServiceHost).Assembly.FullName, typeof(RenditionServiceHost).FullName);
+            Host.Open();
+        }
+
+        public void Dispose()
+        {
+            Host.Close();
+            AppDomain.Unload(domain);
+        }
+    }
+
+    public class RenditionServiceHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open()
+        {
+            host = new ServiceHost(typeof(Service1));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+
+        /// <summary>
+        /// Converts a file to page images through the service, as the engine does for a file it
+        /// cannot page itself; returns the page count and the error text.
+        /// </summary>
+        public string ExportToImageFile(string inFile, string outFile)
+        {
+            StringBuilder error = new StringBuilder(256);
+            int pages = RenditionFactoryManager.StellentExportToImageFile(inFile, outFile, 0, error, error.Capacity);
+            return pages + " " + error;
+        }
+    }
+
+    public class RenditionServiceTests : IClassFixture<RenditionServiceFixture>
+    {
+        readonly RenditionServiceFixture fixture;
+
+        public RenditionServiceTests(RenditionServiceFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void TextFileConvertsToAPageImageThroughTheService()
+        {
+            string dir = TestPaths.NewFolder();
+            string note = Path.Combine(dir, "note.txt");
+            File.WriteAllText(note, "Invoice 2011\nPaid in full\n");
+
+            Assert.Equal("1 ", fixture.Host.ExportToImageFile(note, Path.Combine(dir, "note.tif")));
+            using (Bitmap page = new Bitmap(Path.Combine(dir, "note.tif")))
+            {
+                Assert.Equal(ImageFormat.Tiff, page.RawFormat);
+                Assert.Equal(850, page.Width);
+            }
+        }
+
+        [Fact]
+        public void AFormatTheEngineCannotConvertComesBackAsAFailureWithItsReason()
+        {
+            string dir = TestPaths.NewFolder();
+            string data = Path.Combine(dir, "archive.bin");
+            File.WriteAllBytes(data, new byte[] { 0x50, 0x4B, 3, 4, 0, 0, 1, 2 });
+
+            Assert.Equal("-1 The Outside In stand-in cannot convert archive.bin to images", fixture.Host.ExportToImageFile(data, Path.Combine(dir, "archive.tif")));
+            Assert.False(File.Exists(Path.Combine(dir, "archive.tif")));
         }
     }
 

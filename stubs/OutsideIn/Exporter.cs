@@ -1,0 +1,158 @@
+// Stand-in for Oracle Outside In (the conversion engine behind Server.StellentLib.dll), which no
+// registry serves. StellentLib.c hands each call here. It tells apart the types it can read by
+// their first bytes, draws plain text onto pages and saves every frame of an image; page files
+// are named as Outside In names them (out.ext, out0001.ext, ...), JPEG when a quality is given,
+// else TIFF. Other types are refused with -1 and an error text.
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace OutsideIn
+{
+    public static class Exporter
+    {
+        // Outside In file ids (FI_*) of the types the stand-in tells apart.
+        const int FI_TEXT = 1170;
+        const int FI_HTML = 1101;
+        const int FI_BMP = 1500;
+        const int FI_TIFF = 1501;
+        const int FI_GIF = 1503;
+        const int FI_JPEGFIF = 1535;
+        const int FI_PDF = 1557;
+        const int FI_PNG = 1574;
+
+        public static int GetNativeDocType(string inFileName, IntPtr error, int size)
+        {
+            int type = Identify(inFileName);
+            if (type == 0)
+            {
+                return Fail(error, size, "The file type of " + inFileName + " is not known to the Outside In stand-in");
+            }
+            return type;
+        }
+
+        public static int ExportTextToFile(string inFileName, string outFileName, IntPtr error, int size)
+        {
+            if (Identify(inFileName) != FI_TEXT)
+            {
+                return Fail(error, size, "The Outside In stand-in extracts text from plain text files only");
+            }
+            File.WriteAllText(outFileName, File.ReadAllText(inFileName), Encoding.UTF8);
+            return 0;
+        }
+
+        /// <summary>
+        /// Returns the number of pages written; dpi 0 draws text at 100 DPI.
+        /// </summary>
+        public static int ExportToImageFile(string inFileName, string outFileName, int quality, IntPtr error, int size, int dpi)
+        {
+            int type = Identify(inFileName);
+            if (type == FI_TEXT)
+            {
+                return Save(TextPages(File.ReadAllText(inFileName), dpi > 0 ? dpi : 100), outFileName, quality);
+            }
+            if (type == FI_BMP || type == FI_TIFF || type == FI_GIF || type == FI_JPEGFIF || type == FI_PNG)
+            {
+                using (Image image = Image.FromFile(inFileName))
+                {
+                    int frames = image.GetFrameCount(FrameDimension.Page);
+                    Bitmap[] pages = new Bitmap[frames];
+                    for (int i = 0; i < frames; i++)
+                    {
+                        image.SelectActiveFrame(FrameDimension.Page, i);
+                        pages[i] = new Bitmap(image);
+                    }
+                    return Save(pages, outFileName, quality);
+                }
+            }
+            return Fail(error, size, "The Outside In stand-in cannot convert " + Path.GetFileName(inFileName) + " to images");
+        }
+
+        static int Identify(string path)
+        {
+            byte[] head = new byte[4096];
+            int n;
+            using (FileStream fs = File.OpenRead(path))
+            {
+                n = fs.Read(head, 0, head.Length);
+            }
+            Func<string, bool> starts = magic => n >= magic.Length && Enumerable.Range(0, magic.Length).All(i => head[i] == magic[i]);
+            if (starts("%PDF")) return FI_PDF;
+            if (starts("II*\0") || starts("MM\0*")) return FI_TIFF;
+            if (starts("\xFF\xD8\xFF")) return FI_JPEGFIF;
+            if (starts("\x89PNG")) return FI_PNG;
+            if (starts("GIF8")) return FI_GIF;
+            if (starts("BM")) return FI_BMP;
+            if (Array.IndexOf(head, (byte)0, 0, n) >= 0) return 0;
+            string text = Encoding.UTF8.GetString(head, 0, n).TrimStart().ToLowerInvariant();
+            return text.StartsWith("<html") || text.StartsWith("<!doctype html") ? FI_HTML : FI_TEXT;
+        }
+
+        /// <summary>
+        /// Letter pages with the text's lines, wrapped at the margins.
+        /// </summary>
+        static Bitmap[] TextPages(string text, int dpi)
+        {
+            var pages = new System.Collections.Generic.List<Bitmap>();
+            var lines = new System.Collections.Generic.Queue<string>(text.Replace("\r", "").Split('\n'));
+            int width = (int)(8.5 * dpi), height = 11 * dpi;
+            float margin = dpi * 0.75f;
+            using (Font font = new Font(FontFamily.GenericMonospace, 10f * dpi / 72, GraphicsUnit.Pixel))
+            {
+                do
+                {
+                    Bitmap page = new Bitmap(width, height);
+                    page.SetResolution(dpi, dpi);
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        float y = margin;
+                        while (lines.Count > 0 && y + font.Height <= height - margin)
+                        {
+                            string line = lines.Dequeue();
+                            SizeF used = g.MeasureString(line, font, (int)(width - 2 * margin));
+                            g.DrawString(line, font, Brushes.Black, new RectangleF(margin, y, width - 2 * margin, used.Height));
+                            y += Math.Max(used.Height, font.Height);
+                        }
+                    }
+                    pages.Add(page);
+                }
+                while (lines.Count > 0);
+            }
+            return pages.ToArray();
+        }
+
+        static int Save(Bitmap[] pages, string outFileName, int quality)
+        {
+            string stem = Path.Combine(Path.GetDirectoryName(outFileName), Path.GetFileNameWithoutExtension(outFileName));
+            string ext = Path.GetExtension(outFileName);
+            ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().First(c => c.MimeType == (quality > 0 ? "image/jpeg" : "image/tiff"));
+            EncoderParameters parameters = new EncoderParameters(1);
+            parameters.Param[0] = quality > 0
+                ? new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality)
+                : new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
+            for (int i = 0; i < pages.Length; i++)
+            {
+                pages[i].Save(i == 0 ? outFileName : stem + i.ToString("X4") + ext, codec, parameters);
+                pages[i].Dispose();
+            }
+            return pages.Length;
+        }
+
+        /// <summary>
+        /// Writes the error text into the caller's buffer, as the native library does.
+        /// </summary>
+        static int Fail(IntPtr error, int size, string message)
+        {
+            byte[] text = Encoding.UTF8.GetBytes(message);
+            int length = Math.Min(text.Length, size - 1);
+            Marshal.Copy(text, 0, error, length);
+            Marshal.WriteByte(error, length, 0);
+            return -1;
+        }
+    }
+}
