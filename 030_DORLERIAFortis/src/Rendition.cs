@@ -92,4 +92,12 @@ namespace DORLERIA.Fortis
             this.request = request;
         }
     }
+
+    /// <summary>
+    /// Barcode types of the recognition engine, by the names the capture settings store.
+    /// </summary>
+    public enum BarCodesType
+    {
+        BT_Autodetect = 0x3fff
+    }
 }
