@@ -1,13 +1,19 @@
 // Stand-in for PDFTron PDFNet, a commercial SDK that no registry serves: what the rendition
-// engine (031) calls. Pages made of images are written through the PDFsharp package. PDFsharp
-// cannot draw a PDF page to a bitmap nor extract its words, so PDFDraw.GetBitmap and
-// TextExtractor.Begin throw PDFNetException, which the engine answers by converting the file
-// through Outside In; the highlight members that run only after them throw the same.
+// engine (031) calls. Pages made of images are written through the PDFsharp package, and a page
+// that only shows one image (a scan, or a page the engine or the HTML stand-in wrote) is drawn
+// from that image (JPEG, or 8-bit grey or RGB with Flate). PDFsharp cannot draw other page
+// content nor extract words, so PDFDraw.GetBitmap on such a page and TextExtractor.Begin throw
+// PDFNetException, which the engine answers by converting the file through Outside In; the
+// highlight members that run only after them throw the same.
 using System;
 using System.Drawing;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
 
 namespace pdftron
 {
@@ -28,9 +34,14 @@ namespace pdftron
 
 namespace pdftron.Common
 {
+    [Serializable]
     public class PDFNetException : Exception
     {
         public PDFNetException(string message) : base(message)
+        {
+        }
+
+        protected PDFNetException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
         {
         }
 
@@ -126,9 +137,22 @@ namespace pdftron.PDF
             return new SDF.SDFDoc();
         }
 
+        // The pages of an opened file, read on first use (the document itself holds only its
+        // information).
+        private PdfDocument pages;
+
         public PageIterator GetPageIterator(int pageNumber)
         {
             return new PageIterator(this, pageNumber);
+        }
+
+        internal PdfPage GetPage(int pageNumber)
+        {
+            if (pages == null)
+            {
+                pages = document.FullPath == "" ? document : PdfReader.Open(document.FullPath, PdfDocumentOpenMode.Import);
+            }
+            return pages.Pages[pageNumber - 1];
         }
 
         /// <summary>
@@ -194,7 +218,7 @@ namespace pdftron.PDF
 
         public Page Current()
         {
-            return new Page(null);
+            return new Page(doc.GetPage(pageNumber));
         }
 
         public bool HasNext()
@@ -210,13 +234,86 @@ namespace pdftron.PDF
 
     public class PDFDraw : IDisposable
     {
+        // Operators that set the graphics state and draw nothing.
+        private static readonly string[] StateOperators = { "q", "Q", "cm", "gs", "w", "J", "j", "M", "d", "ri", "i", "g", "G", "rg", "RG", "k", "K", "cs", "CS", "sc", "SC", "scn", "SCN" };
+
+        private readonly double dpi;
+
         public PDFDraw(double dpi)
         {
+            this.dpi = dpi;
         }
 
+        /// <summary>
+        /// The page at the resolution given, drawn from the one image that is its only content.
+        /// </summary>
         public Bitmap GetBitmap(Page page)
         {
-            throw PDFNetException.NotAvailable("PDFDraw.GetBitmap");
+            string name = null;
+            foreach (CObject item in ContentReader.ReadContent(page.page))
+            {
+                COperator op = item as COperator;
+                if (op == null || Array.IndexOf(StateOperators, op.OpCode.Name) >= 0)
+                {
+                    continue;
+                }
+                if (op.OpCode.Name != "Do" || name != null)
+                {
+                    throw PDFNetException.NotAvailable("PDFDraw.GetBitmap of a page that is not one image");
+                }
+                name = ((CName)op.Operands[0]).Name;
+            }
+            PdfDictionary xobjects = page.page.Resources.Elements.GetDictionary("/XObject");
+            PdfDictionary image = name == null || xobjects == null ? null : xobjects.Elements.GetDictionary(name);
+            if (image == null || image.Elements.GetName("/Subtype") != "/Image")
+            {
+                throw PDFNetException.NotAvailable("PDFDraw.GetBitmap of a page that is not one image");
+            }
+
+            using (Bitmap source = Decode(image))
+            {
+                Bitmap bitmap = new Bitmap((int)(page.page.Width.Point * dpi / 72), (int)(page.page.Height.Point * dpi / 72));
+                bitmap.SetResolution((float)dpi, (float)dpi);
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.DrawImage(source, 0, 0, bitmap.Width, bitmap.Height);
+                }
+                return bitmap;
+            }
+        }
+
+        private static Bitmap Decode(PdfDictionary image)
+        {
+            PdfItem filter = image.Elements["/Filter"];
+            string filterName = filter is PdfArray ? ((PdfArray)filter).Elements.GetName(0) : image.Elements.GetName("/Filter");
+            if (filterName == "/DCTDecode")
+            {
+                return new Bitmap(new MemoryStream(image.Stream.Value));
+            }
+            string colorSpace = image.Elements.GetName("/ColorSpace");
+            int channels = colorSpace == "/DeviceRGB" ? 3 : colorSpace == "/DeviceGray" ? 1 : 0;
+            if (filterName != "/FlateDecode" || channels == 0 || image.Elements.GetInteger("/BitsPerComponent") != 8)
+            {
+                throw PDFNetException.NotAvailable("PDFDraw.GetBitmap of an image with " + filterName + " " + colorSpace);
+            }
+            int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height");
+            byte[] samples = image.Stream.UnfilteredValue;
+            Bitmap bitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, bitmap.PixelFormat);
+            byte[] row = new byte[data.Stride];
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    int at = (y * width + x) * channels;
+                    row[x * 3 + 2] = samples[at];
+                    row[x * 3 + 1] = samples[at + channels / 3];
+                    row[x * 3] = samples[at + 2 * (channels / 3)];
+                }
+                System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
+            }
+            bitmap.UnlockBits(data);
+            return bitmap;
         }
 
         public void Dispose()

@@ -54,19 +54,19 @@ namespace Enterprise.Tests
     public class RenditionHost : MarshalByRefObject
     {
         /// <summary>
-        /// Exports pages of a stored two-page TIFF as the document service does, and returns the
-        /// bytes of the first file made.
+        /// Exports pages of a stored file as the document service does, and returns the bytes of
+        /// the first file made.
         /// </summary>
-        public byte[] Output(string tiff, RenditionFormat format, int startPage, int endPage, PageAnnotations[] annotations)
+        public byte[] Output(string file, string mimeType, int pageCount, RenditionFormat format, int startPage, int endPage, PageAnnotations[] annotations)
         {
             ImageDocProperties docProps = new ImageDocProperties();
             docProps.fileID = new[] { Guid.NewGuid() };
-            docProps.pageCount = new[] { 2 };
-            docProps.storagePath = new[] { tiff };
+            docProps.pageCount = new[] { pageCount };
+            docProps.storagePath = new[] { file };
             docProps.sequenceNum = new[] { 1 };
-            docProps.mimeType = new[] { "image/tiff" };
-            docProps.originalFileName = new[] { "scan.tif" };
-            docProps.fileLastModified = new[] { File.GetLastWriteTimeUtc(tiff) };
+            docProps.mimeType = new[] { mimeType };
+            docProps.originalFileName = new[] { Path.GetFileName(file) };
+            docProps.fileLastModified = new[] { File.GetLastWriteTimeUtc(file) };
             docProps.renderedFileType = new[] { true };
             docProps.scrubSetting = FileScrubMode.None;
 
@@ -221,7 +221,7 @@ namespace Enterprise.Tests
                 new AnnotationBrush(Color.Blue), new AnnotationPen(Color.Blue, 2), null, PointF.Empty));
             PageAnnotations page1 = new PageAnnotations { Page = 1, Annotations = new[] { new Annotation { Data = AnnotationInformation.Serialize(rect) } } };
 
-            byte[] jpeg = fixture.Host.Output(TwoPageTiff(), RenditionFormat.JPG, 1, 1, new[] { page1 });
+            byte[] jpeg = fixture.Host.Output(TwoPageTiff(), "image/tiff", 2, RenditionFormat.JPG, 1, 1, new[] { page1 });
 
             using (Bitmap bmp = new Bitmap(new MemoryStream(jpeg)))
             {
@@ -235,9 +235,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void HtmlPageRendersThroughItsPdfToJpeg()
+        {
+            string html = Path.Combine(TestPaths.NewFolder(), "notice.html");
+            File.WriteAllText(html, "<html><body><h1>Notice</h1><p>" + new string('W', 40) + "</p></body></html>");
+
+            byte[] jpeg = fixture.Host.Output(html, "text/html", 1, RenditionFormat.JPG, 1, 1, null);
+
+            using (Bitmap bmp = new Bitmap(new MemoryStream(jpeg)))
+            {
+                int dark = 0;
+                for (int y = 0; y < bmp.Height / 4; y++)
+                    for (int x = 0; x < bmp.Width; x++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.4f)
+                            dark++;
+                Assert.True(dark > 200, dark + " dark pixels at the top of the page");
+            }
+        }
+
+        [Fact]
         public void TwoPagesExportToATwoPagePdf()
         {
-            byte[] pdf = fixture.Host.Output(TwoPageTiff(), RenditionFormat.PDF, 1, 2, null);
+            byte[] pdf = fixture.Host.Output(TwoPageTiff(), "image/tiff", 2, RenditionFormat.PDF, 1, 2, null);
 
             using (var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
             {
