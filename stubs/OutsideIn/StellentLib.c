@@ -2,7 +2,9 @@
  * Stellent class (017) calls. Mono loads this library in its place; each entry point hands the
  * call to OutsideIn.Exporter in OutsideIn.dll beside it, in the running Mono domain, which
  * converts what System.Drawing can read (images) and plain text, and refuses the rest with -1 and
- * an error text, as the native library does on a failure. */
+ * an error text, as the native library does on a failure. Hit highlights are not drawn, and the
+ * colour flag of ExportToImageFileEx is not used (pages keep their colours). Page information
+ * files are refused. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdio.h>
