@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Text;
 using DORLERIA.Fortis.Data.DAL;
 using Xunit;
 
@@ -31,14 +33,15 @@ namespace Enterprise.Tests
                 "INSERT INTO [FTBAuthentication] ([TokenID], [ProductID], [SessionID], [DomainUserName], [CreationDate], [LastActivity], [Expiration], [GroupID]) " +
                 "VALUES (@p0, 'Test', 's', @p1, @p2, @p2, @p3, @p4)", insert);
 
-            DataSet ds = new DataSet();
+            // Read back into the typed DataSet, as Authentication.SetNewToken reads its rows.
+            var ds = new ObjectAccessLayer.AuthenticationDS();
             helper.FillDataset(connectionString, CommandType.Text,
-                "SELECT TOP 1 [DomainUserName], [GroupID] FROM [FTBAuthentication] WHERE [TokenID] = @p0 ORDER BY [TokenID]",
+                "SELECT TOP 1 [TokenID], [DomainUserName], [GroupID] FROM [FTBAuthentication] WHERE [TokenID] = @p0 ORDER BY [TokenID]",
                 ds, new[] { "FTBAuthentication" }, helper.GetParameter("@p0", token));
 
-            DataRow row = ds.Tables["FTBAuthentication"].Rows[0];
-            Assert.Equal("O'Neil", row["DomainUserName"]);
-            Assert.Equal(group, row["GroupID"]);
+            Assert.Equal(1, ds.FTBAuthentication.Count);
+            Assert.Equal("O'Neil", ds.FTBAuthentication[0].DomainUserName);
+            Assert.Equal(group, ds.FTBAuthentication[0].GroupID);
         }
 
         [Fact]
@@ -64,6 +67,94 @@ namespace Enterprise.Tests
                 "1200 <> 0 AND DATEDIFF(second,[LastActivity],GETUTCDATE()) > [Expiration]) OR (" +
                 "1440 <> 0 AND DATEDIFF(minute,[CreationDate],GETUTCDATE()) > 1440)");
             Assert.Contains(expired.Tables[0].Select(), r => (string)r["TokenID"] == token);
+        }
+
+        [Fact]
+        public void StoredProcedureTakesPlainValuesInDeclaredOrder()
+        {
+            // As DataAccessBase.GetIDs(storedProcedureName, Guid) calls it: the value is matched to
+            // the parameter that fsp_GetLatestVersionIDs declares.
+            Guid folder = Guid.NewGuid(), document = Guid.NewGuid(), master = Guid.NewGuid(), old = Guid.NewGuid();
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "INSERT INTO [FTBDocument] ([DocumentID], [FolderID]) VALUES (@p0, @p1)",
+                helper.GetParameter("@p0", document), helper.GetParameter("@p1", folder));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBDocumentVersion] ([VersionID], [DocumentID], [Master], [MarkedAsDeleted]) VALUES (@p0, @p1, @p2, @p3), (@p4, @p1, @p5, @p3)",
+                helper.GetParameter("@p0", master), helper.GetParameter("@p1", document), helper.GetParameter("@p2", true),
+                helper.GetParameter("@p3", false), helper.GetParameter("@p4", old), helper.GetParameter("@p5", false));
+
+            using (IDbConnection connection = helper.GetConnection(connectionString))
+            {
+                connection.Open();
+                using (IDataReader reader = helper.ExecuteReader(connection, "fsp_GetLatestVersionIDs", folder))
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal(master, reader.GetGuid(0));
+                    Assert.False(reader.Read());
+                }
+            }
+        }
+
+        [Fact]
+        public void ProcedureResultSetsFillTheirTablesInOrder()
+        {
+            // As FortisType.EstablishObject loads a type: fsp_GetTypeInfo gives the type, its
+            // fields, field groups and related documents, one table each.
+            Guid type = Guid.NewGuid();
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "INSERT INTO [FTBType] ([TypeID], [Name]) VALUES (@p0, 'Invoice')",
+                helper.GetParameter("@p0", type));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBField] ([FieldID], [TypeID], [Position]) VALUES (@p0, @p2, 2), (@p1, @p2, 1)",
+                helper.GetParameter("@p0", Guid.NewGuid()), helper.GetParameter("@p1", Guid.NewGuid()), helper.GetParameter("@p2", type));
+
+            var ds = new ObjectAccessLayer.TypeDS();
+            ds.EnforceConstraints = false;
+            helper.FillDataset(connectionString, CommandType.StoredProcedure, "fsp_GetTypeInfo", ds,
+                new[] { ds.FTBType.TableName, ds.FTBField.TableName, ds.FTBFieldGroup.TableName, ds.FTBRelatedDocuments.TableName },
+                helper.GetParameter("@typeID", type));
+
+            Assert.Equal("Invoice", ds.FTBType[0].Name);
+            Assert.Equal(new[] { 1, 2 }, new[] { ds.FTBField[0].Position, ds.FTBField[1].Position });
+            Assert.Equal(0, ds.FTBRelatedDocuments.Count);
+        }
+
+        [Fact]
+        public void DocumentDatabaseScriptRunsThroughTheProvider()
+        {
+            // As RWDatabase.CreateDocumentDatabase does: a new database, then the script batch by
+            // batch (a batch ends at a line GO), each batch through the provider.
+            string name = "fbdoc" + Guid.NewGuid().ToString("N");
+            helper.ExecuteNonQuery(connectionString, CommandType.Text, "CREATE DATABASE " + name);
+            var builder = new Npgsql.NpgsqlConnectionStringBuilder(connectionString) { Database = name };
+            try
+            {
+                var batch = new StringBuilder();
+                foreach (string line in File.ReadAllLines(Path.Combine(TestDatabase.SourceRoot(), "016_DORLERIA", "Sql", "DOCUMENTDBSCRIPT.SQL")))
+                {
+                    if (line == "GO")
+                    {
+                        helper.ExecuteNonQuery(builder.ConnectionString, CommandType.Text, batch.ToString());
+                        batch.Clear();
+                    }
+                    else
+                        batch.AppendLine(line);
+                }
+
+                // A folder row gets its rowversion from the database, and a bit column answers
+                // the T-SQL comparison with 1.
+                Guid folder = Guid.NewGuid();
+                helper.ExecuteNonQuery(builder.ConnectionString, CommandType.Text,
+                    "INSERT INTO [FTBContainer] ([ContainerID], [Name], [MarkedAsDeleted]) VALUES (@p0, 'Root', @p1)",
+                    helper.GetParameter("@p0", folder), helper.GetParameter("@p1", true));
+                DataSet ds = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text,
+                    "SELECT [ContainerID], [Timestamp] FROM [FTBContainer] WHERE [MarkedAsDeleted] = 1");
+                Assert.Equal(folder, ds.Tables[0].Rows[0]["ContainerID"]);
+                Assert.Equal(8, ((byte[])ds.Tables[0].Rows[0]["Timestamp"]).Length);
+            }
+            finally
+            {
+                Npgsql.NpgsqlConnection.ClearAllPools();
+                helper.ExecuteNonQuery(connectionString, CommandType.Text, "DROP DATABASE " + name);
+            }
         }
 
         object Evaluate(string token, string sessionid, int inactivity)

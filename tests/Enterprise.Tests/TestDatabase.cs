@@ -28,13 +28,21 @@ namespace Enterprise.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             ConnectionString = DbScript("", port).Trim();
+            // Also on exit, should the runner end without disposing the fixture.
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Dispose();
         }
 
-        string DbScript(string action, int port)
+        public static string SourceRoot()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "run", "db.sh")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            return root;
+        }
+
+        string DbScript(string action, int port)
+        {
+            string root = SourceRoot();
             var start = new ProcessStartInfo("bash", $"\"{Path.Combine(root, "run", "db.sh")}\" {action} \"{runDir}\"")
             {
                 UseShellExecute = false,
@@ -52,8 +60,10 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
-            if (runDir != null)
-                DbScript("stop", 0);
+            if (runDir == null)
+                return;
+            DbScript("stop", 0);
+            runDir = null;
         }
     }
 
