@@ -7,7 +7,6 @@ using System.Threading;
 using System.ComponentModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.Fortis.Enumerations;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 
@@ -122,7 +121,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
         }
 
-        protected override void getList(DataTable dt, DataTable qdt, Container containerInfo)
+        protected override void getList(DataTable dt, DataTable qdt, DORLERIA.FortisBlue.Server.DataContracts.Container containerInfo)
         {
             // The list is limited to direct children of this inbox, selected from the table the
             // base class filled.
