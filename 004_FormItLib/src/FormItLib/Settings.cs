@@ -6,8 +6,6 @@ using System.Collections;
 using System.Configuration;
 using WTIRC4;
 
-namespace FormItLib
-{
     // Main class that controls all of the settings in an XML settings files
     public class Settings
     {
@@ -1977,4 +1975,3 @@ namespace FormItLib
             return isValid;
         }
     }
-}

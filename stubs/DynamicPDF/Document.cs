@@ -1,0 +1,176 @@
+// Stand-in for ceTe DynamicPDF's generator (Document, Page, page elements, TiffFile) and its
+// Rasterizer: pages are written with PDFsharp.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PdfSharp.Drawing;
+using PdfSharp.Fonts;
+using PdfSharp.Snippets.Font;
+
+namespace ceTe.DynamicPDF
+{
+    public class Document
+    {
+        public List<Page> Pages = new List<Page>();
+
+        static Document()
+        {
+            // Text (barcode captions) needs a font; PDFsharp's own fonts serve where no other resolver is set.
+            if (GlobalFontSettings.FallbackFontResolver == null)
+            {
+                GlobalFontSettings.FallbackFontResolver = new FailsafeFontResolver();
+            }
+        }
+
+        // DynamicPDF runs in evaluation mode without a key; the stand-in has no modes.
+        public static void AddLicense(string licenseKey) { }
+
+        public virtual void Draw(string filePath)
+        {
+            PdfSharp.Pdf.PdfDocument pdf = new PdfSharp.Pdf.PdfDocument();
+            foreach (Page page in Pages)
+            {
+                PdfSharp.Pdf.PdfPage pdfPage = pdf.AddPage();
+                pdfPage.Width = XUnit.FromPoint(page.Dimensions.Width);
+                pdfPage.Height = XUnit.FromPoint(page.Dimensions.Height);
+                page.DrawOn(pdfPage);
+            }
+            pdf.Save(filePath);
+        }
+    }
+
+    public class PageDimensions
+    {
+        public float Width = 612;
+        public float Height = 792;
+        public float TopMargin;
+        public float LeftMargin;
+    }
+
+    public class Page
+    {
+        public PageDimensions Dimensions = new PageDimensions();
+        public List<PageElement> Elements = new List<PageElement>();
+
+        internal void DrawOn(PdfSharp.Pdf.PdfPage pdfPage)
+        {
+            if (Elements.Count == 0) { return; }
+            using (XGraphics gfx = XGraphics.FromPdfPage(pdfPage, XGraphicsPdfPageOptions.Append))
+            {
+                foreach (PageElement element in Elements)
+                {
+                    element.Draw(gfx, Dimensions.LeftMargin, Dimensions.TopMargin);
+                }
+            }
+        }
+    }
+
+    public abstract class PageElement
+    {
+        // x and y are from the top left of the page's content area, in points.
+        internal abstract void Draw(XGraphics gfx, float left, float top);
+    }
+}
+
+namespace ceTe.DynamicPDF.PageElements
+{
+    public class Image : PageElement
+    {
+        readonly Func<XImage> open;
+        readonly float x, y;
+        float width = -1, height = -1;
+
+        public Image(string filePath, float x, float y) : this(() => XImage.FromFile(filePath), x, y) { }
+
+        internal Image(Func<XImage> open, float x, float y)
+        {
+            this.open = open;
+            this.x = x;
+            this.y = y;
+        }
+
+        public void SetSize(float width, float height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        internal override void Draw(XGraphics gfx, float left, float top)
+        {
+            using (XImage image = open())
+            {
+                gfx.DrawImage(image, left + x, top + y, width < 0 ? image.PointWidth : width, height < 0 ? image.PointHeight : height);
+            }
+        }
+    }
+}
+
+namespace ceTe.DynamicPDF.Imaging
+{
+    // Each TIFF frame becomes a page of its own size.
+    public class TiffFile
+    {
+        readonly System.Drawing.Image tiff;
+
+        public TiffFile(string filePath)
+        {
+            tiff = System.Drawing.Image.FromFile(filePath);
+        }
+
+        public Document GetDocument()
+        {
+            Document document = new Document();
+            System.Drawing.Imaging.FrameDimension frames = new System.Drawing.Imaging.FrameDimension(tiff.FrameDimensionsList[0]);
+            for (int i = 0; i < tiff.GetFrameCount(frames); i++)
+            {
+                tiff.SelectActiveFrame(frames, i);
+                MemoryStream png = new MemoryStream();
+                tiff.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Page page = new Page();
+                page.Dimensions.Width = tiff.Width * 72f / tiff.HorizontalResolution;
+                page.Dimensions.Height = tiff.Height * 72f / tiff.VerticalResolution;
+                PageElements.Image image = new PageElements.Image(() => XImage.FromStream(new MemoryStream(png.ToArray())), 0, 0);
+                image.SetSize(page.Dimensions.Width, page.Dimensions.Height);
+                page.Elements.Add(image);
+                document.Pages.Add(page);
+            }
+            return document;
+        }
+
+        public void Close()
+        {
+            tiff.Dispose();
+        }
+    }
+}
+
+namespace ceTe.DynamicPDF.Rasterizer
+{
+    // No PDF renderer is served as a package here: the stand-in holds the input and refuses to draw.
+    public class InputPdf
+    {
+        public InputPdf(byte[] pdf) { }
+    }
+
+    public class JpegImageFormat
+    {
+        public JpegImageFormat(int quality) { }
+    }
+
+    public class ImageSize
+    {
+        public static readonly ImageSize Dpi300 = new ImageSize();
+    }
+
+    public class PdfRasterizer
+    {
+        public PdfRasterizer(InputPdf input) { }
+
+        public static void AddLicense(string licenseKey) { }
+
+        public void Draw(string filePath, JpegImageFormat format, ImageSize size)
+        {
+            throw new NotSupportedException("No PDF rasterizer stands in for DynamicPDF Rasterizer.");
+        }
+    }
+}
