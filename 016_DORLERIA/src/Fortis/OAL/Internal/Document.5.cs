@@ -10,9 +10,6 @@ using System.Transactions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.OCRProcessor.Shared;
-using DORLERIA.FortisBlue.ImageEnhancement.Shared;
-using DORLERIA.FortisBlue.OCRService;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
 
@@ -465,7 +462,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return dr;
         }
 
-        public DocumentResults Get(bool getFileInfo, bool setFieldInfo, bool renderPages, int startPage, int endPage, Guid queryID, string hhPath, string ftSearchText)
+        public DocumentResults Get(bool getFileInfo, bool setFieldInfo, bool renderPages, int startPage = 0, int endPage = 0, Guid queryID = default(Guid), string hhPath = "", string ftSearchText = "")
         {
             DataSet ds = Data;
 
@@ -774,7 +771,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         if (IsMaster)
                         {
                             string oldValue = GetACLName(tmpACLID);
-                            AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), new[] { rsMgr.GetText("SecurityPolicy") }, new[] { oldValue }, new[] { ACLName }, AuditEvent.CHANGE_ACL, true);
+                            AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), new[] { rsMgr.GetText("SecurityPolicy") }, new[] { oldValue }, new[] { ACLName }, FortisBlue.Server.DataContracts.AuditEvent.CHANGE_ACL, true);
                         }
                         ObjectACL = tmpACLID;
                         // The cached policy name is reset so it is looked up again for the new
@@ -796,7 +793,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             originalValues.Add(strOriginalName);
                         }
                         AuditDBEvent(ObjectTypes.DOCUMENT, GetPath(), (string[])fieldsChanged.ToArray(typeof(string)),
-                                     (string[])currValues.ToArray(typeof(string)), (string[])originalValues.ToArray(typeof(string)), AuditEvent.CHANGE_VALUES, true);
+                                     (string[])currValues.ToArray(typeof(string)), (string[])originalValues.ToArray(typeof(string)), FortisBlue.Server.DataContracts.AuditEvent.CHANGE_VALUES, true);
                     }
                 }
 
