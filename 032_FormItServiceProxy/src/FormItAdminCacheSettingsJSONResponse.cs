@@ -9,7 +9,7 @@ public class FormItAdminCacheSettingsJSONResponse : CBaseResponse
 
     #region Private Members
 
-    private FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases;
+    private DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] dbiDatabases;
 
     #endregion
 
@@ -19,7 +19,7 @@ public class FormItAdminCacheSettingsJSONResponse : CBaseResponse
     /// This may be null or empty. Clients should handle both before iterating.
     /// </summary>
     [DataMember]
-    public FormItServiceProxy.FBDocumentService.DatabaseInfo[] Databases
+    public DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] Databases
     {
         get
         {

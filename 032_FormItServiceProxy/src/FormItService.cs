@@ -7,30 +7,30 @@ using System.Net.Mail;
 using System.ServiceProcess;
 using System.Text.RegularExpressions;
 using FormIt.ResourceMgr;
-using AccountLevel = FormItServiceProxy.FBAdministrationService.AccountLevel;
-using AuthenticateAdminRequest = FormItServiceProxy.FBAdministrationService.AuthenticateAdminRequest;
-using AuthenticateAdminResponse = FormItServiceProxy.FBAdministrationService.AuthenticateAdminResponse;
-using ConfigAdminGetRequest = FormItServiceProxy.FBAdministrationService.ConfigAdminGetRequest;
-using ConfigAdminGetResponse = FormItServiceProxy.FBAdministrationService.ConfigAdminGetResponse;
-using DatabaseInfo = FormItServiceProxy.FBDocumentService.DatabaseInfo;
-using FolderCreateRequest = FormItServiceProxy.FBDocumentService.FolderCreateRequest;
-using FolderCreateResponse = FormItServiceProxy.FBDocumentService.FolderCreateResponse;
-using FolderGetListRequest = FormItServiceProxy.FBDocumentService.FolderGetListRequest;
-using FolderGetListRespond = FormItServiceProxy.FBDocumentService.FolderGetListRespond;
-using GroupGetRequest = FormItServiceProxy.FBAdministrationService.GroupGetRequest;
-using GroupGetResponse = FormItServiceProxy.FBAdministrationService.GroupGetResponse;
-using GroupNamesOfUserGetRequest = FormItServiceProxy.FBAdministrationService.GroupNamesOfUserGetRequest;
-using GroupNamesOfUserGetResponse = FormItServiceProxy.FBAdministrationService.GroupNamesOfUserGetResponse;
-using GroupsAndUsersGetRequest = FormItServiceProxy.FBAdministrationService.GroupsAndUsersGetRequest;
-using GroupsAndUsersGetResponse = FormItServiceProxy.FBAdministrationService.GroupsAndUsersGetResponse;
-using ImportRequest = FormItServiceProxy.FBDocumentService.ImportRequest;
-using ImportResponse = FormItServiceProxy.FBDocumentService.ImportResponse;
-using LicenseInfoGetRequest = FormItServiceProxy.FBAdministrationService.LicenseInfoGetRequest;
-using LicenseInfoGetResponse = FormItServiceProxy.FBAdministrationService.LicenseInfoGetResponse;
-using TypesGetDefinitionRequest = FormItServiceProxy.FBDocumentService.TypesGetDefinitionRequest;
-using TypesGetDefinitionResponse = FormItServiceProxy.FBDocumentService.TypesGetDefinitionResponse;
-using UploadRequest = FormItServiceProxy.FBDocumentService.UploadRequest;
-using UploadResponse = FormItServiceProxy.FBDocumentService.UploadResponse;
+using AccountLevel = DORLERIA.FortisBlue.DataContracts.AccountLevel;
+using AuthenticateAdminRequest = DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest;
+using AuthenticateAdminResponse = DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse;
+using ConfigAdminGetRequest = DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest;
+using ConfigAdminGetResponse = DORLERIA.FortisBlue.DataContracts.ConfigAdminGetResponse;
+using DatabaseInfo = DORLERIA.FortisBlue.DataContracts.DatabaseInfo;
+using FolderCreateRequest = DORLERIA.FortisBlue.DataContracts.FolderCreateRequest;
+using FolderCreateResponse = DORLERIA.FortisBlue.DataContracts.FolderCreateResponse;
+using FolderGetListRequest = DORLERIA.FortisBlue.DataContracts.FolderGetListRequest;
+using FolderGetListRespond = DORLERIA.FortisBlue.DataContracts.FolderGetListRespond;
+using GroupGetRequest = DORLERIA.FortisBlue.DataContracts.GroupGetRequest;
+using GroupGetResponse = DORLERIA.FortisBlue.DataContracts.GroupGetResponse;
+using GroupNamesOfUserGetRequest = DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetRequest;
+using GroupNamesOfUserGetResponse = DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetResponse;
+using GroupsAndUsersGetRequest = DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest;
+using GroupsAndUsersGetResponse = DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse;
+using ImportRequest = DORLERIA.FortisBlue.DataContracts.ImportRequest;
+using ImportResponse = DORLERIA.FortisBlue.DataContracts.ImportResponse;
+using LicenseInfoGetRequest = DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest;
+using LicenseInfoGetResponse = DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse;
+using TypesGetDefinitionRequest = DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionRequest;
+using TypesGetDefinitionResponse = DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionResponse;
+using UploadRequest = DORLERIA.FortisBlue.DataContracts.UploadRequest;
+using UploadResponse = DORLERIA.FortisBlue.DataContracts.UploadResponse;
 
 /// <summary>
 ///     The FormIt Service. The public methods in this class constitute the FormIt Service.
@@ -195,7 +195,7 @@ public class FormItService : IFormItService
                                      i < gaurGroupsAndUsersGetResponse.GroupsAndUsers.Length;
                                      i++)
                                 {
-                                    FormItServiceProxy.FBAdministrationService.User userTemp =
+                                    DORLERIA.FortisBlue.DataContracts.User userTemp =
                                         gaurGroupsAndUsersGetResponse.GroupsAndUsers[i];
                                     if (userTemp.Type == "User")
                                     {
@@ -372,11 +372,11 @@ public class FormItService : IFormItService
                             {
                                 if (request.FortisInstallType == "blue")
                                 {
-                                    FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequestDocument =
-                                        new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequestDocument =
+                                        new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                     auRequestDocument.UserInfo =
                                         CreateFBDocumentUserInfo(response.UserInfo);
-                                    FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auLogoutUser =
+                                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auLogoutUser =
                                         LogoutUserJSONProxy(auRequestDocument);
                                 }
                                 else if (request.FortisInstallType == "fortis")
@@ -400,11 +400,11 @@ public class FormItService : IFormItService
                         {
                             if (request.FortisInstallType == "blue")
                             {
-                                FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequestDocument =
-                                    new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequestDocument =
+                                    new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                 auRequestDocument.UserInfo =
                                     CreateFBDocumentUserInfo(response.UserInfo);
-                                FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auLogoutUser =
+                                DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auLogoutUser =
                                     LogoutUserJSONProxy(auRequestDocument);
                             }
                             else if (request.FortisInstallType == "fortis")
@@ -426,10 +426,10 @@ public class FormItService : IFormItService
                     {
                         if (request.FortisInstallType == "blue")
                         {
-                            FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequestDocument =
-                                new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequestDocument =
+                                new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                             auRequestDocument.UserInfo = CreateFBDocumentUserInfo(response.UserInfo);
-                            FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auLogoutUser =
+                            DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auLogoutUser =
                                 LogoutUserJSONProxy(auRequestDocument);
                         }
                         else if (request.FortisInstallType == "fortis")
@@ -463,7 +463,7 @@ public class FormItService : IFormItService
         return response;
     }
 
-    private List<string> GetGroupMembers(Guid groupID, Dictionary<Guid, string> userMapping, Dictionary<Guid, string> groupMapping, Dictionary<Guid, List<string>> groupMembers, FormItServiceProxy.FBAdministrationService.UserInfo uInfo)
+    private List<string> GetGroupMembers(Guid groupID, Dictionary<Guid, string> userMapping, Dictionary<Guid, string> groupMapping, Dictionary<Guid, List<string>> groupMembers, DORLERIA.FortisBlue.DataContracts.UserInfo uInfo)
     {
         List<string> uList = new List<string>();
         if (groupMembers.ContainsKey(groupID))
@@ -545,11 +545,11 @@ public class FormItService : IFormItService
 
                     if (request.FortisInstallType == "blue")
                     {
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequest =
-                            new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequest =
+                            new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                         auRequest.UserInfo =
                             CreateFBDocumentUserInfo(uiUserInfo);
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auResponse =
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auResponse =
                             AuthenticateUserJSONProxy(auRequest);
                         uiUserInfo = ConvertUserInfo(auResponse.UserInfo);
 
@@ -575,35 +575,35 @@ public class FormItService : IFormItService
 
             if (bAuthenticated)
             {
-                FormItServiceProxy.FBDocumentService.DatabaseGetListRequest dbRequest =
-                    new FormItServiceProxy.FBDocumentService.DatabaseGetListRequest();
+                DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest dbRequest =
+                    new DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest();
                 dbRequest.UserInfo = CreateFBDocumentUserInfo(uiUserInfo);
-                FormItServiceProxy.FBDocumentService.DatabaseGetListRespond dbRespond = DatabaseGetListJSONProxy(dbRequest);
+                DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond dbRespond = DatabaseGetListJSONProxy(dbRequest);
                 if (dbRespond.ResultInfo.ResultCode == "0")
                 {
                     response.Databases = dbRespond.Databases;
                 }
 
-                FormItServiceProxy.FBDocumentService.TypesGetDefinitionRequest tgdRequest =
-                    new FormItServiceProxy.FBDocumentService.TypesGetDefinitionRequest();
+                DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionRequest tgdRequest =
+                    new DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionRequest();
                 tgdRequest.UserInfo = CreateFBDocumentUserInfo(uiUserInfo);
                 for (int i = 0; i <= response.Databases.Length - 1; i++)
                 {
                     tgdRequest.DatabaseID = dbRespond.Databases[i].ID;
-                    FormItServiceProxy.FBDocumentService.TypesGetDefinitionResponse tgdResponse = TypesGetDefinitionJSONProxy(tgdRequest);
+                    DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionResponse tgdResponse = TypesGetDefinitionJSONProxy(tgdRequest);
                     if (tgdResponse.ResultInfo.ResultCode == "0")
                     {
                         for (int j = 0; j <= response.Databases[i].TypeInfos.Length - 1; j++)
                         {
-                            response.Databases[i].TypeInfos[j].Fields = new FormItServiceProxy.FBDocumentService.Field[0];
+                            response.Databases[i].TypeInfos[j].Fields = new DORLERIA.FortisBlue.Server.DataContracts.Field[0];
                             response.Databases[i].TypeInfos[j].FieldGroups =
-                                new FormItServiceProxy.FBDocumentService.FieldGroup[0];
+                                new DORLERIA.FortisBlue.Server.DataContracts.FieldGroup[0];
                             for (int z = 0; z < tgdResponse.Types.Length; z++)
                             {
                                 if (response.Databases[i].TypeInfos[j].ID == tgdResponse.Types[z].TypeID)
                                 {
-                                    response.Databases[i].TypeInfos[j].Fields = tgdResponse.Types[z].Fields;
-                                    response.Databases[i].TypeInfos[j].FieldGroups = tgdResponse.Types[z].FieldGroups;
+                                    response.Databases[i].TypeInfos[j].Fields = ServerFields.From(tgdResponse.Types[z].Fields);
+                                    response.Databases[i].TypeInfos[j].FieldGroups = ServerFields.From(tgdResponse.Types[z].FieldGroups);
                                     break;
                                 }
                             }
@@ -613,11 +613,11 @@ public class FormItService : IFormItService
 
                 if (request.AlreadyAuthenticated == false)
                 {
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequestDocument =
-                        new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequestDocument =
+                        new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                     auRequestDocument.UserInfo =
                         CreateFBDocumentUserInfo(uiUserInfo);
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auLogoutUser =
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auLogoutUser =
                         LogoutUserJSONProxy(auRequestDocument);
                 }
             }
@@ -3971,10 +3971,10 @@ public class FormItService : IFormItService
                 }
                 else
                 {
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auUser =
-                        new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auUser =
+                        new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                     auUser.UserInfo = CreateFBDocumentUserInfo(uiAuthenticateUser);
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auResponse =
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auResponse =
                     AuthenticateUserJSONProxy(auUser);
                     ri = ConvertResultInfo(auResponse.ResultInfo);
                     uiAuthenticateUser = ConvertUserInfo(auResponse.UserInfo);
@@ -3989,10 +3989,10 @@ public class FormItService : IFormItService
                 bReturn = true;
                 if (strInstallType == "blue")
                 {
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserRequest auRequest =
-                        new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest auRequest =
+                        new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                     auRequest.UserInfo = CreateFBDocumentUserInfo(uiAuthenticateUser);
-                    FormItServiceProxy.FBDocumentService.AuthenticateUserResponse auLogout =
+                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse auLogout =
                     LogoutUserJSONProxy(auRequest);
                 }
                 else if (strInstallType == "fortis")
@@ -4016,9 +4016,9 @@ public class FormItService : IFormItService
         return bReturn;
     }
 
-    public FormItServiceProxy.FBAdministrationService.UserInfo CreateFBAdminUserInfo(UserInfo ui)
+    public DORLERIA.FortisBlue.DataContracts.UserInfo CreateFBAdminUserInfo(UserInfo ui)
     {
-        FormItServiceProxy.FBAdministrationService.UserInfo uiReturn = new FormItServiceProxy.FBAdministrationService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
         uiReturn.UserName = ui.UserName;
         uiReturn.Password = ui.Password;
@@ -4037,9 +4037,9 @@ public class FormItService : IFormItService
         return uiReturn;
     }
 
-    public FormItServiceProxy.FBDocumentService.UserInfo CreateFBDocumentUserInfo(UserInfo ui)
+    public DORLERIA.FortisBlue.DataContracts.UserInfo CreateFBDocumentUserInfo(UserInfo ui)
     {
-        FormItServiceProxy.FBDocumentService.UserInfo uiReturn = new FormItServiceProxy.FBDocumentService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
         uiReturn.UserName = ui.UserName;
         uiReturn.Password = ui.Password;
@@ -4058,7 +4058,7 @@ public class FormItService : IFormItService
         return uiReturn;
     }
 
-    public UserInfo ConvertUserInfo(FormItServiceProxy.FBAdministrationService.UserInfo ui)
+    public UserInfo ConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
     {
         UserInfo uiReturn = new UserInfo();
 
@@ -4072,23 +4072,9 @@ public class FormItService : IFormItService
         return uiReturn;
     }
 
-    public UserInfo ConvertUserInfo(FormItServiceProxy.FBDocumentService.UserInfo ui)
+    public DORLERIA.FortisBlue.DataContracts.UserInfo FBConvertUserInfo(DORLERIA.FortisBlue.DataContracts.UserInfo ui)
     {
-        UserInfo uiReturn = new UserInfo();
-
-        uiReturn.UserName = ui.UserName;
-        uiReturn.Password = ui.Password;
-        uiReturn.ProductID = ui.ProductID;
-        uiReturn.IPAddress = ui.IPAddress;
-        uiReturn.AuthenticationToken = ui.AuthenticationToken;
-        uiReturn.SessionID = ui.SessionID;
-
-        return uiReturn;
-    }
-
-    public FormItServiceProxy.FBAdministrationService.UserInfo FBConvertUserInfo(FormItServiceProxy.FBDocumentService.UserInfo ui)
-    {
-        FormItServiceProxy.FBAdministrationService.UserInfo uiReturn = new FormItServiceProxy.FBAdministrationService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo uiReturn = new DORLERIA.FortisBlue.DataContracts.UserInfo();
 
         uiReturn.AuthenticationToken = ui.AuthenticationToken;
         uiReturn.IPAddress = ui.IPAddress;
@@ -4100,32 +4086,7 @@ public class FormItService : IFormItService
         return uiReturn;
     }
 
-    public FormItServiceProxy.FBDocumentService.UserInfo FBConvertUserInfo(FormItServiceProxy.FBAdministrationService.UserInfo ui)
-    {
-        FormItServiceProxy.FBDocumentService.UserInfo uiReturn = new FormItServiceProxy.FBDocumentService.UserInfo();
-
-        uiReturn.AuthenticationToken = ui.AuthenticationToken;
-        uiReturn.IPAddress = ui.IPAddress;
-        uiReturn.Password = ui.Password;
-        uiReturn.ProductID = ui.ProductID;
-        uiReturn.SessionID = ui.SessionID;
-        uiReturn.UserName = ui.UserName;
-
-        return uiReturn;
-    }
-
-    public ResultInfo ConvertResultInfo(FormItServiceProxy.FBAdministrationService.ResultInfo ri)
-    {
-        ResultInfo riReturn = new ResultInfo();
-
-        riReturn.ResultCode = ri.ResultCode;
-        riReturn.ResultDetail = ri.ResultDetail;
-        riReturn.ResultMessage = ri.ResultMessage;
-
-        return riReturn;
-    }
-
-    public ResultInfo ConvertResultInfo(FormItServiceProxy.FBDocumentService.ResultInfo ri)
+    public ResultInfo ConvertResultInfo(DORLERIA.FortisBlue.DataContracts.ResultInfo ri)
     {
         ResultInfo riReturn = new ResultInfo();
 
@@ -4499,7 +4460,7 @@ public class FormItService : IFormItService
         return proxy.AuthenticateAdminJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.AuthenticateUserResponse AuthenticateUserJSONProxy(FormItServiceProxy.FBDocumentService.AuthenticateUserRequest request)
+    public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse AuthenticateUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.AuthenticateUserJSON(request);
@@ -4511,7 +4472,7 @@ public class FormItService : IFormItService
         return proxy.LicenseInfoGetJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.AuthenticateUserResponse LogoutUserJSONProxy(FormItServiceProxy.FBDocumentService.AuthenticateUserRequest request)
+    public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse LogoutUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.LogoutUser(request);
@@ -4523,7 +4484,7 @@ public class FormItService : IFormItService
         return proxy.ConfigAdminGetJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.DatabaseGetListRespond DatabaseGetListJSONProxy(FormItServiceProxy.FBDocumentService.DatabaseGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.DatabaseFolderTreeGetList(request);
@@ -4547,25 +4508,25 @@ public class FormItService : IFormItService
         return proxy.GroupGetJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.FolderGetListRespond FolderGetListJSONProxy(FormItServiceProxy.FBDocumentService.FolderGetListRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FolderGetListRespond FolderGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetListRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.FolderGetListJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.FolderCreateResponse FolderCreateJSONProxy(FormItServiceProxy.FBDocumentService.FolderCreateRequest request)
+    public DORLERIA.FortisBlue.DataContracts.FolderCreateResponse FolderCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderCreateRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.FolderCreateJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.TypeGetInfoResponse TypeGetInfoJSONProxy(FormItServiceProxy.FBDocumentService.TypeGetInfoRequest request)
+    public DORLERIA.FortisBlue.DataContracts.TypeGetInfoResponse TypeGetInfoJSONProxy(DORLERIA.FortisBlue.DataContracts.TypeGetInfoRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.TypeGetInfoJSON(request);
     }
 
-    public FormItServiceProxy.FBDocumentService.TypesGetDefinitionResponse TypesGetDefinitionJSONProxy(FormItServiceProxy.FBDocumentService.TypesGetDefinitionRequest request)
+    public DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionResponse TypesGetDefinitionJSONProxy(DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionRequest request)
     {
         FormItServiceProxy.FBDocumentService.DocumentServiceClient proxy = new FormItServiceProxy.FBDocumentService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
         return proxy.TypesGetDefinition(request);

@@ -5,10 +5,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceProcess;
 
-using FormItServiceProxy.FBMiscService;
 using FormItServiceProxy.FBDocumentService;
-using FormItServiceProxy.FBUtilsService;
-using FormItServiceProxy.FIAdminService;
 
 /// <summary>
 /// Summary description for FormItGetWebFormListJSONResponse
@@ -534,7 +531,7 @@ public class FormItValidateTemplateJSONRequest : CBaseAdministrationRequest
 	/// The type is written with its full namespace because DatabaseInfo is named by namespace here,
 	/// even though several service reference namespaces are imported.
 	/// </summary>
-	FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases;
+	DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] dbiDatabases;
 	string strFullFolderPath;
 	public FormItValidateTemplateJSONRequest()
 	{
@@ -568,7 +565,7 @@ public class FormItValidateTemplateJSONRequest : CBaseAdministrationRequest
 	}
 	
 	[DataMember]
-	public FormItServiceProxy.FBDocumentService.DatabaseInfo[] Databases
+	public DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] Databases
 	{
 		get { return dbiDatabases; }
 		set { dbiDatabases = value; }
@@ -634,7 +631,7 @@ public class FormItValidateFortisJSONRequest : CBaseAdministrationRequest
 	FormSubmissionSettings fsSettings;
 	object[][] objFieldMapping;
 	object[][] objBarcodes;
-	FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases;
+	DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] dbiDatabases;
 	string strFullFolderPath;
 	public FormItValidateFortisJSONRequest()
 	{
@@ -668,7 +665,7 @@ public class FormItValidateFortisJSONRequest : CBaseAdministrationRequest
 	}
 	
 	[DataMember]
-	public FormItServiceProxy.FBDocumentService.DatabaseInfo[] Databases
+	public DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] Databases
 	{
 		get { return dbiDatabases; }
 		set { dbiDatabases = value; }
@@ -721,7 +718,7 @@ public class FormItValidateEmailJSONRequest : CBaseAdministrationRequest
 	FormSubmissionSettings fsSettings;
 	object[][] objFieldMapping;
 	object[][] objBarcodes;
-	FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases;
+	DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] dbiDatabases;
 	string strFullFolderPath;
 	public FormItValidateEmailJSONRequest()
 	{
@@ -755,7 +752,7 @@ public class FormItValidateEmailJSONRequest : CBaseAdministrationRequest
 	}
 	
 	[DataMember]
-	public FormItServiceProxy.FBDocumentService.DatabaseInfo[] Databases
+	public DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] Databases
 	{
 		get { return dbiDatabases; }
 		set { dbiDatabases = value; }
