@@ -82,7 +82,7 @@ namespace FormItWindowsService
         /// Filled only for the "blue" install type during start and never refreshed while running.
         /// It stays empty otherwise.
         /// </summary>
-        private FormItServiceProxy.FBDocumentService.DatabaseInfo[] dbiDatabases = new FormItServiceProxy.FBDocumentService.DatabaseInfo[0];
+        private DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] dbiDatabases = new DORLERIA.FortisBlue.DataContracts.DatabaseInfo[0];
         public System.Timers.Timer TimerProcessEvent = new System.Timers.Timer();
         public System.Timers.Timer TimerKeepAuthenticated = new System.Timers.Timer();
         #endregion
@@ -144,9 +144,9 @@ namespace FormItWindowsService
                         // Each full login sends a new GUID string in IPAddress.
                         uiUserInfo.IPAddress = Guid.NewGuid().ToString();
 
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserRequest uiLogin = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest uiLogin = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                         uiLogin.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
 
                         riResultInfo = wsFormItWebService.ConvertResultInfo(authenticateUserResponse.ResultInfo);
                         // The returned user info replaces uiUserInfo and carries the token used by
@@ -182,9 +182,9 @@ namespace FormItWindowsService
                         dcLog.LogError("    Validating FormIt Registration", "FormItWindowsService", strLogPath, alMonitoringLogs);
                         if (strInstallType == "blue")
                         {
-                            FormItServiceProxy.FBAdministrationService.LicenseInfoGetRequest fbDocLicenseInfoRequest = new FormItServiceProxy.FBAdministrationService.LicenseInfoGetRequest();
+                            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest fbDocLicenseInfoRequest = new DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest();
                             fbDocLicenseInfoRequest.UserInfo = wsFormItWebService.CreateFBAdminUserInfo(uiUserInfo);
-                            FormItServiceProxy.FBAdministrationService.LicenseInfoGetResponse fbDocLicenseInfoResponse = wsFormItWebService.LicenceInfoGetJSONProxy(fbDocLicenseInfoRequest);
+                            DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse fbDocLicenseInfoResponse = wsFormItWebService.LicenceInfoGetJSONProxy(fbDocLicenseInfoRequest);
 
                             riResultInfo = wsFormItWebService.ConvertResultInfo(fbDocLicenseInfoResponse.ResultInfo);
                             uiUserInfo = wsFormItWebService.ConvertUserInfo(fbDocLicenseInfoResponse.UserInfo);
@@ -256,7 +256,7 @@ namespace FormItWindowsService
                                 // The session opened above is logged out before the service stops.
                                 if (strInstallType == "blue")
                                 {
-                                    FormItServiceProxy.FBDocumentService.AuthenticateUserRequest logoutRequest = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                    DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                     logoutRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
                                     wsFormItWebService.LogoutUserJSONProxy(logoutRequest);
                                 }
@@ -270,7 +270,7 @@ namespace FormItWindowsService
                         {
                             if (strInstallType == "blue")
                             {
-                                FormItServiceProxy.FBDocumentService.AuthenticateUserRequest logoutRequest = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                                 logoutRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
                                 wsFormItWebService.LogoutUserJSONProxy(logoutRequest);
                             }
@@ -327,7 +327,7 @@ namespace FormItWindowsService
             // target and method.
             TimerProcessEvent.Elapsed -= new ElapsedEventHandler(TimerProcessEvent_Tick);
 
-            FormItServiceProxy.FBDocumentService.AuthenticateUserRequest logoutRequest = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
             logoutRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
             // Logout is sent for every install type, not just "blue".
             wsFormItWebService.LogoutUserJSONProxy(logoutRequest);
@@ -527,14 +527,14 @@ namespace FormItWindowsService
                     if (strInstallType == "blue")
                     {
                         // Get a new token...
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserRequest uiLogin = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest uiLogin = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
                         uiLogin.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
                         uiLogin.UserInfo.Password = cGeneralSettings.strFortisPassword;
                         uiLogin.UserInfo.AuthenticationToken = "";
 
                         uiLogin.UserInfo.ProductID = "FormIt";
                         uiLogin.UserInfo.IPAddress = Guid.NewGuid().ToString();
-                        FormItServiceProxy.FBDocumentService.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
+                        DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
 
                         riResultInfo = wsFormItWebService.ConvertResultInfo(authenticateUserResponse.ResultInfo);
                         uiUserInfo = wsFormItWebService.ConvertUserInfo(authenticateUserResponse.UserInfo);
@@ -991,8 +991,8 @@ namespace FormItWindowsService
             ResultInfo riml = new ResultInfo();
             object[][] objFieldMapping;
             FieldGroup[] fieldGroupMappingObj;
-            FormItServiceProxy.FBDocumentService.DatabaseInfo dtSelectedDatabase = null;
-            FormItServiceProxy.FBDocumentService.TypeInfo dtSelectedDocumentType = null;
+            DORLERIA.FortisBlue.DataContracts.DatabaseInfo dtSelectedDatabase = null;
+            DORLERIA.FortisBlue.DataContracts.TypeInfo dtSelectedDocumentType = null;
 
             try
             {
@@ -1031,9 +1031,9 @@ namespace FormItWindowsService
                 if (bDocTypeFound)
                 {
                     //Start Import
-                    FormItServiceProxy.FBDocumentService.ImportRequest importRequest = new FormItServiceProxy.FBDocumentService.ImportRequest();
+                    DORLERIA.FortisBlue.DataContracts.ImportRequest importRequest = new DORLERIA.FortisBlue.DataContracts.ImportRequest();
                     importRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
-                    importRequest.Import = new FormItServiceProxy.FBDocumentService.ImportInfo();
+                    importRequest.Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo();
 
                     // Only a database with DbType 1 and a non-empty, tag-expanded folder path gets
                     // the folder walk. Otherwise the document goes straight into
@@ -1046,19 +1046,19 @@ namespace FormItWindowsService
                         // "\Clients\Smith\" gives ["Clients", "Smith"].
                         string[] strParentFolders = strAdditionalFolderPath.TrimEnd('\\').TrimStart('\\').Split('\\');
 
-                        FormItServiceProxy.FBDocumentService.FolderGetListRequest folderListRequest = new FormItServiceProxy.FBDocumentService.FolderGetListRequest();
+                        DORLERIA.FortisBlue.DataContracts.FolderGetListRequest folderListRequest = new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest();
                         folderListRequest.DatabaseId = new Guid(strSelectedDBGuid);
                         folderListRequest.FolderId = guidDestination;
                         folderListRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
 
-                        FormItServiceProxy.FBDocumentService.FolderGetListRespond folderListResponse = wsFormItWebService.FolderGetListJSONProxy(folderListRequest);
+                        DORLERIA.FortisBlue.DataContracts.FolderGetListRespond folderListResponse = wsFormItWebService.FolderGetListJSONProxy(folderListRequest);
                         riml = wsFormItWebService.ConvertResultInfo(folderListResponse.ResultInfo);
 
                         if (riml.ResultCode == "0")
                         {
                             // Folders[0] is taken as the start folder, and its Folders list holds
                             // its direct children.
-                            FormItServiceProxy.FBDocumentService.Folder fldCurrentFolder = folderListResponse.Folders[0];
+                            DORLERIA.FortisBlue.DataContracts.Folder fldCurrentFolder = folderListResponse.Folders[0];
 
                             for (i = 0; i < strParentFolders.Length; i++)
                             {
@@ -1067,7 +1067,7 @@ namespace FormItWindowsService
                                 // Find the right folder - may be one of the subfolders.
                                 if (fldCurrentFolder.Folders != null)
                                 {
-                                    foreach (FormItServiceProxy.FBDocumentService.Folder folderItem in fldCurrentFolder.Folders)
+                                    foreach (DORLERIA.FortisBlue.DataContracts.Folder folderItem in fldCurrentFolder.Folders)
                                     {
                                         // Names compare case-insensitively, so an existing
                                         // "clients" is reused for "Clients".
@@ -1083,10 +1083,10 @@ namespace FormItWindowsService
                                 if (!bFound)
                                 {
                                     // Add Folder.
-                                    FormItServiceProxy.FBDocumentService.FolderCreateRequest folderRequest = new FormItServiceProxy.FBDocumentService.FolderCreateRequest();
+                                    DORLERIA.FortisBlue.DataContracts.FolderCreateRequest folderRequest = new DORLERIA.FortisBlue.DataContracts.FolderCreateRequest();
                                     folderRequest.DatabaseID = new Guid(strSelectedDBGuid);
                                     folderRequest.ParentFolderID = fldCurrentFolder.ID;
-                                    folderRequest.FolderInfo = new FormItServiceProxy.FBDocumentService.Folder();
+                                    folderRequest.FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder();
                                     folderRequest.FolderInfo.Name = strParentFolders[i];
                                     folderRequest.FolderInfo.Description = "";
                                     // A created folder takes its parent's security policy and
@@ -1094,7 +1094,7 @@ namespace FormItWindowsService
                                     folderRequest.FolderInfo.SecurityPolicyID = fldCurrentFolder.SecurityPolicyID;
                                     folderRequest.FolderInfo.StorageLocationIsInherited = true;
                                     folderRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
-                                    FormItServiceProxy.FBDocumentService.FolderCreateResponse folderResponse = wsFormItWebService.FolderCreateJSONProxy(folderRequest);
+                                    DORLERIA.FortisBlue.DataContracts.FolderCreateResponse folderResponse = wsFormItWebService.FolderCreateJSONProxy(folderRequest);
                                     riml = wsFormItWebService.ConvertResultInfo(folderResponse.ResultInfo);
 
                                     if (riml.ResultCode == "0")
@@ -1150,11 +1150,11 @@ namespace FormItWindowsService
                     // by group name.
                     if (dtSelectedDocumentType.FieldGroups != null)
                     {
-                        importRequest.Import.FieldGroupData = new FormItServiceProxy.FBDocumentService.FieldGroupData[dtSelectedDocumentType.FieldGroups.Length];
+                        importRequest.Import.FieldGroupData = new DORLERIA.FortisBlue.DataContracts.FieldGroupData[dtSelectedDocumentType.FieldGroups.Length];
 
                         for (i = 0; i < dtSelectedDocumentType.FieldGroups.Length; i++)
                         {
-                            importRequest.Import.FieldGroupData[i] = new FormItServiceProxy.FBDocumentService.FieldGroupData();
+                            importRequest.Import.FieldGroupData[i] = new DORLERIA.FortisBlue.DataContracts.FieldGroupData();
                             importRequest.Import.FieldGroupData[i].Name = dtSelectedDocumentType.FieldGroups[i].Name;
                             importRequest.Import.FieldGroupData[i].FieldData = GetFieldGroupValues(dtSelectedDocumentType.FieldGroups[i], fieldGroupMappingObj, alFormFields, alFFWithMultiValue, alFormValues, alMonitoringLogs);
                         }
@@ -1173,13 +1173,13 @@ namespace FormItWindowsService
                     int sequenceNumber = 1;
                     // The form output is sent first with sequence number 1. The number rises only
                     // after a successful upload, so a failed attachment leaves no gap.
-                    FormItServiceProxy.FBDocumentService.UploadRequest uploadRequest = new FormItServiceProxy.FBDocumentService.UploadRequest();
-                    FormItServiceProxy.FBDocumentService.UploadResponse uploadResponse = new FormItServiceProxy.FBDocumentService.UploadResponse();
+                    DORLERIA.FortisBlue.DataContracts.UploadRequest uploadRequest = new DORLERIA.FortisBlue.DataContracts.UploadRequest();
+                    DORLERIA.FortisBlue.DataContracts.UploadResponse uploadResponse = new DORLERIA.FortisBlue.DataContracts.UploadResponse();
 
                     uploadRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
                     uploadRequest.SequenceNumber = sequenceNumber;
                     uploadRequest.OriginalFilename = strOutput.Split('\\')[strOutput.Split('\\').Length - 1]; ;
-                    uploadRequest.Source = FormItServiceProxy.FBDocumentService.CaptureSource.FormIt;
+                    uploadRequest.Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.FormIt;
                     uploadRequest.DatabaseID = importRequest.Import.DBID;
                     uploadRequest.DestinationFolderID = importRequest.Import.DestinationFolderOrInboxID;
 
@@ -1252,7 +1252,7 @@ namespace FormItWindowsService
                     // The document is named after the output file.
                     importRequest.Import.Name = strOutput.Split('\\')[strOutput.Split('\\').Length - 1];
 
-                    FormItServiceProxy.FBDocumentService.ImportResponse importResponse = wsFormItWebService.ImportJSONProxy(importRequest);
+                    DORLERIA.FortisBlue.DataContracts.ImportResponse importResponse = wsFormItWebService.ImportJSONProxy(importRequest);
                     riml = wsFormItWebService.ConvertResultInfo(importResponse.ResultInfo);
 
                     if (riml.ResultCode != "0")
@@ -1595,7 +1595,7 @@ namespace FormItWindowsService
         /// Builds rows by fields for one field group. Returns null when no mapping group has the
         /// definition's name, or on error.
         /// </summary>
-        private string[][] GetFieldGroupValues(FormItServiceProxy.FBDocumentService.FieldGroup currentFieldGroupDefinition, FieldGroup[] fieldGroupMappingObj, ArrayList alFormFields, ArrayList alFFWithMultiValue, ArrayList alFormValues, ArrayList alMonitoringLogs)
+        private string[][] GetFieldGroupValues(DORLERIA.FortisBlue.Server.DataContracts.FieldGroup currentFieldGroupDefinition, FieldGroup[] fieldGroupMappingObj, ArrayList alFormFields, ArrayList alFFWithMultiValue, ArrayList alFormValues, ArrayList alMonitoringLogs)
         {
             string[][] groupData = null;
             try
@@ -1707,7 +1707,7 @@ namespace FormItWindowsService
         /// the error is logged and "" returned. Also returns "" when unmapped or when the form
         /// field is absent.
         /// </summary>
-        private string GetMappedValue(FormItServiceProxy.FBDocumentService.Field dtField, object[][] objFieldMapping, ArrayList alFormFields, ArrayList alFFWithMultiValue, ArrayList alFormValues, ArrayList alMonitoringLogs)
+        private string GetMappedValue(DORLERIA.FortisBlue.Server.DataContracts.Field dtField, object[][] objFieldMapping, ArrayList alFormFields, ArrayList alFFWithMultiValue, ArrayList alFormValues, ArrayList alMonitoringLogs)
         {
             string strFieldValue = "";
             int i = 0;
@@ -1815,9 +1815,9 @@ namespace FormItWindowsService
         private void EnsureValidToken()
         {
             // Get a new token...
-            FormItServiceProxy.FBDocumentService.AuthenticateUserRequest uiLogin = new FormItServiceProxy.FBDocumentService.AuthenticateUserRequest();
+            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest uiLogin = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
             uiLogin.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
-            FormItServiceProxy.FBDocumentService.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
+            DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse authenticateUserResponse = wsFormItWebService.AuthenticateUserJSONProxy(uiLogin);
             riResultInfo = wsFormItWebService.ConvertResultInfo(authenticateUserResponse.ResultInfo);
 
             if (riResultInfo.ResultCode != "0")
@@ -1846,12 +1846,12 @@ namespace FormItWindowsService
 
             try
             {
-                FormItServiceProxy.FBAdministrationService.ConfigAdminGetRequest configAdminRequest = new FormItServiceProxy.FBAdministrationService.ConfigAdminGetRequest();
+                DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest configAdminRequest = new DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest();
                 configAdminRequest.UserInfo = wsFormItWebService.CreateFBAdminUserInfo(uiUserInfo);
                 configAdminRequest.ConfigId = new Guid("11111111-1111-1111-1111-111111111111");
                 configAdminRequest.ConfigType = "Service";
 
-                FormItServiceProxy.FBAdministrationService.ConfigAdminGetResponse configAdminResponse = wsFormItWebService.ConfigAdminGetJSONProxy(configAdminRequest);
+                DORLERIA.FortisBlue.DataContracts.ConfigAdminGetResponse configAdminResponse = wsFormItWebService.ConfigAdminGetJSONProxy(configAdminRequest);
 
                 if (configAdminResponse.ResultInfo.ResultCode == "0")
                 {

@@ -21,12 +21,21 @@ namespace Enterprise.Tests
                 "    <add key=\"FormItSettingsBasePath\" value=\"" + folder + "\" />\n" +
                 "    <add key=\"FormItDataBasePath\" value=\"" + folder + "\" />\n" +
                 "    <add key=\"IgnoreDateFields\" value=\"Born\" />\n" +
-                "  </appSettings>\n</configuration>\n");
+                "    <add key=\"FortisInstallType\" value=\"blue\" />\n" +
+                "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
+                // No FortisBlue services answer here.
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"http://127.0.0.1:9/FortisBlueServices/DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"FBDocumentService.IDocumentService\" />\n" +
+                "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             AppDomain created = AppDomain.CreateDomain("FormItTests", null, setup);
             created.SetData("folder", folder);
             return created;
         });
+
+        internal static AppDomain Domain
+        {
+            get { return domain.Value; }
+        }
 
         static string[] InDomain(CrossAppDomainDelegate body)
         {
