@@ -80,13 +80,26 @@ namespace ceTe.DynamicPDF.PageElements
         readonly float x, y;
         float width = -1, height = -1;
 
-        public Image(string filePath, float x, float y) : this(() => XImage.FromFile(filePath), x, y) { }
+        // Any picture that System.Drawing reads (BMP, GIF, TIFF, metafiles as well as JPEG and PNG)
+        // goes to PDFsharp as PNG.
+        public Image(string filePath, float x, float y) : this(() => Png(System.Drawing.Image.FromFile(filePath)), x, y) { }
 
         internal Image(Func<XImage> open, float x, float y)
         {
             this.open = open;
             this.x = x;
             this.y = y;
+        }
+
+        internal static XImage Png(System.Drawing.Image picture)
+        {
+            MemoryStream png = new MemoryStream();
+            using (picture)
+            {
+                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            png.Position = 0;
+            return XImage.FromStream(png);
         }
 
         public void SetSize(float width, float height)
@@ -124,12 +137,12 @@ namespace ceTe.DynamicPDF.Imaging
             for (int i = 0; i < tiff.GetFrameCount(frames); i++)
             {
                 tiff.SelectActiveFrame(frames, i);
-                MemoryStream png = new MemoryStream();
-                tiff.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                System.Drawing.Bitmap frame = new System.Drawing.Bitmap(tiff);
                 Page page = new Page();
-                page.Dimensions.Width = tiff.Width * 72f / tiff.HorizontalResolution;
-                page.Dimensions.Height = tiff.Height * 72f / tiff.VerticalResolution;
-                PageElements.Image image = new PageElements.Image(() => XImage.FromStream(new MemoryStream(png.ToArray())), 0, 0);
+                // A TIFF without a resolution is taken as 72 dpi: a pixel to a point.
+                page.Dimensions.Width = tiff.Width * 72f / (tiff.HorizontalResolution > 0 ? tiff.HorizontalResolution : 72);
+                page.Dimensions.Height = tiff.Height * 72f / (tiff.VerticalResolution > 0 ? tiff.VerticalResolution : 72);
+                PageElements.Image image = new PageElements.Image(() => PageElements.Image.Png(frame), 0, 0);
                 image.SetSize(page.Dimensions.Width, page.Dimensions.Height);
                 page.Elements.Add(image);
                 document.Pages.Add(page);
