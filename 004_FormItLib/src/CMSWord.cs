@@ -252,7 +252,7 @@ public class CMSWord
                                             stream.Dispose();
                                         }
                                         string relationshipId = wordDoc.MainDocumentPart.GetIdOfPart(imagePart);
-                                        System.Drawing.Image imgVariable = System.Drawing.Image.FromFile(clsPDFBarcodeReturn.JpgOutput);
+                                        System.Drawing.Image imgVariable = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(clsPDFBarcodeReturn.JpgOutput)));
                                         int intPNGWidth = imgVariable.Width;
                                         int intPNGHeight = imgVariable.Height;
                                         float flPNGHorizontalResolution = imgVariable.HorizontalResolution;
@@ -817,7 +817,7 @@ public class CMSWord
                 stream.Dispose();
             }
             string relationshipId = wordDoc.MainDocumentPart.GetIdOfPart(imagePart);
-            System.Drawing.Image imgVariable = System.Drawing.Image.FromFile(strImgPath);
+            System.Drawing.Image imgVariable = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImgPath)));
             int intPNGWidth = imgVariable.Width;
             int intPNGHeight = imgVariable.Height;
             float flPNGHorizontalResolution = imgVariable.HorizontalResolution;

@@ -81,8 +81,9 @@ namespace ceTe.DynamicPDF.PageElements
         float width = -1, height = -1;
 
         // Any picture that System.Drawing reads (BMP, GIF, TIFF, metafiles as well as JPEG and PNG)
-        // goes to PDFsharp as PNG.
-        public Image(string filePath, float x, float y) : this(() => Png(System.Drawing.Image.FromFile(filePath)), x, y) { }
+        // goes to PDFsharp as PNG. Files are read by .NET, not by the native GDI+ (the callers' "\"
+        // paths are mapped by Mono's IO layer only).
+        public Image(string filePath, float x, float y) : this(() => Png(System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(filePath)))), x, y) { }
 
         internal Image(Func<XImage> open, float x, float y)
         {
@@ -127,7 +128,7 @@ namespace ceTe.DynamicPDF.Imaging
 
         public TiffFile(string filePath)
         {
-            tiff = System.Drawing.Image.FromFile(filePath);
+            tiff = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(filePath)));
         }
 
         public Document GetDocument()
@@ -159,31 +160,85 @@ namespace ceTe.DynamicPDF.Imaging
 
 namespace ceTe.DynamicPDF.Rasterizer
 {
-    // No PDF renderer is served as a package here: the stand-in holds the input and refuses to draw.
+    // PDF pages are drawn by PDFium (Docnet.Core).
     public class InputPdf
     {
-        public InputPdf(byte[] pdf) { }
+        internal readonly byte[] Pdf;
+
+        public InputPdf(byte[] pdf)
+        {
+            Pdf = pdf;
+        }
     }
 
     public class JpegImageFormat
     {
-        public JpegImageFormat(int quality) { }
+        internal readonly long Quality;
+
+        public JpegImageFormat(int quality)
+        {
+            Quality = quality;
+        }
     }
 
     public class ImageSize
     {
-        public static readonly ImageSize Dpi300 = new ImageSize();
+        internal readonly int Dpi;
+
+        ImageSize(int dpi)
+        {
+            Dpi = dpi;
+        }
+
+        public static readonly ImageSize Dpi300 = new ImageSize(300);
     }
 
     public class PdfRasterizer
     {
-        public PdfRasterizer(InputPdf input) { }
+        readonly InputPdf input;
+
+        public PdfRasterizer(InputPdf input)
+        {
+            this.input = input;
+        }
 
         public static void AddLicense(string licenseKey) { }
 
+        // The first page, on white, as a JPEG carrying the resolution it was drawn at.
         public void Draw(string filePath, JpegImageFormat format, ImageSize size)
         {
-            throw new NotSupportedException("No PDF rasterizer stands in for DynamicPDF Rasterizer.");
+            using (Docnet.Core.Readers.IDocReader doc = Docnet.Core.DocLib.Instance.GetDocReader(input.Pdf, new Docnet.Core.Models.PageDimensions(size.Dpi / 72.0)))
+            using (Docnet.Core.Readers.IPageReader page = doc.GetPageReader(0))
+            {
+                int width = page.GetPageWidth(), height = page.GetPageHeight();
+                byte[] bgra = page.GetImage(Docnet.Core.Models.RenderFlags.RenderAnnotations);
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+                {
+                    for (int y = 0; y < height; y++)
+                    {
+                        for (int x = 0; x < width; x++)
+                        {
+                            int i = (y * width + x) * 4, a = bgra[i + 3];
+                            // Unpainted pixels are transparent: blend onto white.
+                            bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb(255 - a + bgra[i + 2] * a / 255, 255 - a + bgra[i + 1] * a / 255, 255 - a + bgra[i] * a / 255));
+                        }
+                    }
+                    System.Drawing.Imaging.EncoderParameters parameters = new System.Drawing.Imaging.EncoderParameters(1);
+                    parameters.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, format.Quality);
+                    System.Drawing.Imaging.ImageCodecInfo jpeg = System.Array.Find(System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders(), c => c.MimeType == "image/jpeg");
+                    MemoryStream jpg = new MemoryStream();
+                    bitmap.Save(jpg, jpeg, parameters);
+                    byte[] bytes = jpg.ToArray();
+                    // libgdiplus writes no resolution: the JFIF header gets it (units dots per inch, X, Y).
+                    if (System.Text.Encoding.ASCII.GetString(bytes, 6, 4) == "JFIF")
+                    {
+                        bytes[13] = 1;
+                        bytes[14] = bytes[16] = (byte)(size.Dpi >> 8);
+                        bytes[15] = bytes[17] = (byte)size.Dpi;
+                    }
+                    File.WriteAllBytes(filePath, bytes);
+                }
+            }
         }
     }
 }

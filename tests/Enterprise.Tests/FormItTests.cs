@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.IO;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.AcroForms;
 using PdfSharp.Pdf.IO;
@@ -124,6 +127,62 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "FirstName=Ada", "Visit=03-05-2024", "Born=1815-12-10" }, new ArraySegment<string>(items, 1, 3));
             // A submitted field that the template lacks is reported.
             Assert.Equal("Shoe", items[items.Length - 1]);
+        }
+
+        // A Word template: its **Field** marks take the submitted values, a barcode field becomes a
+        // picture of the barcode.
+        static void FillWordTemplateFromSubmission()
+        {
+            string templateGuid = Guid.NewGuid().ToString();
+            string submission = Guid.NewGuid().ToString();
+            Settings settings = new Settings();
+            settings.SetTemplateValue(templateGuid, "File", "letter.docx");
+
+            string processing = settings.GetBaseDataDirectory() + "\\Data\\Processing\\Letter\\" + submission;
+            Directory.CreateDirectory(processing);
+            using (WordprocessingDocument word = WordprocessingDocument.Create(processing + "\\letter.docx", WordprocessingDocumentType.Document))
+            {
+                word.AddMainDocumentPart().Document = new Document(new Body(
+                    new Paragraph(new Run(new Text("Dear **FirstName**,") { Space = SpaceProcessingModeValues.Preserve })),
+                    new Paragraph(new Run(new Text("**Order**")))));
+            }
+            File.WriteAllText(processing + "\\data.xml", "<ns:form xmlns:ns=\"urn:formit\"><FirstName>Ada</FirstName><Order>ORD42</Order></ns:form>");
+
+            ArrayList fields = new ArrayList(), values = new ArrayList(), multiValue = new ArrayList();
+            new XMLParse().GetXML(processing + "\\data.xml", ref fields, ref values, ref multiValue);
+            COutput output = new COutput();
+            output.alFFWithMultiValue = multiValue;
+            output.alFormValues = values;
+            output.fsSelectedForm = new FormSubmissionSettings { strGUID = Guid.NewGuid().ToString(), strName = "Letter", strWebForm = "Letter", strTemplateGUID = templateGuid };
+            output.objFieldMapping = new object[0][];
+            output.objBarcodes = new[] { new object[] { "Order", "Code 128", "No" } };
+            output.strInputGUID = submission;
+            output.strFormName = "Letter";
+            string result = output.MakeForm();
+
+            using (WordprocessingDocument word = WordprocessingDocument.Open(result, false))
+            {
+                ArrayList items = new ArrayList { Path.GetExtension(result) };
+                foreach (Paragraph paragraph in word.MainDocumentPart.Document.Body.Elements<Paragraph>())
+                {
+                    items.Add(paragraph.InnerText);
+                }
+                foreach (ImagePart picture in word.MainDocumentPart.ImageParts)
+                {
+                    using (Stream stream = picture.GetStream())
+                    using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(stream))
+                    {
+                        items.Add(new ZXing.BarcodeReader().Decode(bitmap).Text);
+                    }
+                }
+                AppDomain.CurrentDomain.SetData("items", items.ToArray(typeof(string)));
+            }
+        }
+
+        [Fact]
+        public void FillsAWordTemplateFromASubmission()
+        {
+            Assert.Equal(new[] { ".docx", "Dear Ada,", "", "ORD42" }, InDomain(FillWordTemplateFromSubmission));
         }
 
         static void StorePasswords()
