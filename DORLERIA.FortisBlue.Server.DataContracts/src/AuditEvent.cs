@@ -2,6 +2,9 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>
+    /// The events the server audits; the Webflow events are mapped onto it by name.
+    /// </summary>
     public enum AuditEvent
     {
         Add,
@@ -36,6 +39,56 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         UpdateQuery,
         UpdateQueryTaskSchedule,
         eCreateContainer,
-        eStartProjectContainer
+        eStartProjectContainer,
+        ActionConditionCreate,
+        ActionConditionDelete,
+        ActionConditionUpdate,
+        ActionCreated,
+        ActionDeleted,
+        ActionModified,
+        AddActionToHistory,
+        CreatedActionTemplateSettings,
+        DeleteActionFromHistory,
+        DeletedActionTemplateSettings,
+        EmailActionCreated,
+        EmailActionDeleted,
+        EmailActionModified,
+        FormItFormCreate,
+        FormItFormDelete,
+        FormItFormUpdate,
+        InternetShortcutCreate,
+        InternetShortcutDelete,
+        InternetShortcutURLModify,
+        ModifiedActionTemplateSettings,
+        OutOfTheOfficeUserModified,
+        ProcessModified,
+        ScheduleCreate,
+        ScheduleDelete,
+        ScheduleUpdate,
+        ScheduledProcessCreate,
+        ScheduledProcessDelete,
+        ScheduledProcessManuallyStart,
+        ScheduledProcessUpdate,
+        ScheduledStepCreate,
+        ScheduledStepDelete,
+        ScheduledStepExecution,
+        ScheduledStepUpdate,
+        UpdateActionInHistory,
+        UserActionButtonClick,
+        UserEmailObjectCreate,
+        UserEmailObjectDelete,
+        UserEmailObjectUpdate,
+        UserProcessCreate,
+        UserProcessDelete,
+        UserProcessModify,
+        UserRoleCreate,
+        UserRoleDelete,
+        UserRoleUpdate,
+        UserStepCreate,
+        UserStepDelete,
+        UserStepDocTypeModify,
+        WorkflowActionCreated,
+        WorkflowActionDeleted,
+        WorkflowActionModified
     }
 }
