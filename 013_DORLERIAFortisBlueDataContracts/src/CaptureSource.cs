@@ -27,6 +27,11 @@ namespace DORLERIA.FortisBlue.DataContracts
       /// Data and documents will be imported into FortisBlue.
       /// </summary>
       [EnumMember]
-      ImportDataAndDocuments = 4
+      ImportDataAndDocuments = 4,
+      /// <summary>
+      /// Filled forms will be uploaded into FortisBlue by FormIt.
+      /// </summary>
+      [EnumMember]
+      FormIt = 5
    }   
 }

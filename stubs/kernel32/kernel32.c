@@ -1,6 +1,7 @@
 /* Stand-in for the two file calls of the Windows kernel32.dll that the rendition engine (031)
  * makes: CopyFile and DeleteFile with UTF-16 paths. Mono loads this library in place of
- * kernel32.dll (and Kernel32.dll). The long-path prefixes \\?\ and \\?\UNC\ are taken off; on a
+ * kernel32.dll (and Kernel32.dll). The long-path prefixes \\?\ and \\?\UNC\ are taken off and, as on
+ * Windows, a backslash separates folders (MONO_IOMAP=all gives managed code the same paths); on a
  * failure errno is left for Marshal.GetLastWin32Error. */
 #include <errno.h>
 #include <fcntl.h>
@@ -25,6 +26,8 @@ static char *to_path(const uint16_t *s)
     out[o] = 0;
     if (strncmp(out, "\\\\?\\UNC\\", 8) == 0) memmove(out + 2, out + 8, o - 7);
     else if (strncmp(out, "\\\\?\\", 4) == 0) memmove(out, out + 4, o - 3);
+    for (i = 0; out[i]; i++)
+        if (out[i] == '\\') out[i] = '/';
     return out;
 }
 

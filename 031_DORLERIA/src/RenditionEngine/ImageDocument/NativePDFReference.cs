@@ -325,7 +325,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                                     // The bitmap goes through a temporary BMP file shared per
                                     // output folder, so concurrent renders into the same folder
                                     // would overwrite each other's file.
-                                    bmp.Save(tempImagePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                                    using (Stream s = File.Create(tempImagePath)) bmp.Save(s, System.Drawing.Imaging.ImageFormat.Bmp);
 
                                     AtalaImage atalaimg = new AtalaImage(tempImagePath);
                                     AtalaImage returnimg = atalaimg;

@@ -70,7 +70,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
 
 
             // The bitmap goes through the same shared temporary BMP path that PDF rendering uses.
-            bmpOut.Save(tmpImage, ImageFormat.Bmp);
+            using (Stream s = File.Create(tmpImage)) bmpOut.Save(s, ImageFormat.Bmp);
 
             AtalaImage atalaimg = new AtalaImage(tmpImage);
             AtalaImage retimg = atalaimg;
