@@ -3,8 +3,7 @@ using System.Data;
 using System.Transactions;
 using System.Text.RegularExpressions;
 
-using DORLERIA.Fortis.Server.DataContracts;
-using DORLERIA.Fortis.OAL.Transactions;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
