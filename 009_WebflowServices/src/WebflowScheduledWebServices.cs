@@ -150,7 +150,7 @@ namespace WebflowServices
                 theProcess.StartInfo.UseShellExecute = true;
                 theProcess.StartInfo.Verb = "runas";
                 theProcess.StartInfo.CreateNoWindow = true;
-                theProcess.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "\\WebflowRunProcess.exe";
+                theProcess.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "WebflowRunProcess.exe";
                 theProcess.StartInfo.Arguments = "";
                 WebflowService FortisBlueService = new WebflowService();
                 DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse theToken = this.GetValidAuthenticationToken();

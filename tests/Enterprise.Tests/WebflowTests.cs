@@ -2,7 +2,6 @@ extern alias WebflowLib;
 
 using System;
 using System.IO;
-using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.SchedulerService;
 using WebflowServiceProxy;
 using WebflowServices;
@@ -66,7 +65,7 @@ namespace Enterprise.Tests
         static void SaveWithoutAdministrationService()
         {
             WebflowSaveScheduledProcessJSONRequest request = new WebflowSaveScheduledProcessJSONRequest();
-            request.UserInfo = new UserInfo { UserName = "admin", AuthenticationToken = Guid.NewGuid().ToString() };
+            request.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = "admin", AuthenticationToken = Guid.NewGuid().ToString() };
             request.Action = "New";
             request.Name = "Invoices";
             request.Description = "Invoices run";
