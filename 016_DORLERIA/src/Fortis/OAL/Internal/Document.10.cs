@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using Atalasoft.Drawing.Codec.Xps;
 using DORLERIA.FortisBlue.OAL.FullText;
 using DORLERIA.RenditionEngine;
 using ExcelLibrary.SpreadSheet;
@@ -18,7 +17,6 @@ using Atalasoft.Annotate;
 using System.Drawing.Imaging;
 using Datum = DORLERIA.FortisBlue.DataContracts.Datum;
 using DataType = DORLERIA.FortisBlue.DataContracts.DataType;
-using LicenseManager;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public partial class Document: TypedObjectBase

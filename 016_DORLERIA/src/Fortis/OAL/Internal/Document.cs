@@ -343,18 +343,18 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// A missing non-electronic table yields null, while a table with no rows yields an empty
 		/// array, so callers can tell the two cases apart.
 		/// </summary>
-		internal override void SetupNonElectronicData(DataSet data, out DORLERIA.Fortis.OAL.NonElectronic.NonElectronicDocs[] dataNonElectronic)
+		internal void SetupNonElectronicData(DataSet data, out NonElectronicDocs[] dataNonElectronic)
 		{
 			// The non-electronic table may be missing from the data set
 			if (data.Tables.Contains(NonElectronicTablename))
 			{
 				DataTable dataTable = data.Tables[NonElectronicTablename];
 				int nonElectronics = dataTable.Rows.Count;
-				dataNonElectronic = new DORLERIA.Fortis.OAL.NonElectronic.NonElectronicDocs [nonElectronics];  // Fill the data with the column information
+				dataNonElectronic = new NonElectronicDocs [nonElectronics];  // Fill the data with the column information
 				int count = 0;
 				foreach (DataRow row in dataTable.Rows)
 				{
-					dataNonElectronic[count] = new DORLERIA.Fortis.OAL.NonElectronic.NonElectronicDocs();
+					dataNonElectronic[count] = new NonElectronicDocs();
 					dataNonElectronic[count].PrimaryKey = (int)row[typedDS.FTBDocumentNonElectronic.PrimaryKeyColumn.ColumnName];
 					dataNonElectronic[count].MediaType = (string)row[typedDS.FTBDocumentNonElectronic.MediaTypeColumn.ColumnName];
 

@@ -5,7 +5,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 	using System.Data;
 	using System.Data.SqlClient;
 	using DORLERIA.Fortis.Server;
-	using Util = DORLERIA.FortisBlue.Util.Utils;
+	using Util = DORLERIA.Fortis.Utils;
 	using DORLERIA.Fortis.OAL;
 	using System.Text;
 	using System.Collections.Generic;

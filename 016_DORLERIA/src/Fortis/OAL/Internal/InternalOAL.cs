@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using LicenseManager;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Serialization;

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Transactions;
 
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Util.DataUtil;
 using DORLERIA.FortisBlue.Server.DataContracts;
 
 

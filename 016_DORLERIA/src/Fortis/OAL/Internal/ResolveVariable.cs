@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DORLERIA.FortisBlue.Util.DataStructures;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Transactions;
 
 using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
