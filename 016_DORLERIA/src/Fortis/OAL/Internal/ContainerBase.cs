@@ -532,7 +532,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // The registry type comes from the contract type, Folder or InBox, not from
                     // the object type of this instance.
                     this.ResetName(this.ID, row.Name,
-                        (container is DORLERIA.FortisBlue.Server.DataContracts.Folder ? DORLERIAObjectType.Folder : DORLERIAObjectType.InBox), this.parentID);
+                        (container is DORLERIA.FortisBlue.Server.DataContracts.Folder ? DORLERIAObjectType.Folder : DORLERIAObjectType.Inbox), this.parentID);
                     // ResetName changes the stored row version, so the timestamp is reloaded to
                     // keep later comparisons valid.
                     UpdateTimestamp();
@@ -657,7 +657,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 containerResults.Name = Name;
                 containerResults.ResultTypes = document.GetContainerDocuments(ObjectID);
                 // This overload always audits as DisplayFolder, even on an inbox database.
-                AuditDBEvent(ObjectTypes.Folder, GetPath(), AuditEvent.DisplayFolder);
+                AuditDBEvent(ObjectTypes.Folder, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
                 return containerResults;
             }
             return null;
@@ -690,11 +690,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
                 if (DB.IsInboxDatabase)
                 {
-                    AuditDBEvent(ObjectTypes.InBox, GetPath(), AuditEvent.DisplayInbox);
+                    AuditDBEvent(ObjectTypes.InBox, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayInbox);
                 }
                 else
                 {
-                    AuditDBEvent(ObjectTypes.Folder, GetPath(), AuditEvent.DisplayFolder);
+                    AuditDBEvent(ObjectTypes.Folder, GetPath(), FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
                 }
                 return containerResults;
             }
