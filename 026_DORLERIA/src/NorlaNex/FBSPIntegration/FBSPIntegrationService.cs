@@ -1,9 +1,8 @@
 using System;
 using System.Web;
-using DORLERIA.NorlaNex.Server.FBSPIntegrationContracts;
-using DORLERIA.NorlaNex.Utilities;
+using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 
-namespace DORLERIA.NorlaNex.FBSPIntegration
+namespace DORLERIA.FortisBlue.FBSPIntegration
 {
     /// <summary>
     /// Service implementation for FB SPI Web services.

@@ -1,5 +1,4 @@
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Server.ServerContracts;
 using System.Runtime.Serialization;
 
 namespace DORLERIA.FortisBlue.Server.FBSPIntegrationContracts

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Server.ServerContracts;
 
 
 namespace DORLERIA.FortisBlue.Server.FBSPIntegrationContracts

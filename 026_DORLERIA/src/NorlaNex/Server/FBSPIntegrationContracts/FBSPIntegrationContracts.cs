@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace DORLERIA.NorlaNex.Server.FBSPIntegrationContracts
+namespace DORLERIA.FortisBlue.Server.FBSPIntegrationContracts
 {
     #region primitives
     /// <summary>
