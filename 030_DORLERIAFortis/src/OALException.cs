@@ -18,5 +18,9 @@ namespace DORLERIA.Fortis
         public OALException(Exception innerException) : base(innerException.Message, innerException)
         {
         }
+
+        public OALException(string message, Exception innerException, string errorCode) : base(message, innerException, errorCode)
+        {
+        }
     }
 }
