@@ -624,7 +624,7 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
                            string webSandBox = request.SharedFolder;
                            string fileName = convFile.Name;
-                           string webFile = webSandBox + "\\" + Guid.NewGuid() + "-" + fileName;
+                           string webFile = webSandBox + Path.DirectorySeparatorChar + Guid.NewGuid() + "-" + fileName;
 
                            byte[] binary = convFile.OpenBinary();
 

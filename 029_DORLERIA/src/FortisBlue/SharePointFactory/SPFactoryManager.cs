@@ -338,6 +338,35 @@ namespace DORLERIA.FortisBlue.SharePointFactory
             ctx.Dispose();
             return response.File; 
         }  
+
+        /// <summary>
+        /// Given an spSite, this method will return the names of all the content types of the site
+        /// </summary>
+        /// <param name="spSite">sp site</param>
+        /// <param name="spUserName">user name</param>
+        /// <param name="spPassword">password</param>
+        public static string[] FBSPGetAllContentTypes(string spSite, string spUserName, string spPassword)
+        {
+            LicenseManager.HasSharePoint();
+
+            //create credentials
+            string[] uNameSplit = spUserName.Split('\\');
+            System.Net.NetworkCredential credentials;
+            if (uNameSplit.Length > 1)
+                credentials = new System.Net.NetworkCredential(uNameSplit[1], spPassword, uNameSplit[0]);
+            else
+                credentials = new System.Net.NetworkCredential(uNameSplit[0], spPassword);
+
+            Microsoft.SharePoint.Client.ClientContext ctx = new Microsoft.SharePoint.Client.ClientContext(spSite);
+            ctx.Credentials = credentials;
+            Microsoft.SharePoint.Client.ContentTypeCollection contentTypes = ctx.Web.ContentTypes;
+            ctx.Load(contentTypes);
+            ctx.ExecuteQuery();
+
+            string[] typeNames = contentTypes.Select(ct => ct.Name).Distinct().ToArray();
+            ctx.Dispose();
+            return typeNames;
+        }
   
         #endregion
      

@@ -1,4 +1,4 @@
-namespace DORLERIA.NorlaNex.SharePointFactory.FBSPProxy
+namespace DORLERIA.FortisBlue.SharePointFactory.FBSPProxy
 {
     using System.CodeDom.Compiler;
     using System.ServiceModel;
@@ -6,7 +6,7 @@ namespace DORLERIA.NorlaNex.SharePointFactory.FBSPProxy
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    public class FBSPProxyClient : System.ServiceModel.ClientBase<DORLERIA.NorlaNex.SharePointFactory.FBSPProxy.IService1>, DORLERIA.NorlaNex.SharePointFactory.FBSPProxy.IService1, DORLERIA.NorlaNex.FBSPIntegration.IFBSPIntegrationService
+    public class FBSPProxyClient : System.ServiceModel.ClientBase<DORLERIA.FortisBlue.SharePointFactory.FBSPProxy.IService1>, DORLERIA.FortisBlue.SharePointFactory.FBSPProxy.IService1, DORLERIA.FortisBlue.FBSPIntegration.IFBSPIntegrationService
     {
         
         public FBSPProxyClient()
@@ -33,102 +33,102 @@ namespace DORLERIA.NorlaNex.SharePointFactory.FBSPProxy
         {
         }
         
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPListFolderGetListRespose FBSPListFolderGetList(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPListFolderGetListRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPListFolderGetListRespose FBSPListFolderGetList(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPListFolderGetListRequest request)
         {
             return base.Channel.FBSPListFolderGetList(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPListFolderGetListRespose FBSPListFolderGetListJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPListFolderGetListRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPListFolderGetListRespose FBSPListFolderGetListJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPListFolderGetListRequest request)
         {
             return base.Channel.FBSPListFolderGetListJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderTypesGetResponse FBSPListFolderGetTypes(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderTypesGetRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderTypesGetResponse FBSPListFolderGetTypes(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderTypesGetRequest request)
         {
             return base.Channel.FBSPListFolderGetTypes(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderTypesGetResponse FBSPListFolderGetTypesJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderTypesGetRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderTypesGetResponse FBSPListFolderGetTypesJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderTypesGetRequest request)
         {
             return base.Channel.FBSPListFolderGetTypesJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeResponse FBSPFolderDocumentsGetListByType(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeResponse FBSPFolderDocumentsGetListByType(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeRequest request)
         {
             return base.Channel.FBSPFolderDocumentsGetListByType(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeResponse FBSPFolderDocumentsGetListByTypeJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeResponse FBSPFolderDocumentsGetListByTypeJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPFolderDocumentsGetListByTypeRequest request)
         {
             return base.Channel.FBSPFolderDocumentsGetListByTypeJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetFileResponse FBSPGetFile(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetFileRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetFileResponse FBSPGetFile(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetFileRequest request)
         {
             return base.Channel.FBSPGetFile(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetFileResponse FBSPGetFileJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetFileRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetFileResponse FBSPGetFileJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetFileRequest request)
         {
             return base.Channel.FBSPGetFileJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetAllTypesResponse FBSPGetAllTypes(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetAllTypesRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetAllTypesResponse FBSPGetAllTypes(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetAllTypesRequest request)
         {
             return base.Channel.FBSPGetAllTypes(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetAllTypesResponse FBSPGetAllTypesJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetAllTypesRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetAllTypesResponse FBSPGetAllTypesJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetAllTypesRequest request)
         {
             return base.Channel.FBSPGetAllTypesJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLResponse FBSPGetDocumentDataByURL(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLResponse FBSPGetDocumentDataByURL(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLRequest request)
         {
             return base.Channel.FBSPGetDocumentDataByURL(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLResponse FBSPGetDocumentDataByURLJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLResponse FBSPGetDocumentDataByURLJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPGetDocumentDataByURLRequest request)
         {
             return base.Channel.FBSPGetDocumentDataByURLJSON(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSearchResponse FBSPSearch(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSearchRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSearchResponse FBSPSearch(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSearchRequest request)
         {
             return base.Channel.FBSPSearch(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSearchResponse FBSPSearchJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSearchRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSearchResponse FBSPSearchJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSearchRequest request)
         {
             return base.Channel.FBSPSearch(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersResponse FBSPSharePointMapUsers(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersResponse FBSPSharePointMapUsers(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersRequest request)
         {
             return base.Channel.FBSPSharePointMapUsers(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersResponse FBSPSharePointMapUsersJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersResponse FBSPSharePointMapUsersJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointMapUsersRequest request)
         {
             return base.Channel.FBSPSharePointMapUsers(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordResponse FBSPSharePointUpdateUserPassword(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordResponse FBSPSharePointUpdateUserPassword(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordRequest request)
         {
             return base.Channel.FBSPSharePointUpdateUserPassword(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordResponse FBSPSharePointUpdateUserPasswordJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordResponse FBSPSharePointUpdateUserPasswordJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointUpdateUserPasswordRequest request)
         {
             return base.Channel.FBSPSharePointUpdateUserPassword(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsResponse FBSPSharePointGetUserMaps(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsResponse FBSPSharePointGetUserMaps(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsRequest request)
         {
             return base.Channel.FBSPSharePointGetUserMaps(request);
         }
 
-        public DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsResponse FBSPSharePointGetUserMapsJSON(DORLERIA.NorlaNex.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsRequest request)
+        public DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsResponse FBSPSharePointGetUserMapsJSON(DORLERIA.FortisBlue.Server.FBSPIntegrationContracts.FBSPSharePointGetUserMapsRequest request)
         {
             return base.Channel.FBSPSharePointGetUserMaps(request);
         }

@@ -1,0 +1,208 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using DORLERIA.FortisBlue.FBSPIntegration;
+using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
+using DORLERIA.FortisBlue.SharePointFactory.FBSPProxy;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// Starts the FBSP integration service (026) on 127.0.0.1 in an application domain of its own,
+    /// whose configuration names the folder of the SharePoint stand-in's sites and the log file.
+    /// SPFactoryManager (029) begins each call with LicenseManager.HasSharePoint(), which no
+    /// licence here passes: the tests begin behind it, with 029's proxy client.
+    /// The service impersonates the caller (WindowsIdentity), which Mono does by switching the
+    /// whole process to the caller's Unix account (an unknown account: uid 4294967294): the log
+    /// and the shared folders are open to every account, and the tests run alone.
+    /// </summary>
+    public class SharePointServiceFixture : IDisposable
+    {
+        public readonly string Address;
+        public readonly string Folder = TestPaths.NewFolder();
+        public readonly string Sites;
+        public readonly string LogFile;
+        readonly AppDomain domain;
+        readonly FBSPHost host;
+
+        public SharePointServiceFixture()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FBSPIntegrationService/";
+            listener.Stop();
+
+            Sites = Path.Combine(Folder, "sites");
+            Directory.CreateDirectory(Sites);
+            LogFile = Path.Combine(Folder, "fbsp.log");
+            File.WriteAllText(LogFile, "");
+            OpenToAll(LogFile);
+            string config = Path.Combine(Folder, "FBSPIntegrationService.config");
+            File.WriteAllText(config,
+                "<configuration><configSections><section name=\"DORLERIA.Fortis.Log.Settings\" " +
+                "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\" /></configSections>" +
+                "<appSettings><add key=\"SharePointSitesFolder\" value=\"" + Sites + "\" /></appSettings>" +
+                "<DORLERIA.Fortis.Log.Settings><add key=\"LogFilePath\" value=\"" + LogFile + "\" /></DORLERIA.Fortis.Log.Settings>" +
+                "<system.serviceModel><services><service name=\"DORLERIA.FortisBlue.FBSPIntegration.FBSPIntegrationService\"><host><baseAddresses>" +
+                "<add baseAddress=\"" + Address + "\" /></baseAddresses></host><endpoint address=\"\" binding=\"basicHttpBinding\" " +
+                "contract=\"DORLERIA.FortisBlue.FBSPIntegration.IFBSPIntegrationService\" /></service></services>" +
+                "<behaviors><serviceBehaviors><behavior name=\"\" /></serviceBehaviors></behaviors></system.serviceModel></configuration>");
+
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            domain = AppDomain.CreateDomain("FBSPIntegrationService", null, setup);
+            host = (FBSPHost)domain.CreateInstanceAndUnwrap(typeof(FBSPHost).Assembly.FullName, typeof(FBSPHost).FullName);
+            host.Open();
+        }
+
+        /// <summary>
+        /// A site collection of its own, at /sites/name, holding the given files (paths under the
+        /// site, '/' separated); returns the site's URL.
+        /// </summary>
+        public string NewSite(string name, params string[] files)
+        {
+            string site = Path.Combine(Sites, "sites", name);
+            Directory.CreateDirectory(site);
+            File.WriteAllText(Path.Combine(site, ".web"), name);
+            foreach (string file in files)
+            {
+                string path = Path.Combine(site, file.Replace('/', Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllBytes(path, Guid.NewGuid().ToByteArray());
+            }
+            return "http://127.0.0.1/sites/" + name;
+        }
+
+        /// <summary>
+        /// A folder that the impersonated caller may write to, as the share of the real farm.
+        /// </summary>
+        public static string NewSharedFolder()
+        {
+            string folder = TestPaths.NewFolder();
+            OpenToAll(folder);
+            return folder;
+        }
+
+        static void OpenToAll(string path)
+        {
+            Process.Start("chmod", "777 \"" + path + "\"").WaitForExit();
+        }
+
+        public FBSPProxyClient NewClient()
+        {
+            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 204003200 };
+            return new FBSPProxyClient(binding, new EndpointAddress(Address));
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+        }
+    }
+
+    public class FBSPHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open()
+        {
+            host = new ServiceHost(typeof(FBSPIntegrationService));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    [CollectionDefinition("SharePoint", DisableParallelization = true)]
+    public class SharePointCollection
+    {
+    }
+
+    [Collection("SharePoint")]
+    public class SharePointTests : IClassFixture<SharePointServiceFixture>
+    {
+        readonly SharePointServiceFixture service;
+
+        public SharePointTests(SharePointServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        static UserInfo User(string site)
+        {
+            return new UserInfo(@"FORTIS\admin", "secret", null, site);
+        }
+
+        [Fact]
+        public void ListFolderGetList_returns_the_libraries_and_folders_of_every_web()
+        {
+            string site = service.NewSite("lists", "Shared Documents/Reports/2024/q1.pdf", "Shared Documents/Reports/q4.pdf", "team/Invoices/inv.tif");
+            File.WriteAllText(Path.Combine(service.Sites, "sites", "lists", "team", ".web"), "Team site");
+
+            FBSPListFolderGetListRespose response = service.NewClient().FBSPListFolderGetList(new FBSPListFolderGetListRequest(User(site)));
+
+            Assert.Equal("0", response.ResultInfo.ResultCode);
+            Assert.Equal(new[] { "Shared Documents", "Invoices" }, response.FBSPLists.Select(l => l.Title).ToArray());
+            FBSPFolder reports = response.FBSPLists[0].RootFolder.SubFBSPFolder.Single();
+            Assert.Equal("/sites/lists/Shared Documents/Reports", reports.ServerRelativeUrl);
+            Assert.Equal(1, reports.FileCount);
+            Assert.Equal("2024", reports.SubFBSPFolder.Single().Name);
+            Assert.Equal("Team site", response.FBSPLists[1].ParentWebName);
+            Assert.Equal("", response.UserInfo.Password);
+        }
+
+        [Fact]
+        public void GetFile_copies_the_file_into_the_shared_folder_unchanged()
+        {
+            string site = service.NewSite("files", "Shared Documents/scan.tif");
+            byte[] stored = File.ReadAllBytes(Path.Combine(service.Sites, "sites", "files", "Shared Documents", "scan.tif"));
+            string shared = SharePointServiceFixture.NewSharedFolder();
+
+            FBSPGetFileRequest request = new FBSPGetFileRequest(User(site));
+            request.SpFileURL = new[] { site + "/Shared%20Documents/scan.tif" };
+            request.SharedFolder = shared;
+            FBSPGetFileResponse response = service.NewClient().FBSPGetFile(request);
+
+            Assert.Equal("0", response.ResultInfo.ResultCode);
+            Assert.EndsWith("-scan.tif", response.FileNames[0]);
+            Assert.Equal(stored, File.ReadAllBytes(response.FileNames[0]));
+        }
+
+        [Fact]
+        public void GetFile_of_a_missing_file_logs_the_error_and_returns_no_name()
+        {
+            string site = service.NewSite("missing", "Shared Documents/there.pdf");
+
+            FBSPGetFileRequest request = new FBSPGetFileRequest(User(site));
+            request.SpFileURL = new[] { site + "/Shared Documents/gone.pdf" };
+            request.SharedFolder = SharePointServiceFixture.NewSharedFolder();
+            FBSPGetFileResponse response = service.NewClient().FBSPGetFile(request);
+
+            Assert.Equal("0", response.ResultInfo.ResultCode);
+            Assert.Null(response.FileNames[0]);
+            Assert.Contains("gone.pdf", File.ReadAllText(service.LogFile));
+        }
+
+        [Fact]
+        public void A_failing_operation_comes_back_as_fault_501_with_a_support_ticket()
+        {
+            string site = service.NewSite("fault");
+            // The user name carries no domain, which the service's UPN needs.
+            UserInfo user = new UserInfo("admin", "secret", null, site);
+
+            FBSPListFolderGetListRespose response = service.NewClient().FBSPListFolderGetList(new FBSPListFolderGetListRequest(user));
+
+            Assert.Equal("501", response.ResultInfo.ResultCode);
+            Assert.Contains("Operation Name: FBSPListFolderGetList (Error code: 501) - (Support Ticket: FBSPINTEGRATIONSERVICE@", response.ResultInfo.ResultMessage);
+            Assert.Equal("", response.UserInfo.Password);
+        }
+    }
+}
