@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.ServiceModel;
-using DORLERIA.FortisBlue.FBSPIntegration;
 using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using DORLERIA.FortisBlue.SharePointFactory.FBSPProxy;
 using Xunit;
@@ -13,13 +13,13 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// Starts the FBSP integration service (026) on 127.0.0.1 in an application domain of its own,
-    /// whose configuration names the folder of the SharePoint stand-in's sites and the log file.
-    /// SPFactoryManager (029) begins each call with LicenseManager.HasSharePoint(), which no
-    /// licence here passes: the tests begin behind it, with 029's proxy client.
-    /// The service impersonates the caller (WindowsIdentity), which Mono does by switching the
-    /// whole process to the caller's Unix account (an unknown account: uid 4294967294): the log
-    /// and the shared folders are open to every account, and the tests run alone.
+    /// Starts the stand-in host of the FBSP integration service (026, stubs/SharePointHost) on
+    /// 127.0.0.1 as a program of its own, whose configuration names the folder of the SharePoint
+    /// stand-in's sites and the log file. SPFactoryManager (029) begins each call with
+    /// LicenseManager.HasSharePoint(), which no licence here passes: the tests begin behind it,
+    /// with 029's proxy client. The service impersonates the caller (WindowsIdentity), which Mono
+    /// does by switching the host's process to the caller's Unix account (an unknown account: uid
+    /// 4294967294): the log and the shared folders are open to every account.
     /// </summary>
     public class SharePointServiceFixture : IDisposable
     {
@@ -27,8 +27,7 @@ namespace Enterprise.Tests
         public readonly string Folder = TestPaths.NewFolder();
         public readonly string Sites;
         public readonly string LogFile;
-        readonly AppDomain domain;
-        readonly FBSPHost host;
+        readonly Process host;
 
         public SharePointServiceFixture()
         {
@@ -42,8 +41,9 @@ namespace Enterprise.Tests
             LogFile = Path.Combine(Folder, "fbsp.log");
             File.WriteAllText(LogFile, "");
             OpenToAll(LogFile);
-            string config = Path.Combine(Folder, "FBSPIntegrationService.config");
-            File.WriteAllText(config,
+            string exe = Path.Combine(Folder, "SharePointHost.exe");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharePointHost.exe"), exe);
+            File.WriteAllText(exe + ".config",
                 "<configuration><configSections><section name=\"DORLERIA.Fortis.Log.Settings\" " +
                 "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\" /></configSections>" +
                 "<appSettings><add key=\"SharePointSitesFolder\" value=\"" + Sites + "\" /></appSettings>" +
@@ -53,10 +53,11 @@ namespace Enterprise.Tests
                 "contract=\"DORLERIA.FortisBlue.FBSPIntegration.IFBSPIntegrationService\" /></service></services>" +
                 "<behaviors><serviceBehaviors><behavior name=\"\" /></serviceBehaviors></behaviors></system.serviceModel></configuration>");
 
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
-            domain = AppDomain.CreateDomain("FBSPIntegrationService", null, setup);
-            host = (FBSPHost)domain.CreateInstanceAndUnwrap(typeof(FBSPHost).Assembly.FullName, typeof(FBSPHost).FullName);
-            host.Open();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+            host = Process.Start(start);
+            // The host writes its address once the service is open.
+            Assert.StartsWith("FBSP integration service listening at", host.StandardOutput.ReadLine());
         }
 
         /// <summary>
@@ -87,9 +88,12 @@ namespace Enterprise.Tests
             return folder;
         }
 
+        [DllImport("libc", SetLastError = true)]
+        static extern int chmod(string path, uint mode);
+
         static void OpenToAll(string path)
         {
-            Process.Start("chmod", "777 \"" + path + "\"").WaitForExit();
+            chmod(path, Convert.ToUInt32("777", 8));
         }
 
         public FBSPProxyClient NewClient()
@@ -100,33 +104,12 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
-            host.Close();
-            AppDomain.Unload(domain);
+            host.Kill();
+            host.WaitForExit();
+            host.Dispose();
         }
     }
 
-    public class FBSPHost : MarshalByRefObject
-    {
-        ServiceHost host;
-
-        public void Open()
-        {
-            host = new ServiceHost(typeof(FBSPIntegrationService));
-            host.Open();
-        }
-
-        public void Close()
-        {
-            host.Close();
-        }
-    }
-
-    [CollectionDefinition("SharePoint", DisableParallelization = true)]
-    public class SharePointCollection
-    {
-    }
-
-    [Collection("SharePoint")]
     public class SharePointTests : IClassFixture<SharePointServiceFixture>
     {
         readonly SharePointServiceFixture service;
