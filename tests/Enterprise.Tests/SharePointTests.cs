@@ -155,6 +155,7 @@ namespace Enterprise.Tests
             FBSPGetFileResponse response = service.NewClient().FBSPGetFile(request);
 
             Assert.Equal("0", response.ResultInfo.ResultCode);
+            Assert.StartsWith(shared + Path.DirectorySeparatorChar, response.FileNames[0]);
             Assert.EndsWith("-scan.tif", response.FileNames[0]);
             Assert.Equal(stored, File.ReadAllBytes(response.FileNames[0]));
         }
