@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using DORLERIA.FortisBlue.SharePointFactory.FBSPProxy;
+using FBSP = DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -119,9 +120,9 @@ namespace Enterprise.Tests
             this.service = service;
         }
 
-        static UserInfo User(string site)
+        static FBSP.UserInfo User(string site)
         {
-            return new UserInfo(@"FORTIS\admin", "secret", null, site);
+            return new FBSP.UserInfo(@"FORTIS\admin", "secret", null, site);
         }
 
         [Fact]
@@ -180,7 +181,7 @@ namespace Enterprise.Tests
         {
             string site = service.NewSite("fault");
             // The user name carries no domain, which the service's UPN needs.
-            UserInfo user = new UserInfo("admin", "secret", null, site);
+            FBSP.UserInfo user = new FBSP.UserInfo("admin", "secret", null, site);
 
             FBSPListFolderGetListRespose response = service.NewClient().FBSPListFolderGetList(new FBSPListFolderGetListRequest(user));
 
