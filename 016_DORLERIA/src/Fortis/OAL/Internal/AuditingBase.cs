@@ -123,20 +123,20 @@ namespace DORLERIA.Fortis.OAL.Internal
             ObjectID = objectID;
             ObjectType = (int)objectType;
 
-            ObjectACLName = (aclName != null && aclName != "") ? aclName : DBNull.Value;
+            ObjectACLName = (aclName != null && aclName != "") ? (object)aclName : DBNull.Value;
 
-            ObjectName = (objectName != null && objectName != "") ? objectName : DBNull.Value;
+            ObjectName = (objectName != null && objectName != "") ? (object)objectName : DBNull.Value;
 
-            ObjectPath = (objectPath != null && objectPath != "") ? objectPath : DBNull.Value;
+            ObjectPath = (objectPath != null && objectPath != "") ? (object)objectPath : DBNull.Value;
 
             AttributeNames = attributeNames;
             AttributeValues = attributeValues;
             AttributePreviousValues = attributePreviousValues;
             TypeIDs = typeIDs;
             FieldIDs = fieldIDs;
-            ReasonCode = (reasonCode != null && reasonCode != "") ? reasonCode : DBNull.Value;
-            DocumentID = (!String.IsNullOrEmpty(documentID)) ? documentID : DBNull.Value;
-            FieldData = (!String.IsNullOrEmpty(fieldData)) ? fieldData : DBNull.Value;
+            ReasonCode = (reasonCode != null && reasonCode != "") ? (object)reasonCode : DBNull.Value;
+            DocumentID = (!String.IsNullOrEmpty(documentID)) ? (object)documentID : DBNull.Value;
+            FieldData = (!String.IsNullOrEmpty(fieldData)) ? (object)fieldData : DBNull.Value;
         }
     }
 

@@ -82,7 +82,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             typedDS = (AuthenticationDS)authDS;
         }
 
-        public Authentication() : this(new Database(), new AuthenticationDS())
+        public Authentication() : this(new Database(null), new AuthenticationDS())
         {
         }
 
@@ -747,7 +747,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             else
                 Auditing.AuditAuthenticationFailure(username, sessionid, passedin, productid);
 
-            throw new OALSafeException(rsMgr.GetText("AuthenticationFailure"), "1");
+            throw new OALSafeException(rsMgr.GetText("AuthenticationFailure"), null, "1");
         }
 
         /// <summary>

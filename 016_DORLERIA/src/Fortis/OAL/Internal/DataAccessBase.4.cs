@@ -931,7 +931,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// function that needs to be read.</param>
 		/// <param name="functionParams">Parameters to pass to the function</param>
 		/// <returns>List of strings stored in the given column</returns>
-		protected string[] GetStrings( string functionName, int fieldOffset, string[] functionParams)
+		protected string[] GetStrings( string functionName, int fieldOffset, params string[] functionParams)
 		{
 			IDataReader dataReader = null;
 			IDbConnection conn = getConnFromHelper( false );

@@ -268,7 +268,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// <param name="whereColumnValues">Multiple <see cref="DataTable">DataTable</see> objects, mathcing <see cref="DataColumn">DataColumn</see> values to be deleted.</param>
 		/// <returns>Number of rows affected.</returns>
 		/// <exception cref="OALException">Thrown when unable to delete loaded data.</exception>
-		protected int[] DeleteDataTableRecords(string[] tableNames, string[] whereColumnNames, string[] whereColumnValues)
+		protected int[] DeleteDataTableRecords(string[] tableNames, string[] whereColumnNames, params string[] whereColumnValues)
 		{
 			IDbConnection dbConnection = null;
 			int[] rowsAffected;
@@ -486,7 +486,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// <param name="tableName">Table to put the index in.</param>
 		/// <param name="columns">.<see cref="DataColumn">DataColumn</see> objects for the table that is being indexed.</param>
 		/// <exception cref="OALException">Thrown when unable to create table indices.</exception>
-		protected void CreateTableIndices(string tableName, DataColumn[] columns)
+		protected void CreateTableIndices(string tableName, params DataColumn[] columns)
 		{
 			try
 			{
@@ -529,7 +529,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// <param name="tableName">Table to put the index in.</param>
 		/// <param name="columns">.<see cref="DataColumn">DataColumn</see> objects for the table that is being indexed.</param>
 		/// <exception cref="OALException">Thrown when unable to drop table indexes.</exception>
-		protected void DropTableIndices(string tableName, DataColumn[] columns)
+		protected void DropTableIndices(string tableName, params DataColumn[] columns)
 		{
 			// Unlike CreateTableIndices, errors here are not wrapped and reach the caller as
 			// thrown.

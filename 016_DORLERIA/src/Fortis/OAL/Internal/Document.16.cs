@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
+using Permission = DORLERIA.Fortis.OAL.Internal.ACL.Permission;
 
 
 
@@ -90,7 +91,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // deleted, so a failed delete leaves the version with its security intact.
                     ObjectSecurity pagesec = new ObjectSecurity(DB);
                     // delete the table security records
-                    pagesec.DeleteSecurityRecord(versionID);
+                    pagesec.DeleteSecurityRecord(versionID, false);
                 }
             }
             else
@@ -697,7 +698,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // type table and the version table.
             if ((retVals.Length > 1) && (retVals[indexDocVer] == 1) && (retVals[indexDoc] == 1))
             {
-                sec.DeleteSecurityRecord(versionID);
+                sec.DeleteSecurityRecord(versionID, false);
             }
             else // failure - we should never get here!
             {

@@ -229,7 +229,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             var imageMetaData = RegisteredDecoders.GetImageInfo(fullPathname);
 
-            if (imageMetaData.ImageType == ImageType.Tiff)
+            if (imageMetaData.ImageType == Atalasoft.Imaging.ImageType.Tiff)
             {
                 var decoder = new TiffDecoder();
                 // The stream is closed only after GetFrameCount returns. An exception from the

@@ -17,6 +17,7 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.DataContracts;
 using System.Collections;
 using System.Messaging;
+using FileInfo = System.IO.FileInfo;
 
 
 namespace DORLERIA.Fortis.OAL.Internal
@@ -356,10 +357,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 					continue;
 				}
 
-				Annotation[] mergedAnnotations = mergedPageAnnotation.Annotations;
+				FortisBlue.Server.DataContracts.Annotation[] mergedAnnotations = mergedPageAnnotation.Annotations;
 				int arrayCount = mergedAnnotations.Length + addedPageAnnotation.Annotations.Length;
 
-				mergedPageAnnotation.Annotations = new Annotation[arrayCount];
+				mergedPageAnnotation.Annotations = new FortisBlue.Server.DataContracts.Annotation[arrayCount];
 
 				int idx = 0;
 				for (int i = 0; i < mergedAnnotations.Length; i++)
@@ -581,7 +582,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 							{
 								pa.Page += fileInsertPt - 1 - totalPagesParsed;
 							}
-							foreach (Annotation ant in pa.Annotations)
+							foreach (FortisBlue.Server.DataContracts.Annotation ant in pa.Annotations)
 							{
 								ant.ID = Guid.Empty;
 							}
@@ -606,7 +607,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					{
 						pa.Page += fileInsertPt - 1;
 					}
-					foreach (Annotation ant in pa.Annotations)
+					foreach (FortisBlue.Server.DataContracts.Annotation ant in pa.Annotations)
 					{
 						ant.ID = Guid.Empty;
 					}

@@ -39,11 +39,11 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 PageAnnotations targetPa = new PageAnnotations();
                 targetPa.Page = pa.Page;
-                targetPa.Annotations = new Annotation[pa.Annotations.Length];
+                targetPa.Annotations = new FortisBlue.Server.DataContracts.Annotation[pa.Annotations.Length];
                 int j = 0;
-                foreach (Annotation an in pa.Annotations)
+                foreach (FortisBlue.Server.DataContracts.Annotation an in pa.Annotations)
                 {
-                    Annotation targetAn = new Annotation();
+                    FortisBlue.Server.DataContracts.Annotation targetAn = new FortisBlue.Server.DataContracts.Annotation();
                     // An empty ID makes SetAnnotations treat each copied annotation as new instead
                     // of overwriting the source annotation.
                     targetAn.ID = Guid.Empty;

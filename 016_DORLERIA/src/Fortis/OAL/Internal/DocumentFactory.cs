@@ -42,7 +42,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             return obj;
         }
 
-        protected override object CreateObject(OAL.Database db, Guid id)
+        protected override object CreateObject(Database db, Guid id)
         {
             Document obj = new Document(db);
 

@@ -1197,13 +1197,13 @@ namespace DORLERIA.Fortis.OAL.Internal
                                         this.typedDS.FTBAccessRoles.RoleIDColumn,
                                         this.typedDS.FTBAccessRoles.NameColumn }, new DataColumn[] {
                                         this.typedDS.FTBUserRoles.UserIDColumn }, new string[] {
-                                        FormatLiteral(guidUserID) }, null, this.typedDS.FTBAccessRoles.RoleIDColumn, null, false, OALSQLObject.Logical.And);
+                                        FormatLiteral(guidUserID) }, null, this.typedDS.FTBAccessRoles.RoleIDColumn, null, false, Logical.And);
             //Get the database roles the user is in
             object[][] rowDBRoles = base.GetRows(new DataTable[] { this.typedDS.FTBUserDBRoles,
                                         this.typedDS.FTBAccessRoles }, new DataColumn[] {
                                         this.typedDS.FTBAccessRoles.RoleIDColumn,this.typedDS.FTBAccessRoles.NameColumn }, 
                                         new DataColumn[] { this.typedDS.FTBUserDBRoles.UserIDColumn }, new string[] {
-                                        FormatLiteral(guidUserID) }, null, this.typedDS.FTBAccessRoles.RoleIDColumn, null, false, OALSQLObject.Logical.And);
+                                        FormatLiteral(guidUserID) }, null, this.typedDS.FTBAccessRoles.RoleIDColumn, null, false, Logical.And);
             //Create the list of system roles users as being used
             Usage[] usages = new Usage[rowSysRoles.GetLength(0) + rowDBRoles.GetLength(0)];
             int i;

@@ -550,14 +550,14 @@ namespace DORLERIA.Fortis.OAL.Internal
             Folder folder = FolderFactory.GetFactory().GetFolder(this.DB, SourceFldrID);
             if (folder.IsClosed)
             {
-                OALException Ex = new OALException(this.rsMgr.GetText("NoClsFldrMove"));
-                throw new OALSafeException(this.rsMgr.GetText("CannotMoveFldr"), Ex);
+                OALException Ex = new OALException(rsMgr.GetText("NoClsFldrMove"));
+                throw new OALSafeException(rsMgr.GetText("CannotMoveFldr"), Ex);
             }
 
             if (!folder.ACLPermissions.Folder_Manage_Permissions)
             {
-                OALException Ex = new OALException(this.rsMgr.GetText("NoMoveFldrPerm"));
-                throw new OALSafeException(this.rsMgr.GetText("CannotMoveFldr"), Ex);
+                OALException Ex = new OALException(rsMgr.GetText("NoMoveFldrPerm"));
+                throw new OALSafeException(rsMgr.GetText("CannotMoveFldr"), Ex);
             }
 
             // Move the documents of the folder
@@ -598,14 +598,14 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             if (srcFolder.IsClosed)
             {
-                OALException Ex = new OALException(this.rsMgr.GetText("NoClsFldrMove"));
-                throw new OALSafeException(this.rsMgr.GetText("CannotMoveFldr"), Ex);
+                OALException Ex = new OALException(rsMgr.GetText("NoClsFldrMove"));
+                throw new OALSafeException(rsMgr.GetText("CannotMoveFldr"), Ex);
             }
 
             if (!srcFolder.ACLPermissions.Folder_Manage_Permissions)
             {
-                OALException Ex = new OALException(this.rsMgr.GetText("NoMoveFldrPerm"));
-                throw new OALSafeException(this.rsMgr.GetText("CannotMoveFldr"), Ex);
+                OALException Ex = new OALException(rsMgr.GetText("NoMoveFldrPerm"));
+                throw new OALSafeException(rsMgr.GetText("CannotMoveFldr"), Ex);
             }
 
             System.Guid newFolderID = destFolder.CreateFolder(folderProps, false);
@@ -1294,7 +1294,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 usage.ObjectID = (System.Guid)rows[i][0];
                 usage.ObjectName = (System.String)rows[i][1];
                 usage.ObjectPath = (FolderFactory.GetFactory().GetFolder(this.DB,(Guid)rows[i][0])).GetPath();
-                usage.ObjectType = this.rsMgr.GetText("FolderObject");
+                usage.ObjectType = rsMgr.GetText("FolderObject");
                 usage.objDataBaseID = this.DB.ID;
 
                 alUsage.Add(usage);
@@ -1393,7 +1393,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 usage.ObjectID = (System.Guid)rows[i][0];
                 usage.ObjectName = (System.String)rows[i][1];
                 usage.ObjectPath = (FolderFactory.GetFactory().GetFolder(this.DB, (Guid)rows[i][0])).GetPath();
-                usage.ObjectType = this.rsMgr.GetText("FolderObject");
+                usage.ObjectType = rsMgr.GetText("FolderObject");
                 usage.objDataBaseID = this.DB.ID;
 
                 alUsage.Add(usage);

@@ -31,7 +31,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 			DocumentType = 1,
 			FullTextDocumentType = 2,
 			FolderType = 4,
+			DatabaseType = 8,
 			Versioning = 256,
+			CreateNewVersions = Versioning,
 			RecordSeries = 512,
 			SystemType = 65536
 		}
@@ -1265,7 +1267,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				lookup.ConnectionString = FortisBlue.Util.EncryptionHelper.Decrypt(databaseLookup.connectionString);
 				lookup.TableName = databaseLookup.tableName;
 				lookup.SchemaName = databaseLookup.schemaName;
-				lookup.Options = databaseLookup.options;
+				lookup.Options = (FortisBlue.Server.DataContracts.DatabaseLookupOptions)databaseLookup.options;
 				List<DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupMapping> mappings = new List<DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupMapping>();
 				foreach (InternalDatabaseLookupMapping mapping in databaseLookup.mappings)
 				{

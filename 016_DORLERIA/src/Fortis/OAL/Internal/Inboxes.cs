@@ -8,6 +8,7 @@ using System.ComponentModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using Type = System.Type;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -61,7 +61,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
             }
             // options is passed through unchanged.
-            options = inOptions;
+            options = (InternalDatabaseLookupOptions)inOptions;
         }
 
         /// <summary>

@@ -878,7 +878,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// <summary>
 		/// Updates the timestamps for an array of object IDs.
 		/// </summary>
-		internal int UpdateTimestamp(Guid[] objectIDs)
+		internal int UpdateTimestamp(params Guid[] objectIDs)
 		{
 			if (timestampColumn != null && objectIDColumn != null && objectIDs != null && objectIDs.Length > 0)
 			{
@@ -1360,7 +1360,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			try
 			{
-				return ResolveVariableFactory.GetFactory().GetResolveVariable(DB).ResolveQueryString(this, possibleGlobalVariableString);
+				return ResolveVariableFactory.GetFactory().GetResolveVariable(DB).ResolveQueryString(this, possibleGlobalVariableString, 0);
 			}
 			catch(Exception ex)
 			{

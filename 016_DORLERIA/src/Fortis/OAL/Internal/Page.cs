@@ -21,6 +21,8 @@ using StorageInfo = DORLERIA.FortisBlue.Server.DataContracts.StorageInfo;
 using TypeInfo = DORLERIA.FortisBlue.Server.DataContracts.TypeInfo;
 using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.RenditionEngine;
+using Type = System.Type;
+using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,6 +4,7 @@ using System.Transactions;
 using System.Text.RegularExpressions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Group = System.Text.RegularExpressions.Group;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,7 +4,6 @@ namespace DORLERIA.Fortis.OAL.Internal
    
   using DORLERIA.FortisBlue.Server.DataContracts;
  
-  using ACL = DORLERIA.FortisBlue.Server.DataContracts.ACL;
   
   /// <summary>
   /// Summary description for ProcessFactory.

@@ -9,6 +9,7 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText;
+using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -12,6 +12,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using System.Data.Odbc;
 using System.Collections;
 using System.Collections.Generic;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -495,19 +496,19 @@ namespace DORLERIA.Fortis.OAL.Internal
 			int fldatt = 0;
 
 			if (field.isQuickFind)
-				fldatt |= (int)FieldAttributes.QuickFind;
+				fldatt |= (int)FldAttributes.QuickFind;
 
 			if (field.isRequired)
-				fldatt |= (int)FieldAttributes.Required;
+				fldatt |= (int)FldAttributes.Required;
 
 			if (field.isUnique)
-				fldatt |= (int)FieldAttributes.Unique;
+				fldatt |= (int)FldAttributes.Unique;
 
 			if (field.isAccessControl)
-				fldatt |= (int)FieldAttributes.AccessControl;
+				fldatt |= (int)FldAttributes.Access;
 
             if (field.isRelated)
-                fldatt |= (int)FieldAttributes.Related;
+                fldatt |= (int)FldAttributes.Related;
 
 			return fldatt;
 		}

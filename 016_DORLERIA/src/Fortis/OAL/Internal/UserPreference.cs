@@ -150,7 +150,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     // Runs inside the scope, so the timestamp change commits or rolls back
                     // together with the preference row.
-                    new UserGrp(Guid.Empty).UpdateTimestamp(userID);
+                    new UserGrp(Guid.Empty, null).UpdateTimestamp(userID);
                     UserFactory userFactory = UserFactory.GetFactory();
                     // The cached entry is removed inside the scope and before Complete, so it is
                     // gone even when the scope is not completed.
