@@ -16,6 +16,34 @@ namespace ExcelLibrary.SpreadSheet
         }
 
         public object Value { get; set; }
+
+        /// <summary>
+        /// The value as text; an empty cell gives "".
+        /// </summary>
+        public string StringValue
+        {
+            get { return Value == null ? string.Empty : Value.ToString(); }
+        }
+
+        /// <summary>
+        /// The value as a date: a DateTime as it is, a number as an OLE Automation date, text
+        /// parsed in the current culture.
+        /// </summary>
+        public DateTime DateTimeValue
+        {
+            get
+            {
+                if (Value is DateTime)
+                {
+                    return (DateTime)Value;
+                }
+                if (Value is double)
+                {
+                    return DateTime.FromOADate((double)Value);
+                }
+                return Convert.ToDateTime(Value);
+            }
+        }
     }
 
     public class ColumnWidthCollection

@@ -45,8 +45,13 @@ namespace iwantedue.OutlookStorage
         private readonly Storage.Message message;
 
         public Message(Stream storageStream)
+            : this(new Storage.Message(storageStream))
         {
-            message = new Storage.Message(storageStream);
+        }
+
+        private Message(Storage.Message message)
+        {
+            this.message = message;
             Recipients = message.Recipients.Select(r => new Recipient
             {
                 DisplayName = r.DisplayName ?? string.Empty,
@@ -61,6 +66,7 @@ namespace iwantedue.OutlookStorage
                 Filename = a.FileName,
                 Data = a.Data
             }).ToList();
+            Messages = message.Attachments.OfType<Storage.Message>().Select(m => new Message(m)).ToList();
         }
 
         public string Subject { get { return message.Subject; } }
@@ -90,6 +96,19 @@ namespace iwantedue.OutlookStorage
 
         public List<Recipient> Recipients { get; private set; }
         public List<Attachment> Attachments { get; private set; }
+
+        /// <summary>
+        /// Messages attached to this one.
+        /// </summary>
+        public List<Message> Messages { get; private set; }
+
+        /// <summary>
+        /// Writes the message as a .msg file.
+        /// </summary>
+        public void Save(string fileName)
+        {
+            message.Save(fileName);
+        }
 
         public void Dispose()
         {

@@ -203,7 +203,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// The view name is the table name without its first three characters, with the view
 			// prefix in front; this assumes the table prefix is exactly three characters long.
 			ViewName = FortisType.vwPrefix + TableName.Substring(3,TableName.Length-3);
-			ObjectDateCreated = ObjectDateModified = System.DateTime.UtcNow;
+			ObjectDateCreated = ObjectDateModified = global::System.DateTime.UtcNow;
             AutoCreateFolder = "";
             this.SeriesID = Guid.Empty;
             this.OfficeOfRecord = null;
@@ -448,7 +448,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			if (fieldGroupID == Guid.Empty)
 			{
 				newrow.ItemArray = new object[]{field.fieldID,this.ObjectID,field.ddFieldID,position,
-												   System.DBNull.Value,fldatt};
+												   global::System.DBNull.Value,fldatt};
 			}
 			else
 			{
@@ -990,7 +990,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 			}		
 
-			typedDS.FTBType[0].DateModified = System.DateTime.UtcNow;
+			typedDS.FTBType[0].DateModified = global::System.DateTime.UtcNow;
 			ArrayList origFields = AllFields;
 			ArrayList createIDs = new ArrayList();
 			ArrayList deleteIDs = new ArrayList();
@@ -2167,7 +2167,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2182,7 +2182,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2197,7 +2197,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2209,7 +2209,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// Only the first attribute row for the field is deleted; each field has at most one.
 			foreach (TypeDS.FTBFieldAttributeRow attRow in typedDS.FTBFieldAttribute)
 			{
-				if (attRow.RowState != System.Data.DataRowState.Deleted)
+				if (attRow.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (attRow.FieldID == fieldID)
 					{
@@ -2224,7 +2224,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
 			foreach (TypeDS. FTBFieldGroupRow row in typedDS.FTBFieldGroup)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldGroupID == fieldGroup.fieldGroupID)
 					{
@@ -2239,7 +2239,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldGroupRow row in typedDS.FTBFieldGroup)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldGroupID == fieldGroupID)
 					{
@@ -2250,7 +2250,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						{
 							foreach (TypeDS.FTBFieldAttributeRow attribRow in typedDS.FTBFieldAttribute)
 							{
-								if (attribRow.RowState != System.Data.DataRowState.Deleted)
+								if (attribRow.RowState != global::System.Data.DataRowState.Deleted)
 								{
 									if (attribRow.FieldID == fldrow.FieldID)
 									{
@@ -2259,7 +2259,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 									}
 								}
 							}
-							if (fldrow.RowState != System.Data.DataRowState.Deleted)
+							if (fldrow.RowState != global::System.Data.DataRowState.Deleted)
 							{
 								if (!fldrow.IsFieldGroupIDNull() && fldrow.FieldGroupID == fieldGroupID)
 								{
