@@ -3,7 +3,7 @@ using System;
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
     [Serializable]
-    public class Location
+    public class SearchLocation
     {
         public Guid ContainerID { get; set; }
         public Guid DatabaseID { get; set; }

@@ -1,0 +1,11 @@
+using System;
+
+namespace DORLERIA.FortisBlue.Server.DataContracts
+{
+    [Serializable]
+    public class UserProfile
+    {
+        public Guid ProfileID { get; set; }
+        public Guid UserID { get; set; }
+    }
+}
