@@ -10,6 +10,7 @@ using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using System.Linq;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

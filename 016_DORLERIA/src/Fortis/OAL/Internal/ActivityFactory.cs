@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

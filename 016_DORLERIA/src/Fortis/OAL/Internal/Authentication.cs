@@ -17,6 +17,7 @@ using System.Security.Cryptography;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

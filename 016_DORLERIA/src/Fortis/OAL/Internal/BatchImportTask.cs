@@ -6,6 +6,7 @@ using YAXLib;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using System.Transactions;
 using DORLERIA.FortisBlue;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

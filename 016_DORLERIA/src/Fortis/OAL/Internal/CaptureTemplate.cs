@@ -2,6 +2,8 @@
 using System;
 using System.Data;
 using System.Transactions;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 #endregion
 
 namespace DORLERIA.Fortis.OAL.Internal

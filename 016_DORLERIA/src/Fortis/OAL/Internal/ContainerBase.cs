@@ -10,6 +10,7 @@ using Container = DORLERIA.FortisBlue.Server.DataContracts.Container;
 using Inbox = DORLERIA.FortisBlue.Server.DataContracts.Inbox;
 using ObjectTypes = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

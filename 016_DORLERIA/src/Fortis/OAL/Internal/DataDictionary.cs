@@ -7,6 +7,7 @@ using System.Text;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

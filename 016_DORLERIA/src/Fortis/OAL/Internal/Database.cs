@@ -5,6 +5,7 @@ using System.Collections;
 using System.Transactions;
 using System.Collections.Generic;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -17,6 +17,8 @@ using Atalasoft.Annotate;
 using System.Drawing.Imaging;
 using Datum = DORLERIA.FortisBlue.DataContracts.Datum;
 using DataType = DORLERIA.FortisBlue.DataContracts.DataType;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public partial class Document: TypedObjectBase

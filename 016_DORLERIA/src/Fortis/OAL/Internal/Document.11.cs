@@ -7,6 +7,7 @@ using System.IO;
 using DORLERIA.Fortis.OAL;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

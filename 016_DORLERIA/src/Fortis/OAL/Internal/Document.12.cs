@@ -5,6 +5,7 @@ using System.Data.OleDb;
 using System.Globalization;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -12,6 +12,7 @@ using PDFNet = pdftron.PDF;
 using DORLERIA.Fortis.OAL.Internal;
 using DocumentFormat.OpenXml.ExtendedProperties;
 using DORLERIA.FortisBlue.OAL.FullText;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal 
 {

@@ -7,6 +7,8 @@ using System.Linq;
 using System.Text;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using w = DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -17,6 +17,8 @@ using DORLERIA.RenditionEngine;
 using AtalasoftLicenser;
 
 using Microsoft.SharePoint.Client;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

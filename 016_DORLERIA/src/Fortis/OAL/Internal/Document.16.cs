@@ -7,6 +7,7 @@ using System.Linq;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using Permission = DORLERIA.Fortis.OAL.Internal.ACL.Permission;
+using ObjectAccessLayer;
 
 
 

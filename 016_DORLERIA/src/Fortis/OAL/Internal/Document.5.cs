@@ -12,6 +12,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

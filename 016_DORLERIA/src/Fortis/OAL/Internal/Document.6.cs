@@ -15,9 +15,14 @@ using DORLERIA.FortisBlue.Server.Imaging;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.DataContracts;
+using FieldGroupData = DORLERIA.FortisBlue.Server.DataContracts.FieldGroupData;
+using OutputRequest = DORLERIA.FortisBlue.Server.DataContracts.OutputRequest;
+using PageAnnotations = DORLERIA.FortisBlue.Server.DataContracts.PageAnnotations;
+using RenditionInfo = DORLERIA.FortisBlue.Server.DataContracts.RenditionInfo;
 using System.Collections;
 using System.Messaging;
 using FileInfo = System.IO.FileInfo;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -6,6 +6,7 @@ using DORLERIA.FortisBlue.DataContracts;
 using System.ServiceModel;
 using System.ServiceModel.MsmqIntegration;
 using System.ServiceModel.Channels;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,6 +4,8 @@ using System.Data;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Util;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

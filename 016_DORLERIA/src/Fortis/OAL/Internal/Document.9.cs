@@ -11,6 +11,7 @@ using System.Linq;
 using DORLERIA.Fortis.OAL.Internal;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections;
 using Contracts = DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,6 +4,7 @@ using System.Text;
 
 using DORLERIA.OCR;
 using System.Transactions;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

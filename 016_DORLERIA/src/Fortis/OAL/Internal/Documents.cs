@@ -15,6 +15,8 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

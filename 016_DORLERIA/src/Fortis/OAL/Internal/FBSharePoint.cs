@@ -8,8 +8,10 @@ using Microsoft.SharePoint.Client;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.DataContracts;
+using SharePointRepository = DORLERIA.FortisBlue.Server.DataContracts.SharePointRepository;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis.OAL.Internal;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

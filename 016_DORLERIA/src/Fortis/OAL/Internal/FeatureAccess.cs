@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -11,6 +11,7 @@ using System.Transactions;
 using System.Messaging;
 
 using System.Collections.Generic;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

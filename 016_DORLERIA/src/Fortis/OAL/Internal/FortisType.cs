@@ -9,6 +9,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 	using DORLERIA.Fortis.OAL;
 	using System.Text;
 	using System.Collections.Generic;
+	using ObjectAccessLayer;
 
 
 	/// <summary>

@@ -5,6 +5,7 @@ using System.Transactions;
 
 using DORLERIA.Fortis.OAL;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

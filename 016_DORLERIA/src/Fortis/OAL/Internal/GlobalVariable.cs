@@ -9,6 +9,8 @@ using System.Transactions;
 using System.Xml;
 
 using DORLERIA.Fortis.OAL.Internal;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 namespace DORLERIA.Fortis.OAL.Internal
 {
     /// <summary>

@@ -9,6 +9,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using Type = System.Type;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
+using ObjectAccessLayer;
 
 
 #endregion

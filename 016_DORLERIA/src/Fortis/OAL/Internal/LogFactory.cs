@@ -6,6 +6,7 @@ using System.Transactions;
 
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

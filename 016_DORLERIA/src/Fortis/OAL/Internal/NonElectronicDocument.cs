@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 
 using DORLERIA.Fortis.Data;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -3,6 +3,7 @@ namespace DORLERIA.Fortis.OAL.Internal
     using System;
     using System.Data;
     using DORLERIA.FortisBlue.Server.DataContracts;
+    using ObjectAccessLayer;
 
     /// <summary>
     /// Reads the capture defaults from a single settings row, always against the system database

@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

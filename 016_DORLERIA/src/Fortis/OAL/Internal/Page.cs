@@ -23,6 +23,7 @@ using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.RenditionEngine;
 using Type = System.Type;
 using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

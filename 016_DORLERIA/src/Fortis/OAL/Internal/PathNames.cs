@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using Group = System.Text.RegularExpressions.Group;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

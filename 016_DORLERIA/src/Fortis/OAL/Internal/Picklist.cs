@@ -6,6 +6,7 @@ using System.Collections;
 using System.Transactions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

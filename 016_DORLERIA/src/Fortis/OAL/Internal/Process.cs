@@ -3,6 +3,7 @@ namespace DORLERIA.Fortis.OAL.Internal
   using System;
    
   using DORLERIA.FortisBlue.Server.DataContracts;
+  using ObjectAccessLayer;
  
   
   /// <summary>

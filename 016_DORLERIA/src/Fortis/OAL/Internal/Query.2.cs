@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText;
 using DORLERIA.FortisBlue.OAL.FullText.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

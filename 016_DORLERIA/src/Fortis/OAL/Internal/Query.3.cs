@@ -8,6 +8,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using Microsoft.Win32.TaskScheduler;
 using YAXLib;
 using QueryDefinition = DORLERIA.FortisBlue.Server.DataContracts.Query;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

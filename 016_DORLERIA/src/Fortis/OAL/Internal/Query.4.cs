@@ -9,6 +9,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DataRow = System.Data.DataRow;
 using DataRowView = System.Data.DataRowView;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Transactions;
-using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText;

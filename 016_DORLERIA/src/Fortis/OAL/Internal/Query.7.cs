@@ -9,6 +9,7 @@ using System.Transactions;
 
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -8,6 +8,7 @@ using DORLERIA.Fortis.Server.ResourceMgr;
 using ExcelLibrary.SpreadSheet;
 using DORLERIA.FortisBlue.Util;
 using System.Xml.Serialization;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -9,8 +9,10 @@ using DORLERIA.FortisBlue;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.DataContracts;
+using QueueErrorInfo = DORLERIA.FortisBlue.Server.DataContracts.QueueErrorInfo;
 
 using YAXLib;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

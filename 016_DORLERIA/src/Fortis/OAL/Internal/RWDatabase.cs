@@ -7,6 +7,7 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis.OAL.Internal;
 using enDORLERIAObjectType = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using enumAuditEvent = DORLERIA.FortisBlue.Server.DataContracts.AuditEvent;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -13,6 +13,7 @@ using System.Data.Odbc;
 using System.Collections;
 using System.Collections.Generic;
 using Type = System.Type;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

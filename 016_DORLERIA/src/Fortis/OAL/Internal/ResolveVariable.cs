@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

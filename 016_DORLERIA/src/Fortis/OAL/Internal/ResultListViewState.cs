@@ -4,6 +4,7 @@ using System.Data;
 using System.Collections;
 using DORLERIA.Fortis.Server;
 using FortisLibrary = DORLERIA.Fortis.Server;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Util;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

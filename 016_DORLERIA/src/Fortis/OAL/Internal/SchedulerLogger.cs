@@ -3,6 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

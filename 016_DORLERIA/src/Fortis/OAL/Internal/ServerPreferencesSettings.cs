@@ -2,6 +2,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 {
     using System;
     using DORLERIA.Fortis.Server.ResourceMgr;
+    using ObjectAccessLayer;
 
 	public class ServerPreferencesSettings : ObjectBase
 	{

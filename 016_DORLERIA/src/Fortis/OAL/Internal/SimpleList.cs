@@ -3,6 +3,7 @@ using System.Data;
 using System.Transactions;
 
 using DORLERIA.Fortis;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

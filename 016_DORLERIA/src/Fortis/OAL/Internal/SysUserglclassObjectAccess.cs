@@ -9,6 +9,7 @@ using System.Transactions;
 
 using DORLERIA.Fortis.OAL;
 using System.Security.Principal;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -3,6 +3,8 @@ using System.Data;
 using System.IO;
 
 using DORLERIA.Fortis.Server.ResourceMgr;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

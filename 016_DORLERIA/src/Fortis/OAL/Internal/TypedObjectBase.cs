@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -6,8 +6,12 @@ using System.Linq;
 using System.Reflection;
 using System.Transactions;
 using DORLERIA.FortisBlue.DataContracts;
+using Group = DORLERIA.FortisBlue.Server.DataContracts.Group;
+using LoggedInUserInfo = DORLERIA.FortisBlue.Server.DataContracts.LoggedInUserInfo;
+using User = DORLERIA.FortisBlue.Server.DataContracts.User;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -5,6 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Transactions;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Transactions;
 using DORLERIA.FortisBlue.Util;
 using PrivirexUserPreferences = DORLERIA.FortisBlue.Server.DataContracts.UserPreferences;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

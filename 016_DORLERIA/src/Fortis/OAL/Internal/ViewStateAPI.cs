@@ -6,6 +6,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using System.Data.OracleClient;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

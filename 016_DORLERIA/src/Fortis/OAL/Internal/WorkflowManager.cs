@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.OracleClient;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Util;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

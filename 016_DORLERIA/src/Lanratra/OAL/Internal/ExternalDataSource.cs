@@ -9,6 +9,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -5,6 +5,7 @@ using System.Transactions;
 
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -2,6 +2,7 @@ using System;
 using System.Transactions;
 using System.Data;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
