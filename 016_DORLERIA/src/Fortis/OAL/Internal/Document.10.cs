@@ -15,8 +15,6 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using Atalasoft.Annotate;
 using System.Drawing.Imaging;
-using Datum = DORLERIA.FortisBlue.DataContracts.Datum;
-using DataType = DORLERIA.FortisBlue.DataContracts.DataType;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
 namespace DORLERIA.Fortis.OAL.Internal

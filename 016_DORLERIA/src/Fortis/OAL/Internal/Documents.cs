@@ -12,6 +12,7 @@ using YAXLib;
 
 
 using DORLERIA.FortisBlue.DataContracts;
+using Zone = DORLERIA.FortisBlue.Server.DataContracts.Zone;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using ObjectAccessLayer;
+using RoleType = DORLERIA.FortisBlue.DataContracts.RoleType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -24,6 +24,7 @@ using DORLERIA.RenditionEngine;
 using Type = System.Type;
 using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 using ObjectAccessLayer;
+using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -1,6 +1,7 @@
 using System;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
