@@ -33,7 +33,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					}
 					catch (Exception ex)
 					{
-						DORLERIA.LogManager.LogError(ex);
+						LogManager.LogError(ex);
 					}
 
 					_factory = new ACLFactory(cacheSizeParm);

@@ -725,7 +725,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             getFilterMatchInfo(reportFilter, out outMatchColumns, out outMatchValues, out outLogicalOps, out outArithOps);
 
-            DataTable dataTable = (!reportFilter.SearchArchive) ? typedDS.fvw_Report : typedDS.fvw_ReportAll;
+            DataTable dataTable = (!reportFilter.SearchArchive) ? (DataTable)typedDS.fvw_Report : typedDS.fvw_ReportAll;
 
             object[][] rows = GetRows(dataTable, outColumns, outMatchColumns, outMatchValues, outLogicalOps, outArithOps, orderBy);
             

@@ -215,7 +215,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                                          DataColumn[] selectColumns,
                                          DataColumn matchColumn,
                                          string matchValue,
-                                         string orderby, string whereClause)
+                                         string orderby = null, string whereClause = null)
       {
          return _getObjRecords(table, selectColumns, matchColumn,
                                matchValue, orderby, false, whereClause);
@@ -680,7 +680,7 @@ namespace DORLERIA.Fortis.OAL.Internal
       /// <param name="matchValues">Values to test for.</param>
       /// <returns>Guid</returns>
       protected Guid GetID(DataTable table, DataColumn idColumn,
-                           DataColumn[] matchColumns, string[] matchValues)
+                           DataColumn[] matchColumns, params string[] matchValues)
       {
          Guid id = Guid.Empty;
 
@@ -869,7 +869,7 @@ namespace DORLERIA.Fortis.OAL.Internal
       /// <param name="matchValues">Values to test for.</param>
       /// <returns>int</returns>
       protected int GetInt(DataTable table, DataColumn intColumn,
-                           DataColumn[] matchColumns, string[] matchValues)
+                           DataColumn[] matchColumns, params string[] matchValues)
       {
          int num = 0;
 

@@ -105,7 +105,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <returns>The dataSet Constructed from the Record Originally found in the
         /// Database</returns>
         protected DataSet GetRecords(DataSet dataset, DataTable table, string tableMapping, DataColumn[] selectColumns,
-            DataColumn[] matchColumns, string[] matchValues, string whereClause, string orderBy, bool distinct)
+            DataColumn[] matchColumns, string[] matchValues, string whereClause = null, string orderBy = null, bool distinct = false)
         {
             if (tableMapping == null)
                 tableMapping = table.TableName;
@@ -161,7 +161,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         ///
         /// Database</returns>
         protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns, DataColumn[] matchColumns, string[] matchValues,
-            string whereClause, IDataParameter[] dataParams, DataColumn[] sortColumns)
+            string whereClause, IDataParameter[] dataParams = null, DataColumn[] sortColumns = null)
         {
             if (database == null)
             {
@@ -230,7 +230,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         ///
         /// Database</returns>
         protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns, DataColumn matchColumn, string matchValue,
-            string whereClause, IDataParameter[] dataParams)
+            string whereClause, IDataParameter[] dataParams = null)
         {
             return GetDataSetRecords(ds, tables, columns, new[] { matchColumn },
                 new[] { matchValue }, whereClause, dataParams, null);
@@ -344,8 +344,8 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <returns>The dataSet Constructed from the Record Originally found in the
         ///
         /// Database</returns>
-        protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns,
-            string whereClause, IDataParameter[] dataParams)
+        protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns = null,
+            string whereClause = null, IDataParameter[] dataParams = null)
         {
             return GetDataSetRecords(ds, tables, columns, null, null, whereClause,
                 dataParams);
@@ -798,7 +798,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <param name="matchColumn">The Match LockColumns</param>
         /// <param name="matchValue">The Match Values</param>
         /// <returns>An JaggedArray representation of the records returned by the Query</returns>
-        protected object[][] GetRows(DataTable table, DataColumn[] columns, DataColumn matchColumn, string matchValue)
+        protected object[][] GetRows(DataTable table, DataColumn[] columns = null, DataColumn matchColumn = null, string matchValue = null)
         {
             return GetRows(table, columns, matchColumn, matchValue, null);
         }

@@ -846,8 +846,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 					retVal.Remove( retVal.Length - 5, 5);
 				}
 			} catch(System.Exception ex) {
-				DORLERIA.Fortis.Server.LogManager.LogInformation(retVal);
-				DORLERIA.Fortis.Server.LogManager.LogError(ex);
+				LogManager.LogInformation(retVal);
+				LogManager.LogError(ex);
 			}
 
 			return retVal;

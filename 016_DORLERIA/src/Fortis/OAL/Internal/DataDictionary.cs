@@ -616,7 +616,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				typedDS.FTBDataDictionary.DateModifiedColumn
 			};
 
-			object[][] rows = GetRows((DataTable)typedDS.FTBDataDictionary, columns, null, null, typedDS.FTBDataDictionary.FieldNameColumn.ColumnName);
+			object[][] rows = GetRows((DataTable)typedDS.FTBDataDictionary, columns, (DataColumn)null, null, typedDS.FTBDataDictionary.FieldNameColumn.ColumnName);
 
 			DataDictionaryField[] data = new DataDictionaryField[rows.GetLength(0)];
 			int rowIndex = 0;

@@ -905,7 +905,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             SetupFieldDataForExistingObject(data, out fields, out fieldData);
             SetupFieldGroupDataForExistingObject(data, true, out fieldGroups);
 
-            DORLERIA.Fortis.OAL.DataIndex dataIndex = new DataIndex();
+            DataIndex dataIndex = new DataIndex();
 
             DataTable firstDataTable = data.Tables[0];
 

@@ -344,7 +344,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// A missing non-electronic table yields null, while a table with no rows yields an empty
 		/// array, so callers can tell the two cases apart.
 		/// </summary>
-		internal void SetupNonElectronicData(DataSet data, out NonElectronicDocs[] dataNonElectronic)
+		internal override void SetupNonElectronicData(DataSet data, out NonElectronicDocs[] dataNonElectronic)
 		{
 			// The non-electronic table may be missing from the data set
 			if (data.Tables.Contains(NonElectronicTablename))

@@ -132,7 +132,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// A zero FormatType means no filter, so every format is returned; otherwise only rows
 			// whose Type column matches are read. Either way rows come back sorted by Name.
 			if (formatType == 0)
-				retrievedRows = GetRows(typedDS.FTBFormats, null, null, null, orderBy);
+				retrievedRows = GetRows(typedDS.FTBFormats, null, (DataColumn)null, null, orderBy);
 			else
 				retrievedRows = GetRows(typedDS.FTBFormats, null, typedDS.FTBFormats.TypeColumn, FormatLiteral((int)formatType), orderBy);
 

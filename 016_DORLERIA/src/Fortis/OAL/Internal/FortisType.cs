@@ -188,12 +188,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 					if (Folder)
 					{
 						Folder f = new Folder(DB);
-						filenameFld = DORLERIA.Fortis.OAL.Field.SetTempPrimaryFld(DB, f.GetNameColumn());
+						filenameFld = Field.SetTempPrimaryFld(DB, f.GetNameColumn());
 					}
 					else
 					{
 						Document d = new Document(DB);
-						filenameFld = DORLERIA.Fortis.OAL.Field.SetTempPrimaryFld(DB, d.GetNameColumn());
+						filenameFld = Field.SetTempPrimaryFld(DB, d.GetNameColumn());
 					}
 
 					return filenameFld;
@@ -518,7 +518,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// Zero rows or more than one row both count as not found, so every later read of
 			// FTBType[0] is guaranteed a single row.
 			if (dsType.FTBType.Rows.Count != 1)
-				throw new OAL.OALSafeException(rsMgr.GetText("TypeNotFound"));
+				throw new OALSafeException(rsMgr.GetText("TypeNotFound"));
 
 			// Object.
 			ObjectType = DORLERIAObjectType.Type;

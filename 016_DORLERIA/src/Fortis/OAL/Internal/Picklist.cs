@@ -71,7 +71,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     typedDS.FTBPicklist.DateCreatedColumn, 
                     typedDS.FTBPicklist.DateModifiedColumn 
                 }, 
-                null, 
+                (DataColumn)null, 
                 null, 
                 typedDS.FTBPicklist.NameColumn.ColumnName);
 

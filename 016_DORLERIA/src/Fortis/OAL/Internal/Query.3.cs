@@ -39,9 +39,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // below throws OALSafeException, which aborts loading the whole query.
                 pActions[count].ActionType = (ProcessActions)r.ActionType;
 
-                YAXExceptionTypes yAXExcetionType = Server.Common.Util.YAXExceptionType;
-                YAXExceptionHandlingPolicies yAXExcetionHandling = Server.Common.Util.YAXExceptionHandling;
-                YAXSerializationOptions yAXSerializationOption = Server.Common.Util.YAXSerializationOption;
+                YAXExceptionTypes yAXExcetionType = YAXExceptionTypes.Error;
+                YAXExceptionHandlingPolicies yAXExcetionHandling = YAXExceptionHandlingPolicies.DoNotThrow;
+                YAXSerializationOptions yAXSerializationOption = YAXSerializationOptions.DontSerializeNullObjects;
 
                 // Each action type keeps its payload as YAX-serialized text of its own class. The
                 // branches here must stay in step with the serialization branches in
@@ -426,9 +426,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                 foreach (ProcessAction pa in queryTypeDefinition.Actions)
                 {
                     string ser = "";
-                    YAXExceptionTypes yAXExcetionType = Server.Common.Util.YAXExceptionType;
-                    YAXExceptionHandlingPolicies yAXExcetionHandling = Server.Common.Util.YAXExceptionHandling;
-                    YAXSerializationOptions yAXSerializationOption = Server.Common.Util.YAXSerializationOption;
+                    YAXExceptionTypes yAXExcetionType = YAXExceptionTypes.Error;
+                    YAXExceptionHandlingPolicies yAXExcetionHandling = YAXExceptionHandlingPolicies.DoNotThrow;
+                    YAXSerializationOptions yAXSerializationOption = YAXSerializationOptions.DontSerializeNullObjects;
 
                     if (pa.ActionType == ProcessActions.AddFieldGroupRow)
                     {

@@ -67,7 +67,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						// Writes "No" only after both the sync and the system table setup have
 						// succeeded. If either throws, the setting stays "yes" and the next
 						// startup tries again.
-						Server.Common.ConfigurationManager.SetItem(FortisConstants.CONFIG_SECTION_OAL_SETTINGS, "RefreshUsersOnStartup", "No", false);
+						ConfigurationManager.SetItem(FortisConstants.CONFIG_SECTION_OAL_SETTINGS, "RefreshUsersOnStartup", "No", false);
                         initComplete = true;
 					}
 					catch(Exception e)
@@ -138,7 +138,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			else
 			{
-				throw new DORLERIA.Fortis.Exceptions.OALException
+				throw new DORLERIA.Fortis.OALException
 					(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),reservedGroupName), 
 						new Exception(userGrpInfo.Error)
@@ -166,7 +166,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 							String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),reservedGroupName1), 
 							new Exception(userGrpInfo1.Error)
@@ -402,7 +402,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 							{
 								// A member that cannot be bound aborts the whole group, and
 								// through the caller the whole sync.
-								throw new DORLERIA.Fortis.Exceptions.OALException
+								throw new DORLERIA.Fortis.OALException
 									(
 									String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), guid1), 
 										new Exception(userGrpInfo1.Error)
@@ -413,7 +413,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 							String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),guid), 
 							new Exception(userGrpInfo.Error)
@@ -467,7 +467,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), row.ObjectGuid), 
 						new Exception(userGrpInfo.Error)
@@ -476,7 +476,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddUsrGrpMemRec"),
 						exp
@@ -544,7 +544,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), row.ObjectGuid), 
 						new Exception(userGrpInfo.Error)
@@ -553,7 +553,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddUsrGrpMemRec"),
 						exp
@@ -582,7 +582,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddEvryMemRec"),
 						exp
@@ -759,7 +759,7 @@ namespace DORLERIA.Fortis.OAL.Internal
     internal class UserHelper : DataAccessBase
     {
         internal UserHelper()
-            : base(new DORLERIA.Fortis.DataAccess.Database((UserGrp)null), null)
+            : base(new Database((UserGrp)null), null)
         {
             UseSystemDatabase = true;
         }
