@@ -19,6 +19,7 @@ using AtalasoftLicenser;
 using Microsoft.SharePoint.Client;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -23,6 +23,12 @@ using System.Collections;
 using System.Messaging;
 using FileInfo = System.IO.FileInfo;
 using ObjectAccessLayer;
+using ActivityInfo = DORLERIA.FortisBlue.Server.DataContracts.ActivityInfo;
+using ActivityState = DORLERIA.FortisBlue.Server.DataContracts.ActivityState;
+using ActivityType = DORLERIA.FortisBlue.Server.DataContracts.ActivityType;
+using DocumentResults = DORLERIA.FortisBlue.Server.DataContracts.DocumentResults;
+using OutputFormat = DORLERIA.FortisBlue.Server.DataContracts.OutputFormat;
+using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

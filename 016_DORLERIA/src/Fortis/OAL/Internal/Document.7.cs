@@ -7,6 +7,7 @@ using System.ServiceModel;
 using System.ServiceModel.MsmqIntegration;
 using System.ServiceModel.Channels;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

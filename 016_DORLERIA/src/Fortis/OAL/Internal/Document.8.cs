@@ -6,6 +6,7 @@ using System.Transactions;
 using DORLERIA.FortisBlue.Util;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using FileInfo = System.IO.FileInfo;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

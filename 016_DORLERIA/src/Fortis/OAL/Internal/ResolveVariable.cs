@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

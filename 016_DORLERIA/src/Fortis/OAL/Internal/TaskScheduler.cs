@@ -5,6 +5,7 @@ using Microsoft.Win32.TaskScheduler;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.Fortis.OAL;
+using DaysOfTheWeek = Microsoft.Win32.TaskScheduler.DaysOfTheWeek;
 
 
 

@@ -12,6 +12,7 @@ using System.Threading;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -12,6 +12,7 @@ using User = DORLERIA.FortisBlue.Server.DataContracts.User;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using ObjectAccessLayer;
+using AccountLevel = DORLERIA.FortisBlue.Server.DataContracts.AccountLevel;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

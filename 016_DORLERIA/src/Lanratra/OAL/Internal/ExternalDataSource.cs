@@ -10,6 +10,7 @@ using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
