@@ -10,6 +10,8 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
+using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -13,6 +13,8 @@ using ImageProcessing = DORLERIA.FortisBlue.Server.Imaging.ImageProcessing;
 using ImportPageSeperation = DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation;
 using ObjectTypes = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using File = System.IO.File;
+using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
