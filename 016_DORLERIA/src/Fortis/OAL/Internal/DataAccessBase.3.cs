@@ -138,7 +138,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <param name="matchColumn">column to search for</param>
         /// <param name="matchValue">value of search for </param>
         /// <returns></returns>
-        protected DataSet GetRecords(DataTable table, DataColumn[] selectColumns, DataColumn matchColumn, string matchValue)
+        protected DataSet GetRecords(DataTable table, DataColumn[] selectColumns, DataColumn matchColumn = null, string matchValue = null)
         {
             return GetRecords(new[] { table }, null, selectColumns, new[] { matchColumn },
                 new[] { matchValue }, null, null, null, false);
@@ -161,7 +161,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         ///
         /// Database</returns>
         protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns, DataColumn[] matchColumns, string[] matchValues,
-            string whereClause, IDataParameter[] dataParams = null, DataColumn[] sortColumns = null)
+            string whereClause = null, IDataParameter[] dataParams = null, DataColumn[] sortColumns = null)
         {
             if (database == null)
             {
@@ -230,7 +230,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         ///
         /// Database</returns>
         protected DataSet GetDataSetRecords(DataSet ds, DataTable[] tables, DataColumn[] columns, DataColumn matchColumn, string matchValue,
-            string whereClause, IDataParameter[] dataParams = null)
+            string whereClause = null, IDataParameter[] dataParams = null)
         {
             return GetDataSetRecords(ds, tables, columns, new[] { matchColumn },
                 new[] { matchValue }, whereClause, dataParams, null);

@@ -28,7 +28,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// </summary>
 		/// <param name="tables"></param>
 		/// <returns></returns>
-		protected int[] InsertDataTableRecords(DataTable[] tables )
+		protected int[] InsertDataTableRecords(params DataTable[] tables )
 		{
 			IDbConnection dbConn = null;
 			int[] rowsAffected=null;
@@ -887,7 +887,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// that should be  used to sort the results</param>
 		/// <returns>List of strings stored in the given column</returns>
 		protected string[] GetStrings( DataTable table, DataColumn selectColumn , 
-			DataColumn matchColumn, string matchValue , string sortBy)
+			DataColumn matchColumn, string matchValue , string sortBy = null)
 		{
 			IDataReader dataReader = null;
 			IDbConnection conn =  getConnFromHelper( false );

@@ -285,7 +285,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             object[][] textObjs = this.GetRows(typedDS.FTBPageOCRWordBlocks,
                 null,
                 new System.Data.DataColumn[] { typedDS.FTBPageOCRWordBlocks.OCRIDColumn, typedDS.FTBPageOCRWordBlocks.DocPageNumberColumn },
-                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                 );
             if (textObjs != null)
             {
@@ -316,7 +316,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             object[][] barcodeObjs = this.GetRows(typedDS.FTBPageOCRBarCodes,
                 null,
                 new System.Data.DataColumn[] { typedDS.FTBPageOCRBarCodes.OCRIDColumn, typedDS.FTBPageOCRBarCodes.DocPageNumberColumn },
-                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                 );
             if (barcodeObjs != null)
             {
@@ -345,7 +345,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             object[][] handwritingObjs = this.GetRows(typedDS.FTBPageOCRHandwriting,
                 null,
                 new System.Data.DataColumn[] { typedDS.FTBPageOCRHandwriting.OCRIDColumn, typedDS.FTBPageOCRHandwriting.DocPageNumberColumn },
-                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                 );
             if (handwritingObjs != null)
             {
@@ -372,7 +372,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             object[][] micrObjs = this.GetRows(typedDS.FTBPageOCRMICR,
                 null,
                 new System.Data.DataColumn[] { typedDS.FTBPageOCRMICR.OCRIDColumn, typedDS.FTBPageOCRMICR.DocPageNumberColumn },
-                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                 );
             if (micrObjs != null)
             {
@@ -399,7 +399,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             object[][] zoneObjs = this.GetRows(typedDS.FTBPageOCRZone,
                 null,
                 new System.Data.DataColumn[] { typedDS.FTBPageOCRZone.OCRIDColumn, typedDS.FTBPageOCRZone.DocPageNumberColumn },
-                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                 );
             if (zoneObjs != null)
             {
@@ -490,7 +490,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[][] textObjs = this.GetRows(typedDS.FTBPageOCRWordBlocks,
                     null,
                     new System.Data.DataColumn[] { typedDS.FTBPageOCRWordBlocks.OCRIDColumn, typedDS.FTBPageOCRWordBlocks.DocPageNumberColumn },
-                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                     );
                 if (textObjs != null)
                 {
@@ -522,7 +522,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[][] barcodeObjs = this.GetRows(typedDS.FTBPageOCRBarCodes,
                     null,
                     new System.Data.DataColumn[] { typedDS.FTBPageOCRBarCodes.OCRIDColumn, typedDS.FTBPageOCRBarCodes.DocPageNumberColumn },
-                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                     );
                 if (barcodeObjs != null)
                 {
@@ -552,7 +552,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[][] handwritingObjs = this.GetRows(typedDS.FTBPageOCRHandwriting,
                     null,
                     new System.Data.DataColumn[] { typedDS.FTBPageOCRHandwriting.OCRIDColumn, typedDS.FTBPageOCRHandwriting.DocPageNumberColumn },
-                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                     );
                 if (handwritingObjs != null)
                 {
@@ -582,7 +582,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[][] micrObjs = this.GetRows(typedDS.FTBPageOCRMICR,
                     null,
                     new System.Data.DataColumn[] { typedDS.FTBPageOCRMICR.OCRIDColumn, typedDS.FTBPageOCRMICR.DocPageNumberColumn },
-                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                     );
                 if (micrObjs != null)
                 {
@@ -612,7 +612,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[][] zoneObjs = this.GetRows(typedDS.FTBPageOCRZone,
                     null,
                     new System.Data.DataColumn[] { typedDS.FTBPageOCRZone.OCRIDColumn, typedDS.FTBPageOCRZone.DocPageNumberColumn },
-                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }
+                    new string[] { FormatLiteral(ocrID), FormatLiteral(PageNumber) }, null
                     );
                 if (zoneObjs != null)
                 {
