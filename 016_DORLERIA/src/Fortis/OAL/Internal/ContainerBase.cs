@@ -624,7 +624,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             FortisType type;
             foreach (DataRow row in folderTypes.Tables[0].Rows)
             {
-                type = DORLERIA.Fortis.OAL.Internal.TypeFactory.GetFactory().GetType(DB, (Guid)row[0]);
+                type = DORLERIA.Fortis.OAL.TypeFactory.GetFactory().GetType(DB, (Guid)row[0]);
                 if (!type.HasPermission(ACL.Permission.View))
                 {
                     rowsToDelete.Add(row);

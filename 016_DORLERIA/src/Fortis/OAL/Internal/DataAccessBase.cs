@@ -846,7 +846,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					retVal.Remove( retVal.Length - 5, 5);
 				}
 			} catch(System.Exception ex) {
-				LogManager.LogInformation(retVal);
+				LogManager.LogInformation(retVal.ToString());
 				LogManager.LogError(ex);
 			}
 

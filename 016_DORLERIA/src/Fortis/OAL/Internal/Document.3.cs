@@ -903,7 +903,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			catch(Exception ex) {
 				LogManager.LogError(ex);
 			}
-			name = DORLERIA.FortisBlue.Util.StringUtils.StripInvalidUrlCharacters(name);
+			name = DORLERIA.Fortis.StringUtils.StripInvalidUrlCharacters(name);
 			return name;
 		}
 

@@ -746,7 +746,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				// anything else throws.
 				if (retVal[0] == 1)
 				{
-					retVal = UpdateDataTableRecords(typedDS.FTBDocumentVersion);
+					retVal = UpdateDataTableRecords(new DataTable[] { typedDS.FTBDocumentVersion });
 					if (retVal[0] != 1)
 					{
 						throw new OALException(String.Format(rsMgr.GetText("AddDelayedFilePg"), fileFullPath));

@@ -627,7 +627,7 @@ namespace DORLERIA.Fortis.OAL.Internal
          {
             // Only the compressed file's name is returned, paired with cachepath. The compressed
             // file must therefore live in this folder.
-            string zipFilePath = DORLERIA.FortisBlue.Util.StringUtils.CompressFexFile(fexFilePath);
+            string zipFilePath = DORLERIA.Fortis.StringUtils.CompressFexFile(fexFilePath);
             filename = System.IO.Path.GetFileName(zipFilePath);
          }
 
