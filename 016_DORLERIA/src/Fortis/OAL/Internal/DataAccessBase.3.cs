@@ -511,7 +511,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <param name="matchValues">The Match Values</param>
         /// <returns>An Object[] Representing the Record (returns At max 1 record)</returns>
         protected object[] GetRow(DataTable table, DataColumn[] columns, DataColumn[] matchColumns,
-            params string[] matchValues)
+            string[] matchValues)
         {
             //create the reader Interface
             IDataReader dataReader = null;

@@ -208,7 +208,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				typedDS.FTBPathNames.ContainerIDColumn,
 				typedDS.FTBPathNames.ObjectNameColumn };
 			// The name is matched as given, without upper-casing.
-			object[] result = GetRow( dt, cols, matchCols, FormatLiteral( containerID ), FormatLiteral(name) );
+			object[] result = GetRow( dt, cols, matchCols, new string[] { FormatLiteral( containerID ), FormatLiteral(name) } );
 
 			if (result == null || result.Length != 2)
 			{

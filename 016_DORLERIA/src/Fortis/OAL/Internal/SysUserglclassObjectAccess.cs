@@ -422,7 +422,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch(Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALSafeException
+                throw new DORLERIA.Fortis.OALSafeException
 					(
 						rsMgr.GetText("AddUsrGrpInfo"),
 						exp
