@@ -18,6 +18,7 @@ using DORLERIA.FortisBlue.Server; //DataContracts.Results
 
 using DORLERIA.FortisBlue.Server.DataContracts;
 using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

@@ -12,6 +12,7 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
 using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
