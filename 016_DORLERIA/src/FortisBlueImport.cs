@@ -3,7 +3,8 @@ using System.Xml.Serialization;
 namespace ObjectAccessLayer
 {
     /// <summary>
-    /// The data file of a data-and-documents import, as FortisBlueImport.xsd describes it.
+    /// The data file of a data-and-documents import, as FortisBlueImport.xsd describes it; the
+    /// classes are named the way xsd.exe names them from the schema's element paths.
     /// </summary>
     [XmlRoot("FORTISBLUE_IMPORT")]
     public class FORTISBLUE_IMPORT
@@ -17,10 +18,12 @@ namespace ObjectAccessLayer
         [XmlElement("FILE")]
         public string[] FILE;
 
-        [XmlElement("FIELDDATA")]
+        [XmlArray("FIELDDATA")]
+        [XmlArrayItem("FIELD")]
         public FORTISBLUE_IMPORTDOCUMENTFIELD[] FIELDDATA;
 
-        [XmlElement("FIELDGROUPDATA")]
+        [XmlArray("FIELDGROUPDATA")]
+        [XmlArrayItem("FIELDGROUP")]
         public FORTISBLUE_IMPORTDOCUMENTFIELDGROUP[] FIELDGROUPDATA;
 
         [XmlAttribute]
