@@ -17,7 +17,7 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server; //DataContracts.Results
 
 using DORLERIA.FortisBlue.Server.DataContracts;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using ObjectAccessLayer;
 
 

@@ -10,7 +10,7 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 using ObjectAccessLayer;
 

@@ -13,7 +13,7 @@ using ImageProcessing = DORLERIA.FortisBlue.Server.Imaging.ImageProcessing;
 using ImportPageSeperation = DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation;
 using ObjectTypes = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using File = System.IO.File;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal

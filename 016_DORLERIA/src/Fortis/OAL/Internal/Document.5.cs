@@ -13,7 +13,7 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
 using ObjectAccessLayer;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal

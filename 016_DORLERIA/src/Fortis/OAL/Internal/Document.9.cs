@@ -12,7 +12,7 @@ using DORLERIA.Fortis.OAL.Internal;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using ObjectAccessLayer;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -13,6 +13,7 @@ using YAXLib;
 
 using DORLERIA.FortisBlue.DataContracts;
 using Zone = DORLERIA.FortisBlue.Server.DataContracts.Zone;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

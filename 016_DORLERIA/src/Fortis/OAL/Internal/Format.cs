@@ -151,7 +151,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				// Mask and Description may be DBNull in the table; they map to an empty string so
 				// callers never see null.
 				retVal[i].Mask = retrievedRows[i][2] != DBNull.Value ? (string)retrievedRows[i][2] : "";	// mask
-				retVal[i].FormatType = (FormatType)(int)retrievedRows[i][3];	// type
+				retVal[i].FormatType = (int)retrievedRows[i][3];	// type
 				retVal[i].Attributes = (int)retrievedRows[i][4];	// attributes
 				retVal[i].Timestamp = (byte[])retrievedRows[i][5];	// timestamp
 				retVal[i].Description = retrievedRows[i][6] != DBNull.Value ? (string)retrievedRows[i][6] : "";	// description
@@ -247,7 +247,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			string[] setValues = new string[] {
 				FormatLiteral(format.Name),
 				FormatLiteral(format.Mask),
-				FormatLiteral((int)format.FormatType),
+				FormatLiteral(format.FormatType),
 				FormatLiteral(format.Attributes),
 				FormatLiteral(DateTime.UtcNow),
 				FormatLiteral(format.Description)

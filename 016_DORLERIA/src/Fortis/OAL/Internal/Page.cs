@@ -14,17 +14,15 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DatabaseInfo = DORLERIA.FortisBlue.Server.DataContracts.DatabaseInfo;
 using DocumentInfo = DORLERIA.FortisBlue.Server.DataContracts.DocumentInfo;
 using FileInfo = DORLERIA.FortisBlue.Server.DataContracts.FileInfo;
-using FTOptions = DORLERIA.FortisBlue.Server.DataContracts.FTOptions;
 using Query = DORLERIA.FortisBlue.Server.DataContracts.Query;
 using QueryType = DORLERIA.FortisBlue.Server.DataContracts.QueryType;
-using StorageInfo = DORLERIA.FortisBlue.Server.DataContracts.StorageInfo;
 using TypeInfo = DORLERIA.FortisBlue.Server.DataContracts.TypeInfo;
 using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.RenditionEngine;
 using Type = System.Type;
 using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 using ObjectAccessLayer;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

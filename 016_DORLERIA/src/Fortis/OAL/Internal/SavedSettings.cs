@@ -1,7 +1,7 @@
 using System;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
