@@ -17,6 +17,7 @@ using Atalasoft.Annotate;
 using System.Drawing.Imaging;
 using ObjectAccessLayer;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public partial class Document: TypedObjectBase

@@ -29,6 +29,7 @@ using ActivityType = DORLERIA.FortisBlue.Server.DataContracts.ActivityType;
 using DocumentResults = DORLERIA.FortisBlue.Server.DataContracts.DocumentResults;
 using OutputFormat = DORLERIA.FortisBlue.Server.DataContracts.OutputFormat;
 using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

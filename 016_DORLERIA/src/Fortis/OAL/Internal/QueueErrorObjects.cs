@@ -208,7 +208,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				retVal[i].ItemXML = ( string )objRow[6];
 				// ActivityType is stored as a short and cast straight to the contract enum, so the
 				// stored numbers must stay in step with the enum's values.
-				retVal[i].ItemType = ( DORLERIA.FortisBlue.Server.DataContracts.QueueItemType )objRow[7];
+				retVal[i].ItemType = ( int )objRow[7];
 				retVal[i].DateModified = ( DateTime )objRow[9];
 				retVal[i].DateCreated = ( DateTime )objRow[8];
 			}
@@ -250,7 +250,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				retVal.ObjectID = ( Guid )objRow[4];
 				retVal.ErrorText = ( string )objRow[5];
 				retVal.ItemXML = ( string )objRow[6];
-				retVal.ItemType = ( DORLERIA.FortisBlue.Server.DataContracts.QueueItemType )objRow[7];
+				retVal.ItemType = ( int )objRow[7];
 				retVal.DateModified = ( DateTime )objRow[9];
 				retVal.DateCreated = ( DateTime )objRow[8];
 			}
