@@ -840,7 +840,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             foreach (Zone zone in objArrZones)
             {
-                if (zone.sequenceNumber == intSequenceNumber)
+                if (zone.SequenceNumber == intSequenceNumber)
                 {
                     return zone;
                 }
