@@ -149,11 +149,11 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 if (pageFileInfo.numOfPages > 1)
                 {
-                    storageType = (int)PageFile.StorageType.MULTIPAGE;
+                    storageType = (int)PageFile.StorageType.multiPage;
                 }
                 else
                 {
-                    storageType = (int)PageFile.StorageType.SINGLEPAGE;
+                    storageType = (int)PageFile.StorageType.singlePage;
                 }
 
                 if (!indexContinuation)

@@ -23,6 +23,7 @@ using Type = System.Type;
 using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 using ObjectAccessLayer;
 using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
+using StorageType = DORLERIA.Fortis.OAL.Internal.PageFile.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
