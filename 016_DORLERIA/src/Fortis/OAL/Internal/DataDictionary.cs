@@ -1451,7 +1451,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             GetRecords(ds, typedDS.FTBDataDictionary, typedDS.FTBDataDictionary.TableName,
                                         new DataColumn[] { typedDS.FTBDataDictionary.DDFieldIDColumn, typedDS.FTBDataDictionary.FieldNameColumn },
-                                        null, true, typedDS.FTBDataDictionary.DDFieldIDColumn, ddIds.Rows);
+                                        null, true, typedDS.FTBDataDictionary.DDFieldIDColumn, ddIds.Rows, 0);
 
 			System.Collections.ArrayList alUsages = new System.Collections.ArrayList();
             // Rows are indexed by the count from the first query. This assumes the second fetch

@@ -84,7 +84,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             {
                                 wkly = new WeeklyTrigger();
                                 wkly = (WeeklyTrigger)trigger;
-                                currentSchedule.Triggers[triggerCount].DaysOfWeek = wkly.DaysOfWeek;
+                                currentSchedule.Triggers[triggerCount].DaysOfWeek = (enDaysOfTheWeek)wkly.DaysOfWeek;
                             }
 
                             if (trigger.TriggerType == TaskTriggerType.Monthly)
