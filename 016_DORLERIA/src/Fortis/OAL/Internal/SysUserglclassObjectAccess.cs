@@ -260,7 +260,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 				foreach(UserDS.FTBUserRow row in deletedGroups)
 				{
-					ObjectAccess objAccess = new ACL(DB, Guid.Empty);
+					ACL objAccess = new ACL(DB, Guid.Empty);
 					// Membership rows for a deleted account are dropped only when its access
 					// entries were removed. If DeleteACLUserGroup returns false, the membership
 					// rows stay.
