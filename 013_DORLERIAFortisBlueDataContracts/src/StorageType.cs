@@ -22,6 +22,22 @@ namespace DORLERIA.FortisBlue.DataContracts
       /// Each document will be stored as a Corel DocumentMan document.
       /// </summary>
       [EnumMember]
-      MultiDoc = 3
+      MultiDoc = 3,
+      /// <summary>
+      /// The storage kinds the server's import and page insertion are told: a page file, an
+      /// auxiliary file, a merge's original master, and where the file comes from.
+      /// </summary>
+      [EnumMember]
+      Aux = 4,
+      [EnumMember]
+      FILESYSTEM = 5,
+      [EnumMember]
+      FortisBlueRepos = 6,
+      [EnumMember]
+      Internal = 7,
+      [EnumMember]
+      OriginalMaster = 8,
+      [EnumMember]
+      SQLServer = 9
    }    
 }

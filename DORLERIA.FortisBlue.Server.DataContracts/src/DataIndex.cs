@@ -6,9 +6,9 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public class DataIndex
     {
         public Guid containerID { get; set; }
-        public DataField[] dataFields { get; set; }
+        public DataField[] dataFields;
         public string description { get; set; }
-        public object[] fieldData { get; set; }
+        public object[] fieldData;
         public string name { get; set; }
         public Guid typeID { get; set; }
         public Guid autoFolderID { get; set; }

@@ -6,11 +6,11 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     public class DataOutput
     {
         public DateTime cacheTime { get; set; }
-        public DataFieldGroup[] dataFieldGroups { get; set; }
-        public DataField[] dataFields { get; set; }
-        public NonElectronicDocs[] dataNonElectronic { get; set; }
+        public DataFieldGroup[] dataFieldGroups;
+        public DataField[] dataFields;
+        public NonElectronicDocs[] dataNonElectronic;
         public DocumentInfo docInfo { get; set; }
-        public object[] fieldData { get; set; }
+        public object[] fieldData;
         public string[] nestedPickLists { get; set; }
         public byte[] timestamp { get; set; }
         public Guid typeID { get; set; }

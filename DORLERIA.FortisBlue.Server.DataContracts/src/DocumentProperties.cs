@@ -11,8 +11,8 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public DateTime cacheTime { get; set; }
         public bool canIncrementMinor { get; set; }
         public bool canUndoCheckOut { get; set; }
-        public DateTime checkedOutDate { get; set; }
-        public string checkedOutUser { get; set; }
+        public DateTime checkedOutDate;
+        public string checkedOutUser;
         public DateTime dateCreated { get; set; }
         public DateTime dateModified { get; set; }
         public bool deletePurgeEnabled { get; set; }

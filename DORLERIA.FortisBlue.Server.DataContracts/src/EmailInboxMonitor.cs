@@ -16,6 +16,18 @@ namespace DORLERIA.FortisBlue
         public bool CheckEnabled { get; set; }
         /// <summary>Field ID to the ID of the EmailMappingType that fills it.</summary>
         public Dictionary<Guid, int> Mappings { get; set; }
+        /// <summary>The unique ids of the messages in the mailbox, as the reader loaded them.</summary>
+        public List<string> UniqueIDs { get; set; }
+
+        public int GetUniqueCount()
+        {
+            return UniqueIDs == null ? 0 : UniqueIDs.Count;
+        }
+
+        public string GetUniqueID(int index)
+        {
+            return UniqueIDs[index];
+        }
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public Guid ID { get; set; }
         public Guid InputFormatID { get; set; }
         public string Name { get; set; }
+        public int ObjectType { get; set; }
         public Guid OutputFormatID { get; set; }
         public Guid OwnerID { get; set; }
         public int Precision { get; set; }

@@ -17,5 +17,6 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public string Type { get; set; }
         public AccountLevel UserLevel { get; set; }
         public string Password { get; set; }
+        public string Salt { get; set; }
     }
 }

@@ -2,9 +2,10 @@ using System;
 
 namespace DORLERIA.FortisBlue.Server.DataContracts
 {
+    /// <summary>The trigger kinds, numbered as the Task Scheduler numbers them.</summary>
     public enum enTriggerType
     {
-        Daily,
+        Daily = 2,
         Weekly,
         Monthly,
         WEEKLY = Weekly

@@ -176,7 +176,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             GlobalVariableField objGlobalVariableField = new GlobalVariableField();
                             objGlobalVariableField.ID = new Guid(objRows[i][0].ToString());
                             objGlobalVariableField.Name = (string)objRows[i][1];
-                            objGlobalVariableField.ObjectType = DORLERIAObjectType.GlobalVariable;
+                            objGlobalVariableField.ObjectType = (int)DORLERIAObjectType.GlobalVariable;
                             objGlobalVariableField.Type = GetSourceType((Int32)objRows[i][2]);
                             objGlobalVariableField.Description = (objRows[i][3] == DBNull.Value) ? null : (string)objRows[i][3];
                             objGlobalVariableField.GlobalVarType = GetGVType((Int32)objRows[i][4]);
@@ -235,7 +235,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 strRows[i] = new GlobalVariableField();
                 strRows[i].ID = new Guid(objRows[i][0].ToString());
                 strRows[i].Name = Convert.ToString(objRows[i][1]);
-                strRows[i].ObjectType = DORLERIAObjectType.GlobalVariable;
+                strRows[i].ObjectType = (int)DORLERIAObjectType.GlobalVariable;
                 strRows[i].Type = GetSourceType(Convert.ToInt32(objRows[i][2]));
                 strRows[i].Description = (objRows[i][3] == DBNull.Value) ? null : Convert.ToString(objRows[i][3]);
                 strRows[i].GlobalVarType = GetGVType(Convert.ToInt32(objRows[i][4]));
@@ -928,7 +928,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             GlobalVariableField objGVCommon = new GlobalVariableField();
             objGVCommon.ID = this.ObjectID;
             objGVCommon.Name = this.ObjectName;
-            objGVCommon.ObjectType = this.ObjectType;
+            objGVCommon.ObjectType = (int)this.ObjectType;
             objGVCommon.Type = _strType;
             objGVCommon.Description = this.ObjectDescription;
             objGVCommon.GlobalVarType = _strGlobalVarType;

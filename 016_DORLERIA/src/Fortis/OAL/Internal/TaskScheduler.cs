@@ -78,7 +78,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             // fractions are truncated, so a 90-minute duration becomes 1.
                             currentSchedule.Triggers[triggerCount].Interval = (int)trigger.Repetition.Interval.TotalMinutes;
                             currentSchedule.Triggers[triggerCount].Duration = (int)trigger.Repetition.Duration.TotalHours;
-                            currentSchedule.Triggers[triggerCount].TriggerType = trigger.TriggerType;
+                            currentSchedule.Triggers[triggerCount].TriggerType = (enTriggerType)trigger.TriggerType;
 
                             if (trigger.TriggerType == TaskTriggerType.Weekly)
                             {
