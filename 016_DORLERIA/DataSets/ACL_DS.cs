@@ -2267,79 +2267,79 @@ namespace ObjectAccessLayer {
             public fvw_ACLPermissionsRow Addfvw_ACLPermissionsRow(
                         System.Guid ListID, 
                         System.Guid UserID, 
-                        string FolderView, 
-                        string MasterDocumentView, 
-                        string OldDocumentView, 
-                        string QueryView, 
-                        string TypeAdd, 
-                        string TypeView, 
-                        string InboxView, 
+                        bool FolderView, 
+                        bool MasterDocumentView, 
+                        bool OldDocumentView, 
+                        bool QueryView, 
+                        bool TypeAdd, 
+                        bool TypeView, 
+                        bool InboxView, 
                         byte[] Permissions, 
-                        bool UserName, 
-                        bool UserType, 
-                        string Folder_Create_Folder, 
-                        string Folder_Add, 
-                        string Folder_Modify, 
-                        string Folder_Delete, 
-                        string Folder_Delete_Contents, 
-                        string Folder_View, 
-                        string Folder_Manage_Permissions, 
-                        string Query_Run, 
-                        string Query_Modify, 
-                        string Query_Delete, 
-                        string Query_View, 
-                        string Query_Manage_Permissions, 
-                        string Type_Add, 
-                        string Type_View, 
-                        string Type_Manage, 
-                        string Type_Manage_Permissions, 
-                        string Field_Set, 
-                        string Field_Modify, 
-                        string Field_View, 
-                        string Master_Document_View, 
-                        string Master_Document_Modify, 
-                        string Master_Document_Output, 
-                        string Master_Document_Purge, 
-                        string Master_Document_Move, 
-                        string Master_Document_Manage_Permissions, 
-                        string Master_Document_Annotate, 
-                        string Master_Document_and_Data_Delete, 
-                        string Master_Data_View, 
-                        string Master_Data_Modify, 
-                        string Master_Data_Output, 
-                        string Master_Data_Purge, 
-                        string Master_Manage_Versions, 
-                        string Other_Document_View, 
-                        string Other_Document_Modify, 
-                        string Other_Document_Output, 
-                        string Other_Document_Purge, 
-                        string Other_Document_Move, 
-                        string Other_Document_Manage_Permissions, 
-                        string Other_Document_Annotate, 
-                        string Other_Document_and_Data_Delete, 
-                        string Other_Data_View, 
-                        string Other_Data_Modify, 
-                        string Other_Data_Output, 
-                        string Other_Data_Purge, 
-                        string Other_Manage_Versions, 
-                        string Annotation_View, 
-                        string Annotation_Add, 
-                        string Annotation_Modify, 
-                        string Annotation_Delete, 
+                        string UserName, 
+                        string UserType, 
+                        bool Folder_Create_Folder, 
+                        bool Folder_Add, 
+                        bool Folder_Modify, 
+                        bool Folder_Delete, 
+                        bool Folder_Delete_Contents, 
+                        bool Folder_View, 
+                        bool Folder_Manage_Permissions, 
+                        bool Query_Run, 
+                        bool Query_Modify, 
+                        bool Query_Delete, 
+                        bool Query_View, 
+                        bool Query_Manage_Permissions, 
+                        bool Type_Add, 
+                        bool Type_View, 
+                        bool Type_Manage, 
+                        bool Type_Manage_Permissions, 
+                        bool Field_Set, 
+                        bool Field_Modify, 
+                        bool Field_View, 
+                        bool Master_Document_View, 
+                        bool Master_Document_Modify, 
+                        bool Master_Document_Output, 
+                        bool Master_Document_Purge, 
+                        bool Master_Document_Move, 
+                        bool Master_Document_Manage_Permissions, 
+                        bool Master_Document_Annotate, 
+                        bool Master_Document_and_Data_Delete, 
+                        bool Master_Data_View, 
+                        bool Master_Data_Modify, 
+                        bool Master_Data_Output, 
+                        bool Master_Data_Purge, 
+                        bool Master_Manage_Versions, 
+                        bool Other_Document_View, 
+                        bool Other_Document_Modify, 
+                        bool Other_Document_Output, 
+                        bool Other_Document_Purge, 
+                        bool Other_Document_Move, 
+                        bool Other_Document_Manage_Permissions, 
+                        bool Other_Document_Annotate, 
+                        bool Other_Document_and_Data_Delete, 
+                        bool Other_Data_View, 
+                        bool Other_Data_Modify, 
+                        bool Other_Data_Output, 
+                        bool Other_Data_Purge, 
+                        bool Other_Manage_Versions, 
+                        bool Annotation_View, 
+                        bool Annotation_Add, 
+                        bool Annotation_Modify, 
+                        bool Annotation_Delete, 
                         bool Document_Data_Modify, 
                         bool Document_History, 
-                        string Inbox_Add, 
-                        string Inbox_Modify, 
-                        string Inbox_Delete, 
-                        string Inbox_Manage_Permissions, 
-                        string Inbox_View, 
-                        string Inbox_Create_Inbox, 
-                        string Inbox_Delete_Contents, 
-                        string Type_RM_Set, 
-                        string Type_RM_Modify, 
-                        string Type_RM_Approve, 
-                        string Type_RM_Manage_Media, 
-                        string Type_RM_Checkout_Media) {
+                        bool Inbox_Add, 
+                        bool Inbox_Modify, 
+                        bool Inbox_Delete, 
+                        bool Inbox_Manage_Permissions, 
+                        bool Inbox_View, 
+                        bool Inbox_Create_Inbox, 
+                        bool Inbox_Delete_Contents, 
+                        bool Type_RM_Set, 
+                        bool Type_RM_Modify, 
+                        bool Type_RM_Approve, 
+                        bool Type_RM_Manage_Media, 
+                        bool Type_RM_Checkout_Media) {
                 fvw_ACLPermissionsRow rowfvw_ACLPermissionsRow = ((fvw_ACLPermissionsRow)(this.NewRow()));
                 rowfvw_ACLPermissionsRow.ItemArray = new object[] {
                         ListID,
@@ -2518,151 +2518,151 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnListID);
                 this.columnUserID = new System.Data.DataColumn("UserID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnUserID);
-                this.columnFolderView = new System.Data.DataColumn("FolderView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolderView = new System.Data.DataColumn("FolderView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolderView);
-                this.columnMasterDocumentView = new System.Data.DataColumn("MasterDocumentView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMasterDocumentView = new System.Data.DataColumn("MasterDocumentView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMasterDocumentView);
-                this.columnOldDocumentView = new System.Data.DataColumn("OldDocumentView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOldDocumentView = new System.Data.DataColumn("OldDocumentView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOldDocumentView);
-                this.columnQueryView = new System.Data.DataColumn("QueryView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQueryView = new System.Data.DataColumn("QueryView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQueryView);
-                this.columnTypeAdd = new System.Data.DataColumn("TypeAdd", typeof(string), null, System.Data.MappingType.Element);
+                this.columnTypeAdd = new System.Data.DataColumn("TypeAdd", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTypeAdd);
-                this.columnTypeView = new System.Data.DataColumn("TypeView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnTypeView = new System.Data.DataColumn("TypeView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTypeView);
-                this.columnInboxView = new System.Data.DataColumn("InboxView", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInboxView = new System.Data.DataColumn("InboxView", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInboxView);
                 this.columnPermissions = new System.Data.DataColumn("Permissions", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPermissions);
-                this.columnUserName = new System.Data.DataColumn("UserName", typeof(bool), null, System.Data.MappingType.Element);
+                this.columnUserName = new System.Data.DataColumn("UserName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnUserName);
-                this.columnUserType = new System.Data.DataColumn("UserType", typeof(bool), null, System.Data.MappingType.Element);
+                this.columnUserType = new System.Data.DataColumn("UserType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnUserType);
-                this.columnFolder_Create_Folder = new System.Data.DataColumn("Folder_Create_Folder", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Create_Folder = new System.Data.DataColumn("Folder_Create_Folder", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Create_Folder);
-                this.columnFolder_Add = new System.Data.DataColumn("Folder_Add", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Add = new System.Data.DataColumn("Folder_Add", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Add);
-                this.columnFolder_Modify = new System.Data.DataColumn("Folder_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Modify = new System.Data.DataColumn("Folder_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Modify);
-                this.columnFolder_Delete = new System.Data.DataColumn("Folder_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Delete = new System.Data.DataColumn("Folder_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Delete);
-                this.columnFolder_Delete_Contents = new System.Data.DataColumn("Folder_Delete_Contents", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Delete_Contents = new System.Data.DataColumn("Folder_Delete_Contents", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Delete_Contents);
-                this.columnFolder_View = new System.Data.DataColumn("Folder_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_View = new System.Data.DataColumn("Folder_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_View);
-                this.columnFolder_Manage_Permissions = new System.Data.DataColumn("Folder_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnFolder_Manage_Permissions = new System.Data.DataColumn("Folder_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolder_Manage_Permissions);
-                this.columnQuery_Run = new System.Data.DataColumn("Query_Run", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQuery_Run = new System.Data.DataColumn("Query_Run", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQuery_Run);
-                this.columnQuery_Modify = new System.Data.DataColumn("Query_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQuery_Modify = new System.Data.DataColumn("Query_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQuery_Modify);
-                this.columnQuery_Delete = new System.Data.DataColumn("Query_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQuery_Delete = new System.Data.DataColumn("Query_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQuery_Delete);
-                this.columnQuery_View = new System.Data.DataColumn("Query_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQuery_View = new System.Data.DataColumn("Query_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQuery_View);
-                this.columnQuery_Manage_Permissions = new System.Data.DataColumn("Query_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnQuery_Manage_Permissions = new System.Data.DataColumn("Query_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQuery_Manage_Permissions);
-                this.columnType_Add = new System.Data.DataColumn("Type_Add", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_Add = new System.Data.DataColumn("Type_Add", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_Add);
-                this.columnType_View = new System.Data.DataColumn("Type_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_View = new System.Data.DataColumn("Type_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_View);
-                this.columnType_Manage = new System.Data.DataColumn("Type_Manage", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_Manage = new System.Data.DataColumn("Type_Manage", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_Manage);
-                this.columnType_Manage_Permissions = new System.Data.DataColumn("Type_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_Manage_Permissions = new System.Data.DataColumn("Type_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_Manage_Permissions);
-                this.columnField_Set = new System.Data.DataColumn("Field_Set", typeof(string), null, System.Data.MappingType.Element);
+                this.columnField_Set = new System.Data.DataColumn("Field_Set", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnField_Set);
-                this.columnField_Modify = new System.Data.DataColumn("Field_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnField_Modify = new System.Data.DataColumn("Field_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnField_Modify);
-                this.columnField_View = new System.Data.DataColumn("Field_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnField_View = new System.Data.DataColumn("Field_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnField_View);
-                this.columnMaster_Document_View = new System.Data.DataColumn("Master_Document_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_View = new System.Data.DataColumn("Master_Document_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_View);
-                this.columnMaster_Document_Modify = new System.Data.DataColumn("Master_Document_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Modify = new System.Data.DataColumn("Master_Document_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Modify);
-                this.columnMaster_Document_Output = new System.Data.DataColumn("Master_Document_Output", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Output = new System.Data.DataColumn("Master_Document_Output", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Output);
-                this.columnMaster_Document_Purge = new System.Data.DataColumn("Master_Document_Purge", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Purge = new System.Data.DataColumn("Master_Document_Purge", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Purge);
-                this.columnMaster_Document_Move = new System.Data.DataColumn("Master_Document_Move", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Move = new System.Data.DataColumn("Master_Document_Move", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Move);
-                this.columnMaster_Document_Manage_Permissions = new System.Data.DataColumn("Master_Document_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Manage_Permissions = new System.Data.DataColumn("Master_Document_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Manage_Permissions);
-                this.columnMaster_Document_Annotate = new System.Data.DataColumn("Master_Document_Annotate", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_Annotate = new System.Data.DataColumn("Master_Document_Annotate", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_Annotate);
-                this.columnMaster_Document_and_Data_Delete = new System.Data.DataColumn("Master_Document_and_Data_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Document_and_Data_Delete = new System.Data.DataColumn("Master_Document_and_Data_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Document_and_Data_Delete);
-                this.columnMaster_Data_View = new System.Data.DataColumn("Master_Data_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Data_View = new System.Data.DataColumn("Master_Data_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Data_View);
-                this.columnMaster_Data_Modify = new System.Data.DataColumn("Master_Data_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Data_Modify = new System.Data.DataColumn("Master_Data_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Data_Modify);
-                this.columnMaster_Data_Output = new System.Data.DataColumn("Master_Data_Output", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Data_Output = new System.Data.DataColumn("Master_Data_Output", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Data_Output);
-                this.columnMaster_Data_Purge = new System.Data.DataColumn("Master_Data_Purge", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Data_Purge = new System.Data.DataColumn("Master_Data_Purge", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Data_Purge);
-                this.columnMaster_Manage_Versions = new System.Data.DataColumn("Master_Manage_Versions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMaster_Manage_Versions = new System.Data.DataColumn("Master_Manage_Versions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMaster_Manage_Versions);
-                this.columnOther_Document_View = new System.Data.DataColumn("Other_Document_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_View = new System.Data.DataColumn("Other_Document_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_View);
-                this.columnOther_Document_Modify = new System.Data.DataColumn("Other_Document_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Modify = new System.Data.DataColumn("Other_Document_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Modify);
-                this.columnOther_Document_Output = new System.Data.DataColumn("Other_Document_Output", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Output = new System.Data.DataColumn("Other_Document_Output", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Output);
-                this.columnOther_Document_Purge = new System.Data.DataColumn("Other_Document_Purge", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Purge = new System.Data.DataColumn("Other_Document_Purge", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Purge);
-                this.columnOther_Document_Move = new System.Data.DataColumn("Other_Document_Move", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Move = new System.Data.DataColumn("Other_Document_Move", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Move);
-                this.columnOther_Document_Manage_Permissions = new System.Data.DataColumn("Other_Document_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Manage_Permissions = new System.Data.DataColumn("Other_Document_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Manage_Permissions);
-                this.columnOther_Document_Annotate = new System.Data.DataColumn("Other_Document_Annotate", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_Annotate = new System.Data.DataColumn("Other_Document_Annotate", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_Annotate);
-                this.columnOther_Document_and_Data_Delete = new System.Data.DataColumn("Other_Document_and_Data_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Document_and_Data_Delete = new System.Data.DataColumn("Other_Document_and_Data_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Document_and_Data_Delete);
-                this.columnOther_Data_View = new System.Data.DataColumn("Other_Data_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Data_View = new System.Data.DataColumn("Other_Data_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Data_View);
-                this.columnOther_Data_Modify = new System.Data.DataColumn("Other_Data_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Data_Modify = new System.Data.DataColumn("Other_Data_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Data_Modify);
-                this.columnOther_Data_Output = new System.Data.DataColumn("Other_Data_Output", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Data_Output = new System.Data.DataColumn("Other_Data_Output", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Data_Output);
-                this.columnOther_Data_Purge = new System.Data.DataColumn("Other_Data_Purge", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Data_Purge = new System.Data.DataColumn("Other_Data_Purge", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Data_Purge);
-                this.columnOther_Manage_Versions = new System.Data.DataColumn("Other_Manage_Versions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOther_Manage_Versions = new System.Data.DataColumn("Other_Manage_Versions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOther_Manage_Versions);
-                this.columnAnnotation_View = new System.Data.DataColumn("Annotation_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnAnnotation_View = new System.Data.DataColumn("Annotation_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAnnotation_View);
-                this.columnAnnotation_Add = new System.Data.DataColumn("Annotation_Add", typeof(string), null, System.Data.MappingType.Element);
+                this.columnAnnotation_Add = new System.Data.DataColumn("Annotation_Add", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAnnotation_Add);
-                this.columnAnnotation_Modify = new System.Data.DataColumn("Annotation_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnAnnotation_Modify = new System.Data.DataColumn("Annotation_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAnnotation_Modify);
-                this.columnAnnotation_Delete = new System.Data.DataColumn("Annotation_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnAnnotation_Delete = new System.Data.DataColumn("Annotation_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAnnotation_Delete);
                 this.columnDocument_Data_Modify = new System.Data.DataColumn("Document_Data_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDocument_Data_Modify);
                 this.columnDocument_History = new System.Data.DataColumn("Document_History", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDocument_History);
-                this.columnInbox_Add = new System.Data.DataColumn("Inbox_Add", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Add = new System.Data.DataColumn("Inbox_Add", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Add);
-                this.columnInbox_Modify = new System.Data.DataColumn("Inbox_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Modify = new System.Data.DataColumn("Inbox_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Modify);
-                this.columnInbox_Delete = new System.Data.DataColumn("Inbox_Delete", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Delete = new System.Data.DataColumn("Inbox_Delete", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Delete);
-                this.columnInbox_Manage_Permissions = new System.Data.DataColumn("Inbox_Manage_Permissions", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Manage_Permissions = new System.Data.DataColumn("Inbox_Manage_Permissions", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Manage_Permissions);
-                this.columnInbox_View = new System.Data.DataColumn("Inbox_View", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_View = new System.Data.DataColumn("Inbox_View", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_View);
-                this.columnInbox_Create_Inbox = new System.Data.DataColumn("Inbox_Create_Inbox", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Create_Inbox = new System.Data.DataColumn("Inbox_Create_Inbox", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Create_Inbox);
-                this.columnInbox_Delete_Contents = new System.Data.DataColumn("Inbox_Delete_Contents", typeof(string), null, System.Data.MappingType.Element);
+                this.columnInbox_Delete_Contents = new System.Data.DataColumn("Inbox_Delete_Contents", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInbox_Delete_Contents);
-                this.columnType_RM_Set = new System.Data.DataColumn("Type_RM_Set", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_RM_Set = new System.Data.DataColumn("Type_RM_Set", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_RM_Set);
-                this.columnType_RM_Modify = new System.Data.DataColumn("Type_RM_Modify", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_RM_Modify = new System.Data.DataColumn("Type_RM_Modify", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_RM_Modify);
-                this.columnType_RM_Approve = new System.Data.DataColumn("Type_RM_Approve", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_RM_Approve = new System.Data.DataColumn("Type_RM_Approve", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_RM_Approve);
-                this.columnType_RM_Manage_Media = new System.Data.DataColumn("Type_RM_Manage_Media", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_RM_Manage_Media = new System.Data.DataColumn("Type_RM_Manage_Media", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_RM_Manage_Media);
-                this.columnType_RM_Checkout_Media = new System.Data.DataColumn("Type_RM_Checkout_Media", typeof(string), null, System.Data.MappingType.Element);
+                this.columnType_RM_Checkout_Media = new System.Data.DataColumn("Type_RM_Checkout_Media", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnType_RM_Checkout_Media);
             }
             
@@ -2749,10 +2749,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string FolderView {
+            public bool FolderView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.FolderViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.FolderViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2763,10 +2763,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string MasterDocumentView {
+            public bool MasterDocumentView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.MasterDocumentViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.MasterDocumentViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2777,10 +2777,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string OldDocumentView {
+            public bool OldDocumentView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.OldDocumentViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.OldDocumentViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2791,10 +2791,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string QueryView {
+            public bool QueryView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.QueryViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.QueryViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2805,10 +2805,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string TypeAdd {
+            public bool TypeAdd {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.TypeAddColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.TypeAddColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2819,10 +2819,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string TypeView {
+            public bool TypeView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.TypeViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.TypeViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2833,10 +2833,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string InboxView {
+            public bool InboxView {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.InboxViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.InboxViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2861,10 +2861,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool UserName {
+            public string UserName {
                 get {
                     try {
-                        return ((bool)(this[this.tablefvw_ACLPermissions.UserNameColumn]));
+                        return ((string)(this[this.tablefvw_ACLPermissions.UserNameColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2875,10 +2875,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool UserType {
+            public string UserType {
                 get {
                     try {
-                        return ((bool)(this[this.tablefvw_ACLPermissions.UserTypeColumn]));
+                        return ((string)(this[this.tablefvw_ACLPermissions.UserTypeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2889,10 +2889,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Create_Folder {
+            public bool Folder_Create_Folder {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_Create_FolderColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_Create_FolderColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2903,10 +2903,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Add {
+            public bool Folder_Add {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_AddColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_AddColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2917,10 +2917,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Modify {
+            public bool Folder_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2931,10 +2931,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Delete {
+            public bool Folder_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2945,10 +2945,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Delete_Contents {
+            public bool Folder_Delete_Contents {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_Delete_ContentsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_Delete_ContentsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2959,10 +2959,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_View {
+            public bool Folder_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2973,10 +2973,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Folder_Manage_Permissions {
+            public bool Folder_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Folder_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Folder_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -2987,10 +2987,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Query_Run {
+            public bool Query_Run {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Query_RunColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Query_RunColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3001,10 +3001,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Query_Modify {
+            public bool Query_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Query_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Query_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3015,10 +3015,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Query_Delete {
+            public bool Query_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Query_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Query_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3029,10 +3029,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Query_View {
+            public bool Query_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Query_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Query_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3043,10 +3043,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Query_Manage_Permissions {
+            public bool Query_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Query_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Query_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3057,10 +3057,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_Add {
+            public bool Type_Add {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_AddColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_AddColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3071,10 +3071,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_View {
+            public bool Type_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3085,10 +3085,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_Manage {
+            public bool Type_Manage {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_ManageColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_ManageColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3099,10 +3099,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_Manage_Permissions {
+            public bool Type_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3113,10 +3113,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Field_Set {
+            public bool Field_Set {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Field_SetColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Field_SetColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3127,10 +3127,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Field_Modify {
+            public bool Field_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Field_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Field_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3141,10 +3141,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Field_View {
+            public bool Field_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Field_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Field_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3155,10 +3155,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_View {
+            public bool Master_Document_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3169,10 +3169,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Modify {
+            public bool Master_Document_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3183,10 +3183,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Output {
+            public bool Master_Document_Output {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_OutputColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_OutputColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3197,10 +3197,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Purge {
+            public bool Master_Document_Purge {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_PurgeColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_PurgeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3211,10 +3211,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Move {
+            public bool Master_Document_Move {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_MoveColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_MoveColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3225,10 +3225,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Manage_Permissions {
+            public bool Master_Document_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3239,10 +3239,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_Annotate {
+            public bool Master_Document_Annotate {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_AnnotateColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_AnnotateColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3253,10 +3253,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Document_and_Data_Delete {
+            public bool Master_Document_and_Data_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Document_and_Data_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Document_and_Data_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3267,10 +3267,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Data_View {
+            public bool Master_Data_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Data_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Data_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3281,10 +3281,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Data_Modify {
+            public bool Master_Data_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Data_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Data_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3295,10 +3295,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Data_Output {
+            public bool Master_Data_Output {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Data_OutputColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Data_OutputColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3309,10 +3309,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Data_Purge {
+            public bool Master_Data_Purge {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Data_PurgeColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Data_PurgeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3323,10 +3323,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Master_Manage_Versions {
+            public bool Master_Manage_Versions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Master_Manage_VersionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Master_Manage_VersionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3337,10 +3337,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_View {
+            public bool Other_Document_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3351,10 +3351,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Modify {
+            public bool Other_Document_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3365,10 +3365,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Output {
+            public bool Other_Document_Output {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_OutputColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_OutputColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3379,10 +3379,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Purge {
+            public bool Other_Document_Purge {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_PurgeColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_PurgeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3393,10 +3393,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Move {
+            public bool Other_Document_Move {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_MoveColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_MoveColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3407,10 +3407,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Manage_Permissions {
+            public bool Other_Document_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3421,10 +3421,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_Annotate {
+            public bool Other_Document_Annotate {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_AnnotateColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_AnnotateColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3435,10 +3435,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Document_and_Data_Delete {
+            public bool Other_Document_and_Data_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Document_and_Data_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Document_and_Data_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3449,10 +3449,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Data_View {
+            public bool Other_Data_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Data_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Data_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3463,10 +3463,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Data_Modify {
+            public bool Other_Data_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Data_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Data_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3477,10 +3477,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Data_Output {
+            public bool Other_Data_Output {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Data_OutputColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Data_OutputColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3491,10 +3491,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Data_Purge {
+            public bool Other_Data_Purge {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Data_PurgeColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Data_PurgeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3505,10 +3505,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Other_Manage_Versions {
+            public bool Other_Manage_Versions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Other_Manage_VersionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Other_Manage_VersionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3519,10 +3519,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Annotation_View {
+            public bool Annotation_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Annotation_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Annotation_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3533,10 +3533,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Annotation_Add {
+            public bool Annotation_Add {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Annotation_AddColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Annotation_AddColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3547,10 +3547,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Annotation_Modify {
+            public bool Annotation_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Annotation_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Annotation_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3561,10 +3561,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Annotation_Delete {
+            public bool Annotation_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Annotation_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Annotation_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3603,10 +3603,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Add {
+            public bool Inbox_Add {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_AddColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_AddColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3617,10 +3617,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Modify {
+            public bool Inbox_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3631,10 +3631,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Delete {
+            public bool Inbox_Delete {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_DeleteColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_DeleteColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3645,10 +3645,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Manage_Permissions {
+            public bool Inbox_Manage_Permissions {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_Manage_PermissionsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_Manage_PermissionsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3659,10 +3659,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_View {
+            public bool Inbox_View {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_ViewColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_ViewColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3673,10 +3673,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Create_Inbox {
+            public bool Inbox_Create_Inbox {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_Create_InboxColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_Create_InboxColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3687,10 +3687,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Inbox_Delete_Contents {
+            public bool Inbox_Delete_Contents {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Inbox_Delete_ContentsColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Inbox_Delete_ContentsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3701,10 +3701,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_RM_Set {
+            public bool Type_RM_Set {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_RM_SetColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_RM_SetColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3715,10 +3715,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_RM_Modify {
+            public bool Type_RM_Modify {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_RM_ModifyColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_RM_ModifyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3729,10 +3729,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_RM_Approve {
+            public bool Type_RM_Approve {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_RM_ApproveColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_RM_ApproveColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3743,10 +3743,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_RM_Manage_Media {
+            public bool Type_RM_Manage_Media {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_RM_Manage_MediaColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_RM_Manage_MediaColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3757,10 +3757,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Type_RM_Checkout_Media {
+            public bool Type_RM_Checkout_Media {
                 get {
                     try {
-                        return ((string)(this[this.tablefvw_ACLPermissions.Type_RM_Checkout_MediaColumn]));
+                        return ((bool)(this[this.tablefvw_ACLPermissions.Type_RM_Checkout_MediaColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

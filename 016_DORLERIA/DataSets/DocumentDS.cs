@@ -1919,7 +1919,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBCheckoutRow AddFTBCheckoutRow(System.Guid DocumentID, System.Guid VersionID, System.Guid UserID, System.DateTime CheckedOutTime, string CheckedOutLocation, System.Guid CheckedOutVersionID, string CheckOutDocInfo, byte[] TimeStamp) {
+            public FTBCheckoutRow AddFTBCheckoutRow(System.Guid DocumentID, System.Guid VersionID, System.Guid UserID, System.DateTime CheckedOutTime, string CheckedOutLocation, System.Guid CheckedOutVersionID, byte[] CheckOutDocInfo, byte[] TimeStamp) {
                 FTBCheckoutRow rowFTBCheckoutRow = ((FTBCheckoutRow)(this.NewRow()));
                 rowFTBCheckoutRow.ItemArray = new object[] {
                         DocumentID,
@@ -1977,7 +1977,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCheckedOutLocation);
                 this.columnCheckedOutVersionID = new System.Data.DataColumn("CheckedOutVersionID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCheckedOutVersionID);
-                this.columnCheckOutDocInfo = new System.Data.DataColumn("CheckOutDocInfo", typeof(string), null, System.Data.MappingType.Element);
+                this.columnCheckOutDocInfo = new System.Data.DataColumn("CheckOutDocInfo", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCheckOutDocInfo);
                 this.columnTimeStamp = new System.Data.DataColumn("TimeStamp", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTimeStamp);
@@ -2122,10 +2122,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string CheckOutDocInfo {
+            public byte[] CheckOutDocInfo {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBCheckout.CheckOutDocInfoColumn]));
+                        return ((byte[])(this[this.tableFTBCheckout.CheckOutDocInfoColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3000,9 +3000,9 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBDocumentNonElectronicDataTable : System.Data.TypedTableBase<FTBDocumentNonElectronicRow> {
             
-            private System.Data.DataColumn columnVersionID;
-            
             private System.Data.DataColumn columnPrimaryKey;
+            
+            private System.Data.DataColumn columnVersionID;
             
             private System.Data.DataColumn columnMediaType;
             
@@ -3049,15 +3049,15 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn VersionIDColumn {
-                get {
-                    return this.columnVersionID;
-                }
-            }
-            
             internal System.Data.DataColumn PrimaryKeyColumn {
                 get {
                     return this.columnPrimaryKey;
+                }
+            }
+            
+            internal System.Data.DataColumn VersionIDColumn {
+                get {
+                    return this.columnVersionID;
                 }
             }
             
@@ -3115,11 +3115,11 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBDocumentNonElectronicRow AddFTBDocumentNonElectronicRow(System.Guid VersionID, string PrimaryKey, int MediaType, System.Guid CheckedOutBy, System.DateTime DateCheckedout, string RecordLocation, string Custody, string MediaDescription) {
+            public FTBDocumentNonElectronicRow AddFTBDocumentNonElectronicRow(System.Guid VersionID, string MediaType, System.Guid CheckedOutBy, System.DateTime DateCheckedout, string RecordLocation, string Custody, string MediaDescription) {
                 FTBDocumentNonElectronicRow rowFTBDocumentNonElectronicRow = ((FTBDocumentNonElectronicRow)(this.NewRow()));
                 rowFTBDocumentNonElectronicRow.ItemArray = new object[] {
+                        null,
                         VersionID,
-                        PrimaryKey,
                         MediaType,
                         CheckedOutBy,
                         DateCheckedout,
@@ -3130,9 +3130,9 @@ namespace ObjectAccessLayer {
                 return rowFTBDocumentNonElectronicRow;
             }
             
-            public FTBDocumentNonElectronicRow FindByVersionID(System.Guid VersionID) {
+            public FTBDocumentNonElectronicRow FindByPrimaryKey(int PrimaryKey) {
                 return ((FTBDocumentNonElectronicRow)(this.Rows.Find(new object[] {
-                            VersionID})));
+                            PrimaryKey})));
             }
             
             public System.Collections.IEnumerator GetEnumerator() {
@@ -3150,8 +3150,8 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
-                this.columnVersionID = this.Columns["VersionID"];
                 this.columnPrimaryKey = this.Columns["PrimaryKey"];
+                this.columnVersionID = this.Columns["VersionID"];
                 this.columnMediaType = this.Columns["MediaType"];
                 this.columnCheckedOutBy = this.Columns["CheckedOutBy"];
                 this.columnDateCheckedout = this.Columns["DateCheckedout"];
@@ -3161,11 +3161,11 @@ namespace ObjectAccessLayer {
             }
             
             private void InitClass() {
+                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPrimaryKey);
                 this.columnVersionID = new System.Data.DataColumn("VersionID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnVersionID);
-                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnPrimaryKey);
-                this.columnMediaType = new System.Data.DataColumn("MediaType", typeof(int), null, System.Data.MappingType.Element);
+                this.columnMediaType = new System.Data.DataColumn("MediaType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMediaType);
                 this.columnCheckedOutBy = new System.Data.DataColumn("CheckedOutBy", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCheckedOutBy);
@@ -3178,9 +3178,11 @@ namespace ObjectAccessLayer {
                 this.columnMediaDescription = new System.Data.DataColumn("MediaDescription", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMediaDescription);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBDocumentNonElectronic_PK", new System.Data.DataColumn[] {
-                                this.columnVersionID}, true));
+                                this.columnPrimaryKey}, true));
+                this.columnPrimaryKey.AutoIncrement = true;
+                this.columnPrimaryKey.AllowDBNull = false;
+                this.columnPrimaryKey.Unique = true;
                 this.columnVersionID.AllowDBNull = false;
-                this.columnVersionID.Unique = true;
             }
             
             public FTBDocumentNonElectronicRow NewFTBDocumentNonElectronicRow() {
@@ -3238,6 +3240,15 @@ namespace ObjectAccessLayer {
                 this.tableFTBDocumentNonElectronic = ((FTBDocumentNonElectronicDataTable)(this.Table));
             }
             
+            public int PrimaryKey {
+                get {
+                    return ((int)(this[this.tableFTBDocumentNonElectronic.PrimaryKeyColumn]));
+                }
+                set {
+                    this[this.tableFTBDocumentNonElectronic.PrimaryKeyColumn] = value;
+                }
+            }
+            
             public System.Guid VersionID {
                 get {
                     return ((System.Guid)(this[this.tableFTBDocumentNonElectronic.VersionIDColumn]));
@@ -3247,24 +3258,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string PrimaryKey {
+            public string MediaType {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBDocumentNonElectronic.PrimaryKeyColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBDocumentNonElectronic.PrimaryKeyColumn] = value;
-                }
-            }
-            
-            public int MediaType {
-                get {
-                    try {
-                        return ((int)(this[this.tableFTBDocumentNonElectronic.MediaTypeColumn]));
+                        return ((string)(this[this.tableFTBDocumentNonElectronic.MediaTypeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -3343,14 +3340,6 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBDocumentNonElectronic.MediaDescriptionColumn] = value;
                 }
-            }
-            
-            public bool IsPrimaryKeyNull() {
-                return this.IsNull(this.tableFTBDocumentNonElectronic.PrimaryKeyColumn);
-            }
-            
-            public void SetPrimaryKeyNull() {
-                this[this.tableFTBDocumentNonElectronic.PrimaryKeyColumn] = System.Convert.DBNull;
             }
             
             public bool IsMediaTypeNull() {
@@ -6348,7 +6337,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBQueryCriteriaFieldsRow AddFTBQueryCriteriaFieldsRow(System.Guid QueryID, bool HasPrompt, string Prompt, System.Guid QueryResultTypeID, bool IsFieldGroupField, System.Guid FieldID, string SystemFieldColumnName, bool Ascending, string Criteria, int Operator, int LeftBracket, int RightBracket, int Continuation) {
+            public FTBQueryCriteriaFieldsRow AddFTBQueryCriteriaFieldsRow(System.Guid QueryID, bool HasPrompt, string Prompt, System.Guid QueryResultTypeID, bool IsFieldGroupField, System.Guid FieldID, string SystemFieldColumnName, bool Ascending, string Criteria, int Operator, string LeftBracket, string RightBracket, int Continuation) {
                 FTBQueryCriteriaFieldsRow rowFTBQueryCriteriaFieldsRow = ((FTBQueryCriteriaFieldsRow)(this.NewRow()));
                 rowFTBQueryCriteriaFieldsRow.ItemArray = new object[] {
                         QueryID,
@@ -6419,9 +6408,9 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCriteria);
                 this.columnOperator = new System.Data.DataColumn("Operator", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOperator);
-                this.columnLeftBracket = new System.Data.DataColumn("LeftBracket", typeof(int), null, System.Data.MappingType.Element);
+                this.columnLeftBracket = new System.Data.DataColumn("LeftBracket", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLeftBracket);
-                this.columnRightBracket = new System.Data.DataColumn("RightBracket", typeof(int), null, System.Data.MappingType.Element);
+                this.columnRightBracket = new System.Data.DataColumn("RightBracket", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRightBracket);
                 this.columnContinuation = new System.Data.DataColumn("Continuation", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContinuation);
@@ -6622,10 +6611,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int LeftBracket {
+            public string LeftBracket {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBQueryCriteriaFields.LeftBracketColumn]));
+                        return ((string)(this[this.tableFTBQueryCriteriaFields.LeftBracketColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -6636,10 +6625,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int RightBracket {
+            public string RightBracket {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBQueryCriteriaFields.RightBracketColumn]));
+                        return ((string)(this[this.tableFTBQueryCriteriaFields.RightBracketColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -326,10 +326,10 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEmailInboxMonitorRow AddFTBEmailInboxMonitorRow(string PrimaryKey, string EmailInboxData, System.DateTime LastChecked, System.DateTime LastCompleted, int CheckInterval, bool CheckEnabled) {
+            public FTBEmailInboxMonitorRow AddFTBEmailInboxMonitorRow(byte[] EmailInboxData, System.DateTime LastChecked, System.DateTime LastCompleted, int CheckInterval, bool CheckEnabled) {
                 FTBEmailInboxMonitorRow rowFTBEmailInboxMonitorRow = ((FTBEmailInboxMonitorRow)(this.NewRow()));
                 rowFTBEmailInboxMonitorRow.ItemArray = new object[] {
-                        PrimaryKey,
+                        null,
                         EmailInboxData,
                         LastChecked,
                         LastCompleted,
@@ -339,7 +339,7 @@ namespace ObjectAccessLayer {
                 return rowFTBEmailInboxMonitorRow;
             }
             
-            public FTBEmailInboxMonitorRow FindByPrimaryKey(string PrimaryKey) {
+            public FTBEmailInboxMonitorRow FindByPrimaryKey(int PrimaryKey) {
                 return ((FTBEmailInboxMonitorRow)(this.Rows.Find(new object[] {
                             PrimaryKey})));
             }
@@ -368,9 +368,9 @@ namespace ObjectAccessLayer {
             }
             
             private void InitClass() {
-                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(string), null, System.Data.MappingType.Element);
+                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPrimaryKey);
-                this.columnEmailInboxData = new System.Data.DataColumn("EmailInboxData", typeof(string), null, System.Data.MappingType.Element);
+                this.columnEmailInboxData = new System.Data.DataColumn("EmailInboxData", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailInboxData);
                 this.columnLastChecked = new System.Data.DataColumn("LastChecked", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLastChecked);
@@ -382,6 +382,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnCheckEnabled);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBEmailInboxMonitor_PK", new System.Data.DataColumn[] {
                                 this.columnPrimaryKey}, true));
+                this.columnPrimaryKey.AutoIncrement = true;
                 this.columnPrimaryKey.AllowDBNull = false;
                 this.columnPrimaryKey.Unique = true;
             }
@@ -441,19 +442,19 @@ namespace ObjectAccessLayer {
                 this.tableFTBEmailInboxMonitor = ((FTBEmailInboxMonitorDataTable)(this.Table));
             }
             
-            public string PrimaryKey {
+            public int PrimaryKey {
                 get {
-                    return ((string)(this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn]));
+                    return ((int)(this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn]));
                 }
                 set {
                     this[this.tableFTBEmailInboxMonitor.PrimaryKeyColumn] = value;
                 }
             }
             
-            public string EmailInboxData {
+            public byte[] EmailInboxData {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBEmailInboxMonitor.EmailInboxDataColumn]));
+                        return ((byte[])(this[this.tableFTBEmailInboxMonitor.EmailInboxDataColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -689,7 +690,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEmailInboxMonitorFieldMappingRow AddFTBEmailInboxMonitorFieldMappingRow(string EmailInboxMonitorID, System.Guid FieldID, int MappingID, string PrimaryKey, System.DateTime LastChecked, System.DateTime LastCompleted) {
+            public FTBEmailInboxMonitorFieldMappingRow AddFTBEmailInboxMonitorFieldMappingRow(int EmailInboxMonitorID, System.Guid FieldID, int MappingID, int PrimaryKey, System.DateTime LastChecked, System.DateTime LastCompleted) {
                 FTBEmailInboxMonitorFieldMappingRow rowFTBEmailInboxMonitorFieldMappingRow = ((FTBEmailInboxMonitorFieldMappingRow)(this.NewRow()));
                 rowFTBEmailInboxMonitorFieldMappingRow.ItemArray = new object[] {
                         EmailInboxMonitorID,
@@ -726,13 +727,13 @@ namespace ObjectAccessLayer {
             }
             
             private void InitClass() {
-                this.columnEmailInboxMonitorID = new System.Data.DataColumn("EmailInboxMonitorID", typeof(string), null, System.Data.MappingType.Element);
+                this.columnEmailInboxMonitorID = new System.Data.DataColumn("EmailInboxMonitorID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailInboxMonitorID);
                 this.columnFieldID = new System.Data.DataColumn("FieldID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFieldID);
                 this.columnMappingID = new System.Data.DataColumn("MappingID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMappingID);
-                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(string), null, System.Data.MappingType.Element);
+                this.columnPrimaryKey = new System.Data.DataColumn("PrimaryKey", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPrimaryKey);
                 this.columnLastChecked = new System.Data.DataColumn("LastChecked", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLastChecked);
@@ -795,10 +796,10 @@ namespace ObjectAccessLayer {
                 this.tableFTBEmailInboxMonitorFieldMapping = ((FTBEmailInboxMonitorFieldMappingDataTable)(this.Table));
             }
             
-            public string EmailInboxMonitorID {
+            public int EmailInboxMonitorID {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBEmailInboxMonitorFieldMapping.EmailInboxMonitorIDColumn]));
+                        return ((int)(this[this.tableFTBEmailInboxMonitorFieldMapping.EmailInboxMonitorIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -837,10 +838,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string PrimaryKey {
+            public int PrimaryKey {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBEmailInboxMonitorFieldMapping.PrimaryKeyColumn]));
+                        return ((int)(this[this.tableFTBEmailInboxMonitorFieldMapping.PrimaryKeyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -1040,7 +1041,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEmailInboxMonitorLookupRow AddFTBEmailInboxMonitorLookupRow(bool Processed, string MessageId, bool ProcessedNotImported, string EmailInboxMonitorID) {
+            public FTBEmailInboxMonitorLookupRow AddFTBEmailInboxMonitorLookupRow(bool Processed, string MessageId, bool ProcessedNotImported, int EmailInboxMonitorID) {
                 FTBEmailInboxMonitorLookupRow rowFTBEmailInboxMonitorLookupRow = ((FTBEmailInboxMonitorLookupRow)(this.NewRow()));
                 rowFTBEmailInboxMonitorLookupRow.ItemArray = new object[] {
                         Processed,
@@ -1079,7 +1080,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnMessageId);
                 this.columnProcessedNotImported = new System.Data.DataColumn("ProcessedNotImported", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnProcessedNotImported);
-                this.columnEmailInboxMonitorID = new System.Data.DataColumn("EmailInboxMonitorID", typeof(string), null, System.Data.MappingType.Element);
+                this.columnEmailInboxMonitorID = new System.Data.DataColumn("EmailInboxMonitorID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailInboxMonitorID);
             }
             
@@ -1180,10 +1181,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string EmailInboxMonitorID {
+            public int EmailInboxMonitorID {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBEmailInboxMonitorLookup.EmailInboxMonitorIDColumn]));
+                        return ((int)(this[this.tableFTBEmailInboxMonitorLookup.EmailInboxMonitorIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

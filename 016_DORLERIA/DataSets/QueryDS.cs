@@ -1505,7 +1505,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBQueryCriteriaFieldsRow AddFTBQueryCriteriaFieldsRow(int Position, System.Guid FieldID, FTBQueryResultTypeRow parentFTBQueryResultTypeRowByFTBQueryResultTypeFTBQueryCriteriaFields, System.Guid QueryID, int Operator, string Criteria, bool HasPrompt, bool IsFieldGroupField, string Prompt, string SystemFieldColumnName, int Continuation, int LeftBracket, int RightBracket) {
+            public FTBQueryCriteriaFieldsRow AddFTBQueryCriteriaFieldsRow(int Position, System.Guid FieldID, FTBQueryResultTypeRow parentFTBQueryResultTypeRowByFTBQueryResultTypeFTBQueryCriteriaFields, System.Guid QueryID, int Operator, string Criteria, bool HasPrompt, bool IsFieldGroupField, string Prompt, string SystemFieldColumnName, int Continuation, string LeftBracket, string RightBracket) {
                 FTBQueryCriteriaFieldsRow rowFTBQueryCriteriaFieldsRow = ((FTBQueryCriteriaFieldsRow)(this.NewRow()));
                 rowFTBQueryCriteriaFieldsRow.ItemArray = new object[] {
                         Position,
@@ -1578,9 +1578,9 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSystemFieldColumnName);
                 this.columnContinuation = new System.Data.DataColumn("Continuation", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContinuation);
-                this.columnLeftBracket = new System.Data.DataColumn("LeftBracket", typeof(int), null, System.Data.MappingType.Element);
+                this.columnLeftBracket = new System.Data.DataColumn("LeftBracket", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLeftBracket);
-                this.columnRightBracket = new System.Data.DataColumn("RightBracket", typeof(int), null, System.Data.MappingType.Element);
+                this.columnRightBracket = new System.Data.DataColumn("RightBracket", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRightBracket);
             }
             
@@ -1793,10 +1793,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int LeftBracket {
+            public string LeftBracket {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBQueryCriteriaFields.LeftBracketColumn]));
+                        return ((string)(this[this.tableFTBQueryCriteriaFields.LeftBracketColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -1807,10 +1807,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int RightBracket {
+            public string RightBracket {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBQueryCriteriaFields.RightBracketColumn]));
+                        return ((string)(this[this.tableFTBQueryCriteriaFields.RightBracketColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

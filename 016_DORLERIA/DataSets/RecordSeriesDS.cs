@@ -694,7 +694,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBRecordSeriesRetentionRow AddFTBRecordSeriesRetentionRow(System.Guid SeriesID, int RetentionPolicy, int PolicyDurationBasis, int PolicyDuration, int PolicyDurationPeriod, int Attributes) {
+            public FTBRecordSeriesRetentionRow AddFTBRecordSeriesRetentionRow(System.Guid SeriesID, string RetentionPolicy, int PolicyDurationBasis, int PolicyDuration, int PolicyDurationPeriod, int Attributes) {
                 FTBRecordSeriesRetentionRow rowFTBRecordSeriesRetentionRow = ((FTBRecordSeriesRetentionRow)(this.NewRow()));
                 rowFTBRecordSeriesRetentionRow.ItemArray = new object[] {
                         SeriesID,
@@ -733,7 +733,7 @@ namespace ObjectAccessLayer {
             private void InitClass() {
                 this.columnSeriesID = new System.Data.DataColumn("SeriesID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSeriesID);
-                this.columnRetentionPolicy = new System.Data.DataColumn("RetentionPolicy", typeof(int), null, System.Data.MappingType.Element);
+                this.columnRetentionPolicy = new System.Data.DataColumn("RetentionPolicy", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRetentionPolicy);
                 this.columnPolicyDurationBasis = new System.Data.DataColumn("PolicyDurationBasis", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPolicyDurationBasis);
@@ -814,10 +814,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int RetentionPolicy {
+            public string RetentionPolicy {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBRecordSeriesRetention.RetentionPolicyColumn]));
+                        return ((string)(this[this.tableFTBRecordSeriesRetention.RetentionPolicyColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -274,7 +274,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBSchedulerLogRow AddFTBSchedulerLogRow(System.Guid ID, System.Guid ScheduleID, System.Guid SettingID, System.DateTime DateCreated, int MessageType, string LogMessage, string Comments) {
+            public FTBSchedulerLogRow AddFTBSchedulerLogRow(System.Guid ID, System.Guid ScheduleID, System.Guid SettingID, System.DateTime DateCreated, string MessageType, string LogMessage, string Comments) {
                 FTBSchedulerLogRow rowFTBSchedulerLogRow = ((FTBSchedulerLogRow)(this.NewRow()));
                 rowFTBSchedulerLogRow.ItemArray = new object[] {
                         ID,
@@ -326,7 +326,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSettingID);
                 this.columnDateCreated = new System.Data.DataColumn("DateCreated", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateCreated);
-                this.columnMessageType = new System.Data.DataColumn("MessageType", typeof(int), null, System.Data.MappingType.Element);
+                this.columnMessageType = new System.Data.DataColumn("MessageType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMessageType);
                 this.columnLogMessage = new System.Data.DataColumn("LogMessage", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnLogMessage);
@@ -444,10 +444,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int MessageType {
+            public string MessageType {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBSchedulerLog.MessageTypeColumn]));
+                        return ((string)(this[this.tableFTBSchedulerLog.MessageTypeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -390,7 +390,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBExternalRepositorySharePointRow AddFTBExternalRepositorySharePointRow(System.Guid SPID, string Name, string Description, string SPAddress, string SPIntegrationEPAddress, int SPVersion, string SPSharedFolder, byte[] TimeStamp, System.DateTime DateCreated, System.DateTime DateModified, string SPServerID, string SPAdminName, string SPAdminPassword, int PortNumber) {
+            public FTBExternalRepositorySharePointRow AddFTBExternalRepositorySharePointRow(System.Guid SPID, string Name, string Description, string SPAddress, string SPIntegrationEPAddress, string SPVersion, string SPSharedFolder, byte[] TimeStamp, System.DateTime DateCreated, System.DateTime DateModified, System.Guid SPServerID, string SPAdminName, string SPAdminPassword, string PortNumber) {
                 FTBExternalRepositorySharePointRow rowFTBExternalRepositorySharePointRow = ((FTBExternalRepositorySharePointRow)(this.NewRow()));
                 rowFTBExternalRepositorySharePointRow.ItemArray = new object[] {
                         SPID,
@@ -458,7 +458,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSPAddress);
                 this.columnSPIntegrationEPAddress = new System.Data.DataColumn("SPIntegrationEPAddress", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPIntegrationEPAddress);
-                this.columnSPVersion = new System.Data.DataColumn("SPVersion", typeof(int), null, System.Data.MappingType.Element);
+                this.columnSPVersion = new System.Data.DataColumn("SPVersion", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPVersion);
                 this.columnSPSharedFolder = new System.Data.DataColumn("SPSharedFolder", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPSharedFolder);
@@ -468,13 +468,13 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDateCreated);
                 this.columnDateModified = new System.Data.DataColumn("DateModified", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDateModified);
-                this.columnSPServerID = new System.Data.DataColumn("SPServerID", typeof(string), null, System.Data.MappingType.Element);
+                this.columnSPServerID = new System.Data.DataColumn("SPServerID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPServerID);
                 this.columnSPAdminName = new System.Data.DataColumn("SPAdminName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPAdminName);
                 this.columnSPAdminPassword = new System.Data.DataColumn("SPAdminPassword", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSPAdminPassword);
-                this.columnPortNumber = new System.Data.DataColumn("PortNumber", typeof(int), null, System.Data.MappingType.Element);
+                this.columnPortNumber = new System.Data.DataColumn("PortNumber", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPortNumber);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBExternalRepositorySharePoint_PK", new System.Data.DataColumn[] {
                                 this.columnSPID}, true));
@@ -603,10 +603,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int SPVersion {
+            public string SPVersion {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBExternalRepositorySharePoint.SPVersionColumn]));
+                        return ((string)(this[this.tableFTBExternalRepositorySharePoint.SPVersionColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -673,10 +673,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string SPServerID {
+            public System.Guid SPServerID {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBExternalRepositorySharePoint.SPServerIDColumn]));
+                        return ((System.Guid)(this[this.tableFTBExternalRepositorySharePoint.SPServerIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -715,10 +715,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int PortNumber {
+            public string PortNumber {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBExternalRepositorySharePoint.PortNumberColumn]));
+                        return ((string)(this[this.tableFTBExternalRepositorySharePoint.PortNumberColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -962,7 +962,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBSharepointFieldMappingRow AddFTBSharepointFieldMappingRow(System.Guid SharepointTypeMappingID, System.Guid FbFieldID, string FbFieldName, System.Guid SpFieldID, string SpFieldName, int SpFieldType) {
+            public FTBSharepointFieldMappingRow AddFTBSharepointFieldMappingRow(System.Guid SharepointTypeMappingID, System.Guid FbFieldID, string FbFieldName, System.Guid SpFieldID, string SpFieldName, string SpFieldType) {
                 FTBSharepointFieldMappingRow rowFTBSharepointFieldMappingRow = ((FTBSharepointFieldMappingRow)(this.NewRow()));
                 rowFTBSharepointFieldMappingRow.ItemArray = new object[] {
                         SharepointTypeMappingID,
@@ -1009,7 +1009,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSpFieldID);
                 this.columnSpFieldName = new System.Data.DataColumn("SpFieldName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSpFieldName);
-                this.columnSpFieldType = new System.Data.DataColumn("SpFieldType", typeof(int), null, System.Data.MappingType.Element);
+                this.columnSpFieldType = new System.Data.DataColumn("SpFieldType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSpFieldType);
             }
             
@@ -1138,10 +1138,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int SpFieldType {
+            public string SpFieldType {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBSharepointFieldMapping.SpFieldTypeColumn]));
+                        return ((string)(this[this.tableFTBSharepointFieldMapping.SpFieldTypeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -1329,7 +1329,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBSharepointTypeMappingRow AddFTBSharepointTypeMappingRow(System.Guid SharepointTypeMappingID, System.Guid SharepointSiteID, System.Guid ContentTypeID, string ContentTypeName, System.Guid TypeID, string TypeName) {
+            public FTBSharepointTypeMappingRow AddFTBSharepointTypeMappingRow(System.Guid SharepointTypeMappingID, System.Guid SharepointSiteID, string ContentTypeID, string ContentTypeName, System.Guid TypeID, string TypeName) {
                 FTBSharepointTypeMappingRow rowFTBSharepointTypeMappingRow = ((FTBSharepointTypeMappingRow)(this.NewRow()));
                 rowFTBSharepointTypeMappingRow.ItemArray = new object[] {
                         SharepointTypeMappingID,
@@ -1375,7 +1375,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnSharepointTypeMappingID);
                 this.columnSharepointSiteID = new System.Data.DataColumn("SharepointSiteID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSharepointSiteID);
-                this.columnContentTypeID = new System.Data.DataColumn("ContentTypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.columnContentTypeID = new System.Data.DataColumn("ContentTypeID", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContentTypeID);
                 this.columnContentTypeName = new System.Data.DataColumn("ContentTypeName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContentTypeName);
@@ -1467,10 +1467,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid ContentTypeID {
+            public string ContentTypeID {
                 get {
                     try {
-                        return ((System.Guid)(this[this.tableFTBSharepointTypeMapping.ContentTypeIDColumn]));
+                        return ((string)(this[this.tableFTBSharepointTypeMapping.ContentTypeIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

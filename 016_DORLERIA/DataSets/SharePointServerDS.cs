@@ -282,7 +282,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBSharePointServerRow AddFTBSharePointServerRow(string ServerName, string MachineID, bool Authorized, byte[] TimeStamp, System.DateTime DateCreated, System.DateTime DateModified, string Description, System.Guid ServerID) {
+            public FTBSharePointServerRow AddFTBSharePointServerRow(string ServerName, int MachineID, bool Authorized, byte[] TimeStamp, System.DateTime DateCreated, System.DateTime DateModified, string Description, System.Guid ServerID) {
                 FTBSharePointServerRow rowFTBSharePointServerRow = ((FTBSharePointServerRow)(this.NewRow()));
                 rowFTBSharePointServerRow.ItemArray = new object[] {
                         ServerName,
@@ -330,7 +330,7 @@ namespace ObjectAccessLayer {
             private void InitClass() {
                 this.columnServerName = new System.Data.DataColumn("ServerName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnServerName);
-                this.columnMachineID = new System.Data.DataColumn("MachineID", typeof(string), null, System.Data.MappingType.Element);
+                this.columnMachineID = new System.Data.DataColumn("MachineID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMachineID);
                 this.columnAuthorized = new System.Data.DataColumn("Authorized", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAuthorized);
@@ -420,10 +420,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string MachineID {
+            public int MachineID {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBSharePointServer.MachineIDColumn]));
+                        return ((int)(this[this.tableFTBSharePointServer.MachineIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -440,14 +440,14 @@ namespace ObjectAccessLayer {
                         int InterfaceLimitSearchTimeValue, 
                         string InterfaceHomeLocation, 
                         int InterfaceResultPaneCount, 
-                        string ViewDocumentEdit, 
+                        int ViewDocumentEdit, 
                         int ViewDocumentInitialSize, 
                         int ViewDocumentThumbnailSize, 
-                        string EmailContains, 
+                        int EmailContains, 
                         int EmailFormat, 
-                        string EmailNamingConvention, 
+                        int EmailNamingConvention, 
                         int EmailIndexDataFormat, 
-                        string OCRLanguage, 
+                        int OCRLanguage, 
                         int OCRResultFormat, 
                         int OCRZoneType, 
                         int BarZoneType, 
@@ -457,7 +457,7 @@ namespace ObjectAccessLayer {
                         string WorkingFolder, 
                         System.Guid DatabaseID, 
                         System.Guid QueryID, 
-                        string DefaultQuery, 
+                        int DefaultQuery, 
                         int ScanBlankPageThreshold, 
                         int ScanAutoAcceptValue, 
                         int ScanBarcodeReadOption, 
@@ -555,21 +555,21 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnInterfaceHomeLocation);
                 this.columnInterfaceResultPaneCount = new System.Data.DataColumn("InterfaceResultPaneCount", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnInterfaceResultPaneCount);
-                this.columnViewDocumentEdit = new System.Data.DataColumn("ViewDocumentEdit", typeof(string), null, System.Data.MappingType.Element);
+                this.columnViewDocumentEdit = new System.Data.DataColumn("ViewDocumentEdit", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnViewDocumentEdit);
                 this.columnViewDocumentInitialSize = new System.Data.DataColumn("ViewDocumentInitialSize", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnViewDocumentInitialSize);
                 this.columnViewDocumentThumbnailSize = new System.Data.DataColumn("ViewDocumentThumbnailSize", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnViewDocumentThumbnailSize);
-                this.columnEmailContains = new System.Data.DataColumn("EmailContains", typeof(string), null, System.Data.MappingType.Element);
+                this.columnEmailContains = new System.Data.DataColumn("EmailContains", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailContains);
                 this.columnEmailFormat = new System.Data.DataColumn("EmailFormat", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailFormat);
-                this.columnEmailNamingConvention = new System.Data.DataColumn("EmailNamingConvention", typeof(string), null, System.Data.MappingType.Element);
+                this.columnEmailNamingConvention = new System.Data.DataColumn("EmailNamingConvention", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailNamingConvention);
                 this.columnEmailIndexDataFormat = new System.Data.DataColumn("EmailIndexDataFormat", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEmailIndexDataFormat);
-                this.columnOCRLanguage = new System.Data.DataColumn("OCRLanguage", typeof(string), null, System.Data.MappingType.Element);
+                this.columnOCRLanguage = new System.Data.DataColumn("OCRLanguage", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOCRLanguage);
                 this.columnOCRResultFormat = new System.Data.DataColumn("OCRResultFormat", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOCRResultFormat);
@@ -589,7 +589,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDatabaseID);
                 this.columnQueryID = new System.Data.DataColumn("QueryID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQueryID);
-                this.columnDefaultQuery = new System.Data.DataColumn("DefaultQuery", typeof(string), null, System.Data.MappingType.Element);
+                this.columnDefaultQuery = new System.Data.DataColumn("DefaultQuery", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDefaultQuery);
                 this.columnScanBlankPageThreshold = new System.Data.DataColumn("ScanBlankPageThreshold", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnScanBlankPageThreshold);
@@ -725,10 +725,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string ViewDocumentEdit {
+            public int ViewDocumentEdit {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBUserPreferences.ViewDocumentEditColumn]));
+                        return ((int)(this[this.tableFTBUserPreferences.ViewDocumentEditColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -767,10 +767,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string EmailContains {
+            public int EmailContains {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBUserPreferences.EmailContainsColumn]));
+                        return ((int)(this[this.tableFTBUserPreferences.EmailContainsColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -795,10 +795,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string EmailNamingConvention {
+            public int EmailNamingConvention {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBUserPreferences.EmailNamingConventionColumn]));
+                        return ((int)(this[this.tableFTBUserPreferences.EmailNamingConventionColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -823,10 +823,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string OCRLanguage {
+            public int OCRLanguage {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBUserPreferences.OCRLanguageColumn]));
+                        return ((int)(this[this.tableFTBUserPreferences.OCRLanguageColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -963,10 +963,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string DefaultQuery {
+            public int DefaultQuery {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBUserPreferences.DefaultQueryColumn]));
+                        return ((int)(this[this.tableFTBUserPreferences.DefaultQueryColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -298,7 +298,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBWorkflowRunHistoryRow AddFTBWorkflowRunHistoryRow(System.Guid GUID, string ProcessName, string MSMQName, int RunType, string ManualRunUserName, string ScheduleName, System.Guid ScheduleGUID, long StartDateTime, long FinishDateTime, string VerboseLogFile) {
+            public FTBWorkflowRunHistoryRow AddFTBWorkflowRunHistoryRow(System.Guid GUID, string ProcessName, string MSMQName, string RunType, string ManualRunUserName, string ScheduleName, string ScheduleGUID, long StartDateTime, long FinishDateTime, string VerboseLogFile) {
                 FTBWorkflowRunHistoryRow rowFTBWorkflowRunHistoryRow = ((FTBWorkflowRunHistoryRow)(this.NewRow()));
                 rowFTBWorkflowRunHistoryRow.ItemArray = new object[] {
                         GUID,
@@ -354,13 +354,13 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnProcessName);
                 this.columnMSMQName = new System.Data.DataColumn("MSMQName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMSMQName);
-                this.columnRunType = new System.Data.DataColumn("RunType", typeof(int), null, System.Data.MappingType.Element);
+                this.columnRunType = new System.Data.DataColumn("RunType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRunType);
                 this.columnManualRunUserName = new System.Data.DataColumn("ManualRunUserName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnManualRunUserName);
                 this.columnScheduleName = new System.Data.DataColumn("ScheduleName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnScheduleName);
-                this.columnScheduleGUID = new System.Data.DataColumn("ScheduleGUID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.columnScheduleGUID = new System.Data.DataColumn("ScheduleGUID", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnScheduleGUID);
                 this.columnStartDateTime = new System.Data.DataColumn("StartDateTime", typeof(long), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnStartDateTime);
@@ -466,10 +466,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int RunType {
+            public string RunType {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBWorkflowRunHistory.RunTypeColumn]));
+                        return ((string)(this[this.tableFTBWorkflowRunHistory.RunTypeColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -508,10 +508,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid ScheduleGUID {
+            public string ScheduleGUID {
                 get {
                     try {
-                        return ((System.Guid)(this[this.tableFTBWorkflowRunHistory.ScheduleGUIDColumn]));
+                        return ((string)(this[this.tableFTBWorkflowRunHistory.ScheduleGUIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

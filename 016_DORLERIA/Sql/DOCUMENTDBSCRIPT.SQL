@@ -358,7 +358,7 @@ CREATE TABLE FTBCheckout (
   CheckedOutTime timestamp,
   CheckedOutLocation varchar,
   CheckedOutVersionID uuid,
-  CheckOutDocInfo varchar,
+  CheckOutDocInfo bytea,
   TimeStamp bytea DEFAULT int8send(nextval('rowver')),
   PRIMARY KEY (VersionID)
 );
@@ -386,15 +386,15 @@ CREATE TABLE FTBDocument (
 );
 GO
 CREATE TABLE FTBDocumentNonElectronic (
+  PrimaryKey serial NOT NULL,
   VersionID uuid NOT NULL,
-  PrimaryKey varchar,
-  MediaType integer,
+  MediaType varchar,
   CheckedOutBy uuid,
   DateCheckedout timestamp,
   RecordLocation varchar,
   Custody varchar,
   MediaDescription varchar,
-  PRIMARY KEY (VersionID)
+  PRIMARY KEY (PrimaryKey)
 );
 GO
 CREATE TABLE FTBDocumentRecordSeries (
@@ -489,8 +489,8 @@ CREATE TABLE FTBQueryCriteriaFields (
   Ascending boolean,
   Criteria varchar,
   Operator integer,
-  LeftBracket integer,
-  RightBracket integer,
+  LeftBracket varchar,
+  RightBracket varchar,
   Continuation integer,
   Position integer
 );
@@ -588,8 +588,8 @@ CREATE TABLE FTBPageOCRZone (
 );
 GO
 CREATE TABLE FTBEmailInboxMonitor (
-  PrimaryKey varchar NOT NULL,
-  EmailInboxData varchar,
+  PrimaryKey serial NOT NULL,
+  EmailInboxData bytea,
   LastChecked timestamp,
   LastCompleted timestamp,
   CheckInterval integer,
@@ -598,10 +598,10 @@ CREATE TABLE FTBEmailInboxMonitor (
 );
 GO
 CREATE TABLE FTBEmailInboxMonitorFieldMapping (
-  EmailInboxMonitorID varchar,
+  EmailInboxMonitorID integer,
   FieldID uuid,
   MappingID integer,
-  PrimaryKey varchar,
+  PrimaryKey serial,
   LastChecked timestamp,
   LastCompleted timestamp
 );
@@ -610,7 +610,7 @@ CREATE TABLE FTBEmailInboxMonitorLookup (
   Processed boolean,
   MessageId varchar,
   ProcessedNotImported boolean,
-  EmailInboxMonitorID varchar
+  EmailInboxMonitorID integer
 );
 GO
 CREATE TABLE FTBExternalDataSource (
@@ -949,7 +949,7 @@ CREATE TRIGGER FTBRecordSeries_rowver BEFORE UPDATE ON FTBRecordSeries FOR EACH 
 GO
 CREATE TABLE FTBRecordSeriesRetention (
   SeriesID uuid,
-  RetentionPolicy integer,
+  RetentionPolicy varchar,
   PolicyDurationBasis integer,
   PolicyDuration integer,
   PolicyDurationPeriod integer,
@@ -999,7 +999,7 @@ CREATE TABLE FTBSchedulerLog (
   ScheduleID uuid,
   SettingID uuid,
   DateCreated timestamp,
-  MessageType integer,
+  MessageType varchar,
   LogMessage varchar,
   Comments varchar,
   PRIMARY KEY (ID)
@@ -1011,15 +1011,15 @@ CREATE TABLE FTBExternalRepositorySharePoint (
   Description varchar,
   SPAddress varchar,
   SPIntegrationEPAddress varchar,
-  SPVersion integer,
+  SPVersion varchar,
   SPSharedFolder varchar,
   TimeStamp bytea DEFAULT int8send(nextval('rowver')),
   DateCreated timestamp,
   DateModified timestamp,
-  SPServerID varchar,
+  SPServerID uuid,
   SPAdminName varchar,
   SPAdminPassword varchar,
-  PortNumber integer,
+  PortNumber varchar,
   PRIMARY KEY (SPID)
 );
 GO
@@ -1031,13 +1031,13 @@ CREATE TABLE FTBSharepointFieldMapping (
   FbFieldName varchar,
   SpFieldID uuid,
   SpFieldName varchar,
-  SpFieldType integer
+  SpFieldType varchar
 );
 GO
 CREATE TABLE FTBSharepointTypeMapping (
   SharepointTypeMappingID uuid NOT NULL,
   SharepointSiteID uuid,
-  ContentTypeID uuid,
+  ContentTypeID varchar,
   ContentTypeName varchar,
   TypeID uuid,
   TypeName varchar,
@@ -1046,7 +1046,7 @@ CREATE TABLE FTBSharepointTypeMapping (
 GO
 CREATE TABLE FTBSharePointServer (
   ServerName varchar,
-  MachineID varchar,
+  MachineID integer,
   Authorized boolean,
   TimeStamp bytea DEFAULT int8send(nextval('rowver')),
   DateCreated timestamp,
@@ -1205,14 +1205,14 @@ CREATE TABLE FTBUserPreferences (
   InterfaceLimitSearchTimeValue integer,
   InterfaceHomeLocation varchar,
   InterfaceResultPaneCount integer,
-  ViewDocumentEdit varchar,
+  ViewDocumentEdit integer,
   ViewDocumentInitialSize integer,
   ViewDocumentThumbnailSize integer,
-  EmailContains varchar,
+  EmailContains integer,
   EmailFormat integer,
-  EmailNamingConvention varchar,
+  EmailNamingConvention integer,
   EmailIndexDataFormat integer,
-  OCRLanguage varchar,
+  OCRLanguage integer,
   OCRResultFormat integer,
   OCRZoneType integer,
   BarZoneType integer,
@@ -1222,7 +1222,7 @@ CREATE TABLE FTBUserPreferences (
   WorkingFolder varchar,
   DatabaseID uuid,
   QueryID uuid,
-  DefaultQuery varchar,
+  DefaultQuery integer,
   ScanBlankPageThreshold integer,
   ScanAutoAcceptValue integer,
   ScanBarcodeReadOption integer,
@@ -1249,10 +1249,10 @@ CREATE TABLE FTBWorkflowRunHistory (
   GUID uuid NOT NULL,
   ProcessName varchar,
   MSMQName varchar,
-  RunType integer,
+  RunType varchar,
   ManualRunUserName varchar,
   ScheduleName varchar,
-  ScheduleGUID uuid,
+  ScheduleGUID varchar,
   StartDateTime bigint,
   FinishDateTime bigint,
   VerboseLogFile varchar,

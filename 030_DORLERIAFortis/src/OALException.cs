@@ -15,6 +15,10 @@ namespace DORLERIA.Fortis
         {
         }
 
+        public OALException(string message, string errorCode) : base(message, null, errorCode)
+        {
+        }
+
         public OALException(Exception innerException) : base(innerException.Message, innerException)
         {
         }

@@ -93,7 +93,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             fortisCopyQueueItem.ItemNumber = 0;
             fortisCopyQueueItem.TotalCount = 0;
             fortisCopyQueueItem.ItemType = QueueItemType.CopyDocument;
-            fortisCopyQueueItem.User = user.GetUserObj();
+            fortisCopyQueueItem.User = new DORLERIA.FortisBlue.DataContracts.User(user.GetUserObj());
             // create MsmqMessage with data as sending type
             var msgToSend = new MsmqMessage<FortisCopyQueueItem>(fortisCopyQueueItem);
 
@@ -131,7 +131,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             fortisMoveQueueItem.ItemNumber = count;
             fortisMoveQueueItem.TotalCount = total;
             fortisMoveQueueItem.ItemType = QueueItemType.MoveDocument;
-            fortisMoveQueueItem.User = user.GetUserObj();
+            fortisMoveQueueItem.User = new DORLERIA.FortisBlue.DataContracts.User(user.GetUserObj());
             // create MsmqMessage with data as sending type
             var msgToSend = new MsmqMessage<FortisMoveQueueItem>(fortisMoveQueueItem);
 

@@ -688,7 +688,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // The rotations are now part of the burned image. Every page of this file gets
                     // a zero rotation, which makes UpdatePageDetails delete its stored row, so the
                     // rotation is not applied a second time.
-                    var indexedRotations = new RenditionBase.DocumentRotations(modifiedRotations);
+                    var indexedRotations = new RenditionEngine.RenditionBase.DocumentRotations(modifiedRotations);
                     foreach (var rot in indexedRotations.PageRotations)
                     {
                         if (fileID == rot.FileID)
