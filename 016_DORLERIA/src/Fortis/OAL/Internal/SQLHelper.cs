@@ -107,7 +107,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         }
 
         /// <summary>
-        /// Only "SqlServer" and "Oracle" are accepted, matched case-sensitively. Null has its own
+        /// Only "SqlServer", "Oracle" and "PostgreSql" are accepted, matched case-sensitively. Null has its own
         /// error message. A new helper is created on every call.
         /// </summary>
         public static AdoHelper GetAdoHelper(string provider)
@@ -128,6 +128,12 @@ namespace DORLERIA.Fortis.OAL.Internal
                     adoProvider = @"DORLERIA.Fortis.Data.DAL.Oracle";
                     helper = AdoHelper.CreateHelper("DataAccessLayer", adoProvider);
                     helper.IsOracle = true;
+                    break;
+
+                // The stand-in for SQL Server (stubs/PostgreSql) runs the SQL Server forms.
+                case "PostgreSql":
+                    helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                    helper.IsSQLServer = true;
                     break;
 
                 case null:
@@ -156,6 +162,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                 case "Oracle":
                     shouldUse = true;
+                    break;
+
+                case "PostgreSql":
+                    shouldUse = false;
                     break;
 
                 default:
