@@ -126,3 +126,10 @@ BEGIN
   END LOOP;
 END
 $$;
+
+-- The inbox database (InboxFactory) under its fixed id and name: every session lists it with the
+-- user's databases while it is online. Its connection takes the default server and options.
+INSERT INTO FTBSysDatabase (DbID, DBMSName, Version, Name, DBUser, DBAdmin, DateCreated, DateModified, SvrName, Provider, Owner,
+  ConnectionOptions, Description, UserDB, Online)
+VALUES ('2904d033-72eb-4acd-a57c-e7e571e1b4c9', 'FortisInbox', '', 'Inboxes', '00000000-0000-0000-0000-000000000000',
+  '00000000-0000-0000-0000-000000000000', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '', 'PostgreSql', '', '', '', 0, 1);

@@ -14,7 +14,9 @@ namespace DORLERIA.Fortis.Data.DAL
 	/// The T-SQL the code sends is adapted here, in PrepareCommand, and nowhere else:
 	/// - [name] and "name" become lower-case quoted names. The schema's names are unquoted, which
 	///   PostgreSQL folds to lower case, so names match without regard to case, as in SQL Server.
-	/// - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n.
+	/// - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n; table hints WITH (NOLOCK) are dropped;
+	///   COUNT(*) is an integer, as in SQL Server; the columns INSERT and UPDATE ... SET write lose
+	///   their table name.
 	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
 	///   a function of the schema).
 	/// - A stored procedure call becomes SELECT * FROM procedure("name" => @name, ...), and its output
@@ -26,6 +28,12 @@ namespace DORLERIA.Fortis.Data.DAL
 	{
 		static readonly Regex top = new Regex(@"^(\s*SELECT\s+(DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
 		static readonly Regex functions = new Regex(@"\bGETUTCDATE\s*\(\s*\)|\bGETDATE\s*\(\s*\)|\bISNULL\s*\(|\bDATEDIFF\s*\(\s*(\w+)\s*,", RegexOptions.IgnoreCase);
+		static readonly Regex nolock = new Regex(@"\s+WITH\s*\(\s*NOLOCK\s*\)", RegexOptions.IgnoreCase);
+		static readonly Regex count = new Regex(@"\bCOUNT\s*\(\s*\*\s*\)", RegexOptions.IgnoreCase);
+		static readonly Regex insertColumns = new Regex(@"^(\s*INSERT\s+INTO\s+[^(]+\()([^)]*)\)", RegexOptions.IgnoreCase);
+		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\s)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex qualifiedTarget = new Regex(@"(""[^""]*""\.)+(""[^""]*""\s*=)");
+		static readonly Regex qualifier = new Regex(@"(""[^""]*""\.)+(?="")");
 
 		public override IDbConnection GetConnection(string connectionString)
 		{
@@ -179,6 +187,9 @@ namespace DORLERIA.Fortis.Data.DAL
 				adapted.Append(adaptCode(sql.Substring(start)));
 
 			string result = adapted.ToString();
+			// The columns an INSERT or UPDATE writes are named without their table.
+			result = insertColumns.Replace(result, m => m.Groups[1].Value + qualifier.Replace(m.Groups[2].Value, "") + ")");
+			result = updateSet.Replace(result, m => m.Groups[1].Value + qualifiedTarget.Replace(m.Groups[2].Value, "$2") + m.Groups[3].Value);
 			Match match = top.Match(result);
 			if (match.Success)
 				result = match.Groups[1].Value + result.Substring(match.Length).TrimEnd(' ', '\t', '\r', '\n', ';') + " LIMIT " + match.Groups[3].Value;
@@ -206,6 +217,7 @@ namespace DORLERIA.Fortis.Data.DAL
 
 		private static string adaptCode(string code)
 		{
+			code = count.Replace(nolock.Replace(code, ""), "CAST(COUNT(*) AS integer)");
 			return functions.Replace(code, m =>
 			{
 				string name = m.Value.ToUpperInvariant();
