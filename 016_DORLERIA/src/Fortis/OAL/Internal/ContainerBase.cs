@@ -10,6 +10,7 @@ using Container = DORLERIA.FortisBlue.Server.DataContracts.Container;
 using Inbox = DORLERIA.FortisBlue.Server.DataContracts.Inbox;
 using ObjectTypes = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using ResourceMgr = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -623,7 +624,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             FortisType type;
             foreach (DataRow row in folderTypes.Tables[0].Rows)
             {
-                type = DORLERIA.Fortis.OAL.Internal.TypeFactory.GetFactory().GetType(DB, (Guid)row[0]);
+                type = DORLERIA.Fortis.OAL.TypeFactory.GetFactory().GetType(DB, (Guid)row[0]);
                 if (!type.HasPermission(ACL.Permission.View))
                 {
                     rowsToDelete.Add(row);

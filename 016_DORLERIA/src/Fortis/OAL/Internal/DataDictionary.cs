@@ -7,6 +7,7 @@ using System.Text;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -615,7 +616,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				typedDS.FTBDataDictionary.DateModifiedColumn
 			};
 
-			object[][] rows = GetRows((DataTable)typedDS.FTBDataDictionary, columns, null, null, typedDS.FTBDataDictionary.FieldNameColumn.ColumnName);
+			object[][] rows = GetRows((DataTable)typedDS.FTBDataDictionary, columns, (DataColumn)null, null, typedDS.FTBDataDictionary.FieldNameColumn.ColumnName);
 
 			DataDictionaryField[] data = new DataDictionaryField[rows.GetLength(0)];
 			int rowIndex = 0;
@@ -1450,7 +1451,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             GetRecords(ds, typedDS.FTBDataDictionary, typedDS.FTBDataDictionary.TableName,
                                         new DataColumn[] { typedDS.FTBDataDictionary.DDFieldIDColumn, typedDS.FTBDataDictionary.FieldNameColumn },
-                                        null, true, typedDS.FTBDataDictionary.DDFieldIDColumn, ddIds.Rows);
+                                        null, true, typedDS.FTBDataDictionary.DDFieldIDColumn, ddIds.Rows, 0);
 
 			System.Collections.ArrayList alUsages = new System.Collections.ArrayList();
             // Rows are indexed by the count from the first query. This assumes the second fetch

@@ -17,6 +17,9 @@ using DORLERIA.RenditionEngine;
 using AtalasoftLicenser;
 
 using Microsoft.SharePoint.Client;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -90,7 +93,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             fortisCopyQueueItem.ItemNumber = 0;
             fortisCopyQueueItem.TotalCount = 0;
             fortisCopyQueueItem.ItemType = QueueItemType.CopyDocument;
-            fortisCopyQueueItem.User = user.GetUserObj();
+            fortisCopyQueueItem.User = new DORLERIA.FortisBlue.DataContracts.User(user.GetUserObj());
             // create MsmqMessage with data as sending type
             var msgToSend = new MsmqMessage<FortisCopyQueueItem>(fortisCopyQueueItem);
 
@@ -128,7 +131,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             fortisMoveQueueItem.ItemNumber = count;
             fortisMoveQueueItem.TotalCount = total;
             fortisMoveQueueItem.ItemType = QueueItemType.MoveDocument;
-            fortisMoveQueueItem.User = user.GetUserObj();
+            fortisMoveQueueItem.User = new DORLERIA.FortisBlue.DataContracts.User(user.GetUserObj());
             // create MsmqMessage with data as sending type
             var msgToSend = new MsmqMessage<FortisMoveQueueItem>(fortisMoveQueueItem);
 

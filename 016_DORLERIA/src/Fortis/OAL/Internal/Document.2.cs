@@ -17,6 +17,8 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server; //DataContracts.Results
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

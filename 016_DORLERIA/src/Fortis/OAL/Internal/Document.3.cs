@@ -10,6 +10,9 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
+using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -901,7 +904,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			catch(Exception ex) {
 				LogManager.LogError(ex);
 			}
-			name = DORLERIA.FortisBlue.Util.StringUtils.StripInvalidUrlCharacters(name);
+			name = DORLERIA.Fortis.StringUtils.StripInvalidUrlCharacters(name);
 			return name;
 		}
 

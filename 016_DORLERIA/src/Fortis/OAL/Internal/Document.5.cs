@@ -12,6 +12,9 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
+using ObjectAccessLayer;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
+using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -146,11 +149,11 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 if (pageFileInfo.numOfPages > 1)
                 {
-                    storageType = (int)PageFile.StorageType.MULTIPAGE;
+                    storageType = (int)PageFile.StorageType.multiPage;
                 }
                 else
                 {
-                    storageType = (int)PageFile.StorageType.SINGLEPAGE;
+                    storageType = (int)PageFile.StorageType.singlePage;
                 }
 
                 if (!indexContinuation)

@@ -15,8 +15,21 @@ using DORLERIA.FortisBlue.Server.Imaging;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.DataContracts;
+using FieldGroupData = DORLERIA.FortisBlue.Server.DataContracts.FieldGroupData;
+using OutputRequest = DORLERIA.FortisBlue.Server.DataContracts.OutputRequest;
+using PageAnnotations = DORLERIA.FortisBlue.Server.DataContracts.PageAnnotations;
+using RenditionInfo = DORLERIA.FortisBlue.Server.DataContracts.RenditionInfo;
 using System.Collections;
 using System.Messaging;
+using FileInfo = System.IO.FileInfo;
+using ObjectAccessLayer;
+using ActivityInfo = DORLERIA.FortisBlue.Server.DataContracts.ActivityInfo;
+using ActivityState = DORLERIA.FortisBlue.Server.DataContracts.ActivityState;
+using ActivityType = DORLERIA.FortisBlue.Server.DataContracts.ActivityType;
+using DocumentResults = DORLERIA.FortisBlue.Server.DataContracts.DocumentResults;
+using OutputFormat = DORLERIA.FortisBlue.Server.DataContracts.OutputFormat;
+using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 
 namespace DORLERIA.Fortis.OAL.Internal
@@ -356,10 +369,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 					continue;
 				}
 
-				Annotation[] mergedAnnotations = mergedPageAnnotation.Annotations;
+				FortisBlue.Server.DataContracts.Annotation[] mergedAnnotations = mergedPageAnnotation.Annotations;
 				int arrayCount = mergedAnnotations.Length + addedPageAnnotation.Annotations.Length;
 
-				mergedPageAnnotation.Annotations = new Annotation[arrayCount];
+				mergedPageAnnotation.Annotations = new FortisBlue.Server.DataContracts.Annotation[arrayCount];
 
 				int idx = 0;
 				for (int i = 0; i < mergedAnnotations.Length; i++)
@@ -581,7 +594,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 							{
 								pa.Page += fileInsertPt - 1 - totalPagesParsed;
 							}
-							foreach (Annotation ant in pa.Annotations)
+							foreach (FortisBlue.Server.DataContracts.Annotation ant in pa.Annotations)
 							{
 								ant.ID = Guid.Empty;
 							}
@@ -606,7 +619,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					{
 						pa.Page += fileInsertPt - 1;
 					}
-					foreach (Annotation ant in pa.Annotations)
+					foreach (FortisBlue.Server.DataContracts.Annotation ant in pa.Annotations)
 					{
 						ant.ID = Guid.Empty;
 					}

@@ -11,6 +11,8 @@ using System.Linq;
 using DORLERIA.Fortis.OAL.Internal;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -39,11 +41,11 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 PageAnnotations targetPa = new PageAnnotations();
                 targetPa.Page = pa.Page;
-                targetPa.Annotations = new Annotation[pa.Annotations.Length];
+                targetPa.Annotations = new FortisBlue.Server.DataContracts.Annotation[pa.Annotations.Length];
                 int j = 0;
-                foreach (Annotation an in pa.Annotations)
+                foreach (FortisBlue.Server.DataContracts.Annotation an in pa.Annotations)
                 {
-                    Annotation targetAn = new Annotation();
+                    FortisBlue.Server.DataContracts.Annotation targetAn = new FortisBlue.Server.DataContracts.Annotation();
                     // An empty ID makes SetAnnotations treat each copied annotation as new instead
                     // of overwriting the source annotation.
                     targetAn.ID = Guid.Empty;
@@ -744,7 +746,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				// anything else throws.
 				if (retVal[0] == 1)
 				{
-					retVal = UpdateDataTableRecords(typedDS.FTBDocumentVersion);
+					retVal = UpdateDataTableRecords(new DataTable[] { typedDS.FTBDocumentVersion });
 					if (retVal[0] != 1)
 					{
 						throw new OALException(String.Format(rsMgr.GetText("AddDelayedFilePg"), fileFullPath));

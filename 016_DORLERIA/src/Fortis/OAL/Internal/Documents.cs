@@ -12,9 +12,13 @@ using YAXLib;
 
 
 using DORLERIA.FortisBlue.DataContracts;
+using Zone = DORLERIA.FortisBlue.Server.DataContracts.Zone;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -836,7 +840,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             foreach (Zone zone in objArrZones)
             {
-                if (zone.sequenceNumber == intSequenceNumber)
+                if (zone.SequenceNumber == intSequenceNumber)
                 {
                     return zone;
                 }

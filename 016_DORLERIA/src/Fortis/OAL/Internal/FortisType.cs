@@ -9,6 +9,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 	using DORLERIA.Fortis.OAL;
 	using System.Text;
 	using System.Collections.Generic;
+	using ObjectAccessLayer;
 
 
 	/// <summary>
@@ -31,7 +32,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 			DocumentType = 1,
 			FullTextDocumentType = 2,
 			FolderType = 4,
+			DatabaseType = 8,
 			Versioning = 256,
+			CreateNewVersions = Versioning,
 			RecordSeries = 512,
 			SystemType = 65536
 		}
@@ -185,12 +188,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 					if (Folder)
 					{
 						Folder f = new Folder(DB);
-						filenameFld = DORLERIA.Fortis.OAL.Field.SetTempPrimaryFld(DB, f.GetNameColumn());
+						filenameFld = Field.SetTempPrimaryFld(DB, f.GetNameColumn());
 					}
 					else
 					{
 						Document d = new Document(DB);
-						filenameFld = DORLERIA.Fortis.OAL.Field.SetTempPrimaryFld(DB, d.GetNameColumn());
+						filenameFld = Field.SetTempPrimaryFld(DB, d.GetNameColumn());
 					}
 
 					return filenameFld;
@@ -515,7 +518,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// Zero rows or more than one row both count as not found, so every later read of
 			// FTBType[0] is guaranteed a single row.
 			if (dsType.FTBType.Rows.Count != 1)
-				throw new OAL.OALSafeException(rsMgr.GetText("TypeNotFound"));
+				throw new OALSafeException(rsMgr.GetText("TypeNotFound"));
 
 			// Object.
 			ObjectType = DORLERIAObjectType.Type;
@@ -1265,7 +1268,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				lookup.ConnectionString = FortisBlue.Util.EncryptionHelper.Decrypt(databaseLookup.connectionString);
 				lookup.TableName = databaseLookup.tableName;
 				lookup.SchemaName = databaseLookup.schemaName;
-				lookup.Options = databaseLookup.options;
+				lookup.Options = (FortisBlue.Server.DataContracts.DatabaseLookupOptions)databaseLookup.options;
 				List<DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupMapping> mappings = new List<DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupMapping>();
 				foreach (InternalDatabaseLookupMapping mapping in databaseLookup.mappings)
 				{

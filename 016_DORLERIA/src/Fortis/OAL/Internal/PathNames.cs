@@ -4,6 +4,8 @@ using System.Transactions;
 using System.Text.RegularExpressions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Group = System.Text.RegularExpressions.Group;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -206,7 +208,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				typedDS.FTBPathNames.ContainerIDColumn,
 				typedDS.FTBPathNames.ObjectNameColumn };
 			// The name is matched as given, without upper-casing.
-			object[] result = GetRow( dt, cols, matchCols, FormatLiteral( containerID ), FormatLiteral(name) );
+			object[] result = GetRow( dt, cols, matchCols, new string[] { FormatLiteral( containerID ), FormatLiteral(name) } );
 
 			if (result == null || result.Length != 2)
 			{

@@ -3,8 +3,8 @@ namespace DORLERIA.Fortis.OAL.Internal
   using System;
    
   using DORLERIA.FortisBlue.Server.DataContracts;
+  using ObjectAccessLayer;
  
-  using ACL = DORLERIA.FortisBlue.Server.DataContracts.ACL;
   
   /// <summary>
   /// Summary description for ProcessFactory.

@@ -9,6 +9,7 @@ using System.Transactions;
 
 using DORLERIA.Fortis.OAL;
 using System.Security.Principal;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -66,7 +67,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						// Writes "No" only after both the sync and the system table setup have
 						// succeeded. If either throws, the setting stays "yes" and the next
 						// startup tries again.
-						Server.Common.ConfigurationManager.SetItem(FortisConstants.CONFIG_SECTION_OAL_SETTINGS, "RefreshUsersOnStartup", "No", false);
+						ConfigurationManager.SetItem(FortisConstants.CONFIG_SECTION_OAL_SETTINGS, "RefreshUsersOnStartup", "No", false);
                         initComplete = true;
 					}
 					catch(Exception e)
@@ -137,7 +138,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			else
 			{
-				throw new DORLERIA.Fortis.Exceptions.OALException
+				throw new DORLERIA.Fortis.OALException
 					(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),reservedGroupName), 
 						new Exception(userGrpInfo.Error)
@@ -165,7 +166,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 							String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),reservedGroupName1), 
 							new Exception(userGrpInfo1.Error)
@@ -259,7 +260,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 				foreach(UserDS.FTBUserRow row in deletedGroups)
 				{
-					ObjectAccess objAccess = new ACL(DB, Guid.Empty);
+					ACL objAccess = new ACL(DB, Guid.Empty);
 					// Membership rows for a deleted account are dropped only when its access
 					// entries were removed. If DeleteACLUserGroup returns false, the membership
 					// rows stay.
@@ -401,7 +402,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 							{
 								// A member that cannot be bound aborts the whole group, and
 								// through the caller the whole sync.
-								throw new DORLERIA.Fortis.Exceptions.OALException
+								throw new DORLERIA.Fortis.OALException
 									(
 									String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), guid1), 
 										new Exception(userGrpInfo1.Error)
@@ -412,7 +413,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 							String.Format(rsMgr.GetText("GetUserGroupInfoBindError"),guid), 
 							new Exception(userGrpInfo.Error)
@@ -421,7 +422,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch(Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALSafeException
+                throw new DORLERIA.Fortis.OALSafeException
 					(
 						rsMgr.GetText("AddUsrGrpInfo"),
 						exp
@@ -466,7 +467,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), row.ObjectGuid), 
 						new Exception(userGrpInfo.Error)
@@ -475,7 +476,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddUsrGrpMemRec"),
 						exp
@@ -543,7 +544,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
-					throw new DORLERIA.Fortis.Exceptions.OALException
+					throw new DORLERIA.Fortis.OALException
 						(
 						String.Format(rsMgr.GetText("GetUserGroupInfoBindError"), row.ObjectGuid), 
 						new Exception(userGrpInfo.Error)
@@ -552,7 +553,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddUsrGrpMemRec"),
 						exp
@@ -581,7 +582,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch (Exception exp)
 			{
-                throw new DORLERIA.Fortis.Exceptions.OALException
+                throw new DORLERIA.Fortis.OALException
 					(
 						rsMgr.GetText("AddEvryMemRec"),
 						exp
@@ -758,7 +759,7 @@ namespace DORLERIA.Fortis.OAL.Internal
     internal class UserHelper : DataAccessBase
     {
         internal UserHelper()
-            : base(new DORLERIA.Fortis.DataAccess.Database((UserGrp)null), null)
+            : base(new Database((UserGrp)null), null)
         {
             UseSystemDatabase = true;
         }

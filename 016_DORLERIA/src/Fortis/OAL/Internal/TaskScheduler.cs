@@ -5,6 +5,7 @@ using Microsoft.Win32.TaskScheduler;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.Fortis.OAL;
+using DaysOfTheWeek = Microsoft.Win32.TaskScheduler.DaysOfTheWeek;
 
 
 
@@ -77,13 +78,13 @@ namespace DORLERIA.Fortis.OAL.Internal
                             // fractions are truncated, so a 90-minute duration becomes 1.
                             currentSchedule.Triggers[triggerCount].Interval = (int)trigger.Repetition.Interval.TotalMinutes;
                             currentSchedule.Triggers[triggerCount].Duration = (int)trigger.Repetition.Duration.TotalHours;
-                            currentSchedule.Triggers[triggerCount].TriggerType = trigger.TriggerType;
+                            currentSchedule.Triggers[triggerCount].TriggerType = (enTriggerType)trigger.TriggerType;
 
                             if (trigger.TriggerType == TaskTriggerType.Weekly)
                             {
                                 wkly = new WeeklyTrigger();
                                 wkly = (WeeklyTrigger)trigger;
-                                currentSchedule.Triggers[triggerCount].DaysOfWeek = wkly.DaysOfWeek;
+                                currentSchedule.Triggers[triggerCount].DaysOfWeek = (enDaysOfTheWeek)wkly.DaysOfWeek;
                             }
 
                             if (trigger.TriggerType == TaskTriggerType.Monthly)

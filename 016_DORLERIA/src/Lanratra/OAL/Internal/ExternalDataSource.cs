@@ -9,6 +9,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using System.Transactions;
 using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
