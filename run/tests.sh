@@ -9,6 +9,8 @@ passed=0; failed=0
 for class in $(grep -ho "^    public class [A-Za-z]*Tests\b" tests/Enterprise.Tests/*.cs | awk '{print $3}' | sort -u); do
     out=$(dotnet test tests/Enterprise.Tests --no-build --filter "FullyQualifiedName~Enterprise.Tests.$class." 2>&1)
     summary=$(echo "$out" | grep -E "(Passed|Failed)!" | tail -1)
+    # a class whose file the test project leaves out
+    echo "$out" | grep -q "No test matches the given testcase filter" && continue
     if [ -z "$summary" ] || echo "$out" | grep -q "Test Run Aborted"; then
         echo "$out"
         echo "$class: the test host did not finish"
