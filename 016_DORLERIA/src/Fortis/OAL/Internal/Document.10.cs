@@ -4,33 +4,19 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Windows.Forms;
-using Atalasoft.Drawing.Codec.Xps;
 using DORLERIA.FortisBlue.OAL.FullText;
-using DORLERIA.FortisBlue.OAL.Identity;
-using DORLERIA.FortisBlue.OAL.Internal.ActiveDirectory;
 using DORLERIA.RenditionEngine;
-using DORLERIA.ResourceManager;
-using DORLERIA.Util;
 using ExcelLibrary.SpreadSheet;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using System.ServiceModel;
-using DORLERIA.DataContracts.FortisObjectModel.ObjectDataMessage;
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.DataContracts.WSError;
-using DORLERIA.Fortis.Server.Common;
 using DORLERIA.FortisBlue.Util;
 using Atalasoft.Annotate;
 using System.Drawing.Imaging;
-using DORLERIA.FortisBlue.OAL.Internal;
-using DORLERIA.FortisBlue.DataContracts.FortisObjectModel.ObjectDataMessage;
-using DORLERIA.FortisBlue.ImageEnhancement;
 using Datum = DORLERIA.FortisBlue.DataContracts.Datum;
 using DataType = DORLERIA.FortisBlue.DataContracts.DataType;
-using LicenseManager;
-using PDFNet;
 namespace DORLERIA.Fortis.OAL.Internal
 {
 	public partial class Document: TypedObjectBase
