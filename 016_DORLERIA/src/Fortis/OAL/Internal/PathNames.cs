@@ -4,6 +4,8 @@ using System.Transactions;
 using System.Text.RegularExpressions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using Group = System.Text.RegularExpressions.Group;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -12,6 +12,8 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using System.Data.Odbc;
 using System.Collections;
 using System.Collections.Generic;
+using Type = System.Type;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -202,7 +204,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// The view name is the table name without its first three characters, with the view
 			// prefix in front; this assumes the table prefix is exactly three characters long.
 			ViewName = FortisType.vwPrefix + TableName.Substring(3,TableName.Length-3);
-			ObjectDateCreated = ObjectDateModified = System.DateTime.UtcNow;
+			ObjectDateCreated = ObjectDateModified = global::System.DateTime.UtcNow;
             AutoCreateFolder = "";
             this.SeriesID = Guid.Empty;
             this.OfficeOfRecord = null;
@@ -447,7 +449,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			if (fieldGroupID == Guid.Empty)
 			{
 				newrow.ItemArray = new object[]{field.fieldID,this.ObjectID,field.ddFieldID,position,
-												   System.DBNull.Value,fldatt};
+												   global::System.DBNull.Value,fldatt};
 			}
 			else
 			{
@@ -495,19 +497,19 @@ namespace DORLERIA.Fortis.OAL.Internal
 			int fldatt = 0;
 
 			if (field.isQuickFind)
-				fldatt |= (int)FieldAttributes.QuickFind;
+				fldatt |= (int)FldAttributes.QuickFind;
 
 			if (field.isRequired)
-				fldatt |= (int)FieldAttributes.Required;
+				fldatt |= (int)FldAttributes.Required;
 
 			if (field.isUnique)
-				fldatt |= (int)FieldAttributes.Unique;
+				fldatt |= (int)FldAttributes.Unique;
 
 			if (field.isAccessControl)
-				fldatt |= (int)FieldAttributes.AccessControl;
+				fldatt |= (int)FldAttributes.Access;
 
             if (field.isRelated)
-                fldatt |= (int)FieldAttributes.Related;
+                fldatt |= (int)FldAttributes.Related;
 
 			return fldatt;
 		}
@@ -989,7 +991,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 			}		
 
-			typedDS.FTBType[0].DateModified = System.DateTime.UtcNow;
+			typedDS.FTBType[0].DateModified = global::System.DateTime.UtcNow;
 			ArrayList origFields = AllFields;
 			ArrayList createIDs = new ArrayList();
 			ArrayList deleteIDs = new ArrayList();
@@ -2166,7 +2168,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2181,7 +2183,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2196,7 +2198,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldRow row in typedDS.FTBField)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldID == fieldID)
 					{
@@ -2208,7 +2210,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// Only the first attribute row for the field is deleted; each field has at most one.
 			foreach (TypeDS.FTBFieldAttributeRow attRow in typedDS.FTBFieldAttribute)
 			{
-				if (attRow.RowState != System.Data.DataRowState.Deleted)
+				if (attRow.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (attRow.FieldID == fieldID)
 					{
@@ -2223,7 +2225,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
 			foreach (TypeDS. FTBFieldGroupRow row in typedDS.FTBFieldGroup)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldGroupID == fieldGroup.fieldGroupID)
 					{
@@ -2238,7 +2240,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			foreach (TypeDS.FTBFieldGroupRow row in typedDS.FTBFieldGroup)
 			{
-				if (row.RowState != System.Data.DataRowState.Deleted)
+				if (row.RowState != global::System.Data.DataRowState.Deleted)
 				{
 					if (row.FieldGroupID == fieldGroupID)
 					{
@@ -2249,7 +2251,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						{
 							foreach (TypeDS.FTBFieldAttributeRow attribRow in typedDS.FTBFieldAttribute)
 							{
-								if (attribRow.RowState != System.Data.DataRowState.Deleted)
+								if (attribRow.RowState != global::System.Data.DataRowState.Deleted)
 								{
 									if (attribRow.FieldID == fldrow.FieldID)
 									{
@@ -2258,7 +2260,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 									}
 								}
 							}
-							if (fldrow.RowState != System.Data.DataRowState.Deleted)
+							if (fldrow.RowState != global::System.Data.DataRowState.Deleted)
 							{
 								if (!fldrow.IsFieldGroupIDNull() && fldrow.FieldGroupID == fieldGroupID)
 								{
