@@ -179,12 +179,12 @@ namespace DORLERIA.FortisBlue.OAL
 			user.RefreshUsersAndGroups();
 		}
 
-		public DC.LoggedInUserInfo[] GetLoggedInUsers()
+		public S.LoggedInUserInfo[] GetLoggedInUsers()
 		{
 			return user.GetLoggedInUsers();
 		}
 
-		public void InvalidateToken(DC.LoggedInUserInfo loggedInUser)
+		public void InvalidateToken(S.LoggedInUserInfo loggedInUser)
 		{
 			user.DeleteUserToken(loggedInUser);
 		}
