@@ -151,14 +151,23 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// Adds addAngle degrees to the rotation of one page.
+		/// Adds addAngle degrees to the rotation of one page of the document: the page is found
+		/// in the file that holds it (rotations are kept per file page, relative to the stored one).
 		/// </summary>
 		public void DocumentRotatePage(Guid dbID, Guid versionID, int addAngle, int pageToRotate)
 		{
 			Document doc = GetDocument(dbID, versionID);
-			S.PageDetail page = (S.PageDetail)doc.GetPageDetails()[pageToRotate - 1];
-			page.rotationDegree = (short)((page.rotationDegree + addAngle + 360) % 360);
-			doc.UpdatePageDetails(new S.PageDetail[] { page });
+			foreach (S.FileDataInfo file in doc.GetFileDataInfo())
+			{
+				if (pageToRotate >= file.sequentialPageNum && pageToRotate < file.sequentialPageNum + file.numOfPages)
+				{
+					S.PageDetail page = new S.PageDetail();
+					page.fileID = file.fileID;
+					page.filePageNumber = pageToRotate - file.sequentialPageNum + 1;
+					page.rotationDegree = (short)addAngle;
+					doc.UpdatePageDetails(new S.PageDetail[] { page });
+				}
+			}
 		}
 
 		public void DocumentImageEnhancePages(Guid dbID, Guid versionID, DC.EnhanceDocumentPagesItem[] enhancements)
