@@ -234,11 +234,11 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// True when the version can be read by the caller; false when no such document exists.
+		/// True when the database holds a document or a version with this ID.
 		/// </summary>
-		public bool TestDocumentExists(Guid dbID, Guid versionID)
+		public bool TestDocumentExists(Guid dbID, Guid documentID)
 		{
-			return GetDocument(dbID, Guid.Empty).GetDocumentIDFromAnyID(versionID) != Guid.Empty;
+			return GetDocument(dbID, Guid.Empty).GetDocumentIDFromAnyID(documentID) != Guid.Empty;
 		}
 
 		public S.RelatedDocument[] GetRelatedDocs(Guid dbID, Guid documentID, Guid versionID)
