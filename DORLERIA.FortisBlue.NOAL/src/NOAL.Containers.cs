@@ -88,7 +88,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public void PurgeFolder(Guid dbID, Guid folderID)
 		{
-			FolderFactory.GetFactory().GetFolder(GetDB(dbID), folderID).Purge(S.PurgeOptions.ALL);
+			FolderFactory.GetFactory().GetFolder(GetDB(dbID), folderID).Purge(S.PurgeOptions.eAll);
 		}
 
 		public void CopyFolder(Guid dbID, Guid folderID, Guid newDbID, Guid newParentFolderID, bool includeDocuments)
@@ -172,7 +172,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public void PurgeInbox(Guid inboxID)
 		{
-			GetInboxObject(inboxID).Purge(S.PurgeOptions.ALL);
+			GetInboxObject(inboxID).Purge(S.PurgeOptions.CaseVitalDataOnly);
 		}
 
 		public void FTReindexInbox(Guid dbID, Guid inboxID)

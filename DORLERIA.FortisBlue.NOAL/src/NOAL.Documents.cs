@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Net.Mail;
 using DORLERIA.Fortis;
 using DORLERIA.Fortis.OAL;
@@ -277,7 +276,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public void PurgeDocument(Guid dbID, Guid versionID)
 		{
-			GetDocument(dbID, versionID).Purge(S.MultiSelectOptions.OAThrowAll, new ArrayList(), false, S.PurgeOptions.Document);
+			GetDocument(dbID, versionID).Purge(S.MultiSelectOptions.OAThrowAll, null, false, S.PurgeOptions.ALL);
 		}
 
 		public void FullTextIndexDocument(Guid dbID, Guid versionID)
