@@ -256,9 +256,12 @@ namespace DORLERIA.FortisBlue.OAL
 			return PickListFactory.GetFactory().GetPickList(GetSystemDB(), picklistID).ValidatePicklistValue(data, out value);
 		}
 
-		public S.Format[] GetFormats(S.FormatType formatType)
+		/// <summary>
+		/// The caller's format type has the same values as the server's.
+		/// </summary>
+		public S.Format[] GetFormats(DC.FormatType formatType)
 		{
-			return FormatFactory.GetFactory().GetFormat(GetSystemDB(), Guid.Empty).GetFormats(formatType);
+			return FormatFactory.GetFactory().GetFormat(GetSystemDB(), Guid.Empty).GetFormats((S.FormatType)formatType);
 		}
 
 		public Guid SetFormat(S.Format format)
