@@ -1,11 +1,13 @@
 #!/bin/bash
 # Starts a private PostgreSQL cluster (the stand-in for SQL Server) on 127.0.0.1 for a run and
 # loads the FortisBlue system database: 016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL (without its GO
-# lines), then 016_DORLERIA/Sql/SystemDatabase.sql.
+# lines), then 016_DORLERIA/Sql/SystemDatabase.sql, and the inbox and auditing databases.
 #   run/db.sh [run-folder]        start (run folder: argument, else FORTIS_RUN_DIR)
 #   run/db.sh stop [run-folder]   stop
 # Port: FORTIS_DB_PORT (default 55432). Database name: FORTIS_DB_NAME (default fortissystem).
 # Prints the Npgsql connection string on stdout; state and log stay under the run folder.
+# Prepared transactions stand in for the distributed transactions (MSDTC) of a TransactionScope
+# that spans the system database and a document database.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 action=start
@@ -34,11 +36,18 @@ if [ ! -f "$dir/pgdata/PG_VERSION" ]; then
     fresh=1
 fi
 if ! $as "$bin/pg_ctl" -D "$dir/pgdata" status >/dev/null 2>&1; then
-    $as "$bin/pg_ctl" -D "$dir/pgdata" -w -o "-p $port -k $dir -c listen_addresses=127.0.0.1" -l "$dir/postgres.log" start >&2
+    $as "$bin/pg_ctl" -D "$dir/pgdata" -w -o "-p $port -k $dir -c listen_addresses=127.0.0.1 -c max_prepared_transactions=64" -l "$dir/postgres.log" start >&2
 fi
 if [ -n "$fresh" ]; then
     psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d postgres -c "CREATE DATABASE $name" >&2
     grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" >&2
     psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" -f "$root/016_DORLERIA/Sql/SystemDatabase.sql" >&2
+    # the inbox and auditing databases that SystemDatabase.sql registers, each holding its own row
+    for db in "fortisinbox 2904d033-72eb-4acd-a57c-e7e571e1b4c9 Inboxes" "fortisauditing bdb3d577-f250-475c-9e71-592d156a6c74 Auditing"; do
+        set -- $db
+        psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d postgres -c "CREATE DATABASE $1" >&2
+        grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$1" >&2
+        psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$1" -c "INSERT INTO FTBDatabase (DbID, Name, Version, Flags) VALUES ('$2', '$3', '', 0)" >&2
+    done
 fi
 echo "Host=127.0.0.1;Port=$port;Username=postgres;Database=$name"

@@ -2771,7 +2771,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBTimestampsRow AddFTBTimestampsRow(byte[] Timestamp, string Setting) {
+            public FTBTimestampsRow AddFTBTimestampsRow(byte[] Timestamp, int Setting) {
                 FTBTimestampsRow rowFTBTimestampsRow = ((FTBTimestampsRow)(this.NewRow()));
                 rowFTBTimestampsRow.ItemArray = new object[] {
                         Timestamp,
@@ -2802,7 +2802,7 @@ namespace ObjectAccessLayer {
             private void InitClass() {
                 this.columnTimestamp = new System.Data.DataColumn("Timestamp", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTimestamp);
-                this.columnSetting = new System.Data.DataColumn("Setting", typeof(string), null, System.Data.MappingType.Element);
+                this.columnSetting = new System.Data.DataColumn("Setting", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSetting);
                 this.columnTimestamp.ReadOnly = true;
             }
@@ -2876,10 +2876,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Setting {
+            public int Setting {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBTimestamps.SettingColumn]));
+                        return ((int)(this[this.tableFTBTimestamps.SettingColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -152,10 +152,13 @@ CREATE TABLE FTBReasonCodeListItem (
 GO
 CREATE TABLE FTBTimestamps (
   Timestamp bytea DEFAULT int8send(nextval('rowver')),
-  Setting varchar
+  Setting integer
 );
 GO
 CREATE TRIGGER FTBTimestamps_rowver BEFORE UPDATE ON FTBTimestamps FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+-- Setting 1: the audit settings, whose timestamp Auditing compares with the one it cached.
+INSERT INTO FTBTimestamps (Setting) VALUES (1);
 GO
 CREATE TABLE FTBUser (
   UserID uuid NOT NULL,
@@ -1291,6 +1294,39 @@ GO
 CREATE VIEW fvw_ACL AS
   SELECT l.ListID, l.Name, l.DateCreated, l.DateModified, l.Description, l.OwnerID, l.Timestamp, u.DistinguishedName AS OwnerName, u.UserType AS OwnerType
   FROM FTBACL l LEFT JOIN FTBUser u ON u.UserID = l.OwnerID;
+GO
+CREATE VIEW fvw_ACLPermissions AS
+  -- The OAL reads each right from the Permissions bits (ACL.Has...); the named right columns are
+  -- only the shape the DataSet selects.
+  SELECT p.ListID, p.UserID, p.FolderView, p.MasterDocumentView, p.OldDocumentView, p.QueryView, p.TypeAdd, p.TypeView,
+    p.InboxView, p.Permissions, u.DistinguishedName AS UserName, u.UserType,
+    NULL::boolean AS Folder_Create_Folder, NULL::boolean AS Folder_Add, NULL::boolean AS Folder_Modify,
+    NULL::boolean AS Folder_Delete, NULL::boolean AS Folder_Delete_Contents, NULL::boolean AS Folder_View,
+    NULL::boolean AS Folder_Manage_Permissions, NULL::boolean AS Query_Run, NULL::boolean AS Query_Modify,
+    NULL::boolean AS Query_Delete, NULL::boolean AS Query_View, NULL::boolean AS Query_Manage_Permissions,
+    NULL::boolean AS Type_Add, NULL::boolean AS Type_View, NULL::boolean AS Type_Manage,
+    NULL::boolean AS Type_Manage_Permissions, NULL::boolean AS Field_Set, NULL::boolean AS Field_Modify,
+    NULL::boolean AS Field_View, NULL::boolean AS Master_Document_View,
+    NULL::boolean AS Master_Document_Modify, NULL::boolean AS Master_Document_Output,
+    NULL::boolean AS Master_Document_Purge, NULL::boolean AS Master_Document_Move,
+    NULL::boolean AS Master_Document_Manage_Permissions, NULL::boolean AS Master_Document_Annotate,
+    NULL::boolean AS Master_Document_and_Data_Delete, NULL::boolean AS Master_Data_View,
+    NULL::boolean AS Master_Data_Modify, NULL::boolean AS Master_Data_Output,
+    NULL::boolean AS Master_Data_Purge, NULL::boolean AS Master_Manage_Versions,
+    NULL::boolean AS Other_Document_View, NULL::boolean AS Other_Document_Modify,
+    NULL::boolean AS Other_Document_Output, NULL::boolean AS Other_Document_Purge,
+    NULL::boolean AS Other_Document_Move, NULL::boolean AS Other_Document_Manage_Permissions,
+    NULL::boolean AS Other_Document_Annotate, NULL::boolean AS Other_Document_and_Data_Delete,
+    NULL::boolean AS Other_Data_View, NULL::boolean AS Other_Data_Modify, NULL::boolean AS Other_Data_Output,
+    NULL::boolean AS Other_Data_Purge, NULL::boolean AS Other_Manage_Versions,
+    NULL::boolean AS Annotation_View, NULL::boolean AS Annotation_Add, NULL::boolean AS Annotation_Modify,
+    NULL::boolean AS Annotation_Delete, NULL::boolean AS Document_Data_Modify,
+    NULL::boolean AS Document_History, NULL::boolean AS Inbox_Add, NULL::boolean AS Inbox_Modify,
+    NULL::boolean AS Inbox_Delete, NULL::boolean AS Inbox_Manage_Permissions, NULL::boolean AS Inbox_View,
+    NULL::boolean AS Inbox_Create_Inbox, NULL::boolean AS Inbox_Delete_Contents,
+    NULL::boolean AS Type_RM_Set, NULL::boolean AS Type_RM_Modify, NULL::boolean AS Type_RM_Approve,
+    NULL::boolean AS Type_RM_Manage_Media, NULL::boolean AS Type_RM_Checkout_Media
+  FROM FTBACLPermissions p LEFT JOIN FTBUser u ON u.UserID = p.UserID;
 GO
 
 -- Objects of one type that a user may view (or, for types, add): the object is owned by the user,

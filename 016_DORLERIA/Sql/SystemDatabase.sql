@@ -127,9 +127,23 @@ BEGIN
 END
 $$;
 
--- The inbox database (InboxFactory) under its fixed id and name: every session lists it with the
--- user's databases while it is online. Its connection takes the default server and options.
+-- The inbox database (InboxFactory) and the auditing database (Auditing) under their fixed ids and
+-- names: every session lists the inbox database with the user's databases while it is online, and
+-- audit records go to the auditing database. Their connections take the default server and
+-- options; run/db.sh creates the two databases.
 INSERT INTO FTBSysDatabase (DbID, DBMSName, Version, Name, DBUser, DBAdmin, DateCreated, DateModified, SvrName, Provider, Owner,
   ConnectionOptions, Description, UserDB, Online)
-VALUES ('2904d033-72eb-4acd-a57c-e7e571e1b4c9', 'FortisInbox', '', 'Inboxes', '00000000-0000-0000-0000-000000000000',
+VALUES ('2904d033-72eb-4acd-a57c-e7e571e1b4c9', 'fortisinbox', '', 'Inboxes', '00000000-0000-0000-0000-000000000000',
+  '00000000-0000-0000-0000-000000000000', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '', 'PostgreSql', '', '', '', 0, 1),
+  ('bdb3d577-f250-475c-9e71-592d156a6c74', 'fortisauditing', '', 'Auditing', '00000000-0000-0000-0000-000000000000',
   '00000000-0000-0000-0000-000000000000', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '', 'PostgreSql', '', '', '', 0, 1);
+
+-- The system user (UserGrp.SystemObjectOwnerID, "System\System"), which owns what the server
+-- creates itself, and the default access list (ACL.DefaultACL) that system-level types and new
+-- objects get; it grants nothing beyond what owners and administrators have.
+INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName, DomainUserName, UserType, Description, EMail, DateCreated, DateModified, AccountType)
+VALUES ('c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 'System', 'System', 'SYSTEM\SYSTEM', 'User', '', '', now() AT TIME ZONE 'utc',
+  now() AT TIME ZONE 'utc', 0);
+INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description)
+VALUES ('Default', '93e9b73f-fbca-449f-b125-a197ef82ccd0', 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now() AT TIME ZONE 'utc',
+  now() AT TIME ZONE 'utc', '');

@@ -23,6 +23,8 @@ namespace Enterprise.Tests
         // Upper case, as UserGrp looks names up (SQL Server compares them without case).
         const string Admin = "LOCAL\\OALADMIN";
         const string Clerk = "LOCAL\\OALCLERK";
+        // The default access list of the system database: it grants the users nothing.
+        static readonly Guid DefaultAcl = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0");
         static AppDomain domain;
         static readonly object sync = new object();
 
@@ -54,8 +56,11 @@ namespace Enterprise.Tests
                     "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
                     "  </DORLERIA.Fortis.Settings>\n</configuration>\n");
                 AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-                SignIn(helper, database.ConnectionString, Admin, (short)AccountLevel.SystemAdministrator);
-                SignIn(helper, database.ConnectionString, Clerk, (short)AccountLevel.NormalUser);
+                // The database's administrators are a group; the clerk belongs only to another group.
+                Guid admins = AddUser(helper, database.ConnectionString, "LOCAL\\OAL ADMINS", "Group", 0, Guid.Empty);
+                Guid users = AddUser(helper, database.ConnectionString, "LOCAL\\OAL USERS", "Group", 0, Guid.Empty);
+                AddUser(helper, database.ConnectionString, Admin, "User", (short)AccountLevel.SystemAdministrator, admins);
+                AddUser(helper, database.ConnectionString, Clerk, "User", (short)AccountLevel.NormalUser, users);
                 // The empty database that the document database goes into, made beforehand as on a
                 // server where the service may not create databases (CreateDBMS then does nothing).
                 string dbmsName = "oaltest" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -64,19 +69,27 @@ namespace Enterprise.Tests
                 AppDomain created = AppDomain.CreateDomain("ObjectAccessLayerTests", null, setup);
                 created.SetData("folder", folder);
                 created.SetData("dbms", dbmsName);
+                created.SetData("admins", admins);
+                created.SetData("users", users);
                 domain = created;
                 InDomain("CreateDatabase");
             }
         }
 
-        // A FortisBlue user and the token its sign-in would have left, for the session id
-        // Authentication gives a caller at 127.0.0.1.
-        static void SignIn(AdoHelper helper, string connectionString, string name, short level)
+        // A FortisBlue user or group; a user gets the token its sign-in would have left, for the
+        // session id Authentication gives a caller at 127.0.0.1.
+        static Guid AddUser(AdoHelper helper, string connectionString, string name, string type, short level, Guid group)
         {
+            Guid id = Guid.NewGuid();
             helper.ExecuteNonQuery(connectionString, CommandType.Text,
                 "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) " +
-                "VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
-                helper.GetParameter("@p0", Guid.NewGuid()), helper.GetParameter("@p1", name), helper.GetParameter("@p2", level));
+                "VALUES (@p0, @p1, @p1, @p1, '', '', @p3, @p2, GETUTCDATE(), GETUTCDATE())",
+                helper.GetParameter("@p0", id), helper.GetParameter("@p1", name), helper.GetParameter("@p2", level), helper.GetParameter("@p3", type));
+            if (group == Guid.Empty)
+                return id;
+            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                helper.ExecuteNonQuery(connectionString, CommandType.Text, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)",
+                    helper.GetParameter("@p0", group), helper.GetParameter("@p1", id));
             string session;
             using (var sha1 = new SHA1CryptoServiceProvider())
                 session = Convert.ToBase64String(sha1.ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + name)));
@@ -84,6 +97,7 @@ namespace Enterprise.Tests
                 helper.GetParameter("@token", Token(name)), helper.GetParameter("@productid", "Base Client"),
                 helper.GetParameter("@sessionid", session), helper.GetParameter("@username", name),
                 helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
+            return id;
         }
 
         static string Token(string name)
@@ -135,8 +149,9 @@ namespace Enterprise.Tests
                 Name = "OAL Test",
                 DBMSName = (string)AppDomain.CurrentDomain.GetData("dbms"),
                 RootFolderArchivePath = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "archive"),
-                DbUserID = Guid.Empty,
-                DbAdminID = admin.ID,
+                DbUserID = (Guid)AppDomain.CurrentDomain.GetData("users"),
+                DbAdminID = (Guid)AppDomain.CurrentDomain.GetData("admins"),
+                RootFolderSecurityPolicyID = DefaultAcl,
             };
             AppDomain.CurrentDomain.SetData("db", system.CreateDocumentDatabase(props));
         }
