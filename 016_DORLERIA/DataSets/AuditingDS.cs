@@ -1558,7 +1558,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEventNameRow AddFTBEventNameRow(bool DatabaseSpecific, string EventGroupName, string EventName, int EventPosition, System.Guid EventNameID, bool MayBeDisabled, bool ReasonCodeSettingAvailable) {
+            public FTBEventNameRow AddFTBEventNameRow(bool DatabaseSpecific, string EventGroupName, string EventName, int EventPosition, int EventNameID, bool MayBeDisabled, bool ReasonCodeSettingAvailable) {
                 FTBEventNameRow rowFTBEventNameRow = ((FTBEventNameRow)(this.NewRow()));
                 rowFTBEventNameRow.ItemArray = new object[] {
                         DatabaseSpecific,
@@ -1572,7 +1572,7 @@ namespace ObjectAccessLayer {
                 return rowFTBEventNameRow;
             }
             
-            public FTBEventNameRow FindByEventNameID(System.Guid EventNameID) {
+            public FTBEventNameRow FindByEventNameID(int EventNameID) {
                 return ((FTBEventNameRow)(this.Rows.Find(new object[] {
                             EventNameID})));
             }
@@ -1610,7 +1610,7 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnEventName);
                 this.columnEventPosition = new System.Data.DataColumn("EventPosition", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEventPosition);
-                this.columnEventNameID = new System.Data.DataColumn("EventNameID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.columnEventNameID = new System.Data.DataColumn("EventNameID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEventNameID);
                 this.columnMayBeDisabled = new System.Data.DataColumn("MayBeDisabled", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMayBeDisabled);
@@ -1733,9 +1733,9 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid EventNameID {
+            public int EventNameID {
                 get {
-                    return ((System.Guid)(this[this.tableFTBEventName.EventNameIDColumn]));
+                    return ((int)(this[this.tableFTBEventName.EventNameIDColumn]));
                 }
                 set {
                     this[this.tableFTBEventName.EventNameIDColumn] = value;
@@ -1923,7 +1923,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEventSettingRow AddFTBEventSettingRow(System.Guid DatabaseID, System.Guid EventNameID, string ReasonCodeList) {
+            public FTBEventSettingRow AddFTBEventSettingRow(System.Guid DatabaseID, int EventNameID, string ReasonCodeList) {
                 FTBEventSettingRow rowFTBEventSettingRow = ((FTBEventSettingRow)(this.NewRow()));
                 rowFTBEventSettingRow.ItemArray = new object[] {
                         DatabaseID,
@@ -1956,7 +1956,7 @@ namespace ObjectAccessLayer {
             private void InitClass() {
                 this.columnDatabaseID = new System.Data.DataColumn("DatabaseID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDatabaseID);
-                this.columnEventNameID = new System.Data.DataColumn("EventNameID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.columnEventNameID = new System.Data.DataColumn("EventNameID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEventNameID);
                 this.columnReasonCodeList = new System.Data.DataColumn("ReasonCodeList", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnReasonCodeList);
@@ -2031,10 +2031,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid EventNameID {
+            public int EventNameID {
                 get {
                     try {
-                        return ((System.Guid)(this[this.tableFTBEventSetting.EventNameIDColumn]));
+                        return ((int)(this[this.tableFTBEventSetting.EventNameIDColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
