@@ -8,6 +8,7 @@ using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using Xunit;
+using Folder = DORLERIA.Fortis.OAL.Internal.Folder;
 
 namespace Enterprise.Tests
 {
@@ -156,10 +157,45 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("db", system.CreateDocumentDatabase(props));
         }
 
-        [Fact]
-        public void CreatesADocumentDatabase()
+        // A folder under the root folder, by the database's administrator, read back by its id.
+        // (A document type needs the licence's type limit, LicenseManager.DocumentTypeLimit.)
+        static void CreateFolder()
         {
-            Assert.NotEqual(Guid.Empty, (Guid)domain.GetData("db"));
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            Guid id = root.CreateFolder(new ContainerProperties { ContainerName = "Invoices", ParentID = root.ID, InheritACL = true }, false);
+            AppDomain.CurrentDomain.SetData("result", FolderFactory.GetFactory().GetFolder(db, id).Name);
+        }
+
+        [Fact]
+        public void AdministratorCreatesAFolderInTheNewDatabase()
+        {
+            InDomain("CreateFolder");
+            Assert.Equal("Invoices", (string)domain.GetData("result"));
+        }
+
+        // The clerk may use the database (its group is the database's user group), but the root
+        // folder's access list grants it nothing: adding a folder is refused.
+        static void ClerkCreatesFolder()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Clerk));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            try
+            {
+                root.CreateFolder(new ContainerProperties { ContainerName = "Clerk's", ParentID = root.ID, InheritACL = true }, false);
+                AppDomain.CurrentDomain.SetData("result", "created");
+            }
+            catch (DORLERIA.Fortis.OALSafeException e)
+            {
+                AppDomain.CurrentDomain.SetData("result", e.Message);
+            }
+        }
+
+        [Fact]
+        public void UserWithoutRightsIsRefusedByTheAccessList()
+        {
+            InDomain("ClerkCreatesFolder");
+            Assert.Equal(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("NoFldrAddPerm"), (string)domain.GetData("result"));
         }
     }
 }
