@@ -1329,6 +1329,37 @@ CREATE VIEW fvw_ACLPermissions AS
   FROM FTBACLPermissions p LEFT JOIN FTBUser u ON u.UserID = p.UserID;
 GO
 
+-- Access lists are kept in the system database, FortisSystem as the SQL Server procedures named it
+-- (fortissystem here), and read through dblink on the port of this server: the rows of one list, or
+-- those of the lists that name the user, a group of the user, or the owner (the system owner id).
+CREATE EXTENSION IF NOT EXISTS dblink;
+GO
+CREATE FUNCTION system_acl_permissions(query text) RETURNS TABLE (ListID uuid, UserID uuid, Permissions bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user, $1)
+    AS t(ListID uuid, UserID uuid, Permissions bytea)
+$$;
+GO
+-- The permissions of each user and group on the access list of an object (ObjectSecurity.GetPermissions).
+CREATE FUNCTION fsp_GetACLPermissions(objectid uuid) RETURNS TABLE (UserID uuid, Permissions bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT p.UserID, p.Permissions FROM FTBObjectSecurity s
+  JOIN system_acl_permissions(format('SELECT ListID, UserID, Permissions FROM FTBACLPermissions WHERE ListID = %L',
+    (SELECT s2.ListID FROM FTBObjectSecurity s2 WHERE s2.ObjectID = $1))) p ON p.ListID = s.ListID
+  WHERE s.ObjectID = $1
+$$;
+GO
+-- The permission sets that apply to a user on an object: those of the user, of its groups, and of
+-- the owner entry when the user owns the object. The caller ORs them together.
+CREATE FUNCTION fsp_GetUsersACLPermissions(objectid uuid, userid uuid, systemowner uuid) RETURNS TABLE (Permissions bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT p.Permissions FROM FTBObjectSecurity s
+  JOIN system_acl_permissions(format('SELECT ListID, UserID, Permissions FROM FTBACLPermissions WHERE UserID = %L OR UserID = %L'
+    || ' OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $3, $2)) p ON p.ListID = s.ListID
+  WHERE s.ObjectID = $1 AND (p.UserID <> $3 OR s.OwnerID = $2)
+$$;
+GO
+
 -- Objects of one type that a user may view (or, for types, add): the object is owned by the user,
 -- or its access list grants the right to the user or to a group the user belongs to.
 CREATE FUNCTION ffn_ViewableFolderIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
