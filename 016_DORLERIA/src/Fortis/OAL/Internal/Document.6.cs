@@ -198,7 +198,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
 
                 RenditionService renditionService = BaseFactory.GetRenditionService();
-                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, imageOperationRequest, GetImageDocProperties(Guid.Empty), null);
+                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, ForEngine(imageOperationRequest), GetImageDocProperties(Guid.Empty), null);
                 if (!string.IsNullOrEmpty(outputRequest.EncPassword))
                 {
                     renditionInfo.Files = AesEncryptFiles(renditionInfo, outputRequest.EncPassword);
@@ -260,7 +260,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
 
                 RenditionService renditionService = BaseFactory.GetRenditionService();
-                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, imageOperationRequest, GetImageDocProperties(Guid.Empty), allPageAnnotations);
+                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, ForEngine(imageOperationRequest), GetImageDocProperties(Guid.Empty), allPageAnnotations);
                 if (!string.IsNullOrEmpty(outputRequest.EncPassword))
                 {
                     renditionInfo.Files = AesEncryptFiles(renditionInfo, outputRequest.EncPassword);
@@ -279,7 +279,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 imageOperationRequest.ExplodedExport = false;
                 imageOperationRequest.format = RenditionFormat.PDF_With_Annotations;
                 RenditionService renditionService = BaseFactory.GetRenditionService();
-                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, imageOperationRequest, GetImageDocProperties(Guid.Empty), null);
+                RenditionInfo renditionInfo = renditionService.Output(DB.ID, VersionID, ForEngine(imageOperationRequest), GetImageDocProperties(Guid.Empty), null);
                 if (!string.IsNullOrEmpty(outputRequest.EncPassword))
                 {
                     renditionInfo.Files = AesEncryptFiles(renditionInfo, outputRequest.EncPassword);
@@ -296,6 +296,31 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 throw (new OALException(rsMgr.GetText("NoPagesSpecified")));
             }
+        }
+
+        /// <summary>
+        /// The request in the terms the rendition engine reads: a page range is its PageFiles, the
+        /// multi-page and annotated forms are its Tif and PDF, the original format is its native.
+        /// </summary>
+        private static ImageOperationRequest ForEngine(ImageOperationRequest request)
+        {
+            if (request.ImageRequestOtion == ImageRequestType.PageRange)
+                request.ImageRequestOtion = ImageRequestType.PageFiles;
+            switch (request.format)
+            {
+                case RenditionFormat.MultPageTiff:
+                case RenditionFormat.Tiff_Exploded_With_Annotations:
+                    request.format = RenditionFormat.Tif;
+                    break;
+                case RenditionFormat.MultPagePDF:
+                case RenditionFormat.PDF_With_Annotations:
+                    request.format = RenditionFormat.PDF;
+                    break;
+                case RenditionFormat.OriginalFormat:
+                    request.format = RenditionFormat.native;
+                    break;
+            }
+            return request;
         }
 
         private string[] AesEncryptFiles(RenditionInfo renditionInfo, string password)
