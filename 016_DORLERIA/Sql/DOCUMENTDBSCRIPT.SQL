@@ -1334,17 +1334,21 @@ GO
 -- those of the lists that name the user, a group of the user, or the owner (the system owner id).
 CREATE EXTENSION IF NOT EXISTS dblink;
 GO
-CREATE FUNCTION system_acl_permissions(query text) RETURNS TABLE (ListID uuid, UserID uuid, Permissions bytea)
+CREATE FUNCTION system_acl_permissions(condition text)
+RETURNS TABLE (ListID uuid, UserID uuid, Permissions bytea, FolderView boolean, MasterDocumentView boolean, QueryView boolean,
+  TypeView boolean, TypeAdd boolean)
 LANGUAGE sql STABLE AS $$
-  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user, $1)
-    AS t(ListID uuid, UserID uuid, Permissions bytea)
+  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user,
+    'SELECT ListID, UserID, Permissions, FolderView, MasterDocumentView, QueryView, TypeView, TypeAdd FROM FTBACLPermissions WHERE ' || $1)
+    AS t(ListID uuid, UserID uuid, Permissions bytea, FolderView boolean, MasterDocumentView boolean, QueryView boolean,
+      TypeView boolean, TypeAdd boolean)
 $$;
 GO
 -- The permissions of each user and group on the access list of an object (ObjectSecurity.GetPermissions).
 CREATE FUNCTION fsp_GetACLPermissions(objectid uuid) RETURNS TABLE (UserID uuid, Permissions bytea)
 LANGUAGE sql STABLE AS $$
   SELECT p.UserID, p.Permissions FROM FTBObjectSecurity s
-  JOIN system_acl_permissions(format('SELECT ListID, UserID, Permissions FROM FTBACLPermissions WHERE ListID = %L',
+  JOIN system_acl_permissions(format('ListID = %L',
     (SELECT s2.ListID FROM FTBObjectSecurity s2 WHERE s2.ObjectID = $1))) p ON p.ListID = s.ListID
   WHERE s.ObjectID = $1
 $$;
@@ -1354,7 +1358,7 @@ GO
 CREATE FUNCTION fsp_GetUsersACLPermissions(objectid uuid, userid uuid, systemowner uuid) RETURNS TABLE (Permissions bytea)
 LANGUAGE sql STABLE AS $$
   SELECT p.Permissions FROM FTBObjectSecurity s
-  JOIN system_acl_permissions(format('SELECT ListID, UserID, Permissions FROM FTBACLPermissions WHERE UserID = %L OR UserID = %L'
+  JOIN system_acl_permissions(format('UserID = %L OR UserID = %L'
     || ' OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $3, $2)) p ON p.ListID = s.ListID
   WHERE s.ObjectID = $1 AND (p.UserID <> $3 OR s.OwnerID = $2)
 $$;
@@ -1365,36 +1369,36 @@ GO
 CREATE FUNCTION ffn_ViewableFolderIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.FolderView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.FolderView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableDocumentIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.MasterDocumentView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.MasterDocumentView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableQueryIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.QueryView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.QueryView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.TypeView))
 $$;
 GO
 CREATE FUNCTION ffn_AddableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeAdd
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.TypeAdd))
 $$;
 GO
 -- Check-out (CheckOut.cs): who holds a document and since when; who holds a version; what a user holds.
