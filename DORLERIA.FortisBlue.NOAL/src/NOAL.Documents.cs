@@ -266,7 +266,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public Guid PutFileBits(Guid dbID, Guid destinationFolderID, byte[] fileBits, int sequenceNumber, string originalFilename, DC.CaptureSource captureSource)
 		{
-			return GetDocument(dbID, Guid.Empty).PutFileBits(destinationFolderID, fileBits, sequenceNumber, originalFilename, captureSource);
+			return GetDocument(dbID, Guid.Empty).PutFileBits(destinationFolderID, fileBits, sequenceNumber, originalFilename, (S.CaptureSource)(int)captureSource);
 		}
 
 		public void DeleteDocuments(Guid dbID, Guid[] ids)

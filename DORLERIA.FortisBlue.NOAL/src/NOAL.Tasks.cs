@@ -132,7 +132,7 @@ namespace DORLERIA.FortisBlue.OAL
 			error.Name = errorText;
 			error.ErrorText = errorText;
 			error.ItemXML = itemXML;
-			error.ItemType = (S.QueueItemType)itemType;
+			error.ItemType = itemType;
 			error.ObjectID = objectID;
 			error.DatabaseID = dbID;
 			QueueErrorFactory.GetFactory().GetQueueError(GetSystemDB(), Guid.Empty).Add(error);
