@@ -205,6 +205,25 @@ namespace DORLERIA.FortisBlue.OAL
 			}
 		}
 
+		/// <summary>
+		/// Upgrade step of the upgrade utility. Nothing in 016 or its schema tells what it removed:
+		/// type tables get plain indexes for unique fields (TypedObjectBase.createIndexes) and no
+		/// unique constraints, so the step is not carried out here.
+		/// </summary>
+		public void RemoveUniqueOnTypeTables()
+		{
+			throw new NotSupportedException("RemoveUniqueOnTypeTables: this upgrade step is not available.");
+		}
+
+		/// <summary>
+		/// Upgrade step of the upgrade utility. Nothing in 016 or its schema tells how processes
+		/// were changed, so the step is not carried out here.
+		/// </summary>
+		public void UpgradeProcesses15()
+		{
+			throw new NotSupportedException("UpgradeProcesses15: this upgrade step is not available.");
+		}
+
 		#endregion
 	}
 }
