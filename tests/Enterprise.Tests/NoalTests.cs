@@ -1,0 +1,189 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using DORLERIA.Fortis.Data.DAL;
+using DORLERIA.FortisBlue.OAL;
+using Xunit;
+using S = DORLERIA.FortisBlue.Server.DataContracts;
+using DC = DORLERIA.FortisBlue.DataContracts;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The NOAL session facade over the object access layer, against the PostgreSQL system
+    /// database, set up as in ObjectAccessLayerTests: an application domain whose configuration
+    /// names the test database, and sessions that begin behind the licence check (the user's token
+    /// is already in FTBAuthentication, as after a sign-in).
+    /// </summary>
+    [Collection("Database")]
+    public class NoalTests
+    {
+        // Upper case, as UserGrp looks names up (SQL Server compares them without case).
+        const string Admin = "LOCAL\\NOALADMIN";
+        // The default access list of the system database.
+        static readonly Guid DefaultAcl = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0");
+        static AppDomain domain;
+        static readonly object sync = new object();
+
+        public NoalTests(TestDatabase database)
+        {
+            lock (sync)
+            {
+                if (domain != null)
+                    return;
+                var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = database.ConnectionString };
+                string folder = TestPaths.NewFolder();
+                string config = Path.Combine(folder, "noal.config");
+                string section = "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\"";
+                File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
+                    "    <section name=\"OAL.Settings\" " + section + " />\n" +
+                    "    <section name=\"DORLERIA.Fortis.Settings\" " + section + " />\n" +
+                    "  </configSections>\n  <OAL.Settings>\n" +
+                    "    <add key=\"SystemDBProvider\" value=\"PostgreSql\" />\n" +
+                    "    <add key=\"SystemDBName\" value=\"" + builder["Database"] + "\" />\n" +
+                    "    <add key=\"SystemDBServer\" value=\"" + builder["Host"] + "\" />\n" +
+                    "    <add key=\"DefaultDBServer\" value=\"" + builder["Host"] + "\" />\n" +
+                    "    <add key=\"DefaultConnectString\" value=\"Port=" + builder["Port"] + ";Username=" + builder["Username"] + ";\" />\n" +
+                    "  </OAL.Settings>\n  <DORLERIA.Fortis.Settings>\n" +
+                    "    <add key=\"UserGroupAssembly\" value=\"ObjectAccessLayer\" />\n" +
+                    "    <add key=\"UserGroupClass\" value=\"DORLERIA.FortisBlue.Server.FortisUserGrpInfo\" />\n" +
+                    "    <add key=\"InactivityTimeout\" value=\"20\" />\n" +
+                    "    <add key=\"SessionExpiredTimeout\" value=\"24\" />\n" +
+                    "    <add key=\"FortisGroupName\" value=\"LOCAL\\FortisBlue Users\" />\n" +
+                    "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
+                    "  </DORLERIA.Fortis.Settings>\n</configuration>\n");
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                Guid admins = Guid.NewGuid();
+                Insert(helper, database.ConnectionString, admins, "LOCAL\\NOAL ADMINS", "Group", 0);
+                Guid adminID = Guid.NewGuid();
+                Insert(helper, database.ConnectionString, adminID, Admin, "User", (short)S.AccountLevel.SystemAdministrator);
+                foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                    helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)",
+                        helper.GetParameter("@p0", admins), helper.GetParameter("@p1", adminID));
+                // The token the administrator's sign-in would have left, for the session id
+                // Authentication gives a caller at 127.0.0.1.
+                string session;
+                using (var sha1 = new SHA1CryptoServiceProvider())
+                    session = Convert.ToBase64String(sha1.ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + Admin)));
+                helper.ExecuteNonQuery(database.ConnectionString, CommandType.StoredProcedure, "fsp_SetNewToken",
+                    helper.GetParameter("@token", "token-noaladmin"), helper.GetParameter("@productid", "Base Client"),
+                    helper.GetParameter("@sessionid", session), helper.GetParameter("@username", Admin),
+                    helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
+                string dbmsName = "noaltest" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "CREATE DATABASE " + dbmsName);
+                AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+                AppDomain created = AppDomain.CreateDomain("NoalTests", null, setup);
+                created.SetData("folder", folder);
+                created.SetData("dbms", dbmsName);
+                created.SetData("admins", admins);
+                created.SetData("connection", database.ConnectionString);
+                domain = created;
+                InDomain("CreateDatabase");
+            }
+        }
+
+        static void Insert(AdoHelper helper, string connectionString, Guid id, string name, string type, short level)
+        {
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) " +
+                "VALUES (@p0, @p1, @p1, @p1, '', '', @p3, @p2, GETUTCDATE(), GETUTCDATE())",
+                helper.GetParameter("@p0", id), helper.GetParameter("@p1", name), helper.GetParameter("@p2", level), helper.GetParameter("@p3", type));
+        }
+
+        // The caller as a service operation hands it on: token, product, user name, address.
+        static NOAL Session(string token)
+        {
+            return new NOAL(new DC.UserInfo { AuthenticationToken = token, ProductID = "Base Client", SessionID = "", UserName = Admin, Password = "", IPAddress = "127.0.0.1" });
+        }
+
+        // Runs a step of this class in the domain; what it throws comes back as text, since the
+        // OAL's exceptions cannot cross domains.
+        static void InDomain(string step)
+        {
+            domain.SetData("step", step);
+            domain.SetData("error", null);
+            domain.DoCallBack(Dispatch);
+            string error = (string)domain.GetData("error");
+            Assert.True(error == null, error);
+        }
+
+        static void Dispatch()
+        {
+            try
+            {
+                typeof(NoalTests).GetMethod((string)AppDomain.CurrentDomain.GetData("step"),
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                AppDomain.CurrentDomain.SetData("error", e.InnerException.ToString());
+            }
+        }
+
+        static Guid Db
+        {
+            get { return (Guid)AppDomain.CurrentDomain.GetData("db"); }
+        }
+
+        static void CreateDatabase()
+        {
+            NOAL noal = Session("token-noaladmin");
+            S.DatabaseProperties props = new S.DatabaseProperties
+            {
+                Name = "NOAL Test",
+                DBMSName = (string)AppDomain.CurrentDomain.GetData("dbms"),
+                RootFolderArchivePath = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "archive"),
+                DbUserID = (Guid)AppDomain.CurrentDomain.GetData("admins"),
+                DbAdminID = (Guid)AppDomain.CurrentDomain.GetData("admins"),
+                RootFolderSecurityPolicyID = DefaultAcl,
+            };
+            AppDomain.CurrentDomain.SetData("db", noal.CreateDatabase(props));
+        }
+
+        // A session from the token lists the databases, the one it made among them, and makes a
+        // folder under that database's root. (Reading folders back through 016, Folder.GetFolder
+        // and GetFolderList, needs the schema's fsp_GetRecords, which the document database does
+        // not have yet; the folder is read back from its table.)
+        static void ListDatabasesAndCreateFolder()
+        {
+            NOAL noal = Session("token-noaladmin");
+            AppDomain.CurrentDomain.SetData("folderID", noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Contracts", StorageLocationIsInherited = true }));
+            AppDomain.CurrentDomain.SetData("databases", noal.GetDatabases().Select(d => d.Name).ToArray());
+        }
+
+        [Fact]
+        public void SessionFromTokenListsDatabasesAndMakesAFolder()
+        {
+            InDomain("ListDatabasesAndCreateFolder");
+            Assert.Contains("NOAL Test", (string[])domain.GetData("databases"));
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            var builder = new Npgsql.NpgsqlConnectionStringBuilder((string)domain.GetData("connection")) { Database = (string)domain.GetData("dbms") };
+            DataSet rows = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text, "SELECT [Name] FROM [FTBContainer] WHERE [ContainerID] = @p0",
+                helper.GetParameter("@p0", (Guid)domain.GetData("folderID")));
+            Assert.Equal("Contracts", rows.Tables[0].Rows[0][0]);
+        }
+
+        static void WrongToken()
+        {
+            try
+            {
+                Session("token-wrong");
+                AppDomain.CurrentDomain.SetData("result", "session");
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("result", e.GetType().Name + ": " + e.Message);
+            }
+        }
+
+        [Fact]
+        public void WrongTokenIsRefused()
+        {
+            InDomain("WrongToken");
+            Assert.Equal("OALSafeException: " + DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("AuthenticationFailure"), (string)domain.GetData("result"));
+        }
+    }
+}
