@@ -8,13 +8,8 @@ using System.Net.Configuration;
 
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.Fortis;
-using LM = LM_OAL.LicenseManagerOAL;
-using DORLERIA.Fortis.DataAccess.Transaction;
-using DORLERIA.FortisBlue.DataAccess.DataHelper;
-using dorleriaComm = DORLERIA.Fortis.Common; 
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.DataContracts;
-using SPClaimProvision = DORLERIA.FortisBlue.SPIntegration.Operations.ClaimProvision;
 
 
 

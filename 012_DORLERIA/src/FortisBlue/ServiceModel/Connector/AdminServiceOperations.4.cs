@@ -3,13 +3,9 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using ObjectBase = DORLERIA.FortisBlue.DataContracts.ObjectBase;
 using System.ServiceModel;
-using DORLERIA.FortisBlue.BrowserServices.Server.ResourceMgr;
-using LicenseManager;
 using OAL = DORLERIA.FortisBlue.OAL;
 using SYSTEM = System;
 using DORLERIA.FortisBlue.Util;
-using Logging = DORLERIA.FortisBlue.Util.Logging;
-using DORLERIA.FortisBlue.SPIntegration.Operations;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

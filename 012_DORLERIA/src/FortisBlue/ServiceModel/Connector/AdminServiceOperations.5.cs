@@ -3,11 +3,8 @@ using System.Linq;
 using System.IO;
 
 using DORLERIA.Fortis;
-using DORLERIA.Fortis.DataDefinitions;
 using DORLERIA.Fortis.Server;
-using DORLERIA.Fortis.Server.LoadManager;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Fortis.DBHandler;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.FortisBlue.OAL;
 

@@ -21,7 +21,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
     /// call, then return a success result carrying a refreshed token. Exceptions thrown by NOAL are
     /// not caught here, so they leave the method before any result is built.
     /// </summary>
-    public class AdminServiceOperations
+    public partial class AdminServiceOperations
     {
         /// <summary>
         /// To get the Queue Errors

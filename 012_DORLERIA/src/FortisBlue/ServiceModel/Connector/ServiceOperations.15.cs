@@ -3,7 +3,6 @@ using System.Security;
 using System.ServiceModel;
 
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.SPIntegration.Operations;
 using DORLERIA.FortisBlue.Util;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector

@@ -3,7 +3,6 @@ using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using FortisDC = DORLERIA.FortisBlue.DataContracts;
-using GovIndexVerify = DORLERIA.FortisBlue.SPIntegration.Operations;
 
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector

@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
-using Server.Permissions;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using System.Xml.XPath;

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
-	public class ServiceOperations
+	public partial class ServiceOperations
 	{
 
 		#region "Operation below relates to TypesPicklistGetDefinition"

@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Xml.Serialization;
 using System.ServiceModel;
 
-using DORLERIA.FortisBlue.SPIntegration.Operations;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Reflection;
 using System.Collections.Generic;
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.ServiceModel.Util;
 using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis;

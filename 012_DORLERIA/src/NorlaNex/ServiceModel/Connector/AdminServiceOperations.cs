@@ -1,10 +1,10 @@
 using System;
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Util;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Util;
 using System.Linq;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     public partial class AdminServiceOperations
     {
@@ -249,12 +249,12 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
 
             // Sized from serverGroups, so this relies on the call above returning an array, even
             // an empty one.
-            var groups = new DORLERIA.NorlaNex.DataContracts.User[serverGroups.Length];
+            var groups = new DORLERIA.FortisBlue.DataContracts.User[serverGroups.Length];
 
             var index = 0;
             foreach (var u in serverGroups)
             {
-                groups[index] = new DORLERIA.NorlaNex.DataContracts.User(u);
+                groups[index] = new DORLERIA.FortisBlue.DataContracts.User(u);
                 index += 1;
             }
 
@@ -396,14 +396,14 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
 
             var serverPolicies = adminSession.GetSecurityPolicies();
             
-            var policies = new DORLERIA.NorlaNex.DataContracts.SecurityPolicy[serverPolicies.Length];
+            var policies = new DORLERIA.FortisBlue.DataContracts.SecurityPolicy[serverPolicies.Length];
 
             int index = 0;
             foreach (var serverPolicy in serverPolicies)
             {
                 // The reply holds the full policy from GetSecurityPolicy, not the list item.
                 var policyInfo = adminSession.GetSecurityPolicy(serverPolicy.ID);
-                policies[index] = new DORLERIA.NorlaNex.DataContracts.SecurityPolicy(policyInfo);
+                policies[index] = new DORLERIA.FortisBlue.DataContracts.SecurityPolicy(policyInfo);
                 index++;
             }
 
@@ -428,12 +428,12 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
             var serverReasonCodeLists = adminSession.GetReasonCodeLists();
 
             // The array has one slot per server list. The loop fills them in the server's order.
-            var reasonCodeList = new DORLERIA.NorlaNex.DataContracts.AuditingReasonCodeList[serverReasonCodeLists.Length];
+            var reasonCodeList = new DORLERIA.FortisBlue.DataContracts.AuditingReasonCodeList[serverReasonCodeLists.Length];
 
             int index = 0;
             foreach (var serverReasonCodeList in serverReasonCodeLists)
             {                
-                reasonCodeList[index] = new DORLERIA.NorlaNex.DataContracts.AuditingReasonCodeList(serverReasonCodeList);
+                reasonCodeList[index] = new DORLERIA.FortisBlue.DataContracts.AuditingReasonCodeList(serverReasonCodeList);
                 index++;
             }
 
@@ -453,11 +453,11 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
         {
             AuditSettingsGetResponse response = new AuditSettingsGetResponse();
             ResultInfo result = new ResultInfo();
-            NOAL adminSession = new DORLERIA.NorlaNex.OAL.NOAL(request.UserInfo, null);
+            NOAL adminSession = new DORLERIA.FortisBlue.OAL.NOAL(request.UserInfo, null);
 
             var settings = adminSession.GetAuditingSettings();
 
-            var outSettings = new DORLERIA.NorlaNex.DataContracts.AuditingEventSettings(settings);
+            var outSettings = new DORLERIA.FortisBlue.DataContracts.AuditingEventSettings(settings);
 
             result.ResultCode = "0";
             result.ResultDetail = "Success";
@@ -475,7 +475,7 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
         {
             AuditSettingsUpdateResponse response = new AuditSettingsUpdateResponse();
             ResultInfo result = new ResultInfo();
-            NOAL adminSession = new DORLERIA.NorlaNex.OAL.NOAL(request.UserInfo, null);
+            NOAL adminSession = new DORLERIA.FortisBlue.OAL.NOAL(request.UserInfo, null);
 
             // Settings are converted to the server form before saving. Nothing is read back, so
             // the reply carries no settings.
@@ -499,7 +499,7 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
         {
             AuditRecordsArchiveResponse response = new AuditRecordsArchiveResponse();
             ResultInfo result = new ResultInfo();
-            NOAL adminSession = new DORLERIA.NorlaNex.OAL.NOAL(request.UserInfo, null);
+            NOAL adminSession = new DORLERIA.FortisBlue.OAL.NOAL(request.UserInfo, null);
             
             // DaysToKeep is passed through unchanged. Any limits on it are left to the session.
             adminSession.ArchiveAuditRecords(request.DaysToKeep);
@@ -520,12 +520,12 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
         {
             ReasonCodeListGetResponse response = new ReasonCodeListGetResponse();
             ResultInfo result = new ResultInfo();
-            NOAL adminSession = new DORLERIA.NorlaNex.OAL.NOAL(request.UserInfo, null);
+            NOAL adminSession = new DORLERIA.FortisBlue.OAL.NOAL(request.UserInfo, null);
 
             // The list is looked up by request.ListID and wrapped without a null check here.
             var serverReasonCodeList = adminSession.GetReasonCodeList(request.ListID);
 
-            var reasonCodeList = new DORLERIA.NorlaNex.DataContracts.AuditingReasonCodeList(serverReasonCodeList);
+            var reasonCodeList = new DORLERIA.FortisBlue.DataContracts.AuditingReasonCodeList(serverReasonCodeList);
 
             result.ResultCode = "0";
             result.ResultDetail = "Success";

@@ -1,13 +1,10 @@
-using DORLERIA.Lanratra.OAL.Contract;
-using DORLERIA.Lanratra.OAL.OALSrv;
-using DORLERIA.Lanratra.Server.ResourceMgr;
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.DataContracts.ScanFilter;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Server.DataContracts;
-using DORLERIA.NorlaNex.Util;
+using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using DORLERIA.FortisBlue.Util;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     /// <summary>
     /// All service and document related operations performed by Service Model Connectors

@@ -1,12 +1,11 @@
 using System;
-using DORLERIA.Lanratra;
-using DORLERIA.Lanratra.OAL.Contract;
-using DORLERIA.Lanratra.Server.ResourceMgr;
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.Fortis;
+using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     /// <summary>
     /// All service and document related operations performed by Service Model Connectors

@@ -1,10 +1,9 @@
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.DataContracts.ScanFilter;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Server.DataContracts;
-using DORLERIA.NorlaNex.Util;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using DORLERIA.FortisBlue.Util;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     /// <summary>
     /// All service and document related operations performed by Service Model Connectors
@@ -37,7 +36,7 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
             NOAL nDocument = new NOAL(request.UserInfo);
             // Any limiting to processes the user may see happens inside the OAL call, because no
             // filtering is done here.
-            DORLERIA.NorlaNex.Server.DataContracts.Process[] tProcesses = nDocument.GetProcessList(request.DatabaseId);
+            DORLERIA.FortisBlue.Server.DataContracts.Process[] tProcesses = nDocument.GetProcessList(request.DatabaseId);
             DataContracts.Process[] processes = new DataContracts.Process[tProcesses.Length];
             // The output array has the same length as the OAL array, so index i matches in both.
             for (int i = 0; i < tProcesses.Length; i++)

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using DORLERIA.Lanratra.OAL.Contract;
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     /// <summary>
     /// All service and document related operations performed by Service Model Connectors
@@ -77,7 +76,7 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
             NOAL nDocument = new NOAL(request.UserInfo);
             // Field groups are converted before any OAL call, so a conversion failure leaves the
             // document unchanged.
-            DORLERIA.NorlaNex.Server.DataContracts.FieldGroupData[] tempFieldGroupData = convertToOALFieldGroups(request.FieldGroupData);
+            DORLERIA.FortisBlue.Server.DataContracts.FieldGroupData[] tempFieldGroupData = convertToOALFieldGroups(request.FieldGroupData);
 
             // Empty GUIDs are passed when no NewLocation is given, leaving the choice of location
             // to the OAL.

@@ -1,9 +1,8 @@
-using DORLERIA.Lanratra.OAL.Contract;
-using DORLERIA.NorlaNex.DataContracts;
-using DORLERIA.NorlaNex.OAL;
-using DORLERIA.NorlaNex.Server.DataContracts;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.OAL;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
-namespace DORLERIA.NorlaNex.ServiceModel.Connector
+namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
     /// <summary>
     /// All service and document related operations performed by Service Model Connectors
@@ -57,12 +56,12 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
             ResultInfo result = new ResultInfo();
             NOAL nDocument = new NOAL(request.UserInfo);
 
-            DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate[] tempTemplates = nDocument.GetTemplates();
+            DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate[] tempTemplates = nDocument.GetTemplates();
             // The output array is sized from the OAL result, so iCount always stays within its
             // bounds.
             DataContracts.CaptureTemplate[] templates = new DataContracts.CaptureTemplate[tempTemplates.Length];
             int iCount = 0;
-            foreach (DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate template in tempTemplates)
+            foreach (DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate template in tempTemplates)
             {
                 DataContracts.CaptureTemplate tempDefinition = new DataContracts.CaptureTemplate(template);
                 templates[iCount] = tempDefinition;
@@ -90,10 +89,10 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
             ResultInfo result = new ResultInfo();
             NOAL nDocument = new NOAL(request.UserInfo);
 
-            DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate[] tempTemplates = nDocument.GetTypeTemplates(request.TypeID);
+            DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate[] tempTemplates = nDocument.GetTypeTemplates(request.TypeID);
             DataContracts.CaptureTemplate[] templates = new DataContracts.CaptureTemplate[tempTemplates.Length];
             int iCount = 0;
-            foreach (DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate template in tempTemplates)
+            foreach (DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate template in tempTemplates)
             {
                 DataContracts.CaptureTemplate tempDefinition = new DataContracts.CaptureTemplate(template);
                 templates[iCount] = tempDefinition;
@@ -120,7 +119,7 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
 
             // The single OAL template is wrapped in the contract type and not filtered or checked
             // here.
-            DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate tempTemplate = nDocument.GetCaptureTemplateDefinition(request.TemplateID);
+            DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate tempTemplate = nDocument.GetCaptureTemplateDefinition(request.TemplateID);
             DataContracts.CaptureTemplate template = new DataContracts.CaptureTemplate(tempTemplate);
 
             result.ResultCode = "0";
@@ -152,8 +151,8 @@ namespace DORLERIA.NorlaNex.ServiceModel.Connector
 
             // The WCF template is converted first because the OAL run takes only its
             // PageTemplates, not the whole definition.
-            DORLERIA.NorlaNex.Server.DataContracts.CaptureTemplate template = convertToOALTemplate(request.TemplateDefinition);
-            DORLERIA.NorlaNex.Server.DataContracts.DocumentResults tempResults = nDocument.DocumentCaptureTemplateOCRRun(request.DatabaseId, request.VersionId, template.PageTemplates, request.DestinationDatabaseId, request.DestinationTypeId);
+            DORLERIA.FortisBlue.Server.DataContracts.CaptureTemplate template = convertToOALTemplate(request.TemplateDefinition);
+            DORLERIA.FortisBlue.Server.DataContracts.DocumentResults tempResults = nDocument.DocumentCaptureTemplateOCRRun(request.DatabaseId, request.VersionId, template.PageTemplates, request.DestinationDatabaseId, request.DestinationTypeId);
             result.ResultCode = "0";
             result.ResultDetail = "Success";
             result.ResultMessage = "Success";
