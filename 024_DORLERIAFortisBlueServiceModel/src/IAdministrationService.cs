@@ -1,6 +1,7 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel.Description;
 using DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService;
 
 namespace DORLERIA.FortisBlue.ServiceModel
