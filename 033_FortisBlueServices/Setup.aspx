@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Setup" %>
+<html>
+<head>
+    <title>FortisBlue Setup</title>
+</head>
+<body>
+</body>
+</html>

@@ -1,0 +1,97 @@
+#!/bin/bash
+# Runs the /FortisBlueServices site (DocumentService.svc, AdministrationService.svc, Setup.aspx of
+# 033_FortisBlueServices) on 127.0.0.1: PostgreSQL through run/db.sh, fastcgi-mono-server4 with the
+# site, and nginx in front of it.
+#   run/services.sh [run-folder]        build, start, print the base URL
+#   run/services.sh stop [run-folder]   stop
+# The site (its .svc/.aspx files, web.config and bin/) is copied to <run-folder>/site; files, logs,
+# nginx's and the database's state stay under the run folder (argument, else FORTIS_RUN_DIR).
+# Ports: FORTIS_WEB_PORT (nginx, default 8080), FORTIS_FCGI_PORT (default 9123), FORTIS_DB_PORT
+# (run/db.sh, default 55432). FORTIS_NO_BUILD=1 skips the build.
+set -e
+root=$(cd "$(dirname "$0")/.." && pwd)
+action=start
+if [ "$1" = stop ]; then action=stop; shift; fi
+dir=${1:-$FORTIS_RUN_DIR}
+web_port=${FORTIS_WEB_PORT:-8080}
+fcgi_port=${FORTIS_FCGI_PORT:-9123}
+db_port=${FORTIS_DB_PORT:-55432}
+if [ -z "$dir" ]; then echo "usage: $0 [stop] <run-folder>  (or set FORTIS_RUN_DIR)" >&2; exit 2; fi
+case "$(cd "$(dirname "$dir")" 2>/dev/null && pwd)/" in "$root"/*) echo "$0: the run folder must be outside the source tree" >&2; exit 2;; esac
+mkdir -p "$dir"
+dir=$(cd "$dir" && pwd)
+
+if [ $action = stop ]; then
+    [ -f "$dir/nginx/nginx.pid" ] && nginx -c "$dir/nginx/nginx.conf" -s stop 2>/dev/null || true
+    [ -f "$dir/fastcgi.pid" ] && kill "$(cat "$dir/fastcgi.pid")" 2>/dev/null || true
+    rm -f "$dir/fastcgi.pid"
+    "$root/run/db.sh" stop "$dir"
+    exit 0
+fi
+
+for tool in fastcgi-mono-server4 nginx; do
+    command -v $tool >/dev/null || { echo "$0: $tool is missing (apt-get install -y mono-fastcgi-server4 nginx-light)" >&2; exit 1; }
+done
+
+FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
+
+site="$root/033_FortisBlueServices"
+if [ -z "$FORTIS_NO_BUILD" ]; then
+    dotnet build "$site/FortisBlueServices.csproj" >"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
+fi
+
+# The site: markup and web.config, with the run folder and the database port put in.
+mkdir -p "$dir/site/bin" "$dir/files" "$dir/log" "$dir/license" "$dir/export" "$dir/www" "$dir/nginx"
+cp "$site"/*.svc "$site"/*.aspx "$dir/site/"
+sed -e "s#/tmp/fortis-run#$dir#g" -e "s#Port=55432#Port=$db_port#g" "$site/web.config" >"$dir/site/web.config"
+cp "$site"/bin/Debug/*.dll "$dir/site/bin/"
+ln -sfn "$dir/site" "$dir/www/FortisBlueServices"
+
+if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
+    kill "$(cat "$dir/fastcgi.pid")"; sleep 1
+fi
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/" \
+    /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
+    >"$dir/log/fastcgi.out" 2>&1 </dev/null &
+echo $! >"$dir/fastcgi.pid"
+
+user=""
+[ "$(id -u)" = 0 ] && user="user root;"
+cat >"$dir/nginx/nginx.conf" <<EOF
+$user
+worker_processes 1;
+daemon on;
+pid $dir/nginx/nginx.pid;
+error_log $dir/log/nginx-error.log;
+events { worker_connections 64; }
+http {
+    access_log $dir/log/nginx-access.log;
+    client_body_temp_path $dir/nginx/body;
+    fastcgi_temp_path $dir/nginx/fastcgi;
+    proxy_temp_path $dir/nginx/proxy;
+    uwsgi_temp_path $dir/nginx/uwsgi;
+    scgi_temp_path $dir/nginx/scgi;
+    client_max_body_size 100m;
+    server {
+        listen 127.0.0.1:$web_port;
+        root $dir/www;
+        location /FortisBlueServices {
+            fastcgi_pass 127.0.0.1:$fcgi_port;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_read_timeout 600;
+        }
+    }
+}
+EOF
+[ -f "$dir/nginx/nginx.pid" ] && nginx -c "$dir/nginx/nginx.conf" -s stop 2>/dev/null && sleep 1 || true
+nginx -c "$dir/nginx/nginx.conf"
+
+# Ready when the site answers its service page.
+for i in $(seq 1 60); do
+    code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$web_port/FortisBlueServices/DocumentService.svc" || true)
+    [ "$code" != 000 ] && [ "$code" != 502 ] && break
+    sleep 2
+done
+echo "http://127.0.0.1:$web_port/FortisBlueServices/"
