@@ -379,6 +379,12 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             return response;
         }
 
+        /// <summary>
+        /// Called by Setup.aspx. The read/write session's type initializer does the work: with
+        /// RefreshUsersOnStartup "Yes" in OAL.Settings it writes the product's groups and users
+        /// into the system database and gives its database rows their default admin group, user
+        /// group and server, then sets the key to "No". A failure reaches the page as an exception.
+        /// </summary>
         public void SetupDatabasesForFirstUse()
         {
             NOAL session = new NOAL();
