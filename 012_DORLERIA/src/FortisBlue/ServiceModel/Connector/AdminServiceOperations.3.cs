@@ -204,7 +204,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 			OAL.NOAL oal = new OAL.NOAL(request.UserInfo,null,false);
 			DataContracts.LicenseInfo client = new DORLERIA.FortisBlue.DataContracts.LicenseInfo();
 			
-			Server.DataContracts.LicenseInfo info = oal.GetLicenseInfo();
+			DORLERIA.FortisBlue.LicenseInfo info = oal.GetLicenseInfo();
             client.HasOCR = info.HasOCR;
 			client.HasSharePoint = info.HasSharePoint;
 			client.HasECopy      = info.HasECopy;

@@ -13,6 +13,7 @@ using DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService;
 using DORLERIA.Fortis;
 
 using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

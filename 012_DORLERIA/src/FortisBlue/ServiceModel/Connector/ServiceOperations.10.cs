@@ -3,6 +3,8 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService;
+using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
@@ -232,7 +234,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             ResultInfo resultInfo = new ResultInfo();
             NOAL noal = new NOAL(request.UserInfo);
 
-            Server.DataContracts.EmailInboxMonitor emim = noal.EmailInboxMonitorGet(request.ID);
+            DORLERIA.FortisBlue.EmailInboxMonitor emim = noal.EmailInboxMonitorGet(request.ID);
             EmailInboxMonitorData im = null;
             if (emim != null)
             {

@@ -11,6 +11,8 @@ using DORLERIA.FortisBlue.Server.BizObj.MailSystemComponent;
 using DORLERIA.FortisBlue.Server;
 using DORLERIA.FortisBlue.Util;
 using XmlAttribute = DORLERIA.FortisBlue.Server.DataContracts.XmlAttribute;
+using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
@@ -283,7 +285,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             ResultInfo result = new ResultInfo();
             
             NOAL n = new NOAL(request.UserInfo);
-            Server.BizObj.EmailInboxMonitor[] emailInboxMonitor = n.EmailInboxMonitorGetList();
+            DORLERIA.FortisBlue.EmailInboxMonitor[] emailInboxMonitor = n.EmailInboxMonitorGetList();
             DataContracts.EmailInboxMonitor[] returnArray = null;
             if (emailInboxMonitor != null)
             {
@@ -295,7 +297,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             {
                 returnArray = new DataContracts.EmailInboxMonitor[0];
             }
-            DORLERIA.FortisBlue.Server.BizObj.EmailMappingType[] emailMappingTypes = n.EmailInboxMonitorGetMappingTypes();
+            DORLERIA.FortisBlue.EmailMappingType[] emailMappingTypes = n.EmailInboxMonitorGetMappingTypes();
             // The mapping types are assumed to be non-null. Unlike the monitor list, they have no
             // null guard.
             r.EmailMappingTypes = new EmailInboxMonitorMappingType[emailMappingTypes.Length];

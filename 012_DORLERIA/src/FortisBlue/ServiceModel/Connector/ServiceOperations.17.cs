@@ -1,6 +1,7 @@
 using System;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using FTSearchOptions = DORLERIA.FortisBlue.Server.DataContracts.FTSearchOptions;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

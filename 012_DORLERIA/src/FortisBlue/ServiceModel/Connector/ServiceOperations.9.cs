@@ -10,6 +10,16 @@ using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.OAL;
 using DocumentResults = DORLERIA.FortisBlue.DataContracts.DocumentResults;
+using ContinuationOperators = DORLERIA.FortisBlue.Server.DataContracts.ContinuationOperators;
+using CriteriaField = DORLERIA.FortisBlue.Server.DataContracts.CriteriaField;
+using FederatedQuery = DORLERIA.FortisBlue.Server.DataContracts.FederatedQuery;
+using FTSearchOptions = DORLERIA.FortisBlue.Server.DataContracts.FTSearchOptions;
+using QueryPromptFields = DORLERIA.FortisBlue.Server.DataContracts.QueryPromptFields;
+using QueryResults = DORLERIA.FortisBlue.Server.DataContracts.QueryResults;
+using QueryType = DORLERIA.FortisBlue.Server.DataContracts.QueryType;
+using SearchOperators = DORLERIA.FortisBlue.Server.DataContracts.SearchOperators;
+using SelectField = DORLERIA.FortisBlue.Server.DataContracts.SelectField;
+using TypeDefinition = DORLERIA.FortisBlue.Server.DataContracts.TypeDefinition;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

@@ -11,6 +11,8 @@ using DORLERIA.Fortis;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.SharePointFactory;
+using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {

@@ -20,7 +20,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             // the separate session created with false.
             NOAL adminSession = new NOAL(request.UserInfo, null);
             NOAL regularOALSession = new NOAL(false);
-            DatabaseInfo[] dbs = regularOALSession.GetDatabases();
+            DORLERIA.FortisBlue.Server.DataContracts.DatabaseInfo[] dbs = regularOALSession.GetDatabases();
             DatabaseInfo[] allDatabaseInfo;
 
             //Add the Inboxes storage

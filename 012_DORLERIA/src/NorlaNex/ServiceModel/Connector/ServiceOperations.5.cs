@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using PageAnnotations = DORLERIA.FortisBlue.Server.DataContracts.PageAnnotations;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
