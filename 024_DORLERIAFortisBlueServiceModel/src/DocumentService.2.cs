@@ -3,6 +3,8 @@ using System.ServiceModel;
 using DORLERIA.FortisBlue.ServiceModel.Connector;
 using DORLERIA.FortisBlue.ServiceModel.Description;
 using DORLERIA.FortisBlue.DataContracts;
+// The fault answers built below are the ResultInfo that FaultingProvider returns.
+using FaultException = DORLERIA.FortisBlue.DataContracts.ResultInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel
 {
