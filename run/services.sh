@@ -50,6 +50,7 @@ ln -sfn "$dir/site" "$dir/www/FortisBlueServices"
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
+cd "$dir"
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
