@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Net.Mail;
 using DORLERIA.Fortis;
 using DORLERIA.Fortis.OAL;
@@ -151,14 +150,23 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// Adds addAngle degrees to the rotation of one page.
+		/// Adds addAngle degrees to the rotation of one page of the document: the page is found
+		/// in the file that holds it (rotations are kept per file page, relative to the stored one).
 		/// </summary>
 		public void DocumentRotatePage(Guid dbID, Guid versionID, int addAngle, int pageToRotate)
 		{
 			Document doc = GetDocument(dbID, versionID);
-			S.PageDetail page = (S.PageDetail)doc.GetPageDetails()[pageToRotate - 1];
-			page.rotationDegree = (short)((page.rotationDegree + addAngle + 360) % 360);
-			doc.UpdatePageDetails(new S.PageDetail[] { page });
+			foreach (S.FileDataInfo file in doc.GetFileDataInfo())
+			{
+				if (pageToRotate >= file.sequentialPageNum && pageToRotate < file.sequentialPageNum + file.numOfPages)
+				{
+					S.PageDetail page = new S.PageDetail();
+					page.fileID = file.fileID;
+					page.filePageNumber = pageToRotate - file.sequentialPageNum + 1;
+					page.rotationDegree = (short)addAngle;
+					doc.UpdatePageDetails(new S.PageDetail[] { page });
+				}
+			}
 		}
 
 		public void DocumentImageEnhancePages(Guid dbID, Guid versionID, DC.EnhanceDocumentPagesItem[] enhancements)
@@ -225,11 +233,11 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// True when the version can be read by the caller; false when no such document exists.
+		/// True when the database holds a document or a version with this ID.
 		/// </summary>
-		public bool TestDocumentExists(Guid dbID, Guid versionID)
+		public bool TestDocumentExists(Guid dbID, Guid documentID)
 		{
-			return GetDocument(dbID, Guid.Empty).GetDocumentIDFromAnyID(versionID) != Guid.Empty;
+			return GetDocument(dbID, Guid.Empty).GetDocumentIDFromAnyID(documentID) != Guid.Empty;
 		}
 
 		public S.RelatedDocument[] GetRelatedDocs(Guid dbID, Guid documentID, Guid versionID)
@@ -268,7 +276,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public void PurgeDocument(Guid dbID, Guid versionID)
 		{
-			GetDocument(dbID, versionID).Purge(S.MultiSelectOptions.OAThrowAll, new ArrayList(), false, S.PurgeOptions.Document);
+			GetDocument(dbID, versionID).Purge(S.MultiSelectOptions.OAThrowAll, null, false, S.PurgeOptions.ALL);
 		}
 
 		public void FullTextIndexDocument(Guid dbID, Guid versionID)
