@@ -427,7 +427,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             }
 
             // The client's SearchOptions is stored under the server's Options property.
-            oalDbLkup.Options = dblkup.SearchOptions;
+            oalDbLkup.Options = (DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupOptions)dblkup.SearchOptions;
 
             return oalDbLkup;
         }
@@ -543,7 +543,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                 FriendlyName = usr.FriendlyName,
                 EmailAddress = usr.EmailAddress,
                 TimeStamp = usr.TimeStamp,
-                UserLevel = usr.UserLevel,
+                UserLevel = (DORLERIA.FortisBlue.Server.DataContracts.AccountLevel)usr.UserLevel,
                 Password = usr.Password
             };
         }

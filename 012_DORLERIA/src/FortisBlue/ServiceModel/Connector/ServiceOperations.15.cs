@@ -56,10 +56,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 						DORLERIA.FortisBlue.Server.DataContracts.CriteriaField oalField = new DORLERIA.FortisBlue.Server.DataContracts.CriteriaField();
 
 						oalField.FieldID = field.FieldID;
-						oalField.ContinuationOperator = field.ContinuationOperator;
+						oalField.ContinuationOperator = (DORLERIA.FortisBlue.Server.DataContracts.ContinuationOperators)field.ContinuationOperator;
 						oalField.HasPrompt = field.HasPrompt;
 						oalField.IsFieldGroupField = field.IsFieldGroupField;
-						oalField.SearchOperator = field.SearchOperator;
+						oalField.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.SearchOperators)field.SearchOperator;
 						oalField.SystemFieldColumnName = field.SystemFieldColumnName;
                         oalField.LeftBracket = field.LeftBracket;
                         oalField.RightBracket = field.RightBracket;
@@ -130,7 +130,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     oalType.FTOptions.Phonic = tempType.FTOptions.Phonic;
                     // The client property SearchOperators is copied to the server property
                     // SearchOperator, so the names differ between the two contracts.
-                    oalType.FTOptions.SearchOperator = tempType.FTOptions.SearchOperators;
+                    oalType.FTOptions.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.FTOperators)tempType.FTOptions.SearchOperators;
                     oalType.FTOptions.ShowPrompt = tempType.FTOptions.ShowPrompt;
                 }
                 //---------------
@@ -147,7 +147,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     {
                         DORLERIA.FortisBlue.Server.DataContracts.ProcessAction tempAct = new DORLERIA.FortisBlue.Server.DataContracts.ProcessAction();
 
-                        tempAct.ActionType = action.ActionType;
+                        tempAct.ActionType = (DORLERIA.FortisBlue.Server.DataContracts.ProcessActions)action.ActionType;
 
                         // The email payload is rebuilt field by field. The address list itself is
                         // assigned as it stands, not copied element by element.
@@ -226,7 +226,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                             tempAct.DatabaseLookupData = new DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupAction()
                             {
                                 FieldIDs = action.DatabaseLookupData.FieldIDs,
-                                LookupOption = action.DatabaseLookupData.LookupOption
+                                LookupOption = (DORLERIA.FortisBlue.Server.DataContracts.MultiRecordOption)action.DatabaseLookupData.LookupOption
                             };
                         }
 

@@ -376,7 +376,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             if (requestInfo.ImportPageSeperation == DataContracts.ImportPageSeperation.BarCode)
             {
                 info.BarcodeSeperationSettings = new FortisBlue.Server.DataContracts.BarcodeSeperationSettings();
-                info.BarcodeSeperationSettings.BarCodeType = requestInfo.BarcodeSeperationSettings.BarCodeType;
+                info.BarcodeSeperationSettings.BarCodeType = (DORLERIA.FortisBlue.Server.DataContracts.BarCodeType)requestInfo.BarcodeSeperationSettings.BarCodeType;
                 info.BarcodeSeperationSettings.DeleteBarcodePage = requestInfo.BarcodeSeperationSettings.DeleteBarcodePage;
             }
 

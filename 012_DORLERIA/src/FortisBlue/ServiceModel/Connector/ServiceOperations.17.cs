@@ -21,12 +21,12 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                 DatabaseID = requestInfo.DatabaseID,
                 Name = requestInfo.Name,
                 TimeStamp = requestInfo.TimeStamp,
-                ActType = requestInfo.ActType,
+                ActType = (DORLERIA.FortisBlue.Server.DataContracts.ActivityType)requestInfo.ActType,
                 DateCompleted = requestInfo.DateCompleted,
                 TotalItems = requestInfo.TotalItems,
                 ItemsComplete = requestInfo.ItemsComplete,
                 DateLastModified = requestInfo.DateLastModified,
-                State = requestInfo.State,
+                State = (DORLERIA.FortisBlue.Server.DataContracts.ActivityState)requestInfo.State,
                 DateCreated = requestInfo.DateCreated
             };
             return ai;

@@ -42,10 +42,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     {
                         var oalCriteraField = new Server.DataContracts.CriteriaField();
                         oalCriteraField.FieldID = criteraField.FieldID;
-                        oalCriteraField.ContinuationOperator = criteraField.ContinuationOperator;
+                        oalCriteraField.ContinuationOperator = (DORLERIA.FortisBlue.Server.DataContracts.ContinuationOperators)criteraField.ContinuationOperator;
                         oalCriteraField.HasPrompt = criteraField.HasPrompt;
                         oalCriteraField.IsFieldGroupField = criteraField.IsFieldGroupField;
-                        oalCriteraField.SearchOperator = criteraField.SearchOperator;
+                        oalCriteraField.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.SearchOperators)criteraField.SearchOperator;
                         oalCriteraField.SystemFieldColumnName = criteraField.SystemFieldColumnName;
                         oalCriteraField.LeftBracket = criteraField.LeftBracket;
                         oalCriteraField.RightBracket = criteraField.RightBracket;
@@ -99,7 +99,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     oalResultType.FTOptions.Phonic = resultType.FTOptions.Phonic;
                     // The client property is SearchOperators (plural) and the server property is
                     // SearchOperator; only the names differ.
-                    oalResultType.FTOptions.SearchOperator = resultType.FTOptions.SearchOperators;
+                    oalResultType.FTOptions.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.FTOperators)resultType.FTOptions.SearchOperators;
                     oalResultType.FTOptions.ShowPrompt = resultType.FTOptions.ShowPrompt;
                 }
 
@@ -113,7 +113,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                         var oalActionData = new ProcessAction();
                         // A single action may carry several payloads at once; each non-null one is
                         // copied independently and none excludes another.
-                        oalActionData.ActionType = actionData.ActionType; //Copies ActionType from Client Data Contract
+                        oalActionData.ActionType = (DORLERIA.FortisBlue.Server.DataContracts.ProcessActions)actionData.ActionType; //Copies ActionType from Client Data Contract
                         // Email Action Setup
                         if (actionData.EmailData != null) //Copies Email Action
                         {
@@ -161,7 +161,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                         {
                             oalActionData.DatabaseLookupData = new DatabaseLookupAction();
                             oalActionData.DatabaseLookupData.FieldIDs = actionData.DatabaseLookupData.FieldIDs;
-                            oalActionData.DatabaseLookupData.LookupOption = actionData.DatabaseLookupData.LookupOption;
+                            oalActionData.DatabaseLookupData.LookupOption = (DORLERIA.FortisBlue.Server.DataContracts.MultiRecordOption)actionData.DatabaseLookupData.LookupOption;
                         }
                         oalResultType.Actions[actionCount] = oalActionData;
                         actionCount++;

@@ -53,7 +53,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             if (request.Import.ImportPageSeperation == ImportPageSeperation.Barcode)
             {
                 mImport.BarcodeSeperationSettings = new Server.DataContracts.BarcodeSeperationSettings();
-                mImport.BarcodeSeperationSettings.BarCodeType = request.Import.BarcodeSeperationSettings.BarCodeType;
+                mImport.BarcodeSeperationSettings.BarCodeType = (DORLERIA.FortisBlue.Server.DataContracts.BarCodeType)request.Import.BarcodeSeperationSettings.BarCodeType;
                 mImport.BarcodeSeperationSettings.DeleteBarcodePage = request.Import.BarcodeSeperationSettings.DeleteBarcodePage;
             }
 

@@ -45,10 +45,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                         DORLERIA.FortisBlue.Server.DataContracts.CriteriaField serverCriteria2 = new DORLERIA.FortisBlue.Server.DataContracts.CriteriaField();
 
                         serverCriteria2.FieldID = serverCriteria.FieldID;
-                        serverCriteria2.ContinuationOperator = serverCriteria.ContinuationOperator;
+                        serverCriteria2.ContinuationOperator = (DORLERIA.FortisBlue.Server.DataContracts.ContinuationOperators)serverCriteria.ContinuationOperator;
                         serverCriteria2.HasPrompt = serverCriteria.HasPrompt;
                         serverCriteria2.IsFieldGroupField = serverCriteria.IsFieldGroupField;
-                        serverCriteria2.SearchOperator = serverCriteria.SearchOperator;
+                        serverCriteria2.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.SearchOperators)serverCriteria.SearchOperator;
                         serverCriteria2.SystemFieldColumnName = serverCriteria.SystemFieldColumnName;
                         serverCriteria2.LeftBracket = serverCriteria.LeftBracket;
                         serverCriteria2.RightBracket = serverCriteria.RightBracket;
@@ -104,7 +104,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                         DORLERIA.FortisBlue.Server.DataContracts.ProcessAction serverAction
                             = new DORLERIA.FortisBlue.Server.DataContracts.ProcessAction();
 
-                        serverAction.ActionType = action.ActionType;
+                        serverAction.ActionType = (DORLERIA.FortisBlue.Server.DataContracts.ProcessActions)action.ActionType;
 
                         // An action's payloads are copied one by one, so an action may carry
                         // several payloads or none; ActionType alone says which one applies.
@@ -165,7 +165,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     serverQueryType.FTOptions.Phonic = queryType.FTOptions.Phonic;
                     // The client property is named SearchOperators and the server one
                     // SearchOperator; the value is copied across unchanged.
-                    serverQueryType.FTOptions.SearchOperator = queryType.FTOptions.SearchOperators;
+                    serverQueryType.FTOptions.SearchOperator = (DORLERIA.FortisBlue.Server.DataContracts.FTOperators)queryType.FTOptions.SearchOperators;
                     serverQueryType.FTOptions.ShowPrompt = queryType.FTOptions.ShowPrompt;
                 }
                 if (queryType.SystemFieldsOrder != null)

@@ -201,7 +201,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             if (request.Import.ImportPageSeperation == DataContracts.ImportPageSeperation.BarcodeSeperated)
             {
                 importInfo.BarcodeSeperationSettings = new Server.DataContracts.BarcodeSeperationSettings();
-                importInfo.BarcodeSeperationSettings.BarCodeType = request.Import.BarcodeSeperationSettings.BarCodeType;
+                importInfo.BarcodeSeperationSettings.BarCodeType = (DORLERIA.FortisBlue.Server.DataContracts.BarCodeType)request.Import.BarcodeSeperationSettings.BarCodeType;
                 importInfo.BarcodeSeperationSettings.DeleteBarcodePage = request.Import.BarcodeSeperationSettings.DeleteBarcodePage;
             }
 

@@ -335,7 +335,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             DORLERIA.FortisBlue.Server.DataContracts.OutputRequest _outputRequest = new DORLERIA.FortisBlue.Server.DataContracts.OutputRequest();
             _outputRequest.StartPage = request.RequestedOutput.StartPage;
             _outputRequest.EndPage = request.RequestedOutput.EndPage;
-            _outputRequest.Format = request.RequestedOutput.Format;
+            _outputRequest.Format = (DORLERIA.FortisBlue.Server.DataContracts.OutputFormat)request.RequestedOutput.Format;
             _outputRequest.Quality = request.RequestedOutput.Quality;
             _outputRequest.CalculateSHA1 = request.RequestedOutput.CalculateSHA1;
             _outputRequest.EncPassword = request.RequestedOutput.EncPassword;
@@ -385,7 +385,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             DORLERIA.FortisBlue.Server.DataContracts.OutputRequest _outputRequest = new DORLERIA.FortisBlue.Server.DataContracts.OutputRequest();
             _outputRequest.StartPage = request.RequestedOutput.StartPage;
             _outputRequest.EndPage = request.RequestedOutput.EndPage;
-            _outputRequest.Format = request.RequestedOutput.Format;
+            _outputRequest.Format = (DORLERIA.FortisBlue.Server.DataContracts.OutputFormat)request.RequestedOutput.Format;
             _outputRequest.Quality = request.RequestedOutput.Quality;
             _outputRequest.CalculateSHA1 = request.RequestedOutput.CalculateSHA1;
 
