@@ -53,3 +53,76 @@ LANGUAGE sql AS $$
           ORDER BY a.LastActivity DESC LIMIT 1),
          (SELECT count(*)::integer FROM FTBAuthentication a WHERE a.DomainUserName = $4)
 $$;
+
+-- Document databases (Database.cs, UserGrp.cs): those a user may use, with their display name and
+-- online status; those a user administers; the users who belong to a database user or admin group.
+CREATE FUNCTION ffn_DatabaseGroupAccess(userid uuid) RETURNS TABLE (DbID uuid, Name varchar, Status integer)
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID, d.Name, d.Online FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBUser = $1 OR d.DBAdmin = $1
+    OR d.DBUser IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+    OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAdminGroupAccess(userid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT d.DbID FROM FTBSysDatabase d
+  WHERE d.UserDB = 1 AND (d.DBAdmin = $1 OR d.DBAdmin IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1))
+$$;
+
+CREATE FUNCTION ffn_DatabaseAccessList(dbuserid uuid, dbadminid uuid) RETURNS SETOF uuid
+LANGUAGE sql STABLE AS $$
+  SELECT DISTINCT m.UserID FROM FTBFlatGroupMembership m WHERE m.GroupID IN ($1, $2)
+$$;
+
+-- Feature access (FeatureAccess.cs): the system roles and the database roles of a user, held
+-- directly or through a group, ordered so that the rows of one role follow each other.
+CREATE FUNCTION fsp_GetUsersRoleMembership(userid uuid) RETURNS TABLE (RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.RoleID, r.UserID FROM FTBUserRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.RoleID
+$$;
+
+CREATE FUNCTION fsp_GetUsersDBRoleMembership(userid uuid) RETURNS TABLE (DatabaseID uuid, RoleID uuid, UserID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT r.DatabaseID, r.RoleID, r.UserID FROM FTBUserDBRoles r
+  WHERE r.UserID = $1 OR r.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $1)
+  ORDER BY r.DatabaseID, r.RoleID
+$$;
+
+-- Saved settings (SavedSettings.cs), in the column order the caller reads: ScheduleID is the
+-- schedule of the setting, null when it has none.
+CREATE FUNCTION fsp_GetSavedSetting()
+RETURNS TABLE (ID uuid, OwnerID uuid, Description varchar, SettingType integer, SettingSubType integer, DateCreated timestamp,
+  DateModified timestamp, "timestamp" bytea, ScheduleID uuid, Name varchar, SettingObject bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT s.ID, s.OwnerID, s.Description, s.SettingType, s.SettingSubType, s.DateCreated, s.DateModified, s.Timestamp,
+    (SELECT c.ID FROM FTBSchedule c WHERE c.SettingId = s.ID LIMIT 1), s.Name, s.SettingObject
+  FROM FTBSetting s
+$$;
+
+-- Schedules (Schedule.cs): the schedules in the given status that are due at the given time,
+-- each with the saved setting it runs.
+CREATE FUNCTION fsp_GetScheduleToExecute("time" timestamp, status integer)
+RETURNS TABLE (ID uuid, SettingId uuid, ScheduleObject bytea, NextDateTime timestamp, RunAs uuid, Status integer, Occurence integer,
+  "timestamp" bytea, Description varchar, DateCreated timestamp, DateModified timestamp, Name varchar, SettingType integer,
+  SettingSubType integer, SettingObject bytea, OwnerID uuid)
+LANGUAGE sql STABLE AS $$
+  SELECT c.ID, c.SettingId, c.ScheduleObject, c.NextDateTime, c.RunAs, c.Status, c.Occurence, c.Timestamp, c.Description,
+    c.DateCreated, c.DateModified, s.Name, s.SettingType, s.SettingSubType, s.SettingObject, s.OwnerID
+  FROM FTBSchedule c LEFT JOIN FTBSetting s ON s.ID = c.SettingId
+  WHERE c.Status = $2 AND c.NextDateTime <= $1
+$$;
+
+-- Maintenance (Schedule.cs): PostgreSQL keeps no fragmentation figure to compare with the
+-- threshold, so every FTB table is rebuilt.
+CREATE FUNCTION fsp_ReindexTables(ireindexthreshold integer, breorg integer) RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE t text;
+BEGIN
+  FOR t IN SELECT tablename FROM pg_tables WHERE schemaname = 'public' AND tablename LIKE 'ftb%' LOOP
+    EXECUTE format('REINDEX TABLE %I', t);
+  END LOOP;
+END
+$$;
