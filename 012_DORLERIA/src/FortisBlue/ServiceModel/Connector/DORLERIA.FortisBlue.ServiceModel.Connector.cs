@@ -154,7 +154,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             NOAL n = new NOAL(request.UserInfo);
             // The server filters formats by the requested FormatDataType. The results are
             // converted in order.
-            Format[] n1 = n.GetFormats((DORLERIA.FortisBlue.Server.DataContracts.FormatType)request.FormatDataType);
+            Format[] n1 = n.GetFormats(request.FormatDataType);
             DORLERIA.FortisBlue.DataContracts.Format[] returnedArray = new DORLERIA.FortisBlue.DataContracts.Format[n1.Length];
             int i = 0;
             foreach (Format f in n1)

@@ -10,7 +10,6 @@ using DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService;
 using DORLERIA.FortisBlue.Server.BizObj.MailSystemComponent;
 using DORLERIA.FortisBlue.Server;
 using DORLERIA.FortisBlue.Util;
-using XmlAttribute = DORLERIA.FortisBlue.Server.DataContracts.XmlAttribute;
 using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
 using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
