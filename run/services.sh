@@ -33,12 +33,12 @@ for tool in fastcgi-mono-server4 nginx; do
     command -v $tool >/dev/null || { echo "$0: $tool is missing (apt-get install -y mono-fastcgi-server4 nginx-light)" >&2; exit 1; }
 done
 
-FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
-
 site="$root/033_FortisBlueServices"
 if [ -z "$FORTIS_NO_BUILD" ]; then
     dotnet build "$site/FortisBlueServices.csproj" >"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
 fi
+
+FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
 
 # The site: markup and web.config, with the run folder and the database port put in.
 mkdir -p "$dir/site/bin" "$dir/files" "$dir/log" "$dir/license" "$dir/export" "$dir/www" "$dir/nginx"
