@@ -3,13 +3,9 @@ using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using ObjectBase = DORLERIA.FortisBlue.DataContracts.ObjectBase;
 using System.ServiceModel;
-using DORLERIA.FortisBlue.BrowserServices.Server.ResourceMgr;
-using LicenseManager;
 using OAL = DORLERIA.FortisBlue.OAL;
 using SYSTEM = System;
 using DORLERIA.FortisBlue.Util;
-using Logging = DORLERIA.FortisBlue.Util.Logging;
-using DORLERIA.FortisBlue.SPIntegration.Operations;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
@@ -431,7 +427,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             }
 
             // The client's SearchOptions is stored under the server's Options property.
-            oalDbLkup.Options = dblkup.SearchOptions;
+            oalDbLkup.Options = (DORLERIA.FortisBlue.Server.DataContracts.DatabaseLookupOptions)dblkup.SearchOptions;
 
             return oalDbLkup;
         }
@@ -547,7 +543,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                 FriendlyName = usr.FriendlyName,
                 EmailAddress = usr.EmailAddress,
                 TimeStamp = usr.TimeStamp,
-                UserLevel = usr.UserLevel,
+                UserLevel = (DORLERIA.FortisBlue.Server.DataContracts.AccountLevel)usr.UserLevel,
                 Password = usr.Password
             };
         }

@@ -5,13 +5,14 @@ using System.Collections;
 using System.Reflection;
 using System.Collections.Generic;
 using DORLERIA.FortisBlue.DataContracts;
-using DORLERIA.FortisBlue.ServiceModel.Util;
 using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using DORLERIA.FortisBlue.Util;
 using DORLERIA.Fortis;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.SharePointFactory;
+using ResultInfo = DORLERIA.FortisBlue.DataContracts.ResultInfo;
+using UserInfo = DORLERIA.FortisBlue.DataContracts.UserInfo;
 
 namespace DORLERIA.FortisBlue.ServiceModel.Connector
 {
