@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Transactions;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -724,7 +725,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             getFilterMatchInfo(reportFilter, out outMatchColumns, out outMatchValues, out outLogicalOps, out outArithOps);
 
-            DataTable dataTable = (!reportFilter.SearchArchive) ? typedDS.fvw_Report : typedDS.fvw_ReportAll;
+            DataTable dataTable = (!reportFilter.SearchArchive) ? (DataTable)typedDS.fvw_Report : typedDS.fvw_ReportAll;
 
             object[][] rows = GetRows(dataTable, outColumns, outMatchColumns, outMatchValues, outLogicalOps, outArithOps, orderBy);
             

@@ -28,7 +28,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// </summary>
 		/// <param name="tables"></param>
 		/// <returns></returns>
-		protected int[] InsertDataTableRecords(DataTable[] tables )
+		protected int[] InsertDataTableRecords(params DataTable[] tables )
 		{
 			IDbConnection dbConn = null;
 			int[] rowsAffected=null;
@@ -887,7 +887,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// that should be  used to sort the results</param>
 		/// <returns>List of strings stored in the given column</returns>
 		protected string[] GetStrings( DataTable table, DataColumn selectColumn , 
-			DataColumn matchColumn, string matchValue , string sortBy)
+			DataColumn matchColumn, string matchValue , string sortBy = null)
 		{
 			IDataReader dataReader = null;
 			IDbConnection conn =  getConnFromHelper( false );
@@ -931,7 +931,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		/// function that needs to be read.</param>
 		/// <param name="functionParams">Parameters to pass to the function</param>
 		/// <returns>List of strings stored in the given column</returns>
-		protected string[] GetStrings( string functionName, int fieldOffset, string[] functionParams)
+		protected string[] GetStrings( string functionName, int fieldOffset, params string[] functionParams)
 		{
 			IDataReader dataReader = null;
 			IDbConnection conn = getConnFromHelper( false );

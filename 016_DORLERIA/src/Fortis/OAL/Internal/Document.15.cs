@@ -17,6 +17,9 @@ using DORLERIA.RenditionEngine;
 using AtalasoftLicenser;
 
 using Microsoft.SharePoint.Client;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using QueueItemType = DORLERIA.FortisBlue.DataContracts.QueueItemType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -13,6 +13,8 @@ using ImageProcessing = DORLERIA.FortisBlue.Server.Imaging.ImageProcessing;
 using ImportPageSeperation = DORLERIA.FortisBlue.Server.DataContracts.ImportPageSeperation;
 using ObjectTypes = DORLERIA.FortisBlue.Server.DataContracts.ObjectTypes;
 using File = System.IO.File;
+using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -229,7 +231,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             var imageMetaData = RegisteredDecoders.GetImageInfo(fullPathname);
 
-            if (imageMetaData.ImageType == ImageType.Tiff)
+            if (imageMetaData.ImageType == Atalasoft.Imaging.ImageType.Tiff)
             {
                 var decoder = new TiffDecoder();
                 // The stream is closed only after GetFrameCount returns. An exception from the

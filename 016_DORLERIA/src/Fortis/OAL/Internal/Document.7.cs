@@ -6,6 +6,8 @@ using DORLERIA.FortisBlue.DataContracts;
 using System.ServiceModel;
 using System.ServiceModel.MsmqIntegration;
 using System.ServiceModel.Channels;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,6 +4,9 @@ using System.Data;
 using System.Collections;
 using System.Transactions;
 using DORLERIA.FortisBlue.Util;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using FileInfo = System.IO.FileInfo;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

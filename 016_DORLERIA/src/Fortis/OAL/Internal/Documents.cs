@@ -12,9 +12,12 @@ using YAXLib;
 
 
 using DORLERIA.FortisBlue.DataContracts;
+using Zone = DORLERIA.FortisBlue.Server.DataContracts.Zone;
 using DORLERIA.FortisBlue.Annotations;
 
 using Atalasoft.Imaging;
+using ObjectAccessLayer;
+using DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -4,11 +4,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using LicenseManager;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
+using ObjectAccessLayer;
 
 
 #endregion

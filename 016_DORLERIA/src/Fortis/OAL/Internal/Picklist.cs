@@ -6,6 +6,7 @@ using System.Collections;
 using System.Transactions;
 
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -70,7 +71,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     typedDS.FTBPicklist.DateCreatedColumn, 
                     typedDS.FTBPicklist.DateModifiedColumn 
                 }, 
-                null, 
+                (DataColumn)null, 
                 null, 
                 typedDS.FTBPicklist.NameColumn.ColumnName);
 

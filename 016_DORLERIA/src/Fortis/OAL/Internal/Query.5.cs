@@ -5,10 +5,10 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Transactions;
-using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText.DataContracts;
 using DORLERIA.FortisBlue.OAL.FullText;
+using FTSearchOptions = DORLERIA.FortisBlue.OAL.FullText.DataContracts.FTSearchOptions;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

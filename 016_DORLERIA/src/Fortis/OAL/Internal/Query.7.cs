@@ -8,8 +8,8 @@ using System.Threading;
 using System.Transactions;
 
 using DORLERIA.FortisBlue.Util;
-using DORLERIA.FortisBlue.Util.DataUtil;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 
 namespace DORLERIA.Fortis.OAL.Internal

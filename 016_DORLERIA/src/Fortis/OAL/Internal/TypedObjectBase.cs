@@ -11,6 +11,8 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
+using DORLERIA.FortisBlue.Server.DataContracts;
+using Type = System.Type;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {

@@ -5,6 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Transactions;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
@@ -150,7 +151,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     // Runs inside the scope, so the timestamp change commits or rolls back
                     // together with the preference row.
-                    new UserGrp(Guid.Empty).UpdateTimestamp(userID);
+                    new UserGrp(Guid.Empty, null).UpdateTimestamp(userID);
                     UserFactory userFactory = UserFactory.GetFactory();
                     // The cached entry is removed inside the scope and before Complete, so it is
                     // gone even when the scope is not completed.

@@ -4,6 +4,8 @@ using System.Data;
 using System.Transactions;
 
 using DORLERIA.Fortis.Server.ResourceMgr;
+using DORLERIA.FortisBlue;
+using ObjectAccessLayer;
 
 namespace DORLERIA.Fortis.OAL.Internal
 {
