@@ -13,7 +13,7 @@ using DORLERIA.FortisBlue.Util;
 using DORLERIA.FortisBlue.OCRServiceFactory;
 using DORLERIA.FortisBlue.Annotations;
 using ObjectAccessLayer;
-using CaptureSource = DORLERIA.FortisBlue.DataContracts.CaptureSource;
+using CaptureSource = DORLERIA.FortisBlue.Server.DataContracts.CaptureSource;
 using StorageType = DORLERIA.FortisBlue.DataContracts.StorageType;
 
 namespace DORLERIA.Fortis.OAL.Internal
@@ -149,11 +149,11 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 if (pageFileInfo.numOfPages > 1)
                 {
-                    storageType = (int)PageFile.StorageType.MULTIPAGE;
+                    storageType = (int)PageFile.StorageType.multiPage;
                 }
                 else
                 {
-                    storageType = (int)PageFile.StorageType.SINGLEPAGE;
+                    storageType = (int)PageFile.StorageType.singlePage;
                 }
 
                 if (!indexContinuation)
