@@ -17,6 +17,8 @@ using DORLERIA.Fortis.Server.ResourceMgr;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.Server.DataContracts;
+using ActivityState = DORLERIA.FortisBlue.Server.DataContracts.ActivityState;
+using DocumentResults = DORLERIA.FortisBlue.Server.DataContracts.DocumentResults;
 using YAXLib;
 using System.IO;
 
