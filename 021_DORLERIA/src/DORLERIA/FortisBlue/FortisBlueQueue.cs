@@ -154,6 +154,7 @@ namespace DORLERIA.FortisBlue
               myServiceHost.AddServiceEndpoint(typeof(IFortisQueueEmailProcessing), mib, queueEmailAddress);
               myServiceHost.AddServiceEndpoint(typeof(IFortisCopyQueueProcessing), mibFolder, queueFolderAddress);
               myServiceHost.AddServiceEndpoint(typeof(IFortisMoveQueueProcessing), mibMove, queueMoveAddress);
+              myServiceHost.Description.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
               // Open the ServiceHost to start listening for messages.
               myServiceHost.Open();
 
@@ -339,6 +340,7 @@ namespace DORLERIA.FortisBlue
 
               EndpointAddress epa = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlue");
               ChannelFactory<IFortisQueueProcessing> factory = new ChannelFactory<IFortisQueueProcessing>(mib, epa);
+              factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
               IFortisQueueProcessing fqes = factory.CreateChannel();
               MsmqMessage<FortisQueueItem> msg = new MsmqMessage<FortisQueueItem>(item);
 
@@ -373,6 +375,7 @@ namespace DORLERIA.FortisBlue
 
               EndpointAddress epa = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlueFolder");
               ChannelFactory<IFortisCopyQueueProcessing> factory = new ChannelFactory<IFortisCopyQueueProcessing>(mib, epa);
+              factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
               IFortisCopyQueueProcessing fqes = factory.CreateChannel();
               MsmqMessage<FortisCopyQueueItem> msg = new MsmqMessage<FortisCopyQueueItem>(item);
 
@@ -407,6 +410,7 @@ namespace DORLERIA.FortisBlue
 
               EndpointAddress epa = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlueMove");
               ChannelFactory<IFortisMoveQueueProcessing> factory = new ChannelFactory<IFortisMoveQueueProcessing>(mib, epa);
+              factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
               IFortisMoveQueueProcessing fqes = factory.CreateChannel();
               MsmqMessage<FortisMoveQueueItem> msg = new MsmqMessage<FortisMoveQueueItem>(item);
 

@@ -1,0 +1,30 @@
+// Stand-in for WCF's MsmqIntegrationBinding, whose CreateBindingElements throws
+// NotImplementedException on Mono 6.8. Compiled into each caller (it takes the place of the
+// framework's type there); it carries the messages over the folder queue (FolderQueue.cs).
+using System.ServiceModel.Channels;
+using MsmqIntegration;
+
+namespace System.ServiceModel.MsmqIntegration
+{
+    public class MsmqIntegrationBinding : Binding
+    {
+        MsmqIntegrationSecurity security = new MsmqIntegrationSecurity();
+
+        public MsmqIntegrationSecurity Security { get { return security; } }
+        public bool ExactlyOnce { get; set; }
+        public TimeSpan TimeToLive { get; set; }
+        public int ReceiveRetryCount { get; set; }
+        public int MaxRetryCycles { get; set; }
+        public ReceiveErrorHandling ReceiveErrorHandling { get; set; }
+
+        public override string Scheme
+        {
+            get { return "msmq.formatname"; }
+        }
+
+        public override BindingElementCollection CreateBindingElements()
+        {
+            return new BindingElementCollection(new BindingElement[] { new BinaryMessageEncodingBindingElement(), new FolderQueueTransportBindingElement() });
+        }
+    }
+}
