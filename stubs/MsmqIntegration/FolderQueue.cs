@@ -10,6 +10,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Transactions;
 
 namespace MsmqIntegration
 {
@@ -127,7 +128,8 @@ namespace MsmqIntegration
         }
 
         // The message is written under a temporary name and then renamed, so a receiver never
-        // reads half of it. Names sort in the order of sending.
+        // reads half of it; inside a transaction the rename waits for the commit and a rollback
+        // drops the message, as with a transactional queue. Names sort in the order of sending.
         public void Send(Message message, TimeSpan timeout)
         {
             message.Headers.To = address.Uri;
@@ -137,7 +139,35 @@ namespace MsmqIntegration
             {
                 encoder.WriteMessage(message, file);
             }
-            File.Move(name + ".tmp", name + ".msg");
+            PendingMessage pending = new PendingMessage(name);
+            if (Transaction.Current != null)
+            {
+                Transaction.Current.EnlistVolatile(pending, EnlistmentOptions.None);
+            }
+            else
+            {
+                pending.Deliver();
+            }
+        }
+
+        class PendingMessage : IEnlistmentNotification
+        {
+            string name;
+
+            public PendingMessage(string name)
+            {
+                this.name = name;
+            }
+
+            public void Deliver()
+            {
+                File.Move(name + ".tmp", name + ".msg");
+            }
+
+            public void Prepare(PreparingEnlistment enlistment) { enlistment.Prepared(); }
+            public void Commit(Enlistment enlistment) { Deliver(); enlistment.Done(); }
+            public void Rollback(Enlistment enlistment) { File.Delete(name + ".tmp"); enlistment.Done(); }
+            public void InDoubt(Enlistment enlistment) { enlistment.Done(); }
         }
 
         public IAsyncResult BeginSend(Message message, AsyncCallback callback, object state) { return BeginSend(message, DefaultSendTimeout, callback, state); }
@@ -190,10 +220,10 @@ namespace MsmqIntegration
         protected override bool OnEndWaitForChannel(IAsyncResult result) { return FolderQueue.End<bool>(result); }
 
         protected override void OnAbort() { closed.Set(); }
-        protected override void OnOpen(TimeSpan timeout) { Directory.CreateDirectory(FolderQueue.FolderOf(uri.OriginalString)); }
+        protected override void OnOpen(TimeSpan timeout) { }
         protected override void OnClose(TimeSpan timeout) { closed.Set(); }
-        protected override IAsyncResult OnBeginOpen(TimeSpan timeout, AsyncCallback callback, object state) { return FolderQueue.Run(() => { OnOpen(timeout); return 0; }, callback, state); }
-        protected override void OnEndOpen(IAsyncResult result) { FolderQueue.End<int>(result); }
+        protected override IAsyncResult OnBeginOpen(TimeSpan timeout, AsyncCallback callback, object state) { return FolderQueue.Run(() => 0, callback, state); }
+        protected override void OnEndOpen(IAsyncResult result) { }
         protected override IAsyncResult OnBeginClose(TimeSpan timeout, AsyncCallback callback, object state) { return FolderQueue.Run(() => { OnClose(timeout); return 0; }, callback, state); }
         protected override void OnEndClose(IAsyncResult result) { FolderQueue.End<int>(result); }
     }
