@@ -1,12 +1,12 @@
 // Stand-in for WCF's MsmqIntegrationBinding, whose CreateBindingElements throws
-// NotImplementedException on Mono 6.8. Compiled into each caller (it takes the place of the
-// framework's type there); it carries the messages over the folder queue (FolderQueue.cs).
+// NotImplementedException on Mono 6.8. Compiled into each caller, internal to it, where it takes
+// the place of the framework's type; it carries the messages over the folder queue (FolderQueue.cs).
 using System.ServiceModel.Channels;
 using MsmqIntegration;
 
 namespace System.ServiceModel.MsmqIntegration
 {
-    public class MsmqIntegrationBinding : Binding
+    internal class MsmqIntegrationBinding : Binding
     {
         MsmqIntegrationSecurity security = new MsmqIntegrationSecurity();
 
