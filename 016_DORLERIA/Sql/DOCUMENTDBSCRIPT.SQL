@@ -120,7 +120,7 @@ CREATE TABLE FTBEventName (
   EventGroupName varchar,
   EventName varchar,
   EventPosition integer,
-  EventNameID uuid NOT NULL,
+  EventNameID integer NOT NULL,
   MayBeDisabled boolean,
   ReasonCodeSettingAvailable boolean,
   PRIMARY KEY (EventNameID)
@@ -128,7 +128,7 @@ CREATE TABLE FTBEventName (
 GO
 CREATE TABLE FTBEventSetting (
   DatabaseID uuid,
-  EventNameID uuid,
+  EventNameID integer,
   ReasonCodeList varchar
 );
 GO
@@ -152,10 +152,13 @@ CREATE TABLE FTBReasonCodeListItem (
 GO
 CREATE TABLE FTBTimestamps (
   Timestamp bytea DEFAULT int8send(nextval('rowver')),
-  Setting varchar
+  Setting integer
 );
 GO
 CREATE TRIGGER FTBTimestamps_rowver BEFORE UPDATE ON FTBTimestamps FOR EACH ROW EXECUTE FUNCTION next_rowver();
+GO
+-- Setting 1: the audit settings, whose timestamp Auditing compares with the one it cached.
+INSERT INTO FTBTimestamps (Setting) VALUES (1);
 GO
 CREATE TABLE FTBUser (
   UserID uuid NOT NULL,
@@ -1292,42 +1295,110 @@ CREATE VIEW fvw_ACL AS
   SELECT l.ListID, l.Name, l.DateCreated, l.DateModified, l.Description, l.OwnerID, l.Timestamp, u.DistinguishedName AS OwnerName, u.UserType AS OwnerType
   FROM FTBACL l LEFT JOIN FTBUser u ON u.UserID = l.OwnerID;
 GO
+CREATE VIEW fvw_ACLPermissions AS
+  -- The OAL reads each right from the Permissions bits (ACL.Has...); the named right columns are
+  -- only the shape the DataSet selects.
+  SELECT p.ListID, p.UserID, p.FolderView, p.MasterDocumentView, p.OldDocumentView, p.QueryView, p.TypeAdd, p.TypeView,
+    p.InboxView, p.Permissions, u.DistinguishedName AS UserName, u.UserType,
+    NULL::boolean AS Folder_Create_Folder, NULL::boolean AS Folder_Add, NULL::boolean AS Folder_Modify,
+    NULL::boolean AS Folder_Delete, NULL::boolean AS Folder_Delete_Contents, NULL::boolean AS Folder_View,
+    NULL::boolean AS Folder_Manage_Permissions, NULL::boolean AS Query_Run, NULL::boolean AS Query_Modify,
+    NULL::boolean AS Query_Delete, NULL::boolean AS Query_View, NULL::boolean AS Query_Manage_Permissions,
+    NULL::boolean AS Type_Add, NULL::boolean AS Type_View, NULL::boolean AS Type_Manage,
+    NULL::boolean AS Type_Manage_Permissions, NULL::boolean AS Field_Set, NULL::boolean AS Field_Modify,
+    NULL::boolean AS Field_View, NULL::boolean AS Master_Document_View,
+    NULL::boolean AS Master_Document_Modify, NULL::boolean AS Master_Document_Output,
+    NULL::boolean AS Master_Document_Purge, NULL::boolean AS Master_Document_Move,
+    NULL::boolean AS Master_Document_Manage_Permissions, NULL::boolean AS Master_Document_Annotate,
+    NULL::boolean AS Master_Document_and_Data_Delete, NULL::boolean AS Master_Data_View,
+    NULL::boolean AS Master_Data_Modify, NULL::boolean AS Master_Data_Output,
+    NULL::boolean AS Master_Data_Purge, NULL::boolean AS Master_Manage_Versions,
+    NULL::boolean AS Other_Document_View, NULL::boolean AS Other_Document_Modify,
+    NULL::boolean AS Other_Document_Output, NULL::boolean AS Other_Document_Purge,
+    NULL::boolean AS Other_Document_Move, NULL::boolean AS Other_Document_Manage_Permissions,
+    NULL::boolean AS Other_Document_Annotate, NULL::boolean AS Other_Document_and_Data_Delete,
+    NULL::boolean AS Other_Data_View, NULL::boolean AS Other_Data_Modify, NULL::boolean AS Other_Data_Output,
+    NULL::boolean AS Other_Data_Purge, NULL::boolean AS Other_Manage_Versions,
+    NULL::boolean AS Annotation_View, NULL::boolean AS Annotation_Add, NULL::boolean AS Annotation_Modify,
+    NULL::boolean AS Annotation_Delete, NULL::boolean AS Document_Data_Modify,
+    NULL::boolean AS Document_History, NULL::boolean AS Inbox_Add, NULL::boolean AS Inbox_Modify,
+    NULL::boolean AS Inbox_Delete, NULL::boolean AS Inbox_Manage_Permissions, NULL::boolean AS Inbox_View,
+    NULL::boolean AS Inbox_Create_Inbox, NULL::boolean AS Inbox_Delete_Contents,
+    NULL::boolean AS Type_RM_Set, NULL::boolean AS Type_RM_Modify, NULL::boolean AS Type_RM_Approve,
+    NULL::boolean AS Type_RM_Manage_Media, NULL::boolean AS Type_RM_Checkout_Media
+  FROM FTBACLPermissions p LEFT JOIN FTBUser u ON u.UserID = p.UserID;
+GO
+
+-- Access lists are kept in the system database, FortisSystem as the SQL Server procedures named it
+-- (fortissystem here), and read through dblink on the port of this server: the rows of one list, or
+-- those of the lists that name the user, a group of the user, or the owner (the system owner id).
+CREATE EXTENSION IF NOT EXISTS dblink;
+GO
+CREATE FUNCTION system_acl_permissions(condition text)
+RETURNS TABLE (ListID uuid, UserID uuid, Permissions bytea, FolderView boolean, MasterDocumentView boolean, QueryView boolean,
+  TypeView boolean, TypeAdd boolean)
+LANGUAGE sql STABLE AS $$
+  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user,
+    'SELECT ListID, UserID, Permissions, FolderView, MasterDocumentView, QueryView, TypeView, TypeAdd FROM FTBACLPermissions WHERE ' || $1)
+    AS t(ListID uuid, UserID uuid, Permissions bytea, FolderView boolean, MasterDocumentView boolean, QueryView boolean,
+      TypeView boolean, TypeAdd boolean)
+$$;
+GO
+-- The permissions of each user and group on the access list of an object (ObjectSecurity.GetPermissions).
+CREATE FUNCTION fsp_GetACLPermissions(objectid uuid) RETURNS TABLE (UserID uuid, Permissions bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT p.UserID, p.Permissions FROM FTBObjectSecurity s
+  JOIN system_acl_permissions(format('ListID = %L',
+    (SELECT s2.ListID FROM FTBObjectSecurity s2 WHERE s2.ObjectID = $1))) p ON p.ListID = s.ListID
+  WHERE s.ObjectID = $1
+$$;
+GO
+-- The permission sets that apply to a user on an object: those of the user, of its groups, and of
+-- the owner entry when the user owns the object. The caller ORs them together.
+CREATE FUNCTION fsp_GetUsersACLPermissions(objectid uuid, userid uuid, systemowner uuid) RETURNS TABLE (Permissions bytea)
+LANGUAGE sql STABLE AS $$
+  SELECT p.Permissions FROM FTBObjectSecurity s
+  JOIN system_acl_permissions(format('UserID = %L OR UserID = %L'
+    || ' OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $3, $2)) p ON p.ListID = s.ListID
+  WHERE s.ObjectID = $1 AND (p.UserID <> $3 OR s.OwnerID = $2)
+$$;
+GO
 
 -- Objects of one type that a user may view (or, for types, add): the object is owned by the user,
 -- or its access list grants the right to the user or to a group the user belongs to.
 CREATE FUNCTION ffn_ViewableFolderIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.FolderView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.FolderView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableDocumentIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.MasterDocumentView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.MasterDocumentView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableQueryIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.QueryView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.QueryView))
 $$;
 GO
 CREATE FUNCTION ffn_ViewableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeView
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.TypeView))
 $$;
 GO
 CREATE FUNCTION ffn_AddableTypeIDs(objecttype integer, userid uuid, systemownerid uuid) RETURNS SETOF uuid
 LANGUAGE sql STABLE AS $$
   SELECT s.ObjectID FROM FTBObjectSecurity s
-  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR EXISTS (SELECT 1 FROM FTBACLPermissions p WHERE p.ListID = s.ListID AND p.TypeAdd
-    AND (p.UserID = $2 OR p.UserID IN (SELECT m.GroupID FROM FTBFlatGroupMembership m WHERE m.UserID = $2))))
+  WHERE s.ObjectType = $1 AND (s.OwnerID = $2 OR s.ListID IN (SELECT p.ListID FROM system_acl_permissions(format(
+    'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.TypeAdd))
 $$;
 GO
 -- Check-out (CheckOut.cs): who holds a document and since when; who holds a version; what a user holds.
@@ -1400,4 +1471,121 @@ BEGIN
   RETURN NEXT c4;
 END
 $$;
+GO
+
+-- The audit events (FTBEventName), one per AuditEvent value, numbered as the enum: Auditing refuses
+-- an event that is not listed. None has a setting row (FTBEventSetting), so none is recorded
+-- until an administrator enables it.
+INSERT INTO FTBEventName (EventNameID, EventName, EventPosition, EventGroupName, DatabaseSpecific, MayBeDisabled, ReasonCodeSettingAvailable)
+SELECT id, name, pos, 'System', false, true, false FROM (VALUES
+  (0, 'Add', 0),
+  (1, 'AdminEventAuthenticationFailure', 1),
+  (2, 'AdminEventUpdate', 2),
+  (3, 'AuditReportRun', 3),
+  (4, 'CreateDatabaseAudit', 4),
+  (5, 'CreateInbox', 5),
+  (6, 'CreateQuery', 6),
+  (7, 'CreateQueryTaskSchedule', 7),
+  (8, 'Created', 8),
+  (9, 'DataDictionaryCreate', 9),
+  (10, 'DataDictionaryDelete', 10),
+  (11, 'DataDictionaryUpdate', 11),
+  (12, 'Delete', 12),
+  (13, 'DeleteDatabaseAudit', 13),
+  (14, 'DeleteFolder', 14),
+  (15, 'DeleteInbox', 15),
+  (16, 'FolderUpdate', 16),
+  (17, 'InboxUpdate', 17),
+  (18, 'Indexed', 18),
+  (19, 'Modify', 19),
+  (20, 'OutputDocument', 20),
+  (21, 'PrintDocument', 21),
+  (22, 'PropertyChanged', 22),
+  (23, 'SessionTimeout', 23),
+  (24, 'SystemTypeTypeAdd', 24),
+  (25, 'SystemTypeTypeDelete', 25),
+  (26, 'SystemTypeTypeModify', 26),
+  (27, 'UpdateDatabaseAudit', 27),
+  (28, 'UpdateProcess', 28),
+  (29, 'UpdateQuery', 29),
+  (30, 'UpdateQueryTaskSchedule', 30),
+  (31, 'eCreateContainer', 31),
+  (32, 'eStartProjectContainer', 32),
+  (33, 'ActionConditionCreate', 33),
+  (34, 'ActionConditionDelete', 34),
+  (35, 'ActionConditionUpdate', 35),
+  (36, 'ActionCreated', 36),
+  (37, 'ActionDeleted', 37),
+  (38, 'ActionModified', 38),
+  (39, 'AddActionToHistory', 39),
+  (40, 'CreatedActionTemplateSettings', 40),
+  (41, 'DeleteActionFromHistory', 41),
+  (42, 'DeletedActionTemplateSettings', 42),
+  (43, 'EmailActionCreated', 43),
+  (44, 'EmailActionDeleted', 44),
+  (45, 'EmailActionModified', 45),
+  (46, 'FormItFormCreate', 46),
+  (47, 'FormItFormDelete', 47),
+  (48, 'FormItFormUpdate', 48),
+  (49, 'InternetShortcutCreate', 49),
+  (50, 'InternetShortcutDelete', 50),
+  (51, 'InternetShortcutURLModify', 51),
+  (52, 'ModifiedActionTemplateSettings', 52),
+  (53, 'OutOfTheOfficeUserModified', 53),
+  (54, 'ProcessModified', 54),
+  (55, 'ScheduleCreate', 55),
+  (56, 'ScheduleDelete', 56),
+  (57, 'ScheduleUpdate', 57),
+  (58, 'ScheduledProcessCreate', 58),
+  (59, 'ScheduledProcessDelete', 59),
+  (60, 'ScheduledProcessManuallyStart', 60),
+  (61, 'ScheduledProcessUpdate', 61),
+  (62, 'ScheduledStepCreate', 62),
+  (63, 'ScheduledStepDelete', 63),
+  (64, 'ScheduledStepExecution', 64),
+  (65, 'ScheduledStepUpdate', 65),
+  (66, 'UpdateActionInHistory', 66),
+  (67, 'UserActionButtonClick', 67),
+  (68, 'UserEmailObjectCreate', 68),
+  (69, 'UserEmailObjectDelete', 69),
+  (70, 'UserEmailObjectUpdate', 70),
+  (71, 'UserProcessCreate', 71),
+  (72, 'UserProcessDelete', 72),
+  (73, 'UserProcessModify', 73),
+  (74, 'UserRoleCreate', 74),
+  (75, 'UserRoleDelete', 75),
+  (76, 'UserRoleUpdate', 76),
+  (77, 'UserStepCreate', 77),
+  (78, 'UserStepDelete', 78),
+  (79, 'UserStepDocTypeModify', 79),
+  (80, 'WorkflowActionCreated', 80),
+  (81, 'WorkflowActionDeleted', 81),
+  (82, 'WorkflowActionModified', 82),
+  (83, 'DisplayFolder', 83),
+  (84, 'DisplayInbox', 84),
+  (85, 'FileMove', 85),
+  (86, 'PurgingVersion', 86),
+  (87, 'CHANGE_ACL', 87),
+  (88, 'CHANGE_VALUES', 88),
+  (89, 'QueryCopy', 89),
+  (90, 'QueryPurge', 90),
+  (91, 'QueryRun', 91),
+  (92, 'ProcessRuleCopy', 92),
+  (93, 'ProcessRulePurge', 93),
+  (94, 'ProcessRuleRun', 94),
+  (95, 'CreateBatchImport', 95),
+  (96, 'ModifyBatchImport', 96),
+  (97, 'DeleteBatchImport', 97),
+  (98, 'ObjectFeatureAccessSystemRoleCreated', 98),
+  (99, 'ObjectFeatureAccessSystemRoleDeleted', 99),
+  (100, 'ObjectFeatureAccessSystemRolePropertiesChanged', 100),
+  (101, 'ObjectFeatureAccessDatabaseRoleCreated', 101),
+  (102, 'ObjectFeatureAccessDatabaseRoleDeleted', 102),
+  (103, 'ObjectFeatureAccessDatabaseRolePropertiesChanged', 103),
+  (104, 'DocumentBurnRedactions', 104),
+  (105, 'DocumentAttributesEdited', 105),
+  (106, 'DocumentCheckOut', 106),
+  (107, 'DocumentCheckIn', 107),
+  (108, 'DocumentUndoCheckOut', 108)
+) AS e (id, name, pos);
 GO
