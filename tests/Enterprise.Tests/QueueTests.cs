@@ -72,7 +72,7 @@ namespace Enterprise.Tests
             factory.CreateChannel().ProcessFortisCopyItem(new MsmqMessage<FortisCopyQueueItem>(item));
         }
 
-        [Fact(Skip = "021 builds once the NOAL facade compiles against ObjectAccessLayer")]
+        [Fact]
         public void CopyQueueRefusesAnItemTypeItDoesNotHandle()
         {
             // a move on the copy queue is logged as unsupported and taken off the queue, not retried
