@@ -33,6 +33,32 @@ namespace DORLERIA.FortisBlue.DataContracts
       /// No page separation.
       /// </summary>
       [EnumMember]
-      None = 4
+      None = 4,
+      /// <summary>
+      /// Each ASCII control code will create a break between documents.
+      /// </summary>
+      [EnumMember]
+      ASCIIControlCode = 5,
+      /// <summary>
+      /// Each Bates number will create a break between documents.
+      /// </summary>
+      [EnumMember]
+      Bates = 7,
+      /// <summary>
+      /// The metadata file gives the breaks between documents.
+      /// </summary>
+      [EnumMember]
+      MetadataFile = 9,
+      /// <summary>
+      /// Each multi-page TIFF will be imported as a document.
+      /// </summary>
+      [EnumMember]
+      MultiPageTIFF = 10,
+      // Names of the same modes in other versions.
+      Page = PageCount,
+      FixedQuantitySeperated = PageCount,
+      Barcode = BarcodeSeperation,
+      BarCode = BarcodeSeperation,
+      BarcodeSeperated = BarcodeSeperation
    }   
 }

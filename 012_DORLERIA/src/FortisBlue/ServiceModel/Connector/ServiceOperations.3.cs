@@ -524,7 +524,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             response.UserInfo.AuthenticationToken = noal.Token;
             response.UserInfo.Password = "";
             response.ResultInfo = result;
-            response.UserObject = curUser;
+            response.UserObject = curUser == null ? null : new FortisDC.User(curUser);
             return response;
         }
     }

@@ -603,7 +603,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 			DORLERIA.FortisBlue.Server.DataContracts.SharePointRepository sp = oal.GetSharePointRepository(request.SPID);
 
 			// The SharePoint admin account is used for this call.
-			sharePointTypesListGetRespond.Types = DORLERIA.FortisBlue.SharePointFactory.SPFactoryManager.FBSPGetAllContentTypes(sp.SPAddress, sp.SPAdminName, sp.SPAdminPassword);
+			sharePointTypesListGetRespond.Types = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(DORLERIA.FortisBlue.SharePointFactory.SPFactoryManager.FBSPGetAllContentTypes(sp.SPAddress, sp.SPAdminName, sp.SPAdminPassword), name => new DORLERIA.FortisBlue.DataContracts.SharePointContentType { Name = name }));
 
 			resultInfo.ResultCode = "0";
 			resultInfo.ResultDetail = "Success";
