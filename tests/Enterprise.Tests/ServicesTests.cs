@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.Text;
+using DORLERIA.Fortis.Data.DAL;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// DocumentService (024 over 012) in a ServiceHost of its own application domain, configured by
+    /// the site's web.config (033) with the run folder and the test database put in. The session
+    /// begins behind the licence check: the user, its group, a database entry and a token are
+    /// written into the system database as a signed-in session leaves them.
+    /// </summary>
+    public class DocumentServiceFixture : IDisposable
+    {
+        public readonly string Address;
+        public readonly string Folder = TestPaths.NewFolder();
+        public readonly string UserName = "FORTIS\\TESTER";
+        public readonly string Token = Guid.NewGuid().ToString();
+        public readonly Guid DatabaseID = Guid.NewGuid();
+        readonly AppDomain domain;
+        readonly DocumentServiceHost host;
+
+        public DocumentServiceFixture()
+        {
+            TestDatabase database = new TestDatabase();
+            string connection = database.ConnectionString;
+            string port = connection.Substring(connection.IndexOf("Port=") + 5).Split(';')[0];
+
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/DocumentService.svc";
+            listener.Stop();
+
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "033_FortisBlueServices", "web.config")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string config = Path.Combine(Folder, "DocumentService.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "033_FortisBlueServices", "web.config"))
+                .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + port)
+                .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />"));
+
+            Seed(connection, port);
+
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            domain = AppDomain.CreateDomain("DocumentService", null, setup);
+            host = (DocumentServiceHost)domain.CreateInstanceAndUnwrap(typeof(DocumentServiceHost).Assembly.FullName, typeof(DocumentServiceHost).FullName);
+            host.Open(Address);
+        }
+
+        /// <summary>
+        /// The user in the product's users group, the system database listed as a document
+        /// database of that group, and a live token of the user from 127.0.0.1.
+        /// </summary>
+        void Seed(string connection, string port)
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Guid user = Guid.NewGuid();
+            Guid group = Guid.NewGuid();
+            string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
+            string builder = new Npgsql.NpgsqlConnectionStringBuilder(connection).Database;
+            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [UserType], [DistinguishedName], [FriendlyName], [DateCreated], [DateModified], [AccountType]) VALUES (@p0, @p1, 'User', @p1, @p1, now(), now(), 0)", user, UserName);
+            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [UserType], [DistinguishedName], [FriendlyName], [DateCreated], [DateModified], [AccountType]) VALUES (@p0, @p1, 'Group', @p1, @p1, now(), now(), 0)", group, "FORTIS\\FORTISBLUEUSERS");
+            Run(helper, connection, "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, user);
+            Run(helper, connection, "INSERT INTO [FTBSysDatabase] ([DbID], [DBMSName], [Name], [DBUser], [DBAdmin], [DateCreated], [DateModified], [SvrName], [Provider], [ConnectionOptions], [Description], [UserDB], [Online]) VALUES (@p0, @p1, 'Documents', @p2, @p2, now(), now(), @p3, 'PostgreSql', 'Username=postgres;', '', 1, 1)", DatabaseID, builder, group, "127.0.0.1;Port=" + port);
+            Run(helper, connection, "INSERT INTO [FTBAuthentication] ([TokenID], [ProductID], [SessionID], [DomainUserName], [CreationDate], [LastActivity], [Expiration], [GroupID]) VALUES (@p0, 'Base Client', @p1, @p2, GETUTCDATE(), GETUTCDATE(), 1200, @p3)", Token, session, UserName, group);
+        }
+
+        static void Run(AdoHelper helper, string connection, string sql, params object[] values)
+        {
+            IDataParameter[] parameters = new IDataParameter[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                parameters[i] = helper.GetParameter("@p" + i, values[i]);
+            helper.ExecuteNonQuery(connection, CommandType.Text, sql, parameters);
+        }
+
+        public DORLERIA.FortisBlue.DataContracts.UserInfo Session(string token)
+        {
+            return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
+        }
+
+        public IDocumentService NewClient()
+        {
+            return new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(Address)).CreateChannel();
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+        }
+    }
+
+    public class DocumentServiceHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(DocumentService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    [Collection("Database")]
+    public class ServicesTests : IClassFixture<DocumentServiceFixture>
+    {
+        readonly DocumentServiceFixture service;
+
+        public ServicesTests(DocumentServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        [Fact]
+        public void DatabaseAndFolderListsAnswerForASignedInSession()
+        {
+            IDocumentService client = service.NewClient();
+            DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.Token)));
+            Assert.Equal("0", databases.ResultInfo.ResultCode);
+            Assert.Contains(databases.Databases, d => d.ID == service.DatabaseID);
+
+            FolderGetListRespond folders = client.FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.Token), DatabaseId = service.DatabaseID, FolderId = Guid.Empty });
+            Assert.Equal("0", folders.ResultInfo.ResultCode);
+            Assert.NotNull(folders.Folders);
+        }
+
+        [Fact]
+        public void AWrongTokenComesBackAsAFaultResult()
+        {
+            DatabaseGetListRespond answer = service.NewClient().DatabaseGetList(new DatabaseGetListRequest(service.Session(Guid.NewGuid().ToString())));
+            Assert.Equal("1", answer.ResultInfo.ResultCode);
+            Assert.Null(answer.Databases);
+        }
+
+        [Fact]
+        public void TheJsonTwinAnswersJson()
+        {
+            WebClient web = new WebClient();
+            web.Headers[HttpRequestHeader.ContentType] = "application/json";
+            string body = "{\"UserInfo\":{\"UserName\":\"" + service.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + service.Token +
+                "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"}}";
+            string answer = web.UploadString(service.Address + "/json/DatabaseGetListJSON", body);
+            Assert.StartsWith("{", answer);
+            Assert.Contains("\"ResultCode\":\"0\"", answer);
+        }
+    }
+}
