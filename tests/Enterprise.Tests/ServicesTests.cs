@@ -43,6 +43,9 @@ namespace Enterprise.Tests
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "033_FortisBlueServices", "web.config")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            // The folders of the run folder that run/services.sh makes.
+            foreach (string sub in new[] { "files", "log", "license", "export" })
+                Directory.CreateDirectory(Path.Combine(Folder, sub));
             string config = Path.Combine(Folder, "DocumentService.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "033_FortisBlueServices", "web.config"))
                 .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + port)
@@ -67,11 +70,15 @@ namespace Enterprise.Tests
             Guid group = Guid.NewGuid();
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
             string builder = new Npgsql.NpgsqlConnectionStringBuilder(connection).Database;
-            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [UserType], [DistinguishedName], [FriendlyName], [DateCreated], [DateModified], [AccountType]) VALUES (@p0, @p1, 'User', @p1, @p1, now(), now(), 0)", user, UserName);
-            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [UserType], [DistinguishedName], [FriendlyName], [DateCreated], [DateModified], [AccountType]) VALUES (@p0, @p1, 'Group', @p1, @p1, now(), now(), 0)", group, "FORTIS\\FORTISBLUEUSERS");
-            Run(helper, connection, "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, user);
+            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", user, UserName);
+            Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", group, "FORTIS\\FORTISBLUEUSERS");
+            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                Run(helper, connection, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, user);
             Run(helper, connection, "INSERT INTO [FTBSysDatabase] ([DbID], [DBMSName], [Name], [DBUser], [DBAdmin], [DateCreated], [DateModified], [SvrName], [Provider], [ConnectionOptions], [Description], [UserDB], [Online]) VALUES (@p0, @p1, 'Documents', @p2, @p2, now(), now(), @p3, 'PostgreSql', 'Username=postgres;', '', 1, 1)", DatabaseID, builder, group, "127.0.0.1;Port=" + port);
-            Run(helper, connection, "INSERT INTO [FTBAuthentication] ([TokenID], [ProductID], [SessionID], [DomainUserName], [CreationDate], [LastActivity], [Expiration], [GroupID]) VALUES (@p0, 'Base Client', @p1, @p2, GETUTCDATE(), GETUTCDATE(), 1200, @p3)", Token, session, UserName, group);
+            helper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "fsp_SetNewToken",
+                helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
+                helper.GetParameter("@sessionid", session), helper.GetParameter("@username", UserName),
+                helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", group.ToString()));
         }
 
         static void Run(AdoHelper helper, string connection, string sql, params object[] values)
@@ -130,7 +137,7 @@ namespace Enterprise.Tests
         {
             IDocumentService client = service.NewClient();
             DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.Token)));
-            Assert.Equal("0", databases.ResultInfo.ResultCode);
+            Assert.True(databases.ResultInfo.ResultCode == "0", databases.ResultInfo.ResultMessage + " / " + databases.ResultInfo.ResultDetail);
             Assert.Contains(databases.Databases, d => d.ID == service.DatabaseID);
 
             FolderGetListRespond folders = client.FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.Token), DatabaseId = service.DatabaseID, FolderId = Guid.Empty });
