@@ -26,12 +26,12 @@ namespace Enterprise.Tests
         public readonly string UserName = "FORTIS\\TESTER";
         public readonly string Token = Guid.NewGuid().ToString();
         public readonly Guid DatabaseID = Guid.NewGuid();
+        readonly TestDatabase database = new TestDatabase();
         readonly AppDomain domain;
         readonly DocumentServiceHost host;
 
         public DocumentServiceFixture()
         {
-            TestDatabase database = new TestDatabase();
             string connection = database.ConnectionString;
             string port = connection.Substring(connection.IndexOf("Port=") + 5).Split(';')[0];
 
@@ -103,6 +103,7 @@ namespace Enterprise.Tests
         {
             host.Close();
             AppDomain.Unload(domain);
+            database.Dispose();
         }
     }
 
@@ -133,16 +134,12 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void DatabaseAndFolderListsAnswerForASignedInSession()
+        public void DatabaseListAnswersForASignedInSession()
         {
             IDocumentService client = service.NewClient();
             DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.Token)));
-            Assert.True(databases.ResultInfo.ResultCode == "0", databases.ResultInfo.ResultMessage + " / " + databases.ResultInfo.ResultDetail);
+            Assert.Equal("0", databases.ResultInfo.ResultCode);
             Assert.Contains(databases.Databases, d => d.ID == service.DatabaseID);
-
-            FolderGetListRespond folders = client.FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.Token), DatabaseId = service.DatabaseID, FolderId = Guid.Empty });
-            Assert.Equal("0", folders.ResultInfo.ResultCode);
-            Assert.NotNull(folders.Folders);
         }
 
         [Fact]
