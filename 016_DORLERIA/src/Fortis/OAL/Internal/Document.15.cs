@@ -47,6 +47,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // their close notices share this queue.
             var address = new EndpointAddress(@"msmq.formatname:DIRECT=OS:.\private$\FortisBlueFolder");
             var factory = new ChannelFactory<IFortisCopyQueueProcessing>(binding, address);
+            factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
             var channel = factory.CreateChannel();
 
             fortisCopyQueueItem.ActivityID = actID;
@@ -82,6 +83,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             var address = new EndpointAddress(@"msmq.formatname:DIRECT=OS:.\private$\FortisBlueFolder");
             var factory = new ChannelFactory<IFortisCopyQueueProcessing>(binding, address);
+            factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
             var channel = factory.CreateChannel();
 
             fortisCopyQueueItem.ActivityID = actID;
@@ -119,6 +121,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // Move jobs and move close notices use their own queue, separate from the copy queue.
             var address = new EndpointAddress(@"msmq.formatname:DIRECT=OS:.\private$\FortisBlueMove");
             var factory = new ChannelFactory<IFortisMoveQueueProcessing>(binding, address);
+            factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
             var channel = factory.CreateChannel();
 
             fortisMoveQueueItem.ActivityID = activityID;
@@ -156,6 +159,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
             var address = new EndpointAddress(@"msmq.formatname:DIRECT=OS:.\private$\FortisBlueMove");
             var factory = new ChannelFactory<IFortisMoveQueueProcessing>(binding, address);
+            factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
             var channel = factory.CreateChannel();
 
             fortisMoveQueueItem.ActivityID = actID;

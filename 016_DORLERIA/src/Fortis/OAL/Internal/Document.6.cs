@@ -910,6 +910,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             binding.MaxRetryCycles = 0;
             EndpointAddress address = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlue");
             ChannelFactory<IFortisQueueProcessing> factory = new ChannelFactory<IFortisQueueProcessing>(binding, address);
+            factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
             IFortisQueueProcessing proxy = factory.CreateChannel();
 
             qItem.ActivityID = actID;

@@ -29,6 +29,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			// channel is opened.
 			var inputAddress1 = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlue");
 			ChannelFactory<IFortisQueueProcessing> inputFactory1 = new ChannelFactory<IFortisQueueProcessing>(inputBinding1, inputAddress1);
+			inputFactory1.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
 			var inputProxy1 = inputFactory1.CreateChannel();
 			
 			queueItem.ActivityID = activityID;
@@ -63,6 +64,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			inputBinding1.MaxRetryCycles = 0;
 			var inputAddress1 = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlue");
 			ChannelFactory<IFortisQueueProcessing> inputFactory1 = new ChannelFactory<IFortisQueueProcessing>(inputBinding1, inputAddress1);
+			inputFactory1.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
 			var inputProxy1 = inputFactory1.CreateChannel();
 			
 			// An empty activity with item number and total count of 0 queues a single item outside
@@ -95,6 +97,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			inputBinding1.MaxRetryCycles = 0;
 			var inputAddress1 = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlue");
 			ChannelFactory<IFortisQueueProcessing> inputFactory1 = new ChannelFactory<IFortisQueueProcessing>(inputBinding1, inputAddress1);
+			inputFactory1.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
 			var inputProxy1 = inputFactory1.CreateChannel();
 
 			queueItem.ActivityID = Guid.Empty;

@@ -41,6 +41,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 email_Binding.MaxRetryCycles = 0;
                 EndpointAddress email_Address = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlueEmail");
                 ChannelFactory<IFortisQueueEmailProcessing> email_Factory = new ChannelFactory<IFortisQueueEmailProcessing>(email_Binding, email_Address);
+                email_Factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
                 IFortisQueueEmailProcessing iwinnPol_reader = email_Factory.CreateChannel();
 
                 fortisBlueQueueItem.ActivityID = Guid.Empty;
