@@ -2,10 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.MsmqIntegration;
 using System.Threading;
+using Document = DORLERIA.Fortis.OAL.Internal.Document;
 using DORLERIA.FortisBlue.DataContracts;
 using MsmqIntegration;
 using Xunit;
@@ -81,6 +84,20 @@ namespace Enterprise.Tests
             Thread.Sleep(1000);
             Assert.Empty(Directory.GetFiles(Path.Combine(queues, "FortisBlueFolder"), "*.msg"));
             Assert.DoesNotContain("WARNING", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void ObjectAccessLayerCopyCloseReachesTheService()
+        {
+            // ObjectAccessLayer's own send (Document.QueueActivityClose, which CopyDocsInFolder
+            // calls after queuing the copies) goes into the copy queue's folder, and the service
+            // takes it from there (closing the activity then needs the database)
+            Environment.SetEnvironmentVariable("FORTISBLUE_QUEUES", queues);
+            object document = FormatterServices.GetUninitializedObject(typeof(Document));
+            typeof(Document).GetMethod("QueueActivityClose", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(document, new object[] { Guid.NewGuid() });
+            Wait(() => Directory.GetFiles(queues, "*.*", SearchOption.AllDirectories).All(f => Path.GetFileName(f) == ".transactional"));
+            Assert.Equal(new[] { "FortisBlue", "FortisBlueEmail", "FortisBlueFolder", "FortisBlueMove" },
+                Directory.GetDirectories(queues).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
         }
     }
 }
