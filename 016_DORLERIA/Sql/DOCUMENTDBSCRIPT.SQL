@@ -1473,6 +1473,33 @@ END
 $$;
 GO
 
+-- The records of a table or view that a user may see (DataAccessBase.GetRecordsViaStoredProc and
+-- GetCountViaStoredProc): the select, where and suffix (ORDER BY) fragments the code writes, with
+-- the rows whose security column is not among the objects the user may view (ffn_Viewable*IDs
+-- for the object type) left out, unless reqperm is 0 (an administrator). With a count view name,
+-- doccount is the number of such rows in that view. The rows are returned as a cursor.
+CREATE FUNCTION fsp_GetRecords("select" text, "where" text, suffix text, securitycolumn text, reqperm text, type text,
+  userid text, systemownerid text, checkoutfilter integer, countviewname text, OUT doccount bigint, OUT records refcursor)
+LANGUAGE plpgsql AS $$
+DECLARE
+  condition text := coalesce($2, '');
+BEGIN
+  IF $5::integer <> 0 THEN
+    condition := condition || CASE WHEN condition ~* '^\s*WHERE' THEN ' AND ' ELSE ' WHERE ' END || $4 || ' IN (SELECT '
+      || CASE $6::integer WHEN 1 THEN CASE WHEN $5::integer & 2 <> 0 THEN 'ffn_AddableTypeIDs' ELSE 'ffn_ViewableTypeIDs' END
+           WHEN 4 THEN 'ffn_ViewableQueryIDs' WHEN 5 THEN 'ffn_ViewableDocumentIDs' ELSE 'ffn_ViewableFolderIDs' END
+      || '($1, $2, $3))';
+  END IF;
+  IF coalesce($10, '') <> '' THEN
+    EXECUTE 'SELECT count(*) FROM ' || $10 || ' ' || condition INTO doccount
+      USING $6::integer, btrim($7, '''')::uuid, btrim($8, '''')::uuid;
+  END IF;
+  OPEN records FOR EXECUTE $1 || ' ' || condition || ' ' || coalesce($3, '')
+    USING $6::integer, btrim($7, '''')::uuid, btrim($8, '''')::uuid;
+END
+$$;
+GO
+
 -- The audit events (FTBEventName), one per AuditEvent value, numbered as the enum: Auditing refuses
 -- an event that is not listed. None has a setting row (FTBEventSetting), so none is recorded
 -- until an administrator enables it.

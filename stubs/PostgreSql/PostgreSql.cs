@@ -22,6 +22,7 @@ namespace DORLERIA.Fortis.Data.DAL
 	/// - A stored procedure call becomes SELECT * FROM procedure("name" => @name, ...), and its output
 	///   parameters are read from the first row the function returns. A procedure with several
 	///   result sets is a function that returns a refcursor for each; Fill fetches them in order.
+	///   The SQL fragments a procedure runs (the parameters named in fragments) are adapted too.
 	/// String literals are left as they are.
 	/// </summary>
 	public class PostgreSql : AdoHelper
@@ -34,6 +35,7 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\s)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex qualifiedTarget = new Regex(@"(""[^""]*""\.)+(""[^""]*""\s*=)");
 		static readonly Regex qualifier = new Regex(@"(""[^""]*""\.)+(?="")");
+		static readonly string[] fragments = { "@select", "@where", "@suffix", "@securityColumn", "@countViewName" };
 
 		public override IDbConnection GetConnection(string connectionString)
 		{
@@ -72,6 +74,8 @@ namespace DORLERIA.Fortis.Data.DAL
 			{
 				if (parameter.Direction == ParameterDirection.Input || parameter.Direction == ParameterDirection.InputOutput)
 				{
+					if (parameter.Value is string && Array.IndexOf(fragments, parameter.ParameterName) >= 0)
+						parameter.Value = AdaptSql((string)parameter.Value);
 					// Quoted, so that names such as Time, which PostgreSQL reserves, can be used.
 					string name = parameter.ParameterName.TrimStart('@');
 					call.Append(separator).Append('"').Append(name.ToLowerInvariant()).Append("\" => @").Append(name);
@@ -98,22 +102,26 @@ namespace DORLERIA.Fortis.Data.DAL
 				if (reader.Read())
 				{
 					for (int i = 0; i < reader.FieldCount; i++)
-					{
-						foreach (IDataParameter parameter in command.Parameters)
-						{
-							if (parameter.Direction != ParameterDirection.Input
-								&& string.Equals(parameter.ParameterName.TrimStart('@'), reader.GetName(i), StringComparison.OrdinalIgnoreCase))
-								parameter.Value = reader.GetValue(i);
-						}
-					}
+						setOutput(command, reader.GetName(i), reader.GetValue(i));
 				}
 				return reader.RecordsAffected;
 			}
 		}
 
+		private static void setOutput(IDbCommand command, string name, object value)
+		{
+			foreach (IDataParameter parameter in command.Parameters)
+			{
+				if (parameter.Direction != ParameterDirection.Input
+					&& string.Equals(parameter.ParameterName.TrimStart('@'), name, StringComparison.OrdinalIgnoreCase))
+					parameter.Value = value;
+			}
+		}
+
 		/// <summary>
 		/// Fills from the command's result sets; when the command returns refcursors, from the rows
-		/// of those cursors instead, fetched in the same transaction.
+		/// of those cursors instead, fetched in the same transaction, and the other columns of the
+		/// first row are the output parameters.
 		/// </summary>
 		protected override void Fill(IDbDataAdapter adapter, DataSet dataSet)
 		{
@@ -123,10 +131,23 @@ namespace DORLERIA.Fortis.Data.DAL
 			List<string> cursors = new List<string>();
 			using (NpgsqlDataReader reader = command.ExecuteReader())
 			{
-				if (reader.FieldCount == 1 && reader.GetDataTypeName(0) == "refcursor")
+				int cursorColumn = -1;
+				for (int i = 0; i < reader.FieldCount; i++)
+				{
+					if (reader.GetDataTypeName(i) == "refcursor")
+						cursorColumn = i;
+				}
+				if (cursorColumn >= 0)
 				{
 					while (reader.Read())
-						cursors.Add(reader.GetString(0));
+					{
+						cursors.Add(reader.GetString(cursorColumn));
+						for (int i = 0; i < reader.FieldCount; i++)
+						{
+							if (i != cursorColumn && cursors.Count == 1)
+								setOutput(command, reader.GetName(i), reader.GetValue(i));
+						}
+					}
 				}
 				else
 					new ReaderAdapter(adapter.TableMappings).Fill(dataSet, reader);

@@ -74,7 +74,23 @@ namespace Enterprise.Tests
             Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", group, "FORTIS\\FORTISBLUEUSERS");
             foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
                 Run(helper, connection, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, user);
-            Run(helper, connection, "INSERT INTO [FTBSysDatabase] ([DbID], [DBMSName], [Name], [DBUser], [DBAdmin], [DateCreated], [DateModified], [SvrName], [Provider], [ConnectionOptions], [Description], [UserDB], [Online]) VALUES (@p0, @p1, 'Documents', @p2, @p2, now(), now(), @p3, 'PostgreSql', 'Username=postgres;', '', 1, 1)", DatabaseID, builder, group, "127.0.0.1;Port=" + port);
+            Run(helper, connection, "INSERT INTO [FTBSysDatabase] ([DbID], [DBMSName], [Version], [Name], [DBUser], [DBAdmin], [DateCreated], [DateModified], [SvrName], [Provider], [ConnectionOptions], [Description], [UserDB], [Online]) VALUES (@p0, @p1, '', 'Documents', @p2, @p4, now(), now(), @p3, 'PostgreSql', 'Username=postgres;', '', 1, 1)", DatabaseID, builder, group, "127.0.0.1;Port=" + port, Guid.Empty);
+            // The document database is the system database itself, holding its own row.
+            Run(helper, connection, "INSERT INTO [FTBDatabase] ([DbID], [Name], [Version], [Flags]) VALUES (@p0, 'Documents', '', 0)", DatabaseID);
+            // Its root folder and one folder in it under an access list that lets the user view
+            // folders, and one folder of the system user under the default list, which grants nothing.
+            Guid root = Guid.NewGuid();
+            Guid readers = Guid.NewGuid();
+            Guid system = new Guid("c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0");
+            byte[] folderView = new byte[81];
+            folderView[0] = 0x01;
+            Run(helper, connection, "INSERT INTO [FTBACL] ([Name], [ListID], [OwnerID], [DateCreated], [DateModified], [Description]) VALUES ('Readers', @p0, @p1, now(), now(), '')", readers, system);
+            Run(helper, connection, "INSERT INTO [FTBACLPermissions] ([ListID], [UserID], [FolderView], [Permissions]) VALUES (@p0, @p1, true, @p2)", readers, user, folderView);
+            foreach (object[] folder in new[] { new object[] { root, Guid.Empty, "Root", readers }, new object[] { Guid.NewGuid(), root, "Invoices", readers }, new object[] { Guid.NewGuid(), root, "Hidden", new Guid("93e9b73f-fbca-449f-b125-a197ef82ccd0") } })
+            {
+                Run(helper, connection, "INSERT INTO [FTBContainer] ([ContainerID], [TypeID], [ParentID], [OwnerID], [Attributes], [MarkedAsDeleted], [Name], [DateCreated], [DateModified], [Description]) VALUES (@p0, '00000000-0000-0000-0000-000000000000', @p1, @p2, 0, false, @p3, now(), now(), '')", folder[0], folder[1], system, folder[2]);
+                Run(helper, connection, "INSERT INTO [FTBObjectSecurity] ([ObjectID], [ListID], [OwnerID], [ObjectType]) VALUES (@p0, @p1, @p2, 3)", folder[0], folder[3], system);
+            }
             helper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "fsp_SetNewToken",
                 helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
                 helper.GetParameter("@sessionid", session), helper.GetParameter("@username", UserName),
@@ -140,6 +156,15 @@ namespace Enterprise.Tests
             DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.Token)));
             Assert.Equal("0", databases.ResultInfo.ResultCode);
             Assert.Contains(databases.Databases, d => d.ID == service.DatabaseID);
+        }
+
+        [Fact]
+        public void FolderListAnswersForASignedInSession()
+        {
+            FolderGetListRespond folders = service.NewClient().FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.Token), DatabaseId = service.DatabaseID });
+            Assert.Equal("0", folders.ResultInfo.ResultCode);
+            Assert.Contains(folders.Folders[0].Folders, f => f.Name == "Invoices");
+            Assert.DoesNotContain(folders.Folders[0].Folders, f => f.Name == "Hidden");
         }
 
         [Fact]
