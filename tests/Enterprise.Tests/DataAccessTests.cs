@@ -108,9 +108,18 @@ namespace Enterprise.Tests
 
             var ds = new ObjectAccessLayer.TypeDS();
             ds.EnforceConstraints = false;
-            helper.FillDataset(connectionString, CommandType.StoredProcedure, "fsp_GetTypeInfo", ds,
-                new[] { ds.FTBType.TableName, ds.FTBField.TableName, ds.FTBFieldGroup.TableName, ds.FTBRelatedDocuments.TableName },
-                helper.GetParameter("@typeID", type));
+            try
+            {
+                helper.FillDataset(connectionString, CommandType.StoredProcedure, "fsp_GetTypeInfo", ds,
+                    new[] { ds.FTBType.TableName, ds.FTBField.TableName, ds.FTBFieldGroup.TableName, ds.FTBRelatedDocuments.TableName },
+                    helper.GetParameter("@typeID", type));
+            }
+            finally
+            {
+                // The system database is shared: a type left there would make later databases copy it.
+                helper.ExecuteNonQuery(connectionString, CommandType.Text, "DELETE FROM [FTBField] WHERE [TypeID] = @p0; DELETE FROM [FTBType] WHERE [TypeID] = @p0",
+                    helper.GetParameter("@p0", type));
+            }
 
             Assert.Equal("Invoice", ds.FTBType[0].Name);
             Assert.Equal(new[] { 1, 2 }, new[] { ds.FTBField[0].Position, ds.FTBField[1].Position });
