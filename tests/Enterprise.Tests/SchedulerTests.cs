@@ -1,87 +1,224 @@
 using System;
+using System.Data;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
 using System.ServiceModel;
+using System.Text;
+using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue.SchedulerService;
+using DORLERIA.FortisBlue.ServiceModel;
 using Xunit;
+using FB = DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService;
 
 namespace Enterprise.Tests
 {
-    public class SchedulerTests
+    /// <summary>
+    /// The scheduler service (003) as its Windows service starts it, on the netTcp address of its
+    /// configuration, in an application domain whose folder is a temp folder (SchedulerLib keeps
+    /// Settings/ScheduleSettings.xml there); it confirms each caller through the AdministrationService,
+    /// hosted with the /FortisBlueServices site's configuration, where the Connector (012) calls the
+    /// scheduler at the site's NetTcpBinding_ISchedulerWebServices endpoint. Both addresses are set
+    /// in the configurations to free ports on 127.0.0.1. The administrator begins behind the
+    /// licence check: its token is already in the database.
+    /// </summary>
+    public class SchedulerServiceFixture : IDisposable
     {
-        // SchedulerLib keeps its settings file under the application folder, so its calls run in
-        // an AppDomain whose application folder is a temp folder.
-        static T InTempAppDomain<T>(string dir) where T : MarshalByRefObject
+        public readonly string UserName = "FORTIS\\SCHEDULERADMIN";
+        public readonly string Token = Guid.NewGuid().ToString();
+        readonly Guid userID = Guid.NewGuid();
+        readonly TestDatabase database = new TestDatabase();
+        readonly AppDomain siteDomain;
+        readonly AppDomain schedulerDomain;
+        public readonly SchedulerSite Site;
+        readonly SchedulerServiceRun scheduler;
+
+        public SchedulerServiceFixture()
         {
-            foreach (string dll in new[] { typeof(SchedulerTests).Assembly.Location, typeof(SchedulerLib.Settings).Assembly.Location })
-            {
-                File.Copy(dll, Path.Combine(dir, Path.GetFileName(dll)));
-            }
-            AppDomain domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
-            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+            string connection = database.ConnectionString;
+            string port = connection.Substring(connection.IndexOf("Port=") + 5).Split(';')[0];
+            string adminAddress = "http://127.0.0.1:" + FreePort() + "/FortisBlueServices/AdministrationService.svc";
+            string schedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
+            string root = TestDatabase.SourceRoot();
+
+            string siteFolder = TestPaths.NewFolder();
+            foreach (string sub in new[] { "files", "log", "license", "export" })
+                Directory.CreateDirectory(Path.Combine(siteFolder, sub));
+            string siteConfig = Path.Combine(siteFolder, "web.config");
+            File.WriteAllText(siteConfig, File.ReadAllText(Path.Combine(root, "033_FortisBlueServices", "web.config"))
+                .Replace("/tmp/fortis-run", siteFolder).Replace("Port=55432", "Port=" + port)
+                .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", schedulerAddress));
+
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
+                helper.GetParameter("@p0", userID), helper.GetParameter("@p1", UserName), helper.GetParameter("@p2", (short)DORLERIA.FortisBlue.Server.DataContracts.AccountLevel.SystemAdministrator));
+            string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
+            helper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "fsp_SetNewToken",
+                helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
+                helper.GetParameter("@sessionid", session), helper.GetParameter("@username", UserName),
+                helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
+
+            siteDomain = AppDomain.CreateDomain("FortisBlueServices", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = siteConfig });
+            Site = (SchedulerSite)siteDomain.CreateInstanceAndUnwrap(typeof(SchedulerSite).Assembly.FullName, typeof(SchedulerSite).FullName);
+            Site.Open(adminAddress);
+
+            // The service's own folder, where SchedulerLib keeps its Settings; the assemblies are
+            // those of the tests, through the link bin.
+            string schedulerFolder = TestPaths.NewFolder();
+            Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(schedulerFolder, "bin") + "\"").WaitForExit();
+            string schedulerConfig = Path.Combine(schedulerFolder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
+            File.WriteAllText(schedulerConfig, File.ReadAllText(Path.Combine(root, "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", schedulerAddress)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", adminAddress));
+            schedulerDomain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = schedulerFolder, PrivateBinPath = "bin", ConfigurationFile = schedulerConfig });
+            scheduler = (SchedulerServiceRun)schedulerDomain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
+            scheduler.Start();
         }
 
-        public class SchedulerLibRun : MarshalByRefObject
+        static int FreePort()
         {
-            public string SaveDaily(string guid, string startOn, string everyDays)
-            {
-                // Every field is set, as the scheduler's SaveScheduleJSON sets them.
-                var settings = new SchedulerLib.Settings();
-                string[] fields = { "Name", "Nightly", "Scope", "Webflow", "Description", "", "Enabled", "True", "StartOn", startOn,
-                    "ScheduleType", "Daily", "DailyRecurEveryDays", everyDays, "WeeklyRecurEveryWeeks", "", "WeeklyRecurEveryWeeksOn", "",
-                    "MonthlyType", "", "MonthlyDaysOfMonth", "", "MonthlyOnThe", "", "MonthlyOnTheDaysOfWeek", "", "MonthlyMonths", "",
-                    "AdvancedRepeat", "False", "AdvancedRepeatEvery", "", "AdvancedRepeatDuration", "", "AdvancedStop", "False", "AdvancedStopOn", "" };
-                for (int i = 0; i < fields.Length; i += 2)
-                {
-                    settings.SetScheduleValue(guid, fields[i], fields[i + 1]);
-                }
-                return settings.GetSchedule(guid).strName;
-            }
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
-            // As the scheduler's GetMultipleNextRunTimesJSON asks: each next run is looked for
-            // from one tick after the previous one.
-            public long[] NextRunTimes(string guid, long fromTicks, int count)
-            {
-                var schedule = new SchedulerLib.Settings().GetSchedule(guid);
-                var date = new SchedulerLib.Schedule.ScheduleDate();
-                long[] result = new long[count];
-                for (int i = 0; i < count; i++)
-                {
-                    result[i] = date.GetNextScheduledTimes(schedule, fromTicks)[0];
-                    fromTicks = result[i] + 1;
-                }
-                return result;
-            }
+        public FB.UserInfo Caller(string token)
+        {
+            return new FB.UserInfo { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client", Password = "" };
+        }
 
-            public string Delete(string guid)
-            {
-                string deletedName;
-                return new SchedulerLib.Settings().DeleteSchedule(guid, out deletedName) ? deletedName : null;
-            }
+        public void Dispose()
+        {
+            scheduler.Stop();
+            AppDomain.Unload(schedulerDomain);
+            Site.Close();
+            AppDomain.Unload(siteDomain);
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", UserName));
+            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", userID));
+            database.Dispose();
+        }
+    }
 
-            public bool Exists(string guid)
+    /// <summary>
+    /// The site's side: the AdministrationService host, and the Connector's scheduler client.
+    /// </summary>
+    public class SchedulerSite : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(AdministrationService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+
+        // Calls an operation through FBSchedulerService.SchedulerWebServicesClient as the
+        // Connector makes it, from the endpoint name.
+        public object Call(string operation, object request)
+        {
+            var client = new FB.SchedulerWebServicesClient("NetTcpBinding_ISchedulerWebServices");
+            object response = typeof(FB.SchedulerWebServicesClient).GetMethod(operation).Invoke(client, new[] { request });
+            client.Close();
+            return response;
+        }
+    }
+
+    /// <summary>
+    /// Starts and stops SchedulerWindowsService as mono-service does, through OnStart and OnStop.
+    /// </summary>
+    public class SchedulerServiceRun : MarshalByRefObject
+    {
+        SchedulerWindowsService service;
+
+        public void Start()
+        {
+            // Run times come back as display strings of the service's culture.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+            service = new SchedulerWindowsService();
+            typeof(SchedulerWindowsService).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { new string[0] });
+        }
+
+        public void Stop()
+        {
+            typeof(SchedulerWindowsService).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
+        }
+    }
+
+    public class SchedulerTests : IClassFixture<SchedulerServiceFixture>
+    {
+        readonly SchedulerServiceFixture fixture;
+
+        public SchedulerTests(SchedulerServiceFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        FB.SaveScheduleJSONRequest NewDaily(string token, string name)
+        {
+            // As the Connector fills a new daily schedule (ServiceOperations.11).
+            return new FB.SaveScheduleJSONRequest
             {
-                return new SchedulerLib.Settings().ScheduleExists(guid);
-            }
+                UserInfo = fixture.Caller(token), Action = "New", Name = name, Scope = "Webflow", Description = "",
+                Enabled = "True", StartOn = "2026-01-05T09:00:00", ScheduleType = "Daily", DailyRecurEveryDays = "2",
+                WeeklyRecurEveryWeeks = "", WeeklyRecurEveryWeeksOn = new string[0], MonthlyType = "",
+                MonthlyDaysOfMonth = new string[0], MonthlyOnThe = new string[0], MonthlyOnTheDaysOfWeek = new string[0],
+                MonthlyMonths = new string[0], AdvancedRepeat = "False", AdvancedRepeatEvery = "", AdvancedRepeatDuration = "",
+                AdvancedStop = "False", AdvancedStopOn = ""
+            };
+        }
+
+        FB.GetAllSchedulesJSONResponse Schedules(string guid)
+        {
+            return (FB.GetAllSchedulesJSONResponse)fixture.Site.Call("GetAllSchedulesJSON",
+                new FB.GetAllSchedulesJSONRequest { UserInfo = fixture.Caller(fixture.Token), GUID = guid, Scopes = new[] { "Webflow" } });
         }
 
         [Fact]
         public void DailyScheduleIsSavedGivesItsNextRunsAndIsDeleted()
         {
-            var run = InTempAppDomain<SchedulerLibRun>(TestPaths.NewFolder());
-            string guid = Guid.NewGuid().ToString();
+            var saved = (FB.SaveScheduleJSONResponse)fixture.Site.Call("SaveScheduleJSON", NewDaily(fixture.Token, "Nightly"));
+            Assert.Equal("0", saved.ResultInfo.ResultCode);
+            Assert.Equal("Nightly", Schedules(saved.GUID).SSettings[0].strName);
 
-            Assert.Equal("Nightly", run.SaveDaily(guid, "2026-01-05T09:00:00", "2"));
-            long[] next = run.NextRunTimes(guid.ToUpper(), new DateTime(2026, 1, 10, 12, 0, 0).Ticks, 3);
-            Assert.Equal(new[] { new DateTime(2026, 1, 11, 9, 0, 0).Ticks, new DateTime(2026, 1, 13, 9, 0, 0).Ticks, new DateTime(2026, 1, 15, 9, 0, 0).Ticks }, next);
-            Assert.Equal("Nightly", run.Delete(guid));
-            Assert.False(run.Exists(guid));
-            Assert.Null(run.Delete(guid));
+            var next = (FB.GetMultipleNextRunTimesJSONResponse)fixture.Site.Call("GetMultipleNextRunTimesJSON", new FB.GetMultipleNextRunTimesJSONRequest
+            {
+                UserInfo = fixture.Caller(fixture.Token), GUID = saved.GUID, NumberToGet = 3, StartTimeTick = new DateTime(2026, 1, 10, 12, 0, 0).Ticks
+            });
+            Assert.Equal("0", next.ResultInfo.ResultCode);
+            Assert.Equal(new[] { "1/11/2026 9:00:00 AM", "1/13/2026 9:00:00 AM", "1/15/2026 9:00:00 AM" },
+                Array.ConvertAll(next.NextRunTimes, run => run[0][0] + " " + run[0][1]));
+            Assert.Equal(new DateTime(2026, 1, 15, 9, 0, 0).Ticks, next.LastRunTimeTick);
+
+            var deleted = (FB.DeleteScheduleJSONResponse)fixture.Site.Call("DeleteScheduleJSON",
+                new FB.DeleteScheduleJSONRequest { UserInfo = fixture.Caller(fixture.Token), GUID = saved.GUID });
+            Assert.Equal("Nightly", deleted.DeletedName);
+            Assert.Empty(Schedules(saved.GUID).SSettings);
         }
 
-        // The scheduler checks every caller through AdministrationService.AuthenticateAdminJSON;
-        // with no administration service to confirm the caller, the request is refused.
+        [Fact]
+        public void RequestWithAWrongKeyIsRefused()
+        {
+            var refused = (FB.SaveScheduleJSONResponse)fixture.Site.Call("SaveScheduleJSON", NewDaily(Guid.NewGuid().ToString(), "Refused"));
+
+            Assert.NotEqual("0", refused.ResultInfo.ResultCode);
+            Assert.Null(refused.GUID);
+            Assert.DoesNotContain(Schedules("").SSettings, schedule => schedule.strName == "Refused");
+        }
+
+        // With no administration service to confirm the caller, the request is refused.
         [Fact]
         public void SchedulerServiceRefusesACallerTheAdministrationServiceDoesNotConfirm()
         {
