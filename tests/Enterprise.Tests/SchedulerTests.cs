@@ -213,7 +213,7 @@ namespace Enterprise.Tests
         {
             var refused = (FB.SaveScheduleJSONResponse)fixture.Site.Call("SaveScheduleJSON", NewDaily(Guid.NewGuid().ToString(), "Refused"));
 
-            Assert.NotEqual("0", refused.ResultInfo.ResultCode);
+            Assert.Equal("1", refused.ResultInfo.ResultCode);
             Assert.Null(refused.GUID);
             Assert.DoesNotContain(Schedules("").SSettings, schedule => schedule.strName == "Refused");
         }
