@@ -68,7 +68,8 @@ namespace Enterprise.Tests
             Site.Open(adminAddress);
 
             // The service's own folder, where SchedulerLib keeps its Settings; the assemblies are
-            // those of the tests, through the link bin.
+            // those of the tests, through the link bin (Mono's WCF reads the types of every loaded
+            // assembly to find a configured contract, so the test assembly's references must load).
             string schedulerFolder = TestPaths.NewFolder();
             Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(schedulerFolder, "bin") + "\"").WaitForExit();
             string schedulerConfig = Path.Combine(schedulerFolder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
