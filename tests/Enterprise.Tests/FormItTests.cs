@@ -27,7 +27,7 @@ namespace Enterprise.Tests
                 "    <add key=\"FortisInstallType\" value=\"blue\" />\n" +
                 "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
                 // No FortisBlue services answer here.
-                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"http://127.0.0.1:9/FortisBlueServices/DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"FBDocumentService.IDocumentService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"http://127.0.0.1:9/FortisBlueServices/DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             AppDomain created = AppDomain.CreateDomain("FormItTests", null, setup);
