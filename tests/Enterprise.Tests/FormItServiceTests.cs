@@ -1,12 +1,169 @@
 using System;
+using System.Data;
+using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
+using DORLERIA.Fortis.Data.DAL;
+using DORLERIA.FortisBlue.Util;
 using FormItWindowsService;
 using Xunit;
 
 namespace Enterprise.Tests
 {
-    public class FormItServiceTests
+    [Collection("Database")]
+    public class FormItServiceTests : IClassFixture<DocumentServiceFixture>, IDisposable
     {
+        readonly DocumentServiceFixture service;
+        readonly AppDomain domain;
+        readonly string connection;
+        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+        readonly Guid user = Guid.NewGuid();
+
+        // 007 in an application domain whose configuration names a temp folder for its settings
+        // and data, and the DocumentService of the fixture (the test database) as its FortisBlue.
+        public FormItServiceTests(DocumentServiceFixture service)
+        {
+            this.service = service;
+            string folder = TestPaths.NewFolder() + "/";
+            string config = Path.Combine(folder, "formit.config");
+            File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
+                "    <add key=\"FormItSettingsBasePath\" value=\"" + folder + "\" />\n" +
+                "    <add key=\"FormItDataBasePath\" value=\"" + folder + "\" />\n" +
+                "    <add key=\"FortisInstallType\" value=\"blue\" />\n" +
+                "    <add key=\"IgnoreDateFields\" value=\"\" />\n" +
+                "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + service.Address + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + service.Address.Replace("DocumentService", "AdministrationService") + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
+                "    </client>\n  </system.serviceModel>\n</configuration>\n");
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            domain = AppDomain.CreateDomain("FormItService", null, setup);
+            // A FortisBlue user with a password, for 007's own login, in the fixture's database.
+            string port = Regex.Match(File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config")), "SystemDBServer\" value=\"127.0.0.1;Port=([0-9]+)").Groups[1].Value;
+            connection = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortissystem";
+            string name = "FORTIS\\FORMIT" + user.ToString("N");
+            string salt = SHA256Encryption.GenerateSalt(16);
+            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified], [Password], [Salt]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, now(), now(), @p2, @p3)",
+                helper.GetParameter("@p0", user), helper.GetParameter("@p1", name), helper.GetParameter("@p2", SHA256Encryption.GenerateHash("secret", salt)), helper.GetParameter("@p3", salt));
+            domain.SetData("user", name);
+            domain.SetData("token", service.Token);
+            domain.SetData("sessionuser", service.UserName);
+            domain.SetData("database", service.DatabaseID.ToString());
+        }
+
+        public void Dispose()
+        {
+            helper.ExecuteNonQuery(connection, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] IN (SELECT [DomainUserName] FROM [FTBUser] WHERE [UserID] = @p0); DELETE FROM [FTBUser] WHERE [UserID] = @p0",
+                helper.GetParameter("@p0", user));
+            AppDomain.Unload(domain);
+        }
+
+        // One web form "Intake" whose submissions fill intake.pdf and go to FortisBlue as documents of
+        // a type with a field "Name" taken from the form's FirstName; one submission waiting.
+        static string Configure(string folderID, string typeID)
+        {
+            Settings settings = new Settings();
+            settings.MakeFormItDirectories();
+            settings.SetGeneralValue("FortisUser", (string)AppDomain.CurrentDomain.GetData("user"));
+            settings.SetGeneralValue("FortisPassword", "secret");
+            settings.SetServiceValue("RestartServiceApplySettings", "true");
+            settings.SetServiceValue("ReprocessFormSubmission", "false");
+            settings.SetServiceValue("PollingInterval", "1");
+            string template = Guid.NewGuid().ToString();
+            settings.SetTemplateValue(template, "Name", "Intake");
+            settings.SetTemplateValue(template, "File", "intake.pdf");
+            FormItTests.MakeTemplate(settings.GetBaseDataDirectory() + "\\Data\\Templates\\intake.pdf", "FirstName");
+            string form = Guid.NewGuid().ToString();
+            foreach (string[] value in new[] { new[] { "Name", "Intake PDF" }, new[] { "WebForm", "Intake" }, new[] { "TemplateGUID", template },
+                new[] { "FortisAction", "Index" }, new[] { "DatabaseGUID", (string)AppDomain.CurrentDomain.GetData("database") },
+                new[] { "DocTypeGUID", typeID }, new[] { "StartFolderGUID", folderID }, new[] { "FieldMapping", "Name*|*1*|*FirstName" },
+                new[] { "CleanOutput", "false" } })
+            {
+                settings.SetFormSubmissionValue(form, value[0], value[1]);
+            }
+            string submission = Guid.NewGuid().ToString();
+            string data = settings.GetBaseDataDirectory() + "\\Data\\Web Form Data\\Intake\\" + submission;
+            Directory.CreateDirectory(data);
+            File.WriteAllText(data + "\\" + submission + ".xml", "<ns:form xmlns:ns=\"urn:formit\"><FirstName>Ada</FirstName></ns:form>");
+            return submission;
+        }
+
+        static string[] Folders(string name)
+        {
+            Settings settings = new Settings();
+            return Directory.GetDirectories(settings.GetBaseDataDirectory() + "\\Data\\" + name + "\\Intake");
+        }
+
+        static string Log()
+        {
+            Settings settings = new Settings();
+            string text = "";
+            foreach (string file in Directory.GetFiles(settings.GetBaseDataDirectory() + "\\Data\\Logs"))
+                text += File.ReadAllText(file);
+            return text;
+        }
+
+        // The start, as the service host calls it: it logs in to FortisBlue with the configured user.
+        static void Start()
+        {
+            string submission = Configure(Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+            WindowsService service = new WindowsService();
+            typeof(WindowsService).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { new string[0] });
+            AppDomain.CurrentDomain.SetData("items", new[] { WindowsService.semaOneAtATime.WaitOne(0).ToString(), service.TimerProcessEvent.Enabled.ToString(),
+                Folders("Web Form Data")[0].EndsWith(submission).ToString(), Log() });
+        }
+
+        [Fact]
+        public void StartStopsAtTheLicenceCheckOfItsLogin()
+        {
+            domain.DoCallBack(Start);
+            string[] items = (string[])domain.GetData("items");
+            // No poll runs: the gates stay shut, the timer off, the submission where it was.
+            Assert.Equal(new[] { "False", "False", "True" }, new ArraySegment<string>(items, 0, 3));
+            // The login is refused before the FormIt licence is asked: the server counts the seats
+            // of the product licence, and there is none.
+            Assert.Contains("Logging into Fortis.", items[3]);
+            Assert.DoesNotContain("Validating FormIt Registration", items[3]);
+            string server = File.ReadAllText(Path.Combine(service.Folder, "log", "FortisBlueServices.log"));
+            Assert.Contains("Authentication.SetNewToken", server);
+        }
+
+        static void SetField(WindowsService service, string name, object value)
+        {
+            typeof(WindowsService).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, value);
+        }
+
+        // A poll of a service that has started: the session is one already signed in (the
+        // fixture's token), the databases are what the start caches through FormIt's own service.
+        static void Poll()
+        {
+            string submission = Configure(Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+            Settings settings = new Settings();
+            UserInfo session = new UserInfo { UserName = (string)AppDomain.CurrentDomain.GetData("sessionuser"), AuthenticationToken = (string)AppDomain.CurrentDomain.GetData("token"), IPAddress = "127.0.0.1", ProductID = "Base Client" };
+            WindowsService service = new WindowsService();
+            SetField(service, "strInstallType", "blue");
+            SetField(service, "strLogPath", settings.GetBaseDataDirectory() + "\\Data\\Logs\\");
+            SetField(service, "bLoadFormsEachPoll", true);
+            SetField(service, "uiUserInfo", session);
+            SetField(service, "riResultInfo", new ResultInfo { ResultCode = "0" });
+            SetField(service, "dbiDatabases", WindowsService.wsFormItWebService.FormItAdminCacheSettingsJSON(new FormItAdminCacheSettingsJSONRequest { FortisInstallType = "blue", UserInfo = session, AlreadyAuthenticated = true }).Databases);
+            WindowsService.semaOneAtATime.Release();
+            typeof(WindowsService).GetMethod("TimerProcessEvent_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null });
+            string[] failed = Folders("Processing Errors");
+            AppDomain.CurrentDomain.SetData("items", new[] { Folders("Web Form Data").Length.ToString(), failed.Length == 1 && failed[0].EndsWith(submission) ? "failed" : "", Log() });
+        }
+
+        [Fact]
+        public void PollSetsAsideASubmissionWhoseDocumentTypeFortisBlueLacks()
+        {
+            domain.DoCallBack(Poll);
+            string[] items = (string[])domain.GetData("items");
+            // The submission is taken, its form filled, then set aside: the type it names is
+            // not among the cached databases' types.
+            Assert.Equal(new[] { "0", "failed" }, new ArraySegment<string>(items, 0, 2));
+            Assert.Contains("Field Mapping: Setting Field - FirstName    Value - Ada", items[2]);
+            Assert.Contains("Add to FortisBlue: Count not find configured Document Type.", items[2]);
+        }
+
         // A configured service whose FortisBlue services cannot be reached: the start logs in
         // first, and stops there, before the FormIt licence check; no poll runs.
         static void StartWithoutFortisBlue()

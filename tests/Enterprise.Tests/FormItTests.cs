@@ -52,7 +52,7 @@ namespace Enterprise.Tests
         }
 
         // A one-page AcroForm with a text field for each name.
-        static void MakeTemplate(string path, params string[] names)
+        internal static void MakeTemplate(string path, params string[] names)
         {
             PdfDocument pdf = new PdfDocument();
             PdfPage page = pdf.AddPage();
