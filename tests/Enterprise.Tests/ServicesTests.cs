@@ -29,6 +29,7 @@ namespace Enterprise.Tests
         readonly TestDatabase database = new TestDatabase();
         readonly AppDomain domain;
         readonly DocumentServiceHost host;
+        readonly System.Collections.Generic.List<object[]> seeded = new System.Collections.Generic.List<object[]>();
 
         public DocumentServiceFixture()
         {
@@ -70,6 +71,13 @@ namespace Enterprise.Tests
             Guid group = Guid.NewGuid();
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
             string builder = new Npgsql.NpgsqlConnectionStringBuilder(connection).Database;
+            seeded.Add(new object[] { "FTBUser", "UserID", user });
+            seeded.Add(new object[] { "FTBUser", "UserID", group });
+            seeded.Add(new object[] { "FTBGroupMembership", "GroupID", group });
+            seeded.Add(new object[] { "FTBFlatGroupMembership", "GroupID", group });
+            seeded.Add(new object[] { "FTBSysDatabase", "DbID", DatabaseID });
+            seeded.Add(new object[] { "FTBDatabase", "DbID", DatabaseID });
+            seeded.Add(new object[] { "FTBAuthentication", "TokenID", Token });
             Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", user, UserName);
             Run(helper, connection, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", group, "FORTIS\\FORTISBLUEUSERS");
             foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
@@ -81,6 +89,8 @@ namespace Enterprise.Tests
             // folders, and one folder of the system user under the default list, which grants nothing.
             Guid root = Guid.NewGuid();
             Guid readers = Guid.NewGuid();
+            seeded.Add(new object[] { "FTBACL", "ListID", readers });
+            seeded.Add(new object[] { "FTBACLPermissions", "ListID", readers });
             Guid system = new Guid("c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0");
             byte[] folderView = new byte[81];
             folderView[0] = 0x01;
@@ -88,6 +98,8 @@ namespace Enterprise.Tests
             Run(helper, connection, "INSERT INTO [FTBACLPermissions] ([ListID], [UserID], [FolderView], [Permissions]) VALUES (@p0, @p1, true, @p2)", readers, user, folderView);
             foreach (object[] folder in new[] { new object[] { root, Guid.Empty, "Root", readers }, new object[] { Guid.NewGuid(), root, "Invoices", readers }, new object[] { Guid.NewGuid(), root, "Hidden", new Guid("93e9b73f-fbca-449f-b125-a197ef82ccd0") } })
             {
+                seeded.Add(new object[] { "FTBContainer", "ContainerID", folder[0] });
+                seeded.Add(new object[] { "FTBObjectSecurity", "ObjectID", folder[0] });
                 Run(helper, connection, "INSERT INTO [FTBContainer] ([ContainerID], [TypeID], [ParentID], [OwnerID], [Attributes], [MarkedAsDeleted], [Name], [DateCreated], [DateModified], [Description]) VALUES (@p0, '00000000-0000-0000-0000-000000000000', @p1, @p2, 0, false, @p3, now(), now(), '')", folder[0], folder[1], system, folder[2]);
                 Run(helper, connection, "INSERT INTO [FTBObjectSecurity] ([ObjectID], [ListID], [OwnerID], [ObjectType]) VALUES (@p0, @p1, @p2, 3)", folder[0], folder[3], system);
             }
@@ -119,6 +131,10 @@ namespace Enterprise.Tests
         {
             host.Close();
             AppDomain.Unload(domain);
+            // The system database is shared with later test classes: the seeded rows go again.
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            foreach (object[] row in seeded)
+                Run(helper, database.ConnectionString, "DELETE FROM [" + row[0] + "] WHERE [" + row[1] + "] = @p0", row[2]);
             database.Dispose();
         }
     }
