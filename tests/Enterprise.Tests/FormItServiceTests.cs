@@ -157,8 +157,9 @@ namespace Enterprise.Tests
         {
             domain.DoCallBack(Poll);
             string[] items = (string[])domain.GetData("items");
-            // The submission is taken, its form filled, then set aside: the type it names is
-            // not among the cached databases' types.
+            // The submission is taken, its form filled, then set aside: the type it names is not
+            // among the cached databases' types (this FortisBlue has none: a type is added only
+            // within the product licence's type limit).
             Assert.Equal(new[] { "0", "failed" }, new ArraySegment<string>(items, 0, 2));
             Assert.Contains("Field Mapping: Setting Field - FirstName    Value - Ada", items[2]);
             Assert.Contains("Add to FortisBlue: Count not find configured Document Type.", items[2]);
