@@ -1,26 +1,30 @@
+using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel;
 
 namespace FortisBlue.TaskUtility.WCFAdminService {
     
     /// <summary>
-    /// The client side of the AdministrationService operation the task utility calls, on the
-    /// DORLERIA.FortisBlue.DataContracts types.
+    /// The client of 024's AdministrationService: a channel of IAdministrationService from the
+    /// endpoint of the given name in the .exe.config, with the operation the task utility calls.
     /// </summary>
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="WCFAdminService.IAdministrationService")]
-    public interface IAdministrationService {
+    public class AdministrationServiceClient {
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="http://tempuri.org/IAdministrationService/FullTextReIndex")]
-        void FullTextReIndex(FTReIndexTaskRunRequest request);
-    }
-    
-    public class AdministrationServiceClient : System.ServiceModel.ClientBase<IAdministrationService>, IAdministrationService {
+        private ChannelFactory<IAdministrationService> factory;
         
-        public AdministrationServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+        private IAdministrationService channel;
+        
+        public AdministrationServiceClient(string endpointConfigurationName) {
+            factory = new ChannelFactory<IAdministrationService>(endpointConfigurationName);
+            channel = factory.CreateChannel();
         }
         
         public void FullTextReIndex(FTReIndexTaskRunRequest request) {
-            base.Channel.FullTextReIndex(request);
+            channel.FullTextReIndex(request);
+        }
+        
+        public void Close() {
+            factory.Close();
         }
     }
 }

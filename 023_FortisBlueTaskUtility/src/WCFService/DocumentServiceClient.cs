@@ -1,61 +1,50 @@
+using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel;
 
 namespace FortisBlue.TaskUtility.WCFService {
     
     /// <summary>
-    /// The client side of the DocumentService operations the task utility calls, on the
-    /// DORLERIA.FortisBlue.DataContracts types.
+    /// The client of 024's DocumentService: a channel of IDocumentService from the endpoint of the
+    /// given name in the .exe.config, with the operations the task utility calls.
     /// </summary>
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="WCFService.IDocumentService")]
-    public interface IDocumentService {
+    public class DocumentServiceClient {
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/DatabaseGetList", ReplyAction="http://tempuri.org/IDocumentService/DatabaseGetListResponse")]
-        DatabaseGetListRespond DatabaseGetList(DatabaseGetListRequest request);
+        private ChannelFactory<IDocumentService> factory;
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/InboxGetList", ReplyAction="http://tempuri.org/IDocumentService/InboxGetListResponse")]
-        InboxesGetListResponse InboxGetList(InboxesGetListRequest request);
+        private IDocumentService channel;
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/ProcessGetList", ReplyAction="http://tempuri.org/IDocumentService/ProcessGetListResponse")]
-        ProcessGetListResponse ProcessGetList(ProcessGetListRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/ProcessRun", ReplyAction="http://tempuri.org/IDocumentService/ProcessRunResponse")]
-        ProcessRunResponse ProcessRun(ProcessRunRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/ProcessRuleRun", ReplyAction="http://tempuri.org/IDocumentService/ProcessRuleRunResponse")]
-        ProcessRuleRunResponse ProcessRuleRun(ProcessRuleRunRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentService/BatchImportTaskRun", ReplyAction="http://tempuri.org/IDocumentService/BatchImportTaskRunResponse")]
-        BatchImportTaskRunResponse BatchImportTaskRun(BatchImportTaskRunRequest request);
-    }
-    
-    public class DocumentServiceClient : System.ServiceModel.ClientBase<IDocumentService>, IDocumentService {
-        
-        public DocumentServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+        public DocumentServiceClient(string endpointConfigurationName) {
+            factory = new ChannelFactory<IDocumentService>(endpointConfigurationName);
+            channel = factory.CreateChannel();
         }
         
         public DatabaseGetListRespond DatabaseGetList(DatabaseGetListRequest request) {
-            return base.Channel.DatabaseGetList(request);
+            return channel.DatabaseGetList(request);
         }
         
         public InboxesGetListResponse InboxGetList(InboxesGetListRequest request) {
-            return base.Channel.InboxGetList(request);
+            return channel.InboxGetList(request);
         }
         
         public ProcessGetListResponse ProcessGetList(ProcessGetListRequest request) {
-            return base.Channel.ProcessGetList(request);
+            return channel.ProcessGetList(request);
         }
         
         public ProcessRunResponse ProcessRun(ProcessRunRequest request) {
-            return base.Channel.ProcessRun(request);
+            return channel.ProcessRun(request);
         }
         
         public ProcessRuleRunResponse ProcessRuleRun(ProcessRuleRunRequest request) {
-            return base.Channel.ProcessRuleRun(request);
+            return channel.ProcessRuleRun(request);
         }
         
         public BatchImportTaskRunResponse BatchImportTaskRun(BatchImportTaskRunRequest request) {
-            return base.Channel.BatchImportTaskRun(request);
+            return channel.BatchImportTaskRun(request);
+        }
+        
+        public void Close() {
+            factory.Close();
         }
     }
 }
