@@ -1,12 +1,17 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
 using System.Windows.Forms;
 using Customer_License_Utility;
+using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue;
+using DORLERIA.FortisBlue.ServiceModel;
+using DORLERIA.FortisBlue.Util;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -62,29 +67,40 @@ namespace Enterprise.Tests
         public void TaskUtilityLogsAnUnreachableServiceAndExits()
         {
             string folder = TestPaths.NewFolder();
-            string exe = Path.Combine(folder, "FortisBlue.TaskUtility.exe");
             string log = Path.Combine(folder, "taskutility.log");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.TaskUtility.exe"), exe);
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/";
             listener.Stop();
+
+            RunTaskUtility(folder, address + "DocumentService.svc", address + "AdministrationService.svc", "admin", "", "/FULLTEXTID " + Guid.NewGuid());
+            Assert.Contains("EndpointNotFoundException", File.ReadAllText(log));
+        }
+
+        /// <summary>
+        /// Runs a copy of the task utility with the given switches and an .exe.config naming the
+        /// services and the account, and waits for it to end normally.
+        /// </summary>
+        internal static void RunTaskUtility(string folder, string documentService, string administrationService, string userName, string password, string switches)
+        {
+            string exe = Path.Combine(folder, "FortisBlue.TaskUtility.exe");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.TaskUtility.exe"), exe);
             File.WriteAllText(exe + ".config", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
                 "    <section name=\"DORLERIA.Fortis.Log.Settings\" type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\" />\n" +
-                "  </configSections>\n  <DORLERIA.Fortis.Log.Settings>\n    <add key=\"LogFilePath\" value=\"" + log + "\" />\n  </DORLERIA.Fortis.Log.Settings>\n" +
-                "  <appSettings>\n    <add key=\"processUserName\" value=\"admin\" />\n  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
-                "      <endpoint address=\"" + address + "DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"WCFService.IDocumentService\" name=\"BasicHttpBinding_IDocumentService\" />\n" +
-                "      <endpoint address=\"" + address + "AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"WCFAdminService.IAdministrationService\" name=\"BasicHttpBinding_IAdministrationService\" />\n" +
+                "  </configSections>\n  <DORLERIA.Fortis.Log.Settings>\n    <add key=\"LogFilePath\" value=\"" + Path.Combine(folder, "taskutility.log") + "\" />\n  </DORLERIA.Fortis.Log.Settings>\n" +
+                "  <appSettings>\n    <add key=\"processUserName\" value=\"" + userName + "\" />\n" +
+                "    <add key=\"processUserPassword\" value=\"" + EncryptionHelper.Encrypt(password) + "\" />\n  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
+                "      <endpoint address=\"" + documentService + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" name=\"BasicHttpBinding_IDocumentService\" />\n" +
+                "      <endpoint address=\"" + administrationService + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" name=\"BasicHttpBinding_IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
 
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /FULLTEXTID " + Guid.NewGuid()) { UseShellExecute = false };
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + switches) { UseShellExecute = false };
             start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
             using (Process program = Process.Start(start))
             {
                 Assert.True(program.WaitForExit(60000));
                 Assert.Equal(0, program.ExitCode);
             }
-            Assert.Contains("EndpointNotFoundException", File.ReadAllText(log));
         }
 
         static void OpenUpgradeForm()
@@ -100,6 +116,98 @@ namespace Enterprise.Tests
                     find("buttonSubmitActivate").Enabled.ToString(), find("buttonSubmitAdd").Enabled.ToString() });
                 form.Close();
             }
+        }
+    }
+}
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// AdministrationService (024 over 012) in a ServiceHost of its own application domain, with
+    /// the configuration that DocumentServiceFixture made from the site's web.config.
+    /// </summary>
+    public class AdministrationServiceHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(AdministrationService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    [Collection("Database")]
+    public class TaskUtilityServiceTests : IClassFixture<DocumentServiceFixture>, IClassFixture<XDisplayFixture>
+    {
+        readonly DocumentServiceFixture service;
+
+        public TaskUtilityServiceTests(DocumentServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        // The utility signs in with its configured account and password, as the scheduler's
+        // task runs it. Password sign-in takes a seat, which reads the product licence; the run
+        // has no licence file, so the service refuses the sign-in, logs why, and the task does
+        // not run.
+        [Fact]
+        public void TaskUtilityFullTextSwitchReachesTheServiceWhoseLicenceCheckStaysInForce()
+        {
+            string connection = ConnectionOf(service);
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string salt = SHA256Encryption.GenerateSalt(16);
+            Guid task = Guid.NewGuid();
+            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [Password] = @p0, [Salt] = @p1 WHERE [DistinguishedName] = @p2",
+                helper.GetParameter("@p0", SHA256Encryption.GenerateHash("tester-pw", salt)), helper.GetParameter("@p1", salt), helper.GetParameter("@p2", service.UserName));
+            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBFullTextIndexTask] ([TaskID], [Name], [DateCreated], [DateModified], [DatabaseID], [DocumentTypeID], [DeleteExistingIndex], [IncrementalCrawl]) VALUES (@p0, 'Nightly', now(), now(), @p1, @p2, false, false)",
+                helper.GetParameter("@p0", task), helper.GetParameter("@p1", service.DatabaseID), helper.GetParameter("@p2", Guid.Empty));
+
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") };
+            AppDomain domain = AppDomain.CreateDomain("AdministrationService", null, setup);
+            AdministrationServiceHost host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            host.Open(address);
+            string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
+            try
+            {
+                UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address, address, service.UserName, "tester-pw", "/FULLTEXTID " + task);
+                // FullTextReIndex is one-way: the utility has ended before the service is done.
+                for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("FullTextReIndex")); i++)
+                    System.Threading.Thread.Sleep(200);
+                string logged = File.ReadAllText(log);
+                Assert.Contains("FullTextReIndex", logged);
+                Assert.Contains("\"IndexTaskID\":\"" + task + "\"", logged);
+                Assert.Contains("FortisBlue.license", logged);
+                Assert.DoesNotContain("tester-pw", logged);
+                DataSet row = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
+                Assert.Equal(DBNull.Value, row.Tables[0].Rows[0][0]);
+            }
+            finally
+            {
+                host.Close();
+                AppDomain.Unload(domain);
+                helper.ExecuteNonQuery(connection, CommandType.Text, "DELETE FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
+            }
+        }
+
+        /// <summary>
+        /// The system database of the fixture's service, from the configuration it runs with.
+        /// </summary>
+        internal static string ConnectionOf(DocumentServiceFixture service)
+        {
+            string config = File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config"));
+            string setting = "<add key=\"SystemDBServer\" value=\"127.0.0.1;";
+            int start = config.IndexOf(setting) + setting.Length;
+            return "Host=127.0.0.1;" + config.Substring(start, config.IndexOf('"', start) - start) + ";Username=postgres;Database=fortissystem";
         }
     }
 }
