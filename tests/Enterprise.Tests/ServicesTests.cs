@@ -119,6 +119,11 @@ namespace Enterprise.Tests
         {
             host.Close();
             AppDomain.Unload(domain);
+            // A document database opens only on the first FTBDatabase row, so the rows of this
+            // fixture's database go before a later fixture seeds its own.
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            foreach (string table in new[] { "FTBDatabase", "FTBSysDatabase" })
+                Run(helper, database.ConnectionString, "DELETE FROM [" + table + "] WHERE [DbID] = @p0", DatabaseID);
             database.Dispose();
         }
     }
