@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using DORLERIA.Fortis;
+using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.Fortis.OAL;
 using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Util;
@@ -206,22 +208,53 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// Upgrade step of the upgrade utility. Nothing in 016 or its schema tells what it removed:
-		/// type tables get plain indexes for unique fields (TypedObjectBase.createIndexes) and no
-		/// unique constraints, so the step is not carried out here.
+		/// Upgrade step of the upgrade utility. Type tables and field group tables were created
+		/// with a UNIQUE constraint on the columns of unique fields; a document's versions share
+		/// their values, so uniqueness is now tested by the code (Document.CheckUnique, which
+		/// leaves out the document's own rows) and new tables get plain indexes
+		/// (TypedObjectBase.createIndexes). The step drops the UNIQUE constraints left on the type
+		/// and field group tables (FTBType, FTBFieldGroup) in every document database; the
+		/// primary keys stay.
 		/// </summary>
 		public void RemoveUniqueOnTypeTables()
 		{
-			throw new NotSupportedException("RemoveUniqueOnTypeTables: this upgrade step is not available.");
+			Database system = GetSystemDB();
+			DataSet tables = SQLHelper.GetAdoHelper(system.SysProvider).ExecuteDataset(system.SysDBConnectString, CommandType.Text,
+				"SELECT [TableName] FROM [FTBType] UNION SELECT [TableName] FROM [FTBFieldGroup]");
+			foreach (S.DatabaseInfo database in GetDatabases())
+			{
+				Database db = GetDB(database.ID);
+				AdoHelper helper = SQLHelper.GetAdoHelper(db.DbProvider);
+				foreach (DataRow table in tables.Tables[0].Rows)
+				{
+					DataSet constraints = helper.ExecuteDataset(db.ConnectString, CommandType.Text,
+						"SELECT CONSTRAINT_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE UPPER(TABLE_NAME) = UPPER(@table) AND CONSTRAINT_TYPE = 'UNIQUE'",
+						helper.GetParameter("@table", table[0].ToString()));
+					foreach (DataRow row in constraints.Tables[0].Rows)
+					{
+						helper.ExecuteNonQuery(db.ConnectString, CommandType.Text,
+							"ALTER TABLE " + SQLHelper.FormatIdentifier(null, table[0].ToString()) + " DROP CONSTRAINT " + SQLHelper.FormatIdentifier(null, row[0].ToString()));
+					}
+				}
+			}
 		}
 
 		/// <summary>
-		/// Upgrade step of the upgrade utility. Nothing in 016 or its schema tells how processes
-		/// were changed, so the step is not carried out here.
+		/// Upgrade step of the upgrade utility. Processes (the folders under the process root)
+		/// made before active workflows have no ActiveProcess value, which reads as inactive, so
+		/// they would no longer run; the step makes them active in every document database.
+		/// Processes set active or inactive since keep their value.
 		/// </summary>
 		public void UpgradeProcesses15()
 		{
-			throw new NotSupportedException("UpgradeProcesses15: this upgrade step is not available.");
+			foreach (S.DatabaseInfo database in GetDatabases())
+			{
+				Database db = GetDB(database.ID);
+				AdoHelper helper = SQLHelper.GetAdoHelper(db.DbProvider);
+				helper.ExecuteNonQuery(db.ConnectString, CommandType.Text,
+					"UPDATE [FTBContainer] SET [ActiveProcess] = @active WHERE [ParentID] = @root AND [ActiveProcess] IS NULL",
+					helper.GetParameter("@active", true), helper.GetParameter("@root", Process.rootID));
+			}
 		}
 
 		#endregion

@@ -211,3 +211,84 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    [Collection("Database")]
+    public class UpgradeUtilityTests : IClassFixture<DocumentServiceFixture>
+    {
+        readonly DocumentServiceFixture service;
+
+        public UpgradeUtilityTests(DocumentServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        // The fixture's document database holds a process made before active workflows (no
+        // ActiveProcess value), a process set inactive since, and a type whose table was made
+        // with a UNIQUE constraint on a field column. The utility works as the system user, here a
+        // member of the database's group, with the service's settings; after the chosen step it
+        // always removes the unique constraints.
+        [Fact]
+        public void UpgradeUtilityActivatesOldProcessesAndRemovesUniqueConstraintsOfTypeTables()
+        {
+            string connection = TaskUtilityServiceTests.ConnectionOf(service);
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Guid root = new Guid("28755ae5-20ee-4e29-b11e-7e0e5189733a");
+            Guid system = new Guid("c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0");
+            object group = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [DBUser] FROM [FTBSysDatabase] WHERE [DbID] = @p0", helper.GetParameter("@p0", service.DatabaseID)).Tables[0].Rows[0][0];
+            Guid old = Guid.NewGuid();
+            Guid stopped = Guid.NewGuid();
+            Guid type = Guid.NewGuid();
+            string table = "upgradetest" + type.ToString("N");
+            bool hadRoot = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [ContainerID] FROM [FTBContainer] WHERE [ContainerID] = @p0", helper.GetParameter("@p0", root)).Tables[0].Rows.Count > 0;
+            string insert = "INSERT INTO [FTBContainer] ([ContainerID], [TypeID], [ParentID], [OwnerID], [Attributes], [MarkedAsDeleted], [Name], [DateCreated], [DateModified], [Description], [ActiveProcess]) VALUES (@p0, @p1, @p2, @p1, 0, false, @p3, now(), now(), '', @p4)";
+            if (!hadRoot)
+                Run(helper, connection, insert, root, Guid.Empty, Guid.Empty, "Root Process", DBNull.Value);
+            Run(helper, connection, insert, old, Guid.Empty, root, "Old process", DBNull.Value);
+            Run(helper, connection, insert, stopped, Guid.Empty, root, "Stopped process", false);
+            Run(helper, connection, "INSERT INTO [FTBType] ([TypeID], [ParentTypeID], [Name], [TableName], [ViewName], [Attributes], [DateCreated], [DateModified], [Description]) VALUES (@p0, @p1, @p2, @p2, @p2, 0, now(), now(), '')", type, Guid.Empty, table);
+            Run(helper, connection, "INSERT INTO [FTBFlatGroupMembership] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, system);
+            Run(helper, connection, "CREATE TABLE " + table + " (VersionID uuid NOT NULL, InvoiceNumber varchar UNIQUE, PRIMARY KEY (VersionID))");
+            try
+            {
+                string folder = TestPaths.NewFolder();
+                string exe = Path.Combine(folder, "FortisBlue.UpgradeUtility.exe");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.UpgradeUtility.exe"), exe);
+                File.Copy(Path.Combine(service.Folder, "DocumentService.config"), exe + ".config");
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" UPGRADEPROCESSES") { UseShellExecute = false };
+                start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+                using (Process program = Process.Start(start))
+                {
+                    Assert.True(program.WaitForExit(120000));
+                    Assert.Equal(0, program.ExitCode);
+                }
+                string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
+                Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
+
+                DataSet processes = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [ContainerID], [ActiveProcess] FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1) ORDER BY [Name]",
+                    helper.GetParameter("@p0", old), helper.GetParameter("@p1", stopped));
+                Assert.Equal(new object[] { old, true, stopped, false }, processes.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+                DataSet constraints = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [constraint_type] FROM [information_schema].[table_constraints] WHERE [table_name] = @p0",
+                    helper.GetParameter("@p0", table));
+                Assert.Contains("PRIMARY KEY", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.DoesNotContain("UNIQUE", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
+            }
+            finally
+            {
+                Run(helper, connection, "DROP TABLE " + table);
+                Run(helper, connection, "DELETE FROM [FTBType] WHERE [TypeID] = @p0", type);
+                Run(helper, connection, "DELETE FROM [FTBFlatGroupMembership] WHERE [GroupID] = @p0 AND [UserID] = @p1", group, system);
+                Run(helper, connection, "DELETE FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1, @p2)", old, stopped, hadRoot ? old : root);
+            }
+        }
+
+        static void Run(AdoHelper helper, string connection, string sql, params object[] values)
+        {
+            IDataParameter[] parameters = new IDataParameter[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                parameters[i] = helper.GetParameter("@p" + i, values[i]);
+            helper.ExecuteNonQuery(connection, CommandType.Text, sql, parameters);
+        }
+    }
+}
