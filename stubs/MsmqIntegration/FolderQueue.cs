@@ -29,7 +29,10 @@ namespace MsmqIntegration
         public static string FolderOf(string path)
         {
             string name = Uri.UnescapeDataString(path).TrimEnd('\\', '/');
-            return Path.Combine(Root, name.Substring(name.LastIndexOfAny(new char[] { '\\', '/' }) + 1));
+            string folder = Path.Combine(Root, name.Substring(name.LastIndexOfAny(new char[] { '\\', '/' }) + 1));
+            // MSMQ names ignore case (it lists private queues in lower case): an existing queue is
+            // found whatever the case it is named in.
+            return Directory.Exists(Root) ? Directory.GetDirectories(Root).FirstOrDefault(d => string.Equals(d, folder, StringComparison.OrdinalIgnoreCase)) ?? folder : folder;
         }
 
         internal static IAsyncResult Run<T>(Func<T> work, AsyncCallback callback, object state)

@@ -11,7 +11,7 @@ namespace System.Messaging
         FullControl = 983103
     }
 
-    public class MessageQueue
+    public partial class MessageQueue
     {
         string folder;
 

@@ -16,6 +16,7 @@ namespace System.ServiceModel.MsmqIntegration
         public int ReceiveRetryCount { get; set; }
         public int MaxRetryCycles { get; set; }
         public ReceiveErrorHandling ReceiveErrorHandling { get; set; }
+        public long MaxReceivedMessageSize { get; set; }
 
         public override string Scheme
         {
