@@ -183,7 +183,7 @@ namespace WebflowRunProcess
                     
                     // Call service to authenticate, needs token and password to get proper document version
                     // Get FBAdmin client to authenication use
-                    AdministrationServiceClient FBAdminWcfClient = new AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
+                    DORLERIA.FortisBlue.ServiceModel.IAdministrationService FBAdminWcfClient = new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel();
 
                     try
                     {
@@ -424,7 +424,7 @@ namespace WebflowRunProcess
                             // Cleanup Queue and Exit Process
                             if (mqClose.GetAllMessages().Count() == 0)
                             {
-                                FBAdminWcfClient.Close();
+                                ((IClientChannel)FBAdminWcfClient).Close();
                                 // Close
                                 DetachMSMQ();
                                 if (bLog) dcLog.LogError(@"Deleting Queue: " + strMSMQName, strLogName, strLogPath, false);
@@ -689,6 +689,7 @@ namespace WebflowRunProcess
 
                 // Create Endpoints
                 serviceHost.AddServiceEndpoint(typeof(IRunProcessWebServices), responseBinding, listenUri);
+                serviceHost.Description.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
                 
                 // Open Host
                 serviceHost.Open();
@@ -825,6 +826,7 @@ namespace WebflowRunProcess
                 var ea = new EndpointAddress("msmq.formatname:DIRECT=OS:" + strMSMQName);
                 
                 var cf = new ChannelFactory<WebflowRunProcess.DataContracts.IRunProcessWebServices>(qb, ea);
+                cf.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
                
                 var wfc = cf.CreateChannel();
 

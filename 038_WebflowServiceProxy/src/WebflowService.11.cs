@@ -141,7 +141,7 @@ public partial class WebflowService : IWebflowService
         // The string names the client endpoint entry in the service configuration. Renaming it
         // there breaks every call that uses it. This call does not refresh the active-user time,
         // since it comes before a session exists.
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").AuthenticateAdminJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().AuthenticateAdminJSON(request);
     }
 
     #region FBDocumentSvc Proxy functions
@@ -151,7 +151,7 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse AuthenticateUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
     {
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").AuthenticateUserJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().AuthenticateUserJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.AuthenticateUserResponse LogoutUserJSONProxy(DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest request)
@@ -159,19 +159,19 @@ public partial class WebflowService : IWebflowService
         // The user is removed from the active list before the remote logout. Removal therefore
         // happens even if the logout call throws.
         RemoveActiveUser(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").LogoutUser(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().LogoutUser(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.LicenseInfoGetResponse LicenceInfoGetJSONProxy(DORLERIA.FortisBlue.DataContracts.LicenseInfoGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").LicenseInfoGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().LicenseInfoGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseFolderTreeGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseFolderTreeGetListJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DatabaseFolderTreeGetListJSON(request);
     }
 
     /// <summary>
@@ -181,25 +181,25 @@ public partial class WebflowService : IWebflowService
     public DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListResponse DocumentTypesGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypesGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").DocumentTypesGetListJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().DocumentTypesGetListJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentTypeGetResponse DocumentTypeGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentTypeGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").DocumentTypeGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().DocumentTypeGetJSON(request);
     }    
       
     public DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse GroupsAndUsersGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupsAndUsersGetJSON(request);        
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().GroupsAndUsersGetJSON(request);        
     }
 
     public DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetResponse GroupNamesOfUserGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupNamesOfUserGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupNamesOfUserGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().GroupNamesOfUserGetJSON(request);
     }
 
     /// <summary>
@@ -207,221 +207,221 @@ public partial class WebflowService : IWebflowService
     /// </summary>
     public DORLERIA.FortisBlue.DataContracts.GroupGetResponse GroupGetJSONProxy(DORLERIA.FortisBlue.DataContracts.GroupGetRequest request)
     {
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").GroupGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().GroupGetJSON(request);
     }    
 
     public DORLERIA.FortisBlue.DataContracts.ConfigAdminGetResponse ConfigAdminGetJSONProxy(DORLERIA.FortisBlue.DataContracts.ConfigAdminGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").ConfigAdminGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().ConfigAdminGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateResponse WorkflowRunHistoryEntryCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryCreateJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().WorkflowRunHistoryEntryCreateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateResponse WorkflowRunHistoryEntryUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryUpdateJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().WorkflowRunHistoryEntryUpdateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetResponse WorkflowRunHistoryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryGetJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().WorkflowRunHistoryGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteResponse WorkflowRunHistoryEntryDeleteJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryEntryDeleteRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowRunHistoryEntryDeleteJSON(request); 
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().WorkflowRunHistoryEntryDeleteJSON(request); 
     }
 
     public DORLERIA.FortisBlue.DataContracts.QueryGetResponse QueryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().QueryGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRespond QueryPromptsGetJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryPromptsGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryPromptsGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().QueryPromptsGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsResponse QueryGetTypesAndPromptsJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryGetTypesAndPromptsRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryGetTypesAndPromptsJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().QueryGetTypesAndPromptsJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.QueryRunResponse QueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to QueryRun, the operation without the JSON suffix, on the document service.
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryRun(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().QueryRun(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.QueryRunByTypeResponse QueryRunByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.QueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").QueryRunByTypeJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().QueryRunByTypeJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.SimpleQueryRunResponse SimpleQueryRunJSONProxy(DORLERIA.FortisBlue.DataContracts.SimpleQueryRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to SimpleQueryRun, the operation without the JSON suffix.
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SimpleQueryRun(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().SimpleQueryRun(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.SimpleQueryRunByTypeResponse SimpleQueryRunByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.SimpleQueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SimpleQueryRunByTypeJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().SimpleQueryRunByTypeJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRespond PickListGetJSONProxy(DORLERIA.FortisBlue.DataContracts.PickListGetListWithDataRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").PickListGetListWithDataJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().PickListGetListWithDataJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentGetResponse DocumentGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DocumentGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentUpdateResponse DocumentUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentUpdateJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DocumentUpdateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.OutputDocumentResponse OutputDocumentJSONProxy(DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").OutputDocumentJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().OutputDocumentJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRespond DocumentRenderAndGetJSONProxy(DORLERIA.FortisBlue.DataContracts.RenderPagesAndDataGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").RenderPagesAndDataGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().RenderPagesAndDataGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentMoveResponse DocumentMoveJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentMoveRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentMoveJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DocumentMoveJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.FolderGetResponse FolderGetJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().FolderGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.FolderGetListRespond FolderGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderGetListJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().FolderGetListJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.FolderCreateResponse FolderCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.FolderCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FolderCreateJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().FolderCreateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentDeleteResponse DocumentDeleteJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentDeleteRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentDeleteJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DocumentDeleteJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DatabaseGetListRespond DatabaseGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseGetListJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DatabaseGetListJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.InboxesGetListResponse InboxGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.InboxesGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").InboxGetListJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().InboxGetListJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeResponse FederatedQueryRunAdHocByTypeJSONProxy(DORLERIA.FortisBlue.DataContracts.FederatedQueryRunByTypeRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FederatedQueryRunAdHocByTypeJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().FederatedQueryRunAdHocByTypeJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.FederatedQueryGetResponse FederatedQueryGetJSONProxy(DORLERIA.FortisBlue.DataContracts.FederatedQueryGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to FederatedQueryGet, the operation without the JSON suffix.
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").FederatedQueryGet(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().FederatedQueryGet(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.TypeGetInfoResponse TypeGetInfoJSONProxy(DORLERIA.FortisBlue.DataContracts.TypeGetInfoRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").TypeGetInfoJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().TypeGetInfoJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionByDBResponse TypeGetDefinitionByDBJSONProxy(DORLERIA.FortisBlue.DataContracts.TypesGetDefinitionByDBRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
         // Forwards to TypesGetDefinitionByDB, the operation without the JSON suffix.
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").TypesGetDefinitionByDB(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().TypesGetDefinitionByDB(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetResponse SecurityPoliciesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.SecurityPoliciesGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").SecurityPoliciesGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().SecurityPoliciesGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateResponse DocumentPropertiesUpdateJSONProxy(DORLERIA.FortisBlue.DataContracts.DocumentPropertiesUpdateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DocumentPropertiesUpdateJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DocumentPropertiesUpdateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetResponse DatabaseLookupValuesGetJSONProxy(DORLERIA.FortisBlue.DataContracts.DatabaseLookupValuesGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").DatabaseLookupValuesGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().DatabaseLookupValuesGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateResponse WorkflowAuditEventCreateJSONProxy(DORLERIA.FortisBlue.DataContracts.WorkflowAuditEventCreateRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").WorkflowAuditEventCreateJSON(request);
+        return new AdministrationServiceClient("BasicHttpBinding_IAdministrationService").CreateChannel().WorkflowAuditEventCreateJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListResponse CaptureTemplateGetListJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetListRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateGetListJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().CaptureTemplateGetListJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse CaptureTemplateGetJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateGetJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().CaptureTemplateGetJSON(request);
     }
 
     public DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunResponse CaptureTemplateRunJSONProxy(DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest request)
     {
         UpdateActiveUserTime(request.UserInfo.AuthenticationToken);
-        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CaptureTemplateRunJSON(request);
+        return new DocumentServiceClient("BasicHttpBinding_IDocumentService").CreateChannel().CaptureTemplateRunJSON(request);
     }    
 
     #endregion

@@ -21,7 +21,7 @@ namespace Enterprise.Tests
             File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
                 "    <add key=\"WebflowSettingsBasePath\" value=\"" + folder + "\" />\n" +
                 "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
-                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"http://127.0.0.1:9/FortisBlueServices/AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"FBAdministrationService.IAdministrationService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"http://127.0.0.1:9/FortisBlueServices/AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             return AppDomain.CreateDomain("WebflowTests" + Guid.NewGuid().ToString("N"), null, setup);
