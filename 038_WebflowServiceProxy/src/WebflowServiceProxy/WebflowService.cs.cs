@@ -172,7 +172,7 @@ namespace WebflowServiceProxy
 
             try
             {
-                ClientSection clientSection = (ClientSection)WebConfigurationManager.GetSection("system.serviceModel/client");
+                ClientSection clientSection = (ClientSection)System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client");
 
                 for (nEPIndex = 0; nEPIndex <= (clientSection.Endpoints.Count - 1); nEPIndex++)
                 {
@@ -303,7 +303,7 @@ namespace WebflowServiceProxy
                 }
 
                 // Get the server protocol (http/https) from the configuration files
-                ClientSection clientSection = (ClientSection)WebConfigurationManager.GetSection("system.serviceModel/client");
+                ClientSection clientSection = (ClientSection)System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client");
 
                 for (int nEPIndex = 0; nEPIndex <= (clientSection.Endpoints.Count - 1); nEPIndex++)
                 {
