@@ -2,6 +2,7 @@ extern alias WebflowLib;
 
 using System;
 using System.IO;
+using System.Linq;
 using DORLERIA.FortisBlue.SchedulerService;
 using WebflowServiceProxy;
 using WebflowServices;
@@ -89,6 +90,225 @@ namespace Enterprise.Tests
 
             Assert.NotEqual("0", result[0]);
             Assert.Equal("0", result[1]);
+        }
+    }
+}
+
+namespace Enterprise.Tests
+{
+    public class AdministrationServiceHost : MarshalByRefObject
+    {
+        System.ServiceModel.ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new System.ServiceModel.ServiceHost(typeof(DORLERIA.FortisBlue.ServiceModel.AdministrationService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    /// <summary>
+    /// A Webflow run end to end: DocumentService and AdministrationService (024) over the test
+    /// database, the Webflow Windows service's WebflowScheduledWebServices (009) hosted in an
+    /// application domain whose base folder is a copy of the test binaries, so that the
+    /// WebflowRunProcess.exe (028) it starts from there reads the run's configuration. The
+    /// administrator's session is already in the database (the test begins behind sign-in).
+    /// </summary>
+    public class WebflowRunFixture : IDisposable
+    {
+        readonly DocumentServiceFixture service = new DocumentServiceFixture();
+        readonly AppDomain adminDomain;
+        public readonly AppDomain webflowDomain;
+        readonly AdministrationServiceHost adminHost;
+
+        static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        void Sql(string sql, params object[] values)
+        {
+            DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            System.Data.IDataParameter[] parameters = new System.Data.IDataParameter[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                parameters[i] = helper.GetParameter("@p" + i, values[i]);
+            helper.ExecuteNonQuery(connection, System.Data.CommandType.Text, sql, parameters);
+        }
+
+        string connection;
+
+        public WebflowRunFixture()
+        {
+            string config = Path.Combine(service.Folder, "DocumentService.config");
+            connection = ((TestDatabase)typeof(DocumentServiceFixture).GetField("database", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service)).ConnectionString;
+
+            // The user is made an administrator: with FortisBlue's own users, a system administrator.
+            Sql("UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0", service.UserName);
+
+            string admin = service.Address.Replace(":" + new Uri(service.Address).Port + "/", ":" + FreePort() + "/").Replace("DocumentService", "AdministrationService");
+            adminDomain = AppDomain.CreateDomain("AdministrationService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            adminHost = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            adminHost.Open(admin);
+
+            string run = TestPaths.NewFolder();
+            string bin = Path.Combine(run, "bin");
+            Directory.CreateDirectory(bin);
+            Directory.CreateDirectory(Path.Combine(run, "settings"));
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            string settings = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
+                "    <add key=\"WebflowSettingsBasePath\" value=\"" + Path.Combine(run, "settings") + "/\" />\n" +
+                "  </appSettings>\n  <system.serviceModel>\n" +
+                "    <services>\n      <service name=\"WebflowServices.WebflowScheduledWebServices\">\n" +
+                "        <endpoint address=\"net.tcp://127.0.0.1:" + FreePort() + "/WebflowScheduledWebServices\" binding=\"netTcpBinding\" contract=\"WebflowServices.IWebflowScheduledWebServices\" />\n" +
+                "      </service>\n    </services>\n    <behaviors>\n      <serviceBehaviors>\n        <behavior name=\"\" />\n      </serviceBehaviors>\n    </behaviors>\n    <client>\n" +
+                "      <endpoint address=\"{tcp}\" binding=\"netTcpBinding\" contract=\"WebflowScheduledWebServices.IWebflowScheduledWebServices\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + service.Address + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + admin + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
+                "    </client>\n  </system.serviceModel>\n</configuration>\n";
+            settings = settings.Replace("{tcp}", System.Text.RegularExpressions.Regex.Match(settings, "net.tcp://[^\"]*").Value);
+            File.WriteAllText(Path.Combine(bin, "WebflowRunProcess.exe.config"), settings);
+            File.WriteAllText(Path.Combine(bin, "WebflowServices.exe.config"), settings);
+
+            webflowDomain = AppDomain.CreateDomain("Webflow", null, new AppDomainSetup { ApplicationBase = bin + "/", ConfigurationFile = Path.Combine(bin, "WebflowServices.exe.config") });
+            webflowDomain.SetData("user", new string[] { service.UserName, service.Token });
+            webflowDomain.DoCallBack(StartWebflowService);
+        }
+
+        static DORLERIA.FortisBlue.DataContracts.UserInfo User()
+        {
+            string[] user = (string[])AppDomain.CurrentDomain.GetData("user");
+            return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = user[0], AuthenticationToken = user[1], IPAddress = "127.0.0.1", ProductID = "Base Client" };
+        }
+
+        // As the service's start leaves it after its sign-in: the administrator's session, and
+        // WebflowScheduledWebServices open.
+        static void StartWebflowService()
+        {
+            WebflowWindowsService.fbaAuthenticateAdminResponse = new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse {
+                UserInfo = User(),
+                ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo { ResultCode = "0" } };
+            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(WebflowScheduledWebServices));
+            host.Open();
+            AppDomain.CurrentDomain.SetData("host", host);
+        }
+
+        static void StopWebflowService()
+        {
+            ((System.ServiceModel.ServiceHost)AppDomain.CurrentDomain.GetData("host")).Close();
+        }
+
+        // Runs the process named "process" through 009's RunScheduledProcessJSON and waits until
+        // its run history lists the run as finished; gives the entry's process name, run type,
+        // whether it has a start and a finish, and its processing log; nothing when it never finishes.
+        internal static void RunAndWait()
+        {
+            string name = (string)AppDomain.CurrentDomain.GetData("process");
+            new WebflowScheduledWebServices().RunScheduledProcessJSON(new RunScheduledProcessJSONRequest { ProcessStartType = enumProcessStartType.New, Name = name, RunType = "Manual", ManualRunUserName = User().UserName });
+            WebflowGetAllScheduledRunHistorysJSONRequest request = new WebflowGetAllScheduledRunHistorysJSONRequest();
+            request.UserInfo = User();
+            request.Filter = new DORLERIA.FortisBlue.DataContracts.WorkflowSearchFilter { ProcessName = name };
+            request.StartRow = 0;
+            request.PageSize = 10;
+            string[] result = new string[0];
+            for (DateTime end = DateTime.UtcNow.AddSeconds(90); DateTime.UtcNow < end && result.Length == 0; System.Threading.Thread.Sleep(1000))
+            {
+                WebflowGetAllScheduledRunHistorysJSONResponse history = new WebflowService().WebflowGetAllScheduledRunHistorysJSON(request);
+                foreach (WebflowLib::ScheduledRunHistory entry in history.RunHistory ?? new WebflowLib::ScheduledRunHistory[0])
+                    if (entry.strViewableFinishDateTime.Length > 0)
+                        result = new string[] { entry.strProcessName, entry.strRunType, entry.strViewableStartDateTime.Length > 0 ? "started" : "", "finished",
+                            File.Exists(entry.strVerboseLogFile) ? File.ReadAllText(entry.strVerboseLogFile) : "" };
+            }
+            AppDomain.CurrentDomain.SetData("result", result);
+        }
+
+        internal static void CreateProcess()
+        {
+            DORLERIA.FortisBlue.DataContracts.UserInfo user = User();
+            WebflowSaveScheduledStepJSONRequest step = new WebflowSaveScheduledStepJSONRequest();
+            step.UserInfo = user;
+            step.Action = "New";
+            step.Name = "Stamp invoices";
+            step.Description = "Stamps the invoices";
+            step.QueryType = "";
+            step.QueryFieldRules = new object[0][];
+            step.QueryPromptValues = new object[0][];
+            step.StepActions = new object[0][];
+            step.StepActionConditions = new object[0][];
+            step.StartFolders = new FolderInfo[0];
+            WebflowSaveScheduledStepJSONResponse stepSaved = new WebflowService().WebflowSaveScheduledStepJSON(step);
+
+            WebflowSaveScheduledProcessJSONRequest process = new WebflowSaveScheduledProcessJSONRequest();
+            process.UserInfo = user;
+            process.Action = "New";
+            process.Name = "Invoices";
+            process.Description = "Invoices run";
+            process.Enabled = "True";
+            process.SaveProcessLogs = "True";
+            process.NumberOfSteps = "1";
+            process.Steps = new object[] { new object[] { "Stamp invoices", "0", "0", "0", "0" } };
+            process.Schedules = new string[0];
+            WebflowSaveScheduledProcessJSONResponse processSaved = new WebflowService().WebflowSaveScheduledProcessJSON(process);
+            AppDomain.CurrentDomain.SetData("result", new string[] { stepSaved.ResultInfo.ResultCode, processSaved.ResultInfo.ResultCode });
+        }
+
+        public void Dispose()
+        {
+            webflowDomain.DoCallBack(StopWebflowService);
+            AppDomain.Unload(webflowDomain);
+            adminHost.Close();
+            AppDomain.Unload(adminDomain);
+            Sql("UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0", service.UserName);
+            Sql("DELETE FROM [FTBWorkflowRunHistory] WHERE [ProcessName] IN ('Invoices', 'No such process')");
+            service.Dispose();
+        }
+    }
+
+    [Collection("Database")]
+    public class WebflowRunTests : IClassFixture<WebflowRunFixture>
+    {
+        readonly WebflowRunFixture fixture;
+
+        public WebflowRunTests(WebflowRunFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void AProcessCreatedThroughTheServiceRunsItsStepAndFinishes()
+        {
+            fixture.webflowDomain.DoCallBack(WebflowRunFixture.CreateProcess);
+            Assert.Equal(new[] { "0", "0" }, (string[])fixture.webflowDomain.GetData("result"));
+
+            fixture.webflowDomain.SetData("process", "Invoices");
+            fixture.webflowDomain.DoCallBack(WebflowRunFixture.RunAndWait);
+            string[] result = (string[])fixture.webflowDomain.GetData("result");
+
+            Assert.Equal(new[] { "Invoices", "Manual", "started", "finished" }, result.Take(4));
+            Assert.Contains("Getting Step #1: Stamp invoices", result[4]);
+            Assert.Contains("End Process", result[4]);
+        }
+
+        [Fact]
+        public void ARunOfAMissingProcessFinishesWithoutSteps()
+        {
+            fixture.webflowDomain.SetData("process", "No such process");
+            fixture.webflowDomain.DoCallBack(WebflowRunFixture.RunAndWait);
+            string[] result = (string[])fixture.webflowDomain.GetData("result");
+
+            // The run history has no status: the run is listed as finished, and its processing
+            // log tells that the process held no step.
+            Assert.Equal(new[] { "No such process", "Manual", "started", "finished" }, result.Take(4));
+            Assert.Contains("Process contains 0 Steps", result[4]);
         }
     }
 }
