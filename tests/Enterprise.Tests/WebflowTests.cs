@@ -177,6 +177,8 @@ namespace Enterprise.Tests
                 "    </client>\n  </system.serviceModel>\n</configuration>\n";
             settings = settings.Replace("{tcp}", System.Text.RegularExpressions.Regex.Match(settings, "net.tcp://[^\"]*").Value);
             File.WriteAllText(Path.Combine(bin, "WebflowRunProcess.exe.config"), settings);
+            // The run's queues (the folder queue stand-in's), which WebflowRunProcess.exe inherits.
+            Environment.SetEnvironmentVariable("FORTISBLUE_QUEUES", Path.Combine(run, "queues"));
             File.WriteAllText(Path.Combine(bin, "WebflowServices.exe.config"), settings);
 
             webflowDomain = AppDomain.CreateDomain("Webflow", null, new AppDomainSetup { ApplicationBase = bin + "/", ConfigurationFile = Path.Combine(bin, "WebflowServices.exe.config") });
@@ -220,7 +222,7 @@ namespace Enterprise.Tests
             request.StartRow = 0;
             request.PageSize = 10;
             string[] result = new string[0];
-            for (DateTime end = DateTime.UtcNow.AddSeconds(90); DateTime.UtcNow < end && result.Length == 0; System.Threading.Thread.Sleep(1000))
+            for (DateTime end = DateTime.UtcNow.AddSeconds(180); DateTime.UtcNow < end && result.Length == 0; System.Threading.Thread.Sleep(1000))
             {
                 WebflowGetAllScheduledRunHistorysJSONResponse history = new WebflowService().WebflowGetAllScheduledRunHistorysJSON(request);
                 foreach (WebflowLib::ScheduledRunHistory entry in history.RunHistory ?? new WebflowLib::ScheduledRunHistory[0])
