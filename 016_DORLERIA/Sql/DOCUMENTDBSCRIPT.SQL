@@ -1344,6 +1344,22 @@ LANGUAGE sql STABLE AS $$
       TypeView boolean, TypeAdd boolean)
 $$;
 GO
+-- The catalog of tables and views that SQL Server keeps in sysobjects, as ObjectExists asks it: by name,
+-- without regard to case.
+CREATE EXTENSION IF NOT EXISTS citext;
+GO
+CREATE VIEW sysobjects AS
+  SELECT c.relname::citext AS name FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+  WHERE n.nspname = current_schema() AND c.relkind IN ('r', 'v');
+GO
+-- The users of the system database, as the views of document types join them (the checked-out-by
+-- name): the provider reads a table of another database from the schema of that name.
+CREATE SCHEMA IF NOT EXISTS fortissystem;
+GO
+CREATE VIEW fortissystem.FTBUser AS
+  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user,
+    'SELECT UserID, DistinguishedName FROM FTBUser') AS t(UserID uuid, DistinguishedName varchar);
+GO
 -- The permissions of each user and group on the access list of an object (ObjectSecurity.GetPermissions).
 CREATE FUNCTION fsp_GetACLPermissions(objectid uuid) RETURNS TABLE (UserID uuid, Permissions bytea)
 LANGUAGE sql STABLE AS $$

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using DORLERIA.Fortis.Data.DAL;
@@ -8,6 +9,9 @@ using DORLERIA.Fortis.OAL.Internal;
 using DORLERIA.FortisBlue.Server.DataContracts;
 using Xunit;
 using Folder = DORLERIA.Fortis.OAL.Internal.Folder;
+using Document = DORLERIA.Fortis.OAL.Internal.Document;
+using Query = DORLERIA.Fortis.OAL.Internal.Query;
+using S = DORLERIA.FortisBlue.Server.DataContracts;
 
 namespace Enterprise.Tests
 {
@@ -71,6 +75,7 @@ namespace Enterprise.Tests
                 created.SetData("dbms", dbmsName);
                 created.SetData("admins", admins);
                 created.SetData("users", users);
+                created.SetData("connection", database.ConnectionString);
                 domain = created;
                 InDomain("CreateDatabase");
             }
@@ -171,6 +176,96 @@ namespace Enterprise.Tests
         {
             InDomain("CreateFolder");
             Assert.Equal("Invoices", (string)domain.GetData("result"));
+        }
+
+        // A document type as an installed type leaves it in the system database (RWFortisType.Add
+        // checks the licence's DocumentTypeLimit, which no licence here passes): its data
+        // dictionary field, the type and its field, and its access list. Removed again after the
+        // test, since a type in FTBType makes every later database creation read the licence.
+        static readonly string[] TypeTables = { "FTBObjectSecurity", "FTBField", "FTBType", "FTBDataDictionary" };
+
+        static Guid[] AddInvoiceType(AdoHelper helper, string connectionString)
+        {
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBDataDictionary] ([DDFieldID], [Name], [ColumnName], [FieldName], [DataType], [Size], [Precision], [Scale], [FieldType], [DateCreated], [DateModified], [Description]) " +
+                "VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, GETUTCDATE(), GETUTCDATE(), '')", helper.GetParameter("@p0", dd));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBType] ([TypeID], [Name], [TableName], [ViewName], [Attributes], [DateCreated], [DateModified], [Description], [AutoCreateFolder], [PrimaryFieldID]) " +
+                "VALUES (@p0, 'Invoice', 'FTBuInvoice', '', 257, GETUTCDATE(), GETUTCDATE(), '', '', @p1)", helper.GetParameter("@p0", type), helper.GetParameter("@p1", field));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBField] ([FieldID], [TypeID], [DDFieldID], [Position], [Attributes]) VALUES (@p0, @p1, @p2, 1, 0)",
+                helper.GetParameter("@p0", field), helper.GetParameter("@p1", type), helper.GetParameter("@p2", dd));
+            helper.ExecuteNonQuery(connectionString, CommandType.Text,
+                "INSERT INTO [FTBObjectSecurity] ([ObjectID], [ListID], [OwnerID], [ObjectType]) VALUES (@p0, @p1, @p2, 1)",
+                helper.GetParameter("@p0", type), helper.GetParameter("@p1", DefaultAcl), helper.GetParameter("@p2", Guid.Empty));
+            return new[] { type, field, dd };
+        }
+
+        static void RemoveInvoiceType(AdoHelper helper, string connectionString, Guid[] ids)
+        {
+            string[] keys = { "[ObjectID]", "[TypeID]", "[TypeID]", "[DDFieldID]" };
+            for (int i = 0; i < TypeTables.Length; i++)
+                helper.ExecuteNonQuery(connectionString, CommandType.Text, "DELETE FROM [" + TypeTables[i] + "] WHERE " + keys[i] + " = @p0",
+                    helper.GetParameter("@p0", i == 3 ? ids[2] : ids[0]));
+        }
+
+        // A text file imported as an Invoice document into a folder (uploaded, then imported, as
+        // the services do), read back with its index value and content, and found by a query on
+        // the index value.
+        static void ImportReadAndQuery()
+        {
+            Guid type = (Guid)AppDomain.CurrentDomain.GetData("type");
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            Guid folder = root.CreateFolder(new ContainerProperties { ContainerName = "Payables", ParentID = root.ID, InheritACL = true }, false);
+            Document upload = DocumentFactory.GetFactory().GetDocument(db, Guid.Empty);
+            Guid file = upload.PutFileBits(folder, Encoding.ASCII.GetBytes("Invoice 4711 from ACME"), 1, "invoice.txt", CaptureSource.DragAndDropDataCapture);
+            Guid[] versions = DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).Import(new ImportInfo
+            {
+                DBID = Db, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" },
+                ImageEnhancementSettings = new ImageEnhancementSettings(),
+            }, new[] { file.ToString() });
+
+            DocumentResults read = DocumentFactory.GetFactory().GetDocument(db, versions[0]).Get(true, true, false);
+            S.Document doc = read.Documents[0];
+            AppDomain.CurrentDomain.SetData("name", doc.Name);
+            AppDomain.CurrentDomain.SetData("value", doc.FieldData[0].ToString());
+            AppDomain.CurrentDomain.SetData("content", File.ReadAllText(doc.Fileinfo[0].Path));
+
+            Query query = QueryFactory.GetFactory().GetQuery(db, Guid.Empty);
+            Guid field = (Guid)AppDomain.CurrentDomain.GetData("field");
+            long count;
+            QueryResults found = query.Run(new S.Query
+            {
+                Name = "Invoice 4711", ParentFolderID = Guid.Empty,
+                ResultTypes = new[] { new QueryType { DatabaseID = Db, TypeID = type, SearchFolderID = Guid.Empty, SearchSubFolders = true,
+                    CriteriaFields = new[] { new CriteriaField { FieldID = field, SearchOperator = SearchOperators.Equals, Criteria = "4711" } } } },
+            }, null, "Invoice", null, 0, 0, true, out count, false);
+            AppDomain.CurrentDomain.SetData("found", found.ResultTypes[0].Documents.Select(d => d.ID).ToArray());
+            AppDomain.CurrentDomain.SetData("version", versions[0]);
+        }
+
+        [Fact]
+        public void DocumentIsImportedReadBackAndFoundByAQuery()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("type", ids[0]);
+                domain.SetData("field", ids[1]);
+                InDomain("ImportReadAndQuery");
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+            }
+            Assert.Equal("ACME 4711", (string)domain.GetData("name"));
+            Assert.Equal("4711", (string)domain.GetData("value"));
+            Assert.Equal("Invoice 4711 from ACME", (string)domain.GetData("content"));
+            Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
         }
 
         // The clerk may use the database (its group is the database's user group), but the root
