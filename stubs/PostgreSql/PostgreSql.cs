@@ -34,16 +34,24 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex nolock = new Regex(@"\s+WITH\s*\(\s*NOLOCK\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex count = new Regex(@"\bCOUNT\s*\(\s*\*\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex insertColumns = new Regex(@"^(\s*INSERT\s+INTO\s+[^(]+\()([^)]*)\)", RegexOptions.IgnoreCase);
-		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\s)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\b)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex qualifiedTarget = new Regex(@"(""[^""]*""\.)+(""[^""]*""\s*=)");
 		static readonly Regex qualifier = new Regex(@"(""[^""]*""\.)+(?="")");
 		static readonly Regex tableDefinition = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\s", RegexOptions.IgnoreCase);
 		static readonly Regex columnTypes = new Regex(@"(?<=\s)(uniqueidentifier|datetime|money|nvarchar|(small)?int\s+IDENTITY)(?=[\s(])", RegexOptions.IgnoreCase);
+		static readonly Regex noEnlist = new Regex(@"Enlist\s*=\s*False;?", RegexOptions.IgnoreCase);
 		static readonly Regex databaseQualifier = new Regex(@"""([^""]*)""\.""public""\.(?="")");
 		static readonly string[] fragments = { "@select", "@where", "@suffix", "@securityColumn", "@countViewName" };
 
+		/// <summary>
+		/// SQL Server lets a connection that does not enlist read the rows of the running
+		/// transaction (the code reads them WITH (NOLOCK)); PostgreSQL has no such reads, so such a
+		/// connection joins the ambient transaction, where the rows are seen.
+		/// </summary>
 		public override IDbConnection GetConnection(string connectionString)
 		{
+			if (System.Transactions.Transaction.Current != null)
+				connectionString = noEnlist.Replace(connectionString, "");
 			return new NpgsqlConnection(connectionString);
 		}
 

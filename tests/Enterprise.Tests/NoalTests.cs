@@ -41,6 +41,7 @@ namespace Enterprise.Tests
                 File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
                     "    <section name=\"OAL.Settings\" " + section + " />\n" +
                     "    <section name=\"DORLERIA.Fortis.Settings\" " + section + " />\n" +
+                    "    <section name=\"DORLERIA.Image.Processing\" " + section + " />\n" +
                     "  </configSections>\n  <OAL.Settings>\n" +
                     "    <add key=\"SystemDBProvider\" value=\"PostgreSql\" />\n" +
                     "    <add key=\"SystemDBName\" value=\"" + builder["Database"] + "\" />\n" +
@@ -54,7 +55,11 @@ namespace Enterprise.Tests
                     "    <add key=\"SessionExpiredTimeout\" value=\"24\" />\n" +
                     "    <add key=\"FortisGroupName\" value=\"LOCAL\\FortisBlue Users\" />\n" +
                     "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
-                    "  </DORLERIA.Fortis.Settings>\n</configuration>\n");
+                    "  </DORLERIA.Fortis.Settings>\n  <DORLERIA.Image.Processing>\n" +
+                    "    <add key=\"cacheBasePath\" value=\"" + Path.Combine(folder, "cache") + "\" />\n" +
+                    "    <add key=\"pdfResourcePath\" value=\"" + folder + "\" />\n" +
+                    "    <add key=\"skipRenderFileTypes\" value=\"\" />\n" +
+                    "  </DORLERIA.Image.Processing>\n" + ObjectAccessLayerTests.RenditionServiceModel() + "</configuration>\n");
                 AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
                 Guid admins = Guid.NewGuid();
                 Insert(helper, database.ConnectionString, admins, "LOCAL\\NOAL ADMINS", "Group", 0);

@@ -45,6 +45,7 @@ namespace Enterprise.Tests
                 File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
                     "    <section name=\"OAL.Settings\" " + section + " />\n" +
                     "    <section name=\"DORLERIA.Fortis.Settings\" " + section + " />\n" +
+                    "    <section name=\"DORLERIA.Image.Processing\" " + section + " />\n" +
                     "  </configSections>\n  <OAL.Settings>\n" +
                     "    <add key=\"SystemDBProvider\" value=\"PostgreSql\" />\n" +
                     "    <add key=\"SystemDBName\" value=\"" + builder["Database"] + "\" />\n" +
@@ -58,7 +59,11 @@ namespace Enterprise.Tests
                     "    <add key=\"SessionExpiredTimeout\" value=\"24\" />\n" +
                     "    <add key=\"FortisGroupName\" value=\"LOCAL\\FortisBlue Users\" />\n" +
                     "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
-                    "  </DORLERIA.Fortis.Settings>\n</configuration>\n");
+                    "  </DORLERIA.Fortis.Settings>\n  <DORLERIA.Image.Processing>\n" +
+                    "    <add key=\"cacheBasePath\" value=\"" + Path.Combine(folder, "cache") + "\" />\n" +
+                    "    <add key=\"pdfResourcePath\" value=\"" + folder + "\" />\n" +
+                    "    <add key=\"skipRenderFileTypes\" value=\"\" />\n" +
+                    "  </DORLERIA.Image.Processing>\n" + ObjectAccessLayerTests.RenditionServiceModel() + "</configuration>\n");
                 AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
                 // The database's administrators are a group; the clerk belongs only to another group.
                 Guid admins = AddUser(helper, database.ConnectionString, "LOCAL\\OAL ADMINS", "Group", 0, Guid.Empty);
@@ -79,6 +84,26 @@ namespace Enterprise.Tests
                 domain = created;
                 InDomain("CreateDatabase");
             }
+        }
+
+        // The rendition service (037) that the OAL asks for a file's type and pages, started on a
+        // free port in a domain of its own; returns the client endpoint that calls it.
+        internal static string RenditionServiceModel()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/RenditionService/";
+            listener.Stop();
+            string config = Path.Combine(TestPaths.NewFolder(), "RenditionService.config");
+            File.WriteAllText(config,
+                "<configuration><system.serviceModel><services><service name=\"DORLERIA.FortisBlue.Services.RenditionService.Service1\"><host><baseAddresses>" +
+                "<add baseAddress=\"" + address + "\" /></baseAddresses></host><endpoint address=\"\" binding=\"basicHttpBinding\" " +
+                "contract=\"DORLERIA.FortisBlue.Services.RenditionService.IService1\" /></service></services>" +
+                "<behaviors><serviceBehaviors><behavior name=\"\" /></serviceBehaviors></behaviors></system.serviceModel></configuration>");
+            AppDomain service = AppDomain.CreateDomain("RenditionService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            ((RenditionServiceHost)service.CreateInstanceAndUnwrap(typeof(RenditionServiceHost).Assembly.FullName, typeof(RenditionServiceHost).FullName)).Open();
+            return "<system.serviceModel><client><endpoint name=\"BasicHttpBinding_IStellentService\" address=\"" + address + "\" binding=\"basicHttpBinding\" " +
+                "contract=\"DORLERIA.FortisBlue.Server.Rendition.IStellentService\" /></client></system.serviceModel>\n";
         }
 
         // A FortisBlue user or group; a user gets the token its sign-in would have left, for the

@@ -837,7 +837,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         {
                             foreach (var pageFileInfo in fileInfo.pageFileInfoArray)
                             {
-                                addFilePages(pageFileInfo, fileInfo.originalFilename, StorageType.FortisBlueRepos, null, fileInfo.captureSource, true);
+                                addFilePages(pageFileInfo, fileInfo.originalFilename, StorageType.FILESYSTEM, null, fileInfo.captureSource, true);
                             }
                         }
                         var ret = UpdateSystemEnteredFields(FortisTYPE, versionID, false, true, true, curFilePaths);
