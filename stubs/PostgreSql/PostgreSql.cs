@@ -41,6 +41,10 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex columnTypes = new Regex(@"(?<=\s)(uniqueidentifier|datetime|money|nvarchar|(small)?int\s+IDENTITY)(?=[\s(])", RegexOptions.IgnoreCase);
 		static readonly Regex noEnlist = new Regex(@"Enlist\s*=\s*False;?", RegexOptions.IgnoreCase);
 		static readonly Regex databaseQualifier = new Regex(@"""([^""]*)""\.""public""\.(?="")");
+		static readonly Regex identifier = new Regex(@"\[([^\]]+)\]|""([^""]+)""|\b([A-Za-z_][A-Za-z0-9_]*)\b");
+		// The names as the code wrote them in each command, by their lower-case form.
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>> writtenNames =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>>();
 		static readonly string[] fragments = { "@select", "@where", "@suffix", "@securityColumn", "@countViewName" };
 
 		/// <summary>
@@ -76,6 +80,15 @@ namespace DORLERIA.Fortis.Data.DAL
 
 		protected override void PrepareCommand(IDbCommand command)
 		{
+			Dictionary<string, string> names = new Dictionary<string, string>();
+			addNames(names, command.CommandText);
+			foreach (IDataParameter parameter in command.Parameters)
+			{
+				if (parameter.Value is string && Array.IndexOf(fragments, parameter.ParameterName) >= 0)
+					addNames(names, (string)parameter.Value);
+			}
+			writtenNames.Remove(command);
+			writtenNames.Add(command, names);
 			if (command.CommandType != CommandType.StoredProcedure)
 			{
 				command.CommandText = AdaptSql(command.CommandText);
@@ -140,7 +153,38 @@ namespace DORLERIA.Fortis.Data.DAL
 		/// of those cursors instead, fetched in the same transaction, and the other columns of the
 		/// first row are the output parameters.
 		/// </summary>
+		private static void addNames(Dictionary<string, string> names, string sql)
+		{
+			foreach (Match m in identifier.Matches(sql))
+			{
+				string name = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+				if (!names.ContainsKey(name.ToLowerInvariant()))
+					names.Add(name.ToLowerInvariant(), name);
+			}
+		}
+
+		/// <summary>
+		/// PostgreSQL names result columns in lower case; SQL Server as the command wrote them,
+		/// which the code compares with case. Columns of the filled tables get the written names.
+		/// </summary>
 		protected override void Fill(IDbDataAdapter adapter, DataSet dataSet)
+		{
+			fill(adapter, dataSet);
+			Dictionary<string, string> names;
+			if (!writtenNames.TryGetValue(adapter.SelectCommand, out names))
+				return;
+			foreach (DataTable table in dataSet.Tables)
+			{
+				foreach (DataColumn column in table.Columns)
+				{
+					string name;
+					if (column.ColumnName == column.ColumnName.ToLowerInvariant() && names.TryGetValue(column.ColumnName, out name))
+						column.ColumnName = name;
+				}
+			}
+		}
+
+		private void fill(IDbDataAdapter adapter, DataSet dataSet)
 		{
 			NpgsqlCommand command = (NpgsqlCommand)adapter.SelectCommand;
 			NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? command.Connection.BeginTransaction() : null;
