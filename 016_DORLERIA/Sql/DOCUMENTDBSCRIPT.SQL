@@ -1489,6 +1489,63 @@ END
 $$;
 GO
 
+-- The preferences a user may set (UsersPreferences): the id, name and default value of each and, for
+-- those the client bounds, the lowest and highest value.
+CREATE TABLE FTBPreference (
+  PreferenceID uuid NOT NULL,
+  Name varchar,
+  DefaultValue varchar,
+  MinValue varchar,
+  MaxValue varchar,
+  PRIMARY KEY (PreferenceID)
+);
+GO
+INSERT INTO FTBPreference (PreferenceID, Name, DefaultValue, MinValue, MaxValue) VALUES
+  ('ae92312a-f4be-4d65-aa33-50619184e773', 'homeLocation', '', NULL, NULL),
+  ('506309d0-a08a-4ae1-8039-1bbea2a71262', 'resultPaneCount', '25', '1', '500'),
+  ('8f884fbb-4bc3-47d7-9346-624945d21cc2', 'showToolTips', 'False', NULL, NULL),
+  ('7b1df5c4-ce3f-4f39-b5dd-b96165955db5', 'documentInitialSize', '0', '0', '3'),
+  ('f628c4a9-3ba3-423d-9f52-bd59a93074e6', 'documentThumbnailSize', '1', '0', '3'),
+  ('09b868d6-992a-4692-ba01-d22f3ddf01f5', 'pageDocumentBy', '0', '0', '1'),
+  ('6e8f4440-70e2-41f3-a210-30c48e7d6c37', 'theme', '', NULL, NULL),
+  ('dd07e91c-1c64-4a08-b5aa-74291755402c', 'highlightHits', 'False', NULL, NULL),
+  ('1054df2f-6594-41ec-be84-1c49f0afcf8e', 'ocrLanguage', 'English', NULL, NULL),
+  ('faf17ec5-841a-4ab4-91f3-60c81d57fe9e', 'mailDocsAsLinks', 'False', NULL, NULL),
+  ('af052e5a-e20a-4d61-b7e6-9b9bbb5ae6e0', 'mailFormat', '0', NULL, NULL),
+  ('5a7fe9ea-6a40-4bec-976a-3e12cc571f6f', 'queryMultipleValues', 'False', NULL, NULL),
+  ('0aefdc92-e239-4b4a-b063-663f047f8e8e', 'openDocInTabOrWindow', '0', NULL, NULL),
+  ('87bd7048-0eee-42b4-b9ee-84584a04fbc5', 'enterSaveOnLastField', 'False', NULL, NULL),
+  ('8fe5a9d7-53be-4a0a-b2ee-b01427673ec6', 'nextDocumentOnSave', 'False', NULL, NULL),
+  ('4bd8fbcd-c896-4d0c-8bd6-2e17e4117dfc', 'disableSilverlightPrinting', 'False', NULL, NULL),
+  ('c663a629-3568-4899-870f-6dd8b1febd16', 'promptOnExit', 'False', NULL, NULL),
+  ('e82dd935-9b9d-4284-a872-f636e5688e19', 'enableResultMouseover', 'False', NULL, NULL),
+  ('214576e4-7d81-4761-b114-d32061fa54d6', 'pinNavigationPanel', 'False', NULL, NULL),
+  ('1f1ee24e-69f2-424d-98ee-fe0638bd731a', 'mailAttachDocuments', 'False', NULL, NULL),
+  ('aef5e235-8216-4454-bbf0-e7786b017d8f', 'mailIncludeIndexData', 'False', NULL, NULL),
+  ('bd7651c7-0bbd-4f9d-a882-e35f82e47faf', 'mailEncryptDocuments', 'False', NULL, NULL),
+  ('9fec5e74-65f8-4249-a54a-02822cbc1fec', 'IncludeDateAndTime', 'False', NULL, NULL),
+  ('78563b82-3428-4b84-a060-3e44bb7988dd', 'SignatureFileName', '', NULL, NULL),
+  ('20916535-4dff-4daf-b7e9-298d40165715', 'gridColumnOrder_DateCreated', '0', NULL, NULL),
+  ('21fa8355-103f-4122-abb6-e83b9a3e4076', 'gridColumnOrder_DateModified', '0', NULL, NULL),
+  ('3286f94c-fe3d-4c7f-9fa7-38f1349a6b96', 'gridColumnOrder_Description', '0', NULL, NULL),
+  ('109314a0-ce1a-432e-9115-d5a33f87d7a1', 'gridColumnOrder_ID', '0', NULL, NULL),
+  ('be32a534-8da5-468a-aa77-de0cf1aec42c', 'gridColumnOrder_Name', '0', NULL, NULL),
+  ('15a3c4c2-6f55-4dfe-9c9e-698fbcdc1c7f', 'gridColumnOrder_CheckedOutBy', '0', NULL, NULL),
+  ('19e93191-f798-45b5-adb1-b88da472aa86', 'gridColumnOrder_DocumentID', '0', NULL, NULL),
+  ('caa4faf8-fab3-4c20-8785-f8aea96e92fa', 'gridColumnOrder_FolderID', '0', NULL, NULL),
+  ('f179021d-1eaf-43fe-a9a2-b047e9925a98', 'gridColumnOrder_PageCount', '0', NULL, NULL),
+  ('d1eeae6f-6b9e-47ef-b6ec-381d6a825100', 'gridColumnOrder_Version', '0', NULL, NULL),
+  ('fc5e5622-7a5f-4df7-9383-4629ac83b041', 'mailEncryptPassword', NULL, NULL, NULL);
+GO
+-- The preferences of a user: every preference with the value of the user, or null where none is set.
+CREATE FUNCTION fsp_GetUserPreferences(userid uuid)
+RETURNS TABLE ("PreferenceID" uuid, "Name" varchar, "Value" varchar, "DefaultValue" varchar, "MinValue" varchar, "MaxValue" varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT p.PreferenceID, p.Name, u.Value, p.DefaultValue, p.MinValue, p.MaxValue
+  FROM FTBPreference p LEFT JOIN FTBUsersPreferences u ON u.PreferenceID = p.PreferenceID AND u.UserID = $1
+$$;
+GO
+
 -- The records of a table or view that a user may see (DataAccessBase.GetRecordsViaStoredProc and
 -- GetCountViaStoredProc): the select, where and suffix (ORDER BY) fragments the code writes, with
 -- the rows whose security column is not among the objects the user may view (ffn_Viewable*IDs
