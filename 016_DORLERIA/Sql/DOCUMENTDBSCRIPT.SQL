@@ -1549,7 +1549,8 @@ GO
 -- The records of a table or view that a user may see (DataAccessBase.GetRecordsViaStoredProc and
 -- GetCountViaStoredProc): the select, where and suffix (ORDER BY) fragments the code writes, with
 -- the rows whose security column is not among the objects the user may view (ffn_Viewable*IDs
--- for the object type) left out, unless reqperm is 0 (an administrator). With a count view name,
+-- for the object type) left out, unless reqperm is 0 (an administrator), and, with the check-out
+-- filter, the working copies that other users have checked out. With a count view name,
 -- doccount is the number of such rows in that view. The rows are returned as a cursor.
 CREATE FUNCTION fsp_GetRecords("select" text, "where" text, suffix text, securitycolumn text, reqperm text, type text,
   userid text, systemownerid text, checkoutfilter integer, countviewname text, OUT doccount bigint, OUT records refcursor)
@@ -1563,12 +1564,58 @@ BEGIN
            WHEN 4 THEN 'ffn_ViewableQueryIDs' WHEN 5 THEN 'ffn_ViewableDocumentIDs' ELSE 'ffn_ViewableFolderIDs' END
       || '($1, $2, $3))';
   END IF;
+  -- The check-out filter: a checked-out working copy is seen only by the user who holds it.
+  IF $9 <> 0 THEN
+    condition := condition || CASE WHEN condition ~* '^\s*WHERE' THEN ' AND ' ELSE ' WHERE ' END || $4
+      || ' NOT IN (SELECT c.CheckedOutVersionID FROM FTBCheckout c WHERE c.CheckedOutVersionID IS NOT NULL AND c.UserID <> $2)';
+  END IF;
   IF coalesce($10, '') <> '' THEN
     EXECUTE 'SELECT count(*) FROM ' || $10 || ' ' || condition INTO doccount
       USING $6::integer, btrim($7, '''')::uuid, btrim($8, '''')::uuid;
   END IF;
   OPEN records FOR EXECUTE $1 || ' ' || condition || ' ' || coalesce($3, '')
     USING $6::integer, btrim($7, '''')::uuid, btrim($8, '''')::uuid;
+END
+$$;
+GO
+
+-- The documents of a type that a query finds (DataAccessBase.GetQueryRecordsViaStoredProc): the
+-- select, where and sort fragments that Query writes, in the search folder (folderid; with
+-- searchsubfolders also in the folders below it; all folders when empty), leaving out, unless
+-- reqperm is 0, the versions the user may not view and those in containers (objecttype: folders
+-- or inboxes) the user may not view, and, with the check-out filter, the working copies that
+-- other users have checked out. A row limit (the TOP the select starts with, which the provider
+-- writes as LIMIT after it) applies to the whole statement. doccount counts the rows in the
+-- count view; outputsql is the statement run. The rows are returned as a cursor.
+CREATE FUNCTION fsp_GetQueryTypeRecords("select" text, "where" text, sort text, folderid text, searchsubfolders text, reqperm text,
+  securitycolumn text, objecttype text, userid text, systemownerid text, checkoutfilter text, countviewname text,
+  OUT doccount bigint, OUT outputsql text, OUT records refcursor)
+LANGUAGE plpgsql AS $$
+DECLARE
+  condition text := coalesce($2, '');
+  selection text := regexp_replace($1, '\s+LIMIT\s+\d+\s*$', '', 'i');
+  rowlimit text := coalesce(substring($1 from '(?i)\s+LIMIT\s+\d+\s*$'), '');
+BEGIN
+  IF coalesce($4, '') <> '' THEN
+    condition := condition || CASE WHEN condition ~* '^\s*WHERE' THEN ' AND ' ELSE ' WHERE ' END || CASE WHEN $5 = '1'
+      THEN 'FolderID IN (WITH RECURSIVE f AS (SELECT ContainerID FROM FTBContainer WHERE ContainerID = ' || quote_literal($4)
+        || '::uuid UNION ALL SELECT c.ContainerID FROM FTBContainer c JOIN f ON c.ParentID = f.ContainerID) SELECT ContainerID FROM f)'
+      ELSE 'FolderID = ' || quote_literal($4) || '::uuid' END;
+  END IF;
+  IF $6 <> '0' THEN
+    condition := condition || CASE WHEN condition ~* '^\s*WHERE' THEN ' AND ' ELSE ' WHERE ' END || $7
+      || ' IN (SELECT ffn_ViewableDocumentIDs(5, $2, $3)) AND FolderID IN (SELECT ffn_ViewableFolderIDs($1, $2, $3))';
+  END IF;
+  IF $11 = '1' THEN
+    condition := condition || CASE WHEN condition ~* '^\s*WHERE' THEN ' AND ' ELSE ' WHERE ' END || $7
+      || ' NOT IN (SELECT c.CheckedOutVersionID FROM FTBCheckout c WHERE c.CheckedOutVersionID IS NOT NULL AND c.UserID <> $2)';
+  END IF;
+  IF coalesce($12, '') <> '' THEN
+    EXECUTE 'SELECT count(*) FROM ' || $12 || ' ' || condition INTO doccount
+      USING $8::integer, btrim($9, '''')::uuid, btrim($10, '''')::uuid;
+  END IF;
+  outputsql := selection || ' ' || condition || ' ' || coalesce($3, '') || rowlimit;
+  OPEN records FOR EXECUTE outputsql USING $8::integer, btrim($9, '''')::uuid, btrim($10, '''')::uuid;
 END
 $$;
 GO

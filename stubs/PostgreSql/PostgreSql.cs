@@ -45,7 +45,7 @@ namespace DORLERIA.Fortis.Data.DAL
 		// The names as the code wrote them in each command, by their lower-case form.
 		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>> writtenNames =
 			new System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>>();
-		static readonly string[] fragments = { "@select", "@where", "@suffix", "@securityColumn", "@countViewName" };
+		static readonly string[] fragments = { "@select", "@where", "@suffix", "@sort", "@securityColumn", "@countViewName" };
 
 		/// <summary>
 		/// SQL Server lets a connection that does not enlist read the rows of the running
