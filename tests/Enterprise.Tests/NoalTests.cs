@@ -171,6 +171,41 @@ namespace Enterprise.Tests
             Assert.Equal("Contracts", rows.Tables[0].Rows[0][0]);
         }
 
+        // A document made as the Connector makes one (ServiceOperations Upload, then Import), and
+        // read back as DocumentGetEx reads it: name, index value and file content. The type is
+        // written as an installed type leaves it (ObjectAccessLayerTests.AddInvoiceType).
+        static void CreateAndReadDocument()
+        {
+            NOAL noal = Session("token-noaladmin");
+            Guid folder = noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Letters", StorageLocationIsInherited = true });
+            Guid upload = noal.PutFileBits(Db, folder, System.Text.Encoding.ASCII.GetBytes("Dear ACME, invoice 4711"), 1, "letter.txt", DC.CaptureSource.Import);
+            Guid[] versions = Session("token-noaladmin").Import(new S.ImportInfo
+            {
+                DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "Letter 4711",
+                FieldData = new object[] { "4711" }, ImageEnhancementSettings = new S.ImageEnhancementSettings(),
+            }, new[] { upload.ToString() });
+            S.Document doc = Session("token-noaladmin").GetDataEx(Db, versions[0]).Documents[0];
+            AppDomain.CurrentDomain.SetData("read", new[] { doc.Name, doc.FieldData[0].ToString(), File.ReadAllText(doc.Fileinfo[0].Path) });
+        }
+
+        [Fact]
+        public void DocumentIsCreatedAndReadBack()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = ObjectAccessLayerTests.AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("CreateAndReadDocument");
+            }
+            finally
+            {
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, system, ids);
+            }
+            Assert.Equal(new[] { "Letter 4711", "4711", "Dear ACME, invoice 4711" }, (string[])domain.GetData("read"));
+        }
+
         static void WrongToken()
         {
             try
