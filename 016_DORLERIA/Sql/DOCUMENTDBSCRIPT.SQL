@@ -1546,6 +1546,16 @@ LANGUAGE sql STABLE AS $$
 $$;
 GO
 
+-- The types that use a data dictionary field (RWFortisType.GetFieldUsage): those with a field of
+-- ddfieldid and, when fieldid is not empty, that field among them.
+CREATE FUNCTION fsp_GetFieldTypes(fieldid uuid, ddfieldid uuid)
+RETURNS TABLE ("TypeID" uuid, "Name" varchar, "Description" varchar, "Attributes" integer)
+LANGUAGE sql STABLE AS $$
+  SELECT DISTINCT t.TypeID, t.Name, t.Description, t.Attributes FROM FTBType t JOIN FTBField f ON f.TypeID = t.TypeID
+  WHERE f.DDFieldID = $2 AND ($1 = '00000000-0000-0000-0000-000000000000' OR f.FieldID = $1)
+  ORDER BY t.Name
+$$;
+GO
 -- The records of a table or view that a user may see (DataAccessBase.GetRecordsViaStoredProc and
 -- GetCountViaStoredProc): the select, where and suffix (ORDER BY) fragments the code writes, with
 -- the rows whose security column is not among the objects the user may view (ffn_Viewable*IDs

@@ -293,6 +293,39 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
         }
 
+        // A data dictionary field that a type uses cannot be deleted: the refusal names the type.
+        static void DeleteUsedField()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            try
+            {
+                DataDictionaryFactory.GetFactory().GetDataDictionary(db, (Guid)AppDomain.CurrentDomain.GetData("dd")).Delete();
+                AppDomain.CurrentDomain.SetData("result", "deleted");
+            }
+            catch (DORLERIA.Fortis.OALSafeException e)
+            {
+                AppDomain.CurrentDomain.SetData("result", e.Message);
+            }
+        }
+
+        [Fact]
+        public void FieldInUseByATypeIsNotDeleted()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("dd", ids[2]);
+                InDomain("DeleteUsedField");
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+            }
+            Assert.Equal(string.Format(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("FldDelUsage"), "Invoice"), (string)domain.GetData("result"));
+        }
+
         // The clerk may use the database (its group is the database's user group), but the root
         // folder's access list grants it nothing: adding a folder is refused.
         static void ClerkCreatesFolder()
