@@ -149,13 +149,12 @@ namespace Enterprise.Tests
         }
 
         // A session from the token lists the databases, the one it made among them, and makes a
-        // folder under that database's root. (Reading folders back through 016, Folder.GetFolder
-        // and GetFolderList, needs the schema's fsp_GetRecords, which the document database does
-        // not have yet; the folder is read back from its table.)
+        // folder under that database's root, which it reads back.
         static void ListDatabasesAndCreateFolder()
         {
             NOAL noal = Session("token-noaladmin");
-            AppDomain.CurrentDomain.SetData("folderID", noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Contracts", StorageLocationIsInherited = true }));
+            Guid id = noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Contracts", StorageLocationIsInherited = true });
+            AppDomain.CurrentDomain.SetData("folder", noal.GetFolder(Db, id).Name);
             AppDomain.CurrentDomain.SetData("databases", noal.GetDatabases().Select(d => d.Name).ToArray());
         }
 
@@ -164,11 +163,7 @@ namespace Enterprise.Tests
         {
             InDomain("ListDatabasesAndCreateFolder");
             Assert.Contains("NOAL Test", (string[])domain.GetData("databases"));
-            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            var builder = new Npgsql.NpgsqlConnectionStringBuilder((string)domain.GetData("connection")) { Database = (string)domain.GetData("dbms") };
-            DataSet rows = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text, "SELECT [Name] FROM [FTBContainer] WHERE [ContainerID] = @p0",
-                helper.GetParameter("@p0", (Guid)domain.GetData("folderID")));
-            Assert.Equal("Contracts", rows.Tables[0].Rows[0][0]);
+            Assert.Equal("Contracts", (string)domain.GetData("folder"));
         }
 
         // A document made as the Connector makes one (ServiceOperations Upload, then Import), and
