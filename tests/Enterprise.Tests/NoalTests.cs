@@ -41,6 +41,7 @@ namespace Enterprise.Tests
                 File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
                     "    <section name=\"OAL.Settings\" " + section + " />\n" +
                     "    <section name=\"DORLERIA.Fortis.Settings\" " + section + " />\n" +
+                    "    <section name=\"DORLERIA.Image.Processing\" " + section + " />\n" +
                     "  </configSections>\n  <OAL.Settings>\n" +
                     "    <add key=\"SystemDBProvider\" value=\"PostgreSql\" />\n" +
                     "    <add key=\"SystemDBName\" value=\"" + builder["Database"] + "\" />\n" +
@@ -54,7 +55,11 @@ namespace Enterprise.Tests
                     "    <add key=\"SessionExpiredTimeout\" value=\"24\" />\n" +
                     "    <add key=\"FortisGroupName\" value=\"LOCAL\\FortisBlue Users\" />\n" +
                     "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
-                    "  </DORLERIA.Fortis.Settings>\n</configuration>\n");
+                    "  </DORLERIA.Fortis.Settings>\n  <DORLERIA.Image.Processing>\n" +
+                    "    <add key=\"cacheBasePath\" value=\"" + Path.Combine(folder, "cache") + "\" />\n" +
+                    "    <add key=\"pdfResourcePath\" value=\"" + folder + "\" />\n" +
+                    "    <add key=\"skipRenderFileTypes\" value=\"\" />\n" +
+                    "  </DORLERIA.Image.Processing>\n" + ObjectAccessLayerTests.RenditionServiceModel() + "</configuration>\n");
                 AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
                 Guid admins = Guid.NewGuid();
                 Insert(helper, database.ConnectionString, admins, "LOCAL\\NOAL ADMINS", "Group", 0);
@@ -144,13 +149,12 @@ namespace Enterprise.Tests
         }
 
         // A session from the token lists the databases, the one it made among them, and makes a
-        // folder under that database's root. (Reading folders back through 016, Folder.GetFolder
-        // and GetFolderList, needs the schema's fsp_GetRecords, which the document database does
-        // not have yet; the folder is read back from its table.)
+        // folder under that database's root, which it reads back.
         static void ListDatabasesAndCreateFolder()
         {
             NOAL noal = Session("token-noaladmin");
-            AppDomain.CurrentDomain.SetData("folderID", noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Contracts", StorageLocationIsInherited = true }));
+            Guid id = noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Contracts", StorageLocationIsInherited = true });
+            AppDomain.CurrentDomain.SetData("folder", noal.GetFolder(Db, id).Name);
             AppDomain.CurrentDomain.SetData("databases", noal.GetDatabases().Select(d => d.Name).ToArray());
         }
 
@@ -159,11 +163,42 @@ namespace Enterprise.Tests
         {
             InDomain("ListDatabasesAndCreateFolder");
             Assert.Contains("NOAL Test", (string[])domain.GetData("databases"));
+            Assert.Equal("Contracts", (string)domain.GetData("folder"));
+        }
+
+        // A document made as the Connector makes one (ServiceOperations Upload, then Import), and
+        // read back as DocumentGetEx reads it: name, index value and file content. The type is
+        // written as an installed type leaves it (ObjectAccessLayerTests.AddInvoiceType).
+        static void CreateAndReadDocument()
+        {
+            NOAL noal = Session("token-noaladmin");
+            Guid folder = noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Letters", StorageLocationIsInherited = true });
+            Guid upload = noal.PutFileBits(Db, folder, System.Text.Encoding.ASCII.GetBytes("Dear ACME, invoice 4711"), 1, "letter.txt", DC.CaptureSource.Import);
+            Guid[] versions = Session("token-noaladmin").Import(new S.ImportInfo
+            {
+                DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "Letter 4711",
+                FieldData = new object[] { "4711" }, ImageEnhancementSettings = new S.ImageEnhancementSettings(),
+            }, new[] { upload.ToString() });
+            S.Document doc = Session("token-noaladmin").GetDataEx(Db, versions[0]).Documents[0];
+            AppDomain.CurrentDomain.SetData("read", new[] { doc.Name, doc.FieldData[0].ToString(), File.ReadAllText(doc.Fileinfo[0].Path) });
+        }
+
+        [Fact]
+        public void DocumentIsCreatedAndReadBack()
+        {
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            var builder = new Npgsql.NpgsqlConnectionStringBuilder((string)domain.GetData("connection")) { Database = (string)domain.GetData("dbms") };
-            DataSet rows = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text, "SELECT [Name] FROM [FTBContainer] WHERE [ContainerID] = @p0",
-                helper.GetParameter("@p0", (Guid)domain.GetData("folderID")));
-            Assert.Equal("Contracts", rows.Tables[0].Rows[0][0]);
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = ObjectAccessLayerTests.AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("CreateAndReadDocument");
+            }
+            finally
+            {
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, system, ids);
+            }
+            Assert.Equal(new[] { "Letter 4711", "4711", "Dear ACME, invoice 4711" }, (string[])domain.GetData("read"));
         }
 
         static void WrongToken()
