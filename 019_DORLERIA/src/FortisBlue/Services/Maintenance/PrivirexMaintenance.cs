@@ -10,6 +10,12 @@ using System.ComponentModel;
 using System.Timers;
 using System.Configuration;
 using log4net.Util;
+using System.ServiceModel;
+using DORLERIA.FortisBlue.ServiceModel;
+using WebflowServiceProxy;
+// The client proxies' data contracts are 013's (same wire namespace).
+using WCFService = DORLERIA.FortisBlue.DataContracts;
+using WCFAdminService = DORLERIA.FortisBlue.DataContracts;
 
 namespace DORLERIA.FortisBlue.Services.Maintenance
 {
@@ -60,9 +66,9 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
         private int archiveAuditRecordsHour = 0;
         private int iWorkflowRunHistoryRetentionHour = 2;
 
-        WCFService.DocumentServiceClient svc;
-        WCFAdminService.AdministrationServiceClient adminSvc;
-        WebflowService.WebflowServiceClient webflowService;
+        IDocumentService svc;
+        IAdministrationService adminSvc;
+        IWebflowService webflowService;
         /// <summary>
         /// SetLastError keeps the Win32 error code for reading after a failed call. Unicode selects
         /// the wide DeleteFile, which accepts the \\?\ long path prefix.
@@ -94,9 +100,9 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
         {
             // The strings are endpoint configuration names and must match the client endpoints in
             // the service's config file.
-            svc = new WCFService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            adminSvc = new WCFAdminService.AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
-            webflowService = new WebflowService.WebflowServiceClient("BasicHttpBinding_IWebflowService");
+            svc = new ChannelFactory<IDocumentService>("BasicHttpBinding_IDocumentService").CreateChannel();
+            adminSvc = new ChannelFactory<IAdministrationService>("BasicHttpBinding_IAdministrationService").CreateChannel();
+            webflowService = new ChannelFactory<IWebflowService>("BasicHttpBinding_IWebflowService").CreateChannel();
             double interval;
             // 60000 ms, which is one minute. The daily tasks are checked once a minute against
             // their hour.
@@ -210,9 +216,9 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
 
         protected override void OnStop()
         {
-            svc.Close();
-            adminSvc.Close();
-            webflowService.Close();
+            ((IClientChannel)svc).Close();
+            ((IClientChannel)adminSvc).Close();
+            ((IClientChannel)webflowService).Close();
         }
         /// <summary>
         /// Runs on a thread pool thread at every interval tick.
@@ -790,8 +796,8 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
                 this.bWorkflowRunHistoryRetentionRunning = true;
 
                 // wrap the user information into the passed object
-                WebflowService.WebflowScheduledRunHistoryRetentionJSONRequest wfSchedRunHistoryRetReq = new WebflowService.WebflowScheduledRunHistoryRetentionJSONRequest();
-                WebflowService.UserInfo userInfo = new WebflowService.UserInfo();
+                WebflowScheduledRunHistoryRetentionJSONRequest wfSchedRunHistoryRetReq = new WebflowScheduledRunHistoryRetentionJSONRequest();
+                WCFService.UserInfo userInfo = new WCFService.UserInfo();
                 userInfo.UserName = userName;
                 userInfo.Password = userPassword;
                 userInfo.ProductID = "Service Client";
