@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
 using System.Threading;
 using System.Xml.Linq;
 using DORLERIA.Fortis.Data.DAL;
@@ -16,32 +17,88 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
+    /// DocumentService (024 over 012) in a ServiceHost of its own application domain, configured
+    /// by the site's web.config (033) with the run folder and the test database put in, and a
+    /// FortisBlue user with a salted password hash, as 016 keeps it. The domain stays loaded until
+    /// the class's tests have run (Mono 6.8 crashes a host that starts another WCF domain after
+    /// unloading this one).
+    /// </summary>
+    public class MaintenanceServiceFixture : IDisposable
+    {
+        public readonly string Run = TestPaths.NewFolder();
+        public readonly string Address;
+        public readonly string UserName;
+        public readonly string Password = "maintenance-pw";
+        readonly Guid user = Guid.NewGuid();
+        readonly TestDatabase database = new TestDatabase();
+        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+        readonly AppDomain domain;
+        readonly DocumentServiceHost host;
+
+        public MaintenanceServiceFixture()
+        {
+            string connection = database.ConnectionString;
+            string port = connection.Substring(connection.IndexOf("Port=") + 5).Split(';')[0];
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/DocumentService.svc";
+            listener.Stop();
+            foreach (string sub in new[] { "files", "log", "license", "export" })
+                Directory.CreateDirectory(Path.Combine(Run, sub));
+            string config = Path.Combine(Run, "DocumentService.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
+                .Replace("/tmp/fortis-run", Run).Replace("Port=55432", "Port=" + port)
+                .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />"));
+
+            UserName = "FORTIS\\MAINTENANCE" + user.ToString("N").Substring(0, 8);
+            string salt = SHA256Encryption.GenerateSalt(16);
+            helper.ExecuteNonQuery(connection, CommandType.Text,
+                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [Password], [Salt], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, @p2, @p3, GETUTCDATE(), GETUTCDATE())",
+                helper.GetParameter("@p0", user), helper.GetParameter("@p1", UserName),
+                helper.GetParameter("@p2", SHA256Encryption.GenerateHash(Password, salt)), helper.GetParameter("@p3", salt));
+
+            domain = AppDomain.CreateDomain("DocumentService", null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            host = (DocumentServiceHost)domain.CreateInstanceAndUnwrap(typeof(DocumentServiceHost).Assembly.FullName, typeof(DocumentServiceHost).FullName);
+            host.Open(Address);
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", user));
+            database.Dispose();
+        }
+    }
+
+    /// <summary>
     /// The maintenance service (019) configured by its App.config with the test's folders, users
     /// and addresses put in.
     /// </summary>
     [Collection("Database")]
-    public class MaintenanceTests
+    public class MaintenanceTests : IClassFixture<MaintenanceServiceFixture>
     {
-        readonly TestDatabase database;
+        readonly MaintenanceServiceFixture service;
 
-        public MaintenanceTests(TestDatabase database)
+        public MaintenanceTests(MaintenanceServiceFixture service)
         {
-            this.database = database;
+            this.service = service;
         }
 
         /// <summary>
         /// 019's App.config with the given appSettings values, the log file and, when given, the
-        /// DocumentService address.
+        /// address of a client endpoint.
         /// </summary>
-        static string Config(string folder, string log, string documentService, params string[] settings)
+        static string Config(string folder, string log, string endpoint, string address, params string[] settings)
         {
             XDocument config = XDocument.Load(Path.Combine(TestDatabase.SourceRoot(), "019_DORLERIA", "App.config"));
             config.Root.Element("DORLERIA.Fortis.Log.Settings").Element("add").SetAttributeValue("value", log);
             for (int i = 0; i < settings.Length; i += 2)
                 config.Root.Element("appSettings").Elements("add").Single(e => (string)e.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
-            if (documentService != null)
+            if (address != null)
                 config.Root.Element("system.serviceModel").Element("client").Elements("endpoint")
-                    .Single(e => (string)e.Attribute("name") == "BasicHttpBinding_IDocumentService").SetAttributeValue("address", documentService);
+                    .Single(e => (string)e.Attribute("name") == endpoint).SetAttributeValue("address", address);
             string file = Path.Combine(folder, "DORLERIA.FortisBlue.Services.Maintenance.exe.config");
             config.Save(file);
             return file;
@@ -59,7 +116,7 @@ namespace Enterprise.Tests
             string bin = Path.Combine(TestDatabase.SourceRoot(), "019_DORLERIA", "bin", "Debug");
             foreach (string file in Directory.GetFiles(bin))
                 File.Copy(file, Path.Combine(run, Path.GetFileName(file)));
-            Config(run, Path.Combine(run, "maintenance.log"), null,
+            Config(run, Path.Combine(run, "maintenance.log"), null, null,
                 "interval", "0.02", "deleteUploadCacheFilesInHours", "2",
                 "uploadPath", upload, "renditionCachePath", Path.Combine(run, "RenditionCache"));
             string old = Path.Combine(upload, "old.tif");
@@ -97,50 +154,21 @@ namespace Enterprise.Tests
         [Fact]
         public void PurgeJobSignsInAtTheServicesAndStopsAtTheLicence()
         {
-            string run = TestPaths.NewFolder();
-            string connection = database.ConnectionString;
-            string port = connection.Substring(connection.IndexOf("Port=") + 5).Split(';')[0];
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/DocumentService.svc";
-            listener.Stop();
-            foreach (string sub in new[] { "files", "log", "license", "export" })
-                Directory.CreateDirectory(Path.Combine(run, sub));
-            string serviceConfig = Path.Combine(run, "DocumentService.config");
-            File.WriteAllText(serviceConfig, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
-                .Replace("/tmp/fortis-run", run).Replace("Port=55432", "Port=" + port)
-                .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />"));
-
-            // A FortisBlue user with a salted password hash, as 016 keeps it.
-            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            Guid user = Guid.NewGuid();
-            string name = "FORTIS\\MAINTENANCE" + user.ToString("N").Substring(0, 8);
-            string salt = SHA256Encryption.GenerateSalt(16);
-            helper.ExecuteNonQuery(connection, CommandType.Text,
-                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [Password], [Salt], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, @p2, @p3, GETUTCDATE(), GETUTCDATE())",
-                helper.GetParameter("@p0", user), helper.GetParameter("@p1", name),
-                helper.GetParameter("@p2", SHA256Encryption.GenerateHash("maintenance-pw", salt)), helper.GetParameter("@p3", salt));
-
-            AppDomain serviceDomain = AppDomain.CreateDomain("DocumentService", null,
-                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = serviceConfig });
             AppDomain maintenanceDomain = AppDomain.CreateDomain("Maintenance", null,
                 new AppDomainSetup
                 {
                     ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                    ConfigurationFile = Config(run, Path.Combine(run, "log", "maintenance.log"), address,
-                        "processServiceUserName", name, "processServiceUserPassword", EncryptionHelper.Encrypt("maintenance-pw"))
+                    ConfigurationFile = Config(service.Run, Path.Combine(service.Run, "log", "maintenance.log"), "BasicHttpBinding_IDocumentService", service.Address,
+                        "processServiceUserName", service.UserName, "processServiceUserPassword", EncryptionHelper.Encrypt(service.Password))
                 });
             try
             {
-                DocumentServiceHost host = (DocumentServiceHost)serviceDomain.CreateInstanceAndUnwrap(typeof(DocumentServiceHost).Assembly.FullName, typeof(DocumentServiceHost).FullName);
-                host.Open(address);
                 MaintenanceRunner maintenance = (MaintenanceRunner)maintenanceDomain.CreateInstanceAndUnwrap(typeof(MaintenanceRunner).Assembly.FullName, typeof(MaintenanceRunner).FullName);
                 maintenance.Start();
                 maintenance.Purge();
                 maintenance.Stop();
-                host.Close();
 
-                string serviceLog = File.ReadAllText(Path.Combine(run, "log", "FortisBlueServices.log"));
+                string serviceLog = File.ReadAllText(Path.Combine(service.Run, "log", "FortisBlueServices.log"));
                 Assert.Contains("DatabaseGetList", serviceLog);
                 Assert.Contains("FortisBlue.license", serviceLog);
                 Assert.DoesNotContain("DatabasePurgeDocuments", serviceLog);
@@ -148,9 +176,81 @@ namespace Enterprise.Tests
             finally
             {
                 AppDomain.Unload(maintenanceDomain);
-                AppDomain.Unload(serviceDomain);
-                helper.ExecuteNonQuery(connection, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", user));
             }
+        }
+
+        // The run-history retention job sends its request to the Webflow service (038),
+        // which asks the AdministrationService whether the caller is an administrator; none
+        // answers at its configured address, so it logs that and retains nothing.
+        [Fact]
+        public void RetentionJobReachesTheWebflowService()
+        {
+            string run = TestPaths.NewFolder();
+            string settings = Path.Combine(run, "settings") + "/";
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/Webflow/WebflowService.svc";
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            string admin = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            silent.Stop();
+            string webflowConfig = Path.Combine(run, "webflow.config");
+            File.WriteAllText(webflowConfig, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
+                "    <add key=\"WebflowSettingsBasePath\" value=\"" + settings + "\" />\n" +
+                "  </appSettings>\n  <system.serviceModel>\n    <behaviors>\n      <serviceBehaviors>\n        <behavior name=\"\" />\n      </serviceBehaviors>\n    </behaviors>\n    <client>\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + admin + "\" binding=\"basicHttpBinding\" contract=\"FBAdministrationService.IAdministrationService\" />\n" +
+                "    </client>\n  </system.serviceModel>\n</configuration>\n");
+
+            AppDomain webflowDomain = AppDomain.CreateDomain("Webflow", null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = webflowConfig });
+            AppDomain maintenanceDomain = AppDomain.CreateDomain("Maintenance", null,
+                new AppDomainSetup
+                {
+                    ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                    ConfigurationFile = Config(run, Path.Combine(run, "maintenance.log"), "BasicHttpBinding_IWebflowService", address + "/soap",
+                        "processServiceUserName", "FORTIS\\ADMIN", "processServiceUserPassword", EncryptionHelper.Encrypt("admin-pw"))
+                });
+            try
+            {
+                WebflowServiceHost host = (WebflowServiceHost)webflowDomain.CreateInstanceAndUnwrap(typeof(WebflowServiceHost).Assembly.FullName, typeof(WebflowServiceHost).FullName);
+                host.Open(address);
+                MaintenanceRunner maintenance = (MaintenanceRunner)maintenanceDomain.CreateInstanceAndUnwrap(typeof(MaintenanceRunner).Assembly.FullName, typeof(MaintenanceRunner).FullName);
+                maintenance.Start();
+                maintenance.Retention();
+                maintenance.Stop();
+                host.Close();
+
+                string log = File.ReadAllText(Directory.GetFiles(settings, "Webflow.log", SearchOption.AllDirectories).Single());
+                Assert.Contains("IsFortisBlueAdminAuthenticated", log);
+                Assert.Contains("AuthenticateAdminJSON", log);
+                Assert.False(File.Exists(Path.Combine(run, "maintenance.log")));
+            }
+            finally
+            {
+                AppDomain.Unload(maintenanceDomain);
+                AppDomain.Unload(webflowDomain);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The Webflow service (038) with the SOAP endpoint of its site.
+    /// </summary>
+    public class WebflowServiceHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(WebflowServiceProxy.WebflowService), new Uri(address));
+            host.AddServiceEndpoint(typeof(WebflowServiceProxy.IWebflowService), new BasicHttpBinding(), "soap");
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
         }
     }
 
@@ -169,6 +269,11 @@ namespace Enterprise.Tests
         public void Purge()
         {
             DoPurgeMarkedAsDeletedDocuments();
+        }
+
+        public void Retention()
+        {
+            DoWorkflowRunHistoryRetention();
         }
 
         public void Stop()
