@@ -199,7 +199,7 @@ namespace Enterprise.Tests
             File.WriteAllText(webflowConfig, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
                 "    <add key=\"WebflowSettingsBasePath\" value=\"" + settings + "\" />\n" +
                 "  </appSettings>\n  <system.serviceModel>\n    <behaviors>\n      <serviceBehaviors>\n        <behavior name=\"\" />\n      </serviceBehaviors>\n    </behaviors>\n    <client>\n" +
-                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + admin + "\" binding=\"basicHttpBinding\" contract=\"FBAdministrationService.IAdministrationService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + admin + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
 
             AppDomain webflowDomain = AppDomain.CreateDomain("Webflow", null,
