@@ -86,7 +86,31 @@ namespace DORLERIA.Fortis.Data.DAL
 			command.CommandType = CommandType.Text;
 		}
 
+		/// <summary>
+		/// Inside a transaction SQL Server undoes only a statement that fails, and the code goes on
+		/// where it catches the error (a duplicate key, say); PostgreSQL would fail the rest of the
+		/// transaction. A savepoint around the statement does as SQL Server does.
+		/// </summary>
 		protected override int ExecuteCommand(IDbCommand command)
+		{
+			NpgsqlConnection connection = (NpgsqlConnection)command.Connection;
+			if (command.Transaction == null && (System.Transactions.Transaction.Current == null || !new NpgsqlConnectionStringBuilder(connection.ConnectionString).Enlist))
+				return executeStatement(command);
+			new NpgsqlCommand("SAVEPOINT statement", connection).ExecuteNonQuery();
+			try
+			{
+				int rows = executeStatement(command);
+				new NpgsqlCommand("RELEASE SAVEPOINT statement", connection).ExecuteNonQuery();
+				return rows;
+			}
+			catch (PostgresException)
+			{
+				new NpgsqlCommand("ROLLBACK TO SAVEPOINT statement", connection).ExecuteNonQuery();
+				throw;
+			}
+		}
+
+		private int executeStatement(IDbCommand command)
 		{
 			bool hasOutput = false;
 			foreach (IDataParameter parameter in command.Parameters)
