@@ -209,7 +209,7 @@ namespace Enterprise.Tests
         // test, since a type in FTBType makes every later database creation read the licence.
         static readonly string[] TypeTables = { "FTBObjectSecurity", "FTBField", "FTBType", "FTBDataDictionary" };
 
-        static Guid[] AddInvoiceType(AdoHelper helper, string connectionString)
+        internal static Guid[] AddInvoiceType(AdoHelper helper, string connectionString)
         {
             Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
             helper.ExecuteNonQuery(connectionString, CommandType.Text,
@@ -227,7 +227,7 @@ namespace Enterprise.Tests
             return new[] { type, field, dd };
         }
 
-        static void RemoveInvoiceType(AdoHelper helper, string connectionString, Guid[] ids)
+        internal static void RemoveInvoiceType(AdoHelper helper, string connectionString, Guid[] ids)
         {
             string[] keys = { "[ObjectID]", "[TypeID]", "[TypeID]", "[DDFieldID]" };
             for (int i = 0; i < TypeTables.Length; i++)
@@ -291,6 +291,39 @@ namespace Enterprise.Tests
             Assert.Equal("4711", (string)domain.GetData("value"));
             Assert.Equal("Invoice 4711 from ACME", (string)domain.GetData("content"));
             Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
+        }
+
+        // A data dictionary field that a type uses cannot be deleted: the refusal names the type.
+        static void DeleteUsedField()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            try
+            {
+                DataDictionaryFactory.GetFactory().GetDataDictionary(db, (Guid)AppDomain.CurrentDomain.GetData("dd")).Delete();
+                AppDomain.CurrentDomain.SetData("result", "deleted");
+            }
+            catch (DORLERIA.Fortis.OALSafeException e)
+            {
+                AppDomain.CurrentDomain.SetData("result", e.Message);
+            }
+        }
+
+        [Fact]
+        public void FieldInUseByATypeIsNotDeleted()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("dd", ids[2]);
+                InDomain("DeleteUsedField");
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+            }
+            Assert.Equal(string.Format(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("FldDelUsage"), "Invoice"), (string)domain.GetData("result"));
         }
 
         // The clerk may use the database (its group is the database's user group), but the root
