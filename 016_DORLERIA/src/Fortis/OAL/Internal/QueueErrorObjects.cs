@@ -208,7 +208,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				retVal[i].ItemXML = ( string )objRow[6];
 				// ActivityType is stored as a short and cast straight to the contract enum, so the
 				// stored numbers must stay in step with the enum's values.
-				retVal[i].ItemType = ( int )objRow[7];
+				retVal[i].ItemType = ( short )objRow[7];
 				retVal[i].DateModified = ( DateTime )objRow[9];
 				retVal[i].DateCreated = ( DateTime )objRow[8];
 			}
