@@ -316,7 +316,7 @@ namespace Enterprise.Tests
                 Directory.GetDirectories(queues).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
         }
 
-        [Fact(Skip = "reading a document back through 016 fails (Column 'MajorVersion' does not belong to table): waits for branch doc")]
+        [Fact]
         public void ACopyOfADocumentWhoseFileIsMissingLandsInTheQueueErrors()
         {
             // the copy fails, is queued again once (MSMQRetryCount 0), fails again and is handed
@@ -333,10 +333,10 @@ namespace Enterprise.Tests
             QueueErrorInfo error = errors.Single(e => e.ObjectID == version);
             Assert.Equal(QueueItemType.CopyDocument, error.ItemType);
             Assert.Equal(fixture.DatabaseID, error.DatabaseID);
-            Assert.Contains("ACME 4713", error.Name);
+            Assert.Contains("ACME 4713", error.ErrorText);
         }
 
-        [Fact(Skip = "reading a document back through 016 fails (Column 'MajorVersion' does not belong to table): waits for branch doc")]
+        [Fact(Skip = "in progress: 021's copy of the folder's documents")]
         public void AFolderCopyOfTwoDocumentsIsDoneByTheService()
         {
             // DocumentService's FolderCopy makes the new folder under Target and queues a copy of
