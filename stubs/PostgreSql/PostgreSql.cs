@@ -78,8 +78,34 @@ namespace DORLERIA.Fortis.Data.DAL
 			NpgsqlCommandBuilder.DeriveParameters((NpgsqlCommand)command);
 		}
 
+		// The transaction this thread runs on a connection of each database (host:port/name).
+		[ThreadStatic]
+		static Dictionary<string, NpgsqlTransaction> openTransactions;
+
+		/// <summary>
+		/// Likewise a command on another connection of a database in which this thread runs a
+		/// transaction of its own (IDbConnection.BeginTransaction) runs in that transaction.
+		/// </summary>
+		private static void joinOpenTransaction(IDbCommand command)
+		{
+			NpgsqlConnection connection = (NpgsqlConnection)command.Connection;
+			string database = connection.Host + ":" + connection.Port + "/" + connection.Database;
+			if (openTransactions == null)
+				openTransactions = new Dictionary<string, NpgsqlTransaction>();
+			NpgsqlTransaction open;
+			if (command.Transaction != null)
+				openTransactions[database] = (NpgsqlTransaction)command.Transaction;
+			else if (openTransactions.TryGetValue(database, out open) && open.Connection != null && open.Connection != connection
+				&& open.Connection.State == ConnectionState.Open)
+			{
+				command.Connection = open.Connection;
+				command.Transaction = open;
+			}
+		}
+
 		protected override void PrepareCommand(IDbCommand command)
 		{
+			joinOpenTransaction(command);
 			Dictionary<string, string> names = new Dictionary<string, string>();
 			addNames(names, command.CommandText);
 			foreach (IDataParameter parameter in command.Parameters)
@@ -211,8 +237,11 @@ namespace DORLERIA.Fortis.Data.DAL
 		private void fill(IDbDataAdapter adapter, DataSet dataSet)
 		{
 			NpgsqlCommand command = (NpgsqlCommand)adapter.SelectCommand;
-			NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? command.Connection.BeginTransaction() : null;
-			command.Transaction = transaction;
+			// a transaction of its own when the command runs in none
+			NpgsqlTransaction own = System.Transactions.Transaction.Current == null && command.Transaction == null ? command.Connection.BeginTransaction() : null;
+			if (own != null)
+				command.Transaction = own;
+			NpgsqlTransaction transaction = command.Transaction;
 			List<string> cursors = new List<string>();
 			using (NpgsqlDataReader reader = command.ExecuteReader())
 			{
@@ -246,8 +275,8 @@ namespace DORLERIA.Fortis.Data.DAL
 				using (NpgsqlDataReader reader = fetchCommand.ExecuteReader())
 					new ReaderAdapter(adapter.TableMappings).Fill(dataSet, reader);
 			}
-			if (transaction != null)
-				transaction.Commit();
+			if (own != null)
+				own.Commit();
 		}
 
 		/// <summary>
