@@ -154,13 +154,20 @@ namespace Enterprise.Tests
         }
 
         /// <summary>
-        /// A text file uploaded and imported as an Invoice document into a folder, as a client
+        /// A one-page image uploaded and imported as an Invoice document into a folder, as a client
         /// does through DocumentService; the new version's ID.
         /// </summary>
         public Guid Import(Guid folderID, string name)
         {
             IDocumentService documents = NewClient<IDocumentService>("DocumentService.svc");
-            UploadResponse upload = documents.Upload(new UploadRequest { UserInfo = Session(), DatabaseID = DatabaseID, DestinationFolderID = folderID, Bytes = Encoding.ASCII.GetBytes(name + " from ACME"), SequenceNumber = 1, OriginalFilename = name + ".txt", Source = CaptureSource.Import });
+            byte[] image;
+            using (var bitmap = new System.Drawing.Bitmap(100, 50))
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                image = stream.ToArray();
+            }
+            UploadResponse upload = documents.Upload(new UploadRequest { UserInfo = Session(), DatabaseID = DatabaseID, DestinationFolderID = folderID, Bytes = image, SequenceNumber = 1, OriginalFilename = name + ".png", Source = CaptureSource.Import });
             Assert.Equal("0", upload.ResultInfo.ResultCode);
             ImportResponse import = documents.Import(new ImportRequest
             {
@@ -169,16 +176,6 @@ namespace Enterprise.Tests
             });
             Assert.Equal("0", import.ResultInfo.ResultCode);
             return import.VersionIDs[0];
-        }
-
-        /// <summary>
-        /// The stored files of a document version.
-        /// </summary>
-        public string[] Files(Guid versionID)
-        {
-            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            DataSet rows = helper.ExecuteDataset(Connection, CommandType.Text, "SELECT [FileName] FROM [FTBPageInfo] WHERE [VersionID] = @p0", helper.GetParameter("@p0", versionID));
-            return rows.Tables[0].Rows.Cast<DataRow>().SelectMany(r => Directory.GetFiles(Path.Combine(Folder, "archive"), (string)r[0], SearchOption.AllDirectories)).ToArray();
         }
 
         /// <summary>
@@ -317,16 +314,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void ACopyOfADocumentWhoseFileIsMissingLandsInTheQueueErrors()
+        public void ACopyThatCannotBeDoneLandsInTheQueueErrors()
         {
-            // the copy fails, is queued again once (MSMQRetryCount 0), fails again and is handed
-            // to the error queue, which AdministrationService lists
+            // a copy of a document into a folder that is no longer there fails, is queued again
+            // once (MSMQRetryCount 0), fails again and is handed to the error queue, which
+            // AdministrationService lists (021 writes an error only for a document whose
+            // properties it can read: an item naming no document at all is dropped)
             Guid version = fixture.Import(fixture.TargetFolderID, "ACME 4713");
-            string[] files = fixture.Files(version);
-            Assert.NotEmpty(files);
-            foreach (string file in files)
-                File.Delete(file);
-            QueueCopyItem(new FortisCopyQueueItem { ItemType = QueueItemType.CopyDocument, DatabaseID = fixture.DatabaseID, ObjectID = version, DestinationFolderID = fixture.TargetFolderID, User = new User { ID = fixture.UserID } });
+            QueueCopyItem(new FortisCopyQueueItem { ItemType = QueueItemType.CopyDocument, DatabaseID = fixture.DatabaseID, ObjectID = version, DestinationFolderID = Guid.NewGuid(), User = new User { ID = fixture.UserID } });
             IAdministrationService admin = fixture.NewClient<IAdministrationService>("AdministrationService.svc");
             QueueErrorInfo[] errors = null;
             Wait(() => (errors = admin.QueueErrorGetList(new QueueErrorGetListRequest { UserInfo = fixture.Session() }).QueueErrorInfos).Any(e => e.ObjectID == version));
@@ -336,7 +331,7 @@ namespace Enterprise.Tests
             Assert.Contains("ACME 4713", error.ErrorText);
         }
 
-        [Fact(Skip = "in progress: 021's copy of the folder's documents")]
+        [Fact]
         public void AFolderCopyOfTwoDocumentsIsDoneByTheService()
         {
             // DocumentService's FolderCopy makes the new folder under Target and queues a copy of
