@@ -78,8 +78,34 @@ namespace DORLERIA.Fortis.Data.DAL
 			NpgsqlCommandBuilder.DeriveParameters((NpgsqlCommand)command);
 		}
 
+		// The transaction this thread runs on a connection of each database (host:port/name).
+		[ThreadStatic]
+		static Dictionary<string, NpgsqlTransaction> openTransactions;
+
+		/// <summary>
+		/// Likewise a command on another connection of a database in which this thread runs a
+		/// transaction of its own (IDbConnection.BeginTransaction) runs in that transaction.
+		/// </summary>
+		private static void joinOpenTransaction(IDbCommand command)
+		{
+			NpgsqlConnection connection = (NpgsqlConnection)command.Connection;
+			string database = connection.Host + ":" + connection.Port + "/" + connection.Database;
+			if (openTransactions == null)
+				openTransactions = new Dictionary<string, NpgsqlTransaction>();
+			NpgsqlTransaction open;
+			if (command.Transaction != null)
+				openTransactions[database] = (NpgsqlTransaction)command.Transaction;
+			else if (openTransactions.TryGetValue(database, out open) && open.Connection != null && open.Connection != connection
+				&& open.Connection.State == ConnectionState.Open)
+			{
+				command.Connection = open.Connection;
+				command.Transaction = open;
+			}
+		}
+
 		protected override void PrepareCommand(IDbCommand command)
 		{
+			joinOpenTransaction(command);
 			Dictionary<string, string> names = new Dictionary<string, string>();
 			addNames(names, command.CommandText);
 			foreach (IDataParameter parameter in command.Parameters)
@@ -116,7 +142,31 @@ namespace DORLERIA.Fortis.Data.DAL
 			command.CommandType = CommandType.Text;
 		}
 
+		/// <summary>
+		/// Inside a transaction SQL Server undoes only a statement that fails, and the code goes on
+		/// where it catches the error (a duplicate key, say); PostgreSQL would fail the rest of the
+		/// transaction. A savepoint around the statement does as SQL Server does.
+		/// </summary>
 		protected override int ExecuteCommand(IDbCommand command)
+		{
+			NpgsqlConnection connection = (NpgsqlConnection)command.Connection;
+			if (command.Transaction == null && (System.Transactions.Transaction.Current == null || !new NpgsqlConnectionStringBuilder(connection.ConnectionString).Enlist))
+				return executeStatement(command);
+			new NpgsqlCommand("SAVEPOINT statement", connection).ExecuteNonQuery();
+			try
+			{
+				int rows = executeStatement(command);
+				new NpgsqlCommand("RELEASE SAVEPOINT statement", connection).ExecuteNonQuery();
+				return rows;
+			}
+			catch (PostgresException)
+			{
+				new NpgsqlCommand("ROLLBACK TO SAVEPOINT statement", connection).ExecuteNonQuery();
+				throw;
+			}
+		}
+
+		private int executeStatement(IDbCommand command)
 		{
 			bool hasOutput = false;
 			foreach (IDataParameter parameter in command.Parameters)
@@ -187,8 +237,11 @@ namespace DORLERIA.Fortis.Data.DAL
 		private void fill(IDbDataAdapter adapter, DataSet dataSet)
 		{
 			NpgsqlCommand command = (NpgsqlCommand)adapter.SelectCommand;
-			NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? command.Connection.BeginTransaction() : null;
-			command.Transaction = transaction;
+			// a transaction of its own when the command runs in none
+			NpgsqlTransaction own = System.Transactions.Transaction.Current == null && command.Transaction == null ? command.Connection.BeginTransaction() : null;
+			if (own != null)
+				command.Transaction = own;
+			NpgsqlTransaction transaction = command.Transaction;
 			List<string> cursors = new List<string>();
 			using (NpgsqlDataReader reader = command.ExecuteReader())
 			{
@@ -222,8 +275,8 @@ namespace DORLERIA.Fortis.Data.DAL
 				using (NpgsqlDataReader reader = fetchCommand.ExecuteReader())
 					new ReaderAdapter(adapter.TableMappings).Fill(dataSet, reader);
 			}
-			if (transaction != null)
-				transaction.Commit();
+			if (own != null)
+				own.Commit();
 		}
 
 		/// <summary>
