@@ -20,6 +20,10 @@ namespace DORLERIA.FortisBlue.DataContracts
 		protected Byte[] data;
 		#endregion
 
+		public Annotation()
+		{
+		}
+
 		#region ServerWS.DataContracts to Clientwebservice.DataContracts Conversion
 
 		/// <summary>

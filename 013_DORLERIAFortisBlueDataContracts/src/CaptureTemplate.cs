@@ -135,6 +135,10 @@ namespace DORLERIA.FortisBlue.DataContracts
         Zone[] zones;
         int pageNumber;
         
+        public PageTemplate()
+        {
+        }
+
 
         /// <summary>
         /// A null Zones array on the source throws; an empty one gives a page with no zones. Zone

@@ -18,6 +18,10 @@ namespace DORLERIA.FortisBlue.DataContracts
 		private Annotation[] annotations;
 		#endregion
 
+		public PageAnnotations()
+		{
+		}
+
 		#region ServerWS.DataContracts to Clientwebservice.DataContracts Conversion
 
 		
