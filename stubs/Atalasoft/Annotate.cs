@@ -37,6 +37,13 @@ namespace Atalasoft.Annotate
             set { _width = value; }
         }
 
+        /// <summary>The pen draws in its brush's colour.</summary>
+        public AnnotationBrush Brush
+        {
+            get { return new AnnotationBrush(_color); }
+            set { _color = value.Color; }
+        }
+
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Color", _color);
@@ -343,11 +350,28 @@ namespace Atalasoft.Annotate
         }
     }
 
+    /// <summary>The data of an annotation layer itself.</summary>
+    [Serializable]
+    public class LayerData : AnnotationData
+    {
+        public LayerData() { }
+        protected LayerData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
+
     [Serializable]
     public class TextData : TextBaseData
     {
+        private bool _allowEditing = true;
+
         public TextData() { }
         protected TextData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+        /// <summary>Whether a viewer lets the user edit the text; the stand-in's viewers edit nothing.</summary>
+        public bool AllowEditing
+        {
+            get { return _allowEditing; }
+            set { _allowEditing = value; }
+        }
     }
 
     [Serializable]

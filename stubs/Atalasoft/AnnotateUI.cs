@@ -114,6 +114,10 @@ namespace Atalasoft.Annotate.UI
     {
         private AnnotationUICollection _items = new AnnotationUICollection();
         private bool _visible = true;
+        private LayerData _data = new LayerData();
+
+        /// <summary>The layer's own data (its annotations are in Items).</summary>
+        public AnnotationData Data { get { return _data; } }
 
         public AnnotationUICollection Items { get { return _items; } }
 

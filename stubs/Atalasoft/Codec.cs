@@ -102,6 +102,14 @@ namespace Atalasoft.Imaging.Codec
             return new AtalaImage(ReadPage(stream, frameIndex));
         }
 
+        /// <summary>Reads a page at scale times its size.</summary>
+        public AtalaImage ReadScaled(Stream stream, int frameIndex, double scale, ProgressEventHandler progress)
+        {
+            stream.Position = 0;
+            using (Bitmap page = ReadPage(stream, frameIndex))
+                return new AtalaImage(new Bitmap(page, Math.Max(1, (int)(page.Width * scale)), Math.Max(1, (int)(page.Height * scale))));
+        }
+
         internal static Bitmap ReadPage(Stream stream, int frame)
         {
             using (LibTiff tif = LibTiff.ClientOpen("in", "r", new NonClosingStream(stream), new TiffStream()))

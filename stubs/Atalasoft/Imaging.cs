@@ -23,6 +23,7 @@ namespace Atalasoft.Imaging
         Pixel32bppBgra,
         Pixel48bppBgr,
         Pixel64bppBgra,
+        Pixel32bppCmyk,
         /// <summary>Flag for formats a display cannot show; the stand-in shows every format it reads.</summary>
         UnsupportedDisplay = 0x10000
     }
