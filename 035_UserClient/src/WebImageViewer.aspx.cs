@@ -18,6 +18,7 @@ using System.ServiceModel;
 using System.Runtime.Serialization.Json;
 using System.IO;
 using UserClient.WCFService;
+using DORLERIA.FortisBlue.DataContracts;
 using Atalasoft.Imaging.WebControls.Annotations;
 using Atalasoft.Imaging.WebControls;
 using Atalasoft.Imaging;
@@ -284,7 +285,7 @@ public class WebImageViewer : System.Web.UI.Page
         else
         {
             UserClient.WCFService.DocumentServiceClient documentServiceClient = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             DocumentGetWorkingVersionIdResponse result = new DocumentGetWorkingVersionIdResponse();
 
             userInfo.UserName = Request.QueryString["userName"];
@@ -325,11 +326,11 @@ public class WebImageViewer : System.Web.UI.Page
         }
     }
 
-    private Guid GetMasterVersionId(UserClient.WCFService.DocumentServiceClient svc, UserClient.WCFService.UserInfo ui)
+    private Guid GetMasterVersionId(UserClient.WCFService.DocumentServiceClient svc, DORLERIA.FortisBlue.DataContracts.UserInfo ui)
     {
         Guid retval;
         DocumentGetMasterVersionIdResponse response = new DocumentGetMasterVersionIdResponse();
-        UserClient.WCFService.DocumentGetMasterVersionIdRequest request = new UserClient.WCFService.DocumentGetMasterVersionIdRequest();
+        DORLERIA.FortisBlue.DataContracts.DocumentGetMasterVersionIdRequest request = new DORLERIA.FortisBlue.DataContracts.DocumentGetMasterVersionIdRequest();
 
         request.UserInfo = ui;
         request.DatabaseID = new Guid(Request.QueryString["databaseId"]);
@@ -393,7 +394,7 @@ public class WebImageViewer : System.Web.UI.Page
                 Response.Redirect("Noanonymousaccess.aspx");
             }
 
-            UserClient.WCFService.UserPreferences up;
+            DORLERIA.FortisBlue.DataContracts.UserPreferences up;
 
             StringBuilder sb = new StringBuilder();
             sb.Append("<SCRIPT Language='javascript'>");
@@ -537,7 +538,7 @@ public class WebImageViewer : System.Web.UI.Page
 
         UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
 
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
@@ -573,7 +574,7 @@ public class WebImageViewer : System.Web.UI.Page
     {
         UserClient.WCFService.DocumentServiceClient documentService = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
 
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
@@ -851,9 +852,9 @@ public class WebImageViewer : System.Web.UI.Page
             int endPageInt = Convert.ToInt32(endPage);
 
             UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            UserClient.WCFService.CaptureTemplateRunRequest requestW = new CaptureTemplateRunRequest();
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateRunRequest requestW = new CaptureTemplateRunRequest();
 
-            UserInfo userInfo = new UserClient.WCFService.UserInfo();
+            UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             userInfo.AuthenticationToken = authToken;
             userInfo.UserName = userName;
             userInfo.IPAddress = ipaddress;
@@ -962,7 +963,7 @@ public class WebImageViewer : System.Web.UI.Page
                     codeBool = svc.CaptureTemplateRun(requestW);
 
                     //mark fields that was not anchored with ReadOnly for the UI to render them un-editable
-                    foreach(UserClient.WCFService.Field f in codeBool.Document.Fields)
+                    foreach(DORLERIA.FortisBlue.DataContracts.Field f in codeBool.Document.Fields)
                     {
                         if (!fieldIds.Contains(f.ID))
                         {
@@ -1002,9 +1003,9 @@ public class WebImageViewer : System.Web.UI.Page
 
 
             UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            UserClient.WCFService.CaptureTemplateCreateRequest requestW = new CaptureTemplateCreateRequest();
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateCreateRequest requestW = new CaptureTemplateCreateRequest();
             
-            UserInfo userInfo = new UserClient.WCFService.UserInfo();
+            UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             userInfo.AuthenticationToken = authToken;
             userInfo.UserName = userName;
             userInfo.IPAddress = ipaddress;
@@ -1109,9 +1110,9 @@ public class WebImageViewer : System.Web.UI.Page
             int endPageInt = Convert.ToInt32(endPage);
 
             UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            UserClient.WCFService.CaptureTemplateUpdateRequest requestW = new CaptureTemplateUpdateRequest();
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateUpdateRequest requestW = new CaptureTemplateUpdateRequest();
 
-            UserInfo userInfo = new UserClient.WCFService.UserInfo();
+            UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             userInfo.AuthenticationToken = authToken;
             userInfo.UserName = userName;
             userInfo.IPAddress = ipaddress;
@@ -1230,9 +1231,9 @@ public class WebImageViewer : System.Web.UI.Page
         try
         {
             UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-            UserClient.WCFService.CaptureTemplateDeleteRequest request = new CaptureTemplateDeleteRequest();
+            DORLERIA.FortisBlue.DataContracts.CaptureTemplateDeleteRequest request = new CaptureTemplateDeleteRequest();
 
-            UserInfo userInfo = new UserClient.WCFService.UserInfo();
+            UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             userInfo.AuthenticationToken = authToken;
             userInfo.UserName = userName;
             userInfo.IPAddress = ipaddress;
@@ -1269,14 +1270,14 @@ public class WebImageViewer : System.Web.UI.Page
 
         UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
 
-        UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.AuthenticationToken = authToken;
         userInfo.UserName = userName;
         userInfo.IPAddress = ipaddress;
         userInfo.ProductID = productID;
 
-        UserClient.WCFService.CaptureTemplateGetRequest request = new UserClient.WCFService.CaptureTemplateGetRequest ();
-        UserClient.WCFService.CaptureTemplateGetResponse response = new UserClient.WCFService.CaptureTemplateGetResponse();
+        DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest request = new DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetRequest ();
+        DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse response = new DORLERIA.FortisBlue.DataContracts.CaptureTemplateGetResponse();
         request.UserInfo = userInfo;
         request.TemplateID = new Guid(templateId);
 
@@ -1396,10 +1397,10 @@ public class WebImageViewer : System.Web.UI.Page
 
             UserClient.WCFService.DocumentServiceClient svc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
 
-            UserClient.WCFService.AnnotationsGetRequest request = new UserClient.WCFService.AnnotationsGetRequest();
+            DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest request = new DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest();
             request = BuildAnnoRequestObj(startPage, endPage, databaseId, documentId, authToken, userName, ipaddress, productID);
 
-            UserClient.WCFService.AnnotationsGetResponse res = svc.AnnotationsGet(request);
+            DORLERIA.FortisBlue.DataContracts.AnnotationsGetResponse res = svc.AnnotationsGet(request);
 
               BindAnnotations(res.PageAnnotations, getUserPreferences(userName, authToken, ipaddress, productID).PageDocumentBy, showAnnotation);
 
@@ -1578,8 +1579,8 @@ public class WebImageViewer : System.Web.UI.Page
         {
             UserClient.WCFService.DocumentServiceClient docSvc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
 
-            UserClient.WCFService.RenderPagesRespond req = new UserClient.WCFService.RenderPagesRespond();
-            UserClient.WCFService.RenditionInfo docRenditions = new UserClient.WCFService.RenditionInfo();
+            DORLERIA.FortisBlue.DataContracts.RenderPagesRespond req = new DORLERIA.FortisBlue.DataContracts.RenderPagesRespond();
+            DORLERIA.FortisBlue.DataContracts.RenditionInfo docRenditions = new DORLERIA.FortisBlue.DataContracts.RenditionInfo();
 
             if (sharePointURL == null || sharePointURL == "")
             {
@@ -1638,9 +1639,9 @@ public class WebImageViewer : System.Web.UI.Page
 
                     if (rebind == "false")
                     {
-                        UserClient.WCFService.AnnotationsGetRequest request = new UserClient.WCFService.AnnotationsGetRequest();
+                        DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest request = new DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest();
                         request = BuildAnnoRequestObj(startPage, endPage, databaseId, documentId, authToken, userName, ipaddress, productID);
-                        UserClient.WCFService.AnnotationsGetResponse response = docSvc.AnnotationsGet(request);
+                        DORLERIA.FortisBlue.DataContracts.AnnotationsGetResponse response = docSvc.AnnotationsGet(request);
 
                         BindAnnotations(response.PageAnnotations, getUserPreferences(userName, authToken, ipaddress, productID).PageDocumentBy, showAnnotation);
                     }
@@ -1774,7 +1775,7 @@ public class WebImageViewer : System.Web.UI.Page
                 }
                 else if (commandType == "ClearCacheRotateCommand") // Special Rotate command that re-renders the pages (used to force back the original)
                 {
-                    UserClient.WCFService.UserPreferences prefs = getUserPreferences(userName, authToken, ipaddress, productID);
+                    DORLERIA.FortisBlue.DataContracts.UserPreferences prefs = getUserPreferences(userName, authToken, ipaddress, productID);
                     RenderPages(1, prefs.PageDocumentBy, prefs, databaseId, versionId, authToken, userName, ipaddress, productID, "true", Request.QueryString["queryID"], Request.QueryString["ftSearchText"], Request.QueryString["sharePointURL"], true);
                 }
                 else if (commandType == "DocumentDespeckleCommand" || commandType == "AutoDeskewCommand")
@@ -1890,7 +1891,7 @@ public class WebImageViewer : System.Web.UI.Page
 
     }
 
-    private void BindAnnotations(UserClient.WCFService.PageAnnotations[] pa, int pageRange, string showAnnotation)
+    private void BindAnnotations(DORLERIA.FortisBlue.DataContracts.PageAnnotations[] pa, int pageRange, string showAnnotation)
     {
         ClearAnnotations();
         bool loadAll = false;
@@ -1899,7 +1900,7 @@ public class WebImageViewer : System.Web.UI.Page
             loadAll = true;
         }
 
-        foreach (UserClient.WCFService.PageAnnotations page in pa)
+        foreach (DORLERIA.FortisBlue.DataContracts.PageAnnotations page in pa)
         {
             int newPage;
             if (loadAll)
@@ -1913,7 +1914,7 @@ public class WebImageViewer : System.Web.UI.Page
             int sameLayerZIndex = 0;
             Dictionary<int, AnnotationData> annosSortedPerLayer = new Dictionary<int, AnnotationData>();
             
-            foreach (UserClient.WCFService.Annotation annotation in page.Annotations)
+            foreach (DORLERIA.FortisBlue.DataContracts.Annotation annotation in page.Annotations)
             {
                 AnnotationDeserializationData result;
                 AnnotationData anno;
@@ -2002,15 +2003,15 @@ public class WebImageViewer : System.Web.UI.Page
         WebImageViewer1.UpdateAnnotations();
     }
 
-    private UserClient.WCFService.AnnotationsGetRequest BuildAnnoRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID)
+    private DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest BuildAnnoRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID)
     {
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
         userInfo.ProductID = productID;
 
-        UserClient.WCFService.AnnotationsGetRequest request = new UserClient.WCFService.AnnotationsGetRequest();
+        DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest request = new DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest();
         request.UserInfo = userInfo;
         request.DatabaseId = new Guid(databaseId);
         request.DocumentId = new Guid(documentId);
@@ -2020,15 +2021,15 @@ public class WebImageViewer : System.Web.UI.Page
         return request;
     }
 
-    private UserClient.WCFService.RenderPagesRequest BuildRenderRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string queryID, string searchTextPath, string ftSearchText, bool forceRotationUpdate)
+    private DORLERIA.FortisBlue.DataContracts.RenderPagesRequest BuildRenderRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string queryID, string searchTextPath, string ftSearchText, bool forceRotationUpdate)
     {
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
         userInfo.ProductID = productID;
 
-        UserClient.WCFService.RenderPagesRequest request = new RenderPagesRequest();
+        DORLERIA.FortisBlue.DataContracts.RenderPagesRequest request = new RenderPagesRequest();
         request.UserInfo = userInfo;
         request.DatabaseId = new Guid(databaseId);
         request.DocumentId = new Guid(documentId);
@@ -2046,15 +2047,15 @@ public class WebImageViewer : System.Web.UI.Page
         return request;
     }
 
-    private UserClient.WCFService.SharepointRenderPagesRequest BuildRenderSPRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string queryID, string searchTextPath, string ftSearchText, string sharePointURL)
+    private DORLERIA.FortisBlue.DataContracts.SharepointRenderPagesRequest BuildRenderSPRequestObj(int iStartPage, int iEndPage, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string queryID, string searchTextPath, string ftSearchText, string sharePointURL)
     {
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
         userInfo.ProductID = productID;
 
-        UserClient.WCFService.SharepointRenderPagesRequest request = new SharepointRenderPagesRequest();
+        DORLERIA.FortisBlue.DataContracts.SharepointRenderPagesRequest request = new SharepointRenderPagesRequest();
         request.UserInfo = userInfo;
         request.DatabaseId = new Guid(databaseId);
         request.DocumentId = new Guid(documentId);
@@ -2072,10 +2073,10 @@ public class WebImageViewer : System.Web.UI.Page
         return request;
     }
     
-    private UserClient.WCFService.UserPreferences getUserPreferences(string userName, string authToken, string ipaddress, string productID)
+    private DORLERIA.FortisBlue.DataContracts.UserPreferences getUserPreferences(string userName, string authToken, string ipaddress, string productID)
     {
         UserClient.WCFService.DocumentServiceClient documentClient = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-        UserClient.WCFService.UserInfo userInfo = new UserClient.WCFService.UserInfo();
+        DORLERIA.FortisBlue.DataContracts.UserInfo userInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
         userInfo.UserName = userName;
         userInfo.AuthenticationToken = authToken;
         userInfo.IPAddress = ipaddress;
@@ -2121,7 +2122,7 @@ public class WebImageViewer : System.Web.UI.Page
     }
 
     // Collects the annotations and redactions of all layers for saving, removing unsaved deleted ones first
-    private void GetAnnotations(int startPage, out ArrayList deletedItems, out UserClient.WCFService.PageAnnotations[] annotations, out UserClient.WCFService.PageAnnotations[] redactions)
+    private void GetAnnotations(int startPage, out ArrayList deletedItems, out DORLERIA.FortisBlue.DataContracts.PageAnnotations[] annotations, out DORLERIA.FortisBlue.DataContracts.PageAnnotations[] redactions)
     {
         int annotationPageCount = 0;
         int redactionPageCount = 0;
@@ -2168,8 +2169,8 @@ public class WebImageViewer : System.Web.UI.Page
             }
         }
 
-        annotations = new UserClient.WCFService.PageAnnotations[annotationPageCount];
-        redactions = new UserClient.WCFService.PageAnnotations[redactionPageCount];
+        annotations = new DORLERIA.FortisBlue.DataContracts.PageAnnotations[annotationPageCount];
+        redactions = new DORLERIA.FortisBlue.DataContracts.PageAnnotations[redactionPageCount];
 
         // Redactions
         int pageOffset = 0;
@@ -2185,9 +2186,9 @@ public class WebImageViewer : System.Web.UI.Page
             int redactionCount = getRedactionCountByLayer(layer);
             if (layer.Items.Count > 0 && redactionCount > 0)
             {
-                UserClient.WCFService.PageAnnotations pageRedactions = new UserClient.WCFService.PageAnnotations();
+                DORLERIA.FortisBlue.DataContracts.PageAnnotations pageRedactions = new DORLERIA.FortisBlue.DataContracts.PageAnnotations();
                 pageRedactions.Page = startPage + pageOffset;
-                pageRedactions.Annotations = new UserClient.WCFService.Annotation[redactionCount];
+                pageRedactions.Annotations = new DORLERIA.FortisBlue.DataContracts.Annotation[redactionCount];
                 Atalasoft.Annotate.Formatters.XmpFormatter formatter = new Atalasoft.Annotate.Formatters.XmpFormatter();
 
                 foreach (AnnotationUI anno in layer.Items)
@@ -2196,7 +2197,7 @@ public class WebImageViewer : System.Web.UI.Page
                     {
                         MemoryStream annoStream = new MemoryStream();
                         formatter.Serialize(annoStream, anno);
-                        UserClient.WCFService.Annotation savedAnno = new UserClient.WCFService.Annotation();
+                        DORLERIA.FortisBlue.DataContracts.Annotation savedAnno = new DORLERIA.FortisBlue.DataContracts.Annotation();
                         savedAnno.Data = annoStream.ToArray();
 
                         DORLERIA.FortisBlue.Annotations.AnnotationClasses.IAnnotationInterface iAn = anno.Data as DORLERIA.FortisBlue.Annotations.AnnotationClasses.IAnnotationInterface;
@@ -2235,9 +2236,9 @@ public class WebImageViewer : System.Web.UI.Page
             int annotationCount = getNonRedactionCountByLayer(layer);
             if (layer.Items.Count > 0 && annotationCount > 0)
             {
-                UserClient.WCFService.PageAnnotations pageAnnotations = new UserClient.WCFService.PageAnnotations();
+                DORLERIA.FortisBlue.DataContracts.PageAnnotations pageAnnotations = new DORLERIA.FortisBlue.DataContracts.PageAnnotations();
                 pageAnnotations.Page = startPage + annoPageOffset;
-                pageAnnotations.Annotations = new UserClient.WCFService.Annotation[getNonRedactionCountByLayer(layer)];
+                pageAnnotations.Annotations = new DORLERIA.FortisBlue.DataContracts.Annotation[getNonRedactionCountByLayer(layer)];
                 Atalasoft.Annotate.Formatters.XmpFormatter formatter = new Atalasoft.Annotate.Formatters.XmpFormatter();
 
                 foreach (AnnotationUI anno in layer.Items)
@@ -2246,7 +2247,7 @@ public class WebImageViewer : System.Web.UI.Page
                     {
                         MemoryStream annoStream = new MemoryStream();
                         formatter.Serialize(annoStream, anno);
-                        UserClient.WCFService.Annotation savedAnno = new UserClient.WCFService.Annotation();
+                        DORLERIA.FortisBlue.DataContracts.Annotation savedAnno = new DORLERIA.FortisBlue.DataContracts.Annotation();
                         savedAnno.Data = annoStream.ToArray();
 
                         DORLERIA.FortisBlue.Annotations.AnnotationClasses.IAnnotationInterface iAn = anno.Data as DORLERIA.FortisBlue.Annotations.AnnotationClasses.IAnnotationInterface;
@@ -2426,7 +2427,7 @@ public class WebImageViewer : System.Web.UI.Page
         return resultInfo;
     }
 
-    public void RenderPages(int startPage, int endPage, UserClient.WCFService.UserPreferences prefs, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string showAnnotation, string queryID, string ftSearchText, string sharePointURL, bool forceRotationUpdate)
+    public void RenderPages(int startPage, int endPage, DORLERIA.FortisBlue.DataContracts.UserPreferences prefs, string databaseId, string documentId, string authToken, string userName, string ipaddress, string productID, string showAnnotation, string queryID, string ftSearchText, string sharePointURL, bool forceRotationUpdate)
     {
         if (Convert.ToBoolean(ConfigurationManager.AppSettings["AtalasoftWebControls_ThrowErrorTest"]))
         {
@@ -2439,8 +2440,8 @@ public class WebImageViewer : System.Web.UI.Page
         }
 
         UserClient.WCFService.DocumentServiceClient docSvc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
-        UserClient.WCFService.RenderPagesRespond req = new UserClient.WCFService.RenderPagesRespond();
-        UserClient.WCFService.RenditionInfo docRenditions = new UserClient.WCFService.RenditionInfo();
+        DORLERIA.FortisBlue.DataContracts.RenderPagesRespond req = new DORLERIA.FortisBlue.DataContracts.RenderPagesRespond();
+        DORLERIA.FortisBlue.DataContracts.RenditionInfo docRenditions = new DORLERIA.FortisBlue.DataContracts.RenditionInfo();
 
         if (sharePointURL == null || sharePointURL == "")
         {
@@ -2642,10 +2643,10 @@ public class WebImageViewer : System.Web.UI.Page
 
         if (sharePointURL == "" || sharePointURL == null)
         {
-            UserClient.WCFService.AnnotationsGetRequest request = new UserClient.WCFService.AnnotationsGetRequest();
+            DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest request = new DORLERIA.FortisBlue.DataContracts.AnnotationsGetRequest();
             request = BuildAnnoRequestObj(startPage, endPage, databaseId, documentId, authToken, userName, ipaddress, productID);
 
-            UserClient.WCFService.AnnotationsGetResponse res = docSvc.AnnotationsGet(request);
+            DORLERIA.FortisBlue.DataContracts.AnnotationsGetResponse res = docSvc.AnnotationsGet(request);
 
             if (res.PageAnnotations.Length > 0)
             {
@@ -2715,7 +2716,7 @@ public class WebImageViewer : System.Web.UI.Page
         return time;
     }
 
-    private void UpdateAnnotationInformation(UserClient.WCFService.PageAnnotations[] pageAnnotations, int startPage)
+    private void UpdateAnnotationInformation(DORLERIA.FortisBlue.DataContracts.PageAnnotations[] pageAnnotations, int startPage)
     {
         if (pageAnnotations == null)
         {
@@ -3017,7 +3018,7 @@ public class WebImageViewer : System.Web.UI.Page
 
     private string FormatColor(Color c)
     {
-        Type type = typeof(Color);
+        System.Type type = typeof(Color);
         PropertyInfo[] pInfos = type.GetProperties();
         foreach (PropertyInfo pi in pInfos)
         {
@@ -3067,14 +3068,14 @@ public class WebImageViewer : System.Web.UI.Page
         }
     }
 
-    private bool validateUniqueFieldZones(UserClient.WCFService.CaptureTemplate template)
+    private bool validateUniqueFieldZones(DORLERIA.FortisBlue.DataContracts.CaptureTemplate template)
     {
         if (template.PageTemplates != null)
         {
             Dictionary<Guid, int> fieldZoneValidation = new Dictionary<Guid, int>();
-            foreach (UserClient.WCFService.PageTemplate t in template.PageTemplates)
+            foreach (DORLERIA.FortisBlue.DataContracts.PageTemplate t in template.PageTemplates)
             {
-                foreach (UserClient.WCFService.Zone z in t.Zones)
+                foreach (DORLERIA.FortisBlue.DataContracts.Zone z in t.Zones)
                 {
                     if (!fieldZoneValidation.ContainsKey(z.FieldID))
                     {

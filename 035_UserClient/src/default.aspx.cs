@@ -11,6 +11,9 @@ using System.Text;
 using DORLERIA.Fortis;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using UserClient.WCFService;
+using DORLERIA.FortisBlue.DataContracts;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
+using Configuration = System.Configuration.Configuration;
 
 // auto authentication
 using System.Security.Principal;

@@ -9,6 +9,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using ExcelLibrary.SpreadSheet;
 using UserClient.AdminWCFService;
+using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.Fortis.Server.ResourceMgr;
 
 namespace AdminClient

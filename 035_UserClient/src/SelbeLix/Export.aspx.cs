@@ -18,6 +18,7 @@ namespace SelbeLix
     using System.Web.UI.WebControls.WebParts;
     using System.Xml.Serialization;
     using UserClient.WCFService;
+    using DORLERIA.FortisBlue.DataContracts;
     using System.ServiceModel.Web;
     using log4net;
 	#endregion

@@ -10,6 +10,8 @@ using System.Net;
 using AtalasoftLicenser;
 using DORLERIA.Fortis.Server.ResourceMgr;
 using UserClient.WCFService;
+using DORLERIA.FortisBlue.DataContracts;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace SelbeLix
 {

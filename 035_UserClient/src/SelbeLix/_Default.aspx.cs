@@ -12,12 +12,7 @@ using System.Web.Configuration;
 using System.Web.Script.Serialization;
 using System.Text;
 using WebSupergoo.ABCUpload6;
-using DORLERIA.Util;
-using DORLERIA.CachingFramework;
 using DORLERIA.Fortis.Server.ResourceMgr;
-using DORLERIA.Attributes;
-using UserClient.wtifb;
-using UserClient.DORLERIAPresentation;
 
 namespace SelbeLix
 {
@@ -244,9 +239,9 @@ namespace SelbeLix
             startUpArrays.Append("];");
 
             startUpArrays.Append("Ext.ClientCacheData.barcodesStore = [");
-            string[] barCodeNames = Enum.GetNames(typeof(UserClient.WCFService.BarCodeType));
+            string[] barCodeNames = Enum.GetNames(typeof(DORLERIA.FortisBlue.DataContracts.BarCodeType));
             int nameIndex = 0;
-            foreach (UserClient.WCFService.BarCodeType barCodeType in Enum.GetValues(typeof(UserClient.WCFService.BarCodeType)))
+            foreach (DORLERIA.FortisBlue.DataContracts.BarCodeType barCodeType in Enum.GetValues(typeof(DORLERIA.FortisBlue.DataContracts.BarCodeType)))
             {
                 startUpArrays.Append("[" + barCodeType.ToString("D") + ", '" + barCodeNames[nameIndex++] + "']");
                 if (nameIndex != barCodeNames.Length)

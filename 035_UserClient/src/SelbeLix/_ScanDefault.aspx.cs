@@ -32,10 +32,10 @@ namespace SelbeLix
             startUpSB.Append("];");
 
             startUpSB.Append("Ext.ClientCacheData.barcodesStore = [");
-            string[] codeTypes = Enum.GetNames(typeof(UserClient.WCFService.BarCodeType));
+            string[] codeTypes = Enum.GetNames(typeof(DORLERIA.FortisBlue.DataContracts.BarCodeType));
 
             int i1 = 0;
-            foreach (UserClient.WCFService.BarCodeType type in Enum.GetValues(typeof(UserClient.WCFService.BarCodeType)))
+            foreach (DORLERIA.FortisBlue.DataContracts.BarCodeType type in Enum.GetValues(typeof(DORLERIA.FortisBlue.DataContracts.BarCodeType)))
             {
                 startUpSB.Append("[" + ((int)type).ToString("D") + ", '" + codeTypes[i1++] + "']");
                 if (i1 != codeTypes.Length)

@@ -58,9 +58,9 @@ namespace UserClient
             // use the fbsp renderpages to render the requested document
             WCFService.DocumentServiceClient proxy = new WCFService.DocumentServiceClient("BasicHttpBinding_IDocumentService");
             // create the empty respond object
-            WCFService.FBSPWebPartRenderPagesRespond respond = new WCFService.FBSPWebPartRenderPagesRespond();
-            WCFService.FBSPWebPartRenderPagesRequest request = new WCFService.FBSPWebPartRenderPagesRequest();
-            request.UserInfo = new WCFService.UserInfo();
+            DORLERIA.FortisBlue.DataContracts.FBSPWebPartRenderPagesRespond respond = new DORLERIA.FortisBlue.DataContracts.FBSPWebPartRenderPagesRespond();
+            DORLERIA.FortisBlue.DataContracts.FBSPWebPartRenderPagesRequest request = new DORLERIA.FortisBlue.DataContracts.FBSPWebPartRenderPagesRequest();
+            request.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo();
             request.UserInfo.UserName = userName;
             request.UserInfo.AuthenticationToken = authToken;
             request.UserInfo.ProductID = "SharePoint";
@@ -68,7 +68,7 @@ namespace UserClient
             request.SPSiteID = sharePointSiteID;
             request.FileUrl = sharePointDocument;
 
-            WCFService.RenditionInfo renditionInfo = new WCFService.RenditionInfo();
+            DORLERIA.FortisBlue.DataContracts.RenditionInfo renditionInfo = new DORLERIA.FortisBlue.DataContracts.RenditionInfo();
 
             // run the search method
             respond = proxy.FBSPWebPartRenderPages(request);

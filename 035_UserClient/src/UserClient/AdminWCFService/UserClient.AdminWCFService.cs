@@ -1,4 +1,7 @@
 namespace UserClient.AdminWCFService {
+    using DORLERIA.FortisBlue.DataContracts;
+    using GetInitialTaskListToMonitorJSONGenericRequest = DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService.GetInitialTaskListToMonitorJSONGenericRequest;
+    using GetInitialTaskListToMonitorJSONGenericResponse = DORLERIA.FortisBlue.ServiceModel.Connector.FBSchedulerService.GetInitialTaskListToMonitorJSONGenericResponse;
     using System;
     
     

@@ -1,4 +1,5 @@
 namespace UserClient.WCFService {
+    using DORLERIA.FortisBlue.DataContracts;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class DocumentServiceClient : System.ServiceModel.ClientBase<IDocumentService>, IDocumentService {

@@ -1,4 +1,5 @@
 namespace UserClient.WCFService {
+    using DORLERIA.FortisBlue.DataContracts;
     using System;
     
     
