@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace SelbeLix
 {
     [DataContract]
-    public class SignatureUploadResponse : DORLERIA.FortisBlue.DataContracts.RespondBase
+    public class SignatureUploadResponse : UserClient.WCFService.RespondBase
     {
         private string newFileName = "";
 
