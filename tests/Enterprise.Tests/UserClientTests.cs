@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using DORLERIA.FortisBlue.ServiceModel;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The /FortisBlueClient site (035) in an ASP.NET application domain of its own, its markup,
+    /// Global.asax and web.config copied with the run folder and the service addresses put in,
+    /// its bin/ the test's output. Its services: the DocumentService of DocumentServiceFixture (whose
+    /// session begins behind the licence check) and an AdministrationService beside it.
+    /// </summary>
+    public class ClientSiteFixture : IDisposable
+    {
+        public readonly DocumentServiceFixture Services = new DocumentServiceFixture();
+        public readonly string AdminAddress;
+        public readonly string Site;
+        readonly AppDomain adminDomain;
+        readonly AdministrationServiceHost admin;
+        readonly ClientSiteHost host;
+
+        public ClientSiteFixture()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            AdminAddress = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(Services.Folder, "DocumentService.config") };
+            adminDomain = AppDomain.CreateDomain("AdministrationService", null, setup);
+            admin = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            admin.Open(AdminAddress);
+
+            string source = Path.Combine(TestDatabase.SourceRoot(), "035_UserClient");
+            Site = Path.Combine(Services.Folder, "site");
+            foreach (string file in Directory.GetFiles(source, "*.as?x", SearchOption.AllDirectories))
+            {
+                string relative = file.Substring(source.Length + 1);
+                if (relative.StartsWith("src/") || relative.StartsWith("bin/") || relative.StartsWith("obj/"))
+                    continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Site, relative)));
+                File.Copy(file, Path.Combine(Site, relative));
+            }
+            File.WriteAllText(Path.Combine(Site, "web.config"), File.ReadAllText(Path.Combine(source, "web.config"))
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", Services.Address)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", AdminAddress)
+                .Replace("/tmp/fortis-run", Services.Folder));
+            Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Site, "bin") + "\"").WaitForExit();
+            host = (ClientSiteHost)ApplicationHost.CreateApplicationHost(typeof(ClientSiteHost), "/FortisBlueClient", Site);
+        }
+
+        /// <summary>The page's answer: status, then the body as text.</summary>
+        public ClientAnswer Get(string page, string query)
+        {
+            return host.Process(page, query, null, null);
+        }
+
+        public ClientAnswer Post(string page, string query, string form)
+        {
+            return host.Process(page, query, Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
+        }
+
+        /// <summary>The query string of a request of the signed-in session.</summary>
+        public string Session()
+        {
+            return "userName=" + HttpUtility.UrlEncode(Services.UserName) + "&authToken=" + Services.Token + "&ipaddress=127.0.0.1&productID=" + HttpUtility.UrlEncode("Base Client");
+        }
+
+        public void Dispose()
+        {
+            admin.Close();
+            AppDomain.Unload(adminDomain);
+            Services.Dispose();
+        }
+    }
+
+    public class AdministrationServiceHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(AdministrationService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    [Serializable]
+    public class ClientAnswer
+    {
+        public int Status;
+        public byte[] Body;
+        public Dictionary<string, string> Headers = new Dictionary<string, string>();
+
+        public string Text { get { return Encoding.UTF8.GetString(Body); } }
+    }
+
+    /// <summary>Runs requests through ASP.NET in the site's application domain.</summary>
+    public class ClientSiteHost : MarshalByRefObject
+    {
+        public ClientAnswer Process(string page, string query, byte[] body, string contentType)
+        {
+            ClientRequest request = new ClientRequest(page, query, body, contentType);
+            HttpRuntime.ProcessRequest(request);
+            request.Done.WaitOne(TimeSpan.FromMinutes(5));
+            request.Answer.Body = request.Output.ToArray();
+            return request.Answer;
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+
+    class ClientRequest : SimpleWorkerRequest
+    {
+        public readonly ClientAnswer Answer = new ClientAnswer { Status = 200 };
+        public readonly MemoryStream Output = new MemoryStream();
+        public readonly ManualResetEvent Done = new ManualResetEvent(false);
+        readonly byte[] body;
+        readonly string contentType;
+
+        public ClientRequest(string page, string query, byte[] body, string contentType) : base(page, query, TextWriter.Null)
+        {
+            this.body = body;
+            this.contentType = contentType;
+        }
+
+        public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
+        public override string GetKnownRequestHeader(int index)
+        {
+            if (body != null && index == HeaderContentType) return contentType;
+            if (body != null && index == HeaderContentLength) return body.Length.ToString();
+            return base.GetKnownRequestHeader(index);
+        }
+        public override byte[] GetPreloadedEntityBody() { return body; }
+        public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+        public override void SendStatus(int statusCode, string statusDescription) { Answer.Status = statusCode; }
+        public override void SendKnownResponseHeader(int index, string value) { Answer.Headers[GetKnownResponseHeaderName(index)] = value; }
+        public override void SendUnknownResponseHeader(string name, string value) { Answer.Headers[name] = value; }
+        public override void SendResponseFromMemory(byte[] data, int length) { Output.Write(data, 0, length); }
+        public override void SendResponseFromFile(string filename, long offset, long length)
+        {
+            byte[] data = File.ReadAllBytes(filename);
+            Output.Write(data, (int)offset, length < 0 ? data.Length - (int)offset : (int)length);
+        }
+        public override void EndOfRequest() { Done.Set(); }
+    }
+
+    [Collection("Database")]
+    public class UserClientTests : IClassFixture<ClientSiteFixture>
+    {
+        readonly ClientSiteFixture site;
+
+        public UserClientTests(ClientSiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void TheViewerWritesTheErrorOfADocumentThatIsNotStored()
+        {
+            ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + Guid.NewGuid());
+            Assert.Equal(200, answer.Status);
+            Assert.Contains("handleExceptionSelbeLix(", answer.Text);
+        }
+    }
+}
