@@ -1,7 +1,8 @@
 #!/bin/bash
 # Runs the /FortisBlueServices site (DocumentService.svc, AdministrationService.svc, Setup.aspx of
-# 033_FortisBlueServices) on 127.0.0.1: PostgreSQL through run/db.sh, fastcgi-mono-server4 with the
-# site, and nginx in front of it.
+# 033_FortisBlueServices) and beside it the /FortisBlueClient site (035_UserClient: the viewer
+# WebImageViewer.aspx and the other pages) on 127.0.0.1: PostgreSQL through run/db.sh,
+# fastcgi-mono-server4 with the sites, and nginx in front of them.
 #   run/services.sh [run-folder]        build, start, print the base URL
 #   run/services.sh stop [run-folder]   stop
 # The site (its .svc/.aspx files, web.config and bin/) is copied to <run-folder>/site; files, logs,
@@ -34,8 +35,10 @@ for tool in fastcgi-mono-server4 nginx; do
 done
 
 site="$root/033_FortisBlueServices"
+client="$root/035_UserClient"
 if [ -z "$FORTIS_NO_BUILD" ]; then
     dotnet build "$site/FortisBlueServices.csproj" >"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
+    dotnet build "$client/UserClient.csproj" >>"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
 fi
 
 FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
@@ -47,11 +50,22 @@ sed -e "s#/tmp/fortis-run#$dir#g" -e "s#Port=55432#Port=$db_port#g" "$site/web.c
 cp "$site"/bin/Debug/*.dll "$dir/site/bin/"
 ln -sfn "$dir/site" "$dir/www/FortisBlueServices"
 
+# The client site: its markup (in the folders of the pages), Global.asax and web.config, with the
+# run folder and the web port put in.
+mkdir -p "$dir/client/bin" "$dir/upload"
+(cd "$client" && for f in *.aspx *.asax */*.aspx; do
+    case $f in src/*|bin/*|obj/*) continue;; esac
+    mkdir -p "$dir/client/$(dirname "$f")" && cp "$f" "$dir/client/$f"
+done)
+sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" "$client/web.config" >"$dir/client/web.config"
+cp "$client"/bin/Debug/*.dll "$client"/bin/Debug/*.dll.config "$client"/bin/Debug/*.so "$dir/client/bin/"
+ln -sfn "$dir/client" "$dir/www/FortisBlueClient"
+
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
 cd "$dir"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/" \
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
 echo $! >"$dir/fastcgi.pid"
@@ -76,6 +90,13 @@ http {
     server {
         listen 127.0.0.1:$web_port;
         root $dir/www;
+        location /FortisBlueClient {
+            fastcgi_pass 127.0.0.1:$fcgi_port;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_read_timeout 600;
+        }
         location /FortisBlueServices {
             fastcgi_pass 127.0.0.1:$fcgi_port;
             include /etc/nginx/fastcgi_params;
