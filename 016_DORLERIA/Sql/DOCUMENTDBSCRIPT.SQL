@@ -112,6 +112,19 @@ CREATE TABLE FTBDatabaseNames (
 GO
 CREATE TABLE FTBEvent (
   EventID uuid NOT NULL,
+  -- the rest of an audit record, in the order Auditing.addEventRecord fills its row
+  UserID uuid,
+  ObjectID uuid,
+  ObjectType smallint,
+  EventTime timestamp,
+  EventGroupName varchar,
+  EventName varchar,
+  Path varchar,
+  Name varchar,
+  SecurityPolicy varchar,
+  ReasonCode varchar,
+  DocumentID varchar,
+  FieldData varchar,
   PRIMARY KEY (EventID)
 );
 GO
@@ -1275,6 +1288,18 @@ CREATE VIEW fvw_DocumentSysColumns AS
     r.Superseded, r.DispositionChangeApproval, r.DispositionChanged, d.TypeID
   FROM FTBDocument d JOIN FTBDocumentVersion v ON v.DocumentID = d.DocumentID
   LEFT JOIN FTBDocumentRecordSeries r ON r.VersionID = v.VersionID;
+GO
+-- The audit report (Auditing.GetReport): each event with its user, database and object; the
+-- archive view adds no archived events, as nothing here archives them.
+CREATE VIEW fvw_Report AS
+  SELECT e.EventID, n.DatabaseName, u.DistinguishedName, e.FieldData, e.EventGroupName, e.EventName, e.EventTime,
+    e.DocumentID, e.Name, e.ObjectID, e.ObjectType, e.SecurityPolicy, e.Path, e.ReasonCode, d.DatabaseID
+  FROM FTBEvent e LEFT JOIN FTBDBEvent d ON d.EventID = e.EventID
+  LEFT JOIN FTBDatabaseNames n ON n.DatabaseID = d.DatabaseID
+  LEFT JOIN FTBUser u ON u.UserID = e.UserID;
+GO
+CREATE VIEW fvw_ReportAll AS
+  SELECT * FROM fvw_Report;
 GO
 CREATE VIEW fvw_FolderTypes AS
   SELECT DISTINCT d.FolderID, d.TypeID FROM FTBDocument d;
