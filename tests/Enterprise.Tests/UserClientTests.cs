@@ -132,15 +132,22 @@ namespace Enterprise.Tests
         public readonly ClientAnswer Answer = new ClientAnswer { Status = 200 };
         public readonly MemoryStream Output = new MemoryStream();
         public readonly ManualResetEvent Done = new ManualResetEvent(false);
+        readonly string page;
         readonly byte[] body;
         readonly string contentType;
 
         public ClientRequest(string page, string query, byte[] body, string contentType) : base(page, query, TextWriter.Null)
         {
+            this.page = page;
             this.body = body;
             this.contentType = contentType;
         }
 
+        // pages in the site's folders: SimpleWorkerRequest would read the part after the first '/' as path info
+        public override string GetUriPath() { return HttpRuntime.AppDomainAppVirtualPath + "/" + page; }
+        public override string GetFilePath() { return GetUriPath(); }
+        public override string GetPathInfo() { return ""; }
+        public override string GetFilePathTranslated() { return Path.Combine(HttpRuntime.AppDomainAppPath, page); }
         public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
         public override string GetKnownRequestHeader(int index)
         {
@@ -170,6 +177,55 @@ namespace Enterprise.Tests
         public UserClientTests(ClientSiteFixture site)
         {
             this.site = site;
+        }
+
+        [Fact]
+        public void TheAdminExportWritesTheAuditReport()
+        {
+            // An audit event of a document, written into the auditing database as Auditing stores one.
+            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
+            string port = config.Substring(config.IndexOf("Port=") + 5).Split('"')[0];
+            string auditing = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortisauditing";
+            Guid eventID = Guid.NewGuid(), userID = Guid.NewGuid();
+            string document = Guid.NewGuid().ToString();
+            Audit(auditing, "INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName) VALUES (@p1, @p2, @p2);" +
+                "INSERT INTO FTBEvent (EventID, UserID, ObjectID, ObjectType, EventTime, EventGroupName, EventName, Path, Name, SecurityPolicy, ReasonCode, DocumentID, FieldData) " +
+                "VALUES (@p0, @p1, @p3, 3, now(), 'Document', 'DocumentView', '/Invoices', 'Invoice 17', 'Readers', '', @p4, '');" +
+                "INSERT INTO FTBDBEvent (EventID, DatabaseID) VALUES (@p0, @p3); INSERT INTO FTBDatabaseNames (DatabaseID, DatabaseName) VALUES (@p3, 'Documents')",
+                eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+            try
+            {
+                ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
+                    "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&DocumentID=" + document);
+                string link = answer.Text.Substring(answer.Text.IndexOf("/Output/") + 8);
+                string guid = link.Substring(0, link.IndexOf('/'));
+                string report = Array.Find(Directory.GetFiles(site.Site, "AuditReport.xls", SearchOption.AllDirectories), f => f.Contains(guid));
+                using (FileStream xls = File.OpenRead(report))
+                {
+                    NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
+                    Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
+                    Assert.Equal("DocumentView", sheet.GetRow(1).GetCell(3).StringCellValue);
+                    Assert.Equal("Invoice 17", sheet.GetRow(1).GetCell(5).StringCellValue);
+                    Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
+                }
+            }
+            finally
+            {
+                Audit(auditing, "DELETE FROM FTBDBEvent WHERE EventID = @p0; DELETE FROM FTBEvent WHERE EventID = @p0; DELETE FROM FTBUser WHERE UserID = @p1; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p3",
+                    eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+            }
+        }
+
+        static void Audit(string connection, string sql, params object[] values)
+        {
+            using (Npgsql.NpgsqlConnection db = new Npgsql.NpgsqlConnection(connection))
+            {
+                db.Open();
+                Npgsql.NpgsqlCommand command = new Npgsql.NpgsqlCommand(sql, db);
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
         }
 
         [Fact]
