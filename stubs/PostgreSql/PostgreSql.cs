@@ -14,8 +14,10 @@ namespace DORLERIA.Fortis.Data.DAL
 	/// The T-SQL the code sends is adapted here, in PrepareCommand, and nowhere else:
 	/// - [name] and "name" become lower-case quoted names. The schema's names are unquoted, which
 	///   PostgreSQL folds to lower case, so names match without regard to case, as in SQL Server.
+	///   The owner dbo, SQL Server's default schema, is PostgreSQL's public.
 	/// - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n; table hints WITH (NOLOCK) are dropped;
-	///   COUNT(*) is an integer, as in SQL Server; the columns INSERT and UPDATE ... SET write lose
+	///   COUNT(*) is an integer, as in SQL Server; a table definition's SQL Server column types
+	///   become PostgreSQL's; the columns INSERT and UPDATE ... SET write lose
 	///   their table name.
 	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
 	///   a function of the schema).
@@ -32,13 +34,28 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex nolock = new Regex(@"\s+WITH\s*\(\s*NOLOCK\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex count = new Regex(@"\bCOUNT\s*\(\s*\*\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex insertColumns = new Regex(@"^(\s*INSERT\s+INTO\s+[^(]+\()([^)]*)\)", RegexOptions.IgnoreCase);
-		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\s)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex updateSet = new Regex(@"^(\s*UPDATE\s.*?\sSET\b)(.*?)(\sWHERE\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex qualifiedTarget = new Regex(@"(""[^""]*""\.)+(""[^""]*""\s*=)");
 		static readonly Regex qualifier = new Regex(@"(""[^""]*""\.)+(?="")");
+		static readonly Regex tableDefinition = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\s", RegexOptions.IgnoreCase);
+		static readonly Regex columnTypes = new Regex(@"(?<=\s)(uniqueidentifier|datetime|money|nvarchar|(small)?int\s+IDENTITY)(?=[\s(])", RegexOptions.IgnoreCase);
+		static readonly Regex noEnlist = new Regex(@"Enlist\s*=\s*False;?", RegexOptions.IgnoreCase);
+		static readonly Regex databaseQualifier = new Regex(@"""([^""]*)""\.""public""\.(?="")");
+		static readonly Regex identifier = new Regex(@"\[([^\]]+)\]|""([^""]+)""|\b([A-Za-z_][A-Za-z0-9_]*)\b");
+		// The names as the code wrote them in each command, by their lower-case form.
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>> writtenNames =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<IDbCommand, Dictionary<string, string>>();
 		static readonly string[] fragments = { "@select", "@where", "@suffix", "@securityColumn", "@countViewName" };
 
+		/// <summary>
+		/// SQL Server lets a connection that does not enlist read the rows of the running
+		/// transaction (the code reads them WITH (NOLOCK)); PostgreSQL has no such reads, so such a
+		/// connection joins the ambient transaction, where the rows are seen.
+		/// </summary>
 		public override IDbConnection GetConnection(string connectionString)
 		{
+			if (System.Transactions.Transaction.Current != null)
+				connectionString = noEnlist.Replace(connectionString, "");
 			return new NpgsqlConnection(connectionString);
 		}
 
@@ -63,9 +80,22 @@ namespace DORLERIA.Fortis.Data.DAL
 
 		protected override void PrepareCommand(IDbCommand command)
 		{
+			Dictionary<string, string> names = new Dictionary<string, string>();
+			addNames(names, command.CommandText);
+			foreach (IDataParameter parameter in command.Parameters)
+			{
+				if (parameter.Value is string && Array.IndexOf(fragments, parameter.ParameterName) >= 0)
+					addNames(names, (string)parameter.Value);
+			}
+			writtenNames.Remove(command);
+			writtenNames.Add(command, names);
 			if (command.CommandType != CommandType.StoredProcedure)
 			{
 				command.CommandText = AdaptSql(command.CommandText);
+				// A table of another database is read from the schema named after that database,
+				// where the database script keeps views of its tables over dblink.
+				command.CommandText = databaseQualifier.Replace(command.CommandText, m =>
+					string.Equals(m.Groups[1].Value, command.Connection.Database, StringComparison.OrdinalIgnoreCase) ? m.Value : "\"" + m.Groups[1].Value + "\".");
 				return;
 			}
 			StringBuilder call = new StringBuilder("SELECT * FROM " + command.CommandText + "(");
@@ -123,7 +153,38 @@ namespace DORLERIA.Fortis.Data.DAL
 		/// of those cursors instead, fetched in the same transaction, and the other columns of the
 		/// first row are the output parameters.
 		/// </summary>
+		private static void addNames(Dictionary<string, string> names, string sql)
+		{
+			foreach (Match m in identifier.Matches(sql))
+			{
+				string name = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+				if (!names.ContainsKey(name.ToLowerInvariant()))
+					names.Add(name.ToLowerInvariant(), name);
+			}
+		}
+
+		/// <summary>
+		/// PostgreSQL names result columns in lower case; SQL Server as the command wrote them,
+		/// which the code compares with case. Columns of the filled tables get the written names.
+		/// </summary>
 		protected override void Fill(IDbDataAdapter adapter, DataSet dataSet)
+		{
+			fill(adapter, dataSet);
+			Dictionary<string, string> names;
+			if (!writtenNames.TryGetValue(adapter.SelectCommand, out names))
+				return;
+			foreach (DataTable table in dataSet.Tables)
+			{
+				foreach (DataColumn column in table.Columns)
+				{
+					string name;
+					if (column.ColumnName == column.ColumnName.ToLowerInvariant() && names.TryGetValue(column.ColumnName, out name))
+						column.ColumnName = name;
+				}
+			}
+		}
+
+		private void fill(IDbDataAdapter adapter, DataSet dataSet)
 		{
 			NpgsqlCommand command = (NpgsqlCommand)adapter.SelectCommand;
 			NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? command.Connection.BeginTransaction() : null;
@@ -199,6 +260,8 @@ namespace DORLERIA.Fortis.Data.DAL
 				string quoted = sql.Substring(i + 1, end - i - 1);
 				if (c == '\'')
 					adapted.Append('\'').Append(quoted).Append('\'');
+				else if (quoted.Equals("dbo", StringComparison.OrdinalIgnoreCase) && end + 1 < sql.Length && sql[end + 1] == '.')
+					adapted.Append("\"public\"");
 				else
 					adapted.Append('"').Append((c == '[' ? quoted.Replace("\"", "\"\"") : quoted).ToLowerInvariant()).Append('"');
 				i = end;
@@ -211,6 +274,15 @@ namespace DORLERIA.Fortis.Data.DAL
 			// The columns an INSERT or UPDATE writes are named without their table.
 			result = insertColumns.Replace(result, m => m.Groups[1].Value + qualifier.Replace(m.Groups[2].Value, "") + ")");
 			result = updateSet.Replace(result, m => m.Groups[1].Value + qualifiedTarget.Replace(m.Groups[2].Value, "$2") + m.Groups[3].Value);
+			// The column types of a table the code defines.
+			if (tableDefinition.IsMatch(result))
+				result = columnTypes.Replace(result, m =>
+				{
+					string type = m.Value.ToLowerInvariant();
+					if (type.EndsWith("identity"))
+						return type.Substring(0, type.IndexOf("int") + 3) + " GENERATED BY DEFAULT AS IDENTITY";
+					return type == "uniqueidentifier" ? "uuid" : type == "datetime" ? "timestamp" : type == "money" ? "numeric(19,4)" : "varchar";
+				});
 			Match match = top.Match(result);
 			if (match.Success)
 				result = match.Groups[1].Value + result.Substring(match.Length).TrimEnd(' ', '\t', '\r', '\n', ';') + " LIMIT " + match.Groups[3].Value;
