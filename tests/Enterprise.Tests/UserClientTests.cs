@@ -183,12 +183,10 @@ namespace Enterprise.Tests
         public void TheAdminExportWritesTheAuditReport()
         {
             // An audit event of a document, written into the auditing database as Auditing stores one.
-            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
-            string port = config.Substring(config.IndexOf("Port=") + 5).Split('"')[0];
-            string auditing = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortisauditing";
+            string auditing = Connection("fortisauditing");
             Guid eventID = Guid.NewGuid(), userID = Guid.NewGuid();
             string document = Guid.NewGuid().ToString();
-            Audit(auditing, "INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName) VALUES (@p1, @p2, @p2);" +
+            Run(auditing, "INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName) VALUES (@p1, @p2, @p2);" +
                 "INSERT INTO FTBEvent (EventID, UserID, ObjectID, ObjectType, EventTime, EventGroupName, EventName, Path, Name, SecurityPolicy, ReasonCode, DocumentID, FieldData) " +
                 "VALUES (@p0, @p1, @p3, 3, now(), 'Document', 'DocumentView', '/Invoices', 'Invoice 17', 'Readers', '', @p4, '');" +
                 "INSERT INTO FTBDBEvent (EventID, DatabaseID) VALUES (@p0, @p3); INSERT INTO FTBDatabaseNames (DatabaseID, DatabaseName) VALUES (@p3, 'Documents')",
@@ -211,12 +209,18 @@ namespace Enterprise.Tests
             }
             finally
             {
-                Audit(auditing, "DELETE FROM FTBDBEvent WHERE EventID = @p0; DELETE FROM FTBEvent WHERE EventID = @p0; DELETE FROM FTBUser WHERE UserID = @p1; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p3",
+                Run(auditing, "DELETE FROM FTBDBEvent WHERE EventID = @p0; DELETE FROM FTBEvent WHERE EventID = @p0; DELETE FROM FTBUser WHERE UserID = @p1; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p3",
                     eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
             }
         }
 
-        static void Audit(string connection, string sql, params object[] values)
+        string Connection(string database)
+        {
+            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
+            return "Host=127.0.0.1;Port=" + config.Substring(config.IndexOf("Port=") + 5).Split('"')[0] + ";Username=postgres;Database=" + database;
+        }
+
+        static void Run(string connection, string sql, params object[] values)
         {
             using (Npgsql.NpgsqlConnection db = new Npgsql.NpgsqlConnection(connection))
             {
@@ -225,6 +229,35 @@ namespace Enterprise.Tests
                 for (int i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("p" + i, values[i]);
                 command.ExecuteNonQuery();
+            }
+        }
+
+        // A document type left in the system database as an installed type leaves it (its data
+        // dictionary field, the type and its field, its access list); removed again after the test
+        // with the table the query made for it.
+        [Fact]
+        public void ExportWritesTheResultsOfAFindQuery()
+        {
+            string system = Connection("fortissystem");
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
+            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, '93E9B73F-FBCA-449F-B125-A197EF82CCD0', '00000000-0000-0000-0000-000000000000', 1)", dd, type, field);
+            try
+            {
+                string request = "{\"UserInfo\":{\"UserName\":\"" + site.Services.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + site.Services.Token + "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"},\"DatabaseId\":\"" + site.Services.DatabaseID + "\",\"TypeId\":\"" + type + "\",\"SearchSubFolders\":true,\"ExportToExcel\":true,\"StartRow\":0,\"EndRow\":100}";
+                ClientAnswer answer = site.Post("SelbeLix/Export.aspx", site.Session(), "formatType=CSV-FIND&SimpleQueryRunByTypeRequest=" + HttpUtility.UrlEncode(request));
+                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+                link = link.Substring(0, link.IndexOf('"'));
+                Assert.EndsWith("FindExport_Invoice.xls", link);
+                using (FileStream xls = File.OpenRead(link))
+                    Assert.Equal("Invoice No", new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0).GetRow(0).Cells.Find(c => c.StringCellValue == "Invoice No")?.StringCellValue);
+            }
+            finally
+            {
+                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID = @p1; DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
+                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field);
             }
         }
 
