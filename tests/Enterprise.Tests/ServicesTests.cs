@@ -119,6 +119,10 @@ namespace Enterprise.Tests
         {
             host.Close();
             AppDomain.Unload(domain);
+            // Its database rows go, so that the next fixture's database is the only one the system database holds.
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Run(helper, database.ConnectionString, "DELETE FROM [FTBDatabase] WHERE [DbID] = @p0", DatabaseID);
+            Run(helper, database.ConnectionString, "DELETE FROM [FTBSysDatabase] WHERE [DbID] = @p0", DatabaseID);
             database.Dispose();
         }
     }
