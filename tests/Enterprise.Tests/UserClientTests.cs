@@ -17,31 +17,40 @@ namespace Enterprise.Tests
     /// <summary>
     /// The /FortisBlueClient site (035) in an ASP.NET application domain of its own, its markup,
     /// Global.asax and web.config copied with the run folder and the service addresses put in,
-    /// its bin/ the test's output. Its services: the DocumentService of DocumentServiceFixture (whose
-    /// session begins behind the licence check) and an AdministrationService beside it.
+    /// its bin/ the test's output. Its services: a DocumentService and an AdministrationService on
+    /// the database and configuration of DocumentServiceFixture (whose session begins behind the
+    /// licence check), with the rendition service (037) as their client endpoint.
     /// </summary>
     public class ClientSiteFixture : IDisposable
     {
         public readonly DocumentServiceFixture Services = new DocumentServiceFixture();
+        public readonly string Address;
         public readonly string AdminAddress;
         public readonly string Site;
         readonly AppDomain adminDomain;
-        readonly AdministrationServiceHost admin;
+        readonly ClientServicesHost admin;
         readonly ClientSiteHost host;
 
         public ClientSiteFixture()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            AdminAddress = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            Address = "http://127.0.0.1:" + port + "/FortisBlueServices/DocumentService.svc";
+            AdminAddress = "http://127.0.0.1:" + port + "/FortisBlueServices/AdministrationService.svc";
             listener.Stop();
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(Services.Folder, "DocumentService.config") };
-            adminDomain = AppDomain.CreateDomain("AdministrationService", null, setup);
-            admin = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
-            admin.Open(AdminAddress);
+            string rendition = ObjectAccessLayerTests.RenditionServiceModel();
+            rendition = rendition.Substring(rendition.IndexOf("address=\"") + 9);
+            string config = Path.Combine(Services.Folder, "ClientServices.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(Services.Folder, "DocumentService.config"))
+                .Replace("http://127.0.0.1:8740/RenditionService/", rendition.Substring(0, rendition.IndexOf('"'))));
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            adminDomain = AppDomain.CreateDomain("ClientServices", null, setup);
+            admin = (ClientServicesHost)adminDomain.CreateInstanceAndUnwrap(typeof(ClientServicesHost).Assembly.FullName, typeof(ClientServicesHost).FullName);
+            admin.Open(Address, AdminAddress);
 
             string source = Path.Combine(TestDatabase.SourceRoot(), "035_UserClient");
-            Site = Path.Combine(Services.Folder, "site");
+            Site = Path.Combine(Services.Folder, "client");
             foreach (string file in Directory.GetFiles(source, "*.as?x", SearchOption.AllDirectories))
             {
                 string relative = file.Substring(source.Length + 1);
@@ -51,7 +60,7 @@ namespace Enterprise.Tests
                 File.Copy(file, Path.Combine(Site, relative));
             }
             File.WriteAllText(Path.Combine(Site, "web.config"), File.ReadAllText(Path.Combine(source, "web.config"))
-                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", Services.Address)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", Address)
                 .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", AdminAddress)
                 .Replace("/tmp/fortis-run", Services.Folder));
             Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Site, "bin") + "\"").WaitForExit();
@@ -83,19 +92,23 @@ namespace Enterprise.Tests
         }
     }
 
-    public class AdministrationServiceHost : MarshalByRefObject
+    public class ClientServicesHost : MarshalByRefObject
     {
-        ServiceHost host;
+        ServiceHost documents;
+        ServiceHost admin;
 
-        public void Open(string address)
+        public void Open(string address, string adminAddress)
         {
-            host = new ServiceHost(typeof(AdministrationService), new Uri(address));
-            host.Open();
+            documents = new ServiceHost(typeof(DocumentService), new Uri(address));
+            documents.Open();
+            admin = new ServiceHost(typeof(AdministrationService), new Uri(adminAddress));
+            admin.Open();
         }
 
         public void Close()
         {
-            host.Close();
+            documents.Close();
+            admin.Close();
         }
     }
 
@@ -214,6 +227,22 @@ namespace Enterprise.Tests
             }
         }
 
+        // A one-page TIFF with a line of text on it.
+        static byte[] Page()
+        {
+            using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(400, 200))
+            using (MemoryStream tif = new MemoryStream())
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    g.DrawString("Invoice 4711", new System.Drawing.Font("Arial", 20), System.Drawing.Brushes.Black, 10, 10);
+                }
+                page.Save(tif, System.Drawing.Imaging.ImageFormat.Tiff);
+                return tif.ToArray();
+            }
+        }
+
         string Connection(string database)
         {
             string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
@@ -251,13 +280,60 @@ namespace Enterprise.Tests
                 string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
                 link = link.Substring(0, link.IndexOf('"'));
                 Assert.EndsWith("FindExport_Invoice.xls", link);
-                using (FileStream xls = File.OpenRead(link))
+                using (FileStream xls = File.OpenRead(Path.Combine(site.Site, link)))
                     Assert.Equal("Invoice No", new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0).GetRow(0).Cells.Find(c => c.StringCellValue == "Invoice No")?.StringCellValue);
             }
             finally
             {
                 Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID = @p1; DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
                     "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field);
+            }
+        }
+
+        // A one-page TIFF uploaded and imported through the DocumentService as an Invoice into a
+        // folder of its own storage, whose access list lets the user add documents (rows as an
+        // administrator's setup leaves them, removed after the test); the viewer then shows it.
+        [Fact]
+        public void TheViewerShowsTheStoredDocumentsPages()
+        {
+            string system = Connection("fortissystem");
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid(), clerks = Guid.NewGuid(), storage = Guid.NewGuid(), folder = Guid.NewGuid();
+            var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
+            var ui = site.Services.Session(site.Services.Token);
+            var folders = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID });
+            Guid root = folders.Folders[0].ID;
+            Guid user = Guid.Empty;
+            using (var db = new Npgsql.NpgsqlConnection(system)) { db.Open(); var c = new Npgsql.NpgsqlCommand("SELECT UserID FROM FTBUser WHERE DomainUserName = @u", db); c.Parameters.AddWithValue("u", site.Services.UserName); user = (Guid)c.ExecuteScalar(); }
+            byte[] all = new byte[81];
+            for (int i = 0; i < all.Length; i++) all[i] = 0xFF;
+            string storagePath = Path.Combine(site.Services.Folder, "files", "storage");
+            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
+                "INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description) VALUES ('Clerks', @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now(), now(), '');" +
+                "INSERT INTO FTBACLPermissions (ListID, UserID, FolderView, MasterDocumentView, OldDocumentView, QueryView, TypeView, TypeAdd, InboxView, Permissions) VALUES (@p3, @p4, true, true, true, true, true, true, true, @p5);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1);" +
+                "INSERT INTO FTBStorage (StorageID, VolumeLabel, StoragePath) VALUES (@p6, 'Storage', @p7);" +
+                "INSERT INTO FTBContainer (ContainerID, TypeID, ParentID, OwnerID, Attributes, MarkedAsDeleted, Name, DateCreated, DateModified, Description, StorageID) VALUES (@p8, '00000000-0000-0000-0000-000000000000', @p9, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 0, false, 'Payables', now(), now(), '', @p6);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p8, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 3)",
+                dd, type, field, clerks, user, all, storage, storagePath, folder, root);
+            try
+            {
+                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = Page(), SequenceNumber = 1, OriginalFilename = "invoice.tif", Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
+                Assert.Equal("0", up.ResultInfo.ResultCode);
+                var imp = svc.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = ui, FileInfo = new[] { up.UploadID.ToString() }, Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" } } });
+                Assert.Equal("0", imp.ResultInfo.ResultCode);
+                ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + imp.VersionIDs[0]);
+                Assert.DoesNotContain("handleExceptionSelbeLix(", answer.Text);
+                // the thumbnail viewer's caption (page range of the page count) and the page's image
+                Assert.Contains("1-1 of 1", answer.Text);
+                Assert.Contains("<img src=\"data:image/png;base64,", answer.Text);
+            }
+            finally
+            {
+                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID IN (@p1, @p8); DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
+                    "DELETE FROM FTBContainer WHERE ContainerID = @p8; DELETE FROM FTBStorage WHERE StorageID = @p6; DELETE FROM FTBACLPermissions WHERE ListID = @p3; DELETE FROM FTBACL WHERE ListID = @p3;" +
+                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field, clerks, user, all, storage, storagePath, folder, root);
             }
         }
 
