@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using DORLERIA.FortisBlue.ServiceModel;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The /FortisBlueClient site (035) in an ASP.NET application domain of its own, its markup,
+    /// Global.asax and web.config copied with the run folder and the service addresses put in,
+    /// its bin/ the test's output. Its services: a DocumentService and an AdministrationService on
+    /// the database and configuration of DocumentServiceFixture (whose session begins behind the
+    /// licence check), with the rendition service (037) as their client endpoint.
+    /// </summary>
+    public class ClientSiteFixture : IDisposable
+    {
+        public readonly DocumentServiceFixture Services = new DocumentServiceFixture();
+        public readonly string Address;
+        public readonly string AdminAddress;
+        public readonly string Site;
+        readonly AppDomain adminDomain;
+        readonly ClientServicesHost admin;
+        readonly ClientSiteHost host;
+
+        public ClientSiteFixture()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            Address = "http://127.0.0.1:" + port + "/FortisBlueServices/DocumentService.svc";
+            AdminAddress = "http://127.0.0.1:" + port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            string rendition = ObjectAccessLayerTests.RenditionServiceModel();
+            rendition = rendition.Substring(rendition.IndexOf("address=\"") + 9);
+            string config = Path.Combine(Services.Folder, "ClientServices.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(Services.Folder, "DocumentService.config"))
+                .Replace("http://127.0.0.1:8740/RenditionService/", rendition.Substring(0, rendition.IndexOf('"'))));
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            adminDomain = AppDomain.CreateDomain("ClientServices", null, setup);
+            admin = (ClientServicesHost)adminDomain.CreateInstanceAndUnwrap(typeof(ClientServicesHost).Assembly.FullName, typeof(ClientServicesHost).FullName);
+            admin.Open(Address, AdminAddress);
+
+            string source = Path.Combine(TestDatabase.SourceRoot(), "035_UserClient");
+            Site = Path.Combine(Services.Folder, "client");
+            foreach (string file in Directory.GetFiles(source, "*.as?x", SearchOption.AllDirectories))
+            {
+                string relative = file.Substring(source.Length + 1);
+                if (relative.StartsWith("src/") || relative.StartsWith("bin/") || relative.StartsWith("obj/"))
+                    continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Site, relative)));
+                File.Copy(file, Path.Combine(Site, relative));
+            }
+            File.WriteAllText(Path.Combine(Site, "web.config"), File.ReadAllText(Path.Combine(source, "web.config"))
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", Address)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", AdminAddress)
+                .Replace("/tmp/fortis-run", Services.Folder));
+            Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Site, "bin") + "\"").WaitForExit();
+            host = (ClientSiteHost)ApplicationHost.CreateApplicationHost(typeof(ClientSiteHost), "/FortisBlueClient", Site);
+        }
+
+        /// <summary>The page's answer: status, then the body as text.</summary>
+        public ClientAnswer Get(string page, string query)
+        {
+            return host.Process(page, query, null, null);
+        }
+
+        public ClientAnswer Post(string page, string query, string form)
+        {
+            return host.Process(page, query, Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
+        }
+
+        /// <summary>The query string of a request of the signed-in session.</summary>
+        public string Session()
+        {
+            return "userName=" + HttpUtility.UrlEncode(Services.UserName) + "&authToken=" + Services.Token + "&ipaddress=127.0.0.1&productID=" + HttpUtility.UrlEncode("Base Client");
+        }
+
+        public void Dispose()
+        {
+            admin.Close();
+            AppDomain.Unload(adminDomain);
+            Services.Dispose();
+        }
+    }
+
+    public class ClientServicesHost : MarshalByRefObject
+    {
+        ServiceHost documents;
+        ServiceHost admin;
+
+        public void Open(string address, string adminAddress)
+        {
+            documents = new ServiceHost(typeof(DocumentService), new Uri(address));
+            documents.Open();
+            admin = new ServiceHost(typeof(AdministrationService), new Uri(adminAddress));
+            admin.Open();
+        }
+
+        public void Close()
+        {
+            documents.Close();
+            admin.Close();
+        }
+    }
+
+    [Serializable]
+    public class ClientAnswer
+    {
+        public int Status;
+        public byte[] Body;
+        public Dictionary<string, string> Headers = new Dictionary<string, string>();
+
+        public string Text { get { return Encoding.UTF8.GetString(Body); } }
+    }
+
+    /// <summary>Runs requests through ASP.NET in the site's application domain.</summary>
+    public class ClientSiteHost : MarshalByRefObject
+    {
+        public ClientAnswer Process(string page, string query, byte[] body, string contentType)
+        {
+            ClientRequest request = new ClientRequest(page, query, body, contentType);
+            HttpRuntime.ProcessRequest(request);
+            request.Done.WaitOne(TimeSpan.FromMinutes(5));
+            request.Answer.Body = request.Output.ToArray();
+            return request.Answer;
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+
+    class ClientRequest : SimpleWorkerRequest
+    {
+        public readonly ClientAnswer Answer = new ClientAnswer { Status = 200 };
+        public readonly MemoryStream Output = new MemoryStream();
+        public readonly ManualResetEvent Done = new ManualResetEvent(false);
+        readonly string page;
+        readonly byte[] body;
+        readonly string contentType;
+
+        public ClientRequest(string page, string query, byte[] body, string contentType) : base(page, query, TextWriter.Null)
+        {
+            this.page = page;
+            this.body = body;
+            this.contentType = contentType;
+        }
+
+        // pages in the site's folders: SimpleWorkerRequest would read the part after the first '/' as path info
+        public override string GetUriPath() { return HttpRuntime.AppDomainAppVirtualPath + "/" + page; }
+        public override string GetFilePath() { return GetUriPath(); }
+        public override string GetPathInfo() { return ""; }
+        public override string GetFilePathTranslated() { return Path.Combine(HttpRuntime.AppDomainAppPath, page); }
+        public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
+        public override string GetKnownRequestHeader(int index)
+        {
+            if (body != null && index == HeaderContentType) return contentType;
+            if (body != null && index == HeaderContentLength) return body.Length.ToString();
+            return base.GetKnownRequestHeader(index);
+        }
+        public override byte[] GetPreloadedEntityBody() { return body; }
+        public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+        public override void SendStatus(int statusCode, string statusDescription) { Answer.Status = statusCode; }
+        public override void SendKnownResponseHeader(int index, string value) { Answer.Headers[GetKnownResponseHeaderName(index)] = value; }
+        public override void SendUnknownResponseHeader(string name, string value) { Answer.Headers[name] = value; }
+        public override void SendResponseFromMemory(byte[] data, int length) { Output.Write(data, 0, length); }
+        public override void SendResponseFromFile(string filename, long offset, long length)
+        {
+            byte[] data = File.ReadAllBytes(filename);
+            Output.Write(data, (int)offset, length < 0 ? data.Length - (int)offset : (int)length);
+        }
+        public override void EndOfRequest() { Done.Set(); }
+    }
+
+    [Collection("Database")]
+    public class UserClientTests : IClassFixture<ClientSiteFixture>
+    {
+        readonly ClientSiteFixture site;
+
+        public UserClientTests(ClientSiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void TheAdminExportWritesTheAuditReport()
+        {
+            // An audit event of a document, written into the auditing database as Auditing stores one.
+            string auditing = Connection("fortisauditing");
+            Guid eventID = Guid.NewGuid(), userID = Guid.NewGuid();
+            string document = Guid.NewGuid().ToString();
+            Run(auditing, "INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName) VALUES (@p1, @p2, @p2);" +
+                "INSERT INTO FTBEvent (EventID, UserID, ObjectID, ObjectType, EventTime, EventGroupName, EventName, Path, Name, SecurityPolicy, ReasonCode, DocumentID, FieldData) " +
+                "VALUES (@p0, @p1, @p3, 3, now(), 'Document', 'DocumentView', '/Invoices', 'Invoice 17', 'Readers', '', @p4, '');" +
+                "INSERT INTO FTBDBEvent (EventID, DatabaseID) VALUES (@p0, @p3); INSERT INTO FTBDatabaseNames (DatabaseID, DatabaseName) VALUES (@p3, 'Documents')",
+                eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+            try
+            {
+                ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
+                    "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&DocumentID=" + document);
+                string link = answer.Text.Substring(answer.Text.IndexOf("/Output/") + 8);
+                string guid = link.Substring(0, link.IndexOf('/'));
+                string report = Array.Find(Directory.GetFiles(site.Site, "AuditReport.xls", SearchOption.AllDirectories), f => f.Contains(guid));
+                using (FileStream xls = File.OpenRead(report))
+                {
+                    NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
+                    Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
+                    Assert.Equal("DocumentView", sheet.GetRow(1).GetCell(3).StringCellValue);
+                    Assert.Equal("Invoice 17", sheet.GetRow(1).GetCell(5).StringCellValue);
+                    Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
+                }
+            }
+            finally
+            {
+                Run(auditing, "DELETE FROM FTBDBEvent WHERE EventID = @p0; DELETE FROM FTBEvent WHERE EventID = @p0; DELETE FROM FTBUser WHERE UserID = @p1; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p3",
+                    eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+            }
+        }
+
+        // A one-page TIFF with a line of text on it.
+        static byte[] Page()
+        {
+            using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(400, 200))
+            using (MemoryStream tif = new MemoryStream())
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    g.DrawString("Invoice 4711", new System.Drawing.Font("Arial", 20), System.Drawing.Brushes.Black, 10, 10);
+                }
+                page.Save(tif, System.Drawing.Imaging.ImageFormat.Tiff);
+                return tif.ToArray();
+            }
+        }
+
+        string Connection(string database)
+        {
+            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
+            return "Host=127.0.0.1;Port=" + config.Substring(config.IndexOf("Port=") + 5).Split('"')[0] + ";Username=postgres;Database=" + database;
+        }
+
+        static void Run(string connection, string sql, params object[] values)
+        {
+            using (Npgsql.NpgsqlConnection db = new Npgsql.NpgsqlConnection(connection))
+            {
+                db.Open();
+                Npgsql.NpgsqlCommand command = new Npgsql.NpgsqlCommand(sql, db);
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        // A document type left in the system database as an installed type leaves it (its data
+        // dictionary field, the type and its field, its access list); removed again after the test
+        // with the table the query made for it.
+        [Fact]
+        public void ExportWritesTheResultsOfAFindQuery()
+        {
+            string system = Connection("fortissystem");
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
+            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, '93E9B73F-FBCA-449F-B125-A197EF82CCD0', '00000000-0000-0000-0000-000000000000', 1)", dd, type, field);
+            try
+            {
+                string request = "{\"UserInfo\":{\"UserName\":\"" + site.Services.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + site.Services.Token + "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"},\"DatabaseId\":\"" + site.Services.DatabaseID + "\",\"TypeId\":\"" + type + "\",\"SearchSubFolders\":true,\"ExportToExcel\":true,\"StartRow\":0,\"EndRow\":100}";
+                ClientAnswer answer = site.Post("SelbeLix/Export.aspx", site.Session(), "formatType=CSV-FIND&SimpleQueryRunByTypeRequest=" + HttpUtility.UrlEncode(request));
+                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+                link = link.Substring(0, link.IndexOf('"'));
+                Assert.EndsWith("FindExport_Invoice.xls", link);
+                using (FileStream xls = File.OpenRead(Path.Combine(site.Site, link)))
+                    Assert.Equal("Invoice No", new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0).GetRow(0).Cells.Find(c => c.StringCellValue == "Invoice No")?.StringCellValue);
+            }
+            finally
+            {
+                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID = @p1; DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
+                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field);
+            }
+        }
+
+        // A one-page TIFF uploaded and imported through the DocumentService as an Invoice into a
+        // folder of its own storage, whose access list lets the user add documents (rows as an
+        // administrator's setup leaves them, removed after the test); the viewer then shows it.
+        [Fact]
+        public void TheViewerShowsTheStoredDocumentsPages()
+        {
+            string system = Connection("fortissystem");
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid(), clerks = Guid.NewGuid(), storage = Guid.NewGuid(), folder = Guid.NewGuid();
+            var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
+            var ui = site.Services.Session(site.Services.Token);
+            var folders = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID });
+            Guid root = folders.Folders[0].ID;
+            Guid user = Guid.Empty;
+            using (var db = new Npgsql.NpgsqlConnection(system)) { db.Open(); var c = new Npgsql.NpgsqlCommand("SELECT UserID FROM FTBUser WHERE DomainUserName = @u", db); c.Parameters.AddWithValue("u", site.Services.UserName); user = (Guid)c.ExecuteScalar(); }
+            byte[] all = new byte[81];
+            for (int i = 0; i < all.Length; i++) all[i] = 0xFF;
+            string storagePath = Path.Combine(site.Services.Folder, "files", "storage");
+            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
+                "INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description) VALUES ('Clerks', @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now(), now(), '');" +
+                "INSERT INTO FTBACLPermissions (ListID, UserID, FolderView, MasterDocumentView, OldDocumentView, QueryView, TypeView, TypeAdd, InboxView, Permissions) VALUES (@p3, @p4, true, true, true, true, true, true, true, @p5);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1);" +
+                "INSERT INTO FTBStorage (StorageID, VolumeLabel, StoragePath) VALUES (@p6, 'Storage', @p7);" +
+                "INSERT INTO FTBContainer (ContainerID, TypeID, ParentID, OwnerID, Attributes, MarkedAsDeleted, Name, DateCreated, DateModified, Description, StorageID) VALUES (@p8, '00000000-0000-0000-0000-000000000000', @p9, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 0, false, 'Payables', now(), now(), '', @p6);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p8, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 3)",
+                dd, type, field, clerks, user, all, storage, storagePath, folder, root);
+            try
+            {
+                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = Page(), SequenceNumber = 1, OriginalFilename = "invoice.tif", Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
+                Assert.Equal("0", up.ResultInfo.ResultCode);
+                var imp = svc.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = ui, FileInfo = new[] { up.UploadID.ToString() }, Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" } } });
+                Assert.Equal("0", imp.ResultInfo.ResultCode);
+                ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + imp.VersionIDs[0]);
+                Assert.DoesNotContain("handleExceptionSelbeLix(", answer.Text);
+                // the thumbnail viewer's caption (page range of the page count) and the page's image
+                Assert.Contains("1-1 of 1", answer.Text);
+                Assert.Contains("<img src=\"data:image/png;base64,", answer.Text);
+            }
+            finally
+            {
+                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID IN (@p1, @p8); DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
+                    "DELETE FROM FTBContainer WHERE ContainerID = @p8; DELETE FROM FTBStorage WHERE StorageID = @p6; DELETE FROM FTBACLPermissions WHERE ListID = @p3; DELETE FROM FTBACL WHERE ListID = @p3;" +
+                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field, clerks, user, all, storage, storagePath, folder, root);
+            }
+        }
+
+        [Fact]
+        public void TheViewerWritesTheErrorOfADocumentThatIsNotStored()
+        {
+            ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + Guid.NewGuid());
+            Assert.Equal(200, answer.Status);
+            Assert.Contains("handleExceptionSelbeLix(", answer.Text);
+        }
+    }
+}
