@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace SelbeLix
 {
     [DataContract]
-    public class SignatureUploadResponse : UserClient.WCFService.RespondBase
+    public class SignatureUploadResponse : DORLERIA.FortisBlue.DataContracts.RespondBase
     {
         private string newFileName = "";
 
