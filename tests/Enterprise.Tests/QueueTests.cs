@@ -71,10 +71,8 @@ namespace Enterprise.Tests
                 .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + builder.Port)
                 .Replace("value=\"fortissystem\"", "value=\"" + name + "\"")
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
-                // the rendition engine's resource folder, which an import reads (not in web.config yet)
-                .Replace("<DORLERIA.Image.Processing>", "<DORLERIA.Image.Processing><add key=\"pdfResourcePath\" value=\"" + Folder + "\" />")
-                // and the rendition service (037) that it calls, hosted beside the services
-                .Replace("<client>", "<client><endpoint name=\"BasicHttpBinding_IStellentService\" address=\"" + Address + "RenditionService/\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.Server.Rendition.IStellentService\" />"));
+                // the rendition service (037) that an import calls, hosted beside the services
+                .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/"));
             Seed(builder.Port);
 
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Config };
