@@ -96,22 +96,6 @@ namespace Enterprise.Tests
 
 namespace Enterprise.Tests
 {
-    public class AdministrationServiceHost : MarshalByRefObject
-    {
-        System.ServiceModel.ServiceHost host;
-
-        public void Open(string address)
-        {
-            host = new System.ServiceModel.ServiceHost(typeof(DORLERIA.FortisBlue.ServiceModel.AdministrationService), new Uri(address));
-            host.Open();
-        }
-
-        public void Close()
-        {
-            host.Close();
-        }
-    }
-
     /// <summary>
     /// A Webflow run end to end: DocumentService and AdministrationService (024) over the test
     /// database, the Webflow Windows service's WebflowScheduledWebServices (009) hosted in an
