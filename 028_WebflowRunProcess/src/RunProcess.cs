@@ -565,6 +565,10 @@ namespace WebflowRunProcess
 
         public void UpdateAuthenticationToken()
         {
+            // Mono's netTcp client, when it opens, leaves a transaction of its own as the ambient one
+            // (its NetTcpBinding always holds a TransactionFlowBindingElement): the caller's is put
+            // back, so that the queue items below are sent in transactions that commit.
+            Transaction txAmbient = Transaction.Current;
 
             WebflowScheduledWebServicesClient fbAdminWebServicesWcfClient = new WebflowScheduledWebServicesClient();
         
@@ -605,6 +609,7 @@ namespace WebflowRunProcess
                     }
                     catch { }
                 }
+                Transaction.Current = txAmbient;
             }
         }
 
