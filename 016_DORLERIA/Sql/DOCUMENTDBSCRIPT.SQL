@@ -1736,3 +1736,53 @@ SELECT id, name, pos, 'System', false, true, false FROM (VALUES
   (108, 'DocumentUndoCheckOut', 108)
 ) AS e (id, name, pos);
 GO
+-- SQL Server updates a view that joins tables when the columns set come from one of them, and
+-- the OAL updates the index values and dates of a document through the view of its type
+-- (TypedObjectBase.updateUsingView); PostgreSQL does not. Each view made after this script gets an
+-- INSTEAD OF UPDATE trigger, where PostgreSQL cannot update it itself, that writes each changed
+-- column to the table it comes from (a column named Table.Column to that table, another to the
+-- first table of the view that has it), in the row of the VersionID of the view row (else
+-- DocumentID, else ContainerID).
+CREATE OR REPLACE FUNCTION ffn_UpdateThroughView() RETURNS trigger LANGUAGE plpgsql AS $$
+DECLARE
+  c record;
+  tbl text;
+  col text;
+  k text;
+  n jsonb := to_jsonb(NEW);
+  o jsonb := to_jsonb(OLD);
+BEGIN
+  FOR c IN SELECT e.key FROM jsonb_each(n) e WHERE n -> e.key IS DISTINCT FROM o -> e.key LOOP
+    IF position('.' IN c.key) > 0 THEN
+      tbl := split_part(c.key, '.', 1);
+      col := split_part(c.key, '.', 2);
+    ELSE
+      col := c.key;
+      SELECT u.table_name INTO tbl FROM information_schema.view_column_usage u
+        WHERE u.view_schema = TG_TABLE_SCHEMA AND u.view_name = TG_TABLE_NAME AND u.table_schema = TG_TABLE_SCHEMA AND u.column_name = col LIMIT 1;
+    END IF;
+    SELECT i.column_name INTO k FROM information_schema.columns i
+      WHERE i.table_schema = TG_TABLE_SCHEMA AND i.table_name = tbl AND i.column_name IN ('versionid', 'documentid', 'containerid') AND n ? i.column_name
+      ORDER BY position(i.column_name IN 'versionid documentid containerid') LIMIT 1;
+    IF k IS NOT NULL THEN
+      EXECUTE format('UPDATE %I SET %I = ($1).%I WHERE %I = ($2).%I', tbl, col, c.key, k, k) USING NEW, OLD;
+    END IF;
+  END LOOP;
+  RETURN NEW;
+END
+$$;
+GO
+CREATE OR REPLACE FUNCTION ffn_AddViewUpdateTrigger() RETURNS event_trigger LANGUAGE plpgsql AS $$
+DECLARE
+  v record;
+BEGIN
+  FOR v IN SELECT d.object_identity FROM pg_event_trigger_ddl_commands() d JOIN information_schema.views w
+      ON w.table_schema = d.schema_name AND quote_ident(w.table_schema) || '.' || quote_ident(w.table_name) = d.object_identity
+    WHERE d.command_tag = 'CREATE VIEW' AND w.is_updatable = 'NO' LOOP
+    EXECUTE format('CREATE OR REPLACE TRIGGER updatethroughview INSTEAD OF UPDATE ON %s FOR EACH ROW EXECUTE FUNCTION ffn_UpdateThroughView()', v.object_identity);
+  END LOOP;
+END
+$$;
+GO
+CREATE EVENT TRIGGER addviewupdatetrigger ON ddl_command_end WHEN TAG IN ('CREATE VIEW') EXECUTE FUNCTION ffn_AddViewUpdateTrigger();
+GO
