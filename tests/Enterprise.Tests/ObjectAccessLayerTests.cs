@@ -209,7 +209,7 @@ namespace Enterprise.Tests
         // test, since a type in FTBType makes every later database creation read the licence.
         static readonly string[] TypeTables = { "FTBObjectSecurity", "FTBField", "FTBType", "FTBDataDictionary" };
 
-        static Guid[] AddInvoiceType(AdoHelper helper, string connectionString)
+        internal static Guid[] AddInvoiceType(AdoHelper helper, string connectionString)
         {
             Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
             helper.ExecuteNonQuery(connectionString, CommandType.Text,
@@ -227,7 +227,7 @@ namespace Enterprise.Tests
             return new[] { type, field, dd };
         }
 
-        static void RemoveInvoiceType(AdoHelper helper, string connectionString, Guid[] ids)
+        internal static void RemoveInvoiceType(AdoHelper helper, string connectionString, Guid[] ids)
         {
             string[] keys = { "[ObjectID]", "[TypeID]", "[TypeID]", "[DDFieldID]" };
             for (int i = 0; i < TypeTables.Length; i++)

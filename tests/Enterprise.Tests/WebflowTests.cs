@@ -170,6 +170,102 @@ namespace Enterprise.Tests
             webflowDomain.DoCallBack(StartWebflowService);
         }
 
+        // An Invoice document (value 4711) in a document database of its own, made by the
+        // administrator and imported through the object access layer (016) in a domain with the
+        // services' configuration and the rendition service that the import asks. The type's rows
+        // are written behind the licence check, after the database is made (see
+        // ObjectAccessLayerTests). Gives the database, type, field, folder and version ids.
+        internal Guid[] ImportInvoice()
+        {
+            dbms = "webflow" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql("CREATE DATABASE " + dbms);
+            DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            object group = helper.ExecuteDataset(connection, System.Data.CommandType.Text, "SELECT [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p0",
+                helper.GetParameter("@p0", "FORTIS\\FORTISBLUEUSERS")).Tables[0].Rows[0][0];
+            string config = Path.Combine(service.Folder, "Import.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config"))
+                .Replace("<client>", "<client>" + System.Text.RegularExpressions.Regex.Match(ObjectAccessLayerTests.RenditionServiceModel(), "<endpoint [^>]*/>").Value));
+            AppDomain import = AppDomain.CreateDomain("Import", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            import.SetData("user", new string[] { service.UserName, service.Token });
+            import.SetData("dbms", dbms);
+            import.SetData("group", new Guid(group.ToString()));
+            import.SetData("folder", TestPaths.NewFolder());
+            import.DoCallBack(CreateDocumentDatabase);
+            Guid[] type = ObjectAccessLayerTests.AddInvoiceType(helper, connection);
+            import.SetData("type", type);
+            import.DoCallBack(ImportDocument);
+            string error = (string)import.GetData("error");
+            Guid[] ids = (Guid[])import.GetData("ids");
+            AppDomain.Unload(import);
+            invoice = new[] { ids == null ? Guid.Empty : ids[0], type[0], type[1], type[2] };
+            Assert.True(error == null, error);
+            return ids;
+        }
+
+        Guid[] invoice;
+        string dbms;
+
+        static DORLERIA.Fortis.OAL.Internal.UserGrp Administrator()
+        {
+            string[] user = (string[])AppDomain.CurrentDomain.GetData("user");
+            string token;
+            return DORLERIA.Fortis.OAL.Internal.UserFactory.GetFactory().GetUser(user[1], "Base Client", "", user[0], "", "127.0.0.1", 0, out token);
+        }
+
+        static void CreateDocumentDatabase()
+        {
+            Guid group = (Guid)AppDomain.CurrentDomain.GetData("group");
+            try
+            {
+                AppDomain.CurrentDomain.SetData("db", DORLERIA.Fortis.OAL.Internal.RWDatabaseFactory.GetFactory().GetRWDatabase(Administrator()).CreateDocumentDatabase(new DORLERIA.FortisBlue.Server.DataContracts.DatabaseProperties
+                {
+                    Name = "Webflow invoices", DBMSName = (string)AppDomain.CurrentDomain.GetData("dbms"),
+                    RootFolderArchivePath = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "archive"),
+                    DbUserID = group, DbAdminID = group, RootFolderSecurityPolicyID = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0"),
+                }));
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("error", e.ToString());
+            }
+        }
+
+        static void ImportDocument()
+        {
+            if (AppDomain.CurrentDomain.GetData("error") != null)
+                return;
+            try
+            {
+                Guid id = (Guid)AppDomain.CurrentDomain.GetData("db");
+                DORLERIA.Fortis.OAL.Internal.Database db = DORLERIA.Fortis.OAL.Internal.DatabaseFactory.GetFactory().GetDatabase(id, Administrator());
+                DORLERIA.Fortis.OAL.Internal.Folder root = DORLERIA.Fortis.OAL.Internal.FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+                Guid folder = root.CreateFolder(new DORLERIA.FortisBlue.Server.DataContracts.ContainerProperties { ContainerName = "Payables", ParentID = root.ID, InheritACL = true }, false);
+                Guid file = DORLERIA.Fortis.OAL.Internal.DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).PutFileBits(folder,
+                    System.Text.Encoding.ASCII.GetBytes("Invoice 4711 from ACME"), 1, "invoice.txt", DORLERIA.FortisBlue.Server.DataContracts.CaptureSource.DragAndDropDataCapture);
+                Guid[] type = (Guid[])AppDomain.CurrentDomain.GetData("type");
+                Guid[] versions = DORLERIA.Fortis.OAL.Internal.DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).Import(new DORLERIA.FortisBlue.Server.DataContracts.ImportInfo
+                {
+                    DBID = id, DestinationFolderOrInboxID = folder, TypeID = type[0], Name = "ACME 4711", FieldData = new object[] { "4711" },
+                    ImageEnhancementSettings = new DORLERIA.FortisBlue.Server.DataContracts.ImageEnhancementSettings(),
+                }, new[] { file.ToString() });
+                AppDomain.CurrentDomain.SetData("ids", new[] { id, type[0], type[1], folder, versions[0] });
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("error", e.ToString());
+                AppDomain.CurrentDomain.SetData("ids", new[] { (Guid)AppDomain.CurrentDomain.GetData("db") });
+            }
+        }
+
+        // The invoice's index values as its document database holds them now.
+        internal string[] InvoiceValues()
+        {
+            DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string documents = new Npgsql.NpgsqlConnectionStringBuilder(connection) { Database = dbms }.ConnectionString;
+            return helper.ExecuteDataset(documents, System.Data.CommandType.Text, "SELECT [InvoiceNo] FROM [FTBuInvoice]").Tables[0].Rows
+                .Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
         static DORLERIA.FortisBlue.DataContracts.UserInfo User()
         {
             string[] user = (string[])AppDomain.CurrentDomain.GetData("user");
@@ -217,20 +313,40 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("result", result);
         }
 
+        // A field action that sets the invoice number, and a step whose browse query finds the
+        // invoice (ids as ImportInvoice gives them) and runs the action on each document found.
         internal static void CreateProcess()
         {
             DORLERIA.FortisBlue.DataContracts.UserInfo user = User();
+            Guid[] invoice = (Guid[])AppDomain.CurrentDomain.GetData("invoice");
+            WebflowSaveFieldActionJSONRequest action = new WebflowSaveFieldActionJSONRequest();
+            action.UserInfo = user;
+            action.Action = "New";
+            action.Name = "Mark paid";
+            action.Description = "Marks the invoice paid";
+            action.DocType = "Invoice";
+            action.DocTypeID = invoice[1].ToString();
+            action.ValueType = "Text";
+            action.Field = "Invoice No";
+            action.FieldID = invoice[2].ToString();
+            action.Value = "4711-PAID";
+            action.FieldGroupAction = "";
+            WebflowSaveFieldActionJSONResponse actionSaved = new WebflowService().WebflowSaveFieldActionJSON(action);
+
             WebflowSaveScheduledStepJSONRequest step = new WebflowSaveScheduledStepJSONRequest();
             step.UserInfo = user;
             step.Action = "New";
             step.Name = "Stamp invoices";
             step.Description = "Stamps the invoices";
-            step.QueryType = "";
-            step.QueryFieldRules = new object[0][];
+            step.DocType = "Invoice";
+            step.DocTypeID = invoice[1].ToString();
+            step.QueryType = "Browse Query";
+            step.QueryFieldRules = new object[][] { new object[] { "Invoice No", "0", "4711", "0", invoice[2].ToString() } };
             step.QueryPromptValues = new object[0][];
-            step.StepActions = new object[0][];
+            step.StepActions = new object[][] { new object[] { "Pay", "Field", "Mark paid", "0", "0" } };
             step.StepActionConditions = new object[0][];
-            step.StartFolders = new FolderInfo[0];
+            step.StartFolders = new FolderInfo[] { new FolderInfo(invoice[3].ToString(), invoice[0].ToString()) };
+            step.SubFolders = "True";
             WebflowSaveScheduledStepJSONResponse stepSaved = new WebflowService().WebflowSaveScheduledStepJSON(step);
 
             WebflowSaveScheduledProcessJSONRequest process = new WebflowSaveScheduledProcessJSONRequest();
@@ -244,7 +360,7 @@ namespace Enterprise.Tests
             process.Steps = new object[] { new object[] { "Stamp invoices", "0", "0", "0", "0" } };
             process.Schedules = new string[0];
             WebflowSaveScheduledProcessJSONResponse processSaved = new WebflowService().WebflowSaveScheduledProcessJSON(process);
-            AppDomain.CurrentDomain.SetData("result", new string[] { stepSaved.ResultInfo.ResultCode, processSaved.ResultInfo.ResultCode });
+            AppDomain.CurrentDomain.SetData("result", new string[] { actionSaved.ResultInfo.ResultCode, stepSaved.ResultInfo.ResultCode, processSaved.ResultInfo.ResultCode });
         }
 
         public void Dispose()
@@ -255,6 +371,13 @@ namespace Enterprise.Tests
             AppDomain.Unload(adminDomain);
             Sql("UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0", service.UserName);
             Sql("DELETE FROM [FTBWorkflowRunHistory] WHERE [ProcessName] IN ('Invoices', 'No such process')");
+            // The invoice type goes again (a type left in FTBType makes later database creations
+            // read the licence), and so does the invoice database's row.
+            if (invoice != null)
+            {
+                ObjectAccessLayerTests.RemoveInvoiceType(DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql"), connection, new[] { invoice[1], invoice[2], invoice[3] });
+                Sql("DELETE FROM [FTBSysDatabase] WHERE [DbID] = @p0", invoice[0]);
+            }
             service.Dispose();
         }
     }
@@ -272,8 +395,9 @@ namespace Enterprise.Tests
         [Fact]
         public void AProcessCreatedThroughTheServiceRunsItsStepAndFinishes()
         {
+            fixture.webflowDomain.SetData("invoice", fixture.ImportInvoice());
             fixture.webflowDomain.DoCallBack(WebflowRunFixture.CreateProcess);
-            Assert.Equal(new[] { "0", "0" }, (string[])fixture.webflowDomain.GetData("result"));
+            Assert.Equal(new[] { "0", "0", "0" }, (string[])fixture.webflowDomain.GetData("result"));
 
             fixture.webflowDomain.SetData("process", "Invoices");
             fixture.webflowDomain.DoCallBack(WebflowRunFixture.RunAndWait);
@@ -281,7 +405,10 @@ namespace Enterprise.Tests
 
             Assert.Equal(new[] { "Invoices", "Manual", "started", "finished" }, result.Take(4));
             Assert.Contains("Getting Step #1: Stamp invoices", result[4]);
+            Assert.Contains("Query returned: 1 documents", result[4]);
             Assert.Contains("End Process", result[4]);
+            // 028 took the document's item from the folder queue and ran the field action on it.
+            Assert.Equal(new[] { "4711-PAID" }, fixture.InvoiceValues());
         }
 
         [Fact]
