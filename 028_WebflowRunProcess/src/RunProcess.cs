@@ -567,7 +567,7 @@ namespace WebflowRunProcess
         {
             // Mono's netTcp client, when it opens, leaves a transaction of its own as the ambient one
             // (its NetTcpBinding always holds a TransactionFlowBindingElement): the caller's is put
-            // back, so that the queue items below are sent in transactions that commit.
+            // back, so that the queue items sent after it go in transactions that commit.
             Transaction txAmbient = Transaction.Current;
 
             WebflowScheduledWebServicesClient fbAdminWebServicesWcfClient = new WebflowScheduledWebServicesClient();
