@@ -184,7 +184,7 @@ namespace Enterprise.Tests
                 helper.GetParameter("@p0", "FORTIS\\FORTISBLUEUSERS")).Tables[0].Rows[0][0];
             string config = Path.Combine(service.Folder, "Import.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config"))
-                .Replace("<client>", "<client>" + System.Text.RegularExpressions.Regex.Match(ObjectAccessLayerTests.RenditionServiceModel(), "<endpoint [^>]*/>").Value));
+                .Replace("http://127.0.0.1:8740/RenditionService/", System.Text.RegularExpressions.Regex.Match(ObjectAccessLayerTests.RenditionServiceModel(), "address=\"([^\"]*)\"").Groups[1].Value));
             AppDomain import = AppDomain.CreateDomain("Import", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             import.SetData("user", new string[] { service.UserName, service.Token });
             import.SetData("dbms", dbms);
