@@ -137,7 +137,11 @@ namespace OutsideIn
                 : new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
             for (int i = 0; i < pages.Length; i++)
             {
-                pages[i].Save(i == 0 ? outFileName : stem + i.ToString("X4") + ext, codec, parameters);
+                // Through a managed stream: GDI+ would take the callers' Windows paths literally.
+                using (FileStream fs = File.Create(i == 0 ? outFileName : stem + i.ToString("X4") + ext))
+                {
+                    pages[i].Save(fs, codec, parameters);
+                }
                 pages[i].Dispose();
             }
             return pages.Length;
