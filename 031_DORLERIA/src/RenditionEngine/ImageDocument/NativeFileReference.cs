@@ -259,9 +259,9 @@ namespace DORLERIA.RenditionEngine.ImageDocument
         {
             //get multiple output file names
             string fileName = GenerateFileName(0);
-            // Assumes a backslash-separated path. With no backslash, index is -1 and partialPath
-            // becomes empty.
-            int index = fileName.LastIndexOf('\\');
+            // The name follows the separator that Path.Combine put before it. With none, index is
+            // -1 and partialPath becomes empty.
+            int index = fileName.LastIndexOf(Path.DirectorySeparatorChar);
             string partialPath = fileName.Substring(0, index + 1);
             string wildCardFilename = fileName.Substring(index + 1);
             string temp = wildCardFilename;
