@@ -257,6 +257,7 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("name", doc.Name);
             AppDomain.CurrentDomain.SetData("value", doc.FieldData[0].ToString());
             AppDomain.CurrentDomain.SetData("content", File.ReadAllText(doc.Fileinfo[0].Path));
+            AppDomain.CurrentDomain.SetData("pages", doc.PageCount);
 
             Query query = QueryFactory.GetFactory().GetQuery(db, Guid.Empty);
             Guid field = (Guid)AppDomain.CurrentDomain.GetData("field");
@@ -290,6 +291,7 @@ namespace Enterprise.Tests
             Assert.Equal("ACME 4711", (string)domain.GetData("name"));
             Assert.Equal("4711", (string)domain.GetData("value"));
             Assert.Equal("Invoice 4711 from ACME", (string)domain.GetData("content"));
+            Assert.Equal(1, (int)domain.GetData("pages"));
             Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
         }
 
