@@ -152,10 +152,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>
-        /// A one-page image uploaded and imported as an Invoice document into a folder, as a client
-        /// does through DocumentService; the new version's ID.
+        /// A one-page image (or the text given) uploaded and imported as an Invoice document into a
+        /// folder, as a client does through DocumentService; the new version's ID.
         /// </summary>
-        public Guid Import(Guid folderID, string name)
+        public Guid Import(Guid folderID, string name, string text = null)
         {
             IDocumentService documents = NewClient<IDocumentService>("DocumentService.svc");
             byte[] image;
@@ -163,9 +163,9 @@ namespace Enterprise.Tests
             using (var stream = new MemoryStream())
             {
                 bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-                image = stream.ToArray();
+                image = text == null ? stream.ToArray() : Encoding.ASCII.GetBytes(text);
             }
-            UploadResponse upload = documents.Upload(new UploadRequest { UserInfo = Session(), DatabaseID = DatabaseID, DestinationFolderID = folderID, Bytes = image, SequenceNumber = 1, OriginalFilename = name + ".png", Source = CaptureSource.Import });
+            UploadResponse upload = documents.Upload(new UploadRequest { UserInfo = Session(), DatabaseID = DatabaseID, DestinationFolderID = folderID, Bytes = image, SequenceNumber = 1, OriginalFilename = name + (text == null ? ".png" : ".txt"), Source = CaptureSource.Import });
             Assert.Equal("0", upload.ResultInfo.ResultCode);
             ImportResponse import = documents.Import(new ImportRequest
             {
@@ -333,10 +333,11 @@ namespace Enterprise.Tests
         public void AFolderCopyOfTwoDocumentsIsDoneByTheService()
         {
             // DocumentService's FolderCopy makes the new folder under Target and queues a copy of
-            // each document (016 Document.CopyDocsInFolder); the running service copies them there
+            // each document (016 Document.CopyDocsInFolder); the running service copies them there,
+            // an image and a text file (whose pages the rendition service counts)
             Environment.SetEnvironmentVariable("FORTISBLUE_QUEUES", queues);
             fixture.Import(fixture.SourceFolderID, "ACME 4711");
-            fixture.Import(fixture.SourceFolderID, "ACME 4712");
+            fixture.Import(fixture.SourceFolderID, "ACME 4712", "Invoice 4712 from ACME");
             IDocumentService documents = fixture.NewClient<IDocumentService>("DocumentService.svc");
             FolderCopyResponse copy = documents.FolderCopy(new FolderCopyRequest { UserInfo = fixture.Session(), DatabaseID = fixture.DatabaseID, FolderID = fixture.SourceFolderID, NewDatabaseID = fixture.DatabaseID, NewParentFolderID = fixture.TargetFolderID, IncludeDocuments = true });
             Assert.Equal("0", copy.ResultInfo.ResultCode);
