@@ -23,6 +23,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CallerGetsItsTextWithPlaceholderFilled()
+        {
+            var ex = Assert.Throws<DORLERIA.Fortis.OALException>(() => DORLERIA.Fortis.OAL.Internal.SQLHelper.ProviderUsesSchemaName("Sybase"));
+
+            Assert.Equal("The data provider Sybase is not valid.", ex.Message);
+        }
+
+        [Fact]
         public void FormItResourceMgrGivesTexts()
         {
             Assert.Equal("Success", FormIt.ResourceMgr.ResourceMgr.GetInstance().GetText("FormItSvcSuccess"));
