@@ -1260,6 +1260,30 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnEventID;
             
+            private System.Data.DataColumn columnUserID;
+            
+            private System.Data.DataColumn columnObjectID;
+            
+            private System.Data.DataColumn columnObjectType;
+            
+            private System.Data.DataColumn columnEventTime;
+            
+            private System.Data.DataColumn columnEventGroupName;
+            
+            private System.Data.DataColumn columnEventName;
+            
+            private System.Data.DataColumn columnPath;
+            
+            private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnSecurityPolicy;
+            
+            private System.Data.DataColumn columnReasonCode;
+            
+            private System.Data.DataColumn columnDocumentID;
+            
+            private System.Data.DataColumn columnFieldData;
+            
             internal FTBEventDataTable() : 
                     base() { this.TableName = "FTBEvent";
                 this.InitClass();
@@ -1299,6 +1323,78 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            internal System.Data.DataColumn UserIDColumn {
+                get {
+                    return this.columnUserID;
+                }
+            }
+            
+            internal System.Data.DataColumn ObjectIDColumn {
+                get {
+                    return this.columnObjectID;
+                }
+            }
+            
+            internal System.Data.DataColumn ObjectTypeColumn {
+                get {
+                    return this.columnObjectType;
+                }
+            }
+            
+            internal System.Data.DataColumn EventTimeColumn {
+                get {
+                    return this.columnEventTime;
+                }
+            }
+            
+            internal System.Data.DataColumn EventGroupNameColumn {
+                get {
+                    return this.columnEventGroupName;
+                }
+            }
+            
+            internal System.Data.DataColumn EventNameColumn {
+                get {
+                    return this.columnEventName;
+                }
+            }
+            
+            internal System.Data.DataColumn PathColumn {
+                get {
+                    return this.columnPath;
+                }
+            }
+            
+            internal System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            internal System.Data.DataColumn SecurityPolicyColumn {
+                get {
+                    return this.columnSecurityPolicy;
+                }
+            }
+            
+            internal System.Data.DataColumn ReasonCodeColumn {
+                get {
+                    return this.columnReasonCode;
+                }
+            }
+            
+            internal System.Data.DataColumn DocumentIDColumn {
+                get {
+                    return this.columnDocumentID;
+                }
+            }
+            
+            internal System.Data.DataColumn FieldDataColumn {
+                get {
+                    return this.columnFieldData;
+                }
+            }
+            
             public FTBEventRow this[int index] {
                 get {
                     return ((FTBEventRow)(this.Rows[index]));
@@ -1317,10 +1413,22 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBEventRow AddFTBEventRow(System.Guid EventID) {
+            public FTBEventRow AddFTBEventRow(System.Guid EventID, System.Guid UserID, System.Guid ObjectID, short ObjectType, System.DateTime EventTime, string EventGroupName, string EventName, string Path, string Name, string SecurityPolicy, string ReasonCode, string DocumentID, string FieldData) {
                 FTBEventRow rowFTBEventRow = ((FTBEventRow)(this.NewRow()));
                 rowFTBEventRow.ItemArray = new object[] {
-                        EventID};
+                        EventID,
+                        UserID,
+                        ObjectID,
+                        ObjectType,
+                        EventTime,
+                        EventGroupName,
+                        EventName,
+                        Path,
+                        Name,
+                        SecurityPolicy,
+                        ReasonCode,
+                        DocumentID,
+                        FieldData};
                 this.Rows.Add(rowFTBEventRow);
                 return rowFTBEventRow;
             }
@@ -1346,11 +1454,47 @@ namespace ObjectAccessLayer {
             
             internal void InitVars() {
                 this.columnEventID = this.Columns["EventID"];
+                this.columnUserID = this.Columns["UserID"];
+                this.columnObjectID = this.Columns["ObjectID"];
+                this.columnObjectType = this.Columns["ObjectType"];
+                this.columnEventTime = this.Columns["EventTime"];
+                this.columnEventGroupName = this.Columns["EventGroupName"];
+                this.columnEventName = this.Columns["EventName"];
+                this.columnPath = this.Columns["Path"];
+                this.columnName = this.Columns["Name"];
+                this.columnSecurityPolicy = this.Columns["SecurityPolicy"];
+                this.columnReasonCode = this.Columns["ReasonCode"];
+                this.columnDocumentID = this.Columns["DocumentID"];
+                this.columnFieldData = this.Columns["FieldData"];
             }
             
             private void InitClass() {
                 this.columnEventID = new System.Data.DataColumn("EventID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEventID);
+                this.columnUserID = new System.Data.DataColumn("UserID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUserID);
+                this.columnObjectID = new System.Data.DataColumn("ObjectID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnObjectID);
+                this.columnObjectType = new System.Data.DataColumn("ObjectType", typeof(short), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnObjectType);
+                this.columnEventTime = new System.Data.DataColumn("EventTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEventTime);
+                this.columnEventGroupName = new System.Data.DataColumn("EventGroupName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEventGroupName);
+                this.columnEventName = new System.Data.DataColumn("EventName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEventName);
+                this.columnPath = new System.Data.DataColumn("Path", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPath);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnSecurityPolicy = new System.Data.DataColumn("SecurityPolicy", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnSecurityPolicy);
+                this.columnReasonCode = new System.Data.DataColumn("ReasonCode", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnReasonCode);
+                this.columnDocumentID = new System.Data.DataColumn("DocumentID", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDocumentID);
+                this.columnFieldData = new System.Data.DataColumn("FieldData", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnFieldData);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBEvent_PK", new System.Data.DataColumn[] {
                                 this.columnEventID}, true));
                 this.columnEventID.AllowDBNull = false;
@@ -1419,6 +1563,270 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBEvent.EventIDColumn] = value;
                 }
+            }
+            
+            public System.Guid UserID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBEvent.UserIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.UserIDColumn] = value;
+                }
+            }
+            
+            public System.Guid ObjectID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBEvent.ObjectIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.ObjectIDColumn] = value;
+                }
+            }
+            
+            public short ObjectType {
+                get {
+                    try {
+                        return ((short)(this[this.tableFTBEvent.ObjectTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.ObjectTypeColumn] = value;
+                }
+            }
+            
+            public System.DateTime EventTime {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableFTBEvent.EventTimeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.EventTimeColumn] = value;
+                }
+            }
+            
+            public string EventGroupName {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.EventGroupNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.EventGroupNameColumn] = value;
+                }
+            }
+            
+            public string EventName {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.EventNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.EventNameColumn] = value;
+                }
+            }
+            
+            public string Path {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.PathColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.PathColumn] = value;
+                }
+            }
+            
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.NameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.NameColumn] = value;
+                }
+            }
+            
+            public string SecurityPolicy {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.SecurityPolicyColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.SecurityPolicyColumn] = value;
+                }
+            }
+            
+            public string ReasonCode {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.ReasonCodeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.ReasonCodeColumn] = value;
+                }
+            }
+            
+            public string DocumentID {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.DocumentIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.DocumentIDColumn] = value;
+                }
+            }
+            
+            public string FieldData {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBEvent.FieldDataColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBEvent.FieldDataColumn] = value;
+                }
+            }
+            
+            public bool IsUserIDNull() {
+                return this.IsNull(this.tableFTBEvent.UserIDColumn);
+            }
+            
+            public void SetUserIDNull() {
+                this[this.tableFTBEvent.UserIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsObjectIDNull() {
+                return this.IsNull(this.tableFTBEvent.ObjectIDColumn);
+            }
+            
+            public void SetObjectIDNull() {
+                this[this.tableFTBEvent.ObjectIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsObjectTypeNull() {
+                return this.IsNull(this.tableFTBEvent.ObjectTypeColumn);
+            }
+            
+            public void SetObjectTypeNull() {
+                this[this.tableFTBEvent.ObjectTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEventTimeNull() {
+                return this.IsNull(this.tableFTBEvent.EventTimeColumn);
+            }
+            
+            public void SetEventTimeNull() {
+                this[this.tableFTBEvent.EventTimeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEventGroupNameNull() {
+                return this.IsNull(this.tableFTBEvent.EventGroupNameColumn);
+            }
+            
+            public void SetEventGroupNameNull() {
+                this[this.tableFTBEvent.EventGroupNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEventNameNull() {
+                return this.IsNull(this.tableFTBEvent.EventNameColumn);
+            }
+            
+            public void SetEventNameNull() {
+                this[this.tableFTBEvent.EventNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsPathNull() {
+                return this.IsNull(this.tableFTBEvent.PathColumn);
+            }
+            
+            public void SetPathNull() {
+                this[this.tableFTBEvent.PathColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsNameNull() {
+                return this.IsNull(this.tableFTBEvent.NameColumn);
+            }
+            
+            public void SetNameNull() {
+                this[this.tableFTBEvent.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsSecurityPolicyNull() {
+                return this.IsNull(this.tableFTBEvent.SecurityPolicyColumn);
+            }
+            
+            public void SetSecurityPolicyNull() {
+                this[this.tableFTBEvent.SecurityPolicyColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsReasonCodeNull() {
+                return this.IsNull(this.tableFTBEvent.ReasonCodeColumn);
+            }
+            
+            public void SetReasonCodeNull() {
+                this[this.tableFTBEvent.ReasonCodeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDocumentIDNull() {
+                return this.IsNull(this.tableFTBEvent.DocumentIDColumn);
+            }
+            
+            public void SetDocumentIDNull() {
+                this[this.tableFTBEvent.DocumentIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsFieldDataNull() {
+                return this.IsNull(this.tableFTBEvent.FieldDataColumn);
+            }
+            
+            public void SetFieldDataNull() {
+                this[this.tableFTBEvent.FieldDataColumn] = System.Convert.DBNull;
             }
         }
         
