@@ -293,6 +293,52 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
         }
 
+        // A document imported into a folder while the import's audit event (Indexed) is enabled:
+        // Auditing writes the event, and the audit report returns it with its database and user.
+        static void ImportAudited()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            Guid folder = root.CreateFolder(new ContainerProperties { ContainerName = "Audited", ParentID = root.ID, InheritACL = true }, false);
+            Document upload = DocumentFactory.GetFactory().GetDocument(db, Guid.Empty);
+            Guid file = upload.PutFileBits(folder, Encoding.ASCII.GetBytes("Invoice 4712 from ACME"), 1, "invoice.txt", CaptureSource.DragAndDropDataCapture);
+            DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).Import(new ImportInfo
+            {
+                DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "ACME 4712",
+                FieldData = new object[] { "4712" }, ImageEnhancementSettings = new ImageEnhancementSettings(),
+            }, new[] { file.ToString() });
+
+            S.Event[] events = Auditing.Report(User(Admin), new AuditReportFilter { Name = "ACME 4712" }, null).EventData;
+            AppDomain.CurrentDomain.SetData("events", events.Select(e => e.EventName + "|" + e.ObjectName + "|" + e.ObjectPath + "|" + e.ObjectType + "|" + e.DatabaseName + "|" + e.UserName).ToArray());
+        }
+
+        [Fact]
+        public void AnAuditedImportIsInTheAuditReport()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            string auditing = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = system, ["Database"] = "fortisauditing" }.ConnectionString;
+            Guid[] ids = AddInvoiceType(helper, system);
+            // The event enabled as an administrator's audit settings leave it, the settings'
+            // timestamp renewed so that Auditing reads them again; undone after the test.
+            helper.ExecuteNonQuery(auditing, CommandType.Text, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
+                helper.GetParameter("@p0", Guid.Empty), helper.GetParameter("@p1", (int)AuditEvent.Indexed));
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("ImportAudited");
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+                helper.ExecuteNonQuery(auditing, CommandType.Text, "DELETE FROM FTBEventSetting WHERE EventNameID = @p1; UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
+                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBEvent WHERE Name = 'ACME 4712'; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0;" +
+                    "DELETE FROM FTBUser WHERE DistinguishedName = @p2",
+                    helper.GetParameter("@p0", (Guid)domain.GetData("db")), helper.GetParameter("@p1", (int)AuditEvent.Indexed), helper.GetParameter("@p2", Admin));
+            }
+            Assert.Equal(new[] { "Indexed|ACME 4712|OAL Test/Audited/ACME 4712(1.0)|Document|OAL Test|" + Admin }, (string[])domain.GetData("events"));
+        }
+
         // A data dictionary field that a type uses cannot be deleted: the refusal names the type.
         static void DeleteUsedField()
         {
