@@ -1290,7 +1290,7 @@ CREATE VIEW fvw_DocumentSysColumns AS
   LEFT JOIN FTBDocumentRecordSeries r ON r.VersionID = v.VersionID;
 GO
 -- The audit report (Auditing.GetReport): each event with its user, database and object; the
--- archive view adds no archived events, as nothing here archives them.
+-- archive view (a report with SearchArchive) adds the archived events.
 CREATE VIEW fvw_Report AS
   SELECT e.EventID, n.DatabaseName, u.DistinguishedName, e.FieldData, e.EventGroupName, e.EventName, e.EventTime,
     e.DocumentID, e.Name, e.ObjectID, e.ObjectType, e.SecurityPolicy, e.Path, e.ReasonCode, d.DatabaseID
@@ -1298,8 +1298,30 @@ CREATE VIEW fvw_Report AS
   LEFT JOIN FTBDatabaseNames n ON n.DatabaseID = d.DatabaseID
   LEFT JOIN FTBUser u ON u.UserID = e.UserID;
 GO
+-- The archived events (fsp_ArchiveAuditRecords), in the form of their live tables.
+CREATE TABLE FTBEventArchive (LIKE FTBEvent INCLUDING ALL);
+GO
+CREATE TABLE FTBDBEventArchive (LIKE FTBDBEvent);
+GO
 CREATE VIEW fvw_ReportAll AS
-  SELECT * FROM fvw_Report;
+  SELECT * FROM fvw_Report
+  UNION ALL
+  SELECT e.EventID, n.DatabaseName, u.DistinguishedName, e.FieldData, e.EventGroupName, e.EventName, e.EventTime,
+    e.DocumentID, e.Name, e.ObjectID, e.ObjectType, e.SecurityPolicy, e.Path, e.ReasonCode, d.DatabaseID
+  FROM FTBEventArchive e LEFT JOIN FTBDBEventArchive d ON d.EventID = e.EventID
+  LEFT JOIN FTBDatabaseNames n ON n.DatabaseID = d.DatabaseID
+  LEFT JOIN FTBUser u ON u.UserID = e.UserID;
+GO
+-- The audit archive (Auditing.Archive): the events before datetokeep move with their database rows
+-- into the archive tables, out of the report and of what a report's delete removes; their
+-- attribute rows stay, where the event's attributes are read.
+CREATE FUNCTION fsp_ArchiveAuditRecords(datetokeep timestamp)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO FTBDBEventArchive SELECT d.* FROM FTBDBEvent d JOIN FTBEvent e ON e.EventID = d.EventID WHERE e.EventTime < $1;
+  DELETE FROM FTBDBEvent d USING FTBEvent e WHERE e.EventID = d.EventID AND e.EventTime < $1;
+  INSERT INTO FTBEventArchive SELECT * FROM FTBEvent WHERE EventTime < $1;
+  DELETE FROM FTBEvent WHERE EventTime < $1;
+$$;
 GO
 CREATE VIEW fvw_FolderTypes AS
   SELECT DISTINCT d.FolderID, d.TypeID FROM FTBDocument d;
