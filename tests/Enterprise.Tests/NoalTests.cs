@@ -201,6 +201,57 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "Letter 4711", "4711", "Dear ACME, invoice 4711" }, (string[])domain.GetData("read"));
         }
 
+        // A document imported through the session while the import's audit event is enabled.
+        static void AuditedImport()
+        {
+            NOAL noal = Session("token-noaladmin");
+            Guid folder = noal.CreateFolder(Db, Guid.Empty, new S.Folder { Name = "Archived", StorageLocationIsInherited = true });
+            Guid upload = noal.PutFileBits(Db, folder, Encoding.ASCII.GetBytes("Invoice 4713"), 1, "invoice.txt", DC.CaptureSource.Import);
+            Session("token-noaladmin").Import(new S.ImportInfo
+            {
+                DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "Invoice 4713",
+                FieldData = new object[] { "4713" }, ImageEnhancementSettings = new S.ImageEnhancementSettings(),
+            }, new[] { upload.ToString() });
+        }
+
+        // The audit archive keeping one day, then the audit report without and with the archive.
+        static void ArchiveAndReport()
+        {
+            Session("token-noaladmin").ArchiveAuditRecords(1);
+            AppDomain.CurrentDomain.SetData("report", Session("token-noaladmin").GetAuditReport(new S.AuditReportFilter { Name = "Invoice 4713" }, null).EventData.Select(e => e.EventName).ToArray());
+            AppDomain.CurrentDomain.SetData("archive", Session("token-noaladmin").GetAuditReport(new S.AuditReportFilter { Name = "Invoice 4713", SearchArchive = true }, null).EventData.Select(e => e.EventName + "|" + e.DatabaseName).ToArray());
+        }
+
+        [Fact]
+        public void TheAuditArchiveMovesOlderEventsOutOfTheReport()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            string auditing = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = system, ["Database"] = "fortisauditing" }.ConnectionString;
+            Guid[] ids = ObjectAccessLayerTests.AddInvoiceType(helper, system);
+            // The import's event enabled, as in ObjectAccessLayerTests.AnAuditedImportIsInTheAuditReport.
+            helper.ExecuteNonQuery(auditing, CommandType.Text, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
+                helper.GetParameter("@p0", Guid.Empty), helper.GetParameter("@p1", (int)S.AuditEvent.Indexed));
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("AuditedImport");
+                // The event as written two days ago.
+                helper.ExecuteNonQuery(auditing, CommandType.Text, "UPDATE FTBEvent SET EventTime = @p0 WHERE Name = 'Invoice 4713'", helper.GetParameter("@p0", DateTime.Now.AddDays(-2)));
+                InDomain("ArchiveAndReport");
+            }
+            finally
+            {
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, system, ids);
+                helper.ExecuteNonQuery(auditing, CommandType.Text, "DELETE FROM FTBEventSetting WHERE EventNameID = @p1; UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
+                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBEvent WHERE Name = 'Invoice 4713'; DELETE FROM FTBDBEventArchive WHERE DatabaseID = @p0;" +
+                    "DELETE FROM FTBEventArchive WHERE Name = 'Invoice 4713'; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0; DELETE FROM FTBUser WHERE DistinguishedName = @p2",
+                    helper.GetParameter("@p0", (Guid)domain.GetData("db")), helper.GetParameter("@p1", (int)S.AuditEvent.Indexed), helper.GetParameter("@p2", Admin));
+            }
+            Assert.Empty((string[])domain.GetData("report"));
+            Assert.Equal(new[] { "Indexed|NOAL Test" }, (string[])domain.GetData("archive"));
+        }
+
         static void WrongToken()
         {
             try
