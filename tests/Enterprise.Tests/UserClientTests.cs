@@ -195,19 +195,20 @@ namespace Enterprise.Tests
         [Fact]
         public void TheAdminExportWritesTheAuditReport()
         {
-            // An audit event of a document, written into the auditing database as Auditing stores one.
+            // The folder display's audit event enabled in the auditing database, as an administrator's
+            // audit settings leave it (the settings' timestamp renewed); the DocumentService lists
+            // the root folder's documents, which Auditing records.
             string auditing = Connection("fortisauditing");
-            Guid eventID = Guid.NewGuid(), userID = Guid.NewGuid();
-            string document = Guid.NewGuid().ToString();
-            Run(auditing, "INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName) VALUES (@p1, @p2, @p2);" +
-                "INSERT INTO FTBEvent (EventID, UserID, ObjectID, ObjectType, EventTime, EventGroupName, EventName, Path, Name, SecurityPolicy, ReasonCode, DocumentID, FieldData) " +
-                "VALUES (@p0, @p1, @p3, 3, now(), 'Document', 'DocumentView', '/Invoices', 'Invoice 17', 'Readers', '', @p4, '');" +
-                "INSERT INTO FTBDBEvent (EventID, DatabaseID) VALUES (@p0, @p3); INSERT INTO FTBDatabaseNames (DatabaseID, DatabaseName) VALUES (@p3, 'Documents')",
-                eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+            Run(auditing, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
+                Guid.Empty, (int)DORLERIA.FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
             try
             {
+                var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
+                var ui = site.Services.Session(site.Services.Token);
+                var root = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID }).Folders[0];
+                Assert.Equal("0", svc.DocumentGetList(new DORLERIA.FortisBlue.DataContracts.DocumentGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID, FolderId = root.ID }).ResultInfo.ResultCode);
                 ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
-                    "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&DocumentID=" + document);
+                    "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&EventName=DisplayFolder");
                 string link = answer.Text.Substring(answer.Text.IndexOf("/Output/") + 8);
                 string guid = link.Substring(0, link.IndexOf('/'));
                 string report = Array.Find(Directory.GetFiles(site.Site, "AuditReport.xls", SearchOption.AllDirectories), f => f.Contains(guid));
@@ -215,15 +216,17 @@ namespace Enterprise.Tests
                 {
                     NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
                     Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
-                    Assert.Equal("DocumentView", sheet.GetRow(1).GetCell(3).StringCellValue);
-                    Assert.Equal("Invoice 17", sheet.GetRow(1).GetCell(5).StringCellValue);
+                    Assert.Equal("DisplayFolder", sheet.GetRow(1).GetCell(3).StringCellValue);
+                    Assert.Equal(root.Name, sheet.GetRow(1).GetCell(5).StringCellValue);
                     Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
                 }
             }
             finally
             {
-                Run(auditing, "DELETE FROM FTBDBEvent WHERE EventID = @p0; DELETE FROM FTBEvent WHERE EventID = @p0; DELETE FROM FTBUser WHERE UserID = @p1; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p3",
-                    eventID, userID, site.Services.UserName, site.Services.DatabaseID, document);
+                Run(auditing, "DELETE FROM FTBEventSetting WHERE EventNameID = @p1; UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
+                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBEvent WHERE EventName = 'DisplayFolder'; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0;" +
+                    "DELETE FROM FTBUser WHERE DistinguishedName = @p2",
+                    site.Services.DatabaseID, (int)DORLERIA.FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder, site.Services.UserName);
             }
         }
 
