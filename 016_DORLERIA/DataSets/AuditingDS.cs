@@ -497,6 +497,8 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBAttributeEventDataTable : System.Data.TypedTableBase<FTBAttributeEventRow> {
             
+            private System.Data.DataColumn columnPosition;
+            
             private System.Data.DataColumn columnName;
             
             private System.Data.DataColumn columnValue;
@@ -535,6 +537,12 @@ namespace ObjectAccessLayer {
             public int Count {
                 get {
                     return this.Rows.Count;
+                }
+            }
+            
+            internal System.Data.DataColumn PositionColumn {
+                get {
+                    return this.columnPosition;
                 }
             }
             
@@ -580,13 +588,14 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBAttributeEventRow AddFTBAttributeEventRow(string Name, int Value, int PreviousValue, System.Guid EventID) {
+            public FTBAttributeEventRow AddFTBAttributeEventRow(int Position, System.Guid EventID, string Name, string Value, string PreviousValue) {
                 FTBAttributeEventRow rowFTBAttributeEventRow = ((FTBAttributeEventRow)(this.NewRow()));
                 rowFTBAttributeEventRow.ItemArray = new object[] {
+                        Position,
+                        EventID,
                         Name,
                         Value,
-                        PreviousValue,
-                        EventID};
+                        PreviousValue};
                 this.Rows.Add(rowFTBAttributeEventRow);
                 return rowFTBAttributeEventRow;
             }
@@ -606,6 +615,7 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
+                this.columnPosition = this.Columns["Position"];
                 this.columnName = this.Columns["Name"];
                 this.columnValue = this.Columns["Value"];
                 this.columnPreviousValue = this.Columns["PreviousValue"];
@@ -613,14 +623,16 @@ namespace ObjectAccessLayer {
             }
             
             private void InitClass() {
-                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnName);
-                this.columnValue = new System.Data.DataColumn("Value", typeof(int), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnValue);
-                this.columnPreviousValue = new System.Data.DataColumn("PreviousValue", typeof(int), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnPreviousValue);
+                this.columnPosition = new System.Data.DataColumn("Position", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPosition);
                 this.columnEventID = new System.Data.DataColumn("EventID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnEventID);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnValue = new System.Data.DataColumn("Value", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnValue);
+                this.columnPreviousValue = new System.Data.DataColumn("PreviousValue", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPreviousValue);
             }
             
             public FTBAttributeEventRow NewFTBAttributeEventRow() {
@@ -678,6 +690,20 @@ namespace ObjectAccessLayer {
                 this.tableFTBAttributeEvent = ((FTBAttributeEventDataTable)(this.Table));
             }
             
+            public int Position {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBAttributeEvent.PositionColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBAttributeEvent.PositionColumn] = value;
+                }
+            }
+            
             public string Name {
                 get {
                     try {
@@ -692,10 +718,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int Value {
+            public string Value {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBAttributeEvent.ValueColumn]));
+                        return ((string)(this[this.tableFTBAttributeEvent.ValueColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -706,10 +732,10 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public int PreviousValue {
+            public string PreviousValue {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBAttributeEvent.PreviousValueColumn]));
+                        return ((string)(this[this.tableFTBAttributeEvent.PreviousValueColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
@@ -732,6 +758,14 @@ namespace ObjectAccessLayer {
                 set {
                     this[this.tableFTBAttributeEvent.EventIDColumn] = value;
                 }
+            }
+            
+            public bool IsPositionNull() {
+                return this.IsNull(this.tableFTBAttributeEvent.PositionColumn);
+            }
+            
+            public void SetPositionNull() {
+                this[this.tableFTBAttributeEvent.PositionColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {

@@ -94,10 +94,12 @@ GO
 CREATE TRIGGER FTBPageAnnotation_rowver BEFORE UPDATE ON FTBPageAnnotation FOR EACH ROW EXECUTE FUNCTION next_rowver();
 GO
 CREATE TABLE FTBAttributeEvent (
+  -- in the order Auditing.addEventRecord fills its row: position of the attribute, then its event
+  Position integer,
+  EventID uuid,
   Name varchar,
-  Value integer,
-  PreviousValue integer,
-  EventID uuid
+  Value varchar,
+  PreviousValue varchar
 );
 GO
 CREATE TABLE FTBDBEvent (
@@ -1313,8 +1315,8 @@ CREATE VIEW fvw_ReportAll AS
   LEFT JOIN FTBUser u ON u.UserID = e.UserID;
 GO
 -- The audit archive (Auditing.Archive): the events before datetokeep move with their database rows
--- into the archive tables, out of the report and of what a report's delete removes; their
--- attribute rows stay, where the event's attributes are read.
+-- into the archive tables, out of the report and of what a delete by report filter removes;
+-- their attribute rows stay, where the attributes of an event are read.
 CREATE FUNCTION fsp_ArchiveAuditRecords(datetokeep timestamp)
 RETURNS void LANGUAGE sql AS $$
   INSERT INTO FTBDBEventArchive SELECT d.* FROM FTBDBEvent d JOIN FTBEvent e ON e.EventID = d.EventID WHERE e.EventTime < $1;
