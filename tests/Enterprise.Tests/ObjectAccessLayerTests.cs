@@ -293,8 +293,9 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { (Guid)domain.GetData("version") }, (Guid[])domain.GetData("found"));
         }
 
-        // A document imported into a folder while the import's audit event (Indexed) is enabled:
-        // Auditing writes the event, and the audit report returns it with its database and user.
+        // A document imported into a folder and found by a query while the import's and the query
+        // run's audit events (Indexed, QueryRun) are enabled: Auditing writes the events, the
+        // query's criteria as the run's attributes, and the audit report returns them.
         static void ImportAudited()
         {
             Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
@@ -307,36 +308,52 @@ namespace Enterprise.Tests
                 DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "ACME 4712",
                 FieldData = new object[] { "4712" }, ImageEnhancementSettings = new ImageEnhancementSettings(),
             }, new[] { file.ToString() });
+            long count;
+            QueryFactory.GetFactory().GetQuery(db, Guid.Empty).Run(new S.Query
+            {
+                Name = "Invoice 4712", ParentFolderID = Guid.Empty,
+                ResultTypes = new[] { new QueryType { DatabaseID = Db, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), SearchFolderID = Guid.Empty, SearchSubFolders = true,
+                    CriteriaFields = new[] { new CriteriaField { FieldID = (Guid)AppDomain.CurrentDomain.GetData("field"), SearchOperator = SearchOperators.Equals, Criteria = "4712" } } } },
+            }, null, "Invoice", null, 0, 0, true, out count, false);
 
-            S.Event[] events = Auditing.Report(User(Admin), new AuditReportFilter { Name = "ACME 4712" }, null).EventData;
+            S.Event[] events = Auditing.Report(User(Admin), new AuditReportFilter { Name = "4712" }, "EventName").EventData;
             AppDomain.CurrentDomain.SetData("events", events.Select(e => e.EventName + "|" + e.ObjectName + "|" + e.ObjectPath + "|" + e.ObjectType + "|" + e.DatabaseName + "|" + e.UserName).ToArray());
+            AppDomain.CurrentDomain.SetData("attributes", Auditing.GetAttributeData(User(Admin), events[1].EventID).Select(a => a.AttributeName + "=" + a.AttributeValue).ToArray());
         }
 
         [Fact]
-        public void AnAuditedImportIsInTheAuditReport()
+        public void AnAuditedImportAndQueryAreInTheAuditReport()
         {
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             string system = (string)domain.GetData("connection");
             string auditing = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = system, ["Database"] = "fortisauditing" }.ConnectionString;
             Guid[] ids = AddInvoiceType(helper, system);
-            // The event enabled as an administrator's audit settings leave it, the settings'
+            // The events enabled as an administrator's audit settings leave them, the settings'
             // timestamp renewed so that Auditing reads them again; undone after the test.
-            helper.ExecuteNonQuery(auditing, CommandType.Text, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
-                helper.GetParameter("@p0", Guid.Empty), helper.GetParameter("@p1", (int)AuditEvent.Indexed));
+            helper.ExecuteNonQuery(auditing, CommandType.Text, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1), (@p0, @p2); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
+                helper.GetParameter("@p0", Guid.Empty), helper.GetParameter("@p1", (int)AuditEvent.Indexed), helper.GetParameter("@p2", (int)AuditEvent.QueryRun));
             try
             {
                 domain.SetData("type", ids[0]);
+                domain.SetData("field", ids[1]);
                 InDomain("ImportAudited");
             }
             finally
             {
                 RemoveInvoiceType(helper, system, ids);
-                helper.ExecuteNonQuery(auditing, CommandType.Text, "DELETE FROM FTBEventSetting WHERE EventNameID = @p1; UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
-                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBEvent WHERE Name = 'ACME 4712'; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0;" +
-                    "DELETE FROM FTBUser WHERE DistinguishedName = @p2",
-                    helper.GetParameter("@p0", (Guid)domain.GetData("db")), helper.GetParameter("@p1", (int)AuditEvent.Indexed), helper.GetParameter("@p2", Admin));
+                helper.ExecuteNonQuery(auditing, CommandType.Text, "DELETE FROM FTBEventSetting WHERE EventNameID IN (@p1, @p3); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
+                    "DELETE FROM FTBAttributeEvent WHERE EventID IN (SELECT EventID FROM FTBDBEvent WHERE DatabaseID = @p0); DELETE FROM FTBEvent WHERE EventID IN (SELECT EventID FROM FTBDBEvent WHERE DatabaseID = @p0);" +
+                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0; DELETE FROM FTBUser WHERE DistinguishedName = @p2",
+                    helper.GetParameter("@p0", (Guid)domain.GetData("db")), helper.GetParameter("@p1", (int)AuditEvent.Indexed), helper.GetParameter("@p2", Admin),
+                    helper.GetParameter("@p3", (int)AuditEvent.QueryRun));
             }
-            Assert.Equal(new[] { "Indexed|ACME 4712|OAL Test/Audited/ACME 4712(1.0)|Document|OAL Test|" + Admin }, (string[])domain.GetData("events"));
+            Assert.Equal(new[] { "Indexed|ACME 4712|OAL Test/Audited/ACME 4712(1.0)|Document|OAL Test|" + Admin, "QueryRun|Invoice 4712||Query|OAL Test|" + Admin }, (string[])domain.GetData("events"));
+            // The query run's attributes: each type it ran, by name, and the SQL that ran for it.
+            DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr texts = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
+            string[] attributes = (string[])domain.GetData("attributes");
+            Assert.Equal(2, attributes.Length);
+            Assert.Equal(texts.GetText("Type") + "=Invoice", attributes[0]);
+            Assert.StartsWith(texts.GetText("SQL") + "=SELECT", attributes[1]);
         }
 
         // A data dictionary field that a type uses cannot be deleted: the refusal names the type.
