@@ -306,6 +306,18 @@ namespace DORLERIA.Fortis.Data.DAL
 			for (int i = 0; i < sql.Length; i++)
 			{
 				char c = sql[i];
+				if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+				{
+					// A comment runs to the end of its line, quotes in it included.
+					adapted.Append(adaptCode(sql.Substring(start, i - start)));
+					int lineEnd = sql.IndexOf('\n', i);
+					if (lineEnd < 0)
+						lineEnd = sql.Length - 1;
+					adapted.Append(sql, i, lineEnd - i + 1);
+					i = lineEnd;
+					start = lineEnd + 1;
+					continue;
+				}
 				if (c != '\'' && c != '"' && c != '[')
 					continue;
 				adapted.Append(adaptCode(sql.Substring(start, i - start)));

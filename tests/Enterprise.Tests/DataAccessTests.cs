@@ -148,14 +148,14 @@ namespace Enterprise.Tests
                         batch.AppendLine(line);
                 }
 
-                // A folder row gets its rowversion from the database, and a bit column answers
-                // the T-SQL comparison with 1.
+                // A folder row gets its rowversion from the database, a bit column answers
+                // the T-SQL comparison with 1, and an apostrophe in a comment opens no string.
                 Guid folder = Guid.NewGuid();
                 helper.ExecuteNonQuery(builder.ConnectionString, CommandType.Text,
                     "INSERT INTO [FTBContainer] ([ContainerID], [Name], [MarkedAsDeleted]) VALUES (@p0, 'Root', @p1)",
                     helper.GetParameter("@p0", folder), helper.GetParameter("@p1", true));
                 DataSet ds = helper.ExecuteDataset(builder.ConnectionString, CommandType.Text,
-                    "SELECT [ContainerID], [Timestamp] FROM [FTBContainer] WHERE [MarkedAsDeleted] = 1");
+                    "-- the folder's row\nSELECT [ContainerID], [Timestamp] FROM [FTBContainer] WHERE [MarkedAsDeleted] = 1");
                 Assert.Equal(folder, ds.Tables[0].Rows[0]["ContainerID"]);
                 Assert.Equal(8, ((byte[])ds.Tables[0].Rows[0]["Timestamp"]).Length);
             }
