@@ -34,32 +34,8 @@ namespace Enterprise.Tests
             {
                 if (domain != null)
                     return;
-                var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = database.ConnectionString };
                 string folder = TestPaths.NewFolder();
-                string config = Path.Combine(folder, "noal.config");
-                string section = "type=\"System.Configuration.AppSettingsSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a\"";
-                File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
-                    "    <section name=\"OAL.Settings\" " + section + " />\n" +
-                    "    <section name=\"DORLERIA.Fortis.Settings\" " + section + " />\n" +
-                    "    <section name=\"DORLERIA.Image.Processing\" " + section + " />\n" +
-                    "  </configSections>\n  <OAL.Settings>\n" +
-                    "    <add key=\"SystemDBProvider\" value=\"PostgreSql\" />\n" +
-                    "    <add key=\"SystemDBName\" value=\"" + builder["Database"] + "\" />\n" +
-                    "    <add key=\"SystemDBServer\" value=\"" + builder["Host"] + "\" />\n" +
-                    "    <add key=\"DefaultDBServer\" value=\"" + builder["Host"] + "\" />\n" +
-                    "    <add key=\"DefaultConnectString\" value=\"Port=" + builder["Port"] + ";Username=" + builder["Username"] + ";\" />\n" +
-                    "  </OAL.Settings>\n  <DORLERIA.Fortis.Settings>\n" +
-                    "    <add key=\"UserGroupAssembly\" value=\"ObjectAccessLayer\" />\n" +
-                    "    <add key=\"UserGroupClass\" value=\"DORLERIA.FortisBlue.Server.FortisUserGrpInfo\" />\n" +
-                    "    <add key=\"InactivityTimeout\" value=\"20\" />\n" +
-                    "    <add key=\"SessionExpiredTimeout\" value=\"24\" />\n" +
-                    "    <add key=\"FortisGroupName\" value=\"LOCAL\\FortisBlue Users\" />\n" +
-                    "    <add key=\"FortisAdminGroupName\" value=\"LOCAL\\FortisBlue Administrators\" />\n" +
-                    "  </DORLERIA.Fortis.Settings>\n  <DORLERIA.Image.Processing>\n" +
-                    "    <add key=\"cacheBasePath\" value=\"" + Path.Combine(folder, "cache") + "\" />\n" +
-                    "    <add key=\"pdfResourcePath\" value=\"" + folder + "\" />\n" +
-                    "    <add key=\"skipRenderFileTypes\" value=\"\" />\n" +
-                    "  </DORLERIA.Image.Processing>\n" + ObjectAccessLayerTests.RenditionServiceModel() + "</configuration>\n");
+                string config = ObjectAccessLayerTests.OalConfig(folder, "noal.config", database.ConnectionString);
                 AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
                 Guid admins = Guid.NewGuid();
                 Insert(helper, database.ConnectionString, admins, "LOCAL\\NOAL ADMINS", "Group", 0);
