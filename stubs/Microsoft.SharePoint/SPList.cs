@@ -252,6 +252,11 @@ namespace Microsoft.SharePoint
             get { return SPStore.IdOf(url); }
         }
 
+        public bool Exists
+        {
+            get { return File.Exists(SPStore.PathOf(url)); }
+        }
+
         public DateTime TimeLastModified
         {
             get { return File.GetLastWriteTimeUtc(SPStore.PathOf(url)); }

@@ -80,6 +80,14 @@ namespace Microsoft.SharePoint
         {
         }
 
+        /// <summary>
+        /// The same ID for the same root web each time.
+        /// </summary>
+        public Guid ID
+        {
+            get { return SPStore.IdOf("site:" + rootUrl); }
+        }
+
         public SPWeb RootWeb
         {
             get { return new SPWeb(rootUrl); }

@@ -6,8 +6,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
+using DORLERIA.Fortis.Data.DAL;
+using DORLERIA.FortisBlue.ServiceModel;
 using DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using DORLERIA.FortisBlue.SharePointFactory.FBSPProxy;
+using DC = DORLERIA.FortisBlue.DataContracts;
 using FBSP = DORLERIA.FortisBlue.Server.FBSPIntegrationContracts;
 using Xunit;
 
@@ -76,7 +79,7 @@ namespace Enterprise.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllBytes(path, Guid.NewGuid().ToByteArray());
             }
-            return "http://127.0.0.1/sites/" + name;
+            return new Uri(Address).GetLeftPart(UriPartial.Authority) + "/sites/" + name;
         }
 
         /// <summary>
@@ -188,6 +191,78 @@ namespace Enterprise.Tests
             Assert.Equal("501", response.ResultInfo.ResultCode);
             Assert.Contains("Operation Name: FBSPListFolderGetList (Error code: 501) - (Support Ticket: FBSPINTEGRATIONSERVICE@", response.ResultInfo.ResultMessage);
             Assert.Equal("", response.UserInfo.Password);
+        }
+    }
+
+    /// <summary>
+    /// AdministrationService (in its own application domain, with DocumentServiceFixture's
+    /// configuration and session) registers a site of the stand-in host, whose ID it reads from
+    /// the host's REST service through the client object model.
+    /// </summary>
+    [Collection("Database")]
+    public class SharePointRepositoryTests : IClassFixture<DocumentServiceFixture>, IClassFixture<SharePointServiceFixture>, IDisposable
+    {
+        readonly DocumentServiceFixture service;
+        readonly SharePointServiceFixture sharePoint;
+        readonly AppDomain domain;
+        readonly AdministrationServiceHost host;
+        readonly IAdministrationService client;
+
+        public SharePointRepositoryTests(DocumentServiceFixture service, SharePointServiceFixture sharePoint)
+        {
+            this.service = service;
+            this.sharePoint = sharePoint;
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") };
+            domain = AppDomain.CreateDomain("AdministrationService", null, setup);
+            host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            host.Open(address);
+            client = new ChannelFactory<IAdministrationService>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
+        }
+
+        DC.SharePointRepositorySetResponse Set(string site)
+        {
+            DC.SharePointRepository repository = new DC.SharePointRepository { Name = "Team", Description = "", SPAddress = site, SPVersion = "2013", SPSharedFolder = "", SPAdminName = @"FORTIS\admin", SPAdminPassword = "secret", SPServerPortNumber = "" };
+            return client.SharePointRepositorySet(new DC.SharePointRepositorySetRequest { UserInfo = service.Session(service.Token), SharePointRepository = repository });
+        }
+
+        [Fact]
+        public void SharePointRepositorySet_registers_a_site_of_the_host_and_GetList_lists_it()
+        {
+            string site = sharePoint.NewSite("registered", "Shared Documents/a.pdf");
+            DC.SharePointRepositorySetResponse set = Set(site);
+            try
+            {
+                Assert.Equal("0", set.ResultInfo.ResultCode);
+                DC.SharePointRepositoryGetListResponse list = client.SharePointRepositoryGetList(new DC.SharePointRepositoryGetListRequest { UserInfo = service.Session(service.Token) });
+                Assert.Equal(site, Assert.Single(list.SharePointRepositories, r => r.SPID == set.SPID).SPAddress);
+            }
+            finally
+            {
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), System.Data.CommandType.Text, "DELETE FROM [FTBExternalRepositorySharePoint] WHERE [SPID] = @p0", helper.GetParameter("@p0", set.SPID));
+            }
+        }
+
+        [Fact]
+        public void A_site_the_host_does_not_hold_is_refused()
+        {
+            string site = new Uri(sharePoint.Address).GetLeftPart(UriPartial.Authority) + "/sites/unknown";
+
+            DC.SharePointRepositorySetResponse set = Set(site);
+
+            // The OAL's error, which carries no code: the caller gets the server's general message.
+            Assert.Contains("Operation Name: SharePointRepositorySet", set.ResultInfo.ResultMessage);
+            Assert.Contains("Error adding the site: " + site, File.ReadAllText(Path.Combine(service.Folder, "log", "FortisBlueServices.log")));
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
         }
     }
 }
