@@ -1,7 +1,8 @@
 #!/bin/bash
 # Runs the /FortisBlueServices site (DocumentService.svc, AdministrationService.svc, Setup.aspx of
 # 033_FortisBlueServices) and beside it the /FortisBlueClient site (035_UserClient: the viewer
-# WebImageViewer.aspx and the other pages) on 127.0.0.1: PostgreSQL through run/db.sh,
+# WebImageViewer.aspx and the other pages) and the /FormIt site (FormItService.svc of
+# 032_FormItServiceProxy, JSON over webHttp) on 127.0.0.1: PostgreSQL through run/db.sh,
 # fastcgi-mono-server4 with the sites, and nginx in front of them.
 #   run/services.sh [run-folder]        build, start, print the base URL
 #   run/services.sh stop [run-folder]   stop
@@ -36,9 +37,11 @@ done
 
 site="$root/033_FortisBlueServices"
 client="$root/035_UserClient"
+formit="$root/032_FormItServiceProxy"
 if [ -z "$FORTIS_NO_BUILD" ]; then
     dotnet build "$site/FortisBlueServices.csproj" >"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
     dotnet build "$client/UserClient.csproj" >>"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
+    dotnet build "$formit/FormItServiceProxy.csproj" >>"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
 fi
 
 FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
@@ -61,11 +64,19 @@ sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" 
 cp "$client"/bin/Debug/*.dll "$client"/bin/Debug/*.dll.config "$client"/bin/Debug/*.so "$dir/client/bin/"
 ln -sfn "$dir/client" "$dir/www/FortisBlueClient"
 
+# The FormIt site: the .svc and web.config, with the run folder and the web port put in; its
+# settings and data stay in <run-folder>/formit, outside the site.
+mkdir -p "$dir/formit-site/bin" "$dir/formit"
+cp "$formit"/*.svc "$dir/formit-site/"
+sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" "$formit/web.config" >"$dir/formit-site/web.config"
+cp "$formit"/bin/Debug/*.dll "$formit"/bin/Debug/*.dll.config "$formit"/bin/Debug/*.so "$dir/formit-site/bin/"
+ln -sfn "$dir/formit-site" "$dir/www/FormIt"
+
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
 cd "$dir"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/" \
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/",/FormIt:"$dir/formit-site/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
 echo $! >"$dir/fastcgi.pid"
@@ -91,6 +102,13 @@ http {
         listen 127.0.0.1:$web_port;
         root $dir/www;
         location /FortisBlueClient {
+            fastcgi_pass 127.0.0.1:$fcgi_port;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_read_timeout 600;
+        }
+        location /FormIt {
             fastcgi_pass 127.0.0.1:$fcgi_port;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";

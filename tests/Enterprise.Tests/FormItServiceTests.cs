@@ -1,7 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceModel;
 using System.Text.RegularExpressions;
 using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue.Util;
@@ -187,11 +190,122 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("items", new[] { error, WindowsService.semaOneAtATime.WaitOne(0).ToString(), service.TimerProcessEvent.Enabled.ToString() });
         }
 
+        static string FreeAddress(string path)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + path;
+            listener.Stop();
+            return address;
+        }
+
+        string Request(string token, string members)
+        {
+            return "{\"FortisInstallType\":\"blue\",\"UserInfo\":{\"UserName\":\"" + service.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + token +
+                "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"}" + members + "}";
+        }
+
+        // Posts each body as JSON to its operation of 032's FormItService as run/services.sh serves
+        // /FormIt: the site's web.config with the folder as the run folder and the fixture's
+        // services put in, the AdministrationService beside the DocumentService. The fixture's
+        // user is an administrator meanwhile.
+        string[] Post(string folder, params string[] operationsAndBodies)
+        {
+            string admin = FreeAddress("/FortisBlueServices/AdministrationService.svc");
+            string formit = FreeAddress("/FormIt/FormItService.svc");
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "032_FormItServiceProxy", "web.config")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string config = Path.Combine(folder, "web.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "032_FormItServiceProxy", "web.config")).Replace("/tmp/fortis-run", folder)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", service.Address).Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", admin));
+            AppDomain adminDomain = AppDomain.CreateDomain("AdministrationService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") });
+            AppDomain site = AppDomain.CreateDomain("FormIt", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            AdministrationServiceHost adminHost = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            FormItSiteHost host = (FormItSiteHost)site.CreateInstanceAndUnwrap(typeof(FormItSiteHost).Assembly.FullName, typeof(FormItSiteHost).FullName);
+            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName));
+            try
+            {
+                adminHost.Open(admin);
+                host.Open(formit);
+                string[] answers = new string[operationsAndBodies.Length / 2];
+                for (int i = 0; i < answers.Length; i++)
+                {
+                    WebClient web = new WebClient();
+                    web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                    answers[i] = web.UploadString(formit + "/" + operationsAndBodies[2 * i], operationsAndBodies[2 * i + 1]);
+                }
+                host.Close();
+                adminHost.Close();
+                return answers;
+            }
+            finally
+            {
+                helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName));
+                AppDomain.Unload(site);
+                AppDomain.Unload(adminDomain);
+            }
+        }
+
+        // The settings that 007 reads, saved and read back through the site. The FortisBlue
+        // account is kept only when it signs in: a password sign-in takes a seat of the product
+        // licence, there is none, so it is not kept. The service settings get their defaults on
+        // their first read.
+        [Fact]
+        public void SettingsSavedThroughTheSiteAreReadBack()
+        {
+            string folder = TestPaths.NewFolder();
+            string account = ("FORTIS\\FORMIT" + user.ToString("N")).Replace("\\", "\\\\");
+            string[] answers = Post(folder,
+                "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"" + account + "\",\"FortisPassword\":\"secret\",\"SMTPServer\":\"127.0.0.1\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[\"" + account + "\"]"),
+                "FormItGetGeneralJSON", Request(service.Token, ""),
+                "FormItGetServiceJSON", Request(service.Token, ""));
+            Assert.Contains("\"ResultCode\":\"0\"", answers[0]);
+            Assert.Contains("\"FortisUserConfigured\":false", answers[0]);
+            Assert.Contains("\"strSMTPServer\":\"127.0.0.1\"", answers[1]);
+            Assert.Contains("\"strFortisUser\":\"\"", answers[1]);
+            Assert.Contains("\"FormItAdminUsers\":[\"" + account + "\"]", answers[1]);
+            Assert.Contains("\"strRestartServiceApplySettings\":\"true\"", answers[2]);
+            Assert.True(File.Exists(Path.Combine(folder, "formit", "Settings", "ServiceSettings.xml")));
+            Assert.Contains("FortisBlue.license", File.ReadAllText(Path.Combine(service.Folder, "log", "FortisBlueServices.log")));
+        }
+
+        // An admin call with a session the services do not know: their answer comes back, and
+        // nothing is saved.
+        [Fact]
+        public void AnAdminCallWithAWrongSessionIsRefused()
+        {
+            string folder = TestPaths.NewFolder();
+            string answer = Post(folder, "FormItSaveServiceJSON", Request(Guid.NewGuid().ToString(), ",\"PollingInterval\":\"5\",\"RestartServiceApplySettings\":\"true\""))[0];
+            Assert.Contains("\"ResultCode\":\"1\"", answer);
+            Assert.False(File.Exists(Path.Combine(folder, "formit", "Settings", "ServiceSettings.xml")));
+        }
+
         [Fact]
         public void StartStopsWhenFortisBlueCannotBeReached()
         {
             FormItTests.Domain.DoCallBack(StartWithoutFortisBlue);
             Assert.Equal(new[] { "EndpointNotFoundException", "False", "False" }, (string[])FormItTests.Domain.GetData("items"));
+        }
+    }
+
+    /// <summary>
+    /// 032's FormItService in a ServiceHost of its own application domain, with the endpoints of
+    /// the site's web.config.
+    /// </summary>
+    public class FormItSiteHost : MarshalByRefObject
+    {
+        ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new ServiceHost(typeof(FormItService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
         }
     }
 }
