@@ -37,7 +37,15 @@ namespace DORLERIA.FortisBlue
                 if (licenseFile != licenseFilePath)
                 {
                     licenseFile = licenseFilePath;
-                    LoadState();
+                    try
+                    {
+                        LoadState();
+                    }
+                    catch
+                    {
+                        ClearState();
+                        throw;
+                    }
                     verifyLicenseActivation();
                     CheckIsDemoExpired();
                     isLicMgrLoaded = true;

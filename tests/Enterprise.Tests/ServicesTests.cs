@@ -9,6 +9,7 @@ using System.Text;
 using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.ServiceModel;
+using DORLERIA.FortisBlue.Util;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -201,6 +202,29 @@ namespace Enterprise.Tests
             string answer = web.UploadString(service.Address + "/json/DatabaseGetListJSON", body);
             Assert.StartsWith("{", answer);
             Assert.Contains("\"ResultCode\":\"0\"", answer);
+        }
+
+        // Without a licence file every password sign-in stops at the licence's seat count, the
+        // second as the first ("Service Client" has seats of its own once a licence is read).
+        [Fact]
+        public void EveryPasswordSignInIsRefusedWithoutALicenceFile()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string salt = SHA256Encryption.GenerateSalt(16);
+            helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "UPDATE [FTBUser] SET [Password] = @p0, [Salt] = @p1 WHERE [DistinguishedName] = @p2",
+                helper.GetParameter("@p0", SHA256Encryption.GenerateHash("tester-pw", salt)), helper.GetParameter("@p1", salt), helper.GetParameter("@p2", service.UserName));
+            string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
+            for (int i = 0; i < 2; i++)
+            {
+                int logged = File.Exists(log) ? File.ReadAllText(log).Length : 0;
+                DORLERIA.FortisBlue.DataContracts.UserInfo user = service.Session(null);
+                user.Password = "tester-pw";
+                user.ProductID = "Service Client";
+                AuthenticateUserResponse answer = service.NewClient().AuthenticateUser(new AuthenticateUserRequest { UserInfo = user });
+                Assert.NotEqual("0", answer.ResultInfo.ResultCode);
+                Assert.True(string.IsNullOrEmpty(answer.UserInfo.AuthenticationToken));
+                Assert.Contains("FortisBlue.license", File.ReadAllText(log).Substring(logged));
+            }
         }
     }
 }
