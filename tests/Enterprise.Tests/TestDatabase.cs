@@ -10,16 +10,20 @@ namespace Enterprise.Tests
     /// <summary>
     /// The PostgreSQL system database for tests: the one named by FORTIS_DB_CONNECTION (which
     /// .ci/run sets after run/db.sh), else a private cluster that run/db.sh starts under a temp
-    /// folder and that is stopped after the tests.
+    /// folder and that is stopped after the tests (always such a cluster when own is true).
     /// </summary>
     public class TestDatabase : IDisposable
     {
         public string ConnectionString { get; private set; }
         string runDir;
 
-        public TestDatabase()
+        public TestDatabase() : this(false)
         {
-            ConnectionString = Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
+        }
+
+        internal TestDatabase(bool own)
+        {
+            ConnectionString = own ? null : Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
             if (!string.IsNullOrEmpty(ConnectionString))
                 return;
             runDir = TestPaths.NewFolder();

@@ -1,0 +1,159 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.Text;
+using DORLERIA.Fortis.Data.DAL;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// A document database made as an administrator makes one: AdministrationService DatabaseCreate
+    /// into an empty PostgreSQL database of its own (CreateDBMS makes none outside SQL Server),
+    /// with the default security policy on its root folder. The system database is that of a
+    /// cluster of the fixture's own (run/db.sh; the document script reads it by its name,
+    /// fortissystem), so the shared test database stays as it was. The site's configuration (033
+    /// web.config) is pointed at it, with the scheduler service at SchedulerAddress (started by the
+    /// tests that need it) and the rendition service hosted beside AdministrationService and
+    /// DocumentService in an application domain of that configuration. The administrator, in the
+    /// database's administrators group, begins behind the licence check: its token is seeded.
+    /// </summary>
+    public class OwnDatabase : IDisposable
+    {
+        public readonly string Folder = TestPaths.NewFolder();
+        public readonly string Config;
+        public readonly string Address;
+        public readonly string SchedulerAddress;
+        public readonly string Connection;
+        public readonly string DocumentConnection;
+        public readonly string UserName = "FORTIS\\OWNADMIN";
+        public readonly string Token = Guid.NewGuid().ToString();
+        public readonly Guid UserID = Guid.NewGuid();
+        public readonly Guid AdminGroupID = Guid.NewGuid();
+        public readonly Guid UserGroupID = Guid.NewGuid();
+        public readonly Guid DatabaseID;
+        // The system database's default security policy, which grants the users nothing.
+        public static readonly Guid DefaultPolicyID = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0");
+        readonly TestDatabase database = new TestDatabase(true);
+        readonly AppDomain domain;
+        readonly QueueServicesHost host;
+
+        public OwnDatabase()
+        {
+            Connection = database.ConnectionString;
+            var builder = new Npgsql.NpgsqlConnectionStringBuilder(Connection);
+            string name = "owndb" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Run("CREATE DATABASE " + name);
+            builder.Database = name;
+            DocumentConnection = builder.ConnectionString;
+
+            Address = "http://127.0.0.1:" + FreePort() + "/FortisBlueServices/";
+            SchedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
+            foreach (string sub in new[] { "files", "log", "license", "export", "archive" })
+                Directory.CreateDirectory(Path.Combine(Folder, sub));
+            Config = Path.Combine(Folder, "web.config");
+            File.WriteAllText(Config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
+                .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + builder.Port)
+                .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", SchedulerAddress)
+                .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/"));
+
+            Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
+                UserID, UserName, (short)DORLERIA.FortisBlue.Server.DataContracts.AccountLevel.SystemAdministrator);
+            AddGroup(AdminGroupID, "FORTIS\\FORTISBLUEADMINS", UserID);
+            AddGroup(UserGroupID, "FORTIS\\FORTISBLUEUSERS", Guid.Empty);
+            SignIn(UserName, Token, AdminGroupID);
+
+            domain = AppDomain.CreateDomain("OwnDatabase", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Config });
+            host = (QueueServicesHost)domain.CreateInstanceAndUnwrap(typeof(QueueServicesHost).Assembly.FullName, typeof(QueueServicesHost).FullName);
+            host.Open(Address);
+
+            DatabaseCreateResponse created = NewClient<IAdministrationService>("AdministrationService.svc").DatabaseCreate(new DatabaseCreateRequest
+            {
+                UserInfo = Session(UserName, Token),
+                DBProps = new DatabaseProperties(new DORLERIA.FortisBlue.Server.DataContracts.DatabaseProperties
+                {
+                    Name = "Own Documents", DBMSName = name, DbAdminID = AdminGroupID, DbUserID = UserGroupID,
+                    RootFolderArchivePath = Path.Combine(Folder, "archive"), RootFolderSecurityPolicyID = DefaultPolicyID,
+                }),
+            });
+            Assert.True(created.ResultInfo.ResultCode == "0", created.ResultInfo.ResultMessage + " " + created.ResultInfo.ResultDetail);
+            DatabaseID = created.DBProps.ID;
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// A group of the system database, with a member unless member is empty.
+        /// </summary>
+        public void AddGroup(Guid id, string name, Guid member)
+        {
+            Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", id, name);
+            if (member == Guid.Empty)
+                return;
+            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                Run("INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", id, member);
+        }
+
+        /// <summary>
+        /// The token a sign-in of the user from 127.0.0.1 leaves in the system database.
+        /// </summary>
+        public void SignIn(string userName, string token, Guid group)
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + userName)));
+            helper.ExecuteNonQuery(Connection, CommandType.StoredProcedure, "fsp_SetNewToken",
+                helper.GetParameter("@token", token), helper.GetParameter("@productid", "Base Client"),
+                helper.GetParameter("@sessionid", session), helper.GetParameter("@username", userName),
+                helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", group.ToString()));
+        }
+
+        /// <summary>
+        /// Runs SQL on the system database through the provider, with values @p0, @p1 ...
+        /// </summary>
+        public void Run(string sql, params object[] values)
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            IDataParameter[] parameters = new IDataParameter[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                parameters[i] = helper.GetParameter("@p" + i, values[i]);
+            helper.ExecuteNonQuery(Connection, CommandType.Text, sql, parameters);
+        }
+
+        public DORLERIA.FortisBlue.DataContracts.UserInfo Session(string userName, string token)
+        {
+            return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = userName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
+        }
+
+        public T NewClient<T>(string service)
+        {
+            return new ChannelFactory<T>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(Address + service)).CreateChannel();
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+            Npgsql.NpgsqlConnection.ClearAllPools();
+            database.Dispose();
+        }
+    }
+
+    [CollectionDefinition("OwnDatabase")]
+    public class OwnDatabaseCollection : ICollectionFixture<OwnDatabase>
+    {
+    }
+}
