@@ -47,7 +47,7 @@ FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
 mkdir -p "$dir/site/bin" "$dir/files" "$dir/log" "$dir/license" "$dir/export" "$dir/www" "$dir/nginx"
 cp "$site"/*.svc "$site"/*.aspx "$dir/site/"
 sed -e "s#/tmp/fortis-run#$dir#g" -e "s#Port=55432#Port=$db_port#g" "$site/web.config" >"$dir/site/web.config"
-cp "$site"/bin/Debug/*.dll "$dir/site/bin/"
+cp "$site"/bin/Debug/*.dll "$site"/bin/Debug/*.dll.config "$site"/bin/Debug/*.so "$dir/site/bin/"
 ln -sfn "$dir/site" "$dir/www/FortisBlueServices"
 
 # The client site: its markup (in the folders of the pages), Global.asax and web.config, with the
@@ -65,7 +65,9 @@ if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null;
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
 cd "$dir"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/" \
+# ASP.NET runs shadow copies of the assemblies, beside which Mono does not find the native
+# stand-ins that their .dll.config maps to: it finds them on the library path.
+LD_LIBRARY_PATH="$dir/site/bin:$dir/client/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
 echo $! >"$dir/fastcgi.pid"

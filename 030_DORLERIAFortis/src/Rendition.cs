@@ -1,10 +1,12 @@
 namespace DORLERIA.Fortis
 {
     /// <summary>
-    /// The formats the rendition engine renders and exports pages in.
+    /// The formats the rendition engine renders and exports pages in. A page that no exporter
+    /// marks (the TIFF and PDF exporters) keeps the first, Tif: its cached image.
     /// </summary>
     public enum RenditionFormat
     {
+        Tif,
         Unknown,
         Native,
         native,
@@ -13,7 +15,6 @@ namespace DORLERIA.Fortis
         GIF,
         JPG,
         JPEG,
-        Tif,
         MultPageTiff,
         Tiff_Exploded_With_Annotations,
         PDF,

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -293,11 +294,10 @@ namespace Enterprise.Tests
             }
         }
 
-        // A one-page TIFF uploaded and imported through the DocumentService as an Invoice into a
-        // folder of its own storage, whose access list lets the user add documents (rows as an
-        // administrator's setup leaves them, removed after the test); the viewer then shows it.
-        [Fact]
-        public void TheViewerShowsTheStoredDocumentsPages()
+        // A file uploaded and imported through the DocumentService as an Invoice into a folder of
+        // its own storage, whose access list lets the user add documents (rows as an
+        // administrator's setup leaves them, removed after the test); the test gets its version.
+        void WithStoredDocument(byte[] file, string name, Action<IDocumentService, DORLERIA.FortisBlue.DataContracts.UserInfo, Guid> test)
         {
             string system = Connection("fortissystem");
             Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid(), clerks = Guid.NewGuid(), storage = Guid.NewGuid(), folder = Guid.NewGuid();
@@ -322,15 +322,11 @@ namespace Enterprise.Tests
                 dd, type, field, clerks, user, all, storage, storagePath, folder, root);
             try
             {
-                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = Page(), SequenceNumber = 1, OriginalFilename = "invoice.tif", Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
+                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = file, SequenceNumber = 1, OriginalFilename = name, Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
                 Assert.Equal("0", up.ResultInfo.ResultCode);
                 var imp = svc.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = ui, FileInfo = new[] { up.UploadID.ToString() }, Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" } } });
                 Assert.Equal("0", imp.ResultInfo.ResultCode);
-                ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + imp.VersionIDs[0]);
-                Assert.DoesNotContain("handleExceptionSelbeLix(", answer.Text);
-                // the thumbnail viewer's caption (page range of the page count) and the page's image
-                Assert.Contains("1-1 of 1", answer.Text);
-                Assert.Contains("<img src=\"data:image/png;base64,", answer.Text);
+                test(svc, ui, imp.VersionIDs[0]);
             }
             finally
             {
@@ -338,6 +334,66 @@ namespace Enterprise.Tests
                     "DELETE FROM FTBContainer WHERE ContainerID = @p8; DELETE FROM FTBStorage WHERE StorageID = @p6; DELETE FROM FTBACLPermissions WHERE ListID = @p3; DELETE FROM FTBACL WHERE ListID = @p3;" +
                     "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field, clerks, user, all, storage, storagePath, folder, root);
             }
+        }
+
+        // A one-page TIFF stored; the viewer then shows it.
+        [Fact]
+        public void TheViewerShowsTheStoredDocumentsPages()
+        {
+            WithStoredDocument(Page(), "invoice.tif", (svc, ui, version) =>
+            {
+                ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + version);
+                Assert.DoesNotContain("handleExceptionSelbeLix(", answer.Text);
+                // the thumbnail viewer's caption (page range of the page count) and the page's image
+                Assert.Contains("1-1 of 1", answer.Text);
+                Assert.Contains("<img src=\"data:image/png;base64,", answer.Text);
+            });
+        }
+
+        // A two-page TIFF stored with a blue rectangle on its first page: the DocumentService
+        // outputs it in the client's formats (numbers of 013's OutputFormat), the stored
+        // annotation burnt into the PDF.
+        [Fact]
+        public void AStoredTiffIsOutputAsTiffPdfAndJpgPages()
+        {
+            string tiff = Path.Combine(TestPaths.NewFolder(), "scan.tif");
+            foreach (string text in new[] { "Page one", "Page two" })
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 300))
+                {
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                        g.Clear(System.Drawing.Color.White);
+                    new Atalasoft.Imaging.AtalaImage(bmp).Save(tiff, new Atalasoft.Imaging.Codec.TiffEncoder(Atalasoft.Imaging.Codec.TiffCompression.Lzw, true), null);
+                }
+            var rect = new DORLERIA.FortisBlue.Annotations.AnnotationClasses.Rectangle(new Atalasoft.Annotate.RectangleData(new System.Drawing.RectangleF(50, 40, 200, 100),
+                new Atalasoft.Annotate.AnnotationBrush(System.Drawing.Color.Blue), new Atalasoft.Annotate.AnnotationPen(System.Drawing.Color.Blue, 2), null, System.Drawing.PointF.Empty));
+            WithStoredDocument(File.ReadAllBytes(tiff), "scan.tif", (svc, ui, version) =>
+            {
+                var annotations = new[] { new DORLERIA.FortisBlue.DataContracts.PageAnnotations { Page = 1, Annotations = new[] { new DORLERIA.FortisBlue.DataContracts.Annotation { Data = DORLERIA.FortisBlue.Annotations.AnnotationInformation.Serialize(rect) } } } };
+                Assert.Equal("0", svc.AnnotationsUpdate(new DORLERIA.FortisBlue.DataContracts.AnnotationsUpdateRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DocumentID = version, PageAnnotations = annotations }).ResultInfo.ResultCode);
+                Func<DORLERIA.FortisBlue.DataContracts.OutputFormat, byte[][]> output = format =>
+                {
+                    var response = svc.OutputDocument(new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, VersionID = version,
+                        RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest { Format = format, Quality = 90 } });
+                    Assert.True(response.ResultInfo.ResultCode == "0", response.ResultInfo.ResultDetail);
+                    return Array.ConvertAll(response.OutputRendition.Files, f => File.ReadAllBytes(Path.Combine(site.Site, (response.OutputRendition.DocumentPath + f).Replace('\\', '/'))));
+                };
+                byte[][] tif = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.Tiff);
+                Assert.Equal(2, tif.Length);
+                Assert.All(tif, f => Assert.Equal("II*", Encoding.ASCII.GetString(f, 0, 3)));
+                byte[][] jpg = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.JPG);
+                Assert.Equal(2, jpg.Length);
+                Assert.All(jpg, f => Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { f[0], f[1] }));
+                byte[][] pdf = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf);
+                using (var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(pdf[0]), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+                {
+                    Assert.Equal(2, document.PageCount);
+                    PdfSharp.Pdf.PdfDictionary xobjects = document.Pages[0].Resources.Elements.GetDictionary("/XObject");
+                    PdfSharp.Pdf.PdfDictionary image = (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)xobjects.Elements.Values.First()).Value;
+                    byte[] samples = image.Stream.UnfilteredValue;
+                    int at = (90 * image.Elements.GetInteger("/Width") + 150) * 3;
+                    Assert.True(samples[at + 2] > 200 && samples[at] < 60, "pixel inside the rectangle is " + samples[at] + "," + samples[at + 1] + "," + samples[at + 2]);
+                }
+            });
         }
 
         [Fact]

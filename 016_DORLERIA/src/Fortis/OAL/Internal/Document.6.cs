@@ -164,6 +164,15 @@ namespace DORLERIA.Fortis.OAL.Internal
                         imageOperationRequest.Quality = outputRequest.Quality;
                     }
                     break;
+                case OutputFormat.JPG:
+                case OutputFormat.JPGZIP:
+                    {
+                        // a JPEG per page; the engine zips pages it exports as GIF
+                        imageOperationRequest.ExplodedExport = true;
+                        imageOperationRequest.format = outputRequest.Format == OutputFormat.JPG ? RenditionFormat.JPG : RenditionFormat.GIF;
+                        imageOperationRequest.Quality = outputRequest.Quality;
+                    }
+                    break;
                 case OutputFormat.OriginalFile:
                     {
                         imageOperationRequest.ExplodedExport = false;
@@ -300,7 +309,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 
         /// <summary>
         /// The request in the terms the rendition engine reads: a page range is its PageFiles, the
-        /// multi-page and annotated forms are its Tif and PDF, the original format is its native.
+        /// multi-page and annotated forms are its Tif and PDF (a PDF is one document: the engine's
+        /// PDF exporter writes no page of its own), the original format is its native.
         /// </summary>
         private static ImageOperationRequest ForEngine(ImageOperationRequest request)
         {
@@ -315,6 +325,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 case RenditionFormat.MultPagePDF:
                 case RenditionFormat.PDF_With_Annotations:
                     request.format = RenditionFormat.PDF;
+                    request.ExplodedExport = false;
                     break;
                 case RenditionFormat.OriginalFormat:
                     request.format = RenditionFormat.native;
