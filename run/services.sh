@@ -60,6 +60,8 @@ done)
 sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" "$client/web.config" >"$dir/client/web.config"
 cp "$client"/bin/Debug/*.dll "$client"/bin/Debug/*.dll.config "$client"/bin/Debug/*.so "$dir/client/bin/"
 ln -sfn "$dir/client" "$dir/www/FortisBlueClient"
+# the export and print pages link the rendition cache relative to SelbeLix/
+mkdir -p "$dir/client/RenditionCache" && ln -sfn ../RenditionCache "$dir/client/SelbeLix/RenditionCache"
 
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1

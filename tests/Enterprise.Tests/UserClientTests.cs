@@ -65,6 +65,9 @@ namespace Enterprise.Tests
                 .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", AdminAddress)
                 .Replace("/tmp/fortis-run", Services.Folder));
             Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Site, "bin") + "\"").WaitForExit();
+            // the run folder's layout (run/services.sh): the rendition cache also under SelbeLix/
+            Directory.CreateDirectory(Path.Combine(Site, "RenditionCache"));
+            Process.Start("ln", "-s ../RenditionCache \"" + Path.Combine(Site, "SelbeLix", "RenditionCache") + "\"").WaitForExit();
             host = (ClientSiteHost)ApplicationHost.CreateApplicationHost(typeof(ClientSiteHost), "/FortisBlueClient", Site);
         }
 
@@ -77,6 +80,11 @@ namespace Enterprise.Tests
         public ClientAnswer Post(string page, string query, string form)
         {
             return host.Process(page, query, Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
+        }
+
+        public ClientAnswer Post(string page, string query, byte[] body, string contentType)
+        {
+            return host.Process(page, query, body, contentType);
         }
 
         /// <summary>The query string of a request of the signed-in session.</summary>
@@ -210,10 +218,10 @@ namespace Enterprise.Tests
                 Assert.Equal("0", svc.DocumentGetList(new DORLERIA.FortisBlue.DataContracts.DocumentGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID, FolderId = root.ID }).ResultInfo.ResultCode);
                 ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
                     "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&EventName=DisplayFolder");
-                string link = answer.Text.Substring(answer.Text.IndexOf("/Output/") + 8);
-                string guid = link.Substring(0, link.IndexOf('/'));
-                string report = Array.Find(Directory.GetFiles(site.Site, "AuditReport.xls", SearchOption.AllDirectories), f => f.Contains(guid));
-                using (FileStream xls = File.OpenRead(report))
+                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+                ClientAnswer report = site.Get("AdminClient/" + link.Substring(0, link.IndexOf('"')), "");
+                Assert.Equal(200, report.Status);
+                using (MemoryStream xls = new MemoryStream(report.Body))
                 {
                     NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
                     Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
@@ -299,6 +307,18 @@ namespace Enterprise.Tests
         // administrator's setup leaves them, removed after the test); the test gets its version.
         void WithStoredDocument(byte[] file, string name, Action<IDocumentService, DORLERIA.FortisBlue.DataContracts.UserInfo, Guid> test)
         {
+            WithInvoiceFolder((svc, ui, folder, type) =>
+            {
+                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = file, SequenceNumber = 1, OriginalFilename = name, Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
+                Assert.Equal("0", up.ResultInfo.ResultCode);
+                var imp = svc.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = ui, FileInfo = new[] { up.UploadID.ToString() }, Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" } } });
+                Assert.Equal("0", imp.ResultInfo.ResultCode);
+                test(svc, ui, imp.VersionIDs[0]);
+            });
+        }
+
+        void WithInvoiceFolder(Action<IDocumentService, DORLERIA.FortisBlue.DataContracts.UserInfo, Guid, Guid> test)
+        {
             string system = Connection("fortissystem");
             Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid(), clerks = Guid.NewGuid(), storage = Guid.NewGuid(), folder = Guid.NewGuid();
             var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
@@ -322,11 +342,7 @@ namespace Enterprise.Tests
                 dd, type, field, clerks, user, all, storage, storagePath, folder, root);
             try
             {
-                var up = svc.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DestinationFolderID = folder, Bytes = file, SequenceNumber = 1, OriginalFilename = name, Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
-                Assert.Equal("0", up.ResultInfo.ResultCode);
-                var imp = svc.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = ui, FileInfo = new[] { up.UploadID.ToString() }, Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type, Name = "ACME 4711", FieldData = new object[] { "4711" } } });
-                Assert.Equal("0", imp.ResultInfo.ResultCode);
-                test(svc, ui, imp.VersionIDs[0]);
+                test(svc, ui, folder, type);
             }
             finally
             {
@@ -393,6 +409,40 @@ namespace Enterprise.Tests
                     int at = (90 * image.Elements.GetInteger("/Width") + 150) * 3;
                     Assert.True(samples[at + 2] > 200 && samples[at] < 60, "pixel inside the rectangle is " + samples[at] + "," + samples[at + 1] + "," + samples[at + 2]);
                 }
+            });
+        }
+
+        // The export page's link to a stored document's JPEG export answers with the file.
+        [Fact]
+        public void TheExportPagesLinkAnswersWithTheExportedFile()
+        {
+            WithStoredDocument(Page(), "invoice.tif", (svc, ui, version) =>
+            {
+                ClientAnswer answer = site.Get("SelbeLix/Export.aspx", site.Session() + "&formatType=JPG&exportRangeFrom=1&exportRangeThru=1&databaseId=" + site.Services.DatabaseID + "&documentId=" + version);
+                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+                ClientAnswer file = site.Get("SelbeLix/" + link.Substring(0, link.IndexOf('"')), "");
+                Assert.Equal(200, file.Status);
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { file.Body[0], file.Body[1] });
+            });
+        }
+
+        // A file posted to the upload page is imported from the path the page saved it under.
+        [Fact]
+        public void TheUploadPageStoresAnUploadedFile()
+        {
+            WithInvoiceFolder((svc, ui, folder, type) =>
+            {
+                StringBuilder form = new StringBuilder();
+                foreach (string[] field in new[] { new[] { "ImportType", "ImportDocuments" }, new[] { "documentName", "ACME 4712" }, new[] { "documentDescription", "" },
+                    new[] { "databaseId", site.Services.DatabaseID.ToString() }, new[] { "destinationFolderId", folder.ToString() }, new[] { "typeID", type.ToString() },
+                    new[] { "captureTemplateId", "" }, new[] { "pageCount", "" }, new[] { "deleteBlankPage", "" }, new[] { "convertToImage", "" }, new[] { "importPageSeperation", "0" },
+                    new[] { "deSkew", "" }, new[] { "deSpeckle", "" }, new[] { "addToFTNow", "" }, new[] { "fieldData", "4712@@@@@@@@@@" },
+                    new[] { "token", site.Services.Token }, new[] { "username", site.Services.UserName }, new[] { "ipaddress", "127.0.0.1" }, new[] { "productid", "Base Client" } })
+                    form.Append("--b\r\nContent-Disposition: form-data; name=\"" + field[0] + "\"\r\n\r\n" + field[1] + "\r\n");
+                form.Append("--b\r\nContent-Disposition: form-data; name=\"file\"; filename=\"invoice.tif\"\r\nContent-Type: image/tiff\r\n\r\n");
+                byte[] body = Encoding.GetEncoding(28591).GetBytes(form + Encoding.GetEncoding(28591).GetString(Page()) + "\r\n--b--\r\n");
+                ClientAnswer answer = site.Post("SelbeLix/UploadDocs.aspx", "", body, "multipart/form-data; boundary=b");
+                Assert.Contains("\"ResultCode\":\"0\"", answer.Text);
             });
         }
 

@@ -194,7 +194,7 @@ namespace AdminClient
                 {
                     htmlWriter.WriteFullBeginTag("LI");
                     htmlWriter.WriteBeginTag("A");
-                    htmlWriter.WriteAttribute("href", Request.ApplicationPath + "/Output/" + guid + "/AuditReport.xls");
+                    htmlWriter.WriteAttribute("href", "Output/" + guid + "/AuditReport.xls");
                     htmlWriter.Write(">");
                     htmlWriter.Write("Audit Report.xls");
                     htmlWriter.WriteEndTag("A");

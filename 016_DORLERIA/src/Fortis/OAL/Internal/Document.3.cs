@@ -806,11 +806,11 @@ namespace DORLERIA.Fortis.OAL.Internal
 		}
 
 		/// <summary>
-		/// Checks if file path is a UNC or mapped path.
+		/// Checks if file path is a UNC or mapped path, or rooted at this machine's separator.
 		/// </summary>
 		private bool isUNC_Or_MappedPath(string path)
 		{
-			return (path.StartsWith(@"\\"))||(path.Length > 1 && path[1] == ':'); //check if its a mappled file at root level
+			return (path.StartsWith(@"\\"))||(path.Length > 1 && path[1] == ':')||path.StartsWith(Path.DirectorySeparatorChar.ToString()); //check if its a mappled file at root level
 		}
 
 		/// <summary>
