@@ -49,6 +49,8 @@ cp "$site"/*.svc "$site"/*.aspx "$dir/site/"
 sed -e "s#/tmp/fortis-run#$dir#g" -e "s#Port=55432#Port=$db_port#g" "$site/web.config" >"$dir/site/web.config"
 cp "$site"/bin/Debug/*.dll "$site"/bin/Debug/*.dll.config "$site"/bin/Debug/*.so "$dir/site/bin/"
 ln -sfn "$dir/site" "$dir/www/FortisBlueServices"
+# the client's admin start page reads the site's web.config in the folder beside its own
+ln -sfn site "$dir/FortisBlueServices"
 
 # The client site: its markup (in the folders of the pages), Global.asax and web.config, with the
 # run folder and the web port put in.

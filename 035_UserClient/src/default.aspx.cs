@@ -51,10 +51,11 @@ public class _AdminDefault : System.Web.UI.Page
         }
         ClientScript.RegisterStartupScript(this.GetType(), "appVersionJS", "<SCRIPT Language='javascript'>var privirexAppVersion = '" + sVersion + "';</SCRIPT>");
 
-        //Check for installation as SaaS
+        //Check for installation as SaaS (the /FortisBlueServices application's web.config, in its folder
+        //beside this one: a virtual path of another application maps under fastcgi-mono-server4 to nothing)
         try
         {
-            Configuration cfg = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("/FortisBlueServices");
+            Configuration cfg = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "../FortisBlueServices/web.config") }, ConfigurationUserLevel.None);
             AppSettingsSection appSection =
                 (AppSettingsSection)cfg.GetSection("DORLERIA.Fortis.Settings");
             sIsSaaS = appSection.Settings["SaaS"].Value.ToLower();
@@ -93,7 +94,7 @@ public class _AdminDefault : System.Web.UI.Page
          //get image render type, for caching purposes.
         try
         {
-            Configuration cfg = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("/FortisBlueServices");
+            Configuration cfg = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "../FortisBlueServices/web.config") }, ConfigurationUserLevel.None);
             AppSettingsSection appSection =
                 (AppSettingsSection)cfg.GetSection("DORLERIA.Image.Processing");
             cacheQuality = Convert.ToInt32(appSection.Settings["cacheQuality"].Value);

@@ -65,7 +65,11 @@ namespace Enterprise.Tests
                 .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", AdminAddress)
                 .Replace("/tmp/fortis-run", Services.Folder));
             Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Site, "bin") + "\"").WaitForExit();
-            // the run folder's layout (run/services.sh): the rendition cache also under SelbeLix/
+            // the run folder's layout (run/services.sh): the site's web.config beside the client's folder,
+            // the rendition cache also under SelbeLix/
+            Directory.CreateDirectory(Path.Combine(Services.Folder, "FortisBlueServices"));
+            File.WriteAllText(Path.Combine(Services.Folder, "FortisBlueServices", "web.config"), File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
+                .Replace("/tmp/fortis-run", Services.Folder));
             Directory.CreateDirectory(Path.Combine(Site, "RenditionCache"));
             Process.Start("ln", "-s ../RenditionCache \"" + Path.Combine(Site, "SelbeLix", "RenditionCache") + "\"").WaitForExit();
             host = (ClientSiteHost)ApplicationHost.CreateApplicationHost(typeof(ClientSiteHost), "/FortisBlueClient", Site);
@@ -444,6 +448,15 @@ namespace Enterprise.Tests
                 ClientAnswer answer = site.Post("SelbeLix/UploadDocs.aspx", "", body, "multipart/form-data; boundary=b");
                 Assert.Contains("\"ResultCode\":\"0\"", answer.Text);
             });
+        }
+
+        // The admin start page reads the installation type from the site's configuration.
+        [Fact]
+        public void TheAdminStartPageAnswers()
+        {
+            ClientAnswer answer = site.Get("default.aspx", "");
+            Assert.Equal(200, answer.Status);
+            Assert.Contains("var installType = 'objectaccesslayer';", answer.Text);
         }
 
         [Fact]
