@@ -4,8 +4,9 @@
 -- case; the PostgreSql provider lower-cases the quoted names the code sends, so they match.
 -- Tables and columns follow the typed DataSets in 016_DORLERIA/DataSets.
 
--- T-SQL forms the code sends: DATEDIFF(unit, start, end) (the provider quotes the unit) and
--- comparisons of bit columns with 1 and 0.
+-- T-SQL forms the code sends: DATEDIFF(unit, start, end) (the provider quotes the unit),
+-- comparisons of bit columns with 1 and 0, and 1 and 0 set into them (the integer to boolean cast,
+-- explicit in PostgreSQL, is made an assignment cast in this database).
 CREATE OR REPLACE FUNCTION datediff(unit text, startdate timestamp, enddate timestamp) RETURNS bigint
 LANGUAGE sql IMMUTABLE AS $$
   SELECT CASE unit
@@ -25,6 +26,8 @@ GO
 CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_eq_int);
 GO
 CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_ne_int);
+GO
+UPDATE pg_cast SET castcontext = 'a' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;
 GO
 -- Timestamp columns stand for SQL Server rowversion: set from one sequence on insert and update,
 -- as 8 bytes; the DataSets mark them read-only, so the code never writes them.
@@ -1466,10 +1469,14 @@ LANGUAGE sql STABLE AS $$
     'UserID = %L OR UserID IN (SELECT GroupID FROM FTBFlatGroupMembership WHERE UserID = %L)', $2, $2)) p WHERE p.TypeAdd))
 $$;
 GO
--- Check-out (CheckOut.cs): who holds a document and since when; who holds a version; what a user holds.
-CREATE FUNCTION ffn_GetCheckedOutInfo(documentid uuid) RETURNS TABLE (DistinguishedName varchar, CheckedOutTime timestamp)
+-- Check-out (CheckOut.cs): who holds a document and since when, with the version checked out, its
+-- working version (read by position: column 4) and its number; who holds a version; what a user holds.
+CREATE FUNCTION ffn_GetCheckedOutInfo(documentid uuid) RETURNS TABLE (DistinguishedName varchar, CheckedOutTime timestamp,
+  UserID uuid, VersionID uuid, CheckedOutVersionID uuid, MajorVersion integer, MinorVersion integer)
 LANGUAGE sql STABLE AS $$
-  SELECT u.DistinguishedName, c.CheckedOutTime FROM FTBCheckout c LEFT JOIN FTBUser u ON u.UserID = c.UserID WHERE c.DocumentID = $1
+  SELECT u.DistinguishedName, c.CheckedOutTime, c.UserID, c.VersionID, c.CheckedOutVersionID, v.MajorVersion, v.MinorVersion
+  FROM FTBCheckout c LEFT JOIN FTBUser u ON u.UserID = c.UserID LEFT JOIN FTBDocumentVersion v ON v.VersionID = c.VersionID
+  WHERE c.DocumentID = $1
 $$;
 GO
 CREATE FUNCTION ffn_GetCheckedOutUserName(versionid uuid) RETURNS SETOF varchar
