@@ -20,7 +20,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         NotBeginsWith,
         EndsWith,
         NotEndsWith,
-        Between,
+        Between = Equals,
         EQ = Equals,
         Eq = Equals
     }

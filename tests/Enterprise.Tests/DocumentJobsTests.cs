@@ -133,5 +133,16 @@ namespace Enterprise.Tests
             Assert.Equal("0", undo.ResultInfo.ResultCode);
             Assert.Equal(Guid.Empty, WorkingVersion(version));
         }
+
+        [Fact]
+        public void ASimpleQueryFindsADocumentByItsIndexValue()
+        {
+            Guid version = site.Store("4712");
+            site.Store("4713");
+            SimpleQueryRunResponse found = site.Client.SimpleQueryRun(new SimpleQueryRunRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, TypeId = site.Type, SearchFolderId = site.Folder,
+                SimpleQueryCriteria = new[] { new SimpleQueryCriteria { FieldID = site.Field, SearchValue = "4712" } } });
+            Assert.Equal("0", found.ResultInfo.ResultCode);
+            Assert.Equal(new[] { version }, Array.ConvertAll(found.DocumentResults[0].Documents, d => d.ID));
+        }
     }
 }
