@@ -269,9 +269,13 @@ namespace DORLERIA.FortisBlue.OAL
 			return GetDocument(dbID, Guid.Empty).PutFileBits(destinationFolderID, fileBits, sequenceNumber, originalFilename, (S.CaptureSource)(int)captureSource);
 		}
 
+		/// <summary>
+		/// Deletes the documents of the ids, each a document id or a version id.
+		/// </summary>
 		public void DeleteDocuments(Guid dbID, Guid[] ids)
 		{
-			GetDocument(dbID, Guid.Empty).DeleteDocuments(ids);
+			Document doc = GetDocument(dbID, Guid.Empty);
+			doc.DeleteDocuments(Array.ConvertAll(ids, id => doc.GetDocumentIDFromAnyID(id)));
 		}
 
 		public void PurgeDocument(Guid dbID, Guid versionID)

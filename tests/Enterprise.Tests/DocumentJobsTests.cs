@@ -144,5 +144,14 @@ namespace Enterprise.Tests
             Assert.Equal("0", found.ResultInfo.ResultCode);
             Assert.Equal(new[] { version }, Array.ConvertAll(found.DocumentResults[0].Documents, d => d.ID));
         }
+
+        [Fact]
+        public void ASingleDocumentDeleteRemovesIt()
+        {
+            Guid version = site.Store("2001");
+            DocumentDeleteResponse deleted = site.Client.DocumentDelete(new DocumentDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
+            Assert.Equal("0", deleted.ResultInfo.ResultCode);
+            Assert.Equal(0L, site.Scalar("SELECT count(*) FROM FTBDocumentVersion WHERE VersionID = @p0", version));
+        }
     }
 }
