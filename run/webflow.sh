@@ -1,7 +1,7 @@
 #!/bin/bash
 # Runs the /Webflow site (WebflowService.svc of 038_WebflowServiceProxy, JSON over webHttp) on
 # 127.0.0.1: fastcgi-mono-server4 with the site, and nginx in front of it. The FortisBlue services
-# it calls are those of run/services.sh (port 8080); the Webflow settings stay under
+# it calls are those of run/services.sh (port FORTIS_WEB_PORT, default 8080); the Webflow settings stay under
 # <run-folder>/settings, which 009 and 028 share when their configs name the same folder.
 #   run/webflow.sh [run-folder]        build, start, print the base URL
 #   run/webflow.sh stop [run-folder]   stop
@@ -14,6 +14,7 @@ if [ "$1" = stop ]; then action=stop; shift; fi
 dir=${1:-/tmp/webflow-run}
 web_port=${WEBFLOW_WEB_PORT:-8082}
 fcgi_port=${WEBFLOW_FCGI_PORT:-9125}
+fortis_port=${FORTIS_WEB_PORT:-8080}
 case "$(cd "$(dirname "$dir")" 2>/dev/null && pwd)/" in "$root"/*) echo "$0: the run folder must be outside the source tree" >&2; exit 2;; esac
 mkdir -p "$dir"
 dir=$(cd "$dir" && pwd)
@@ -34,11 +35,11 @@ if [ -z "$FORTIS_NO_BUILD" ]; then
     dotnet build "$site/WebflowServiceProxy.csproj" >"$dir/build.log" 2>&1 || { echo "$0: build failed, see $dir/build.log" >&2; exit 1; }
 fi
 
-# The site: the .svc and web.config, with the run folder put in.
+# The site: the .svc and web.config, with the run folder and the FortisBlue services' port put in.
 mkdir -p "$dir/site/bin" "$dir/settings" "$dir/cache" "$dir/log" "$dir/www" "$dir/nginx"
 cp "$site"/*.svc "$dir/site/"
-sed -e "s#/tmp/webflow-run#$dir#g" "$site/web.config" >"$dir/site/web.config"
-cp "$site"/bin/Debug/*.dll "$site"/bin/Debug/*.exe "$dir/site/bin/"
+sed -e "s#/tmp/webflow-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$fortis_port/#g" "$site/web.config" >"$dir/site/web.config"
+cp "$site"/bin/Debug/*.dll "$site"/bin/Debug/*.exe "$site"/bin/Debug/*.dll.config "$site"/bin/Debug/*.so "$dir/site/bin/"
 ln -sfn "$dir/site" "$dir/www/Webflow"
 
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then

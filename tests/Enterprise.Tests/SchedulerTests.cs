@@ -35,6 +35,7 @@ namespace Enterprise.Tests
         readonly AppDomain siteDomain;
         readonly AppDomain schedulerDomain;
         public readonly SchedulerSite Site;
+        public readonly string AdminAddress, SchedulerAddress;
         readonly SchedulerServiceRun scheduler;
 
         public SchedulerServiceFixture()
@@ -44,6 +45,8 @@ namespace Enterprise.Tests
             string adminAddress = "http://127.0.0.1:" + FreePort() + "/FortisBlueServices/AdministrationService.svc";
             string schedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
             string root = TestDatabase.SourceRoot();
+            AdminAddress = adminAddress;
+            SchedulerAddress = schedulerAddress;
 
             string siteFolder = TestPaths.NewFolder();
             foreach (string sub in new[] { "files", "log", "license", "export" })
@@ -81,7 +84,7 @@ namespace Enterprise.Tests
             scheduler.Start();
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -425,3 +425,153 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The /Webflow site's service (038) hosted with the site's web.config, whose client endpoints
+    /// are put at the scheduler service (003) and the AdministrationService of
+    /// SchedulerServiceFixture; its administrator begins behind the licence check.
+    /// </summary>
+    public class WebflowSiteHost : MarshalByRefObject
+    {
+        System.ServiceModel.ServiceHost host;
+
+        public void Open(string address)
+        {
+            host = new System.ServiceModel.ServiceHost(typeof(WebflowService), new Uri(address));
+            host.Open();
+        }
+
+        public void Close()
+        {
+            host.Close();
+        }
+    }
+
+    public class WebflowSiteTests : IClassFixture<SchedulerServiceFixture>, IDisposable
+    {
+        readonly SchedulerServiceFixture scheduler;
+        readonly AppDomain domain;
+        readonly WebflowSiteHost host;
+        readonly string address;
+
+        public WebflowSiteTests(SchedulerServiceFixture scheduler)
+        {
+            this.scheduler = scheduler;
+            string folder = TestPaths.NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "settings"));
+            address = "http://127.0.0.1:" + SchedulerServiceFixture.FreePort() + "/Webflow/WebflowService.svc";
+            string config = Path.Combine(folder, "web.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "038_WebflowServiceProxy", "web.config"))
+                .Replace("/tmp/webflow-run", folder).Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", scheduler.AdminAddress)
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", scheduler.SchedulerAddress)
+                .Replace("net.tcp://127.0.0.1:8524/", "net.tcp://127.0.0.1:" + SchedulerServiceFixture.FreePort() + "/"));
+            domain = AppDomain.CreateDomain("Webflow", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            host = (WebflowSiteHost)domain.CreateInstanceAndUnwrap(typeof(WebflowSiteHost).Assembly.FullName, typeof(WebflowSiteHost).FullName);
+            host.Open(address);
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+        }
+
+        DORLERIA.FortisBlue.DataContracts.UserInfo Admin()
+        {
+            return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = scheduler.UserName, AuthenticationToken = scheduler.Token, IPAddress = "127.0.0.1", ProductID = "Base Client", Password = "" };
+        }
+
+        // A JSON POST to the operation, as the site's pages send it; gives the JSON answer.
+        string Post(string operation, object request)
+        {
+            MemoryStream json = new MemoryStream();
+            new System.Runtime.Serialization.Json.DataContractJsonSerializer(request.GetType()).WriteObject(json, request);
+            using (System.Net.WebClient client = new System.Net.WebClient())
+            {
+                client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(address + "/" + operation, System.Text.Encoding.UTF8.GetString(json.ToArray()));
+            }
+        }
+
+        static int Run(string file, string arguments, string input)
+        {
+            System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file, arguments) { RedirectStandardInput = true, UseShellExecute = false });
+            process.StandardInput.Write(input == null ? "" : input + "\n");
+            process.StandardInput.Close();
+            process.WaitForExit();
+            return process.ExitCode;
+        }
+
+        [Fact]
+        public void AScheduledProcessIsSavedListedWithItsScheduleAndDeleted()
+        {
+            string saved = Post("WebflowSaveScheduleJSON", new SaveScheduleJSONRequest
+            {
+                UserInfo = Admin(), Action = "New", Name = "Nightly", Scope = "Workflow", Description = "", Enabled = "True",
+                StartOn = "2026-01-05T09:00:00", ScheduleType = "Daily", DailyRecurEveryDays = "1", WeeklyRecurEveryWeeks = "",
+                WeeklyRecurEveryWeeksOn = new string[0], MonthlyType = "", MonthlyDaysOfMonth = new string[0], MonthlyOnThe = new string[0],
+                MonthlyOnTheDaysOfWeek = new string[0], MonthlyMonths = new string[0], AdvancedRepeat = "False", AdvancedRepeatEvery = "",
+                AdvancedRepeatDuration = "", AdvancedStop = "False", AdvancedStopOn = ""
+            });
+            string guid = System.Text.RegularExpressions.Regex.Match(saved, "\"GUID\":\"([^\"]+)\"").Groups[1].Value;
+            Assert.NotEqual("", guid);
+
+            WebflowSaveScheduledProcessJSONRequest process = new WebflowSaveScheduledProcessJSONRequest();
+            process.UserInfo = Admin();
+            process.Action = "New";
+            process.Name = "Invoices";
+            process.Description = "Invoices run";
+            process.Enabled = "True";
+            process.NumberOfSteps = "0";
+            process.Steps = new object[0];
+            process.Schedules = new string[] { guid };
+            Assert.Contains("\"ResultCode\":\"0\"", Post("WebflowSaveScheduledProcessJSON", process));
+
+            WebflowGetAllScheduledProcessesJSONRequest list = new WebflowGetAllScheduledProcessesJSONRequest();
+            list.UserInfo = Admin();
+            string listed = Post("WebflowGetAllScheduledProcessesJSON", list);
+            Assert.Contains("\"strName\":\"Invoices\"", listed);
+            Assert.Contains("[[\"Nightly\",\"\",\"" + guid + "\"]]", listed);
+
+            WebflowDeleteScheduledProcessJSONRequest delete = new WebflowDeleteScheduledProcessJSONRequest();
+            delete.UserInfo = Admin();
+            delete.Name = "Invoices";
+            Assert.Contains("\"ResultMessage\":\"Success\"", Post("WebflowDeleteScheduledProcessJSON", delete));
+            Assert.DoesNotContain("Invoices", Post("WebflowGetAllScheduledProcessesJSON", list));
+        }
+
+        // The service account is tested by signing it in on this machine (an administrator: a
+        // member of the group root). With its password the account passes, and the FortisBlue
+        // account is checked next: its password sign-in takes a seat, which reads the product
+        // licence, and the run has none. A wrong password is refused as invalid credentials.
+        [Fact]
+        public void TheServiceAccountIsSignedInOnThisMachine()
+        {
+            bool created = Run("id", "webflowsvc", null) != 0;
+            if (created)
+                Assert.Equal(0, Run("useradd", "-M -G root webflowsvc", null));
+            Assert.Equal(0, Run("chpasswd", "", "webflowsvc:Webflow-2026"));
+            try
+            {
+                WebflowSaveServiceJSONRequest request = new WebflowSaveServiceJSONRequest();
+                request.UserInfo = Admin();
+                request.AccountType = "Local";
+                request.AccountUser = "webflowsvc";
+                request.AccountPass = "Webflow-2026";
+                request.FortisUser = scheduler.UserName;
+                request.FortisPassword = "service-pw";
+                Assert.Contains("\"ResultMessage\":\"Invalid FortisBlue credentials.\"", Post("WebflowSaveServiceJSON", request));
+
+                request.AccountPass = "wrong";
+                Assert.Contains("\"ResultMessage\":\"Invalid credentials.\"", Post("WebflowSaveServiceJSON", request));
+            }
+            finally
+            {
+                if (created)
+                    Run("userdel", "webflowsvc", null);
+            }
+        }
+    }
+}

@@ -544,7 +544,8 @@ namespace WebflowServiceProxy
                                     response.Schedules[i][j][0] = tempCScheduleSetting.strName;
                                     response.Schedules[i][j][1] = tempCScheduleSetting.strDescription;
                                     response.Schedules[i][j][2] = tempCScheduleSetting.strGUID;
-                                    response.VerboseConversion[i][j] = verboseConversion;
+                                    // copied into an object[]: the serializer cannot write a string[] where the contract says object[]
+                                    response.VerboseConversion[i][j] = new ArrayList(verboseConversion).ToArray();
                                     response.NextRunTimes[i][j] = nextTime;
                                 }
                             }

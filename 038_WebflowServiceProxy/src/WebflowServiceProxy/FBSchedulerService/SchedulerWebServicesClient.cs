@@ -3,6 +3,14 @@ using DORLERIA.FortisBlue.SchedulerService;
 namespace WebflowServiceProxy.FBSchedulerService {
     
     /// <summary>
+    /// The client's contract of the scheduler service (003), named FBSchedulerService.ISchedulerWebServices
+    /// in the configuration, where IsServiceRunning finds it in this namespace; its operations are 003's.
+    /// </summary>
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://DORLERIA.FortisBlue.SchedulerService", ConfigurationName="FBSchedulerService.ISchedulerWebServices")]
+    public interface ISchedulerWebServices : DORLERIA.FortisBlue.SchedulerService.ISchedulerWebServices {
+    }
+    
+    /// <summary>
     /// The client of the scheduler service (003), on its own contract and data contracts.
     /// </summary>
     public class SchedulerWebServicesClient : System.ServiceModel.ClientBase<ISchedulerWebServices>, ISchedulerWebServices {
