@@ -100,7 +100,8 @@ namespace Atalasoft.Imaging
 
         public int Width { get { return _bitmap.Width; } }
         public int Height { get { return _bitmap.Height; } }
-        public Dpi Resolution { get { return new Dpi(_bitmap.HorizontalResolution, _bitmap.VerticalResolution); } }
+        // an image that names no resolution has dotImage's default, 96 DPI
+        public Dpi Resolution { get { return _bitmap.HorizontalResolution > 0 && _bitmap.VerticalResolution > 0 ? new Dpi(_bitmap.HorizontalResolution, _bitmap.VerticalResolution) : new Dpi(96, 96); } }
 
         public PixelFormat PixelFormat
         {

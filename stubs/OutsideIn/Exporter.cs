@@ -2,7 +2,7 @@
 // registry serves. StellentLib.c hands each call here. It tells apart the types it can read by
 // their first bytes, draws plain text onto pages and saves every frame of an image; page files
 // are named as Outside In names them (out.ext, out0001.ext, ...), JPEG when a quality is given,
-// else TIFF. Other types are refused with -1 and an error text.
+// else TIFF with the page's resolution. Other types are refused with -1 and an error text.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -142,6 +142,15 @@ namespace OutsideIn
                 {
                     pages[i].Save(fs, codec, parameters);
                 }
+                // GDI+ here writes a TIFF without its resolution, which Outside In's pages carry
+                if (quality == 0)
+                    using (BitMiracle.LibTiff.Classic.Tiff tif = BitMiracle.LibTiff.Classic.Tiff.Open(i == 0 ? outFileName : stem + i.ToString("X4") + ext, "r+"))
+                    {
+                        tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.XRESOLUTION, pages[i].HorizontalResolution > 0 ? pages[i].HorizontalResolution : 96);
+                        tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.YRESOLUTION, pages[i].VerticalResolution > 0 ? pages[i].VerticalResolution : 96);
+                        tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.RESOLUTIONUNIT, BitMiracle.LibTiff.Classic.ResUnit.INCH);
+                        tif.RewriteDirectory();
+                    }
                 pages[i].Dispose();
             }
             return pages.Length;

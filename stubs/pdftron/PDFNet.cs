@@ -173,6 +173,26 @@ namespace pdftron.PDF
 
         public void Save(ref byte[] buffer, ref int size, SDF.SDFDoc.SaveOptions flags)
         {
+            // PDFsharp's Flate streams on .NET Framework end without their Adler-32, which PDF readers
+            // report as a zlib checksum error: page content stays plain, images get the checksum.
+            document.Options.CompressContentStreams = false;
+            foreach (PdfObject item in document.Internals.GetAllObjects())
+            {
+                PdfDictionary stream = item as PdfDictionary;
+                if (stream != null && stream.Stream != null && stream.Elements.GetName("/Filter") == "/FlateDecode" && stream.Elements["/DecodeParms"] == null)
+                {
+                    byte[] data = stream.Stream.Value, plain = stream.Stream.UnfilteredValue;
+                    uint a = 1, b = 0;
+                    foreach (byte x in plain) { a = (a + x) % 65521; b = (b + a) % 65521; }
+                    byte[] adler = { (byte)(b >> 8), (byte)b, (byte)(a >> 8), (byte)a };
+                    if (data.Length < 4 || data[data.Length - 4] != adler[0] || data[data.Length - 3] != adler[1] || data[data.Length - 2] != adler[2] || data[data.Length - 1] != adler[3])
+                    {
+                        Array.Resize(ref data, data.Length + 4);
+                        Array.Copy(adler, 0, data, data.Length - 4, 4);
+                        stream.Stream.Value = data;
+                    }
+                }
+            }
             using (MemoryStream ms = new MemoryStream())
             {
                 document.Save(ms, false);

@@ -370,9 +370,43 @@ namespace Enterprise.Tests
             });
         }
 
-        // A two-page TIFF stored with a blue rectangle on its first page: the DocumentService
-        // outputs it in the client's formats (numbers of 013's OutputFormat), the stored
-        // annotation burnt into the PDF.
+        // A blue rectangle stored on the document's first page.
+        void Annotate(IDocumentService svc, DORLERIA.FortisBlue.DataContracts.UserInfo ui, Guid version)
+        {
+            var rect = new DORLERIA.FortisBlue.Annotations.AnnotationClasses.Rectangle(new Atalasoft.Annotate.RectangleData(new System.Drawing.RectangleF(50, 40, 200, 100),
+                new Atalasoft.Annotate.AnnotationBrush(System.Drawing.Color.Blue), new Atalasoft.Annotate.AnnotationPen(System.Drawing.Color.Blue, 2), null, System.Drawing.PointF.Empty));
+            var annotations = new[] { new DORLERIA.FortisBlue.DataContracts.PageAnnotations { Page = 1, Annotations = new[] { new DORLERIA.FortisBlue.DataContracts.Annotation { Data = DORLERIA.FortisBlue.Annotations.AnnotationInformation.Serialize(rect) } } } };
+            Assert.Equal("0", svc.AnnotationsUpdate(new DORLERIA.FortisBlue.DataContracts.AnnotationsUpdateRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DocumentID = version, PageAnnotations = annotations }).ResultInfo.ResultCode);
+        }
+
+        // The files of the document's output in the format, read from the client site's cache.
+        byte[][] Output(IDocumentService svc, DORLERIA.FortisBlue.DataContracts.UserInfo ui, Guid version, DORLERIA.FortisBlue.DataContracts.OutputFormat format)
+        {
+            var response = svc.OutputDocument(new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, VersionID = version,
+                RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest { Format = format, Quality = 90 } });
+            Assert.True(response.ResultInfo.ResultCode == "0", response.ResultInfo.ResultDetail);
+            return Array.ConvertAll(response.OutputRendition.Files, f => File.ReadAllBytes(Path.Combine(site.Site, (response.OutputRendition.DocumentPath + f).Replace('\\', '/'))));
+        }
+
+        // The PDF's first page: an image, well formed (its Flate data ends with the Adler-32 of its
+        // pixels), with the blue rectangle inside.
+        static PdfSharp.Pdf.PdfPage AnnotatedPdfPage(byte[] pdf, int pages)
+        {
+            var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(pdf), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+            Assert.Equal(pages, document.PageCount);
+            PdfSharp.Pdf.PdfDictionary xobjects = document.Pages[0].Resources.Elements.GetDictionary("/XObject");
+            PdfSharp.Pdf.PdfDictionary image = (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)xobjects.Elements.Values.First()).Value;
+            byte[] samples = image.Stream.UnfilteredValue, data = image.Stream.Value;
+            uint a = 1, b = 0;
+            foreach (byte x in samples) { a = (a + x) % 65521; b = (b + a) % 65521; }
+            Assert.Equal((b << 16) | a, (uint)(data[data.Length - 4] << 24 | data[data.Length - 3] << 16 | data[data.Length - 2] << 8 | data[data.Length - 1]));
+            int at = (90 * image.Elements.GetInteger("/Width") + 150) * 3;
+            Assert.True(samples[at + 2] > 200 && samples[at] < 60, "pixel inside the rectangle is " + samples[at] + "," + samples[at + 1] + "," + samples[at + 2]);
+            return document.Pages[0];
+        }
+
+        // A two-page TIFF stored with the rectangle: the DocumentService outputs it in the client's
+        // formats (numbers of 013's OutputFormat), the annotation burnt into the PDF.
         [Fact]
         public void AStoredTiffIsOutputAsTiffPdfAndJpgPages()
         {
@@ -384,35 +418,30 @@ namespace Enterprise.Tests
                         g.Clear(System.Drawing.Color.White);
                     new Atalasoft.Imaging.AtalaImage(bmp).Save(tiff, new Atalasoft.Imaging.Codec.TiffEncoder(Atalasoft.Imaging.Codec.TiffCompression.Lzw, true), null);
                 }
-            var rect = new DORLERIA.FortisBlue.Annotations.AnnotationClasses.Rectangle(new Atalasoft.Annotate.RectangleData(new System.Drawing.RectangleF(50, 40, 200, 100),
-                new Atalasoft.Annotate.AnnotationBrush(System.Drawing.Color.Blue), new Atalasoft.Annotate.AnnotationPen(System.Drawing.Color.Blue, 2), null, System.Drawing.PointF.Empty));
             WithStoredDocument(File.ReadAllBytes(tiff), "scan.tif", (svc, ui, version) =>
             {
-                var annotations = new[] { new DORLERIA.FortisBlue.DataContracts.PageAnnotations { Page = 1, Annotations = new[] { new DORLERIA.FortisBlue.DataContracts.Annotation { Data = DORLERIA.FortisBlue.Annotations.AnnotationInformation.Serialize(rect) } } } };
-                Assert.Equal("0", svc.AnnotationsUpdate(new DORLERIA.FortisBlue.DataContracts.AnnotationsUpdateRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, DocumentID = version, PageAnnotations = annotations }).ResultInfo.ResultCode);
-                Func<DORLERIA.FortisBlue.DataContracts.OutputFormat, byte[][]> output = format =>
-                {
-                    var response = svc.OutputDocument(new DORLERIA.FortisBlue.DataContracts.OutputDocumentRequest { UserInfo = ui, DatabaseID = site.Services.DatabaseID, VersionID = version,
-                        RequestedOutput = new DORLERIA.FortisBlue.DataContracts.OutputRequest { Format = format, Quality = 90 } });
-                    Assert.True(response.ResultInfo.ResultCode == "0", response.ResultInfo.ResultDetail);
-                    return Array.ConvertAll(response.OutputRendition.Files, f => File.ReadAllBytes(Path.Combine(site.Site, (response.OutputRendition.DocumentPath + f).Replace('\\', '/'))));
-                };
-                byte[][] tif = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.Tiff);
+                Annotate(svc, ui, version);
+                byte[][] tif = Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.Tiff);
                 Assert.Equal(2, tif.Length);
                 Assert.All(tif, f => Assert.Equal("II*", Encoding.ASCII.GetString(f, 0, 3)));
-                byte[][] jpg = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.JPG);
+                byte[][] jpg = Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.JPG);
                 Assert.Equal(2, jpg.Length);
                 Assert.All(jpg, f => Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { f[0], f[1] }));
-                byte[][] pdf = output(DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf);
-                using (var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(pdf[0]), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
-                {
-                    Assert.Equal(2, document.PageCount);
-                    PdfSharp.Pdf.PdfDictionary xobjects = document.Pages[0].Resources.Elements.GetDictionary("/XObject");
-                    PdfSharp.Pdf.PdfDictionary image = (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)xobjects.Elements.Values.First()).Value;
-                    byte[] samples = image.Stream.UnfilteredValue;
-                    int at = (90 * image.Elements.GetInteger("/Width") + 150) * 3;
-                    Assert.True(samples[at + 2] > 200 && samples[at] < 60, "pixel inside the rectangle is " + samples[at] + "," + samples[at + 1] + "," + samples[at + 2]);
-                }
+                AnnotatedPdfPage(Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf)[0], 2);
+            });
+        }
+
+        // A text document's pages come from Outside In: its PDF page has the letter size of the
+        // page's resolution and the stored rectangle.
+        [Fact]
+        public void AStoredTextDocumentIsOutputAsAnAnnotatedLetterPdf()
+        {
+            WithStoredDocument(Encoding.ASCII.GetBytes("Invoice 2011\nPaid in full\n"), "note.txt", (svc, ui, version) =>
+            {
+                Annotate(svc, ui, version);
+                PdfSharp.Pdf.PdfPage page = AnnotatedPdfPage(Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf)[0], 1);
+                Assert.Equal(612, page.Width.Point, 0);
+                Assert.Equal(792, page.Height.Point, 0);
             });
         }
 
