@@ -406,7 +406,8 @@ namespace Enterprise.Tests
         }
 
         // A two-page TIFF stored with the rectangle: the DocumentService outputs it in the client's
-        // formats (numbers of 013's OutputFormat), the annotation burnt into the PDF.
+        // formats (numbers of 013's OutputFormat): TIFF and JPEG pages, the JPEGs zipped, one PDF with
+        // the annotation burnt in.
         [Fact]
         public void AStoredTiffIsOutputAsTiffPdfAndJpgPages()
         {
@@ -427,6 +428,8 @@ namespace Enterprise.Tests
                 byte[][] jpg = Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.JPG);
                 Assert.Equal(2, jpg.Length);
                 Assert.All(jpg, f => Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { f[0], f[1] }));
+                using (var zip = Ionic.Zip.ZipFile.Read(new MemoryStream(Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.JPGZIP)[0])))
+                    Assert.Equal(2, zip.Count);
                 AnnotatedPdfPage(Output(svc, ui, version, DORLERIA.FortisBlue.DataContracts.OutputFormat.Pdf)[0], 2);
             });
         }
