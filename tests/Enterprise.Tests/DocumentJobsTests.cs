@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
-using System.Threading;
+using System.Threading.Tasks;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.ServiceModel;
 using Xunit;
@@ -152,6 +152,76 @@ namespace Enterprise.Tests
             DocumentDeleteResponse deleted = site.Client.DocumentDelete(new DocumentDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
             Assert.Equal("0", deleted.ResultInfo.ResultCode);
             Assert.Equal(0L, site.Scalar("SELECT count(*) FROM FTBDocumentVersion WHERE VersionID = @p0", version));
+        }
+
+        // The port of the site's mail settings, where a test's SMTP listener takes the mail.
+        int MailPort()
+        {
+            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
+            const string network = "<network host=\"127.0.0.1\" port=\"";
+            config = config.Substring(config.IndexOf(network) + network.Length);
+            return int.Parse(config.Substring(0, config.IndexOf('"')));
+        }
+
+        // A small SMTP server: takes one message and returns its text.
+        static string ReceiveOne(TcpListener listener)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            using (NetworkStream stream = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                StringBuilder data = new StringBuilder();
+                writer.WriteLine("220 127.0.0.1");
+                for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                {
+                    if (line.StartsWith("DATA"))
+                    {
+                        writer.WriteLine("354 go on");
+                        for (line = reader.ReadLine(); line != "."; line = reader.ReadLine())
+                            data.AppendLine(line);
+                    }
+                    writer.WriteLine("250 OK");
+                }
+                writer.WriteLine("221 bye");
+                return data.ToString();
+            }
+        }
+
+        EmailDocumentRequest Mail(Guid version, bool attach)
+        {
+            return new EmailDocumentRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, VersionIds = new[] { version }, FromAddress = "clerk@example.com",
+                ToAddress = "boss@example.com", Subject = "Receipt", Body = "attached", AttachDocuments = attach, AttachDocumentsFormat = OutputFormat.Pdf };
+        }
+
+        [Fact]
+        public void AnEmailedDocumentArrivesWithItsPdf()
+        {
+            Guid version = site.Store("3001");
+            TcpListener listener = new TcpListener(IPAddress.Loopback, MailPort());
+            listener.Start();
+            try
+            {
+                Task<string> received = Task.Run(() => ReceiveOne(listener));
+                EmailDocumentResponse sent = site.Client.EmailDocument(Mail(version, true));
+                Assert.True(sent.ResultInfo.ResultCode == "0", sent.ResultInfo.ResultMessage);
+                string message = received.Result;
+                Assert.Contains("Subject: Receipt", message);
+                Assert.Contains("application/pdf", message);
+                // the attachment's bytes in base64 begin with those of "%PDF-"
+                Assert.Contains("JVBERi0", message);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void AMailWithNoServerListeningIsAFault()
+        {
+            EmailDocumentResponse sent = site.Client.EmailDocument(Mail(site.Store("3002"), false));
+            Assert.Equal("501", sent.ResultInfo.ResultCode);
         }
     }
 }
