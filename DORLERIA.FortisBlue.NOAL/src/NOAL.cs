@@ -52,18 +52,14 @@ namespace DORLERIA.FortisBlue.OAL
 		}
 
 		/// <summary>
-		/// A session without a caller: the super user when true, else the system user.
+		/// A session without a caller (the queue service's and the upgrade utility's own work):
+		/// the super user, whom every database admits as its administrator. The system user
+		/// (SYSTEM\SYSTEM) is in no database's groups and holds no rights on a database as
+		/// DatabaseCreate sets it up.
 		/// </summary>
 		public NOAL(bool superUser)
 		{
-			if (superUser)
-			{
-				user = UserFactory.GetFactory().GetSuperUser();
-			}
-			else
-			{
-				user = UserGrp.GetSystemUser();
-			}
+			user = UserFactory.GetFactory().GetSuperUser();
 			token = "";
 		}
 

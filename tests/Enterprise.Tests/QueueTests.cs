@@ -24,12 +24,13 @@ using Process = System.Diagnostics.Process;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// A system database of the queue tests' own (a copy of the test database, dropped at the
-    /// end), which is also the document database, with a signed-in user, a Source and a Target
-    /// folder; the site's configuration (033 web.config) pointed at it, which the queue service
-    /// reads as its own (LoadConfig copies the site's sections on Windows); and the
-    /// AdministrationService and DocumentService hosted in an application domain of that
-    /// configuration.
+    /// A database server of the queue tests' own (stopped at the end) whose system database holds
+    /// a signed-in administrator; the site's configuration (033 web.config) pointed at
+    /// it, which the queue service reads as its own (LoadConfig copies the site's sections on
+    /// Windows); the AdministrationService and DocumentService hosted in an application domain of
+    /// that configuration; and a document database that the administrator made through
+    /// DatabaseCreate in a PostgreSQL database of its own, with the default security policy, and
+    /// a Source and a Target folder in it. No rights are granted to the system user.
     /// </summary>
     public class QueueFixture : IDisposable
     {
@@ -38,27 +39,23 @@ namespace Enterprise.Tests
         public readonly string UserName = "FORTIS\\QUEUETESTER";
         public readonly string Token = Guid.NewGuid().ToString();
         public readonly Guid UserID = Guid.NewGuid();
-        public readonly Guid DatabaseID = Guid.NewGuid();
-        public readonly Guid SourceFolderID = Guid.NewGuid();
-        public readonly Guid TargetFolderID = Guid.NewGuid();
-        public readonly Guid TypeID = Guid.NewGuid();
+        public readonly Guid DatabaseID;
+        public readonly Guid SourceFolderID;
+        public readonly Guid TargetFolderID;
+        public readonly Guid TypeID;
         public readonly string Address;
         public readonly string Connection;
-        readonly TestDatabase database = new TestDatabase();
-        readonly string maintenance;
-        readonly string name = "queuetest" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public readonly string DocumentConnection;
+        readonly TestDatabase database = new TestDatabase(true);
         readonly AppDomain domain;
         readonly QueueServicesHost host;
 
         public QueueFixture()
         {
-            var builder = new Npgsql.NpgsqlConnectionStringBuilder(database.ConnectionString);
-            string template = builder.Database;
-            builder.Database = "postgres";
-            maintenance = builder.ConnectionString;
-            Sql(maintenance, "CREATE DATABASE " + name + " TEMPLATE " + template);
-            builder.Database = name;
-            Connection = builder.ConnectionString;
+            Connection = database.ConnectionString;
+            Sql(Connection, "CREATE DATABASE documents");
+            var builder = new Npgsql.NpgsqlConnectionStringBuilder(Connection) { Database = "documents" };
+            DocumentConnection = builder.ConnectionString;
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -69,16 +66,37 @@ namespace Enterprise.Tests
             Config = Path.Combine(Folder, "site.config");
             File.WriteAllText(Config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
                 .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + builder.Port)
-                .Replace("value=\"fortissystem\"", "value=\"" + name + "\"")
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
                 // the rendition service (037) that an import calls, hosted beside the services
                 .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/"));
-            Seed(builder.Port);
+            Guid group = Seed();
 
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Config };
             domain = AppDomain.CreateDomain("QueueServices", null, setup);
             host = (QueueServicesHost)domain.CreateInstanceAndUnwrap(typeof(QueueServicesHost).Assembly.FullName, typeof(QueueServicesHost).FullName);
             host.Open(Address);
+
+            // the users group as the database's users and administrators, the default policy
+            DatabaseCreateResponse created = NewClient<IAdministrationService>("AdministrationService.svc").DatabaseCreate(new DatabaseCreateRequest
+            {
+                UserInfo = Session(),
+                DBProps = new DatabaseProperties(new DORLERIA.FortisBlue.Server.DataContracts.DatabaseProperties { Name = "Documents", DBMSName = "documents", RootFolderArchivePath = Path.Combine(Folder, "archive"), DbUserID = group, DbAdminID = group, RootFolderSecurityPolicyID = new Guid("93e9b73f-fbca-449f-b125-a197ef82ccd0") }),
+            });
+            Assert.Equal("0", created.ResultInfo.ResultCode);
+            DatabaseID = created.DBProps.ID;
+            SourceFolderID = CreateFolder("Source");
+            TargetFolderID = CreateFolder("Target");
+            // A document type as an installed type leaves it (RWFortisType.Add checks the
+            // licence's type limit), added after the database, whose creation reads the
+            // licence when the system database has types.
+            TypeID = ObjectAccessLayerTests.AddInvoiceType(AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql"), Connection)[0];
+        }
+
+        Guid CreateFolder(string folder)
+        {
+            FolderCreateResponse created = NewClient<IDocumentService>("DocumentService.svc").FolderCreate(new FolderCreateRequest { UserInfo = Session(), DatabaseID = DatabaseID, ParentFolderID = Guid.Empty, FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder { Name = folder, StorageLocationIsInherited = true } });
+            Assert.Equal("Success", created.ResultInfo.ResultMessage);
+            return created.FolderInfo.ID;
         }
 
         static void Sql(string connection, string sql)
@@ -92,50 +110,23 @@ namespace Enterprise.Tests
         }
 
         /// <summary>
-        /// As DocumentServiceFixture: the user in the product's users group, the database listed
-        /// as a document database of that group holding its own row, and a live token of the user
-        /// from 127.0.0.1, and the System account, as which the queue service works, in that group
-        /// too; here the folders and the type grant both every right.
+        /// The administrator in the product's users group and a live token of the user from
+        /// 127.0.0.1, as after a sign-in; the group's ID.
         /// </summary>
-        void Seed(int port)
+        Guid Seed()
         {
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             Guid group = Guid.NewGuid();
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
-            Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", UserID, UserName);
+            Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 3, GETUTCDATE(), GETUTCDATE())", UserID, UserName);
             Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", group, "FORTIS\\FORTISBLUEUSERS");
-            Guid system = new Guid("c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0");
             foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
-                foreach (Guid member in new[] { UserID, system })
-                    Run(helper, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, member);
-            Run(helper, "INSERT INTO [FTBSysDatabase] ([DbID], [DBMSName], [Version], [Name], [DBUser], [DBAdmin], [DateCreated], [DateModified], [SvrName], [Provider], [ConnectionOptions], [Description], [UserDB], [Online]) VALUES (@p0, @p1, '', 'Documents', @p2, @p2, now(), now(), @p3, 'PostgreSql', 'Username=postgres;', '', 1, 1)", DatabaseID, name, group, "127.0.0.1;Port=" + port);
-            Run(helper, "INSERT INTO [FTBDatabase] ([DbID], [Name], [Version], [Flags]) VALUES (@p0, 'Documents', '', 0)", DatabaseID);
-            Guid root = Guid.NewGuid();
-            Guid acl = Guid.NewGuid();
-            byte[] all = Enumerable.Repeat((byte)0xFF, 81).ToArray();
-            Run(helper, "INSERT INTO [FTBACL] ([Name], [ListID], [OwnerID], [DateCreated], [DateModified], [Description]) VALUES ('Everything', @p0, @p1, now(), now(), '')", acl, system);
-            foreach (Guid member in new[] { UserID, system })
-                Run(helper, "INSERT INTO [FTBACLPermissions] ([ListID], [UserID], [FolderView], [MasterDocumentView], [OldDocumentView], [QueryView], [TypeView], [TypeAdd], [InboxView], [Permissions]) VALUES (@p0, @p1, true, true, true, true, true, true, true, @p2)", acl, member, all);
-            // the root folder keeps its files in the archive folder of the run, the others inherit it
-            Guid storage = Guid.NewGuid();
-            Run(helper, "INSERT INTO [FTBStorage] ([StorageID], [VolumeLabel], [StoragePath]) VALUES (@p0, '', @p1)", storage, Path.Combine(Folder, "archive"));
-            foreach (object[] folder in new[] { new object[] { root, Guid.Empty, "Root", storage }, new object[] { SourceFolderID, root, "Source", DBNull.Value }, new object[] { TargetFolderID, root, "Target", DBNull.Value } })
-            {
-                Run(helper, "INSERT INTO [FTBContainer] ([ContainerID], [TypeID], [ParentID], [OwnerID], [Attributes], [MarkedAsDeleted], [Name], [StorageID], [DateCreated], [DateModified], [Description]) VALUES (@p0, '00000000-0000-0000-0000-000000000000', @p1, @p2, 0, false, @p3, @p4, now(), now(), '')", folder[0], folder[1], system, folder[2], folder[3]);
-                Run(helper, "INSERT INTO [FTBObjectSecurity] ([ObjectID], [ListID], [OwnerID], [ObjectType]) VALUES (@p0, @p1, @p2, 3)", folder[0], acl, system);
-            }
-            // A document type as an installed type leaves it (RWFortisType.Add checks the
-            // licence's type limit): its data dictionary field, the type and its field, under the
-            // access list of the folders.
-            Guid dd = Guid.NewGuid(), field = Guid.NewGuid();
-            Run(helper, "INSERT INTO [FTBDataDictionary] ([DDFieldID], [Name], [ColumnName], [FieldName], [DataType], [Size], [Precision], [Scale], [FieldType], [DateCreated], [DateModified], [Description]) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, GETUTCDATE(), GETUTCDATE(), '')", dd);
-            Run(helper, "INSERT INTO [FTBType] ([TypeID], [Name], [TableName], [ViewName], [Attributes], [DateCreated], [DateModified], [Description], [AutoCreateFolder], [PrimaryFieldID]) VALUES (@p0, 'Invoice', 'FTBuInvoice', '', 257, GETUTCDATE(), GETUTCDATE(), '', '', @p1)", TypeID, field);
-            Run(helper, "INSERT INTO [FTBField] ([FieldID], [TypeID], [DDFieldID], [Position], [Attributes]) VALUES (@p0, @p1, @p2, 1, 0)", field, TypeID, dd);
-            Run(helper, "INSERT INTO [FTBObjectSecurity] ([ObjectID], [ListID], [OwnerID], [ObjectType]) VALUES (@p0, @p1, @p2, 1)", TypeID, acl, Guid.Empty);
+                Run(helper, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, UserID);
             helper.ExecuteNonQuery(Connection, CommandType.StoredProcedure, "fsp_SetNewToken",
                 helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
                 helper.GetParameter("@sessionid", session), helper.GetParameter("@username", UserName),
                 helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", group.ToString()));
+            return group;
         }
 
         public void Run(AdoHelper helper, string sql, params object[] values)
@@ -182,7 +173,7 @@ namespace Enterprise.Tests
         public string[] DocumentNames(Guid parentID, string folder)
         {
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            DataSet rows = helper.ExecuteDataset(Connection, CommandType.Text, "SELECT d.[Name] FROM [FTBDocument] d JOIN [FTBContainer] c ON c.[ContainerID] = d.[FolderID] WHERE c.[ParentID] = @p0 AND c.[Name] = @p1",
+            DataSet rows = helper.ExecuteDataset(DocumentConnection, CommandType.Text, "SELECT d.[Name] FROM [FTBDocument] d JOIN [FTBContainer] c ON c.[ContainerID] = d.[FolderID] WHERE c.[ParentID] = @p0 AND c.[Name] = @p1",
                 helper.GetParameter("@p0", parentID), helper.GetParameter("@p1", folder));
             return rows.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r[0]).OrderBy(n => n, StringComparer.Ordinal).ToArray();
         }
@@ -197,7 +188,6 @@ namespace Enterprise.Tests
             host.Close();
             AppDomain.Unload(domain);
             Npgsql.NpgsqlConnection.ClearAllPools();
-            Sql(maintenance, "DROP DATABASE " + name + " WITH (FORCE)");
             database.Dispose();
         }
     }

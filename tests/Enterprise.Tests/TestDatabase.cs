@@ -17,9 +17,18 @@ namespace Enterprise.Tests
         public string ConnectionString { get; private set; }
         string runDir;
 
-        public TestDatabase()
+        public TestDatabase() : this(false)
         {
-            ConnectionString = Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
+        }
+
+        /// <summary>
+        /// With own, a private cluster also when FORTIS_DB_CONNECTION is set: its system database
+        /// is fortissystem, as the dblink views of a document database that DatabaseCreate makes
+        /// name it, and nothing in it is shared.
+        /// </summary>
+        internal TestDatabase(bool own)
+        {
+            ConnectionString = own ? null : Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
             if (!string.IsNullOrEmpty(ConnectionString))
                 return;
             runDir = TestPaths.NewFolder();
