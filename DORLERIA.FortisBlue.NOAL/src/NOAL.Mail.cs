@@ -178,9 +178,9 @@ namespace DORLERIA.FortisBlue.OAL
 		/// </summary>
 		public void ShiftAnnotations(float factor, string filetype)
 		{
-			foreach (S.DatabaseInfo database in GetDatabases())
+			foreach (Guid database in GetSystemDB().GetUserDatabaseIDs())
 			{
-				GetDocument(database.ID, Guid.Empty).ShiftAnnotations(factor, filetype);
+				GetDocument(database, Guid.Empty).ShiftAnnotations(factor, filetype);
 			}
 		}
 
@@ -190,14 +190,14 @@ namespace DORLERIA.FortisBlue.OAL
 		/// </summary>
 		public void AddDefaultCrawls16()
 		{
-			foreach (S.DatabaseInfo database in GetDatabases())
+			foreach (Guid database in GetSystemDB().GetUserDatabaseIDs())
 			{
-				foreach (S.TypeInfo type in GetAllTypes(database.ID))
+				foreach (S.TypeInfo type in GetAllTypes(database))
 				{
-					if (GetFullTextIndexTasks(database.ID, type.ID).Length == 0)
+					if (GetFullTextIndexTasks(database, type.ID).Length == 0)
 					{
 						S.FullTextIndexInfo task = new S.FullTextIndexInfo();
-						task.DatabaseID = database.ID;
+						task.DatabaseID = database;
 						task.TypeID = type.ID;
 						task.FullTextIndexName = type.Name;
 						task.DoIncrementalCrawl = true;
@@ -221,9 +221,9 @@ namespace DORLERIA.FortisBlue.OAL
 			Database system = GetSystemDB();
 			DataSet tables = SQLHelper.GetAdoHelper(system.SysProvider).ExecuteDataset(system.SysDBConnectString, CommandType.Text,
 				"SELECT [TableName] FROM [FTBType] UNION SELECT [TableName] FROM [FTBFieldGroup]");
-			foreach (S.DatabaseInfo database in GetDatabases())
+			foreach (Guid database in GetSystemDB().GetUserDatabaseIDs())
 			{
-				Database db = GetDB(database.ID);
+				Database db = GetDB(database);
 				AdoHelper helper = SQLHelper.GetAdoHelper(db.DbProvider);
 				foreach (DataRow table in tables.Tables[0].Rows)
 				{
@@ -247,9 +247,9 @@ namespace DORLERIA.FortisBlue.OAL
 		/// </summary>
 		public void UpgradeProcesses15()
 		{
-			foreach (S.DatabaseInfo database in GetDatabases())
+			foreach (Guid database in GetSystemDB().GetUserDatabaseIDs())
 			{
-				Database db = GetDB(database.ID);
+				Database db = GetDB(database);
 				AdoHelper helper = SQLHelper.GetAdoHelper(db.DbProvider);
 				helper.ExecuteNonQuery(db.ConnectString, CommandType.Text,
 					"UPDATE [FTBContainer] SET [ActiveProcess] = @active WHERE [ParentID] = @root AND [ActiveProcess] IS NULL",

@@ -215,28 +215,26 @@ namespace Enterprise.Tests
 namespace Enterprise.Tests
 {
     [Collection("Database")]
-    public class UpgradeUtilityTests : IClassFixture<DocumentServiceFixture>
+    public class UpgradeUtilityTests : IClassFixture<QueueFixture>
     {
-        readonly DocumentServiceFixture service;
+        readonly QueueFixture fixture;
 
-        public UpgradeUtilityTests(DocumentServiceFixture service)
+        public UpgradeUtilityTests(QueueFixture fixture)
         {
-            this.service = service;
+            this.fixture = fixture;
         }
 
-        // The fixture's document database holds a process made before active workflows (no
-        // ActiveProcess value), a process set inactive since, and a type whose table was made
-        // with a UNIQUE constraint on a field column. The utility works as the system user, here a
-        // member of the database's group, with the service's settings; after the chosen step it
-        // always removes the unique constraints.
+        // The fixture's document database, made through DatabaseCreate, holds a process made
+        // before active workflows (no ActiveProcess value), a process set inactive since, and a
+        // type whose table was made with a UNIQUE constraint on a field column. The utility works
+        // without a caller, with the site's settings, and no group of the database has it as a
+        // member; after the chosen step it always removes the unique constraints.
         [Fact]
         public void UpgradeUtilityActivatesOldProcessesAndRemovesUniqueConstraintsOfTypeTables()
         {
-            string connection = TaskUtilityServiceTests.ConnectionOf(service);
+            string connection = fixture.DocumentConnection;
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             Guid root = new Guid("28755ae5-20ee-4e29-b11e-7e0e5189733a");
-            Guid system = new Guid("c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0");
-            object group = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [DBUser] FROM [FTBSysDatabase] WHERE [DbID] = @p0", helper.GetParameter("@p0", service.DatabaseID)).Tables[0].Rows[0][0];
             Guid old = Guid.NewGuid();
             Guid stopped = Guid.NewGuid();
             Guid type = Guid.NewGuid();
@@ -247,40 +245,30 @@ namespace Enterprise.Tests
                 Run(helper, connection, insert, root, Guid.Empty, Guid.Empty, "Root Process", DBNull.Value);
             Run(helper, connection, insert, old, Guid.Empty, root, "Old process", DBNull.Value);
             Run(helper, connection, insert, stopped, Guid.Empty, root, "Stopped process", false);
-            Run(helper, connection, "INSERT INTO [FTBType] ([TypeID], [ParentTypeID], [Name], [TableName], [ViewName], [Attributes], [DateCreated], [DateModified], [Description]) VALUES (@p0, @p1, @p2, @p2, @p2, 0, now(), now(), '')", type, Guid.Empty, table);
-            Run(helper, connection, "INSERT INTO [FTBFlatGroupMembership] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, system);
+            Run(helper, fixture.Connection, "INSERT INTO [FTBType] ([TypeID], [ParentTypeID], [Name], [TableName], [ViewName], [Attributes], [DateCreated], [DateModified], [Description]) VALUES (@p0, @p1, @p2, @p2, @p2, 0, now(), now(), '')", type, Guid.Empty, table);
             Run(helper, connection, "CREATE TABLE " + table + " (VersionID uuid NOT NULL, InvoiceNumber varchar UNIQUE, PRIMARY KEY (VersionID))");
-            try
-            {
-                string folder = TestPaths.NewFolder();
-                string exe = Path.Combine(folder, "FortisBlue.UpgradeUtility.exe");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.UpgradeUtility.exe"), exe);
-                File.Copy(Path.Combine(service.Folder, "DocumentService.config"), exe + ".config");
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" UPGRADEPROCESSES") { UseShellExecute = false };
-                start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
-                using (Process program = Process.Start(start))
-                {
-                    Assert.True(program.WaitForExit(120000));
-                    Assert.Equal(0, program.ExitCode);
-                }
-                string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
-                Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
 
-                DataSet processes = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [ContainerID], [ActiveProcess] FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1) ORDER BY [Name]",
-                    helper.GetParameter("@p0", old), helper.GetParameter("@p1", stopped));
-                Assert.Equal(new object[] { old, true, stopped, false }, processes.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
-                DataSet constraints = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [constraint_type] FROM [information_schema].[table_constraints] WHERE [table_name] = @p0",
-                    helper.GetParameter("@p0", table));
-                Assert.Contains("PRIMARY KEY", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
-                Assert.DoesNotContain("UNIQUE", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
-            }
-            finally
+            string folder = TestPaths.NewFolder();
+            string log = Path.Combine(folder, "UpgradeUtility.log");
+            string exe = Path.Combine(folder, "FortisBlue.UpgradeUtility.exe");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.UpgradeUtility.exe"), exe);
+            File.WriteAllText(exe + ".config", File.ReadAllText(fixture.Config).Replace(Path.Combine(fixture.Folder, "log", "FortisBlueServices.log"), log));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" UPGRADEPROCESSES") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+            using (Process program = Process.Start(start))
             {
-                Run(helper, connection, "DROP TABLE " + table);
-                Run(helper, connection, "DELETE FROM [FTBType] WHERE [TypeID] = @p0", type);
-                Run(helper, connection, "DELETE FROM [FTBFlatGroupMembership] WHERE [GroupID] = @p0 AND [UserID] = @p1", group, system);
-                Run(helper, connection, "DELETE FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1, @p2)", old, stopped, hadRoot ? old : root);
+                Assert.True(program.WaitForExit(120000));
+                Assert.Equal(0, program.ExitCode);
             }
+            Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
+
+            DataSet processes = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [ContainerID], [ActiveProcess] FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1) ORDER BY [Name]",
+                helper.GetParameter("@p0", old), helper.GetParameter("@p1", stopped));
+            Assert.Equal(new object[] { old, true, stopped, false }, processes.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+            DataSet constraints = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [constraint_type] FROM [information_schema].[table_constraints] WHERE [table_name] = @p0",
+                helper.GetParameter("@p0", table));
+            Assert.Contains("PRIMARY KEY", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.DoesNotContain("UNIQUE", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         static void Run(AdoHelper helper, string connection, string sql, params object[] values)
