@@ -105,7 +105,9 @@ namespace Enterprise.Tests
         }
 
         // Started as the README starts it: the cleanup pass at its short interval removes the
-        // upload cache's files older than deleteUploadCacheFilesInHours and keeps the newer ones.
+        // upload cache's files and the ad hoc output folders older than
+        // deleteUploadCacheFilesInHours and keeps the newer files, and keeps a document's PRINT
+        // folder in the rendition cache, however old.
         [Fact]
         public void CleanupPassRemovesOldUploadFilesAndKeepsNewerOnes()
         {
@@ -126,6 +128,10 @@ namespace Enterprise.Tests
             // Mono reads a file's creation time as the earlier of its change and write times.
             File.SetLastWriteTime(old, DateTime.Now.AddHours(-3));
             File.SetLastWriteTime(recent, DateTime.Now.AddHours(-1));
+            string print = Directory.CreateDirectory(Path.Combine(run, "RenditionCache", "db-1", "doc-1", "PRINT")).FullName;
+            string adhoc = Directory.CreateDirectory(Path.Combine(run, "RenditionCache", "AdhocOutput", "job-1")).FullName;
+            Directory.SetLastWriteTime(print, DateTime.Now.AddDays(-1));
+            Directory.SetLastWriteTime(adhoc, DateTime.Now.AddHours(-3));
 
             Process.Start(new ProcessStartInfo("mono-service", "-l:service.lock -d:. DORLERIA.FortisBlue.Services.Maintenance.exe")
             {
@@ -134,10 +140,12 @@ namespace Enterprise.Tests
             }).WaitForExit();
             try
             {
-                for (int i = 0; i < 300 && File.Exists(old); i++)
+                for (int i = 0; i < 300 && (File.Exists(old) || Directory.Exists(adhoc)); i++)
                     Thread.Sleep(100);
                 Assert.False(File.Exists(old));
                 Assert.True(File.Exists(recent));
+                Assert.False(Directory.Exists(adhoc));
+                Assert.True(Directory.Exists(print));
             }
             finally
             {

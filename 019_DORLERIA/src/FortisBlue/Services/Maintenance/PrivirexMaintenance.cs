@@ -338,7 +338,7 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
                                 // Compares the last path segment with PRINT, ignoring case. A
                                 // PRINT folder is never removed here, and neither is a doc folder
                                 // that still holds one.
-                                if (!workGroupDirs[j].Substring(workGroupDirs[j].LastIndexOf("\\") + 1).ToUpper().Equals("PRINT"))
+                                if (!workGroupDirs[j].Substring(workGroupDirs[j].LastIndexOf(Path.DirectorySeparatorChar) + 1).ToUpper().Equals("PRINT"))
                                 {
                                     DirectoryInfo di = new DirectoryInfo(workGroupDirs[j]);
                                     if (di.CreationTime < minDate)
@@ -497,7 +497,7 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
                             // Contains is case-sensitive. Only paths with a folder named
                             // RenditionCache are pruned, so a root without one is never cleaned by
                             // this method.
-                            if ((dirDate < cutoffDate) && (docDirs[i].Contains(@"\RenditionCache\")))
+                            if ((dirDate < cutoffDate) && (docDirs[i].Contains(Path.DirectorySeparatorChar + "RenditionCache" + Path.DirectorySeparatorChar)))
                             {
                                 System.IO.Directory.Delete(docDirs[i], true);
                             }
@@ -551,14 +551,14 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
                         DirectoryInfo di = new DirectoryInfo(uploadSubDirs[i]);
                         // Recursive deletes happen only when the path contains a folder named
                         // UploadCache, matched case-sensitively.
-                        if (di.CreationTime < minDate && uploadSubDirs[i].Contains(@"\UploadCache\"))
+                        if (di.CreationTime < minDate && uploadSubDirs[i].Contains(Path.DirectorySeparatorChar + "UploadCache" + Path.DirectorySeparatorChar))
                         {
                             System.IO.Directory.Delete(uploadSubDirs[i], true);
                         }
                     }
 
                     // Clean up the old Output Cache data
-                    string outputSubDirs = Fortis.ConfigurationManager.Item("renditionCachePath") + @"\AdhocOutput";
+                    string outputSubDirs = Fortis.ConfigurationManager.Item("renditionCachePath") + Path.DirectorySeparatorChar + "AdhocOutput";
                     if (System.IO.Directory.Exists(outputSubDirs))
                     {
                         string[] uploadTempSubDirs = System.IO.Directory.GetDirectories(outputSubDirs);
@@ -566,9 +566,9 @@ namespace DORLERIA.FortisBlue.Services.Maintenance
                         for (int i = 0; i < uploadTempSubDirs.Length; i++)
                         {
                             DirectoryInfo di = new DirectoryInfo(uploadTempSubDirs[i]);
-                            // Paths built from outputSubDirs always contain \AdhocOutput\, so this
+                            // Paths built from outputSubDirs always contain the AdhocOutput folder, so this
                             // limits recursive deletes to children of that folder.
-                            if (di.CreationTime < minDate && uploadTempSubDirs[i].Contains(@"\AdhocOutput\"))
+                            if (di.CreationTime < minDate && uploadTempSubDirs[i].Contains(Path.DirectorySeparatorChar + "AdhocOutput" + Path.DirectorySeparatorChar))
                             {
                                 System.IO.Directory.Delete(uploadTempSubDirs[i], true);
                             }
