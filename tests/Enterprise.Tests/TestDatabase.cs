@@ -21,6 +21,11 @@ namespace Enterprise.Tests
         {
         }
 
+        /// <summary>
+        /// With own, a private cluster also when FORTIS_DB_CONNECTION is set: its system database
+        /// is fortissystem, as the dblink views of a document database that DatabaseCreate makes
+        /// name it, and nothing in it is shared.
+        /// </summary>
         internal TestDatabase(bool own)
         {
             ConnectionString = own ? null : Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
