@@ -46,7 +46,9 @@ if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null;
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
 cd "$dir"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/Webflow:"$dir/site/" \
+# ASP.NET runs shadow copies of the assemblies, beside which Mono does not find the native
+# stand-ins that their .dll.config maps to: it finds them on the library path.
+LD_LIBRARY_PATH="$dir/site/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/Webflow:"$dir/site/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
 echo $! >"$dir/fastcgi.pid"
