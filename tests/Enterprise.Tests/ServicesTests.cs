@@ -123,6 +123,8 @@ namespace Enterprise.Tests
             return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
         }
 
+        public DocumentServiceHost Host { get { return host; } }
+
         public IDocumentService NewClient()
         {
             return new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(Address)).CreateChannel();
@@ -148,6 +150,19 @@ namespace Enterprise.Tests
         {
             host = new ServiceHost(typeof(DocumentService), new Uri(address));
             host.Open();
+        }
+
+        // As the site does: a host opens on the thread of its first request, and that thread
+        // serves later requests, here calls of one operation with the session's token.
+        public string[] OpenAndServe(string address, string userName, string token, Guid databaseID, int calls)
+        {
+            ServiceHost site = new ServiceHost(typeof(DocumentService), new Uri(address));
+            site.Open();
+            string[] codes = new string[calls];
+            for (int i = 0; i < calls; i++)
+                codes[i] = new DocumentService().FolderGetList(new FolderGetListRequest { UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = userName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" }, DatabaseId = databaseID }).ResultInfo.ResultCode;
+            site.Close();
+            return codes;
         }
 
         public void Close()
@@ -182,6 +197,19 @@ namespace Enterprise.Tests
             Assert.Equal("0", folders.ResultInfo.ResultCode);
             Assert.Contains(folders.Folders[0].Folders, f => f.Name == "Invoices");
             Assert.DoesNotContain(folders.Folders[0].Folders, f => f.Name == "Hidden");
+        }
+
+        // The site's host, opened with the site's configuration, leaves no transaction on the
+        // thread that opened it: the calls that thread serves all answer, and no database
+        // session stays idle inside a transaction that never ends.
+        [Fact]
+        public void CallsOnTheThreadThatOpenedTheHostLeaveNoTransactionOpen()
+        {
+            string[] codes = service.Host.OpenAndServe(service.Address.Replace("/DocumentService.svc", "/Second.svc"), service.UserName, service.Token, service.DatabaseID, 60);
+            Assert.All(codes, code => Assert.Equal("0", code));
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            DataSet open = helper.ExecuteDataset(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "SELECT pid FROM pg_stat_activity WHERE state = 'idle in transaction'");
+            Assert.Equal(0, open.Tables[0].Rows.Count);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Transactions;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.OAL;
 using DORLERIA.Fortis.Server.ResourceMgr;
@@ -281,7 +282,18 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                 response.UserInfo.Password = String.Empty;
                 response.ResultInfo = resultInfo;
 
+                // Mono's netTcp channel factory, when it opens, leaves a transaction of its own as the
+                // ambient one: the caller's is put back, as the request thread goes on in it.
+                Transaction txAmbient = Transaction.Current;
                 SchedulerWebServicesClient schedulerClient = new SchedulerWebServicesClient("NetTcpBinding_ISchedulerWebServices");
+                try
+                {
+                    schedulerClient.Open();
+                }
+                finally
+                {
+                    Transaction.Current = txAmbient;
+                }
                 RemoveMonitoringTaskJSONRequest schedulerRequest = new RemoveMonitoringTaskJSONRequest();
                 schedulerRequest.UserInfo = ConvertUserInfo(request.UserInfo);
                 schedulerRequest.Task = new SchedulerWindowsServiceTask();

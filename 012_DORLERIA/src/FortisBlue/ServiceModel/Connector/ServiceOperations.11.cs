@@ -1,4 +1,5 @@
 using System;
+using System.Transactions;
 using System.Collections;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
@@ -81,7 +82,18 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 
             if (IsServiceRunning("NetTcpBinding_ISchedulerWebServices"))
             {
+                // Mono's netTcp channel factory, when it opens, leaves a transaction of its own as the
+                // ambient one: the caller's is put back, as the request thread goes on in it.
+                Transaction txAmbient = Transaction.Current;
                 SchedulerWebServicesClient local_schedulerWS = new SchedulerWebServicesClient("NetTcpBinding_ISchedulerWebServices");
+                try
+                {
+                    local_schedulerWS.Open();
+                }
+                finally
+                {
+                    Transaction.Current = txAmbient;
+                }
                 // Schedules are shared by name, one per interval. For example, an interval of 5
                 // gives "5 Minute Repeat", and every monitor with a 5-minute interval reuses that
                 // schedule.

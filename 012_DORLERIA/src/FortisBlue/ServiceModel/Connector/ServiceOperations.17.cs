@@ -1,4 +1,5 @@
 using System;
+using System.Transactions;
 using System.ServiceModel;
 using DORLERIA.FortisBlue.DataContracts;
 using Type = System.Type;
@@ -524,6 +525,9 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
         {
             bool isService = false;
             int i;
+            // Mono's netTcp channel factory, when it opens, leaves a transaction of its own as the
+            // ambient one: the caller's is put back, as the request thread goes on in it.
+            Transaction txAmbient = Transaction.Current;
 
             try
             {
@@ -558,6 +562,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                 DORLERIA.Fortis.LogManager.LogError(ex);
                 isService = false;
             }
+            Transaction.Current = txAmbient;
 
             return isService;
         }
