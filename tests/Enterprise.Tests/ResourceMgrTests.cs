@@ -19,7 +19,8 @@ namespace Enterprise.Tests
             Assert.Equal("The user name or password is incorrect.", rsMgr.GetText("AuthenticationFailure"));
             Assert.Equal("", rsMgr.GetText("NoSuchKey"));
             Assert.Contains("Privirex.Resource.DefaultDateFormat='n/j/Y';", rsMgr.GetLocalizedText("NoSuchGroup"));
-            Assert.Empty(rsMgr.GetCategoryList("SysCategories"));
+            Assert.Equal(new[] { "Documents", "Folders", "Inboxes", "Preferences", "Queries", "Processes", "Batch Import Tasks" }, rsMgr.GetCategoryList("SysCategories"));
+            Assert.Equal(new[] { "Documents", "Folders", "Inboxes", "Queries" }, rsMgr.GetCategoryIDList("DBCategories"));
         }
 
         [Fact]

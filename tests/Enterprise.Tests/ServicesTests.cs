@@ -212,6 +212,30 @@ namespace Enterprise.Tests
             Assert.Equal(0, open.Tables[0].Rows.Count);
         }
 
+        // A system role reads back with every permission of the feature-access list, the one
+        // it was created with allowed and the others not.
+        [Fact]
+        public void ASystemRoleReadsBackWithItsPermissions()
+        {
+            IDocumentService client = service.NewClient();
+            NewFaSystemRole role = new NewFaSystemRole { Name = "Clerks", Description = "", Users = new User[0],
+                FaPermissions = new[] { new FaPermission { Category = "Documents", Permission = "Print", Allow = true } } };
+            SystemRoleCreateResponse created = client.SystemRoleCreate(new SystemRoleCreateRequest { UserInfo = service.Session(service.Token), Role = role });
+            Assert.Equal("0", created.ResultInfo.ResultCode);
+            try
+            {
+                FaPermission[] read = client.SystemRoleGet(new SystemRoleGetRequest { UserInfo = service.Session(service.Token), RoleId = created.Role.ID }).Role.FaPermissions;
+                Assert.Equal(new[] { "Documents/EMail", "Documents/Export", "Documents/ExportEncrypted", "Documents/Launch", "Documents/Print", "Documents/UnDoCheckOut",
+                    "Documents/CaptureTemplate", "Folders/Add", "Inboxes/Add", "Preferences/SetUser", "Queries/Add", "Queries/Export", "Processes/Manage", "BatchImportTasks/Manage" },
+                    Array.ConvertAll(read, p => p.Category + "/" + p.Permission));
+                Assert.Equal(new[] { "Print" }, Array.ConvertAll(Array.FindAll(read, p => p.Allow), p => p.DisplayPermission));
+            }
+            finally
+            {
+                client.RoleDelete(new FARoleDeleteRequest { UserInfo = service.Session(service.Token), RoleId = created.Role.ID });
+            }
+        }
+
         [Fact]
         public void AWrongTokenComesBackAsAFaultResult()
         {
