@@ -1402,12 +1402,21 @@ CREATE VIEW sysobjects AS
   WHERE n.nspname = current_schema() AND c.relkind IN ('r', 'v');
 GO
 -- The users of the system database, as the views of document types join them (the checked-out-by
--- name): the provider reads a table of another database from the schema of that name.
+-- name), and its document types, as FortisType.GetViewableTypes reads them: the provider reads a
+-- table of another database from the schema of that name.
 CREATE SCHEMA IF NOT EXISTS fortissystem;
 GO
 CREATE VIEW fortissystem.FTBUser AS
   SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user,
     'SELECT UserID, DistinguishedName FROM FTBUser') AS t(UserID uuid, DistinguishedName varchar);
+GO
+CREATE VIEW fortissystem.FTBType AS
+  SELECT * FROM dblink('host=127.0.0.1 port=' || current_setting('port') || ' dbname=fortissystem user=' || current_user,
+    'SELECT TypeID, ParentTypeID, Name, TableName, ViewName, Attributes, Timestamp, DateCreated, DateModified, Description,
+      AutoCreateFolder, PrimaryFieldID, IconID, SeriesID, OfficeOfRecord, SpecialHandling, Citations, AuditFieldID FROM FTBType')
+    AS t(TypeID uuid, ParentTypeID uuid, Name varchar, TableName varchar, ViewName varchar, Attributes integer, Timestamp bytea,
+      DateCreated timestamp, DateModified timestamp, Description varchar, AutoCreateFolder varchar, PrimaryFieldID uuid, IconID uuid,
+      SeriesID uuid, OfficeOfRecord varchar, SpecialHandling varchar, Citations varchar, AuditFieldID uuid);
 GO
 -- The permissions of each user and group on the access list of an object (ObjectSecurity.GetPermissions).
 CREATE FUNCTION fsp_GetACLPermissions(objectid uuid) RETURNS TABLE (UserID uuid, Permissions bytea)
@@ -1801,7 +1810,8 @@ GO
 -- INSTEAD OF UPDATE trigger, where PostgreSQL cannot update it itself, that writes each changed
 -- column to the table it comes from (a column named Table.Column to that table, another to the
 -- first table of the view that has it), in the row of the VersionID of the view row (else
--- DocumentID, else ContainerID).
+-- DocumentID, else ContainerID, else ListID). So does fvw_ACL, made before, through which ACL.Set
+-- saves a security policy.
 CREATE OR REPLACE FUNCTION ffn_UpdateThroughView() RETURNS trigger LANGUAGE plpgsql AS $$
 DECLARE
   c record;
@@ -1821,8 +1831,8 @@ BEGIN
         WHERE u.view_schema = TG_TABLE_SCHEMA AND u.view_name = TG_TABLE_NAME AND u.table_schema = TG_TABLE_SCHEMA AND u.column_name = col LIMIT 1;
     END IF;
     SELECT i.column_name INTO k FROM information_schema.columns i
-      WHERE i.table_schema = TG_TABLE_SCHEMA AND i.table_name = tbl AND i.column_name IN ('versionid', 'documentid', 'containerid') AND n ? i.column_name
-      ORDER BY position(i.column_name IN 'versionid documentid containerid') LIMIT 1;
+      WHERE i.table_schema = TG_TABLE_SCHEMA AND i.table_name = tbl AND i.column_name IN ('versionid', 'documentid', 'containerid', 'listid') AND n ? i.column_name
+      ORDER BY position(i.column_name IN 'versionid documentid containerid listid') LIMIT 1;
     IF k IS NOT NULL THEN
       EXECUTE format('UPDATE %I SET %I = ($1).%I WHERE %I = ($2).%I', tbl, col, c.key, k, k) USING NEW, OLD;
     END IF;
@@ -1842,6 +1852,8 @@ BEGIN
   END LOOP;
 END
 $$;
+GO
+CREATE TRIGGER updatethroughview INSTEAD OF UPDATE ON fvw_ACL FOR EACH ROW EXECUTE FUNCTION ffn_UpdateThroughView();
 GO
 CREATE EVENT TRIGGER addviewupdatetrigger ON ddl_command_end WHEN TAG IN ('CREATE VIEW') EXECUTE FUNCTION ffn_AddViewUpdateTrigger();
 GO

@@ -20,7 +20,7 @@ namespace DORLERIA.Fortis.Data.DAL
 	///   become PostgreSQL's; the columns INSERT and UPDATE ... SET write lose
 	///   their table name.
 	/// - GETDATE(), GETUTCDATE(), ISNULL( and DATEDIFF(unit, become PostgreSQL's forms (datediff is
-	///   a function of the schema).
+	///   a function of the schema); IDENT_CURRENT('table') reads the sequence of its serial column.
 	/// - A stored procedure call becomes SELECT * FROM procedure("name" => @name, ...), and its output
 	///   parameters are read from the first row the function returns. A procedure with several
 	///   result sets is a function that returns a refcursor for each; Fill fetches them in order.
@@ -39,6 +39,7 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex qualifier = new Regex(@"(""[^""]*""\.)+(?="")");
 		static readonly Regex tableDefinition = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\s", RegexOptions.IgnoreCase);
 		static readonly Regex columnTypes = new Regex(@"(?<=\s)(uniqueidentifier|datetime|money|nvarchar|(small)?int\s+IDENTITY)(?=[\s(])", RegexOptions.IgnoreCase);
+		static readonly Regex identCurrent = new Regex(@"\bIDENT_CURRENT\s*\(\s*('[^']*')\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex noEnlist = new Regex(@"Enlist\s*=\s*False;?", RegexOptions.IgnoreCase);
 		static readonly Regex databaseQualifier = new Regex(@"""([^""]*)""\.""public""\.(?="")");
 		static readonly Regex identifier = new Regex(@"\[([^\]]+)\]|""([^""]+)""|\b([A-Za-z_][A-Za-z0-9_]*)\b");
@@ -117,11 +118,7 @@ namespace DORLERIA.Fortis.Data.DAL
 			writtenNames.Add(command, names);
 			if (command.CommandType != CommandType.StoredProcedure)
 			{
-				command.CommandText = AdaptSql(command.CommandText);
-				// A table of another database is read from the schema named after that database,
-				// where the database script keeps views of its tables over dblink.
-				command.CommandText = databaseQualifier.Replace(command.CommandText, m =>
-					string.Equals(m.Groups[1].Value, command.Connection.Database, StringComparison.OrdinalIgnoreCase) ? m.Value : "\"" + m.Groups[1].Value + "\".");
+				command.CommandText = adaptForDatabase(command.CommandText, command.Connection.Database);
 				return;
 			}
 			StringBuilder call = new StringBuilder("SELECT * FROM " + command.CommandText + "(");
@@ -131,7 +128,7 @@ namespace DORLERIA.Fortis.Data.DAL
 				if (parameter.Direction == ParameterDirection.Input || parameter.Direction == ParameterDirection.InputOutput)
 				{
 					if (parameter.Value is string && Array.IndexOf(fragments, parameter.ParameterName) >= 0)
-						parameter.Value = AdaptSql((string)parameter.Value);
+						parameter.Value = adaptForDatabase((string)parameter.Value, command.Connection.Database);
 					// Quoted, so that names such as Time, which PostgreSQL reserves, can be used.
 					string name = parameter.ParameterName.TrimStart('@');
 					call.Append(separator).Append('"').Append(name.ToLowerInvariant()).Append("\" => @").Append(name);
@@ -140,6 +137,16 @@ namespace DORLERIA.Fortis.Data.DAL
 			}
 			command.CommandText = call.Append(")").ToString();
 			command.CommandType = CommandType.Text;
+		}
+
+		/// <summary>
+		/// A table of another database is read from the schema named after that database, where
+		/// the database script keeps views of its tables over dblink.
+		/// </summary>
+		private static string adaptForDatabase(string sql, string database)
+		{
+			return databaseQualifier.Replace(AdaptSql(sql), m =>
+				string.Equals(m.Groups[1].Value, database, StringComparison.OrdinalIgnoreCase) ? m.Value : "\"" + m.Groups[1].Value + "\".");
 		}
 
 		/// <summary>
@@ -339,6 +346,9 @@ namespace DORLERIA.Fortis.Data.DAL
 			// The columns an INSERT or UPDATE writes are named without their table.
 			result = insertColumns.Replace(result, m => m.Groups[1].Value + qualifier.Replace(m.Groups[2].Value, "") + ")");
 			result = updateSet.Replace(result, m => m.Groups[1].Value + qualifiedTarget.Replace(m.Groups[2].Value, "$2") + m.Groups[3].Value);
+			// The last value given to the table's identity column (a serial) in any session.
+			result = identCurrent.Replace(result, "(SELECT pg_sequence_last_value(s.oid::regclass) FROM pg_class s JOIN pg_depend d ON d.objid = s.oid" +
+				" WHERE s.relkind = 'S' AND d.refobjid = $1::regclass)");
 			// The column types of a table the code defines.
 			if (tableDefinition.IsMatch(result))
 				result = columnTypes.Replace(result, m =>

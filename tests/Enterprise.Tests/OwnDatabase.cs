@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
+using System.Web.Hosting;
 using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.ServiceModel;
@@ -19,17 +20,16 @@ namespace Enterprise.Tests
     /// with the default security policy on its root folder. The system database is that of a
     /// cluster of the fixture's own (run/db.sh; the document script reads it by its name,
     /// fortissystem), so the shared test database stays as it was. The site's configuration (033
-    /// web.config) is pointed at it, with the scheduler service at SchedulerAddress (started by the
-    /// tests that need it) and the rendition service hosted beside AdministrationService and
-    /// DocumentService in an application domain of that configuration. The administrator, in the
-    /// database's administrators group, begins behind the licence check: its token is seeded.
+    /// web.config) is pointed at it, with the rendition service hosted beside AdministrationService
+    /// and DocumentService in an ASP.NET application domain of the site's folder. The
+    /// administrator, in the database's administrators group, begins behind the licence check: its
+    /// token is seeded.
     /// </summary>
     public class OwnDatabase : IDisposable
     {
         public readonly string Folder = TestPaths.NewFolder();
         public readonly string Config;
         public readonly string Address;
-        public readonly string SchedulerAddress;
         public readonly string Connection;
         public readonly string DocumentConnection;
         public readonly string UserName = "FORTIS\\OWNADMIN";
@@ -41,8 +41,7 @@ namespace Enterprise.Tests
         // The system database's default security policy, which grants the users nothing.
         public static readonly Guid DefaultPolicyID = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0");
         readonly TestDatabase database = new TestDatabase(true);
-        readonly AppDomain domain;
-        readonly QueueServicesHost host;
+        readonly OwnDatabaseHost host;
 
         public OwnDatabase()
         {
@@ -54,14 +53,12 @@ namespace Enterprise.Tests
             DocumentConnection = builder.ConnectionString;
 
             Address = "http://127.0.0.1:" + FreePort() + "/FortisBlueServices/";
-            SchedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
             foreach (string sub in new[] { "files", "log", "license", "export", "archive" })
                 Directory.CreateDirectory(Path.Combine(Folder, sub));
             Config = Path.Combine(Folder, "web.config");
             File.WriteAllText(Config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
                 .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + builder.Port)
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
-                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", SchedulerAddress)
                 .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/"));
 
             Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
@@ -70,8 +67,10 @@ namespace Enterprise.Tests
             AddGroup(UserGroupID, "FORTIS\\FORTISBLUEUSERS", Guid.Empty);
             SignIn(UserName, Token, AdminGroupID);
 
-            domain = AppDomain.CreateDomain("OwnDatabase", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Config });
-            host = (QueueServicesHost)domain.CreateInstanceAndUnwrap(typeof(QueueServicesHost).Assembly.FullName, typeof(QueueServicesHost).FullName);
+            // An ASP.NET application domain of the site's folder, whose bin/ is the test's output, as
+            // the site's code reads its web.config through WebConfigurationManager too.
+            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(Folder, "bin") + "\"").WaitForExit();
+            host = (OwnDatabaseHost)ApplicationHost.CreateApplicationHost(typeof(OwnDatabaseHost), "/FortisBlueServices", Folder);
             host.Open(Address);
 
             DatabaseCreateResponse created = NewClient<IAdministrationService>("AdministrationService.svc").DatabaseCreate(new DatabaseCreateRequest
@@ -146,9 +145,38 @@ namespace Enterprise.Tests
         public void Dispose()
         {
             host.Close();
-            AppDomain.Unload(domain);
             Npgsql.NpgsqlConnection.ClearAllPools();
             database.Dispose();
+        }
+    }
+
+    public class OwnDatabaseHost : MarshalByRefObject
+    {
+        ServiceHost admin;
+        ServiceHost documents;
+        ServiceHost rendition;
+
+        public void Open(string address)
+        {
+            rendition = new ServiceHost(typeof(DORLERIA.FortisBlue.Services.RenditionService.Service1), new Uri(address + "RenditionService/"));
+            rendition.AddServiceEndpoint(typeof(DORLERIA.FortisBlue.Services.RenditionService.IService1), new BasicHttpBinding(), "");
+            rendition.Open();
+            admin = new ServiceHost(typeof(AdministrationService), new Uri(address + "AdministrationService.svc"));
+            admin.Open();
+            documents = new ServiceHost(typeof(DocumentService), new Uri(address + "DocumentService.svc"));
+            documents.Open();
+        }
+
+        public void Close()
+        {
+            admin.Close();
+            documents.Close();
+            rendition.Close();
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
         }
     }
 
