@@ -1,11 +1,21 @@
 using System.IO;
 using DORLERIA.Fortis;
+using DORLERIA.FortisBlue.DataContracts;
+using DORLERIA.FortisBlue.ServiceModel;
 using Xunit;
 
 namespace Enterprise.Tests
 {
-    public class MagConvertTests
+    [Collection("Database")]
+    public class MagConvertTests : IClassFixture<QueueFixture>
     {
+        readonly QueueFixture fixture;
+
+        public MagConvertTests(QueueFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
         [Fact]
         public void IsMagFileKnowsTheHeader()
         {
@@ -23,14 +33,23 @@ namespace Enterprise.Tests
             Assert.False(MagConvert.IsMagFile(Path.Combine(dir, "missing.mag")));
         }
 
+        // A MAG file imported through DocumentService: 016 hands it to MagConvert (030), whose
+        // native Docimexp.dll is the stand-in that 030's output carries; the export fails, and
+        // the import reports the code's conversion failure.
         [Fact]
-        public void ExecuteReportsAFailedExportAsNull()
+        public void AMagImportComesBackWithTheConversionFailure()
         {
-            string dir = TestPaths.NewFolder();
-            string mag = Path.Combine(dir, "doc.mag");
-            File.WriteAllBytes(mag, new byte[] { 87, 84, 73, 0 });
-
-            Assert.Null(MagConvert.Execute(mag, TestPaths.NewFolder()));
+            IDocumentService documents = fixture.NewClient<IDocumentService>("DocumentService.svc");
+            UploadResponse upload = documents.Upload(new UploadRequest { UserInfo = fixture.Session(), DatabaseID = fixture.DatabaseID, DestinationFolderID = fixture.SourceFolderID, Bytes = new byte[] { 87, 84, 73, 0 }, SequenceNumber = 1, OriginalFilename = "scan.mag", Source = CaptureSource.Import });
+            ImportResponse import = documents.Import(new ImportRequest
+            {
+                UserInfo = fixture.Session(), FileInfo = new[] { upload.UploadID.ToString() },
+                Import = new ImportInfo { DBID = fixture.DatabaseID, DestinationFolderOrInboxID = fixture.SourceFolderID, TypeID = fixture.TypeID, Name = "Scan", FieldData = new object[] { "Scan" }, ImageEnhancementSettings = new ImageEnhancementSettings() },
+            });
+            Assert.NotEqual("0", import.ResultInfo.ResultCode);
+            string log = File.ReadAllText(Path.Combine(fixture.Folder, "log", "FortisBlueServices.log"));
+            Assert.Contains("The MAG file could not be converted.", log);
+            Assert.DoesNotContain("DllNotFoundException", log);
         }
     }
 }
