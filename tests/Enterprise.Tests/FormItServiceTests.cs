@@ -249,17 +249,39 @@ namespace Enterprise.Tests
 
         // The settings that 007 reads, saved and read back through the site. The FortisBlue
         // account is kept only when it signs in: a password sign-in takes a seat of the product
-        // licence, there is none, so it is not kept. The service settings get their defaults on
-        // their first read.
+        // licence, there is none, so it is not kept. The service settings are kept when their
+        // account signs in on this machine (a local account made for the test), not with a
+        // wrong password.
         [Fact]
         public void SettingsSavedThroughTheSiteAreReadBack()
         {
             string folder = TestPaths.NewFolder();
             string account = ("FORTIS\\FORMIT" + user.ToString("N")).Replace("\\", "\\\\");
-            string[] answers = Post(folder,
-                "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"" + account + "\",\"FortisPassword\":\"secret\",\"SMTPServer\":\"127.0.0.1\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[\"" + account + "\"]"),
-                "FormItGetGeneralJSON", Request(service.Token, ""),
-                "FormItGetServiceJSON", Request(service.Token, ""));
+            bool created = WebflowSiteTests.Run("id", "formitsvc", null) != 0;
+            if (created)
+                Assert.Equal(0, WebflowSiteTests.Run("useradd", "-M formitsvc", null));
+            Assert.Equal(0, WebflowSiteTests.Run("chpasswd", "", "formitsvc:FormIt-2026"));
+            string service1 = ",\"AccountType\":\"Local\",\"AccountUser\":\"formitsvc\",\"AccountPass\":\"";
+            string service2 = "\",\"PollingInterval\":\"7\",\"RestartServiceApplySettings\":\"true\"";
+            string[] answers;
+            try
+            {
+                answers = Post(folder,
+                    "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"" + account + "\",\"FortisPassword\":\"secret\",\"SMTPServer\":\"127.0.0.1\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[\"" + account + "\"]"),
+                    "FormItGetGeneralJSON", Request(service.Token, ""),
+                    "FormItSaveServiceJSON", Request(service.Token, service1 + "wrong" + service2.Replace("7", "9")),
+                    "FormItSaveServiceJSON", Request(service.Token, service1 + "FormIt-2026" + service2),
+                    "FormItGetServiceJSON", Request(service.Token, ""));
+            }
+            finally
+            {
+                if (created)
+                    WebflowSiteTests.Run("userdel", "formitsvc", null);
+            }
+            Assert.Contains("\"ResultCode\":\"-5\"", answers[2]);
+            Assert.Contains("\"ResultCode\":\"0\"", answers[3]);
+            Assert.Contains("\"strPollingInterval\":\"7\"", answers[4]);
+            answers = new[] { answers[0], answers[1], answers[4] };
             Assert.Contains("\"ResultCode\":\"0\"", answers[0]);
             Assert.Contains("\"FortisUserConfigured\":false", answers[0]);
             Assert.Contains("\"strSMTPServer\":\"127.0.0.1\"", answers[1]);

@@ -495,7 +495,7 @@ namespace Enterprise.Tests
             }
         }
 
-        static int Run(string file, string arguments, string input)
+        internal static int Run(string file, string arguments, string input)
         {
             System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file, arguments) { RedirectStandardInput = true, UseShellExecute = false });
             process.StandardInput.Write(input == null ? "" : input + "\n");
