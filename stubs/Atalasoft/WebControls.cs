@@ -1,16 +1,19 @@
 // Stand-in for Atalasoft.Imaging.WebControls (dotImage web controls): the image viewer, annotation
 // viewer and thumbnail viewer that the browser client (035) places on its pages. Plain server
 // controls: the viewer renders the page image it has open (with its annotations drawn on it) as an
-// inline PNG; the thumbnail viewer renders the pages as small images that post back a selection.
-// There is no client-side script API and no interactive editing.
+// inline PNG and keeps its annotations across postbacks; the thumbnail viewer renders the pages as
+// small images that post back a selection. There is no client-side script API and no interactive
+// editing.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Atalasoft.Annotate;
+using Atalasoft.Annotate.Formatters;
 using Atalasoft.Annotate.Renderer;
 using Atalasoft.Annotate.UI;
 using Atalasoft.Imaging.Codec;
@@ -346,6 +349,43 @@ namespace Atalasoft.Imaging.WebControls.Annotations
         /// <summary>The annotations are drawn when the viewer renders, so there is nothing to send ahead.</summary>
         public void UpdateAnnotations()
         {
+        }
+
+        /// <summary>
+        /// The annotations stay with the page across postbacks: each layer as its visibility and its
+        /// annotations' data in the XMP form of the annotation formatter.
+        /// </summary>
+        protected override object SaveViewState()
+        {
+            List<object> layers = new List<object>();
+            foreach (LayerAnnotation layer in _annotations.Layers)
+            {
+                List<string> items = new List<string>();
+                foreach (AnnotationUI item in layer.Items)
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        new XmpFormatter().Serialize(ms, item.Data);
+                        items.Add(Encoding.UTF8.GetString(ms.ToArray()));
+                    }
+                layers.Add(new Pair(layer.Visible, items.ToArray()));
+            }
+            return new Pair(base.SaveViewState(), layers.ToArray());
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            Pair state = (Pair)savedState;
+            base.LoadViewState(state.First);
+            _annotations.Layers.Clear();
+            foreach (Pair saved in (object[])state.Second)
+            {
+                LayerAnnotation layer = new LayerAnnotation();
+                layer.Visible = (bool)saved.First;
+                foreach (string item in (string[])saved.Second)
+                    using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(item)))
+                        layer.Items.Add(_annotations.Factories.GetAnnotationFromData((AnnotationData)new XmpFormatter().Deserialize(ms)));
+                _annotations.Layers.Add(layer);
+            }
         }
 
         protected override void Draw(Graphics g)

@@ -5,9 +5,11 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
+using DORLERIA.FortisBlue.Annotations;
 using DORLERIA.FortisBlue.DataContracts;
 using DORLERIA.FortisBlue.ServiceModel;
 using Xunit;
+using Rectangle = DORLERIA.FortisBlue.Annotations.AnnotationClasses.Rectangle;
 
 namespace Enterprise.Tests
 {
@@ -222,6 +224,38 @@ namespace Enterprise.Tests
         {
             EmailDocumentResponse sent = site.Client.EmailDocument(Mail(site.Store("3002"), false));
             Assert.Equal("501", sent.ResultInfo.ResultCode);
+        }
+
+        // The viewer's page image (the last image of the page) has the stored rectangle's blue at
+        // the rectangle's middle.
+        static bool ShowsTheRectangle(string html)
+        {
+            string png = html.Substring(html.LastIndexOf("data:image/png;base64,") + 22);
+            using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(new MemoryStream(Convert.FromBase64String(png.Substring(0, png.IndexOf('"'))))))
+                return page.GetPixel(150, 100).B > 200 && page.GetPixel(150, 100).R < 60;
+        }
+
+        [Fact]
+        public void TheViewersPageCarriesTheStoredAnnotationOnPostback()
+        {
+            Guid version = site.Store("5001");
+            Rectangle rect = new Rectangle(new Atalasoft.Annotate.RectangleData(new System.Drawing.RectangleF(100, 50, 100, 100),
+                new Atalasoft.Annotate.AnnotationBrush(System.Drawing.Color.Blue), new Atalasoft.Annotate.AnnotationPen(System.Drawing.Color.Blue, 2), null, System.Drawing.PointF.Empty));
+            AnnotationsUpdateResponse saved = site.Client.AnnotationsUpdate(new AnnotationsUpdateRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DocumentID = version,
+                PageAnnotations = new[] { new PageAnnotations { Page = 1, Annotations = new[] { new Annotation { Data = AnnotationInformation.Serialize(rect) } } } } });
+            Assert.Equal("0", saved.ResultInfo.ResultCode);
+            string query = site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + version;
+            ClientAnswer first = site.Get("WebImageViewer.aspx", query);
+
+            const string field = "id=\"__VIEWSTATE\" value=\"";
+            string viewState = first.Text.Substring(first.Text.IndexOf(field) + field.Length);
+            // a click on the first thumbnail, posted as the viewer's script posts it: to the page of the
+            // viewers' ids (atala_id)
+            string thumbnails = first.Text.Substring(first.Text.IndexOf("<span id=\"gen_tv_") + 10);
+            thumbnails = thumbnails.Substring(0, thumbnails.IndexOf('"'));
+            ClientAnswer postback = site.Post("WebImageViewer.aspx", query + "&atala_id=" + thumbnails, "__VIEWSTATE=" +
+                System.Web.HttpUtility.UrlEncode(viewState.Substring(0, viewState.IndexOf('"'))) + "&__EVENTTARGET=" + thumbnails + "&__EVENTARGUMENT=0");
+            Assert.True(ShowsTheRectangle(postback.Text));
         }
     }
 }
