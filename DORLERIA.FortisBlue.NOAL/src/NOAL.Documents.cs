@@ -362,9 +362,13 @@ namespace DORLERIA.FortisBlue.OAL
 			return GetDocument(dbID, workingVersionID).Checkin(option, false, false, null, comments, true);
 		}
 
+		/// <summary>
+		/// The working version of CheckOutDocument is a minor revision, which shares the stored
+		/// files: only its pages go.
+		/// </summary>
 		public Guid UndoCheckOutDocument(Guid dbID, Guid versionID)
 		{
-			return GetDocument(dbID, versionID).UndoCheckout(false, false, false);
+			return GetDocument(dbID, versionID).UndoCheckout(false, false, true);
 		}
 
 		public void AuditCheckOutDocument(Guid dbID, Guid versionID)

@@ -9,11 +9,11 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         Contents,
         Document,
         FileOnly,
-        PAGE_ONLY,
         VersionAndFiles,
         VersionOnly,
         eAll,
         CompletelyRemoveFromSystem,
-        Everything
+        Everything,
+        PAGE_ONLY = VersionOnly
     }
 }

@@ -134,6 +134,8 @@ namespace Enterprise.Tests
             DocumentUndoCheckOutResponse undo = site.Client.DocumentUndoCheckOut(new DocumentUndoCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
             Assert.Equal("0", undo.ResultInfo.ResultCode);
             Assert.Equal(Guid.Empty, WorkingVersion(version));
+            // the undone working version went without the stored file it shared
+            Assert.Equal("0", site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 1 }).ResultInfo.ResultCode);
         }
 
         [Fact]
