@@ -49,5 +49,7 @@ if [ -n "$fresh" ]; then
         grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$1" >&2
         psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$1" -c "INSERT INTO FTBDatabase (DbID, Name, Version, Flags) VALUES ('$2', '$3', '', 0)" >&2
     done
+    # the inbox database's top-level inbox (no parent, owned by the system user): the inboxes are made and listed under it
+    psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d fortisinbox -c "INSERT INTO FTBContainer (ContainerID, TypeID, ParentID, OwnerID, Attributes, MarkedAsDeleted, Name, DateCreated, DateModified, Description) VALUES (gen_random_uuid(), '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 0, false, 'Inboxes', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '')" >&2
 fi
 echo "Host=127.0.0.1;Port=$port;Username=postgres;Database=$name"

@@ -8,7 +8,8 @@
 # The site (its .svc/.aspx files, web.config and bin/) is copied to <run-folder>/site; files, logs,
 # nginx's and the database's state stay under the run folder (argument, else FORTIS_RUN_DIR).
 # Ports: FORTIS_WEB_PORT (nginx, default 8080), FORTIS_FCGI_PORT (default 9123), FORTIS_DB_PORT
-# (run/db.sh, default 55432). FORTIS_NO_BUILD=1 skips the build.
+# (run/db.sh, default 55432), LDAP_PORT (the directory of the users, run/ldap.sh with
+# run/fortis.ldif, default 3389). FORTIS_NO_BUILD=1 skips the build.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 action=start
@@ -17,6 +18,7 @@ dir=${1:-$FORTIS_RUN_DIR}
 web_port=${FORTIS_WEB_PORT:-8080}
 fcgi_port=${FORTIS_FCGI_PORT:-9123}
 db_port=${FORTIS_DB_PORT:-55432}
+ldap_port=${LDAP_PORT:-3389}
 if [ -z "$dir" ]; then echo "usage: $0 [stop] <run-folder>  (or set FORTIS_RUN_DIR)" >&2; exit 2; fi
 case "$(cd "$(dirname "$dir")" 2>/dev/null && pwd)/" in "$root"/*) echo "$0: the run folder must be outside the source tree" >&2; exit 2;; esac
 mkdir -p "$dir"
@@ -27,6 +29,7 @@ if [ $action = stop ]; then
     [ -f "$dir/fastcgi.pid" ] && kill "$(cat "$dir/fastcgi.pid")" 2>/dev/null || true
     rm -f "$dir/fastcgi.pid"
     "$root/run/db.sh" stop "$dir"
+    "$root/run/ldap.sh" stop "$dir/ldap"
     exit 0
 fi
 
@@ -42,6 +45,10 @@ if [ -z "$FORTIS_NO_BUILD" ]; then
 fi
 
 FORTIS_DB_PORT=$db_port "$root/run/db.sh" "$dir" >/dev/null
+if ! { [ -f "$dir/ldap/slapd.pid" ] && kill -0 "$(cat "$dir/ldap/slapd.pid")" 2>/dev/null; }; then
+    LDAP_PORT=$ldap_port "$root/run/ldap.sh" start "$dir/ldap" "$root/run/fortis.ldif" >/dev/null
+fi
+export LDAPURI=ldap://127.0.0.1:$ldap_port
 
 # The site: markup and web.config, with the run folder and the database port put in.
 mkdir -p "$dir/site/bin" "$dir/files" "$dir/log" "$dir/license" "$dir/export" "$dir/www" "$dir/nginx"

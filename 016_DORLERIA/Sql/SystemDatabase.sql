@@ -141,8 +141,8 @@ VALUES ('2904d033-72eb-4acd-a57c-e7e571e1b4c9', 'fortisinbox', '', 'Inboxes', '0
 -- The system user (UserGrp.SystemObjectOwnerID, "System\System"), which owns what the server
 -- creates itself, and the default access list (ACL.DefaultACL) that system-level types and new
 -- objects get; it grants nothing beyond what owners and administrators have.
-INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName, DomainUserName, UserType, Description, EMail, DateCreated, DateModified, AccountType)
-VALUES ('c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 'System', 'System', 'SYSTEM\SYSTEM', 'User', '', '', now() AT TIME ZONE 'utc',
+INSERT INTO FTBUser (UserID, DistinguishedName, FriendlyName, DomainUserName, UserType, ObjectGuid, Description, EMail, DateCreated, DateModified, AccountType)
+VALUES ('c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 'System', 'System', 'SYSTEM\SYSTEM', 'System', '000000000000000000000000000000001', '', '', now() AT TIME ZONE 'utc',
   now() AT TIME ZONE 'utc', 0);
 INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description)
 VALUES ('Default', '93e9b73f-fbca-449f-b125-a197ef82ccd0', 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now() AT TIME ZONE 'utc',

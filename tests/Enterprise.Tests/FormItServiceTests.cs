@@ -63,8 +63,8 @@ namespace Enterprise.Tests
         {
             Settings settings = new Settings();
             settings.MakeFormItDirectories();
-            settings.SetGeneralValue("FortisUser", (string)AppDomain.CurrentDomain.GetData("user"));
-            settings.SetGeneralValue("FortisPassword", "secret");
+            settings.SetGeneralValue("FortisUser", ShippedDirectory.Administrator);
+            settings.SetGeneralValue("FortisPassword", ShippedDirectory.Password);
             settings.SetServiceValue("RestartServiceApplySettings", "true");
             settings.SetServiceValue("ReprocessFormSubmission", "false");
             settings.SetServiceValue("PollingInterval", "1");

@@ -31,6 +31,7 @@ namespace Enterprise.Tests
         public readonly string Password = "maintenance-pw";
         readonly Guid user = Guid.NewGuid();
         readonly TestDatabase database = new TestDatabase();
+        readonly ShippedDirectory directory = new ShippedDirectory();
         readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
         readonly AppDomain domain;
         readonly DocumentServiceHost host;
@@ -68,6 +69,7 @@ namespace Enterprise.Tests
             host.Close();
             AppDomain.Unload(domain);
             helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", user));
+            directory.Dispose();
             database.Dispose();
         }
     }
@@ -159,7 +161,7 @@ namespace Enterprise.Tests
                 {
                     ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                     ConfigurationFile = Config(service.Run, Path.Combine(service.Run, "log", "maintenance.log"), "BasicHttpBinding_IDocumentService", service.Address,
-                        "processServiceUserName", service.UserName, "processServiceUserPassword", EncryptionHelper.Encrypt(service.Password))
+                        "processServiceUserName", ShippedDirectory.Administrator, "processServiceUserPassword", EncryptionHelper.Encrypt(ShippedDirectory.Password))
                 });
             try
             {

@@ -31,6 +31,7 @@ namespace Enterprise.Tests
         public readonly string UserName = "FORTIS\\SCHEDULERADMIN";
         public readonly string Token = Guid.NewGuid().ToString();
         readonly Guid userID = Guid.NewGuid();
+        readonly Guid groupID = Guid.NewGuid();
         readonly TestDatabase database = new TestDatabase();
         readonly AppDomain siteDomain;
         readonly AppDomain schedulerDomain;
@@ -57,6 +58,9 @@ namespace Enterprise.Tests
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
                 helper.GetParameter("@p0", userID), helper.GetParameter("@p1", UserName), helper.GetParameter("@p2", (short)DORLERIA.FortisBlue.Server.DataContracts.AccountLevel.SystemAdministrator));
+            // The site's users come from a directory: its administrators are those of the admin group.
+            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, 'FORTIS\\FORTISBLUEADMINS', '', '', '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE()); INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) VALUES (@p0, @p1)",
+                helper.GetParameter("@p0", groupID), helper.GetParameter("@p1", userID));
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
             helper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "fsp_SetNewToken",
                 helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
@@ -103,7 +107,7 @@ namespace Enterprise.Tests
             AppDomain.Unload(siteDomain);
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", UserName));
-            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", userID));
+            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p1; DELETE FROM [FTBUser] WHERE [UserID] IN (@p0, @p1)", helper.GetParameter("@p0", userID), helper.GetParameter("@p1", groupID));
             database.Dispose();
         }
     }

@@ -27,6 +27,7 @@ namespace Enterprise.Tests
         public readonly string Token = Guid.NewGuid().ToString();
         public readonly Guid DatabaseID = Guid.NewGuid();
         readonly TestDatabase database = new TestDatabase();
+        readonly ShippedDirectory directory = new ShippedDirectory();
         readonly AppDomain domain;
         readonly DocumentServiceHost host;
         readonly System.Collections.Generic.List<object[]> seeded = new System.Collections.Generic.List<object[]>();
@@ -135,6 +136,7 @@ namespace Enterprise.Tests
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             foreach (object[] row in seeded)
                 Run(helper, database.ConnectionString, "DELETE FROM [" + row[0] + "] WHERE [" + row[1] + "] = @p0", row[2]);
+            directory.Dispose();
             database.Dispose();
         }
     }

@@ -17,9 +17,14 @@ namespace Enterprise.Tests
         public string ConnectionString { get; private set; }
         string runDir;
 
-        public TestDatabase()
+        public TestDatabase() : this(Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION"))
         {
-            ConnectionString = Environment.GetEnvironmentVariable("FORTIS_DB_CONNECTION");
+        }
+
+        // null: a private cluster, fresh as run/db.sh leaves it, which a test may change (first use).
+        internal TestDatabase(string connection)
+        {
+            ConnectionString = connection;
             if (!string.IsNullOrEmpty(ConnectionString))
                 return;
             runDir = TestPaths.NewFolder();

@@ -161,10 +161,7 @@ namespace Enterprise.Tests
         {
             string connection = ConnectionOf(service);
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            string salt = SHA256Encryption.GenerateSalt(16);
             Guid task = Guid.NewGuid();
-            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [Password] = @p0, [Salt] = @p1 WHERE [DistinguishedName] = @p2",
-                helper.GetParameter("@p0", SHA256Encryption.GenerateHash("tester-pw", salt)), helper.GetParameter("@p1", salt), helper.GetParameter("@p2", service.UserName));
             helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBFullTextIndexTask] ([TaskID], [Name], [DateCreated], [DateModified], [DatabaseID], [DocumentTypeID], [DeleteExistingIndex], [IncrementalCrawl]) VALUES (@p0, 'Nightly', now(), now(), @p1, @p2, false, false)",
                 helper.GetParameter("@p0", task), helper.GetParameter("@p1", service.DatabaseID), helper.GetParameter("@p2", Guid.Empty));
 
@@ -179,7 +176,7 @@ namespace Enterprise.Tests
             string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
             try
             {
-                UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address, address, service.UserName, "tester-pw", "/FULLTEXTID " + task);
+                UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address, address, ShippedDirectory.Administrator, ShippedDirectory.Password, "/FULLTEXTID " + task);
                 // FullTextReIndex is one-way: the utility has ended before the service is done.
                 for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("FullTextReIndex")); i++)
                     System.Threading.Thread.Sleep(200);
@@ -187,7 +184,7 @@ namespace Enterprise.Tests
                 Assert.Contains("FullTextReIndex", logged);
                 Assert.Contains("\"IndexTaskID\":\"" + task + "\"", logged);
                 Assert.Contains("FortisBlue.license", logged);
-                Assert.DoesNotContain("tester-pw", logged);
+                Assert.DoesNotContain(ShippedDirectory.Password, logged);
                 DataSet row = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
                 Assert.Equal(DBNull.Value, row.Tables[0].Rows[0][0]);
             }

@@ -129,14 +129,16 @@ namespace Enterprise.Tests
         }
 
         string connection;
+        readonly Guid admins = Guid.NewGuid();
 
         public WebflowRunFixture()
         {
             string config = Path.Combine(service.Folder, "DocumentService.config");
             connection = ((TestDatabase)typeof(DocumentServiceFixture).GetField("database", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service)).ConnectionString;
 
-            // The user is made an administrator: with FortisBlue's own users, a system administrator.
-            Sql("UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0", service.UserName);
+            // The user is made an administrator: with a directory's users, a member of its admin group.
+            Sql("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, 'FORTIS\\FORTISBLUEADMINS', '', '', '', '', 'Group', 0, now(), now()); " +
+                "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) SELECT @p0, [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p1", admins, service.UserName);
 
             string admin = service.Address.Replace(":" + new Uri(service.Address).Port + "/", ":" + FreePort() + "/").Replace("DocumentService", "AdministrationService");
             adminDomain = AppDomain.CreateDomain("AdministrationService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
@@ -369,7 +371,7 @@ namespace Enterprise.Tests
             AppDomain.Unload(webflowDomain);
             adminHost.Close();
             AppDomain.Unload(adminDomain);
-            Sql("UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0", service.UserName);
+            Sql("DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p0; DELETE FROM [FTBUser] WHERE [UserID] = @p0", admins);
             Sql("DELETE FROM [FTBWorkflowRunHistory] WHERE [ProcessName] IN ('Invoices', 'No such process')");
             // The invoice type goes again (a type left in FTBType makes later database creations
             // read the licence), and so does the invoice database's row.
