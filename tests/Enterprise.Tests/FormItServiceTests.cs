@@ -15,9 +15,6 @@ namespace Enterprise.Tests
     {
         readonly DocumentServiceFixture service;
         readonly AppDomain domain;
-        readonly string connection;
-        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-        readonly Guid user = Guid.NewGuid();
 
         // 007 in an application domain whose configuration names a temp folder for its settings
         // and data, and the DocumentService of the fixture (the test database) as its FortisBlue.
@@ -37,14 +34,6 @@ namespace Enterprise.Tests
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             domain = AppDomain.CreateDomain("FormItService", null, setup);
-            // A FortisBlue user with a password, for 007's own login, in the fixture's database.
-            string port = Regex.Match(File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config")), "SystemDBServer\" value=\"127.0.0.1;Port=([0-9]+)").Groups[1].Value;
-            connection = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortissystem";
-            string name = "FORTIS\\FORMIT" + user.ToString("N");
-            string salt = SHA256Encryption.GenerateSalt(16);
-            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified], [Password], [Salt]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, now(), now(), @p2, @p3)",
-                helper.GetParameter("@p0", user), helper.GetParameter("@p1", name), helper.GetParameter("@p2", SHA256Encryption.GenerateHash("secret", salt)), helper.GetParameter("@p3", salt));
-            domain.SetData("user", name);
             domain.SetData("token", service.Token);
             domain.SetData("sessionuser", service.UserName);
             domain.SetData("database", service.DatabaseID.ToString());
@@ -52,8 +41,6 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
-            helper.ExecuteNonQuery(connection, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] IN (SELECT [DomainUserName] FROM [FTBUser] WHERE [UserID] = @p0); DELETE FROM [FTBUser] WHERE [UserID] = @p0",
-                helper.GetParameter("@p0", user));
             AppDomain.Unload(domain);
         }
 

@@ -18,8 +18,8 @@ namespace Enterprise.Tests
 {
     /// <summary>
     /// DocumentService (024 over 012) in a ServiceHost of its own application domain, configured
-    /// by the site's web.config (033) with the run folder and the test database put in, and a
-    /// FortisBlue user with a salted password hash, as 016 keeps it. The domain stays loaded until
+    /// by the site's web.config (033) with the run folder and the test database put in, and the
+    /// directory of run/services.sh, whose administrator signs in. The domain stays loaded until
     /// the class's tests have run (Mono 6.8 crashes a host that starts another WCF domain after
     /// unloading this one).
     /// </summary>
@@ -27,12 +27,8 @@ namespace Enterprise.Tests
     {
         public readonly string Run = TestPaths.NewFolder();
         public readonly string Address;
-        public readonly string UserName;
-        public readonly string Password = "maintenance-pw";
-        readonly Guid user = Guid.NewGuid();
         readonly TestDatabase database = new TestDatabase();
         readonly ShippedDirectory directory = new ShippedDirectory();
-        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
         readonly AppDomain domain;
         readonly DocumentServiceHost host;
 
@@ -51,13 +47,6 @@ namespace Enterprise.Tests
                 .Replace("/tmp/fortis-run", Run).Replace("Port=55432", "Port=" + port)
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />"));
 
-            UserName = "FORTIS\\MAINTENANCE" + user.ToString("N").Substring(0, 8);
-            string salt = SHA256Encryption.GenerateSalt(16);
-            helper.ExecuteNonQuery(connection, CommandType.Text,
-                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [Password], [Salt], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, @p2, @p3, GETUTCDATE(), GETUTCDATE())",
-                helper.GetParameter("@p0", user), helper.GetParameter("@p1", UserName),
-                helper.GetParameter("@p2", SHA256Encryption.GenerateHash(Password, salt)), helper.GetParameter("@p3", salt));
-
             domain = AppDomain.CreateDomain("DocumentService", null,
                 new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             host = (DocumentServiceHost)domain.CreateInstanceAndUnwrap(typeof(DocumentServiceHost).Assembly.FullName, typeof(DocumentServiceHost).FullName);
@@ -68,7 +57,6 @@ namespace Enterprise.Tests
         {
             host.Close();
             AppDomain.Unload(domain);
-            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBUser] WHERE [UserID] = @p0", helper.GetParameter("@p0", user));
             directory.Dispose();
             database.Dispose();
         }
