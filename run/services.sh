@@ -28,8 +28,8 @@ if [ $action = stop ]; then
     [ -f "$dir/nginx/nginx.pid" ] && nginx -c "$dir/nginx/nginx.conf" -s stop 2>/dev/null || true
     [ -f "$dir/fastcgi.pid" ] && kill "$(cat "$dir/fastcgi.pid")" 2>/dev/null || true
     rm -f "$dir/fastcgi.pid"
-    "$root/run/db.sh" stop "$dir"
     "$root/run/ldap.sh" stop "$dir/ldap"
+    "$root/run/db.sh" stop "$dir"
     exit 0
 fi
 

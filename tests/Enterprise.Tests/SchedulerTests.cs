@@ -101,13 +101,20 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
+            // The rows go on a thread of their own: Mono's WCF leaves this one inside a transaction
+            // that never ends, where they would stay.
+            System.Threading.Thread cleanup = new System.Threading.Thread(() =>
+            {
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", UserName));
+                helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p1; DELETE FROM [FTBUser] WHERE [UserID] IN (@p0, @p1)", helper.GetParameter("@p0", userID), helper.GetParameter("@p1", groupID));
+            });
+            cleanup.Start();
+            cleanup.Join();
             scheduler.Stop();
             AppDomain.Unload(schedulerDomain);
             Site.Close();
             AppDomain.Unload(siteDomain);
-            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBAuthentication] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", UserName));
-            helper.ExecuteNonQuery(database.ConnectionString, CommandType.Text, "DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p1; DELETE FROM [FTBUser] WHERE [UserID] IN (@p0, @p1)", helper.GetParameter("@p0", userID), helper.GetParameter("@p1", groupID));
             database.Dispose();
         }
     }
