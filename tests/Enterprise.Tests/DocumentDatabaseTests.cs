@@ -82,5 +82,55 @@ namespace Enterprise.Tests
                 admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
             }
         }
+
+        // The monitor's schedule is saved in the scheduler service (003), started here at the site's
+        // scheduler address, which confirms the caller through the site's AdministrationService; with
+        // checking off, no mailbox is signed in to. The monitor is then listed, and deleted again. It
+        // is saved and deleted through the JSON twins, as the admin pages call them: Mono's self-hosted
+        // dispatcher answers one request of an address at a time, and 003 calls back at the SOAP one.
+        [Fact]
+        public void AnEmailInboxMonitorIsSavedWithItsScheduleAndListed()
+        {
+            string folder = TestPaths.NewFolder();
+            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
+            string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", own.SchedulerAddress)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/", own.Address));
+            AppDomain domain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = folder, PrivateBinPath = "bin", ConfigurationFile = config });
+            var scheduler = (SchedulerServiceRun)domain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
+            scheduler.Start();
+            try
+            {
+                var monitor = (EmailInboxMonitorData)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(EmailInboxMonitorData));
+                monitor.Name = "Invoices mailbox";
+                monitor.AccountType = "IMAP";
+                monitor.CheckInterval = 15;
+                monitor.Database = own.DatabaseID;
+                monitor.User = "invoices@example.com";
+                monitor.Password = "secret";
+                Func<string, object, string> post = (operation, request) =>
+                {
+                    var body = new MemoryStream();
+                    new System.Runtime.Serialization.Json.DataContractJsonSerializer(request.GetType()).WriteObject(body, request);
+                    using (var client = new System.Net.WebClient())
+                    {
+                        client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                        return client.UploadString(own.Address + "AdministrationService.svc/json/" + operation, System.Text.Encoding.UTF8.GetString(body.ToArray()));
+                    }
+                };
+                Assert.Contains("\"ResultMessage\":\"Success\"", post("EmailInboxMonitorUpdateJSON", new EmailInboxMonitorDataRequest { UserInfo = own.Session(own.UserName, own.Token), EmailInboxMonitorData = monitor }));
+                Assert.Contains("<Name>15 Minute Repeat</Name>", File.ReadAllText(Path.Combine(folder, "Settings", "ScheduleSettings.xml")));
+
+                EmailInboxMonitor listed = Assert.Single(own.NewClient<IAdministrationService>("AdministrationService.svc").EmailInboxMonitorGetList(new EmailInboxMonitorRequest { UserInfo = own.Session(own.UserName, own.Token) }).EmailInboxMonitor);
+                Assert.Equal("Invoices mailbox", listed.Name);
+                post("EmailInboxMonitorDeleteJSON", new EmailInboxMonitorDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), ID = listed.ID });
+            }
+            finally
+            {
+                scheduler.Stop();
+                AppDomain.Unload(domain);
+            }
+        }
     }
 }

@@ -241,31 +241,6 @@ namespace Enterprise.Tests
             }
         }
 
-        // A new e-mail inbox monitor, as 012's EmailInboxMonitorUpdate hands it on, gets the ID the
-        // database gave its row (read back through IDENT_CURRENT), under which it is found; it is
-        // deleted again, as the system database is shared.
-        static void SaveEmailInboxMonitor()
-        {
-            NOAL noal = Session("token-noaladmin");
-            var data = (DC.EmailInboxMonitorData)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DC.EmailInboxMonitorData));
-            data.Name = "Invoices mailbox";
-            data.AccountType = "IMAP";
-            data.CheckInterval = 15;
-            data.Database = Db;
-            data.User = "invoices@example.com";
-            data.Password = "secret";
-            int id = noal.EmailInboxMonitorUpdate(data);
-            AppDomain.CurrentDomain.SetData("result", id > 0 ? noal.EmailInboxMonitorGet(id).AccountInfo.MailSettings.DisplayName : "no ID");
-            noal.EmailInboxMonitorDelete(id);
-        }
-
-        [Fact]
-        public void ANewEmailInboxMonitorGetsItsID()
-        {
-            InDomain("SaveEmailInboxMonitor");
-            Assert.Equal("Invoices mailbox", (string)domain.GetData("result"));
-        }
-
         [Fact]
         public void WrongTokenIsRefused()
         {

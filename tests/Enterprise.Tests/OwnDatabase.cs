@@ -21,7 +21,8 @@ namespace Enterprise.Tests
     /// cluster of the fixture's own (run/db.sh; the document script reads it by its name,
     /// fortissystem), so the shared test database stays as it was. The site's configuration (033
     /// web.config) is pointed at it, with the rendition service hosted beside AdministrationService
-    /// and DocumentService in an ASP.NET application domain of the site's folder. The
+    /// and DocumentService in an ASP.NET application domain of the site's folder, and its scheduler
+    /// client at SchedulerAddress, where the tests that need the scheduler service (003) start it. The
     /// administrator, in the database's administrators group, begins behind the licence check: its
     /// token is seeded.
     /// </summary>
@@ -30,6 +31,7 @@ namespace Enterprise.Tests
         public readonly string Folder = TestPaths.NewFolder();
         public readonly string Config;
         public readonly string Address;
+        public readonly string SchedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
         public readonly string Connection;
         public readonly string DocumentConnection;
         public readonly string UserName = "FORTIS\\OWNADMIN";
@@ -59,7 +61,8 @@ namespace Enterprise.Tests
             File.WriteAllText(Config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "033_FortisBlueServices", "web.config"))
                 .Replace("/tmp/fortis-run", Folder).Replace("Port=55432", "Port=" + builder.Port)
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
-                .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/"));
+                .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/")
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", SchedulerAddress));
 
             Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
                 UserID, UserName, (short)DORLERIA.FortisBlue.Server.DataContracts.AccountLevel.SystemAdministrator);
