@@ -18,6 +18,9 @@ namespace Enterprise.Tests
     {
         readonly DocumentServiceFixture service;
         readonly AppDomain domain;
+        readonly string connection;
+        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+        readonly Guid user = Guid.NewGuid();
 
         // 007 in an application domain whose configuration names a temp folder for its settings
         // and data, and the DocumentService of the fixture (the test database) as its FortisBlue.
@@ -37,6 +40,8 @@ namespace Enterprise.Tests
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             domain = AppDomain.CreateDomain("FormItService", null, setup);
+            string port = Regex.Match(File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config")), "SystemDBServer\" value=\"127.0.0.1;Port=([0-9]+)").Groups[1].Value;
+            connection = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortissystem";
             domain.SetData("token", service.Token);
             domain.SetData("sessionuser", service.UserName);
             domain.SetData("database", service.DatabaseID.ToString());
