@@ -86,8 +86,8 @@ namespace Enterprise.Tests
         // The monitor's schedule is saved in the scheduler service (003), started here at the site's
         // scheduler address, which confirms the caller through the site's AdministrationService; with
         // checking off, no mailbox is signed in to. The monitor is then listed, and deleted again. It
-        // is saved and deleted through the JSON twins, as the admin pages call them: Mono's self-hosted
-        // dispatcher answers one request of an address at a time, and 003 calls back at the SOAP one.
+        // is saved and deleted through the JSON twins, as the admin pages call them: Mono's WCF answers
+        // one request of an endpoint at a time (in the site too), and 003 calls back at the SOAP one.
         [Fact]
         public void AnEmailInboxMonitorIsSavedWithItsScheduleAndListed()
         {
