@@ -20,7 +20,6 @@ namespace Enterprise.Tests
         readonly AppDomain domain;
         readonly string connection;
         readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-        readonly Guid user = Guid.NewGuid();
 
         // 007 in an application domain whose configuration names a temp folder for its settings
         // and data, and the DocumentService of the fixture (the test database) as its FortisBlue.
@@ -215,7 +214,11 @@ namespace Enterprise.Tests
             AppDomain site = AppDomain.CreateDomain("FormIt", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             AdministrationServiceHost adminHost = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
             FormItSiteHost host = (FormItSiteHost)site.CreateInstanceAndUnwrap(typeof(FormItSiteHost).Assembly.FullName, typeof(FormItSiteHost).FullName);
-            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName));
+            // The site's users come from a directory: its administrators are those of the admin group.
+            Guid admins = Guid.NewGuid();
+            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0; " +
+                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p1, 'FORTIS\\FORTISBLUEADMINS', '', '', '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE()); " +
+                "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) SELECT @p1, [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName), helper.GetParameter("@p1", admins));
             try
             {
                 adminHost.Open(admin);
@@ -233,7 +236,8 @@ namespace Enterprise.Tests
             }
             finally
             {
-                helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName));
+                helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0; DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p1; DELETE FROM [FTBUser] WHERE [UserID] = @p1",
+                    helper.GetParameter("@p0", service.UserName), helper.GetParameter("@p1", admins));
                 AppDomain.Unload(site);
                 AppDomain.Unload(adminDomain);
             }
@@ -248,7 +252,7 @@ namespace Enterprise.Tests
         public void SettingsSavedThroughTheSiteAreReadBack()
         {
             string folder = TestPaths.NewFolder();
-            string account = ("FORTIS\\FORMIT" + user.ToString("N")).Replace("\\", "\\\\");
+            string account = ShippedDirectory.Administrator.Replace("\\", "\\\\");
             bool created = WebflowSiteTests.Run("id", "formitsvc", null) != 0;
             if (created)
                 Assert.Equal(0, WebflowSiteTests.Run("useradd", "-M formitsvc", null));
@@ -259,7 +263,7 @@ namespace Enterprise.Tests
             try
             {
                 answers = Post(folder,
-                    "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"" + account + "\",\"FortisPassword\":\"secret\",\"SMTPServer\":\"127.0.0.1\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[\"" + account + "\"]"),
+                    "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"" + account + "\",\"FortisPassword\":\"" + ShippedDirectory.Password + "\",\"SMTPServer\":\"127.0.0.1\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[\"" + account + "\"]"),
                     "FormItGetGeneralJSON", Request(service.Token, ""),
                     "FormItSaveServiceJSON", Request(service.Token, service1 + "wrong" + service2.Replace("7", "9")),
                     "FormItSaveServiceJSON", Request(service.Token, service1 + "FormIt-2026" + service2),

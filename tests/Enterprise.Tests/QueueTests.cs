@@ -120,8 +120,14 @@ namespace Enterprise.Tests
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
             Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 3, GETUTCDATE(), GETUTCDATE())", UserID, UserName);
             Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", group, "FORTIS\\FORTISBLUEUSERS");
+            // the site's directory provider takes the administrators group's members as administrators
+            Guid admins = Guid.NewGuid();
+            Run(helper, "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE())", admins, "FORTIS\\FORTISBLUEADMINS");
             foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+            {
                 Run(helper, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", group, UserID);
+                Run(helper, "INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", admins, UserID);
+            }
             helper.ExecuteNonQuery(Connection, CommandType.StoredProcedure, "fsp_SetNewToken",
                 helper.GetParameter("@token", Token), helper.GetParameter("@productid", "Base Client"),
                 helper.GetParameter("@sessionid", session), helper.GetParameter("@username", UserName),

@@ -263,16 +263,13 @@ namespace Enterprise.Tests
         [Fact]
         public void EveryPasswordSignInIsRefusedWithoutALicenceFile()
         {
-            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            string salt = SHA256Encryption.GenerateSalt(16);
-            helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "UPDATE [FTBUser] SET [Password] = @p0, [Salt] = @p1 WHERE [DistinguishedName] = @p2",
-                helper.GetParameter("@p0", SHA256Encryption.GenerateHash("tester-pw", salt)), helper.GetParameter("@p1", salt), helper.GetParameter("@p2", service.UserName));
             string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
             for (int i = 0; i < 2; i++)
             {
                 int logged = File.Exists(log) ? File.ReadAllText(log).Length : 0;
                 DORLERIA.FortisBlue.DataContracts.UserInfo user = service.Session(null);
-                user.Password = "tester-pw";
+                user.UserName = ShippedDirectory.Administrator;
+                user.Password = ShippedDirectory.Password;
                 user.ProductID = "Service Client";
                 AuthenticateUserResponse answer = service.NewClient().AuthenticateUser(new AuthenticateUserRequest { UserInfo = user });
                 Assert.NotEqual("0", answer.ResultInfo.ResultCode);
