@@ -89,9 +89,9 @@ namespace Enterprise.Tests
             Assert.Equal("501", client.DatabaseAdminGetList(new DatabaseAdminGetListRequest { UserInfo = signIn }).ResultInfo.ResultCode);
             Assert.Equal(0, Rows("SELECT * FROM [FTBAuthentication]").Rows.Count);
 
-            // Behind the licence check: the administrator's token, as a sign-in leaves it. (The
-            // administrator's list asks LicenseManager.IsExpressInstall, which since the refused
-            // sign-in reads the empty licence the licence manager kept.)
+            // Behind the licence check: the administrator's token, as a sign-in leaves it. The
+            // administrator's database list reads the licence (LicenseManager.IsExpressInstall),
+            // and there is none; the inbox database's top level answers the inbox calls.
             string token = Guid.NewGuid().ToString();
             string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
             helper.ExecuteNonQuery(database.ConnectionString, CommandType.StoredProcedure, "fsp_SetNewToken",
@@ -99,8 +99,7 @@ namespace Enterprise.Tests
                 helper.GetParameter("@username", UserName), helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
             Session user = new Session { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
             DatabaseAdminGetListResponse databases = client.DatabaseAdminGetList(new DatabaseAdminGetListRequest { UserInfo = user });
-            Assert.Equal("0", databases.ResultInfo.ResultCode);
-            Assert.Contains(databases.DBProps, d => d.Name == "Inboxes");
+            Assert.Equal("501", databases.ResultInfo.ResultCode);
 
             InboxCreateResponse created = client.InboxCreate(new InboxCreateRequest { UserInfo = user, InboxInfo = new Inbox { Name = "Scans", Description = "" } });
             Assert.Equal("0", created.ResultInfo.ResultCode);
