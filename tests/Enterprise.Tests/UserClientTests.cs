@@ -488,7 +488,7 @@ namespace Enterprise.Tests
         {
             ClientAnswer answer = site.Get("default.aspx", "");
             Assert.Equal(200, answer.Status);
-            Assert.Contains("var installType = 'objectaccesslayer';", answer.Text);
+            Assert.Contains("var installType = 'dorleria.lanratra';", answer.Text);
         }
 
         [Fact]
