@@ -474,10 +474,10 @@ namespace Enterprise.Tests
             host.Open(address);
         }
 
+        // The site's domain stays loaded: Mono 6.8 now and then aborts the host that unloads it.
         public void Dispose()
         {
             host.Close();
-            AppDomain.Unload(domain);
         }
 
         DORLERIA.FortisBlue.DataContracts.UserInfo Admin()
