@@ -48,7 +48,7 @@ namespace Enterprise.Tests
         public readonly string DocumentConnection;
         readonly TestDatabase database = new TestDatabase(true);
         readonly AppDomain domain;
-        readonly QueueServicesHost host;
+        readonly OwnDatabaseHost host;
 
         public QueueFixture()
         {
@@ -73,7 +73,7 @@ namespace Enterprise.Tests
 
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Config };
             domain = AppDomain.CreateDomain("QueueServices", null, setup);
-            host = (QueueServicesHost)domain.CreateInstanceAndUnwrap(typeof(QueueServicesHost).Assembly.FullName, typeof(QueueServicesHost).FullName);
+            host = (OwnDatabaseHost)domain.CreateInstanceAndUnwrap(typeof(OwnDatabaseHost).Assembly.FullName, typeof(OwnDatabaseHost).FullName);
             host.Open(Address);
 
             // the users group as the database's users and administrators, the default policy
@@ -195,31 +195,6 @@ namespace Enterprise.Tests
             AppDomain.Unload(domain);
             Npgsql.NpgsqlConnection.ClearAllPools();
             database.Dispose();
-        }
-    }
-
-    public class QueueServicesHost : MarshalByRefObject
-    {
-        ServiceHost admin;
-        ServiceHost documents;
-        ServiceHost rendition;
-
-        public void Open(string address)
-        {
-            rendition = new ServiceHost(typeof(DORLERIA.FortisBlue.Services.RenditionService.Service1), new Uri(address + "RenditionService/"));
-            rendition.AddServiceEndpoint(typeof(DORLERIA.FortisBlue.Services.RenditionService.IService1), new BasicHttpBinding(), "");
-            rendition.Open();
-            admin = new ServiceHost(typeof(AdministrationService), new Uri(address + "AdministrationService.svc"));
-            admin.Open();
-            documents = new ServiceHost(typeof(DocumentService), new Uri(address + "DocumentService.svc"));
-            documents.Open();
-        }
-
-        public void Close()
-        {
-            admin.Close();
-            documents.Close();
-            rendition.Close();
         }
     }
 
