@@ -1,4 +1,4 @@
-/* Stand-in for the three advapi32.dll calls of ImpersonateUser (WebflowLib), and kernel32's
+/* Stand-in for the three advapi32.dll calls of ImpersonateUser (WebflowLib and 004), and kernel32's
  * CloseHandle on the tokens they give: LogonUserA signs an account of this machine in, checking
  * its name and password against /etc/shadow with crypt(3) (the domain is not looked at: the
  * machine has no other); its token is the account's uid, which is what Mono's
