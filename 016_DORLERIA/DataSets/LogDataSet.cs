@@ -258,7 +258,7 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBLogRow AddFTBLogRow(int Category, string Source, string Message, System.DateTime CreatedDateTime, System.Guid LogId) {
+            public FTBLogRow AddFTBLogRow(string Category, string Source, string Message, System.DateTime CreatedDateTime, System.Guid LogId) {
                 FTBLogRow rowFTBLogRow = ((FTBLogRow)(this.NewRow()));
                 rowFTBLogRow.ItemArray = new object[] {
                         Category,
@@ -298,7 +298,7 @@ namespace ObjectAccessLayer {
             }
             
             private void InitClass() {
-                this.columnCategory = new System.Data.DataColumn("Category", typeof(int), null, System.Data.MappingType.Element);
+                this.columnCategory = new System.Data.DataColumn("Category", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCategory);
                 this.columnSource = new System.Data.DataColumn("Source", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSource);
@@ -369,10 +369,10 @@ namespace ObjectAccessLayer {
                 this.tableFTBLog = ((FTBLogDataTable)(this.Table));
             }
             
-            public int Category {
+            public string Category {
                 get {
                     try {
-                        return ((int)(this[this.tableFTBLog.CategoryColumn]));
+                        return ((string)(this[this.tableFTBLog.CategoryColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);

@@ -753,7 +753,7 @@ GO
 CREATE TRIGGER FTBFullTextIndexTask_rowver BEFORE UPDATE ON FTBFullTextIndexTask FOR EACH ROW EXECUTE FUNCTION next_rowver();
 GO
 CREATE TABLE FTBLog (
-  Category integer,
+  Category varchar,
   Source varchar,
   Message varchar,
   CreatedDateTime timestamp,
