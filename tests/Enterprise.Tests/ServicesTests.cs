@@ -147,11 +147,19 @@ namespace Enterprise.Tests
     public class DocumentServiceHost : MarshalByRefObject
     {
         ServiceHost host;
+        ServiceHost admin;
 
         public void Open(string address)
         {
             host = new ServiceHost(typeof(DocumentService), new Uri(address));
             host.Open();
+        }
+
+        // The site's AdministrationService beside it, for the tests that call it.
+        public void OpenAdministration(string address)
+        {
+            admin = new ServiceHost(typeof(AdministrationService), new Uri(address));
+            admin.Open();
         }
 
         // As the site does: a host opens on the thread of its first request, and that thread
@@ -170,6 +178,8 @@ namespace Enterprise.Tests
         public void Close()
         {
             host.Close();
+            if (admin != null)
+                admin.Close();
         }
     }
 
@@ -236,6 +246,27 @@ namespace Enterprise.Tests
             {
                 client.RoleDelete(new FARoleDeleteRequest { UserInfo = service.Session(service.Token), RoleId = created.Role.ID });
             }
+        }
+
+        // An entry in the system database's FTBLog, as a log writer leaves it, reads back through
+        // SystemLogGet with its text category, and SystemLogDelete removes it.
+        [Fact]
+        public void ASystemLogEntryReadsBackAndIsDeleted()
+        {
+            string address = service.Address.Replace("DocumentService", "AdministrationService");
+            service.Host.OpenAdministration(address);
+            IAdministrationService admin = new ChannelFactory<IAdministrationService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(address)).CreateChannel();
+            Guid id = Guid.NewGuid();
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "INSERT INTO [FTBLog] ([Category], [Source], [Message], [CreatedDateTime], [LogId]) VALUES (@p0, @p1, @p2, GETUTCDATE(), @p3)",
+                helper.GetParameter("@p0", "Error"), helper.GetParameter("@p1", "Queue Service"), helper.GetParameter("@p2", "The queue could not be read"), helper.GetParameter("@p3", id));
+            SystemLogGetResponse read = admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100 });
+            Assert.Equal("0", read.ResultInfo.ResultCode);
+            SystemLog entry = Assert.Single(read.SystemLogs);
+            Assert.Equal(id, entry.ID);
+            Assert.Equal("Error", entry.Category);
+            Assert.Equal("0", admin.SystemLogDelete(new SystemLogDeleteRequest { UserInfo = service.Session(service.Token), SystemLogIds = new[] { id } }).ResultInfo.ResultCode);
+            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100 }).SystemLogs);
         }
 
         [Fact]
