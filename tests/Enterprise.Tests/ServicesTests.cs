@@ -249,7 +249,7 @@ namespace Enterprise.Tests
         }
 
         // An entry in the system database's FTBLog, as a log writer leaves it, reads back through
-        // SystemLogGet with its text category, and SystemLogDelete removes it.
+        // SystemLogGet filtered by its text category, and SystemLogDelete removes it.
         [Fact]
         public void ASystemLogEntryReadsBackAndIsDeleted()
         {
@@ -260,8 +260,9 @@ namespace Enterprise.Tests
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "INSERT INTO [FTBLog] ([Category], [Source], [Message], [CreatedDateTime], [LogId]) VALUES (@p0, @p1, @p2, GETUTCDATE(), @p3)",
                 helper.GetParameter("@p0", "Error"), helper.GetParameter("@p1", "Queue Service"), helper.GetParameter("@p2", "The queue could not be read"), helper.GetParameter("@p3", id));
-            SystemLogGetResponse read = admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100 });
+            SystemLogGetResponse read = admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Error" } });
             Assert.Equal("0", read.ResultInfo.ResultCode);
+            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Warning" } }).SystemLogs);
             SystemLog entry = Assert.Single(read.SystemLogs);
             Assert.Equal(id, entry.ID);
             Assert.Equal("Error", entry.Category);

@@ -184,9 +184,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 			getFilterMatchInfo( filter, out matchColumns, out matchVals, out logicOps, out arithOps );
 			object[][] rows;
 			if (iRowStart == 0 && iRowEnd == 0)
-				rows = GetRows(typedDS.FTBLog, getColumns, matchColumns, matchVals, arithOps, logicOps, order);
+				rows = GetRows(typedDS.FTBLog, getColumns, matchColumns, matchVals, logicOps, arithOps, order);
 			else
-				rows = GetRows(typedDS.FTBLog, getColumns, matchColumns, matchVals, arithOps, logicOps, order, iRowStart, iRowEnd, ref iTotalRecordCount);
+				rows = GetRows(typedDS.FTBLog, getColumns, matchColumns, matchVals, logicOps, arithOps, order, iRowStart, iRowEnd, ref iTotalRecordCount);
 			return rows;
 		}
 		#endregion
