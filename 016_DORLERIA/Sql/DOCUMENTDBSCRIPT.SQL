@@ -1380,6 +1380,19 @@ CREATE VIEW fvw_ACLPermissions AS
     NULL::boolean AS Type_RM_Manage_Media, NULL::boolean AS Type_RM_Checkout_Media
   FROM FTBACLPermissions p LEFT JOIN FTBUser u ON u.UserID = p.UserID;
 GO
+-- ACL.Set saves a grantee's rights through this view, matched on ListID and UserID, as SQL Server
+-- updates a view over one table; PostgreSQL does not, so a trigger writes them to that grantee's row.
+CREATE FUNCTION ffn_UpdateACLPermissions() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+  UPDATE FTBACLPermissions SET FolderView = NEW.FolderView, MasterDocumentView = NEW.MasterDocumentView, OldDocumentView = NEW.OldDocumentView,
+    QueryView = NEW.QueryView, TypeAdd = NEW.TypeAdd, TypeView = NEW.TypeView, InboxView = NEW.InboxView, Permissions = NEW.Permissions
+  WHERE ListID = OLD.ListID AND UserID = OLD.UserID;
+  RETURN NEW;
+END
+$$;
+GO
+CREATE TRIGGER updatethroughview INSTEAD OF UPDATE ON fvw_ACLPermissions FOR EACH ROW EXECUTE FUNCTION ffn_UpdateACLPermissions();
+GO
 
 -- Access lists are kept in the system database, FortisSystem as the SQL Server procedures named it
 -- (fortissystem here), and read through dblink on the port of this server: the rows of one list, or

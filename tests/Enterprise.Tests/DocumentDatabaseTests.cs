@@ -54,12 +54,7 @@ namespace Enterprise.Tests
         public void ARightGrantedOnAPolicyIsFoundForAMemberOfTheGroup()
         {
             string clerk = "FORTIS\\OWNCLERK";
-            Guid clerkID = Guid.NewGuid();
-            own.Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", clerkID, clerk);
-            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
-                own.Run("INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", own.UserGroupID, clerkID);
-            string token = Guid.NewGuid().ToString();
-            own.SignIn(clerk, token, own.UserGroupID);
+            string token = Member(clerk);
 
             IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
             SecurityPolicy policy = admin.SecurityPolicyGet(new SecurityPolicyGetRequest { UserInfo = own.Session(own.UserName, own.Token), SecurityPolicyID = OwnDatabase.DefaultPolicyID }).Policy;
@@ -81,6 +76,55 @@ namespace Enterprise.Tests
                 policy.Permissions = before;
                 admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
             }
+        }
+
+        // A policy with two grantees: one grantee's rights are changed (ACL.Set updates its row of
+        // fvw_ACLPermissions by ListID and UserID), read back and found for a member of that group,
+        // and the other grantee's rights stay as they were.
+        [Fact]
+        public void ChangingOneGranteesRightsOnAPolicyLeavesTheOtherGrantee()
+        {
+            string clerk = "FORTIS\\OWNEDITOR";
+            string token = Member(clerk);
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            Func<SecurityPolicy> get = () => admin.SecurityPolicyGet(new SecurityPolicyGetRequest { UserInfo = own.Session(own.UserName, own.Token), SecurityPolicyID = OwnDatabase.DefaultPolicyID }).Policy;
+            SecurityPolicy policy = get();
+            ObjectPermissions[] before = policy.Permissions ?? new ObjectPermissions[0];
+            policy.Permissions = before.Concat(new[] { new ObjectPermissions { UserID = own.UserGroupID, FolderView = true },
+                new ObjectPermissions { UserID = own.AdminGroupID, FolderView = true, FolderManage = true } }).ToArray();
+            try
+            {
+                admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
+                policy = get();
+                policy.Permissions.Single(p => p.UserID == own.UserGroupID).FolderAdd = true;
+                SecurityPolicyUpdateResponse updated = admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
+                Assert.True(updated.ResultInfo.ResultCode == "0", updated.ResultInfo.ResultMessage);
+
+                policy = get();
+                Assert.True(policy.Permissions.Single(p => p.UserID == own.UserGroupID).FolderAdd);
+                ObjectPermissions other = policy.Permissions.Single(p => p.UserID == own.AdminGroupID);
+                Assert.True(other.FolderManage && !other.FolderAdd);
+                Assert.True(own.NewClient<IDocumentService>("DocumentService.svc").FolderGetList(
+                    new FolderGetListRequest { UserInfo = own.Session(clerk, token), DatabaseId = own.DatabaseID }).Folders[0].UsersEffPerms.FolderAdd);
+            }
+            finally
+            {
+                policy = get();
+                policy.Permissions = before;
+                admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
+            }
+        }
+
+        // A user of the system database in the users group, signed in (its token).
+        string Member(string name)
+        {
+            Guid id = Guid.NewGuid();
+            own.Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", id, name);
+            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                own.Run("INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", own.UserGroupID, id);
+            string token = Guid.NewGuid().ToString();
+            own.SignIn(name, token, own.UserGroupID);
+            return token;
         }
 
         // The monitor's schedule is saved in the scheduler service (003), started here at the site's
