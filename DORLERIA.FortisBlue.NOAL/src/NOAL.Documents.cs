@@ -357,9 +357,13 @@ namespace DORLERIA.FortisBlue.OAL
 			return checkedOutVersionID;
 		}
 
+		/// <summary>
+		/// MinorFromWorking, which 012 checks in with, is 016's NEW_VERSION (the next number after
+		/// the checked-out one); the checked-in version becomes the master version.
+		/// </summary>
 		public Guid CheckInDocument(Guid dbID, Guid workingVersionID, CheckInOptions option, string comments)
 		{
-			return GetDocument(dbID, workingVersionID).Checkin(option, false, false, null, comments, true);
+			return GetDocument(dbID, workingVersionID).Checkin(option == CheckInOptions.MinorFromWorking ? CheckInOptions.NEW_VERSION : option, true, false, null, comments, true);
 		}
 
 		/// <summary>

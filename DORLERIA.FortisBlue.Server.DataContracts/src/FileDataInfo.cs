@@ -13,7 +13,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
         public PageDetail[] pageDetails { get; set; }
         public int sequentialPageNum { get; set; }
         public string storagePath { get; set; }
-        public Guid fileID { get; set; }
+        public Guid fileID { get { return FileID; } set { FileID = value; } }
         public string mimeType { get; set; }
         public string storageName { get; set; }
         public string FileName { get; set; }

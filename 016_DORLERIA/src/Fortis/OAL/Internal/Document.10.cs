@@ -634,7 +634,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 				typedDS.FTBAuxFile.Rows.Remove(auxFileRow);
 
 			string filePath = getFolderPathAndSetStorageID() + "\\" + pageRow.FileName;
-			if (File.Exists(filePath))
+			// a checked-out working version shares the stored files of the version it came from:
+			// the file goes only when no other version's page names it
+			if (File.Exists(filePath) && GetRows(typedDS.FTBPageInfo, new DataColumn[] { typedDS.FTBPageInfo.FileIDColumn }, typedDS.FTBPageInfo.FileNameColumn, FormatLiteral(pageRow.FileName)).Length < 2)
 			{
 				File.SetAttributes(filePath, FileAttributes.Normal);
 				File.Delete(filePath);
