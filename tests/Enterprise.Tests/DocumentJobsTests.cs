@@ -118,16 +118,35 @@ namespace Enterprise.Tests
             return site.Client.DocumentGetWorkingVersionId(new DocumentGetWorkingVersionIdRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DocumentID = document }).WorkingVersionID;
         }
 
+        DORLERIA.FortisBlue.DataContracts.Document Get(Guid version)
+        {
+            return site.Client.DocumentGetEx(new DocumentGetExRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).Document.Documents[0];
+        }
+
+        // The working version's file is replaced with a changed one; the check-in makes it the
+        // current version, 1.1, and the earlier version still reads its own file.
         [Fact]
         public void ACheckedOutDocumentIsCheckedInAndAnUndoneCheckOutEnds()
         {
-            Guid version = site.Store("1001");
-            DocumentCheckOutResponse first = site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
+            Guid earlier = site.Store("1001");
+            byte[] stored = File.ReadAllBytes(Get(earlier).FileInfo[0].Path);
+            DocumentCheckOutResponse first = site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = earlier });
             Assert.Equal("0", first.ResultInfo.ResultCode);
-            Assert.Equal(first.WorkingVersionID, WorkingVersion(version));
+            Assert.Equal(first.WorkingVersionID, WorkingVersion(earlier));
+            string changed = Path.Combine(site.Services.Folder, "changed.tif");
+            using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(300, 300))
+                page.Save(changed, System.Drawing.Imaging.ImageFormat.Tiff);
+            Assert.Equal("0", site.Client.DocumentReplaceDocument(new DocumentReplaceDocumentRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = first.WorkingVersionID, FileInfo = new[] { changed } }).ResultInfo.ResultCode);
             DocumentCheckInResponse checkIn = site.Client.DocumentCheckIn(new DocumentCheckInRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, WorkingVersionID = first.WorkingVersionID, Comments = "checked" });
             Assert.Equal("0", checkIn.ResultInfo.ResultCode);
-            Assert.Equal(Guid.Empty, WorkingVersion(version));
+            Assert.Equal(Guid.Empty, WorkingVersion(earlier));
+            Guid version = checkIn.MasterVersionID;
+            DORLERIA.FortisBlue.DataContracts.Document current = Get(version);
+            Assert.True(current.Master);
+            Assert.Equal("1.1", current.Version);
+            Assert.Equal(File.ReadAllBytes(changed), File.ReadAllBytes(Assert.Single(current.FileInfo).Path));
+            Assert.False(Get(earlier).Master);
+            Assert.Equal(stored, File.ReadAllBytes(Assert.Single(Get(earlier).FileInfo).Path));
 
             DocumentCheckOutResponse second = site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
             Assert.Equal("0", second.ResultInfo.ResultCode);
