@@ -265,10 +265,11 @@ namespace SelbeLix
             string renderType = "Image";
             string showOneDotFiveWorkflow = "false";
 
-            // determine the installation type from the services configuration
+            // determine the installation type from the services configuration (the /FortisBlueServices web.config,
+            // in its folder beside this application's: another application's virtual path maps to nothing under fastcgi)
             try
             {
-                System.Configuration.Configuration servicesConfig = WebConfigurationManager.OpenWebConfiguration("/FortisBlueServices");
+                System.Configuration.Configuration servicesConfig = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "../FortisBlueServices/web.config") }, ConfigurationUserLevel.None);
                 AppSettingsSection fortisSettings = (AppSettingsSection)servicesConfig.GetSection("DORLERIA.Fortis.Settings");
                 installType = fortisSettings.Settings["UserGroupAssembly"].Value;
             }
@@ -281,7 +282,7 @@ namespace SelbeLix
             // determine the render type from the cache quality
             try
             {
-                System.Configuration.Configuration servicesConfig = WebConfigurationManager.OpenWebConfiguration("/FortisBlueServices");
+                System.Configuration.Configuration servicesConfig = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "../FortisBlueServices/web.config") }, ConfigurationUserLevel.None);
                 AppSettingsSection processingSettings = (AppSettingsSection)servicesConfig.GetSection("DORLERIA.Image.Processing");
                 cacheQuality = Convert.ToInt32(processingSettings.Settings["cacheQuality"].Value);
                 if (cacheQuality > 0)
