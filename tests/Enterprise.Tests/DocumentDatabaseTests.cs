@@ -54,7 +54,7 @@ namespace Enterprise.Tests
         public void ARightGrantedOnAPolicyIsFoundForAMemberOfTheGroup()
         {
             string clerk = "FORTIS\\OWNCLERK";
-            string token = Member(clerk);
+            string token = own.Member(clerk);
 
             IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
             SecurityPolicy policy = admin.SecurityPolicyGet(new SecurityPolicyGetRequest { UserInfo = own.Session(own.UserName, own.Token), SecurityPolicyID = OwnDatabase.DefaultPolicyID }).Policy;
@@ -85,7 +85,7 @@ namespace Enterprise.Tests
         public void ChangingOneGranteesRightsOnAPolicyLeavesTheOtherGrantee()
         {
             string clerk = "FORTIS\\OWNEDITOR";
-            string token = Member(clerk);
+            string token = own.Member(clerk);
             IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
             Func<SecurityPolicy> get = () => admin.SecurityPolicyGet(new SecurityPolicyGetRequest { UserInfo = own.Session(own.UserName, own.Token), SecurityPolicyID = OwnDatabase.DefaultPolicyID }).Policy;
             SecurityPolicy policy = get();
@@ -113,18 +113,6 @@ namespace Enterprise.Tests
                 policy.Permissions = before;
                 admin.SecurityPolicyUpdate(new SecurityPolicyUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), Policy = policy });
             }
-        }
-
-        // A user of the system database in the users group, signed in (its token).
-        string Member(string name)
-        {
-            Guid id = Guid.NewGuid();
-            own.Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", id, name);
-            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
-                own.Run("INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", own.UserGroupID, id);
-            string token = Guid.NewGuid().ToString();
-            own.SignIn(name, token, own.UserGroupID);
-            return token;
         }
 
         // The monitor's schedule is saved in the scheduler service (003), started here at the site's

@@ -15,35 +15,27 @@ namespace Enterprise.Tests
 {
     /// <summary>
     /// The services and the viewer of ClientSiteFixture with a type "Receipt" (one field, Receipt No)
-    /// and a folder of its own storage whose access list lets the user do everything, as an
-    /// administrator's setup leaves them (removed again at the end); each test stores its own
-    /// one-page document through Upload and Import.
+    /// and a folder whose security policy lets the administrators do everything, as an
+    /// administrator's setup leaves them; each test stores its own one-page document through
+    /// Upload and Import.
     /// </summary>
-    public class DocumentJobsFixture : ClientSiteFixture, IDisposable
+    public class DocumentJobsFixture : ClientSiteFixture
     {
-        public readonly Guid Type = Guid.NewGuid(), Field = Guid.NewGuid(), Folder = Guid.NewGuid();
-        readonly Guid dd = Guid.NewGuid(), list = Guid.NewGuid(), storage = Guid.NewGuid();
+        public readonly Guid Type = Guid.NewGuid(), Field = Guid.NewGuid(), Folder;
         public readonly IDocumentService Client;
         public readonly DORLERIA.FortisBlue.DataContracts.UserInfo User;
 
         public DocumentJobsFixture()
         {
-            Client = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(Address)).CreateChannel();
-            User = Services.Session(Services.Token);
-            Guid root = Client.FolderGetList(new FolderGetListRequest { UserInfo = User, DatabaseId = Services.DatabaseID }).Folders[0].ID;
-            Guid user = (Guid)Scalar("SELECT UserID FROM FTBUser WHERE DomainUserName = @p0", Services.UserName);
-            byte[] all = new byte[81];
-            for (int i = 0; i < all.Length; i++) all[i] = 0xFF;
-            Run("INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Receipt No', 'ReceiptNo', 'Receipt No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+            Client = Services.NewClient<IDocumentService>("DocumentService.svc");
+            User = Services.Session(Services.UserName, Services.Token);
+            DORLERIA.FortisBlue.DataContracts.Folder folder = Services.NewFolder("Receipts", Services.AdminGroupID);
+            Folder = folder.ID;
+            Services.Run("INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Receipt No', 'ReceiptNo', 'Receipt No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
                 "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Receipt', 'FTBuJobsReceipt', '', 257, now(), now(), '', '', @p2);" +
                 "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
-                "INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description) VALUES ('Clerks', @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now(), now(), '');" +
-                "INSERT INTO FTBACLPermissions (ListID, UserID, FolderView, MasterDocumentView, OldDocumentView, QueryView, TypeView, TypeAdd, InboxView, Permissions) VALUES (@p3, @p4, true, true, true, true, true, true, true, @p5);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1), (@p2, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 2);" +
-                "INSERT INTO FTBStorage (StorageID, VolumeLabel, StoragePath) VALUES (@p6, 'Storage', @p7);" +
-                "INSERT INTO FTBContainer (ContainerID, TypeID, ParentID, OwnerID, Attributes, MarkedAsDeleted, Name, DateCreated, DateModified, Description, StorageID) VALUES (@p8, '00000000-0000-0000-0000-000000000000', @p9, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 0, false, 'Receipts', now(), now(), '', @p6);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p8, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 3)",
-                dd, Type, Field, list, user, all, storage, Path.Combine(Services.Folder, "files", "receipts"), Folder, root);
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1), (@p2, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 2)",
+                Guid.NewGuid(), Type, Field, folder.SecurityPolicyID);
         }
 
         /// <summary>Stores a one-page TIFF as a Receipt with that number; returns its version.</summary>
@@ -64,9 +56,10 @@ namespace Enterprise.Tests
             return imp.VersionIDs[0];
         }
 
+        // A value read from the document database.
         public object Scalar(string sql, params object[] values)
         {
-            using (Npgsql.NpgsqlConnection db = new Npgsql.NpgsqlConnection(Connection()))
+            using (Npgsql.NpgsqlConnection db = new Npgsql.NpgsqlConnection(Services.DocumentConnection))
             {
                 db.Open();
                 Npgsql.NpgsqlCommand command = new Npgsql.NpgsqlCommand(sql, db);
@@ -75,34 +68,8 @@ namespace Enterprise.Tests
                 return command.ExecuteScalar();
             }
         }
-
-        void Run(string sql, params object[] values)
-        {
-            Scalar(sql, values);
-        }
-
-        string Connection()
-        {
-            string config = File.ReadAllText(Path.Combine(Services.Folder, "DocumentService.config"));
-            return "Host=127.0.0.1;Port=" + config.Substring(config.IndexOf("Port=") + 5).Split('"')[0] + ";Username=postgres;Database=fortissystem";
-        }
-
-        public new void Dispose()
-        {
-            // the documents the tests stored, with their versions' rows
-            foreach (string table in new[] { "FTBPageAnnotation", "FTBPageDetails", "FTBPageInfo", "FTBCheckinPages" })
-                Run("DELETE FROM " + table + " WHERE VersionID IN (SELECT v.VersionID FROM FTBDocumentVersion v JOIN FTBDocument d ON d.DocumentID = v.DocumentID WHERE d.FolderID = @p0)", Folder);
-            Run("DELETE FROM FTBCheckout WHERE DocumentID IN (SELECT DocumentID FROM FTBDocument WHERE FolderID = @p0);" +
-                "DELETE FROM FTBCheckinHistory WHERE DocumentID IN (SELECT DocumentID FROM FTBDocument WHERE FolderID = @p0);" +
-                "DELETE FROM FTBDocumentVersion WHERE DocumentID IN (SELECT DocumentID FROM FTBDocument WHERE FolderID = @p0); DELETE FROM FTBDocument WHERE FolderID = @p0;" +
-                "DELETE FROM FTBObjectSecurity WHERE ObjectID IN (@p1, @p0, @p5); DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p2;" +
-                "DELETE FROM FTBContainer WHERE ContainerID = @p0; DELETE FROM FTBStorage WHERE StorageID = @p3; DELETE FROM FTBACLPermissions WHERE ListID = @p4; DELETE FROM FTBACL WHERE ListID = @p4;" +
-                "DROP TABLE IF EXISTS FTBuJobsReceipt CASCADE", Folder, Type, dd, storage, list, Field);
-            base.Dispose();
-        }
     }
 
-    [Collection("Database")]
     public class DocumentJobsTests : IClassFixture<DocumentJobsFixture>
     {
         readonly DocumentJobsFixture site;
@@ -180,7 +147,7 @@ namespace Enterprise.Tests
         // The port of the site's mail settings, where a test's SMTP listener takes the mail.
         int MailPort()
         {
-            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
+            string config = File.ReadAllText(site.Services.Config);
             const string network = "<network host=\"127.0.0.1\" port=\"";
             config = config.Substring(config.IndexOf(network) + network.Length);
             return int.Parse(config.Substring(0, config.IndexOf('"')));

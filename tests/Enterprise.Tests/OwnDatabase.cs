@@ -111,6 +111,41 @@ namespace Enterprise.Tests
         }
 
         /// <summary>
+        /// A user of the system database in the users group, signed in (its token).
+        /// </summary>
+        public string Member(string name)
+        {
+            Guid id = Guid.NewGuid();
+            Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', 0, GETUTCDATE(), GETUTCDATE())", id, name);
+            foreach (string table in new[] { "FTBGroupMembership", "FTBFlatGroupMembership" })
+                Run("INSERT INTO [" + table + "] ([GroupID], [UserID]) VALUES (@p0, @p1)", UserGroupID, id);
+            string token = Guid.NewGuid().ToString();
+            SignIn(name, token, UserGroupID);
+            return token;
+        }
+
+        /// <summary>
+        /// A folder in the root folder, its storage the root's, under a security policy of its own
+        /// that grants the group every right, both made as an administrator makes them.
+        /// </summary>
+        public DORLERIA.FortisBlue.DataContracts.Folder NewFolder(string name, Guid group)
+        {
+            var all = new ObjectPermissions { UserID = group };
+            foreach (var right in typeof(Permissions).GetProperties())
+                if (right.PropertyType == typeof(bool) && right.CanWrite)
+                    right.SetValue(all, true);
+            SecurityPolicyCreateResponse policy = NewClient<IAdministrationService>("AdministrationService.svc").SecurityPolicyCreate(new SecurityPolicyCreateRequest
+                { UserInfo = Session(UserName, Token), Policy = new SecurityPolicy { Name = name, Description = "", Permissions = new[] { all } } });
+            Assert.True(policy.ResultInfo.ResultCode == "0", policy.ResultInfo.ResultMessage + " " + policy.ResultInfo.ResultDetail);
+            IDocumentService documents = NewClient<IDocumentService>("DocumentService.svc");
+            Guid root = documents.FolderGetList(new FolderGetListRequest { UserInfo = Session(UserName, Token), DatabaseId = DatabaseID }).Folders[0].ID;
+            FolderCreateResponse folder = documents.FolderCreate(new FolderCreateRequest { UserInfo = Session(UserName, Token), DatabaseID = DatabaseID, ParentFolderID = root,
+                FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder { Name = name, Description = "", SecurityPolicyID = policy.Policy.ID, StorageLocationIsInherited = true } });
+            Assert.True(folder.ResultInfo.ResultCode == "0" && folder.ResultInfo.ResultMessage == "Success", folder.ResultInfo.ResultMessage + " " + folder.ResultInfo.ResultDetail);
+            return folder.FolderInfo;
+        }
+
+        /// <summary>
         /// The token a sign-in of the user from 127.0.0.1 leaves in the system database.
         /// </summary>
         public void SignIn(string userName, string token, Guid group)
@@ -159,7 +194,16 @@ namespace Enterprise.Tests
         ServiceHost documents;
         ServiceHost rendition;
 
+        // The assemblies that the services load from here on are not shadow-copied: their native
+        // stand-ins (the rendition engine's, kernel32's) lie beside them in bin/, where Mono looks
+        // for them (the site finds them through LD_LIBRARY_PATH, run/services.sh).
         public void Open(string address)
+        {
+            AppDomain.CurrentDomain.SetShadowCopyPath(AppDomain.CurrentDomain.BaseDirectory);
+            OpenHosts(address);
+        }
+
+        void OpenHosts(string address)
         {
             rendition = new ServiceHost(typeof(DORLERIA.FortisBlue.Services.RenditionService.Service1), new Uri(address + "RenditionService/"));
             rendition.AddServiceEndpoint(typeof(DORLERIA.FortisBlue.Services.RenditionService.IService1), new BasicHttpBinding(), "");

@@ -18,38 +18,21 @@ namespace Enterprise.Tests
     /// <summary>
     /// The /FortisBlueClient site (035) in an ASP.NET application domain of its own, its markup,
     /// Global.asax and web.config copied with the run folder and the service addresses put in,
-    /// its bin/ the test's output. Its services: a DocumentService and an AdministrationService on
-    /// the database and configuration of DocumentServiceFixture (whose session begins behind the
-    /// licence check), with the rendition service (037) as their client endpoint.
+    /// its bin/ the test's output. Its services: those of a document database of its own
+    /// (OwnDatabase), whose administrator's session begins behind the licence check.
     /// </summary>
     public class ClientSiteFixture : IDisposable
     {
-        public readonly DocumentServiceFixture Services = new DocumentServiceFixture();
+        public readonly OwnDatabase Services = new OwnDatabase();
         public readonly string Address;
         public readonly string AdminAddress;
         public readonly string Site;
-        readonly AppDomain adminDomain;
-        readonly ClientServicesHost admin;
         readonly ClientSiteHost host;
 
         public ClientSiteFixture()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
-            Address = "http://127.0.0.1:" + port + "/FortisBlueServices/DocumentService.svc";
-            AdminAddress = "http://127.0.0.1:" + port + "/FortisBlueServices/AdministrationService.svc";
-            listener.Stop();
-            string rendition = ObjectAccessLayerTests.RenditionServiceModel();
-            rendition = rendition.Substring(rendition.IndexOf("address=\"") + 9);
-            string config = Path.Combine(Services.Folder, "ClientServices.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(Services.Folder, "DocumentService.config"))
-                .Replace("http://127.0.0.1:8740/RenditionService/", rendition.Substring(0, rendition.IndexOf('"'))));
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
-            adminDomain = AppDomain.CreateDomain("ClientServices", null, setup);
-            admin = (ClientServicesHost)adminDomain.CreateInstanceAndUnwrap(typeof(ClientServicesHost).Assembly.FullName, typeof(ClientServicesHost).FullName);
-            admin.Open(Address, AdminAddress);
-
+            Address = Services.Address + "DocumentService.svc";
+            AdminAddress = Services.Address + "AdministrationService.svc";
             string source = Path.Combine(TestDatabase.SourceRoot(), "035_UserClient");
             Site = Path.Combine(Services.Folder, "client");
             foreach (string file in Directory.GetFiles(source, "*.as?x", SearchOption.AllDirectories))
@@ -99,29 +82,7 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
-            admin.Close();
-            AppDomain.Unload(adminDomain);
             Services.Dispose();
-        }
-    }
-
-    public class ClientServicesHost : MarshalByRefObject
-    {
-        ServiceHost documents;
-        ServiceHost admin;
-
-        public void Open(string address, string adminAddress)
-        {
-            documents = new ServiceHost(typeof(DocumentService), new Uri(address));
-            documents.Open();
-            admin = new ServiceHost(typeof(AdministrationService), new Uri(adminAddress));
-            admin.Open();
-        }
-
-        public void Close()
-        {
-            documents.Close();
-            admin.Close();
         }
     }
 
@@ -195,7 +156,6 @@ namespace Enterprise.Tests
         public override void EndOfRequest() { Done.Set(); }
     }
 
-    [Collection("Database")]
     public class UserClientTests : IClassFixture<ClientSiteFixture>
     {
         readonly ClientSiteFixture site;
@@ -214,32 +174,22 @@ namespace Enterprise.Tests
             string auditing = Connection("fortisauditing");
             Run(auditing, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
                 Guid.Empty, (int)DORLERIA.FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
-            try
+            var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
+            var ui = site.Services.Session(site.Services.UserName, site.Services.Token);
+            var root = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID }).Folders[0];
+            Assert.Equal("0", svc.DocumentGetList(new DORLERIA.FortisBlue.DataContracts.DocumentGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID, FolderId = root.ID }).ResultInfo.ResultCode);
+            ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
+                "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&EventName=DisplayFolder");
+            string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+            ClientAnswer report = site.Get("AdminClient/" + link.Substring(0, link.IndexOf('"')), "");
+            Assert.Equal(200, report.Status);
+            using (MemoryStream xls = new MemoryStream(report.Body))
             {
-                var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
-                var ui = site.Services.Session(site.Services.Token);
-                var root = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID }).Folders[0];
-                Assert.Equal("0", svc.DocumentGetList(new DORLERIA.FortisBlue.DataContracts.DocumentGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID, FolderId = root.ID }).ResultInfo.ResultCode);
-                ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
-                    "&ProductID=" + HttpUtility.UrlEncode("Base Client") + "&EventName=DisplayFolder");
-                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
-                ClientAnswer report = site.Get("AdminClient/" + link.Substring(0, link.IndexOf('"')), "");
-                Assert.Equal(200, report.Status);
-                using (MemoryStream xls = new MemoryStream(report.Body))
-                {
-                    NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
-                    Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
-                    Assert.Equal("DisplayFolder", sheet.GetRow(1).GetCell(3).StringCellValue);
-                    Assert.Equal(root.Name, sheet.GetRow(1).GetCell(5).StringCellValue);
-                    Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
-                }
-            }
-            finally
-            {
-                Run(auditing, "DELETE FROM FTBEventSetting WHERE EventNameID = @p1; UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1;" +
-                    "DELETE FROM FTBDBEvent WHERE DatabaseID = @p0; DELETE FROM FTBEvent WHERE EventName = 'DisplayFolder'; DELETE FROM FTBDatabaseNames WHERE DatabaseID = @p0;" +
-                    "DELETE FROM FTBUser WHERE DistinguishedName = @p2",
-                    site.Services.DatabaseID, (int)DORLERIA.FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder, site.Services.UserName);
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Audit Report");
+                Assert.Equal("Event Name", sheet.GetRow(0).GetCell(3).StringCellValue);
+                Assert.Equal("DisplayFolder", sheet.GetRow(1).GetCell(3).StringCellValue);
+                Assert.Equal(root.Name, sheet.GetRow(1).GetCell(5).StringCellValue);
+                Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
             }
         }
 
@@ -261,8 +211,7 @@ namespace Enterprise.Tests
 
         string Connection(string database)
         {
-            string config = File.ReadAllText(Path.Combine(site.Services.Folder, "DocumentService.config"));
-            return "Host=127.0.0.1;Port=" + config.Substring(config.IndexOf("Port=") + 5).Split('"')[0] + ";Username=postgres;Database=" + database;
+            return new Npgsql.NpgsqlConnectionStringBuilder(site.Services.Connection) { Database = database }.ConnectionString;
         }
 
         static void Run(string connection, string sql, params object[] values)
@@ -277,19 +226,11 @@ namespace Enterprise.Tests
             }
         }
 
-        // A document type left in the system database as an installed type leaves it (its data
-        // dictionary field, the type and its field, its access list); removed again after the test
-        // with the table the query made for it.
+        // A document type Invoice with nothing stored: the query's export has its field's column.
         [Fact]
         public void ExportWritesTheResultsOfAFindQuery()
         {
-            string system = Connection("fortissystem");
-            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
-            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
-                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
-                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, '93E9B73F-FBCA-449F-B125-A197EF82CCD0', '00000000-0000-0000-0000-000000000000', 1)", dd, type, field);
-            try
+            WithInvoiceType(OwnDatabase.DefaultPolicyID, type =>
             {
                 string request = "{\"UserInfo\":{\"UserName\":\"" + site.Services.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + site.Services.Token + "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"},\"DatabaseId\":\"" + site.Services.DatabaseID + "\",\"TypeId\":\"" + type + "\",\"SearchSubFolders\":true,\"ExportToExcel\":true,\"StartRow\":0,\"EndRow\":100}";
                 ClientAnswer answer = site.Post("SelbeLix/Export.aspx", site.Session(), "formatType=CSV-FIND&SimpleQueryRunByTypeRequest=" + HttpUtility.UrlEncode(request));
@@ -298,17 +239,32 @@ namespace Enterprise.Tests
                 Assert.EndsWith("FindExport_Invoice.xls", link);
                 using (FileStream xls = File.OpenRead(Path.Combine(site.Site, link)))
                     Assert.Equal("Invoice No", new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0).GetRow(0).Cells.Find(c => c.StringCellValue == "Invoice No")?.StringCellValue);
+            });
+        }
+
+        // A document type Invoice (one field, Invoice No) left in the system database as an
+        // installed type leaves it, under the security policy; removed again after the test with
+        // the table made for it.
+        void WithInvoiceType(Guid policy, Action<Guid> test)
+        {
+            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid();
+            Run(site.Services.Connection, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1)", dd, type, field, policy);
+            try
+            {
+                test(type);
             }
             finally
             {
-                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID = @p1; DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
-                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field);
+                Run(site.Services.Connection, "DELETE FROM FTBObjectSecurity WHERE ObjectID = @p1; DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0", dd, type);
+                Run(site.Services.DocumentConnection, "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE");
             }
         }
 
-        // A file uploaded and imported through the DocumentService as an Invoice into a folder of
-        // its own storage, whose access list lets the user add documents (rows as an
-        // administrator's setup leaves them, removed after the test); the test gets its version.
+        // A file uploaded and imported through the DocumentService as an Invoice into a folder whose
+        // security policy lets the administrators do everything; the test gets its version.
         void WithStoredDocument(byte[] file, string name, Action<IDocumentService, DORLERIA.FortisBlue.DataContracts.UserInfo, Guid> test)
         {
             WithInvoiceFolder((svc, ui, folder, type) =>
@@ -323,37 +279,9 @@ namespace Enterprise.Tests
 
         void WithInvoiceFolder(Action<IDocumentService, DORLERIA.FortisBlue.DataContracts.UserInfo, Guid, Guid> test)
         {
-            string system = Connection("fortissystem");
-            Guid dd = Guid.NewGuid(), type = Guid.NewGuid(), field = Guid.NewGuid(), clerks = Guid.NewGuid(), storage = Guid.NewGuid(), folder = Guid.NewGuid();
-            var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
-            var ui = site.Services.Session(site.Services.Token);
-            var folders = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID });
-            Guid root = folders.Folders[0].ID;
-            Guid user = Guid.Empty;
-            using (var db = new Npgsql.NpgsqlConnection(system)) { db.Open(); var c = new Npgsql.NpgsqlCommand("SELECT UserID FROM FTBUser WHERE DomainUserName = @u", db); c.Parameters.AddWithValue("u", site.Services.UserName); user = (Guid)c.ExecuteScalar(); }
-            byte[] all = new byte[81];
-            for (int i = 0; i < all.Length; i++) all[i] = 0xFF;
-            string storagePath = Path.Combine(site.Services.Folder, "files", "storage");
-            Run(system, "INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Invoice No', 'InvoiceNo', 'Invoice No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
-                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Invoice', 'FTBuClientInvoice', '', 257, now(), now(), '', '', @p2);" +
-                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
-                "INSERT INTO FTBACL (Name, ListID, OwnerID, DateCreated, DateModified, Description) VALUES ('Clerks', @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', now(), now(), '');" +
-                "INSERT INTO FTBACLPermissions (ListID, UserID, FolderView, MasterDocumentView, OldDocumentView, QueryView, TypeView, TypeAdd, InboxView, Permissions) VALUES (@p3, @p4, true, true, true, true, true, true, true, @p5);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1);" +
-                "INSERT INTO FTBStorage (StorageID, VolumeLabel, StoragePath) VALUES (@p6, 'Storage', @p7);" +
-                "INSERT INTO FTBContainer (ContainerID, TypeID, ParentID, OwnerID, Attributes, MarkedAsDeleted, Name, DateCreated, DateModified, Description, StorageID) VALUES (@p8, '00000000-0000-0000-0000-000000000000', @p9, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 0, false, 'Payables', now(), now(), '', @p6);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p8, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 3)",
-                dd, type, field, clerks, user, all, storage, storagePath, folder, root);
-            try
-            {
-                test(svc, ui, folder, type);
-            }
-            finally
-            {
-                Run(system, "DELETE FROM FTBObjectSecurity WHERE ObjectID IN (@p1, @p8); DELETE FROM FTBField WHERE TypeID = @p1; DELETE FROM FTBType WHERE TypeID = @p1; DELETE FROM FTBDataDictionary WHERE DDFieldID = @p0;" +
-                    "DELETE FROM FTBContainer WHERE ContainerID = @p8; DELETE FROM FTBStorage WHERE StorageID = @p6; DELETE FROM FTBACLPermissions WHERE ListID = @p3; DELETE FROM FTBACL WHERE ListID = @p3;" +
-                    "DROP TABLE IF EXISTS FTBuClientInvoice CASCADE", dd, type, field, clerks, user, all, storage, storagePath, folder, root);
-            }
+            var folder = site.Services.NewFolder("Payables " + Guid.NewGuid(), site.Services.AdminGroupID);
+            var svc = site.Services.NewClient<IDocumentService>("DocumentService.svc");
+            WithInvoiceType(folder.SecurityPolicyID, type => test(svc, site.Services.Session(site.Services.UserName, site.Services.Token), folder.ID, type));
         }
 
         // A one-page TIFF stored; the viewer then shows it.
