@@ -70,6 +70,7 @@ namespace Enterprise.Tests
         }
     }
 
+    [Collection("Database")]
     public class DocumentJobsTests : IClassFixture<DocumentJobsFixture>
     {
         readonly DocumentJobsFixture site;

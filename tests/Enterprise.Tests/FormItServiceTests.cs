@@ -14,16 +14,14 @@ using Xunit;
 namespace Enterprise.Tests
 {
     [Collection("Database")]
-    public class FormItServiceTests : IClassFixture<DocumentServiceFixture>, IDisposable
+    public class FormItServiceTests : IClassFixture<OwnDatabase>, IClassFixture<ShippedDirectory>, IDisposable
     {
-        readonly DocumentServiceFixture service;
+        readonly OwnDatabase service;
         readonly AppDomain domain;
-        readonly string connection;
-        readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
 
         // 007 in an application domain whose configuration names a temp folder for its settings
-        // and data, and the DocumentService of the fixture (the test database) as its FortisBlue.
-        public FormItServiceTests(DocumentServiceFixture service)
+        // and data, and the DocumentService of the fixture (its own database) as its FortisBlue.
+        public FormItServiceTests(OwnDatabase service)
         {
             this.service = service;
             string folder = TestPaths.NewFolder() + "/";
@@ -34,13 +32,11 @@ namespace Enterprise.Tests
                 "    <add key=\"FortisInstallType\" value=\"blue\" />\n" +
                 "    <add key=\"IgnoreDateFields\" value=\"\" />\n" +
                 "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
-                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + service.Address + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
-                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + service.Address.Replace("DocumentService", "AdministrationService") + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + service.Address + "DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + service.Address + "AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             domain = AppDomain.CreateDomain("FormItService", null, setup);
-            string port = Regex.Match(File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config")), "SystemDBServer\" value=\"127.0.0.1;Port=([0-9]+)").Groups[1].Value;
-            connection = "Host=127.0.0.1;Port=" + port + ";Username=postgres;Database=fortissystem";
             domain.SetData("token", service.Token);
             domain.SetData("sessionuser", service.UserName);
             domain.SetData("database", service.DatabaseID.ToString());
@@ -198,30 +194,20 @@ namespace Enterprise.Tests
 
         // Posts each body as JSON to its operation of 032's FormItService as run/services.sh serves
         // /FormIt: the site's web.config with the folder as the run folder and the fixture's
-        // services put in, the AdministrationService beside the DocumentService. The fixture's
-        // user is an administrator meanwhile.
+        // services put in. The fixture's user is an administrator of the database.
         string[] Post(string folder, params string[] operationsAndBodies)
         {
-            string admin = FreeAddress("/FortisBlueServices/AdministrationService.svc");
             string formit = FreeAddress("/FormIt/FormItService.svc");
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "032_FormItServiceProxy", "web.config")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             string config = Path.Combine(folder, "web.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "032_FormItServiceProxy", "web.config")).Replace("/tmp/fortis-run", folder)
-                .Replace("http://127.0.0.1:8080/FortisBlueServices/DocumentService.svc", service.Address).Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", admin));
-            AppDomain adminDomain = AppDomain.CreateDomain("AdministrationService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") });
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/", service.Address));
             AppDomain site = AppDomain.CreateDomain("FormIt", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
-            AdministrationServiceHost adminHost = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
             FormItSiteHost host = (FormItSiteHost)site.CreateInstanceAndUnwrap(typeof(FormItSiteHost).Assembly.FullName, typeof(FormItSiteHost).FullName);
-            // The site's users come from a directory: its administrators are those of the admin group.
-            Guid admins = Guid.NewGuid();
-            helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 3 WHERE [DomainUserName] = @p0; " +
-                "INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p1, 'FORTIS\\FORTISBLUEADMINS', '', '', '', '', 'Group', 0, GETUTCDATE(), GETUTCDATE()); " +
-                "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) SELECT @p1, [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p0", helper.GetParameter("@p0", service.UserName), helper.GetParameter("@p1", admins));
             try
             {
-                adminHost.Open(admin);
                 host.Open(formit);
                 string[] answers = new string[operationsAndBodies.Length / 2];
                 for (int i = 0; i < answers.Length; i++)
@@ -231,15 +217,11 @@ namespace Enterprise.Tests
                     answers[i] = web.UploadString(formit + "/" + operationsAndBodies[2 * i], operationsAndBodies[2 * i + 1]);
                 }
                 host.Close();
-                adminHost.Close();
                 return answers;
             }
             finally
             {
-                helper.ExecuteNonQuery(connection, CommandType.Text, "UPDATE [FTBUser] SET [AccountType] = 0 WHERE [DomainUserName] = @p0; DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p1; DELETE FROM [FTBUser] WHERE [UserID] = @p1",
-                    helper.GetParameter("@p0", service.UserName), helper.GetParameter("@p1", admins));
                 AppDomain.Unload(site);
-                AppDomain.Unload(adminDomain);
             }
         }
 

@@ -126,21 +126,27 @@ namespace Enterprise.Tests
 
         /// <summary>
         /// A folder in the root folder, its storage the root's, under a security policy of its own
-        /// that grants the group every right, both made as an administrator makes them.
+        /// that grants the group every right (without a group, under the default policy), both
+        /// made as an administrator makes them.
         /// </summary>
         public DORLERIA.FortisBlue.DataContracts.Folder NewFolder(string name, Guid group)
         {
-            var all = new ObjectPermissions { UserID = group };
-            foreach (var right in typeof(Permissions).GetProperties())
-                if (right.PropertyType == typeof(bool) && right.CanWrite)
-                    right.SetValue(all, true);
-            SecurityPolicyCreateResponse policy = NewClient<IAdministrationService>("AdministrationService.svc").SecurityPolicyCreate(new SecurityPolicyCreateRequest
-                { UserInfo = Session(UserName, Token), Policy = new SecurityPolicy { Name = name, Description = "", Permissions = new[] { all } } });
-            Assert.True(policy.ResultInfo.ResultCode == "0", policy.ResultInfo.ResultMessage + " " + policy.ResultInfo.ResultDetail);
+            Guid policy = DefaultPolicyID;
+            if (group != Guid.Empty)
+            {
+                var all = new ObjectPermissions { UserID = group };
+                foreach (var right in typeof(Permissions).GetProperties())
+                    if (right.PropertyType == typeof(bool) && right.CanWrite)
+                        right.SetValue(all, true);
+                SecurityPolicyCreateResponse created = NewClient<IAdministrationService>("AdministrationService.svc").SecurityPolicyCreate(new SecurityPolicyCreateRequest
+                    { UserInfo = Session(UserName, Token), Policy = new SecurityPolicy { Name = name, Description = "", Permissions = new[] { all } } });
+                Assert.True(created.ResultInfo.ResultCode == "0", created.ResultInfo.ResultMessage + " " + created.ResultInfo.ResultDetail);
+                policy = created.Policy.ID;
+            }
             IDocumentService documents = NewClient<IDocumentService>("DocumentService.svc");
             Guid root = documents.FolderGetList(new FolderGetListRequest { UserInfo = Session(UserName, Token), DatabaseId = DatabaseID }).Folders[0].ID;
             FolderCreateResponse folder = documents.FolderCreate(new FolderCreateRequest { UserInfo = Session(UserName, Token), DatabaseID = DatabaseID, ParentFolderID = root,
-                FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder { Name = name, Description = "", SecurityPolicyID = policy.Policy.ID, StorageLocationIsInherited = true } });
+                FolderInfo = new DORLERIA.FortisBlue.DataContracts.Folder { Name = name, Description = "", SecurityPolicyID = policy, StorageLocationIsInherited = true } });
             Assert.True(folder.ResultInfo.ResultCode == "0" && folder.ResultInfo.ResultMessage == "Success", folder.ResultInfo.ResultMessage + " " + folder.ResultInfo.ResultDetail);
             return folder.FolderInfo;
         }
@@ -174,6 +180,8 @@ namespace Enterprise.Tests
         {
             return new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = userName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
         }
+
+        public OwnDatabaseHost Host { get { return host; } }
 
         public T NewClient<T>(string service)
         {
@@ -212,6 +220,19 @@ namespace Enterprise.Tests
             admin.Open();
             documents = new ServiceHost(typeof(DocumentService), new Uri(address + "DocumentService.svc"));
             documents.Open();
+        }
+
+        // As the site does: a host opens on the thread of its first request, and that thread
+        // serves later requests, here calls of one operation with the session's token.
+        public string[] OpenAndServe(string address, string userName, string token, Guid databaseID, int calls)
+        {
+            ServiceHost site = new ServiceHost(typeof(DocumentService), new Uri(address));
+            site.Open();
+            string[] codes = new string[calls];
+            for (int i = 0; i < calls; i++)
+                codes[i] = new DocumentService().FolderGetList(new FolderGetListRequest { UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = userName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" }, DatabaseId = databaseID }).ResultInfo.ResultCode;
+            site.Close();
+            return codes;
         }
 
         public void Close()

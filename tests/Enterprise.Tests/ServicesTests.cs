@@ -147,7 +147,6 @@ namespace Enterprise.Tests
     public class DocumentServiceHost : MarshalByRefObject
     {
         ServiceHost host;
-        ServiceHost admin;
 
         public void Open(string address)
         {
@@ -155,40 +154,18 @@ namespace Enterprise.Tests
             host.Open();
         }
 
-        // The site's AdministrationService beside it, for the tests that call it.
-        public void OpenAdministration(string address)
-        {
-            admin = new ServiceHost(typeof(AdministrationService), new Uri(address));
-            admin.Open();
-        }
-
-        // As the site does: a host opens on the thread of its first request, and that thread
-        // serves later requests, here calls of one operation with the session's token.
-        public string[] OpenAndServe(string address, string userName, string token, Guid databaseID, int calls)
-        {
-            ServiceHost site = new ServiceHost(typeof(DocumentService), new Uri(address));
-            site.Open();
-            string[] codes = new string[calls];
-            for (int i = 0; i < calls; i++)
-                codes[i] = new DocumentService().FolderGetList(new FolderGetListRequest { UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = userName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" }, DatabaseId = databaseID }).ResultInfo.ResultCode;
-            site.Close();
-            return codes;
-        }
-
         public void Close()
         {
             host.Close();
-            if (admin != null)
-                admin.Close();
         }
     }
 
     [Collection("Database")]
-    public class ServicesTests : IClassFixture<DocumentServiceFixture>
+    public class ServicesTests : IClassFixture<OwnDatabase>, IClassFixture<ShippedDirectory>
     {
-        readonly DocumentServiceFixture service;
+        readonly OwnDatabase service;
 
-        public ServicesTests(DocumentServiceFixture service)
+        public ServicesTests(OwnDatabase service)
         {
             this.service = service;
         }
@@ -196,16 +173,28 @@ namespace Enterprise.Tests
         [Fact]
         public void DatabaseListAnswersForASignedInSession()
         {
-            IDocumentService client = service.NewClient();
-            DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.Token)));
+            IDocumentService client = service.NewClient<IDocumentService>("DocumentService.svc");
+            DatabaseGetListRespond databases = client.DatabaseGetList(new DatabaseGetListRequest(service.Session(service.UserName, service.Token)));
             Assert.Equal("0", databases.ResultInfo.ResultCode);
             Assert.Contains(databases.Databases, d => d.ID == service.DatabaseID);
         }
 
+        // A member of the users group, the root folder put under a policy that grants the users
+        // their rights: a folder under that policy is listed, one under the default policy, which
+        // grants nothing, is not.
         [Fact]
         public void FolderListAnswersForASignedInSession()
         {
-            FolderGetListRespond folders = service.NewClient().FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.Token), DatabaseId = service.DatabaseID });
+            string token = service.Member("FORTIS\\TESTER");
+            Guid policy = service.NewFolder("Invoices", service.UserGroupID).SecurityPolicyID;
+            service.NewFolder("Hidden", Guid.Empty);
+            IDocumentService client = service.NewClient<IDocumentService>("DocumentService.svc");
+            Guid rootID = client.FolderGetList(new FolderGetListRequest { UserInfo = service.Session(service.UserName, service.Token), DatabaseId = service.DatabaseID }).Folders[0].ID;
+            Folder root = client.FolderGet(new FolderGetRequest { UserInfo = service.Session(service.UserName, service.Token), DatabaseID = service.DatabaseID, FolderID = rootID }).Folder;
+            root.SecurityPolicyID = policy;
+            FolderUpdateResponse updated = client.FolderUpdate(new FolderUpdateRequest { UserInfo = service.Session(service.UserName, service.Token), DatabaseID = service.DatabaseID, FolderInfo = root });
+            Assert.True(updated.ResultInfo.ResultCode == "0", updated.ResultInfo.ResultMessage + " " + updated.ResultInfo.ResultDetail);
+            FolderGetListRespond folders = client.FolderGetList(new FolderGetListRequest { UserInfo = service.Session("FORTIS\\TESTER", token), DatabaseId = service.DatabaseID });
             Assert.Equal("0", folders.ResultInfo.ResultCode);
             Assert.Contains(folders.Folders[0].Folders, f => f.Name == "Invoices");
             Assert.DoesNotContain(folders.Folders[0].Folders, f => f.Name == "Hidden");
@@ -217,10 +206,10 @@ namespace Enterprise.Tests
         [Fact]
         public void CallsOnTheThreadThatOpenedTheHostLeaveNoTransactionOpen()
         {
-            string[] codes = service.Host.OpenAndServe(service.Address.Replace("/DocumentService.svc", "/Second.svc"), service.UserName, service.Token, service.DatabaseID, 60);
+            string[] codes = service.Host.OpenAndServe(service.Address + "Second.svc", service.UserName, service.Token, service.DatabaseID, 60);
             Assert.All(codes, code => Assert.Equal("0", code));
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            DataSet open = helper.ExecuteDataset(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "SELECT pid FROM pg_stat_activity WHERE state = 'idle in transaction'");
+            DataSet open = helper.ExecuteDataset(service.Connection, CommandType.Text, "SELECT pid FROM pg_stat_activity WHERE state = 'idle in transaction'");
             Assert.Equal(0, open.Tables[0].Rows.Count);
         }
 
@@ -229,14 +218,14 @@ namespace Enterprise.Tests
         [Fact]
         public void ASystemRoleReadsBackWithItsPermissions()
         {
-            IDocumentService client = service.NewClient();
+            IDocumentService client = service.NewClient<IDocumentService>("DocumentService.svc");
             NewFaSystemRole role = new NewFaSystemRole { Name = "Clerks", Description = "", Users = new User[0],
                 FaPermissions = new[] { new FaPermission { Category = "Documents", Permission = "Print", Allow = true } } };
-            SystemRoleCreateResponse created = client.SystemRoleCreate(new SystemRoleCreateRequest { UserInfo = service.Session(service.Token), Role = role });
+            SystemRoleCreateResponse created = client.SystemRoleCreate(new SystemRoleCreateRequest { UserInfo = service.Session(service.UserName, service.Token), Role = role });
             Assert.Equal("0", created.ResultInfo.ResultCode);
             try
             {
-                FaPermission[] read = client.SystemRoleGet(new SystemRoleGetRequest { UserInfo = service.Session(service.Token), RoleId = created.Role.ID }).Role.FaPermissions;
+                FaPermission[] read = client.SystemRoleGet(new SystemRoleGetRequest { UserInfo = service.Session(service.UserName, service.Token), RoleId = created.Role.ID }).Role.FaPermissions;
                 Assert.Equal(new[] { "Documents/EMail", "Documents/Export", "Documents/ExportEncrypted", "Documents/Launch", "Documents/Print", "Documents/UnDoCheckOut",
                     "Documents/CaptureTemplate", "Folders/Add", "Inboxes/Add", "Preferences/SetUser", "Queries/Add", "Queries/Export", "Processes/Manage", "BatchImportTasks/Manage" },
                     Array.ConvertAll(read, p => p.Category + "/" + p.Permission));
@@ -244,7 +233,7 @@ namespace Enterprise.Tests
             }
             finally
             {
-                client.RoleDelete(new FARoleDeleteRequest { UserInfo = service.Session(service.Token), RoleId = created.Role.ID });
+                client.RoleDelete(new FARoleDeleteRequest { UserInfo = service.Session(service.UserName, service.Token), RoleId = created.Role.ID });
             }
         }
 
@@ -253,27 +242,25 @@ namespace Enterprise.Tests
         [Fact]
         public void ASystemLogEntryReadsBackAndIsDeleted()
         {
-            string address = service.Address.Replace("DocumentService", "AdministrationService");
-            service.Host.OpenAdministration(address);
-            IAdministrationService admin = new ChannelFactory<IAdministrationService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(address)).CreateChannel();
+            IAdministrationService admin = service.NewClient<IAdministrationService>("AdministrationService.svc");
             Guid id = Guid.NewGuid();
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), CommandType.Text, "INSERT INTO [FTBLog] ([Category], [Source], [Message], [CreatedDateTime], [LogId]) VALUES (@p0, @p1, @p2, GETUTCDATE(), @p3)",
+            helper.ExecuteNonQuery(service.Connection, CommandType.Text, "INSERT INTO [FTBLog] ([Category], [Source], [Message], [CreatedDateTime], [LogId]) VALUES (@p0, @p1, @p2, GETUTCDATE(), @p3)",
                 helper.GetParameter("@p0", "Error"), helper.GetParameter("@p1", "Queue Service"), helper.GetParameter("@p2", "The queue could not be read"), helper.GetParameter("@p3", id));
-            SystemLogGetResponse read = admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Error" } });
+            SystemLogGetResponse read = admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.UserName, service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Error" } });
             Assert.Equal("0", read.ResultInfo.ResultCode);
-            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Warning" } }).SystemLogs);
+            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.UserName, service.Token), StartRow = 0, EndRow = 100, Filter = new SystemLogFilter { Category = "Warning" } }).SystemLogs);
             SystemLog entry = Assert.Single(read.SystemLogs);
             Assert.Equal(id, entry.ID);
             Assert.Equal("Error", entry.Category);
-            Assert.Equal("0", admin.SystemLogDelete(new SystemLogDeleteRequest { UserInfo = service.Session(service.Token), SystemLogIds = new[] { id } }).ResultInfo.ResultCode);
-            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.Token), StartRow = 0, EndRow = 100 }).SystemLogs);
+            Assert.Equal("0", admin.SystemLogDelete(new SystemLogDeleteRequest { UserInfo = service.Session(service.UserName, service.Token), SystemLogIds = new[] { id } }).ResultInfo.ResultCode);
+            Assert.Empty(admin.SystemLogGet(new SystemLogGetRequest { UserInfo = service.Session(service.UserName, service.Token), StartRow = 0, EndRow = 100 }).SystemLogs);
         }
 
         [Fact]
         public void AWrongTokenComesBackAsAFaultResult()
         {
-            DatabaseGetListRespond answer = service.NewClient().DatabaseGetList(new DatabaseGetListRequest(service.Session(Guid.NewGuid().ToString())));
+            DatabaseGetListRespond answer = service.NewClient<IDocumentService>("DocumentService.svc").DatabaseGetList(new DatabaseGetListRequest(service.Session(service.UserName, Guid.NewGuid().ToString())));
             Assert.Equal("1", answer.ResultInfo.ResultCode);
             Assert.Null(answer.Databases);
         }
@@ -285,7 +272,7 @@ namespace Enterprise.Tests
             web.Headers[HttpRequestHeader.ContentType] = "application/json";
             string body = "{\"UserInfo\":{\"UserName\":\"" + service.UserName.Replace("\\", "\\\\") + "\",\"AuthenticationToken\":\"" + service.Token +
                 "\",\"IPAddress\":\"127.0.0.1\",\"ProductID\":\"Base Client\"}}";
-            string answer = web.UploadString(service.Address + "/json/DatabaseGetListJSON", body);
+            string answer = web.UploadString(service.Address + "DocumentService.svc/json/DatabaseGetListJSON", body);
             Assert.StartsWith("{", answer);
             Assert.Contains("\"ResultCode\":\"0\"", answer);
         }
@@ -299,11 +286,11 @@ namespace Enterprise.Tests
             for (int i = 0; i < 2; i++)
             {
                 int logged = File.Exists(log) ? File.ReadAllText(log).Length : 0;
-                DORLERIA.FortisBlue.DataContracts.UserInfo user = service.Session(null);
+                DORLERIA.FortisBlue.DataContracts.UserInfo user = service.Session(null, null);
                 user.UserName = ShippedDirectory.Administrator;
                 user.Password = ShippedDirectory.Password;
                 user.ProductID = "Service Client";
-                AuthenticateUserResponse answer = service.NewClient().AuthenticateUser(new AuthenticateUserRequest { UserInfo = user });
+                AuthenticateUserResponse answer = service.NewClient<IDocumentService>("DocumentService.svc").AuthenticateUser(new AuthenticateUserRequest { UserInfo = user });
                 Assert.NotEqual("0", answer.ResultInfo.ResultCode);
                 Assert.True(string.IsNullOrEmpty(answer.UserInfo.AuthenticationToken));
                 Assert.Contains("FortisBlue.license", File.ReadAllText(log).Substring(logged));

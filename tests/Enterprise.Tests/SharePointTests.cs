@@ -195,38 +195,28 @@ namespace Enterprise.Tests
     }
 
     /// <summary>
-    /// AdministrationService (in its own application domain, with DocumentServiceFixture's
-    /// configuration and session) registers a site of the stand-in host, whose ID it reads from
+    /// AdministrationService (that of a document database of its own, OwnDatabase, with its
+    /// administrator's session) registers a site of the stand-in host, whose ID it reads from
     /// the host's REST service through the client object model.
     /// </summary>
     [Collection("Database")]
-    public class SharePointRepositoryTests : IClassFixture<DocumentServiceFixture>, IClassFixture<SharePointServiceFixture>, IDisposable
+    public class SharePointRepositoryTests : IClassFixture<OwnDatabase>, IClassFixture<SharePointServiceFixture>
     {
-        readonly DocumentServiceFixture service;
+        readonly OwnDatabase service;
         readonly SharePointServiceFixture sharePoint;
-        readonly AppDomain domain;
-        readonly AdministrationServiceHost host;
         readonly IAdministrationService client;
 
-        public SharePointRepositoryTests(DocumentServiceFixture service, SharePointServiceFixture sharePoint)
+        public SharePointRepositoryTests(OwnDatabase service, SharePointServiceFixture sharePoint)
         {
             this.service = service;
             this.sharePoint = sharePoint;
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
-            listener.Stop();
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") };
-            domain = AppDomain.CreateDomain("AdministrationService", null, setup);
-            host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
-            host.Open(address);
-            client = new ChannelFactory<IAdministrationService>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
+            client = service.NewClient<IAdministrationService>("AdministrationService.svc");
         }
 
         DC.SharePointRepositorySetResponse Set(string site)
         {
             DC.SharePointRepository repository = new DC.SharePointRepository { Name = "Team", Description = "", SPAddress = site, SPVersion = "2013", SPSharedFolder = "", SPAdminName = @"FORTIS\admin", SPAdminPassword = "secret", SPServerPortNumber = "" };
-            return client.SharePointRepositorySet(new DC.SharePointRepositorySetRequest { UserInfo = service.Session(service.Token), SharePointRepository = repository });
+            return client.SharePointRepositorySet(new DC.SharePointRepositorySetRequest { UserInfo = service.Session(service.UserName, service.Token), SharePointRepository = repository });
         }
 
         [Fact]
@@ -234,17 +224,9 @@ namespace Enterprise.Tests
         {
             string site = sharePoint.NewSite("registered", "Shared Documents/a.pdf");
             DC.SharePointRepositorySetResponse set = Set(site);
-            try
-            {
-                Assert.Equal("0", set.ResultInfo.ResultCode);
-                DC.SharePointRepositoryGetListResponse list = client.SharePointRepositoryGetList(new DC.SharePointRepositoryGetListRequest { UserInfo = service.Session(service.Token) });
-                Assert.Equal(site, Assert.Single(list.SharePointRepositories, r => r.SPID == set.SPID).SPAddress);
-            }
-            finally
-            {
-                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-                helper.ExecuteNonQuery(TaskUtilityServiceTests.ConnectionOf(service), System.Data.CommandType.Text, "DELETE FROM [FTBExternalRepositorySharePoint] WHERE [SPID] = @p0", helper.GetParameter("@p0", set.SPID));
-            }
+            Assert.Equal("0", set.ResultInfo.ResultCode);
+            DC.SharePointRepositoryGetListResponse list = client.SharePointRepositoryGetList(new DC.SharePointRepositoryGetListRequest { UserInfo = service.Session(service.UserName, service.Token) });
+            Assert.Equal(site, Assert.Single(list.SharePointRepositories, r => r.SPID == set.SPID).SPAddress);
         }
 
         [Fact]
@@ -257,12 +239,6 @@ namespace Enterprise.Tests
             // The OAL's error, which carries no code: the caller gets the server's general message.
             Assert.Contains("Operation Name: SharePointRepositorySet", set.ResultInfo.ResultMessage);
             Assert.Contains("Error adding the site: " + site, File.ReadAllText(Path.Combine(service.Folder, "log", "FortisBlueServices.log")));
-        }
-
-        public void Dispose()
-        {
-            host.Close();
-            AppDomain.Unload(domain);
         }
     }
 }

@@ -156,6 +156,7 @@ namespace Enterprise.Tests
         public override void EndOfRequest() { Done.Set(); }
     }
 
+    [Collection("Database")]
     public class UserClientTests : IClassFixture<ClientSiteFixture>
     {
         readonly ClientSiteFixture site;

@@ -124,7 +124,7 @@ namespace Enterprise.Tests
 {
     /// <summary>
     /// AdministrationService (024 over 012) in a ServiceHost of its own application domain, with
-    /// the configuration that DocumentServiceFixture made from the site's web.config.
+    /// the configuration that the caller made from the site's web.config.
     /// </summary>
     public class AdministrationServiceHost : MarshalByRefObject
     {
@@ -143,11 +143,11 @@ namespace Enterprise.Tests
     }
 
     [Collection("Database")]
-    public class TaskUtilityServiceTests : IClassFixture<DocumentServiceFixture>, IClassFixture<XDisplayFixture>
+    public class TaskUtilityServiceTests : IClassFixture<OwnDatabase>, IClassFixture<XDisplayFixture>, IClassFixture<ShippedDirectory>
     {
-        readonly DocumentServiceFixture service;
+        readonly OwnDatabase service;
 
-        public TaskUtilityServiceTests(DocumentServiceFixture service)
+        public TaskUtilityServiceTests(OwnDatabase service)
         {
             this.service = service;
         }
@@ -159,52 +159,22 @@ namespace Enterprise.Tests
         [Fact]
         public void TaskUtilityFullTextSwitchReachesTheServiceWhoseLicenceCheckStaysInForce()
         {
-            string connection = ConnectionOf(service);
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
             Guid task = Guid.NewGuid();
-            helper.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO [FTBFullTextIndexTask] ([TaskID], [Name], [DateCreated], [DateModified], [DatabaseID], [DocumentTypeID], [DeleteExistingIndex], [IncrementalCrawl]) VALUES (@p0, 'Nightly', now(), now(), @p1, @p2, false, false)",
-                helper.GetParameter("@p0", task), helper.GetParameter("@p1", service.DatabaseID), helper.GetParameter("@p2", Guid.Empty));
-
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
-            listener.Stop();
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(service.Folder, "DocumentService.config") };
-            AppDomain domain = AppDomain.CreateDomain("AdministrationService", null, setup);
-            AdministrationServiceHost host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
-            host.Open(address);
+            service.Run("INSERT INTO [FTBFullTextIndexTask] ([TaskID], [Name], [DateCreated], [DateModified], [DatabaseID], [DocumentTypeID], [DeleteExistingIndex], [IncrementalCrawl]) VALUES (@p0, 'Nightly', now(), now(), @p1, @p2, false, false)",
+                task, service.DatabaseID, Guid.Empty);
             string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
-            try
-            {
-                UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address, address, ShippedDirectory.Administrator, ShippedDirectory.Password, "/FULLTEXTID " + task);
-                // FullTextReIndex is one-way: the utility has ended before the service is done.
-                for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("FullTextReIndex")); i++)
-                    System.Threading.Thread.Sleep(200);
-                string logged = File.ReadAllText(log);
-                Assert.Contains("FullTextReIndex", logged);
-                Assert.Contains("\"IndexTaskID\":\"" + task + "\"", logged);
-                Assert.Contains("FortisBlue.license", logged);
-                Assert.DoesNotContain(ShippedDirectory.Password, logged);
-                DataSet row = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
-                Assert.Equal(DBNull.Value, row.Tables[0].Rows[0][0]);
-            }
-            finally
-            {
-                host.Close();
-                AppDomain.Unload(domain);
-                helper.ExecuteNonQuery(connection, CommandType.Text, "DELETE FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
-            }
-        }
-
-        /// <summary>
-        /// The system database of the fixture's service, from the configuration it runs with.
-        /// </summary>
-        internal static string ConnectionOf(DocumentServiceFixture service)
-        {
-            string config = File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config"));
-            string setting = "<add key=\"SystemDBServer\" value=\"127.0.0.1;";
-            int start = config.IndexOf(setting) + setting.Length;
-            return "Host=127.0.0.1;" + config.Substring(start, config.IndexOf('"', start) - start) + ";Username=postgres;Database=fortissystem";
+            UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address + "DocumentService.svc", service.Address + "AdministrationService.svc", ShippedDirectory.Administrator, ShippedDirectory.Password, "/FULLTEXTID " + task);
+            // FullTextReIndex is one-way: the utility has ended before the service is done.
+            for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("FullTextReIndex")); i++)
+                System.Threading.Thread.Sleep(200);
+            string logged = File.ReadAllText(log);
+            Assert.Contains("FullTextReIndex", logged);
+            Assert.Contains("\"IndexTaskID\":\"" + task + "\"", logged);
+            Assert.Contains("FortisBlue.license", logged);
+            Assert.DoesNotContain(ShippedDirectory.Password, logged);
+            DataSet row = helper.ExecuteDataset(service.Connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
+            Assert.Equal(DBNull.Value, row.Tables[0].Rows[0][0]);
         }
     }
 }
