@@ -97,18 +97,16 @@ namespace Enterprise.Tests
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// A Webflow run end to end: DocumentService and AdministrationService (024) over the test
-    /// database, the Webflow Windows service's WebflowScheduledWebServices (009) hosted in an
-    /// application domain whose base folder is a copy of the test binaries, so that the
-    /// WebflowRunProcess.exe (028) it starts from there reads the run's configuration. The
-    /// administrator's session is already in the database (the test begins behind sign-in).
+    /// A Webflow run end to end: DocumentService and AdministrationService (024) of a document
+    /// database of its own (OwnDatabase), the Webflow Windows service's WebflowScheduledWebServices
+    /// (009) hosted in an application domain whose base folder is a copy of the test binaries, so
+    /// that the WebflowRunProcess.exe (028) it starts from there reads the run's configuration. The
+    /// administrator's session is OwnDatabase's (the test begins behind sign-in).
     /// </summary>
     public class WebflowRunFixture : IDisposable
     {
-        readonly DocumentServiceFixture service = new DocumentServiceFixture();
-        readonly AppDomain adminDomain;
+        readonly OwnDatabase own = new OwnDatabase();
         public readonly AppDomain webflowDomain;
-        readonly AdministrationServiceHost adminHost;
 
         static int FreePort()
         {
@@ -119,32 +117,8 @@ namespace Enterprise.Tests
             return port;
         }
 
-        void Sql(string sql, params object[] values)
-        {
-            DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            System.Data.IDataParameter[] parameters = new System.Data.IDataParameter[values.Length];
-            for (int i = 0; i < values.Length; i++)
-                parameters[i] = helper.GetParameter("@p" + i, values[i]);
-            helper.ExecuteNonQuery(connection, System.Data.CommandType.Text, sql, parameters);
-        }
-
-        string connection;
-        readonly Guid admins = Guid.NewGuid();
-
         public WebflowRunFixture()
         {
-            string config = Path.Combine(service.Folder, "DocumentService.config");
-            connection = ((TestDatabase)typeof(DocumentServiceFixture).GetField("database", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service)).ConnectionString;
-
-            // The user is made an administrator: with a directory's users, a member of its admin group.
-            Sql("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, 'FORTIS\\FORTISBLUEADMINS', '', '', '', '', 'Group', 0, now(), now()); " +
-                "INSERT INTO [FTBGroupMembership] ([GroupID], [UserID]) SELECT @p0, [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p1", admins, service.UserName);
-
-            string admin = service.Address.Replace(":" + new Uri(service.Address).Port + "/", ":" + FreePort() + "/").Replace("DocumentService", "AdministrationService");
-            adminDomain = AppDomain.CreateDomain("AdministrationService", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
-            adminHost = (AdministrationServiceHost)adminDomain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
-            adminHost.Open(admin);
-
             string run = TestPaths.NewFolder();
             string bin = Path.Combine(run, "bin");
             Directory.CreateDirectory(bin);
@@ -158,8 +132,8 @@ namespace Enterprise.Tests
                 "        <endpoint address=\"net.tcp://127.0.0.1:" + FreePort() + "/WebflowScheduledWebServices\" binding=\"netTcpBinding\" contract=\"WebflowServices.IWebflowScheduledWebServices\" />\n" +
                 "      </service>\n    </services>\n    <behaviors>\n      <serviceBehaviors>\n        <behavior name=\"\" />\n      </serviceBehaviors>\n    </behaviors>\n    <client>\n" +
                 "      <endpoint address=\"{tcp}\" binding=\"netTcpBinding\" contract=\"WebflowScheduledWebServices.IWebflowScheduledWebServices\" />\n" +
-                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + service.Address + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
-                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + admin + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IDocumentService\" address=\"" + own.Address + "DocumentService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IDocumentService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + own.Address + "AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n";
             settings = settings.Replace("{tcp}", System.Text.RegularExpressions.Regex.Match(settings, "net.tcp://[^\"]*").Value);
             File.WriteAllText(Path.Combine(bin, "WebflowRunProcess.exe.config"), settings);
@@ -168,106 +142,34 @@ namespace Enterprise.Tests
             File.WriteAllText(Path.Combine(bin, "WebflowServices.exe.config"), settings);
 
             webflowDomain = AppDomain.CreateDomain("Webflow", null, new AppDomainSetup { ApplicationBase = bin + "/", ConfigurationFile = Path.Combine(bin, "WebflowServices.exe.config") });
-            webflowDomain.SetData("user", new string[] { service.UserName, service.Token });
+            webflowDomain.SetData("user", new string[] { own.UserName, own.Token });
             webflowDomain.DoCallBack(StartWebflowService);
         }
 
-        // An Invoice document (value 4711) in a document database of its own, made by the
-        // administrator and imported through the object access layer (016) in a domain with the
-        // services' configuration and the rendition service that the import asks. The type's rows
-        // are written behind the licence check, after the database is made (see
-        // ObjectAccessLayerTests). Gives the database, type, field, folder and version ids.
+        // An Invoice document (value 4711) uploaded and imported by the administrator through the
+        // DocumentService into a folder Payables that the administrator made. The type's rows are
+        // written behind the licence check (see ObjectAccessLayerTests). Gives the database,
+        // type, field, folder and version ids.
         internal Guid[] ImportInvoice()
         {
-            dbms = "webflow" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Sql("CREATE DATABASE " + dbms);
-            DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            object group = helper.ExecuteDataset(connection, System.Data.CommandType.Text, "SELECT [UserID] FROM [FTBUser] WHERE [DomainUserName] = @p0",
-                helper.GetParameter("@p0", "FORTIS\\FORTISBLUEUSERS")).Tables[0].Rows[0][0];
-            string config = Path.Combine(service.Folder, "Import.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(service.Folder, "DocumentService.config"))
-                .Replace("http://127.0.0.1:8740/RenditionService/", System.Text.RegularExpressions.Regex.Match(ObjectAccessLayerTests.RenditionServiceModel(), "address=\"([^\"]*)\"").Groups[1].Value));
-            AppDomain import = AppDomain.CreateDomain("Import", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
-            import.SetData("user", new string[] { service.UserName, service.Token });
-            import.SetData("dbms", dbms);
-            import.SetData("group", new Guid(group.ToString()));
-            import.SetData("folder", TestPaths.NewFolder());
-            import.DoCallBack(CreateDocumentDatabase);
-            Guid[] type = ObjectAccessLayerTests.AddInvoiceType(helper, connection);
-            import.SetData("type", type);
-            import.DoCallBack(ImportDocument);
-            string error = (string)import.GetData("error");
-            Guid[] ids = (Guid[])import.GetData("ids");
-            AppDomain.Unload(import);
-            invoice = new[] { ids == null ? Guid.Empty : ids[0], type[0], type[1], type[2] };
-            Assert.True(error == null, error);
-            return ids;
-        }
-
-        Guid[] invoice;
-        string dbms;
-
-        static DORLERIA.Fortis.OAL.Internal.UserGrp Administrator()
-        {
-            string[] user = (string[])AppDomain.CurrentDomain.GetData("user");
-            string token;
-            return DORLERIA.Fortis.OAL.Internal.UserFactory.GetFactory().GetUser(user[1], "Base Client", "", user[0], "", "127.0.0.1", 0, out token);
-        }
-
-        static void CreateDocumentDatabase()
-        {
-            Guid group = (Guid)AppDomain.CurrentDomain.GetData("group");
-            try
-            {
-                AppDomain.CurrentDomain.SetData("db", DORLERIA.Fortis.OAL.Internal.RWDatabaseFactory.GetFactory().GetRWDatabase(Administrator()).CreateDocumentDatabase(new DORLERIA.FortisBlue.Server.DataContracts.DatabaseProperties
-                {
-                    Name = "Webflow invoices", DBMSName = (string)AppDomain.CurrentDomain.GetData("dbms"),
-                    RootFolderArchivePath = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "archive"),
-                    DbUserID = group, DbAdminID = group, RootFolderSecurityPolicyID = new Guid("93E9B73F-FBCA-449F-B125-A197EF82CCD0"),
-                }));
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("error", e.ToString());
-            }
-        }
-
-        static void ImportDocument()
-        {
-            if (AppDomain.CurrentDomain.GetData("error") != null)
-                return;
-            try
-            {
-                Guid id = (Guid)AppDomain.CurrentDomain.GetData("db");
-                DORLERIA.Fortis.OAL.Internal.Database db = DORLERIA.Fortis.OAL.Internal.DatabaseFactory.GetFactory().GetDatabase(id, Administrator());
-                DORLERIA.Fortis.OAL.Internal.Folder root = DORLERIA.Fortis.OAL.Internal.FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
-                Guid folder = root.CreateFolder(new DORLERIA.FortisBlue.Server.DataContracts.ContainerProperties { ContainerName = "Payables", ParentID = root.ID, InheritACL = true }, false);
-                Guid file = DORLERIA.Fortis.OAL.Internal.DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).PutFileBits(folder,
-                    System.Text.Encoding.ASCII.GetBytes("Invoice 4711 from ACME"), 1, "invoice.txt", DORLERIA.FortisBlue.Server.DataContracts.CaptureSource.DragAndDropDataCapture);
-                Guid[] type = (Guid[])AppDomain.CurrentDomain.GetData("type");
-                Guid[] versions = DORLERIA.Fortis.OAL.Internal.DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).Import(new DORLERIA.FortisBlue.Server.DataContracts.ImportInfo
-                {
-                    DBID = id, DestinationFolderOrInboxID = folder, TypeID = type[0], Name = "ACME 4711", FieldData = new object[] { "4711" },
-                    ImageEnhancementSettings = new DORLERIA.FortisBlue.Server.DataContracts.ImageEnhancementSettings(),
-                }, new[] { file.ToString() });
-                AppDomain.CurrentDomain.SetData("ids", new[] { id, type[0], type[1], folder, versions[0] });
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("error", e.ToString());
-                AppDomain.CurrentDomain.SetData("ids", new[] { (Guid)AppDomain.CurrentDomain.GetData("db") });
-            }
+            Guid folder = own.NewFolder("Payables", own.AdminGroupID).ID;
+            Guid[] type = ObjectAccessLayerTests.AddInvoiceType(DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql"), own.Connection);
+            DORLERIA.FortisBlue.ServiceModel.IDocumentService documents = own.NewClient<DORLERIA.FortisBlue.ServiceModel.IDocumentService>("DocumentService.svc");
+            DORLERIA.FortisBlue.DataContracts.UploadResponse up = documents.Upload(new DORLERIA.FortisBlue.DataContracts.UploadRequest { UserInfo = own.Session(own.UserName, own.Token), DatabaseID = own.DatabaseID, DestinationFolderID = folder,
+                Bytes = System.Text.Encoding.ASCII.GetBytes("Invoice 4711 from ACME"), SequenceNumber = 1, OriginalFilename = "invoice.txt", Source = DORLERIA.FortisBlue.DataContracts.CaptureSource.Import });
+            DORLERIA.FortisBlue.DataContracts.ImportResponse imported = documents.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = own.Session(own.UserName, own.Token), FileInfo = new[] { up.UploadID.ToString() },
+                Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = own.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type[0], Name = "ACME 4711", FieldData = new object[] { "4711" } } });
+            Assert.True(imported.ResultInfo.ResultCode == "0", imported.ResultInfo.ResultMessage + " " + imported.ResultInfo.ResultDetail);
+            return new[] { own.DatabaseID, type[0], type[1], folder, imported.VersionIDs[0] };
         }
 
         // The invoice's index values as its document database holds them now.
         internal string[] InvoiceValues()
         {
             DORLERIA.Fortis.Data.DAL.AdoHelper helper = DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            string documents = new Npgsql.NpgsqlConnectionStringBuilder(connection) { Database = dbms }.ConnectionString;
-            return helper.ExecuteDataset(documents, System.Data.CommandType.Text, "SELECT [InvoiceNo] FROM [FTBuInvoice]").Tables[0].Rows
+            return helper.ExecuteDataset(own.DocumentConnection, System.Data.CommandType.Text, "SELECT [InvoiceNo] FROM [FTBuInvoice]").Tables[0].Rows
                 .Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
         }
-
         static DORLERIA.FortisBlue.DataContracts.UserInfo User()
         {
             string[] user = (string[])AppDomain.CurrentDomain.GetData("user");
@@ -369,18 +271,7 @@ namespace Enterprise.Tests
         {
             webflowDomain.DoCallBack(StopWebflowService);
             AppDomain.Unload(webflowDomain);
-            adminHost.Close();
-            AppDomain.Unload(adminDomain);
-            Sql("DELETE FROM [FTBGroupMembership] WHERE [GroupID] = @p0; DELETE FROM [FTBUser] WHERE [UserID] = @p0", admins);
-            Sql("DELETE FROM [FTBWorkflowRunHistory] WHERE [ProcessName] IN ('Invoices', 'No such process')");
-            // The invoice type goes again (a type left in FTBType makes later database creations
-            // read the licence), and so does the invoice database's row.
-            if (invoice != null)
-            {
-                ObjectAccessLayerTests.RemoveInvoiceType(DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql"), connection, new[] { invoice[1], invoice[2], invoice[3] });
-                Sql("DELETE FROM [FTBSysDatabase] WHERE [DbID] = @p0", invoice[0]);
-            }
-            service.Dispose();
+            own.Dispose();
         }
     }
 
