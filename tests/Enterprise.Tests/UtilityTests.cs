@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using Customer_License_Utility;
 using DORLERIA.Fortis.Data.DAL;
 using DORLERIA.FortisBlue;
+using DORLERIA.FortisBlue.DataContracts;
+using Process = System.Diagnostics.Process;
 using DORLERIA.FortisBlue.ServiceModel;
 using DORLERIA.FortisBlue.Util;
 using Xunit;
@@ -160,9 +162,14 @@ namespace Enterprise.Tests
         public void TaskUtilityFullTextSwitchReachesTheServiceWhoseLicenceCheckStaysInForce()
         {
             AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
-            Guid task = Guid.NewGuid();
-            service.Run("INSERT INTO [FTBFullTextIndexTask] ([TaskID], [Name], [DateCreated], [DateModified], [DatabaseID], [DocumentTypeID], [DeleteExistingIndex], [IncrementalCrawl]) VALUES (@p0, 'Nightly', now(), now(), @p1, @p2, false, false)",
-                task, service.DatabaseID, Guid.Empty);
+            IAdministrationService admin = service.NewClient<IAdministrationService>("AdministrationService.svc");
+            FTReIndexTaskCreateResponse created = admin.FTReIndexTaskCreate(new FTReIndexTaskCreateRequest { UserInfo = service.Session(service.UserName, service.Token),
+                IndexTaskInfo = new FullTextIndexInfo { FullTextIndexName = "Nightly", DatabaseID = service.DatabaseID, TypeID = Guid.Empty } });
+            Assert.True(created.ResultInfo.ResultCode == "0", created.ResultInfo.ResultMessage + " " + created.ResultInfo.ResultDetail);
+            Guid task = Assert.Single(admin.FTReIndexTaskGetList(new FTReIndexTaskGetListRequest { UserInfo = service.Session(service.UserName, service.Token), DatabaseID = service.DatabaseID }).IndexTaskInfo, t => t.FullTextIndexName == "Nightly").TaskID;
+            // The task's last run, which its creation sets, stays as it was.
+            Func<object> lastRun = () => helper.ExecuteDataset(service.Connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task)).Tables[0].Rows[0][0];
+            object before = lastRun();
             string log = Path.Combine(service.Folder, "log", "FortisBlueServices.log");
             UtilityTests.RunTaskUtility(TestPaths.NewFolder(), service.Address + "DocumentService.svc", service.Address + "AdministrationService.svc", ShippedDirectory.Administrator, ShippedDirectory.Password, "/FULLTEXTID " + task);
             // FullTextReIndex is one-way: the utility has ended before the service is done.
@@ -173,8 +180,7 @@ namespace Enterprise.Tests
             Assert.Contains("\"IndexTaskID\":\"" + task + "\"", logged);
             Assert.Contains("FortisBlue.license", logged);
             Assert.DoesNotContain(ShippedDirectory.Password, logged);
-            DataSet row = helper.ExecuteDataset(service.Connection, CommandType.Text, "SELECT [DateLastPerformed] FROM [FTBFullTextIndexTask] WHERE [TaskID] = @p0", helper.GetParameter("@p0", task));
-            Assert.Equal(DBNull.Value, row.Tables[0].Rows[0][0]);
+            Assert.Equal(before, lastRun());
         }
     }
 }
