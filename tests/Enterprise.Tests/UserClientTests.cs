@@ -169,14 +169,16 @@ namespace Enterprise.Tests
         [Fact]
         public void TheAdminExportWritesTheAuditReport()
         {
-            // The folder display's audit event enabled in the auditing database, as an administrator's
-            // audit settings leave it (the settings' timestamp renewed); the DocumentService lists
-            // the root folder's documents, which Auditing records.
-            string auditing = Connection("fortisauditing");
-            Run(auditing, "INSERT INTO FTBEventSetting (DatabaseID, EventNameID) VALUES (@p0, @p1); UPDATE FTBTimestamps SET Setting = 1 WHERE Setting = 1",
-                Guid.Empty, (int)DORLERIA.FortisBlue.Server.DataContracts.AuditEvent.DisplayFolder);
+            // The folder display's audit event enabled by the administrator's audit settings
+            // (AuditSettingsUpdate); the DocumentService lists the root folder's documents, which
+            // Auditing records.
             var svc = new ChannelFactory<IDocumentService>(new BasicHttpBinding { MaxReceivedMessageSize = 104857600 }, new EndpointAddress(site.Address)).CreateChannel();
             var ui = site.Services.Session(site.Services.UserName, site.Services.Token);
+            var admin = site.Services.NewClient<IAdministrationService>("AdministrationService.svc");
+            var settings = admin.AuditSettingsGet(new DORLERIA.FortisBlue.DataContracts.AuditSettingsGetRequest { UserInfo = ui }).Settings;
+            settings.SystemEvents.Single(e => e.EventName == "DisplayFolder").Enabled = true;
+            var saved = admin.AuditSettingsUpdate(new DORLERIA.FortisBlue.DataContracts.AuditSettingsUpdateRequest { UserInfo = ui, Settings = settings });
+            Assert.True(saved.ResultInfo.ResultCode == "0", saved.ResultInfo.ResultMessage + " " + saved.ResultInfo.ResultDetail);
             var root = svc.FolderGetList(new DORLERIA.FortisBlue.DataContracts.FolderGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID }).Folders[0];
             Assert.Equal("0", svc.DocumentGetList(new DORLERIA.FortisBlue.DataContracts.DocumentGetListRequest { UserInfo = ui, DatabaseId = site.Services.DatabaseID, FolderId = root.ID }).ResultInfo.ResultCode);
             ClientAnswer answer = site.Get("AdminClient/Export.aspx", "Type=Audit&UserName=" + HttpUtility.UrlEncode(site.Services.UserName) + "&AuthenticationToken=" + site.Services.Token +
@@ -208,11 +210,6 @@ namespace Enterprise.Tests
                 page.Save(tif, System.Drawing.Imaging.ImageFormat.Tiff);
                 return tif.ToArray();
             }
-        }
-
-        string Connection(string database)
-        {
-            return new Npgsql.NpgsqlConnectionStringBuilder(site.Services.Connection) { Database = database }.ConnectionString;
         }
 
         static void Run(string connection, string sql, params object[] values)
