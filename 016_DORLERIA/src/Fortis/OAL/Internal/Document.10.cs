@@ -636,7 +636,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			string filePath = getFolderPathAndSetStorageID() + "\\" + pageRow.FileName;
 			// a checked-out working version shares the stored files of the version it came from:
 			// the file goes only when no other version's page names it
-			if (File.Exists(filePath) && GetRows(typedDS.FTBPageInfo, new DataColumn[] { typedDS.FTBPageInfo.FileIDColumn }, typedDS.FTBPageInfo.FileNameColumn, FormatLiteral(pageRow.FileName)).Length < 2)
+			if (File.Exists(filePath) && GetAdoHelper(DB.DbProvider).ExecuteDataset(DB.ConnectString, CommandType.Text, "SELECT FileID FROM FTBPageInfo WHERE FileName = @fileName", GetParameter("@fileName", pageRow.FileName)).Tables[0].Rows.Count < 2)
 			{
 				File.SetAttributes(filePath, FileAttributes.Normal);
 				File.Delete(filePath);
