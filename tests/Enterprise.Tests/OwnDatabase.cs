@@ -204,7 +204,8 @@ namespace Enterprise.Tests
 
         // The assemblies that the services load from here on are not shadow-copied: their native
         // stand-ins (the rendition engine's, kernel32's) lie beside them in bin/, where Mono looks
-        // for them (the site finds them through LD_LIBRARY_PATH, run/services.sh).
+        // for them (the site finds them through LD_LIBRARY_PATH, run/services.sh). The hosts open in a
+        // method of their own, so that their types load after the setting.
         public void Open(string address)
         {
             AppDomain.CurrentDomain.SetShadowCopyPath(AppDomain.CurrentDomain.BaseDirectory);
