@@ -346,13 +346,12 @@ namespace DORLERIA.Fortis.OAL.Internal
             // The caller's object is changed: after this it holds the encrypted password.
             sharePointRepository.SPAdminPassword = EncryptionHelper.Encrypt(sharePointRepository.SPAdminPassword);
             SharePointDS.FTBExternalRepositorySharePointRow row = _objSharePointDS.FTBExternalRepositorySharePoint.NewFTBExternalRepositorySharePointRow();
-            // The values must follow the table's column order. The endpoint address is always
-            // stored empty.
+            // The values must follow the table's column order.
             row.ItemArray = new object[] {ObjectID,
                                           ObjectName,
                                         ObjectDescription,
                                         sharePointRepository.SPAddress,
-                                        "",
+                                        sharePointRepository.SPIntegrationEPAddress,
                                         sharePointRepository.SPVersion,
                                         sharePointRepository.SPSharedFolder,
                                         (byte[])ObjectTimestamp,
