@@ -506,7 +506,7 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
 
                     response.FBSPFiles[arrIndex].Name = ((SPFile)arrFiles[i]).Name;
-                    response.FBSPFiles[arrIndex].URL = request.UserInfo.SharePointSite + ((SPFile)arrFiles[i]).ServerRelativeUrl;
+                    response.FBSPFiles[arrIndex].URL = new Uri(request.UserInfo.SharePointSite).GetLeftPart(UriPartial.Authority) + ((SPFile)arrFiles[i]).ServerRelativeUrl;
                     response.FBSPFiles[arrIndex].ID = ((SPFile)arrFiles[i]).UniqueId.ToString();
                     response.FBSPFiles[arrIndex].TotalCount = arrFiles.Count;
                     response.FBSPFiles[arrIndex].Fields = new FBSPField[arrFields.Count];
@@ -795,7 +795,7 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
                             response.File = new FBSPFile();
                             response.File.Name = foundFile.Name;
-                            response.File.URL = request.UserInfo.SharePointSite + foundFile.ServerRelativeUrl;
+                            response.File.URL = new Uri(request.UserInfo.SharePointSite).GetLeftPart(UriPartial.Authority) + foundFile.ServerRelativeUrl;
                             response.File.ID = foundFile.UniqueId.ToString();
                             response.File.Modified = foundFile.TimeLastModified.ToString();
                             response.File.TypeName = foundFile.Item.ContentType.Name;

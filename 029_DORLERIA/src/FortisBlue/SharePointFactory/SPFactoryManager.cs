@@ -332,7 +332,7 @@ namespace DORLERIA.FortisBlue.SharePointFactory
            
             response.File = new FBSPFile();
             response.File.Name = file.Name;
-            response.File.URL = spSite + file.ServerRelativeUrl;
+            response.File.URL = new Uri(spSite).GetLeftPart(UriPartial.Authority) + file.ServerRelativeUrl;
             response.File.Modified = file.TimeLastModified.ToString();
             response.File.ID = file.ListItemAllFields.FieldValues["UniqueId"].ToString();
             ctx.Dispose();
