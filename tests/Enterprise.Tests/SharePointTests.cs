@@ -215,7 +215,7 @@ namespace Enterprise.Tests
 
         DC.SharePointRepositorySetResponse Set(string site)
         {
-            DC.SharePointRepository repository = new DC.SharePointRepository { Name = "Team", Description = "", SPAddress = site, SPVersion = "2013", SPSharedFolder = "", SPAdminName = @"FORTIS\admin", SPAdminPassword = "secret", SPServerPortNumber = "" };
+            DC.SharePointRepository repository = new DC.SharePointRepository { Name = "Team", Description = "", SPAddress = site, SPIntegrationEPAddress = sharePoint.Address, SPVersion = "2013", SPSharedFolder = "", SPAdminName = @"FORTIS\admin", SPAdminPassword = "secret", SPServerPortNumber = "" };
             return client.SharePointRepositorySet(new DC.SharePointRepositorySetRequest { UserInfo = service.Session(service.UserName, service.Token), SharePointRepository = repository });
         }
 
@@ -227,6 +227,31 @@ namespace Enterprise.Tests
             Assert.Equal("0", set.ResultInfo.ResultCode);
             DC.SharePointRepositoryGetListResponse list = client.SharePointRepositoryGetList(new DC.SharePointRepositoryGetListRequest { UserInfo = service.Session(service.UserName, service.Token) });
             Assert.Equal(site, Assert.Single(list.SharePointRepositories, r => r.SPID == set.SPID).SPAddress);
+        }
+
+        [Fact]
+        public void Registered_sites_keep_the_service_address_and_list_files_whose_addresses_fetch_them()
+        {
+            string[] sites = { sharePoint.NewSite("team", "Shared Documents/welcome.txt"), sharePoint.NewSite("projects", "Shared Documents/plan.txt") };
+            foreach (string site in sites)
+            {
+                Assert.Equal("0", Set(site).ResultInfo.ResultCode);
+            }
+            DC.SharePointRepository[] stored = client.SharePointRepositoryGetList(new DC.SharePointRepositoryGetListRequest { UserInfo = service.Session(service.UserName, service.Token) }).SharePointRepositories;
+
+            foreach (string site in sites)
+            {
+                // As SPFactoryManager after its licence line, with the address and site of the stored repository.
+                DC.SharePointRepository repository = Assert.Single(stored, r => r.SPAddress == site);
+                FBSPProxyClient proxy = new FBSPProxyClient(new BasicHttpBinding { MaxReceivedMessageSize = 204003200 }, new EndpointAddress(repository.SPIntegrationEPAddress));
+                FBSP.UserInfo user = new FBSP.UserInfo(service.UserName, null, null, repository.SPAddress);
+                FBSPList library = Assert.Single(proxy.FBSPListFolderGetList(new FBSPListFolderGetListRequest(user)).FBSPLists);
+                string folder = library.RootFolder.UniqueId.ToString();
+                string type = Assert.Single(proxy.FBSPListFolderGetTypes(new FBSPFolderTypesGetRequest(user, folder)).ContentTypes);
+                FBSPFile file = Assert.Single(proxy.FBSPFolderDocumentsGetListByType(new FBSPFolderDocumentsGetListByTypeRequest(user) { FolderID = folder, TypeName = type, StartRow = 1, EndRow = 10 }).FBSPFiles);
+
+                Assert.Equal(File.ReadAllBytes(Path.Combine(sharePoint.Sites, new Uri(site).AbsolutePath.TrimStart('/'), "Shared Documents", file.Name)), new WebClient().DownloadData(file.URL));
+            }
         }
 
         [Fact]
