@@ -1492,18 +1492,19 @@ LANGUAGE sql STABLE AS $$
 $$;
 GO
 -- Check-out (CheckOut.cs): who holds a document and since when, with the version checked out, its
--- working version (read by position: column 4) and its number; who holds a version; what a user holds.
+-- working version (read by position: column 4) and its number; who holds a version or its working
+-- version; what a user holds. The names are those of the system database's users.
 CREATE FUNCTION ffn_GetCheckedOutInfo(documentid uuid) RETURNS TABLE (DistinguishedName varchar, CheckedOutTime timestamp,
   UserID uuid, VersionID uuid, CheckedOutVersionID uuid, MajorVersion integer, MinorVersion integer)
 LANGUAGE sql STABLE AS $$
   SELECT u.DistinguishedName, c.CheckedOutTime, c.UserID, c.VersionID, c.CheckedOutVersionID, v.MajorVersion, v.MinorVersion
-  FROM FTBCheckout c LEFT JOIN FTBUser u ON u.UserID = c.UserID LEFT JOIN FTBDocumentVersion v ON v.VersionID = c.VersionID
+  FROM FTBCheckout c LEFT JOIN fortissystem.FTBUser u ON u.UserID = c.UserID LEFT JOIN FTBDocumentVersion v ON v.VersionID = c.VersionID
   WHERE c.DocumentID = $1
 $$;
 GO
 CREATE FUNCTION ffn_GetCheckedOutUserName(versionid uuid) RETURNS SETOF varchar
 LANGUAGE sql STABLE AS $$
-  SELECT u.DistinguishedName FROM FTBCheckout c JOIN FTBUser u ON u.UserID = c.UserID WHERE c.VersionID = $1
+  SELECT u.DistinguishedName FROM FTBCheckout c JOIN fortissystem.FTBUser u ON u.UserID = c.UserID WHERE $1 IN (c.VersionID, c.CheckedOutVersionID)
 $$;
 GO
 CREATE FUNCTION fsp_GetCheckedOutData(userid uuid)

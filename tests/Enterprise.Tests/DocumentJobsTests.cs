@@ -125,6 +125,18 @@ namespace Enterprise.Tests
             Assert.Equal("0", site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 1 }).ResultInfo.ResultCode);
         }
 
+        // A second check-out of a checked-out document names who holds it and keeps its working version.
+        [Fact]
+        public void ASecondCheckOutNamesWhoHoldsTheDocument()
+        {
+            Guid version = site.Store("1002");
+            DocumentCheckOutResponse first = site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
+            Assert.Equal("0", first.ResultInfo.ResultCode);
+            DocumentCheckOutResponse second = site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
+            Assert.StartsWith("The document is checked out by " + site.Services.UserName + ".", second.ResultInfo.ResultMessage);
+            Assert.Equal(first.WorkingVersionID, WorkingVersion(version));
+        }
+
         [Fact]
         public void ASimpleQueryFindsADocumentByItsIndexValue()
         {
