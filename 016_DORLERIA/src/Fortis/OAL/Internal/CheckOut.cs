@@ -262,7 +262,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
         internal string GetCheckedOutUserName(Guid versionID)
         {
-            // User names are read from the document database, not the system database.
+            // The function runs in the document database and reads the names of the system database's users.
             UseSystemDatabase = false;
             string[] userNames = GetStrings("ffn_GetCheckedOutUserName", 0, FormatLiteral(versionID));
             if (userNames.Length == 1)
