@@ -670,6 +670,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		private void DeleteFilePages(Guid[] fileIDs)
 		{
 			FileDataInfo[] fileDataInfo = this.GetFileDataInfo();
+			Array.Sort(fileDataInfo, (x, y) => x.sequentialPageNum.CompareTo(y.sequentialPageNum));
 			int pageCount = 0;
 			int seqPageNumber;
 			foreach (FileDataInfo fileInfo in fileDataInfo)
@@ -750,7 +751,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 		public Guid[] ReplaceDocWithNewDoc(string[] filePath)
 		{
-			PageLocation insertLocationToUse = PageLocation.END;
+			PageLocation insertLocationToUse = PageLocation.Before;
 			Guid[] fileIDsToRemove = GetFileIDs();
 			Guid[] newFilesInserted = new Guid[filePath.Length];
 			int fileIndex = 0;
