@@ -125,6 +125,28 @@ namespace Enterprise.Tests
             Assert.Equal("0", site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 1 }).ResultInfo.ResultCode);
         }
 
+        // A TIFF of blank pages in the run's folder.
+        string Tiff(string name, int pages)
+        {
+            string tiff = Path.Combine(site.Services.Folder, name);
+            for (int i = 0; i < pages; i++)
+                using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(300, 200))
+                    new Atalasoft.Imaging.AtalaImage(page).Save(tiff, new Atalasoft.Imaging.Codec.TiffEncoder(Atalasoft.Imaging.Codec.TiffCompression.Lzw, true), null);
+            return tiff;
+        }
+
+        // A document of a one-page file, a two-page file inserted after its first page and a
+        // one-page file is replaced with a one-page and a two-page file: it holds their pages alone.
+        [Fact]
+        public void AWholeDocumentOfSeveralFilesIsReplacedWithTheNewFilesPages()
+        {
+            Guid version = site.Store("1002");
+            foreach (string file in new[] { Tiff("one.tif", 1), Tiff("two.tif", 2) })
+                Assert.Equal("0", site.Client.DocumentInsertPage(new DocumentInsertPageRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version, FileInfo = new[] { file }, InsertPage = 1 }).ResultInfo.ResultCode);
+            Assert.Equal("0", site.Client.DocumentReplaceDocument(new DocumentReplaceDocumentRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version, FileInfo = new[] { Tiff("new1.tif", 1), Tiff("new2.tif", 2) } }).ResultInfo.ResultCode);
+            Assert.Equal("new1.tif 1 1, new2.tif 2 2", site.Scalar("SELECT string_agg(CaptureFileName || ' ' || SeqPageNumber || ' ' || NumberOfPages, ', ' ORDER BY SeqPageNumber) FROM FTBPageInfo WHERE VersionID = @p0", version));
+        }
+
         [Fact]
         public void ASimpleQueryFindsADocumentByItsIndexValue()
         {
