@@ -1493,7 +1493,8 @@ $$;
 GO
 -- Check-out (CheckOut.cs): who holds a document and since when, with the version checked out, its
 -- working version (read by position: column 4) and its number; who holds a version or its working
--- version; what a user holds. The names are those of the system database's users.
+-- version; what a user holds (every user, for the empty id), with the number of the version checked
+-- out. The names are those of the system database's users.
 CREATE FUNCTION ffn_GetCheckedOutInfo(documentid uuid) RETURNS TABLE (DistinguishedName varchar, CheckedOutTime timestamp,
   UserID uuid, VersionID uuid, CheckedOutVersionID uuid, MajorVersion integer, MinorVersion integer)
 LANGUAGE sql STABLE AS $$
@@ -1508,10 +1509,14 @@ LANGUAGE sql STABLE AS $$
 $$;
 GO
 CREATE FUNCTION fsp_GetCheckedOutData(userid uuid)
-RETURNS TABLE (DocumentID uuid, VersionID uuid, Name varchar, TypeID uuid, FolderID uuid, CheckedOutTime timestamp, CheckedOutLocation varchar)
+RETURNS TABLE (DocumentID uuid, VersionID uuid, Name varchar, TypeID uuid, FolderID uuid, CheckedOutTime timestamp, CheckedOutLocation varchar,
+  CheckedOutVersionID uuid, MajorVersion integer, MinorVersion integer, Master boolean, DistinguishedName varchar)
 LANGUAGE sql STABLE AS $$
-  SELECT d.DocumentID, c.VersionID, d.Name, d.TypeID, d.FolderID, c.CheckedOutTime, c.CheckedOutLocation
-  FROM FTBCheckout c JOIN FTBDocument d ON d.DocumentID = c.DocumentID WHERE c.UserID = $1
+  SELECT d.DocumentID, c.VersionID, d.Name, d.TypeID, d.FolderID, c.CheckedOutTime, c.CheckedOutLocation,
+    c.CheckedOutVersionID, v.MajorVersion, v.MinorVersion, v.Master, u.DistinguishedName
+  FROM FTBCheckout c JOIN FTBDocument d ON d.DocumentID = c.DocumentID LEFT JOIN FTBDocumentVersion v ON v.VersionID = c.VersionID
+  LEFT JOIN fortissystem.FTBUser u ON u.UserID = c.UserID
+  WHERE c.UserID = $1 OR $1 = '00000000-0000-0000-0000-000000000000'
 $$;
 GO
 -- Documents (Document.8.cs): the master versions in a folder, the type of a version, the number
