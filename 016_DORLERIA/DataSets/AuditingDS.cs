@@ -499,13 +499,13 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnPosition;
             
+            private System.Data.DataColumn columnEventID;
+            
             private System.Data.DataColumn columnName;
             
             private System.Data.DataColumn columnValue;
             
             private System.Data.DataColumn columnPreviousValue;
-            
-            private System.Data.DataColumn columnEventID;
             
             internal FTBAttributeEventDataTable() : 
                     base() { this.TableName = "FTBAttributeEvent";
@@ -546,6 +546,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            internal System.Data.DataColumn EventIDColumn {
+                get {
+                    return this.columnEventID;
+                }
+            }
+            
             internal System.Data.DataColumn NameColumn {
                 get {
                     return this.columnName;
@@ -561,12 +567,6 @@ namespace ObjectAccessLayer {
             internal System.Data.DataColumn PreviousValueColumn {
                 get {
                     return this.columnPreviousValue;
-                }
-            }
-            
-            internal System.Data.DataColumn EventIDColumn {
-                get {
-                    return this.columnEventID;
                 }
             }
             
@@ -616,10 +616,10 @@ namespace ObjectAccessLayer {
             
             internal void InitVars() {
                 this.columnPosition = this.Columns["Position"];
+                this.columnEventID = this.Columns["EventID"];
                 this.columnName = this.Columns["Name"];
                 this.columnValue = this.Columns["Value"];
                 this.columnPreviousValue = this.Columns["PreviousValue"];
-                this.columnEventID = this.Columns["EventID"];
             }
             
             private void InitClass() {
@@ -704,6 +704,20 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            public System.Guid EventID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBAttributeEvent.EventIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBAttributeEvent.EventIDColumn] = value;
+                }
+            }
+            
             public string Name {
                 get {
                     try {
@@ -746,26 +760,20 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid EventID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBAttributeEvent.EventIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBAttributeEvent.EventIDColumn] = value;
-                }
-            }
-            
             public bool IsPositionNull() {
                 return this.IsNull(this.tableFTBAttributeEvent.PositionColumn);
             }
             
             public void SetPositionNull() {
                 this[this.tableFTBAttributeEvent.PositionColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEventIDNull() {
+                return this.IsNull(this.tableFTBAttributeEvent.EventIDColumn);
+            }
+            
+            public void SetEventIDNull() {
+                this[this.tableFTBAttributeEvent.EventIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsNameNull() {
@@ -790,14 +798,6 @@ namespace ObjectAccessLayer {
             
             public void SetPreviousValueNull() {
                 this[this.tableFTBAttributeEvent.PreviousValueColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsEventIDNull() {
-                return this.IsNull(this.tableFTBAttributeEvent.EventIDColumn);
-            }
-            
-            public void SetEventIDNull() {
-                this[this.tableFTBAttributeEvent.EventIDColumn] = System.Convert.DBNull;
             }
         }
         
@@ -2995,9 +2995,10 @@ namespace ObjectAccessLayer {
                 return rowFTBReasonCodeListItemRow;
             }
             
-            public FTBReasonCodeListItemRow FindByID(System.Guid ID) {
+            public FTBReasonCodeListItemRow FindByIDCode(System.Guid ID, string Code) {
                 return ((FTBReasonCodeListItemRow)(this.Rows.Find(new object[] {
-                            ID})));
+                            ID,
+                            Code})));
             }
             
             public System.Collections.IEnumerator GetEnumerator() {
@@ -3025,9 +3026,10 @@ namespace ObjectAccessLayer {
                 this.columnCode = new System.Data.DataColumn("Code", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCode);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBReasonCodeListItem_PK", new System.Data.DataColumn[] {
-                                this.columnID}, true));
+                                this.columnID,
+                                this.columnCode}, true));
                 this.columnID.AllowDBNull = false;
-                this.columnID.Unique = true;
+                this.columnCode.AllowDBNull = false;
             }
             
             public FTBReasonCodeListItemRow NewFTBReasonCodeListItemRow() {
@@ -3096,24 +3098,11 @@ namespace ObjectAccessLayer {
             
             public string Code {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBReasonCodeListItem.CodeColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((string)(this[this.tableFTBReasonCodeListItem.CodeColumn]));
                 }
                 set {
                     this[this.tableFTBReasonCodeListItem.CodeColumn] = value;
                 }
-            }
-            
-            public bool IsCodeNull() {
-                return this.IsNull(this.tableFTBReasonCodeListItem.CodeColumn);
-            }
-            
-            public void SetCodeNull() {
-                this[this.tableFTBReasonCodeListItem.CodeColumn] = System.Convert.DBNull;
             }
         }
         

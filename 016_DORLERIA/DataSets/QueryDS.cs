@@ -1111,6 +1111,12 @@ namespace ObjectAccessLayer {
                 return rowFTBQueryActionsRow;
             }
             
+            public FTBQueryActionsRow FindByQueryResultTypeIDPosition(System.Guid QueryResultTypeID, int Position) {
+                return ((FTBQueryActionsRow)(this.Rows.Find(new object[] {
+                            QueryResultTypeID,
+                            Position})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1144,6 +1150,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnAction);
                 this.columnQueryID = new System.Data.DataColumn("QueryID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnQueryID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBQueryActions_PK", new System.Data.DataColumn[] {
+                                this.columnQueryResultTypeID,
+                                this.columnPosition}, true));
+                this.columnPosition.AllowDBNull = false;
+                this.columnQueryResultTypeID.AllowDBNull = false;
             }
             
             public FTBQueryActionsRow NewFTBQueryActionsRow() {
@@ -1203,12 +1214,7 @@ namespace ObjectAccessLayer {
             
             public int Position {
                 get {
-                    try {
-                        return ((int)(this[this.tableFTBQueryActions.PositionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((int)(this[this.tableFTBQueryActions.PositionColumn]));
                 }
                 set {
                     this[this.tableFTBQueryActions.PositionColumn] = value;
@@ -1217,12 +1223,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid QueryResultTypeID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQueryActions.QueryResultTypeIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQueryActions.QueryResultTypeIDColumn]));
                 }
                 set {
                     this[this.tableFTBQueryActions.QueryResultTypeIDColumn] = value;
@@ -1278,22 +1279,6 @@ namespace ObjectAccessLayer {
                 set {
                     this.SetParentRow(value, this.Table.ParentRelations["FTBQueryResultTypeFTBQueryActions"]);
                 }
-            }
-            
-            public bool IsPositionNull() {
-                return this.IsNull(this.tableFTBQueryActions.PositionColumn);
-            }
-            
-            public void SetPositionNull() {
-                this[this.tableFTBQueryActions.PositionColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsQueryResultTypeIDNull() {
-                return this.IsNull(this.tableFTBQueryActions.QueryResultTypeIDColumn);
-            }
-            
-            public void SetQueryResultTypeIDNull() {
-                this[this.tableFTBQueryActions.QueryResultTypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsActionTypeNull() {
@@ -1525,6 +1510,12 @@ namespace ObjectAccessLayer {
                 return rowFTBQueryCriteriaFieldsRow;
             }
             
+            public FTBQueryCriteriaFieldsRow FindByQueryResultTypeIDPosition(System.Guid QueryResultTypeID, int Position) {
+                return ((FTBQueryCriteriaFieldsRow)(this.Rows.Find(new object[] {
+                            QueryResultTypeID,
+                            Position})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -1582,6 +1573,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnLeftBracket);
                 this.columnRightBracket = new System.Data.DataColumn("RightBracket", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnRightBracket);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBQueryCriteriaFields_PK", new System.Data.DataColumn[] {
+                                this.columnQueryResultTypeID,
+                                this.columnPosition}, true));
+                this.columnPosition.AllowDBNull = false;
+                this.columnQueryResultTypeID.AllowDBNull = false;
             }
             
             public FTBQueryCriteriaFieldsRow NewFTBQueryCriteriaFieldsRow() {
@@ -1641,12 +1637,7 @@ namespace ObjectAccessLayer {
             
             public int Position {
                 get {
-                    try {
-                        return ((int)(this[this.tableFTBQueryCriteriaFields.PositionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((int)(this[this.tableFTBQueryCriteriaFields.PositionColumn]));
                 }
                 set {
                     this[this.tableFTBQueryCriteriaFields.PositionColumn] = value;
@@ -1669,12 +1660,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid QueryResultTypeID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQueryCriteriaFields.QueryResultTypeIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQueryCriteriaFields.QueryResultTypeIDColumn]));
                 }
                 set {
                     this[this.tableFTBQueryCriteriaFields.QueryResultTypeIDColumn] = value;
@@ -1830,28 +1816,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsPositionNull() {
-                return this.IsNull(this.tableFTBQueryCriteriaFields.PositionColumn);
-            }
-            
-            public void SetPositionNull() {
-                this[this.tableFTBQueryCriteriaFields.PositionColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsFieldIDNull() {
                 return this.IsNull(this.tableFTBQueryCriteriaFields.FieldIDColumn);
             }
             
             public void SetFieldIDNull() {
                 this[this.tableFTBQueryCriteriaFields.FieldIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsQueryResultTypeIDNull() {
-                return this.IsNull(this.tableFTBQueryCriteriaFields.QueryResultTypeIDColumn);
-            }
-            
-            public void SetQueryResultTypeIDNull() {
-                this[this.tableFTBQueryCriteriaFields.QueryResultTypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsQueryIDNull() {
@@ -2793,6 +2763,13 @@ namespace ObjectAccessLayer {
                 return rowFTBQuerySearchLocationsRow;
             }
             
+            public FTBQuerySearchLocationsRow FindByQueryIDDatabaseIDFolderID(System.Guid QueryID, System.Guid DatabaseID, System.Guid FolderID) {
+                return ((FTBQuerySearchLocationsRow)(this.Rows.Find(new object[] {
+                            QueryID,
+                            DatabaseID,
+                            FolderID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -2820,6 +2797,13 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnDatabaseID);
                 this.columnFolderID = new System.Data.DataColumn("FolderID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFolderID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBQuerySearchLocations_PK", new System.Data.DataColumn[] {
+                                this.columnQueryID,
+                                this.columnDatabaseID,
+                                this.columnFolderID}, true));
+                this.columnQueryID.AllowDBNull = false;
+                this.columnDatabaseID.AllowDBNull = false;
+                this.columnFolderID.AllowDBNull = false;
             }
             
             public FTBQuerySearchLocationsRow NewFTBQuerySearchLocationsRow() {
@@ -2879,12 +2863,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid QueryID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQuerySearchLocations.QueryIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQuerySearchLocations.QueryIDColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySearchLocations.QueryIDColumn] = value;
@@ -2893,12 +2872,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid DatabaseID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQuerySearchLocations.DatabaseIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQuerySearchLocations.DatabaseIDColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySearchLocations.DatabaseIDColumn] = value;
@@ -2907,12 +2881,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid FolderID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQuerySearchLocations.FolderIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQuerySearchLocations.FolderIDColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySearchLocations.FolderIDColumn] = value;
@@ -2926,30 +2895,6 @@ namespace ObjectAccessLayer {
                 set {
                     this.SetParentRow(value, this.Table.ParentRelations["FTBQueryFTBQuerySearchLocations"]);
                 }
-            }
-            
-            public bool IsQueryIDNull() {
-                return this.IsNull(this.tableFTBQuerySearchLocations.QueryIDColumn);
-            }
-            
-            public void SetQueryIDNull() {
-                this[this.tableFTBQuerySearchLocations.QueryIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsDatabaseIDNull() {
-                return this.IsNull(this.tableFTBQuerySearchLocations.DatabaseIDColumn);
-            }
-            
-            public void SetDatabaseIDNull() {
-                this[this.tableFTBQuerySearchLocations.DatabaseIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsFolderIDNull() {
-                return this.IsNull(this.tableFTBQuerySearchLocations.FolderIDColumn);
-            }
-            
-            public void SetFolderIDNull() {
-                this[this.tableFTBQuerySearchLocations.FolderIDColumn] = System.Convert.DBNull;
             }
         }
         
@@ -3094,6 +3039,12 @@ namespace ObjectAccessLayer {
                 return rowFTBQuerySelectFieldsRow;
             }
             
+            public FTBQuerySelectFieldsRow FindByQueryResultTypeIDPosition(System.Guid QueryResultTypeID, int Position) {
+                return ((FTBQuerySelectFieldsRow)(this.Rows.Find(new object[] {
+                            QueryResultTypeID,
+                            Position})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3130,6 +3081,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnIsFieldGroupField);
                 this.columnSystemFieldColumnName = new System.Data.DataColumn("SystemFieldColumnName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnSystemFieldColumnName);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBQuerySelectFields_PK", new System.Data.DataColumn[] {
+                                this.columnQueryResultTypeID,
+                                this.columnPosition}, true));
+                this.columnPosition.AllowDBNull = false;
+                this.columnQueryResultTypeID.AllowDBNull = false;
             }
             
             public FTBQuerySelectFieldsRow NewFTBQuerySelectFieldsRow() {
@@ -3189,12 +3145,7 @@ namespace ObjectAccessLayer {
             
             public int Position {
                 get {
-                    try {
-                        return ((int)(this[this.tableFTBQuerySelectFields.PositionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((int)(this[this.tableFTBQuerySelectFields.PositionColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySelectFields.PositionColumn] = value;
@@ -3217,12 +3168,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid QueryResultTypeID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQuerySelectFields.QueryResultTypeIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQuerySelectFields.QueryResultTypeIDColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySelectFields.QueryResultTypeIDColumn] = value;
@@ -3280,28 +3226,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsPositionNull() {
-                return this.IsNull(this.tableFTBQuerySelectFields.PositionColumn);
-            }
-            
-            public void SetPositionNull() {
-                this[this.tableFTBQuerySelectFields.PositionColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsFieldIDNull() {
                 return this.IsNull(this.tableFTBQuerySelectFields.FieldIDColumn);
             }
             
             public void SetFieldIDNull() {
                 this[this.tableFTBQuerySelectFields.FieldIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsQueryResultTypeIDNull() {
-                return this.IsNull(this.tableFTBQuerySelectFields.QueryResultTypeIDColumn);
-            }
-            
-            public void SetQueryResultTypeIDNull() {
-                this[this.tableFTBQuerySelectFields.QueryResultTypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsQueryIDNull() {
@@ -3479,6 +3409,12 @@ namespace ObjectAccessLayer {
                 return rowFTBQuerySortFieldsRow;
             }
             
+            public FTBQuerySortFieldsRow FindByQueryResultTypeIDPosition(System.Guid QueryResultTypeID, int Position) {
+                return ((FTBQuerySortFieldsRow)(this.Rows.Find(new object[] {
+                            QueryResultTypeID,
+                            Position})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -3518,6 +3454,11 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnIsFieldGroupField);
                 this.columnAscending = new System.Data.DataColumn("Ascending", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAscending);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBQuerySortFields_PK", new System.Data.DataColumn[] {
+                                this.columnQueryResultTypeID,
+                                this.columnPosition}, true));
+                this.columnPosition.AllowDBNull = false;
+                this.columnQueryResultTypeID.AllowDBNull = false;
             }
             
             public FTBQuerySortFieldsRow NewFTBQuerySortFieldsRow() {
@@ -3577,12 +3518,7 @@ namespace ObjectAccessLayer {
             
             public int Position {
                 get {
-                    try {
-                        return ((int)(this[this.tableFTBQuerySortFields.PositionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((int)(this[this.tableFTBQuerySortFields.PositionColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySortFields.PositionColumn] = value;
@@ -3605,12 +3541,7 @@ namespace ObjectAccessLayer {
             
             public System.Guid QueryResultTypeID {
                 get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBQuerySortFields.QueryResultTypeIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
+                    return ((System.Guid)(this[this.tableFTBQuerySortFields.QueryResultTypeIDColumn]));
                 }
                 set {
                     this[this.tableFTBQuerySortFields.QueryResultTypeIDColumn] = value;
@@ -3682,28 +3613,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsPositionNull() {
-                return this.IsNull(this.tableFTBQuerySortFields.PositionColumn);
-            }
-            
-            public void SetPositionNull() {
-                this[this.tableFTBQuerySortFields.PositionColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsFieldIDNull() {
                 return this.IsNull(this.tableFTBQuerySortFields.FieldIDColumn);
             }
             
             public void SetFieldIDNull() {
                 this[this.tableFTBQuerySortFields.FieldIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsQueryResultTypeIDNull() {
-                return this.IsNull(this.tableFTBQuerySortFields.QueryResultTypeIDColumn);
-            }
-            
-            public void SetQueryResultTypeIDNull() {
-                this[this.tableFTBQuerySortFields.QueryResultTypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsQueryIDNull() {

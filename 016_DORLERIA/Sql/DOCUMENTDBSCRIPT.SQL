@@ -165,7 +165,7 @@ GO
 CREATE TABLE FTBReasonCodeListItem (
   ID uuid NOT NULL,
   Code varchar,
-  PRIMARY KEY (ID)
+  PRIMARY KEY (ID, Code)
 );
 GO
 CREATE TABLE FTBTimestamps (
@@ -513,7 +513,8 @@ CREATE TABLE FTBQueryCriteriaFields (
   LeftBracket varchar,
   RightBracket varchar,
   Continuation integer,
-  Position integer
+  Position integer,
+  PRIMARY KEY (QueryResultTypeID, Position)
 );
 GO
 CREATE TABLE FTBQuerySortFields (
@@ -523,7 +524,8 @@ CREATE TABLE FTBQuerySortFields (
   SystemFieldColumnName varchar,
   Ascending boolean,
   Position integer,
-  QueryID uuid
+  QueryID uuid,
+  PRIMARY KEY (QueryResultTypeID, Position)
 );
 GO
 CREATE TABLE FTBDocumentOCRRecognition (
@@ -894,7 +896,8 @@ CREATE TABLE FTBQueryActions (
   QueryResultTypeID uuid,
   ActionType smallint,
   Action varchar,
-  QueryID uuid
+  QueryID uuid,
+  PRIMARY KEY (QueryResultTypeID, Position)
 );
 GO
 CREATE TABLE FTBQueryResultType (
@@ -920,7 +923,8 @@ GO
 CREATE TABLE FTBQuerySearchLocations (
   QueryID uuid,
   DatabaseID uuid,
-  FolderID uuid
+  FolderID uuid,
+  PRIMARY KEY (QueryID, DatabaseID, FolderID)
 );
 GO
 CREATE TABLE FTBQuerySelectFields (
@@ -929,7 +933,8 @@ CREATE TABLE FTBQuerySelectFields (
   QueryResultTypeID uuid,
   QueryID uuid,
   IsFieldGroupField boolean,
-  SystemFieldColumnName varchar
+  SystemFieldColumnName varchar,
+  PRIMARY KEY (QueryResultTypeID, Position)
 );
 GO
 CREATE TABLE FTBQueueError (
