@@ -144,7 +144,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				retVal[i] = new DORLERIA.FortisBlue.Server.DataContracts.Format();
 
 				// Column positions follow the FTBFormats row order: id, name, mask, type,
-				// attributes, timestamp, description, dateModified, dateCreated. Reordering the
+				// attributes, timestamp, description, dateCreated, dateModified. Reordering the
 				// table breaks these casts.
 				retVal[i].ID = (Guid)retrievedRows[i][0];	// formatID
 				retVal[i].Name = (string)retrievedRows[i][1];	// name
@@ -155,8 +155,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 				retVal[i].Attributes = (int)retrievedRows[i][4];	// attributes
 				retVal[i].Timestamp = (byte[])retrievedRows[i][5];	// timestamp
 				retVal[i].Description = retrievedRows[i][6] != DBNull.Value ? (string)retrievedRows[i][6] : "";	// description
-				retVal[i].DateModified = (DateTime)retrievedRows[i][7];	// dateModified
-				retVal[i].DateCreated = (DateTime)retrievedRows[i][8];	// dateCreated
+				retVal[i].DateCreated = (DateTime)retrievedRows[i][7];	// dateCreated
+				retVal[i].DateModified = (DateTime)retrievedRows[i][8];	// dateModified
 			}
 			return retVal;
 		}
