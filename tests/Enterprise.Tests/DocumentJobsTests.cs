@@ -137,6 +137,30 @@ namespace Enterprise.Tests
             Assert.Equal(first.WorkingVersionID, WorkingVersion(version));
         }
 
+        DORLERIA.Fortis.CheckedOutData[] CheckedOut(bool allUsers, Guid[] versions)
+        {
+            DocumentGetUsersCheckedOutDocumentsResponse listed = site.Client.DocumentGetUsersCheckedOutDocuments(new DocumentGetUsersCheckedOutDocumentsRequest { UserInfo = site.User, AllUsers = allUsers });
+            Assert.True(listed.ResultInfo.ResultCode == "0", listed.ResultInfo.ResultMessage);
+            return Array.FindAll(listed.CheckedOutDocuments, d => Array.IndexOf(versions, d.versionID) >= 0);
+        }
+
+        // Two checked-out documents are listed with their folder, version, time, holder and page file,
+        // for the holder and for every user (an administrator of the database); a checked-in one leaves.
+        [Fact]
+        public void TheCheckedOutDocumentsAreListedUntilCheckedIn()
+        {
+            Guid[] working = Array.ConvertAll(new[] { site.Store("6001"), site.Store("6002") }, v => site.Client.DocumentCheckOut(new DocumentCheckOutRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = v }).WorkingVersionID);
+            foreach (bool allUsers in new[] { false, true })
+            {
+                DORLERIA.Fortis.CheckedOutData[] listed = CheckedOut(allUsers, working);
+                Assert.Equal(2, listed.Length);
+                foreach (DORLERIA.Fortis.CheckedOutData d in listed)
+                    Assert.Equal(site.Folder + " 1.0 True " + site.Services.UserName + " receipt.tif", d.folderID + " " + d.majorVersion + "." + d.minorVersion + " " + (d.checkedOutTime != "") + " " + d.distinguishedName + " " + Assert.Single(d.pageFiles).FileName);
+            }
+            Assert.Equal("0", site.Client.DocumentCheckIn(new DocumentCheckInRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, WorkingVersionID = working[0], Comments = "checked" }).ResultInfo.ResultCode);
+            Assert.Equal(working[1], Assert.Single(CheckedOut(true, working)).versionID);
+        }
+
         // A TIFF of blank pages in the run's folder.
         string Tiff(string name, int pages)
         {
@@ -168,6 +192,44 @@ namespace Enterprise.Tests
                 SimpleQueryCriteria = new[] { new SimpleQueryCriteria { FieldID = site.Field, SearchValue = "4712" } } });
             Assert.Equal("0", found.ResultInfo.ResultCode);
             Assert.Equal(new[] { version }, Array.ConvertAll(found.DocumentResults[0].Documents, d => d.ID));
+        }
+
+        // A saved query with criteria and sort fields is renamed and given a second criterion: it
+        // reads back changed and runs with both, sorted by number downwards.
+        [Fact]
+        public void ASavedQueryIsRenamedAndGivenANewCriterion()
+        {
+            Guid first = site.Store("7001"), second = site.Store("7002");
+            QueryType type = new QueryType { DatabaseID = site.Services.DatabaseID, TypeID = site.Type, SearchFolderID = site.Folder, SelectFields = new[] { new SelectField { FieldID = site.Field } },
+                CriteriaFields = new[] { new CriteriaField { FieldID = site.Field, Criteria = "7001" } }, SortFields = new[] { new SortField { FieldID = site.Field, Ascending = false } } };
+            Guid id = site.Client.QueryCreate(new QueryCreateRequest { UserInfo = site.User, NewQuery = new Query { Name = "Receipt 7001", ParentFolderId = site.Folder, DatabaseId = site.Services.DatabaseID, QueryTypes = new[] { type } } }).NewQuery.ID;
+            var get = new QueryGetRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, QueryId = id };
+            Query query = site.Client.QueryGet(get).QueryDefinition;
+            query.Name = "Receipts 7001 and 7002";
+            type = query.QueryTypes[0];
+            type.CriteriaFields[0].ContinuationOperator = ContinuationOperators.Or;
+            type.CriteriaFields = new[] { type.CriteriaFields[0], new CriteriaField { FieldID = site.Field, Criteria = "7002" } };
+            QueryUpdateResponse updated = site.Client.QueryUpdate(new QueryUpdateRequest { UserInfo = site.User, NewQuery = query });
+            Assert.True(updated.ResultInfo.ResultCode == "0", updated.ResultInfo.ResultMessage);
+            query = site.Client.QueryGet(get).QueryDefinition;
+            Assert.Equal("Receipts 7001 and 7002 7002", query.Name + " " + query.QueryTypes[0].CriteriaFields[1].Criteria);
+            QueryRunResponse run = site.Client.QueryRun(new QueryRunRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, QueryId = id });
+            Assert.Equal(new[] { second, first }, Array.ConvertAll(run.DocumentResults[0].Documents, d => d.ID));
+        }
+
+        // A reason-code list of three codes is saved and read back, then updated to two.
+        [Fact]
+        public void AReasonCodeListOfSeveralCodesIsSavedAndUpdated()
+        {
+            IAdministrationService admin = site.Services.NewClient<IAdministrationService>("AdministrationService.svc");
+            var list = new AuditingReasonCodeList(new DORLERIA.FortisBlue.Server.DataContracts.AuditingReasonCodeList { Name = "Corrections", Description = "", Items = new[] { "Typo", "Wrong page", "Duplicate" } });
+            Assert.Equal("0", admin.ReasonCodeListUpdate(new ReasonCodeListUpdateRequest { UserInfo = site.User, CodeList = list }).ResultInfo.ResultCode);
+            var get = new ReasonCodeListGetRequest { UserInfo = site.User, ListID = Array.Find(admin.ReasonCodeListsGet(new ReasonCodeListsGetRequest { UserInfo = site.User }).CodeLists, l => l.Name == "Corrections").ID };
+            list = admin.ReasonCodeListGet(get).CodeList;
+            Assert.Equal(new[] { "Duplicate", "Typo", "Wrong page" }, list.Items);
+            list.Items = new[] { "Typo", "Rescan" };
+            Assert.Equal("0", admin.ReasonCodeListUpdate(new ReasonCodeListUpdateRequest { UserInfo = site.User, CodeList = list }).ResultInfo.ResultCode);
+            Assert.Equal(new[] { "Rescan", "Typo" }, admin.ReasonCodeListGet(get).CodeList.Items);
         }
 
         [Fact]
