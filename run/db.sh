@@ -43,7 +43,7 @@ if [ -n "$fresh" ]; then
     grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" >&2
     psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$name" -f "$root/016_DORLERIA/Sql/SystemDatabase.sql" >&2
     # the inbox and auditing databases that SystemDatabase.sql registers, each holding its own row
-    for db in "fortisinbox 2904d033-72eb-4acd-a57c-e7e571e1b4c9 Inboxes" "fortisauditing bdb3d577-f250-475c-9e71-592d156a6c74 Auditing"; do
+    for db in "fortisinbox 2e1785d6-fecd-45da-838a-ac1c4c6fcf9e Inboxes" "fortisauditing bdb3d577-f250-475c-9e71-592d156a6c74 Auditing"; do
         set -- $db
         psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d postgres -c "CREATE DATABASE $1" >&2
         grep -v '^GO$' "$root/016_DORLERIA/Sql/DOCUMENTDBSCRIPT.SQL" | psql -q -X -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$port" -U postgres -d "$1" >&2

@@ -133,7 +133,7 @@ $$;
 -- options; run/db.sh creates the two databases.
 INSERT INTO FTBSysDatabase (DbID, DBMSName, Version, Name, DBUser, DBAdmin, DateCreated, DateModified, SvrName, Provider, Owner,
   ConnectionOptions, Description, UserDB, Online)
-VALUES ('2904d033-72eb-4acd-a57c-e7e571e1b4c9', 'fortisinbox', '', 'Inboxes', '00000000-0000-0000-0000-000000000000',
+VALUES ('2e1785d6-fecd-45da-838a-ac1c4c6fcf9e', 'fortisinbox', '', 'Inboxes', '00000000-0000-0000-0000-000000000000',
   '00000000-0000-0000-0000-000000000000', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '', 'PostgreSql', '', '', '', 0, 1),
   ('bdb3d577-f250-475c-9e71-592d156a6c74', 'fortisauditing', '', 'Auditing', '00000000-0000-0000-0000-000000000000',
   '00000000-0000-0000-0000-000000000000', now() AT TIME ZONE 'utc', now() AT TIME ZONE 'utc', '', 'PostgreSql', '', '', '', 0, 1);

@@ -73,7 +73,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         private static volatile InboxFactory _factory = null;
         private static object syncRoot = new object();
 
-        private static Guid inboxDatabaseID = new Guid("{2904D033-72EB-4ACD-A57C-E7E571E1B4C9}");
+        private static Guid inboxDatabaseID = new Guid("{2E1785D6-FECD-45DA-838A-AC1C4C6FCF9E}");
         private const string inboxDatabaseName = "Inboxes";
         #endregion
     }
