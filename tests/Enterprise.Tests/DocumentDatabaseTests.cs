@@ -115,6 +115,36 @@ namespace Enterprise.Tests
             }
         }
 
+        // A second document database made through DatabaseCreate is deleted through DatabaseDelete:
+        // its registry row and its PostgreSQL database are gone.
+        [Fact]
+        public void ADocumentDatabaseIsDeletedWithItsPostgreSqlDatabase()
+        {
+            string name = "deldb" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            own.Run("CREATE DATABASE " + name);
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            DatabaseCreateResponse created = admin.DatabaseCreate(new DatabaseCreateRequest { UserInfo = own.Session(own.UserName, own.Token),
+                DBProps = new DatabaseProperties(new DORLERIA.FortisBlue.Server.DataContracts.DatabaseProperties { Name = "Deleted Documents", DBMSName = name,
+                    DbAdminID = own.AdminGroupID, DbUserID = own.UserGroupID, RootFolderArchivePath = Path.Combine(own.Folder, "archive"), RootFolderSecurityPolicyID = OwnDatabase.DefaultPolicyID }) });
+            DatabaseDeleteResponse deleted = admin.DatabaseDelete(new DatabaseDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), DatabaseID = created.DBProps.ID });
+            Assert.True(deleted.ResultInfo.ResultCode == "0", deleted.ResultInfo.ResultMessage);
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Assert.Empty(helper.ExecuteDataset(own.Connection, System.Data.CommandType.Text, "SELECT datname FROM pg_database WHERE datname = @p0 UNION ALL SELECT [DBMSName] FROM [FTBSysDatabase] WHERE [DBMSName] = @p0",
+                helper.GetParameter("@p0", name)).Tables[0].Rows.Cast<System.Data.DataRow>());
+        }
+
+        // The inbox database, which InboxGetList names, is the one that DatabaseDelete refuses to
+        // delete (the refusal is logged with its message); the inboxes still list.
+        [Fact]
+        public void TheInboxDatabaseIsNotDeleted()
+        {
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            Guid inboxes = admin.InboxGetList(new InboxesGetListRequest { UserInfo = own.Session(own.UserName, own.Token) }).DatabaseId;
+            admin.DatabaseDelete(new DatabaseDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), DatabaseID = inboxes });
+            Assert.Contains("The inbox database cannot be deleted.", File.ReadAllText(Path.Combine(own.Folder, "log", "FortisBlueServices.log")));
+            Assert.Equal("0", admin.InboxGetList(new InboxesGetListRequest { UserInfo = own.Session(own.UserName, own.Token) }).ResultInfo.ResultCode);
+        }
+
         // The monitor's schedule is saved in the scheduler service (003), started here at the site's
         // scheduler address, which confirms the caller through the site's AdministrationService; with
         // checking off, no mailbox is signed in to. The monitor is then listed, and deleted again. It
