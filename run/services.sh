@@ -69,9 +69,11 @@ mkdir -p "$dir/client/bin" "$dir/upload"
     case $f in src/*|bin/*|obj/*) continue;; esac
     mkdir -p "$dir/client/$(dirname "$f")" && cp "$f" "$dir/client/$f"
 done)
-sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" "$client/web.config" >"$dir/client/web.config"
+sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080#127.0.0.1:$web_port#g" "$client/web.config" >"$dir/client/web.config"
 cp "$client"/bin/Debug/*.dll "$client"/bin/Debug/*.dll.config "$client"/bin/Debug/*.so "$dir/client/bin/"
 ln -sfn "$dir/client" "$dir/www/FortisBlueClient"
+# the services read the client's web.config in the folder beside their own
+ln -sfn client "$dir/FortisBlueClient"
 # the export and print pages link the rendition cache relative to SelbeLix/
 mkdir -p "$dir/client/RenditionCache" && ln -sfn ../RenditionCache "$dir/client/SelbeLix/RenditionCache"
 

@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Net.Configuration;
+using System.Web;
 using System.Web.Configuration;
 using System.Web.Hosting;
 
@@ -76,12 +77,21 @@ namespace DORLERIA.Fortis
 
         /// <summary>
         /// The configuration of a web application (virtual path) or of an executable (file path).
+        /// In a web application a virtual path is opened as the web.config file of its own: that of
+        /// the running application in its folder, another's in the folder of its name beside it
+        /// (run/services.sh lays the sites out so); the running application's loaded configuration
+        /// would answer stale values and, saved, lose what the runtime loaded.
         /// </summary>
         public static System.Configuration.Configuration GetConfig(string appPath)
         {
             if (File.Exists(appPath))
             {
                 return System.Configuration.ConfigurationManager.OpenExeConfiguration(appPath);
+            }
+            if (HostingEnvironment.IsHosted)
+            {
+                string folder = appPath == HostingEnvironment.ApplicationVirtualPath ? HttpRuntime.AppDomainAppPath : Path.Combine(HttpRuntime.AppDomainAppPath, ".." + appPath);
+                return System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(folder, "web.config") }, ConfigurationUserLevel.None);
             }
             return WebConfigurationManager.OpenWebConfiguration(appPath);
         }
