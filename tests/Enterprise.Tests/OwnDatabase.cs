@@ -28,7 +28,7 @@ namespace Enterprise.Tests
     /// </summary>
     public class OwnDatabase : IDisposable
     {
-        public readonly string Folder = TestPaths.NewFolder();
+        public readonly string Folder = Path.Combine(TestPaths.NewFolder(), "FortisBlueServices");
         public readonly string Config;
         public readonly string Address;
         public readonly string SchedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
@@ -63,6 +63,10 @@ namespace Enterprise.Tests
                 .Replace("<add key=\"RefreshUsersOnStartup\" value=\"Yes\" />", "<add key=\"RefreshUsersOnStartup\" value=\"No\" />")
                 .Replace("http://127.0.0.1:8740/RenditionService/", Address + "RenditionService/")
                 .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", SchedulerAddress));
+            // the client site's web.config in the folder beside the site's, as run/services.sh lays them out
+            Directory.CreateDirectory(Path.Combine(Folder, "../FortisBlueClient"));
+            File.WriteAllText(Path.Combine(Folder, "../FortisBlueClient/web.config"), File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "035_UserClient", "web.config"))
+                .Replace("/tmp/fortis-run", Path.GetDirectoryName(Folder)));
 
             Run("INSERT INTO [FTBUser] ([UserID], [DomainUserName], [DistinguishedName], [FriendlyName], [Description], [EMail], [UserType], [AccountType], [DateCreated], [DateModified]) VALUES (@p0, @p1, @p1, @p1, '', '', 'User', @p2, GETUTCDATE(), GETUTCDATE())",
                 UserID, UserName, (short)DORLERIA.FortisBlue.Server.DataContracts.AccountLevel.SystemAdministrator);

@@ -143,6 +143,32 @@ namespace Enterprise.Tests
             Assert.Contains("\"ResultCode\":\"0\"", answer);
         }
 
+        // ConfigAdminUpdate of the Service configuration writes two timeouts and the SMTP port into the
+        // site's web.config, which keeps its other sections and its services; ConfigAdminGet reads them back.
+        [Fact]
+        public void TheServiceConfigurationUpdateReadsBack()
+        {
+            IAdministrationService admin = service.NewClient<IAdministrationService>("AdministrationService.svc");
+            ConfigAdminUpdateResponse updated = admin.ConfigAdminUpdate(new ConfigAdminUpdateRequest { UserInfo = service.Session(service.UserName, service.Token), ConfigDefinition = new Config { ConfigType = "Service",
+                AppConfig = new[] { new SectionKeyValue("DORLERIA.Fortis.Settings", "InactivityTimeout", "45"), new SectionKeyValue("DORLERIA.Fortis.Settings", "SessionExpiredTimeout", "20") },
+                LogConfig = new SectionKeyValue[0], SmtpConfig = new SmtpSection { DeliveryMethod = "Network", Host = "127.0.0.1", Port = "2526" } } });
+            Assert.Equal("0", updated.ResultInfo.ResultCode);
+            Config read = admin.ConfigAdminGet(new ConfigAdminGetRequest { UserInfo = service.Session(service.UserName, service.Token), ConfigType = "Service" }).Config;
+            Assert.Equal(new[] { "45", "20" }, Array.ConvertAll(Array.FindAll(read.AppConfig, s => s.Key.EndsWith("Timeout")), s => s.Value));
+            Assert.Equal("2526", read.SmtpConfig.Port);
+            Assert.Contains("<DORLERIA.Fortis.DB.Settings>", File.ReadAllText(service.Config));
+            Assert.Contains("<services>", File.ReadAllText(service.Config));
+        }
+
+        // A migration map is stored in the client site's rendition cache and read back.
+        [Fact]
+        public void AMigrationMapReadsBack()
+        {
+            IAdministrationService admin = service.NewClient<IAdministrationService>("AdministrationService.svc");
+            Assert.Equal("0", admin.DocuWareMigrationMapSet(new DocuWareMigrationMapSetRequest { UserInfo = service.Session(service.UserName, service.Token), DocuWareMigrationMap = "<Map />" }).ResultInfo.ResultCode);
+            Assert.Equal("<Map />", admin.DocuWareMigrationMapGet(new DocuWareMigrationMapGetRequest { UserInfo = service.Session(service.UserName, service.Token) }).DocuWareMigrationMap);
+        }
+
         // Without a licence file every password sign-in stops at the licence's seat count, the
         // second as the first ("Service Client" has seats of its own once a licence is read).
         [Fact]
