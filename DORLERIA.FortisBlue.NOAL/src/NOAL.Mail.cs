@@ -10,6 +10,7 @@ using DORLERIA.FortisBlue.Util;
 using MailKit;
 using MailKit.Net.Imap;
 using MailKit.Net.Pop3;
+using MailKit.Search;
 using MimeKit;
 using S = DORLERIA.FortisBlue.Server.DataContracts;
 using DC = DORLERIA.FortisBlue.DataContracts;
@@ -47,7 +48,6 @@ namespace DORLERIA.FortisBlue.OAL
 			EmailInboxMonitorBase monitors = new EmailInboxMonitorBase(GetSystemDB());
 			EmailInboxMonitor monitor = EmailInboxMonitorGet(id);
 			AccountSettings.AccountInfo mail = monitor.AccountInfo.MailSettings;
-			List<EmailObjectProcessable> messages = monitors.RetrieveMessageUIDs(monitor);
 			S.Field[] fields = GetType(monitor.AccountInfo.DestDatabaseId, monitor.AccountInfo.DocType).Fields;
 
 			using (MailService client = mail.AccType == AccountType.IMAP ? (MailService)new ImapClient() : new Pop3Client())
@@ -65,6 +65,8 @@ namespace DORLERIA.FortisBlue.OAL
 				{
 					popIDs = ((Pop3Client)client).GetMessageUids();
 				}
+				monitor.UniqueIDs = folder != null ? new List<UniqueId>(folder.Search(SearchQuery.All)).ConvertAll(uid => uid.Id.ToString()) : new List<string>(popIDs);
+				List<EmailObjectProcessable> messages = monitors.RetrieveMessageUIDs(monitor);
 
 				foreach (EmailObjectProcessable message in messages)
 				{
@@ -114,6 +116,7 @@ namespace DORLERIA.FortisBlue.OAL
 						info.TypeID = monitor.AccountInfo.DocType;
 						info.CaptureTemplateId = monitor.AccountInfo.CaptureTemplate;
 						info.Name = mime.Subject;
+						info.ImageEnhancementSettings = new S.ImageEnhancementSettings();
 						info.FieldData = new object[fields.Length];
 						for (int i = 0; i < fields.Length; i++)
 						{

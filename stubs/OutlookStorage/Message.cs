@@ -45,7 +45,7 @@ namespace iwantedue.OutlookStorage
         private readonly Storage.Message message;
 
         public Message(Stream storageStream)
-            : this(new Storage.Message(storageStream))
+            : this(new Storage.Message(Whole(storageStream)))
         {
         }
 
@@ -113,6 +113,17 @@ namespace iwantedue.OutlookStorage
         public void Dispose()
         {
             message.Dispose();
+        }
+
+        /// <summary>
+        /// The stream's bytes, which the message reads from after the caller has closed the stream.
+        /// </summary>
+        private static Stream Whole(Stream stream)
+        {
+            MemoryStream copy = new MemoryStream();
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            return copy;
         }
 
         private static string DateText(DateTimeOffset? date)

@@ -1,6 +1,7 @@
 // Stand-in for Oracle Outside In (the conversion engine behind Server.StellentLib.dll), which no
 // registry serves. StellentLib.c hands each call here. It tells apart the types it can read by
-// their first bytes, draws plain text onto pages and saves every frame of an image; page files
+// their first bytes, draws plain text and the text of e-mail files (.eml, Outlook .msg, read
+// through MsgReader) onto pages and saves every frame of an image; page files
 // are named as Outside In names them (out.ext, out0001.ext, ...), JPEG when a quality is given,
 // else TIFF with the page's resolution. Other types are refused with -1 and an error text.
 using System;
@@ -18,6 +19,8 @@ namespace OutsideIn
         // Outside In file ids (FI_*) of the types the stand-in tells apart.
         const int FI_TEXT = 1170;
         const int FI_HTML = 1101;
+        const int FI_OUTLOOK_MSG = 1143;
+        const int FI_MIMEMAIL = 1192;
         const int FI_BMP = 1500;
         const int FI_TIFF = 1501;
         const int FI_GIF = 1503;
@@ -37,11 +40,12 @@ namespace OutsideIn
 
         public static int ExportTextToFile(string inFileName, string outFileName, IntPtr error, int size)
         {
-            if (Identify(inFileName) != FI_TEXT)
+            int type = Identify(inFileName);
+            if (type != FI_TEXT && type != FI_OUTLOOK_MSG && type != FI_MIMEMAIL)
             {
-                return Fail(error, size, "The Outside In stand-in extracts text from plain text files only");
+                return Fail(error, size, "The Outside In stand-in extracts text from plain text and e-mail files only");
             }
-            File.WriteAllText(outFileName, File.ReadAllText(inFileName), Encoding.UTF8);
+            File.WriteAllText(outFileName, Text(inFileName, type), Encoding.UTF8);
             return 0;
         }
 
@@ -51,9 +55,9 @@ namespace OutsideIn
         public static int ExportToImageFile(string inFileName, string outFileName, int quality, IntPtr error, int size, int dpi)
         {
             int type = Identify(inFileName);
-            if (type == FI_TEXT)
+            if (type == FI_TEXT || type == FI_OUTLOOK_MSG || type == FI_MIMEMAIL)
             {
-                return Save(TextPages(File.ReadAllText(inFileName), dpi > 0 ? dpi : 100), outFileName, quality);
+                return Save(TextPages(Text(inFileName, type), dpi > 0 ? dpi : 100), outFileName, quality);
             }
             if (type == FI_BMP || type == FI_TIFF || type == FI_GIF || type == FI_JPEGFIF || type == FI_PNG)
             {
@@ -87,9 +91,36 @@ namespace OutsideIn
             if (starts("\x89PNG")) return FI_PNG;
             if (starts("GIF8")) return FI_GIF;
             if (starts("BM")) return FI_BMP;
+            // an Outlook message is a compound file with the message's property streams
+            if (starts("\xD0\xCF\x11\xE0") && Encoding.Unicode.GetString(File.ReadAllBytes(path)).Contains("__substg1.0_")) return FI_OUTLOOK_MSG;
             if (Array.IndexOf(head, (byte)0, 0, n) >= 0) return 0;
             string text = Encoding.UTF8.GetString(head, 0, n).TrimStart().ToLowerInvariant();
+            // an Internet message begins with its header lines, among them From:
+            if (System.Text.RegularExpressions.Regex.IsMatch(text, @"^([!-9;-~]+:.*\r?\n([ \t].*\r?\n)*)*from:")) return FI_MIMEMAIL;
             return text.StartsWith("<html") || text.StartsWith("<!doctype html") ? FI_HTML : FI_TEXT;
+        }
+
+        /// <summary>
+        /// The text of a plain text file; of an e-mail file its sender, recipients, date and
+        /// subject, then its body.
+        /// </summary>
+        static string Text(string path, int type)
+        {
+            if (type == FI_OUTLOOK_MSG)
+            {
+                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(path))
+                {
+                    return "From: " + msg.GetEmailSender(false, false) + "\nTo: " + msg.GetEmailRecipients(MsgReader.Outlook.RecipientType.To, false, false)
+                        + "\nSent: " + msg.SentOn + "\nSubject: " + msg.Subject + "\n\n" + msg.BodyText;
+                }
+            }
+            if (type == FI_MIMEMAIL)
+            {
+                MsgReader.Mime.Message mime = MsgReader.Mime.Message.Load(new FileInfo(path));
+                return "From: " + mime.Headers.From + "\nTo: " + mime.GetEmailAddresses(mime.Headers.To, false, false)
+                    + "\nSent: " + mime.Headers.Date + "\nSubject: " + mime.Headers.Subject + "\n\n" + (mime.TextBody == null ? "" : mime.TextBody.GetBodyAsText());
+            }
+            return File.ReadAllText(path);
         }
 
         /// <summary>
