@@ -280,5 +280,84 @@ namespace Enterprise.Tests
                 System.Web.HttpUtility.UrlEncode(viewState.Substring(0, viewState.IndexOf('"'))) + "&__EVENTTARGET=" + thumbnails + "&__EVENTARGUMENT=0");
             Assert.True(ShowsTheRectangle(postback.Text));
         }
+
+        // A mailbox of run/mail.sh with two messages, each with a text file attached. Monitors saved as
+        // the admin pages save them (the JSON twin, while the scheduler service runs; checking off) are
+        // run twice: the IMAP one imports each message whole, the POP3 one its attachment, each with the
+        // subject in the receipt number; the second run imports nothing new.
+        [Fact]
+        public void TheInboxMonitorsImportTheNewMessagesOfTheirMailbox()
+        {
+            string folder = TestPaths.NewFolder(), mail = Path.Combine(TestDatabase.SourceRoot(), "run", "mail.sh");
+            Func<int> free = () => { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return port; };
+            int imap = free(), pop3 = free();
+            for (int i = 1; i <= 2; i++)
+                File.WriteAllText(Path.Combine(folder, i + ".eml"), "From: clerk@example.com\nSubject: M-10" + i + "\nContent-Type: multipart/mixed; boundary=b\n\n--b\n\nSee the file\n--b\nContent-Disposition: attachment; filename=r" + i + ".txt\n\nReceipt " + i + "\n--b--\n");
+            var start = new System.Diagnostics.ProcessStartInfo("bash", mail + " start " + folder + "/mail " + folder + "/1.eml " + folder + "/2.eml") { UseShellExecute = false };
+            start.EnvironmentVariables["MAIL_IMAP_PORT"] = imap.ToString();
+            start.EnvironmentVariables["MAIL_POP3_PORT"] = pop3.ToString();
+            System.Diagnostics.Process.Start(start).WaitForExit();
+            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
+            string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", site.Services.SchedulerAddress).Replace("http://127.0.0.1:8080/FortisBlueServices/", site.Services.Address));
+            AppDomain domain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = folder, PrivateBinPath = "bin", ConfigurationFile = config });
+            var scheduler = (SchedulerServiceRun)domain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
+            scheduler.Start();
+            IAdministrationService admin = site.Services.NewClient<IAdministrationService>("AdministrationService.svc");
+            try
+            {
+                foreach (string type in new[] { "IMAP", "POP3" })
+                {
+                    var monitor = (EmailInboxMonitorData)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(EmailInboxMonitorData));
+                    monitor.Name = monitor.AccountType = type;
+                    monitor.CheckInterval = 15;
+                    monitor.Database = site.Services.DatabaseID;
+                    monitor.Folder = site.Folder;
+                    monitor.DocType = site.Type;
+                    monitor.User = "monitor";
+                    monitor.Password = "monitor-pw";
+                    monitor.IncomingMailServer = "127.0.0.1";
+                    monitor.IncomingMailServerPort = type == "IMAP" ? imap : pop3;
+                    monitor.ImportAttachmentsOnly = type == "POP3";
+                    monitor.EmailMapping = new[] { new EmailInboxMonitorMapping { FieldID = site.Field, MappingID = 4 } };
+                    var body = new MemoryStream();
+                    new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(EmailInboxMonitorDataRequest)).WriteObject(body, new EmailInboxMonitorDataRequest { UserInfo = site.User, EmailInboxMonitorData = monitor });
+                    using (var client = new WebClient())
+                    {
+                        client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                        Assert.Contains("\"ResultMessage\":\"Success\"", client.UploadString(site.Services.Address + "AdministrationService.svc/json/EmailInboxMonitorUpdateJSON", Encoding.UTF8.GetString(body.ToArray())));
+                    }
+                }
+                foreach (EmailInboxMonitor listed in admin.EmailInboxMonitorGetList(new EmailInboxMonitorRequest { UserInfo = site.User }).EmailInboxMonitor)
+                    for (int run = 0; run < 2; run++)
+                        Assert.Equal("0", admin.EmailInboxMonitorExecute(new EmailInboxMonitorExecuteRequest { UserInfo = site.User, ID = listed.ID }).ResultInfo.ResultCode);
+                Assert.Equal("M-101 message.eml, M-101 r1.txt, M-102 message.eml, M-102 r2.txt", site.Scalar("SELECT string_agg(r.ReceiptNo || ' ' || p.CaptureFileName, ', ' ORDER BY r.ReceiptNo, p.CaptureFileName) FROM FTBuJobsReceipt r JOIN FTBPageInfo p ON p.VersionID = r.VersionID WHERE r.ReceiptNo LIKE 'M-%'"));
+            }
+            finally
+            {
+                scheduler.Stop();
+                AppDomain.Unload(domain);
+                System.Diagnostics.Process.Start("bash", mail + " stop " + folder + "/mail").WaitForExit();
+            }
+        }
+
+        // A .msg with two files attached and a picture shown in its body is stored (its import adds its
+        // attachments after it); its attachments, then its embedded images are extracted into the
+        // document, after the message (the files put back are named by their storage names).
+        [Fact]
+        public void TheAttachmentsAndThePictureOfAStoredMessageAreExtracted()
+        {
+            byte[] msg = File.ReadAllBytes(Path.Combine(TestDatabase.SourceRoot(), "tests", "Enterprise.Tests", "TwoFilesAndAPicture.msg"));
+            var up = site.Client.Upload(new UploadRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DestinationFolderID = site.Folder, Bytes = msg, SequenceNumber = 1, OriginalFilename = "mail.msg", Source = CaptureSource.Import });
+            var imp = site.Client.Import(new ImportRequest { UserInfo = site.User, FileInfo = new[] { up.UploadID.ToString() }, Import = new ImportInfo { DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = site.Folder, TypeID = site.Type, Name = "Mail", FieldData = new object[] { "6001" } } });
+            Assert.True(imp.ResultInfo.ResultCode == "0", imp.ResultInfo.ResultMessage);
+            var request = new DocumentExtractAttachmentsRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = imp.VersionIDs[0], PageNumber = 1 };
+            string files = "SELECT string_agg(CaptureFileName || ' ' || FileType, ', ' ORDER BY SeqPageNumber) FROM FTBPageInfo WHERE VersionID = @p0 AND SeqPageNumber < 4";
+            Assert.Equal("0", site.Client.DocumentExtractAttachments(request).ResultInfo.ResultCode);
+            Assert.EndsWith("msg application/outlook-msg, notes.txt text/plain, list.txt text/plain", (string)site.Scalar(files, imp.VersionIDs[0]));
+            Assert.Equal("0", site.Client.DocumentExtractEmbeddedImages(request).ResultInfo.ResultCode);
+            Assert.Contains("msg application/outlook-msg, picture.png image/x-png, ", (string)site.Scalar(files, imp.VersionIDs[0]));
+        }
     }
 }
