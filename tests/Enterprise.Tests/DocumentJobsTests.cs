@@ -293,10 +293,7 @@ namespace Enterprise.Tests
             int imap = free(), pop3 = free();
             for (int i = 1; i <= 2; i++)
                 File.WriteAllText(Path.Combine(folder, i + ".eml"), "From: clerk@example.com\nSubject: M-10" + i + "\nContent-Type: multipart/mixed; boundary=b\n\n--b\n\nSee the file\n--b\nContent-Disposition: attachment; filename=r" + i + ".txt\n\nReceipt " + i + "\n--b--\n");
-            var start = new System.Diagnostics.ProcessStartInfo("bash", mail + " start " + folder + "/mail " + folder + "/1.eml " + folder + "/2.eml") { UseShellExecute = false };
-            start.EnvironmentVariables["MAIL_IMAP_PORT"] = imap.ToString();
-            start.EnvironmentVariables["MAIL_POP3_PORT"] = pop3.ToString();
-            System.Diagnostics.Process.Start(start).WaitForExit();
+            System.Diagnostics.Process.Start("env", "MAIL_IMAP_PORT=" + imap + " MAIL_POP3_PORT=" + pop3 + " bash " + mail + " start " + folder + "/mail " + folder + "/1.eml " + folder + "/2.eml").WaitForExit();
             System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
             string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
@@ -312,12 +309,8 @@ namespace Enterprise.Tests
                     var monitor = (EmailInboxMonitorData)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(EmailInboxMonitorData));
                     monitor.Name = monitor.AccountType = type;
                     monitor.CheckInterval = 15;
-                    monitor.Database = site.Services.DatabaseID;
-                    monitor.Folder = site.Folder;
-                    monitor.DocType = site.Type;
-                    monitor.User = "monitor";
-                    monitor.Password = "monitor-pw";
-                    monitor.IncomingMailServer = "127.0.0.1";
+                    monitor.Database = site.Services.DatabaseID; monitor.Folder = site.Folder; monitor.DocType = site.Type;
+                    monitor.User = "monitor"; monitor.Password = "monitor-pw"; monitor.IncomingMailServer = "127.0.0.1";
                     monitor.IncomingMailServerPort = type == "IMAP" ? imap : pop3;
                     monitor.ImportAttachmentsOnly = type == "POP3";
                     monitor.EmailMapping = new[] { new EmailInboxMonitorMapping { FieldID = site.Field, MappingID = 4 } };
