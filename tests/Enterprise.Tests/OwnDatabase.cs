@@ -28,7 +28,7 @@ namespace Enterprise.Tests
     /// </summary>
     public class OwnDatabase : IDisposable
     {
-        public readonly string Folder = Path.Combine(TestPaths.NewFolder(), "FortisBlueServices");
+        public readonly string Folder = Path.Combine(TestPaths.NewFolder(), "services");
         public readonly string Config;
         public readonly string Address;
         public readonly string SchedulerAddress = "net.tcp://127.0.0.1:" + FreePort() + "/SchedulerWebServices";
