@@ -800,11 +800,11 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnDDFieldID;
             
-            private System.Data.DataColumn columnName;
+            private System.Data.DataColumn columnFieldName;
             
             private System.Data.DataColumn columnColumnName;
             
-            private System.Data.DataColumn columnFieldName;
+            private System.Data.DataColumn columnName;
             
             private System.Data.DataColumn columnDataType;
             
@@ -863,9 +863,9 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn NameColumn {
+            internal System.Data.DataColumn FieldNameColumn {
                 get {
-                    return this.columnName;
+                    return this.columnFieldName;
                 }
             }
             
@@ -875,9 +875,9 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn FieldNameColumn {
+            internal System.Data.DataColumn NameColumn {
                 get {
-                    return this.columnFieldName;
+                    return this.columnName;
                 }
             }
             
@@ -953,13 +953,13 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBDataDictionaryRow AddFTBDataDictionaryRow(System.Guid DDFieldID, string Name, string ColumnName, string FieldName, string DataType, int Size, int Precision, int Scale, int FieldType, byte[] Timestamp, System.DateTime DateCreated, System.DateTime DateModified, string Description) {
+            public FTBDataDictionaryRow AddFTBDataDictionaryRow(System.Guid DDFieldID, string FieldName, string ColumnName, string Name, string DataType, int Size, int Precision, int Scale, int FieldType, byte[] Timestamp, System.DateTime DateCreated, System.DateTime DateModified, string Description) {
                 FTBDataDictionaryRow rowFTBDataDictionaryRow = ((FTBDataDictionaryRow)(this.NewRow()));
                 rowFTBDataDictionaryRow.ItemArray = new object[] {
                         DDFieldID,
-                        Name,
-                        ColumnName,
                         FieldName,
+                        ColumnName,
+                        Name,
                         DataType,
                         Size,
                         Precision,
@@ -994,9 +994,9 @@ namespace ObjectAccessLayer {
             
             internal void InitVars() {
                 this.columnDDFieldID = this.Columns["DDFieldID"];
-                this.columnName = this.Columns["Name"];
-                this.columnColumnName = this.Columns["ColumnName"];
                 this.columnFieldName = this.Columns["FieldName"];
+                this.columnColumnName = this.Columns["ColumnName"];
+                this.columnName = this.Columns["Name"];
                 this.columnDataType = this.Columns["DataType"];
                 this.columnSize = this.Columns["Size"];
                 this.columnPrecision = this.Columns["Precision"];
@@ -1011,12 +1011,12 @@ namespace ObjectAccessLayer {
             private void InitClass() {
                 this.columnDDFieldID = new System.Data.DataColumn("DDFieldID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDDFieldID);
-                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnName);
-                this.columnColumnName = new System.Data.DataColumn("ColumnName", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnColumnName);
                 this.columnFieldName = new System.Data.DataColumn("FieldName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFieldName);
+                this.columnColumnName = new System.Data.DataColumn("ColumnName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnColumnName);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
                 this.columnDataType = new System.Data.DataColumn("DataType", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnDataType);
                 this.columnSize = new System.Data.DataColumn("Size", typeof(int), null, System.Data.MappingType.Element);
@@ -1106,17 +1106,17 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string Name {
+            public string FieldName {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBDataDictionary.NameColumn]));
+                        return ((string)(this[this.tableFTBDataDictionary.FieldNameColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
                     }
                 }
                 set {
-                    this[this.tableFTBDataDictionary.NameColumn] = value;
+                    this[this.tableFTBDataDictionary.FieldNameColumn] = value;
                 }
             }
             
@@ -1134,17 +1134,17 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public string FieldName {
+            public string Name {
                 get {
                     try {
-                        return ((string)(this[this.tableFTBDataDictionary.FieldNameColumn]));
+                        return ((string)(this[this.tableFTBDataDictionary.NameColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
                     }
                 }
                 set {
-                    this[this.tableFTBDataDictionary.FieldNameColumn] = value;
+                    this[this.tableFTBDataDictionary.NameColumn] = value;
                 }
             }
             
@@ -1274,12 +1274,12 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsNameNull() {
-                return this.IsNull(this.tableFTBDataDictionary.NameColumn);
+            public bool IsFieldNameNull() {
+                return this.IsNull(this.tableFTBDataDictionary.FieldNameColumn);
             }
             
-            public void SetNameNull() {
-                this[this.tableFTBDataDictionary.NameColumn] = System.Convert.DBNull;
+            public void SetFieldNameNull() {
+                this[this.tableFTBDataDictionary.FieldNameColumn] = System.Convert.DBNull;
             }
             
             public bool IsColumnNameNull() {
@@ -1290,12 +1290,12 @@ namespace ObjectAccessLayer {
                 this[this.tableFTBDataDictionary.ColumnNameColumn] = System.Convert.DBNull;
             }
             
-            public bool IsFieldNameNull() {
-                return this.IsNull(this.tableFTBDataDictionary.FieldNameColumn);
+            public bool IsNameNull() {
+                return this.IsNull(this.tableFTBDataDictionary.NameColumn);
             }
             
-            public void SetFieldNameNull() {
-                this[this.tableFTBDataDictionary.FieldNameColumn] = System.Convert.DBNull;
+            public void SetNameNull() {
+                this[this.tableFTBDataDictionary.NameColumn] = System.Convert.DBNull;
             }
             
             public bool IsDataTypeNull() {

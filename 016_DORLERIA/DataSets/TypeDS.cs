@@ -1821,6 +1821,8 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnFieldID;
             
+            private System.Data.DataColumn columnTypeID;
+            
             private System.Data.DataColumn columnMinSize;
             
             private System.Data.DataColumn columnMaxSize;
@@ -1839,11 +1841,11 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnPicklistID;
             
+            private System.Data.DataColumn columnAutoNumberID;
+            
             private System.Data.DataColumn columnInputSource;
             
-            private System.Data.DataColumn columnTypeID;
-            
-            private System.Data.DataColumn columnAutoNumberID;
+            private System.Data.DataColumn columnAttributes;
             
             internal FTBFieldAttributeDataTable() : 
                     base() { this.TableName = "FTBFieldAttribute";
@@ -1881,6 +1883,12 @@ namespace ObjectAccessLayer {
             internal System.Data.DataColumn FieldIDColumn {
                 get {
                     return this.columnFieldID;
+                }
+            }
+            
+            internal System.Data.DataColumn TypeIDColumn {
+                get {
+                    return this.columnTypeID;
                 }
             }
             
@@ -1938,21 +1946,21 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            internal System.Data.DataColumn AutoNumberIDColumn {
+                get {
+                    return this.columnAutoNumberID;
+                }
+            }
+            
             internal System.Data.DataColumn InputSourceColumn {
                 get {
                     return this.columnInputSource;
                 }
             }
             
-            internal System.Data.DataColumn TypeIDColumn {
+            internal System.Data.DataColumn AttributesColumn {
                 get {
-                    return this.columnTypeID;
-                }
-            }
-            
-            internal System.Data.DataColumn AutoNumberIDColumn {
-                get {
-                    return this.columnAutoNumberID;
+                    return this.columnAttributes;
                 }
             }
             
@@ -1974,10 +1982,11 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBFieldAttributeRow AddFTBFieldAttributeRow(System.Guid FieldID, int MinSize, int MaxSize, double MinReal, double MaxReal, System.DateTime MinDate, System.DateTime MaxDate, System.Guid InputFormatID, System.Guid OutputFormatID, System.Guid PicklistID, string InputSource, System.Guid TypeID, System.Guid AutoNumberID) {
+            public FTBFieldAttributeRow AddFTBFieldAttributeRow(System.Guid FieldID, System.Guid TypeID, int MinSize, int MaxSize, double MinReal, double MaxReal, System.DateTime MinDate, System.DateTime MaxDate, System.Guid InputFormatID, System.Guid OutputFormatID, System.Guid PicklistID, System.Guid AutoNumberID, string InputSource, int Attributes) {
                 FTBFieldAttributeRow rowFTBFieldAttributeRow = ((FTBFieldAttributeRow)(this.NewRow()));
                 rowFTBFieldAttributeRow.ItemArray = new object[] {
                         FieldID,
+                        TypeID,
                         MinSize,
                         MaxSize,
                         MinReal,
@@ -1987,9 +1996,9 @@ namespace ObjectAccessLayer {
                         InputFormatID,
                         OutputFormatID,
                         PicklistID,
+                        AutoNumberID,
                         InputSource,
-                        TypeID,
-                        AutoNumberID};
+                        Attributes};
                 this.Rows.Add(rowFTBFieldAttributeRow);
                 return rowFTBFieldAttributeRow;
             }
@@ -2015,6 +2024,7 @@ namespace ObjectAccessLayer {
             
             internal void InitVars() {
                 this.columnFieldID = this.Columns["FieldID"];
+                this.columnTypeID = this.Columns["TypeID"];
                 this.columnMinSize = this.Columns["MinSize"];
                 this.columnMaxSize = this.Columns["MaxSize"];
                 this.columnMinReal = this.Columns["MinReal"];
@@ -2024,14 +2034,16 @@ namespace ObjectAccessLayer {
                 this.columnInputFormatID = this.Columns["InputFormatID"];
                 this.columnOutputFormatID = this.Columns["OutputFormatID"];
                 this.columnPicklistID = this.Columns["PicklistID"];
-                this.columnInputSource = this.Columns["InputSource"];
-                this.columnTypeID = this.Columns["TypeID"];
                 this.columnAutoNumberID = this.Columns["AutoNumberID"];
+                this.columnInputSource = this.Columns["InputSource"];
+                this.columnAttributes = this.Columns["Attributes"];
             }
             
             private void InitClass() {
                 this.columnFieldID = new System.Data.DataColumn("FieldID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFieldID);
+                this.columnTypeID = new System.Data.DataColumn("TypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTypeID);
                 this.columnMinSize = new System.Data.DataColumn("MinSize", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnMinSize);
                 this.columnMaxSize = new System.Data.DataColumn("MaxSize", typeof(int), null, System.Data.MappingType.Element);
@@ -2050,12 +2062,12 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnOutputFormatID);
                 this.columnPicklistID = new System.Data.DataColumn("PicklistID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPicklistID);
-                this.columnInputSource = new System.Data.DataColumn("InputSource", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnInputSource);
-                this.columnTypeID = new System.Data.DataColumn("TypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnTypeID);
                 this.columnAutoNumberID = new System.Data.DataColumn("AutoNumberID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAutoNumberID);
+                this.columnInputSource = new System.Data.DataColumn("InputSource", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnInputSource);
+                this.columnAttributes = new System.Data.DataColumn("Attributes", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAttributes);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBFieldAttribute_PK", new System.Data.DataColumn[] {
                                 this.columnFieldID}, true));
                 this.columnFieldID.AllowDBNull = false;
@@ -2123,6 +2135,20 @@ namespace ObjectAccessLayer {
                 }
                 set {
                     this[this.tableFTBFieldAttribute.FieldIDColumn] = value;
+                }
+            }
+            
+            public System.Guid TypeID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBFieldAttribute.TypeIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBFieldAttribute.TypeIDColumn] = value;
                 }
             }
             
@@ -2252,6 +2278,20 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            public System.Guid AutoNumberID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBFieldAttribute.AutoNumberIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = value;
+                }
+            }
+            
             public string InputSource {
                 get {
                     try {
@@ -2266,32 +2306,26 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid TypeID {
+            public int Attributes {
                 get {
                     try {
-                        return ((System.Guid)(this[this.tableFTBFieldAttribute.TypeIDColumn]));
+                        return ((int)(this[this.tableFTBFieldAttribute.AttributesColumn]));
                     }
                     catch (System.InvalidCastException e) {
                         throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
                     }
                 }
                 set {
-                    this[this.tableFTBFieldAttribute.TypeIDColumn] = value;
+                    this[this.tableFTBFieldAttribute.AttributesColumn] = value;
                 }
             }
             
-            public System.Guid AutoNumberID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldAttribute.AutoNumberIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = value;
-                }
+            public bool IsTypeIDNull() {
+                return this.IsNull(this.tableFTBFieldAttribute.TypeIDColumn);
+            }
+            
+            public void SetTypeIDNull() {
+                this[this.tableFTBFieldAttribute.TypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsMinSizeNull() {
@@ -2366,6 +2400,14 @@ namespace ObjectAccessLayer {
                 this[this.tableFTBFieldAttribute.PicklistIDColumn] = System.Convert.DBNull;
             }
             
+            public bool IsAutoNumberIDNull() {
+                return this.IsNull(this.tableFTBFieldAttribute.AutoNumberIDColumn);
+            }
+            
+            public void SetAutoNumberIDNull() {
+                this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsInputSourceNull() {
                 return this.IsNull(this.tableFTBFieldAttribute.InputSourceColumn);
             }
@@ -2374,20 +2416,12 @@ namespace ObjectAccessLayer {
                 this[this.tableFTBFieldAttribute.InputSourceColumn] = System.Convert.DBNull;
             }
             
-            public bool IsTypeIDNull() {
-                return this.IsNull(this.tableFTBFieldAttribute.TypeIDColumn);
+            public bool IsAttributesNull() {
+                return this.IsNull(this.tableFTBFieldAttribute.AttributesColumn);
             }
             
-            public void SetTypeIDNull() {
-                this[this.tableFTBFieldAttribute.TypeIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsAutoNumberIDNull() {
-                return this.IsNull(this.tableFTBFieldAttribute.AutoNumberIDColumn);
-            }
-            
-            public void SetAutoNumberIDNull() {
-                this[this.tableFTBFieldAttribute.AutoNumberIDColumn] = System.Convert.DBNull;
+            public void SetAttributesNull() {
+                this[this.tableFTBFieldAttribute.AttributesColumn] = System.Convert.DBNull;
             }
         }
         
@@ -2420,27 +2454,15 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBFieldGroupDataTable : System.Data.TypedTableBase<FTBFieldGroupRow> {
             
-            private System.Data.DataColumn columnFieldID;
-            
-            private System.Data.DataColumn columnPosition;
-            
-            private System.Data.DataColumn columnAttributes;
-            
             private System.Data.DataColumn columnFieldGroupID;
+            
+            private System.Data.DataColumn columnTypeID;
             
             private System.Data.DataColumn columnFieldGroupName;
             
-            private System.Data.DataColumn columnObjectID;
-            
-            private System.Data.DataColumn columnObjectName;
-            
-            private System.Data.DataColumn columnObjectPath;
-            
-            private System.Data.DataColumn columnobjDataBaseID;
-            
-            private System.Data.DataColumn columnObjectType;
-            
             private System.Data.DataColumn columnTableName;
+            
+            private System.Data.DataColumn columnViewName;
             
             internal FTBFieldGroupDataTable() : 
                     base() { this.TableName = "FTBFieldGroup";
@@ -2475,27 +2497,15 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn FieldIDColumn {
-                get {
-                    return this.columnFieldID;
-                }
-            }
-            
-            internal System.Data.DataColumn PositionColumn {
-                get {
-                    return this.columnPosition;
-                }
-            }
-            
-            internal System.Data.DataColumn AttributesColumn {
-                get {
-                    return this.columnAttributes;
-                }
-            }
-            
             internal System.Data.DataColumn FieldGroupIDColumn {
                 get {
                     return this.columnFieldGroupID;
+                }
+            }
+            
+            internal System.Data.DataColumn TypeIDColumn {
+                get {
+                    return this.columnTypeID;
                 }
             }
             
@@ -2505,39 +2515,15 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn ObjectIDColumn {
-                get {
-                    return this.columnObjectID;
-                }
-            }
-            
-            internal System.Data.DataColumn ObjectNameColumn {
-                get {
-                    return this.columnObjectName;
-                }
-            }
-            
-            internal System.Data.DataColumn ObjectPathColumn {
-                get {
-                    return this.columnObjectPath;
-                }
-            }
-            
-            internal System.Data.DataColumn objDataBaseIDColumn {
-                get {
-                    return this.columnobjDataBaseID;
-                }
-            }
-            
-            internal System.Data.DataColumn ObjectTypeColumn {
-                get {
-                    return this.columnObjectType;
-                }
-            }
-            
             internal System.Data.DataColumn TableNameColumn {
                 get {
                     return this.columnTableName;
+                }
+            }
+            
+            internal System.Data.DataColumn ViewNameColumn {
+                get {
+                    return this.columnViewName;
                 }
             }
             
@@ -2559,20 +2545,14 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBFieldGroupRow AddFTBFieldGroupRow(System.Guid FieldID, int Position, int Attributes, System.Guid FieldGroupID, string FieldGroupName, System.Guid ObjectID, string ObjectName, string ObjectPath, System.Guid objDataBaseID, int ObjectType, string TableName) {
+            public FTBFieldGroupRow AddFTBFieldGroupRow(System.Guid FieldGroupID, System.Guid TypeID, string FieldGroupName, string TableName, string ViewName) {
                 FTBFieldGroupRow rowFTBFieldGroupRow = ((FTBFieldGroupRow)(this.NewRow()));
                 rowFTBFieldGroupRow.ItemArray = new object[] {
-                        FieldID,
-                        Position,
-                        Attributes,
                         FieldGroupID,
+                        TypeID,
                         FieldGroupName,
-                        ObjectID,
-                        ObjectName,
-                        ObjectPath,
-                        objDataBaseID,
-                        ObjectType,
-                        TableName};
+                        TableName,
+                        ViewName};
                 this.Rows.Add(rowFTBFieldGroupRow);
                 return rowFTBFieldGroupRow;
             }
@@ -2597,42 +2577,24 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
-                this.columnFieldID = this.Columns["FieldID"];
-                this.columnPosition = this.Columns["Position"];
-                this.columnAttributes = this.Columns["Attributes"];
                 this.columnFieldGroupID = this.Columns["FieldGroupID"];
+                this.columnTypeID = this.Columns["TypeID"];
                 this.columnFieldGroupName = this.Columns["FieldGroupName"];
-                this.columnObjectID = this.Columns["ObjectID"];
-                this.columnObjectName = this.Columns["ObjectName"];
-                this.columnObjectPath = this.Columns["ObjectPath"];
-                this.columnobjDataBaseID = this.Columns["objDataBaseID"];
-                this.columnObjectType = this.Columns["ObjectType"];
                 this.columnTableName = this.Columns["TableName"];
+                this.columnViewName = this.Columns["ViewName"];
             }
             
             private void InitClass() {
-                this.columnFieldID = new System.Data.DataColumn("FieldID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnFieldID);
-                this.columnPosition = new System.Data.DataColumn("Position", typeof(int), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnPosition);
-                this.columnAttributes = new System.Data.DataColumn("Attributes", typeof(int), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnAttributes);
                 this.columnFieldGroupID = new System.Data.DataColumn("FieldGroupID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFieldGroupID);
+                this.columnTypeID = new System.Data.DataColumn("TypeID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTypeID);
                 this.columnFieldGroupName = new System.Data.DataColumn("FieldGroupName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnFieldGroupName);
-                this.columnObjectID = new System.Data.DataColumn("ObjectID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnObjectID);
-                this.columnObjectName = new System.Data.DataColumn("ObjectName", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnObjectName);
-                this.columnObjectPath = new System.Data.DataColumn("ObjectPath", typeof(string), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnObjectPath);
-                this.columnobjDataBaseID = new System.Data.DataColumn("objDataBaseID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnobjDataBaseID);
-                this.columnObjectType = new System.Data.DataColumn("ObjectType", typeof(int), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnObjectType);
                 this.columnTableName = new System.Data.DataColumn("TableName", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTableName);
+                this.columnViewName = new System.Data.DataColumn("ViewName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnViewName);
                 this.Constraints.Add(new System.Data.UniqueConstraint("FTBFieldGroup_PK", new System.Data.DataColumn[] {
                                 this.columnFieldGroupID}, true));
                 this.columnFieldGroupID.AllowDBNull = false;
@@ -2694,54 +2656,26 @@ namespace ObjectAccessLayer {
                 this.tableFTBFieldGroup = ((FTBFieldGroupDataTable)(this.Table));
             }
             
-            public System.Guid FieldID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldGroup.FieldIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.FieldIDColumn] = value;
-                }
-            }
-            
-            public int Position {
-                get {
-                    try {
-                        return ((int)(this[this.tableFTBFieldGroup.PositionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.PositionColumn] = value;
-                }
-            }
-            
-            public int Attributes {
-                get {
-                    try {
-                        return ((int)(this[this.tableFTBFieldGroup.AttributesColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.AttributesColumn] = value;
-                }
-            }
-            
             public System.Guid FieldGroupID {
                 get {
                     return ((System.Guid)(this[this.tableFTBFieldGroup.FieldGroupIDColumn]));
                 }
                 set {
                     this[this.tableFTBFieldGroup.FieldGroupIDColumn] = value;
+                }
+            }
+            
+            public System.Guid TypeID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBFieldGroup.TypeIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBFieldGroup.TypeIDColumn] = value;
                 }
             }
             
@@ -2759,76 +2693,6 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid ObjectID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldGroup.ObjectIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.ObjectIDColumn] = value;
-                }
-            }
-            
-            public string ObjectName {
-                get {
-                    try {
-                        return ((string)(this[this.tableFTBFieldGroup.ObjectNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.ObjectNameColumn] = value;
-                }
-            }
-            
-            public string ObjectPath {
-                get {
-                    try {
-                        return ((string)(this[this.tableFTBFieldGroup.ObjectPathColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.ObjectPathColumn] = value;
-                }
-            }
-            
-            public System.Guid objDataBaseID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBFieldGroup.objDataBaseIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.objDataBaseIDColumn] = value;
-                }
-            }
-            
-            public int ObjectType {
-                get {
-                    try {
-                        return ((int)(this[this.tableFTBFieldGroup.ObjectTypeColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBFieldGroup.ObjectTypeColumn] = value;
-                }
-            }
-            
             public string TableName {
                 get {
                     try {
@@ -2843,28 +2707,26 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsFieldIDNull() {
-                return this.IsNull(this.tableFTBFieldGroup.FieldIDColumn);
+            public string ViewName {
+                get {
+                    try {
+                        return ((string)(this[this.tableFTBFieldGroup.ViewNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBFieldGroup.ViewNameColumn] = value;
+                }
             }
             
-            public void SetFieldIDNull() {
-                this[this.tableFTBFieldGroup.FieldIDColumn] = System.Convert.DBNull;
+            public bool IsTypeIDNull() {
+                return this.IsNull(this.tableFTBFieldGroup.TypeIDColumn);
             }
             
-            public bool IsPositionNull() {
-                return this.IsNull(this.tableFTBFieldGroup.PositionColumn);
-            }
-            
-            public void SetPositionNull() {
-                this[this.tableFTBFieldGroup.PositionColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsAttributesNull() {
-                return this.IsNull(this.tableFTBFieldGroup.AttributesColumn);
-            }
-            
-            public void SetAttributesNull() {
-                this[this.tableFTBFieldGroup.AttributesColumn] = System.Convert.DBNull;
+            public void SetTypeIDNull() {
+                this[this.tableFTBFieldGroup.TypeIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsFieldGroupNameNull() {
@@ -2875,52 +2737,20 @@ namespace ObjectAccessLayer {
                 this[this.tableFTBFieldGroup.FieldGroupNameColumn] = System.Convert.DBNull;
             }
             
-            public bool IsObjectIDNull() {
-                return this.IsNull(this.tableFTBFieldGroup.ObjectIDColumn);
-            }
-            
-            public void SetObjectIDNull() {
-                this[this.tableFTBFieldGroup.ObjectIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsObjectNameNull() {
-                return this.IsNull(this.tableFTBFieldGroup.ObjectNameColumn);
-            }
-            
-            public void SetObjectNameNull() {
-                this[this.tableFTBFieldGroup.ObjectNameColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsObjectPathNull() {
-                return this.IsNull(this.tableFTBFieldGroup.ObjectPathColumn);
-            }
-            
-            public void SetObjectPathNull() {
-                this[this.tableFTBFieldGroup.ObjectPathColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsobjDataBaseIDNull() {
-                return this.IsNull(this.tableFTBFieldGroup.objDataBaseIDColumn);
-            }
-            
-            public void SetobjDataBaseIDNull() {
-                this[this.tableFTBFieldGroup.objDataBaseIDColumn] = System.Convert.DBNull;
-            }
-            
-            public bool IsObjectTypeNull() {
-                return this.IsNull(this.tableFTBFieldGroup.ObjectTypeColumn);
-            }
-            
-            public void SetObjectTypeNull() {
-                this[this.tableFTBFieldGroup.ObjectTypeColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsTableNameNull() {
                 return this.IsNull(this.tableFTBFieldGroup.TableNameColumn);
             }
             
             public void SetTableNameNull() {
                 this[this.tableFTBFieldGroup.TableNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsViewNameNull() {
+                return this.IsNull(this.tableFTBFieldGroup.ViewNameColumn);
+            }
+            
+            public void SetViewNameNull() {
+                this[this.tableFTBFieldGroup.ViewNameColumn] = System.Convert.DBNull;
             }
         }
         
@@ -5265,7 +5095,11 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBCaptureTemplatePagesDataTable : System.Data.TypedTableBase<FTBCaptureTemplatePagesRow> {
             
+            private System.Data.DataColumn columnTemplatePageID;
+            
             private System.Data.DataColumn columnCaptureTemplateID;
+            
+            private System.Data.DataColumn columnPageNumber;
             
             internal FTBCaptureTemplatePagesDataTable() : 
                     base() { this.TableName = "FTBCaptureTemplatePages";
@@ -5300,9 +5134,21 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            internal System.Data.DataColumn TemplatePageIDColumn {
+                get {
+                    return this.columnTemplatePageID;
+                }
+            }
+            
             internal System.Data.DataColumn CaptureTemplateIDColumn {
                 get {
                     return this.columnCaptureTemplateID;
+                }
+            }
+            
+            internal System.Data.DataColumn PageNumberColumn {
+                get {
+                    return this.columnPageNumber;
                 }
             }
             
@@ -5324,10 +5170,12 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBCaptureTemplatePagesRow AddFTBCaptureTemplatePagesRow(System.Guid CaptureTemplateID) {
+            public FTBCaptureTemplatePagesRow AddFTBCaptureTemplatePagesRow(System.Guid TemplatePageID, System.Guid CaptureTemplateID, int PageNumber) {
                 FTBCaptureTemplatePagesRow rowFTBCaptureTemplatePagesRow = ((FTBCaptureTemplatePagesRow)(this.NewRow()));
                 rowFTBCaptureTemplatePagesRow.ItemArray = new object[] {
-                        CaptureTemplateID};
+                        TemplatePageID,
+                        CaptureTemplateID,
+                        PageNumber};
                 this.Rows.Add(rowFTBCaptureTemplatePagesRow);
                 return rowFTBCaptureTemplatePagesRow;
             }
@@ -5347,12 +5195,19 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
+                this.columnTemplatePageID = this.Columns["TemplatePageID"];
                 this.columnCaptureTemplateID = this.Columns["CaptureTemplateID"];
+                this.columnPageNumber = this.Columns["PageNumber"];
             }
             
             private void InitClass() {
+                this.columnTemplatePageID = new System.Data.DataColumn("TemplatePageID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTemplatePageID);
                 this.columnCaptureTemplateID = new System.Data.DataColumn("CaptureTemplateID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnCaptureTemplateID);
+                this.columnPageNumber = new System.Data.DataColumn("PageNumber", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPageNumber);
+                this.columnTemplatePageID.AllowDBNull = false;
             }
             
             public FTBCaptureTemplatePagesRow NewFTBCaptureTemplatePagesRow() {
@@ -5410,6 +5265,15 @@ namespace ObjectAccessLayer {
                 this.tableFTBCaptureTemplatePages = ((FTBCaptureTemplatePagesDataTable)(this.Table));
             }
             
+            public System.Guid TemplatePageID {
+                get {
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn]));
+                }
+                set {
+                    this[this.tableFTBCaptureTemplatePages.TemplatePageIDColumn] = value;
+                }
+            }
+            
             public System.Guid CaptureTemplateID {
                 get {
                     try {
@@ -5424,12 +5288,34 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            public int PageNumber {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplatePages.PageNumberColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplatePages.PageNumberColumn] = value;
+                }
+            }
+            
             public bool IsCaptureTemplateIDNull() {
                 return this.IsNull(this.tableFTBCaptureTemplatePages.CaptureTemplateIDColumn);
             }
             
             public void SetCaptureTemplateIDNull() {
                 this[this.tableFTBCaptureTemplatePages.CaptureTemplateIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsPageNumberNull() {
+                return this.IsNull(this.tableFTBCaptureTemplatePages.PageNumberColumn);
+            }
+            
+            public void SetPageNumberNull() {
+                this[this.tableFTBCaptureTemplatePages.PageNumberColumn] = System.Convert.DBNull;
             }
         }
         
@@ -5462,7 +5348,33 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBCaptureTemplateZonesDataTable : System.Data.TypedTableBase<FTBCaptureTemplateZonesRow> {
             
+            private System.Data.DataColumn columnZoneID;
+            
             private System.Data.DataColumn columnTemplatePageID;
+            
+            private System.Data.DataColumn columnSequenceNumber;
+            
+            private System.Data.DataColumn columnXPos;
+            
+            private System.Data.DataColumn columnYPos;
+            
+            private System.Data.DataColumn columnWidth;
+            
+            private System.Data.DataColumn columnHeight;
+            
+            private System.Data.DataColumn columnFieldID;
+            
+            private System.Data.DataColumn columnZoneType;
+            
+            private System.Data.DataColumn columnTextType;
+            
+            private System.Data.DataColumn columnReadInDir;
+            
+            private System.Data.DataColumn columnAttributes;
+            
+            private System.Data.DataColumn columnBarCodeType;
+            
+            private System.Data.DataColumn columnHandWritingStyle;
             
             internal FTBCaptureTemplateZonesDataTable() : 
                     base() { this.TableName = "FTBCaptureTemplateZones";
@@ -5497,9 +5409,87 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            internal System.Data.DataColumn ZoneIDColumn {
+                get {
+                    return this.columnZoneID;
+                }
+            }
+            
             internal System.Data.DataColumn TemplatePageIDColumn {
                 get {
                     return this.columnTemplatePageID;
+                }
+            }
+            
+            internal System.Data.DataColumn SequenceNumberColumn {
+                get {
+                    return this.columnSequenceNumber;
+                }
+            }
+            
+            internal System.Data.DataColumn XPosColumn {
+                get {
+                    return this.columnXPos;
+                }
+            }
+            
+            internal System.Data.DataColumn YPosColumn {
+                get {
+                    return this.columnYPos;
+                }
+            }
+            
+            internal System.Data.DataColumn WidthColumn {
+                get {
+                    return this.columnWidth;
+                }
+            }
+            
+            internal System.Data.DataColumn HeightColumn {
+                get {
+                    return this.columnHeight;
+                }
+            }
+            
+            internal System.Data.DataColumn FieldIDColumn {
+                get {
+                    return this.columnFieldID;
+                }
+            }
+            
+            internal System.Data.DataColumn ZoneTypeColumn {
+                get {
+                    return this.columnZoneType;
+                }
+            }
+            
+            internal System.Data.DataColumn TextTypeColumn {
+                get {
+                    return this.columnTextType;
+                }
+            }
+            
+            internal System.Data.DataColumn ReadInDirColumn {
+                get {
+                    return this.columnReadInDir;
+                }
+            }
+            
+            internal System.Data.DataColumn AttributesColumn {
+                get {
+                    return this.columnAttributes;
+                }
+            }
+            
+            internal System.Data.DataColumn BarCodeTypeColumn {
+                get {
+                    return this.columnBarCodeType;
+                }
+            }
+            
+            internal System.Data.DataColumn HandWritingStyleColumn {
+                get {
+                    return this.columnHandWritingStyle;
                 }
             }
             
@@ -5521,10 +5511,23 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBCaptureTemplateZonesRow AddFTBCaptureTemplateZonesRow(System.Guid TemplatePageID) {
+            public FTBCaptureTemplateZonesRow AddFTBCaptureTemplateZonesRow(System.Guid ZoneID, System.Guid TemplatePageID, int SequenceNumber, int XPos, int YPos, int Width, int Height, System.Guid FieldID, int ZoneType, int TextType, int ReadInDir, short Attributes, int BarCodeType, int HandWritingStyle) {
                 FTBCaptureTemplateZonesRow rowFTBCaptureTemplateZonesRow = ((FTBCaptureTemplateZonesRow)(this.NewRow()));
                 rowFTBCaptureTemplateZonesRow.ItemArray = new object[] {
-                        TemplatePageID};
+                        ZoneID,
+                        TemplatePageID,
+                        SequenceNumber,
+                        XPos,
+                        YPos,
+                        Width,
+                        Height,
+                        FieldID,
+                        ZoneType,
+                        TextType,
+                        ReadInDir,
+                        Attributes,
+                        BarCodeType,
+                        HandWritingStyle};
                 this.Rows.Add(rowFTBCaptureTemplateZonesRow);
                 return rowFTBCaptureTemplateZonesRow;
             }
@@ -5544,12 +5547,52 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
+                this.columnZoneID = this.Columns["ZoneID"];
                 this.columnTemplatePageID = this.Columns["TemplatePageID"];
+                this.columnSequenceNumber = this.Columns["SequenceNumber"];
+                this.columnXPos = this.Columns["XPos"];
+                this.columnYPos = this.Columns["YPos"];
+                this.columnWidth = this.Columns["Width"];
+                this.columnHeight = this.Columns["Height"];
+                this.columnFieldID = this.Columns["FieldID"];
+                this.columnZoneType = this.Columns["ZoneType"];
+                this.columnTextType = this.Columns["TextType"];
+                this.columnReadInDir = this.Columns["ReadInDir"];
+                this.columnAttributes = this.Columns["Attributes"];
+                this.columnBarCodeType = this.Columns["BarCodeType"];
+                this.columnHandWritingStyle = this.Columns["HandWritingStyle"];
             }
             
             private void InitClass() {
+                this.columnZoneID = new System.Data.DataColumn("ZoneID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnZoneID);
                 this.columnTemplatePageID = new System.Data.DataColumn("TemplatePageID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnTemplatePageID);
+                this.columnSequenceNumber = new System.Data.DataColumn("SequenceNumber", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnSequenceNumber);
+                this.columnXPos = new System.Data.DataColumn("XPos", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnXPos);
+                this.columnYPos = new System.Data.DataColumn("YPos", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnYPos);
+                this.columnWidth = new System.Data.DataColumn("Width", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnWidth);
+                this.columnHeight = new System.Data.DataColumn("Height", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnHeight);
+                this.columnFieldID = new System.Data.DataColumn("FieldID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnFieldID);
+                this.columnZoneType = new System.Data.DataColumn("ZoneType", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnZoneType);
+                this.columnTextType = new System.Data.DataColumn("TextType", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTextType);
+                this.columnReadInDir = new System.Data.DataColumn("ReadInDir", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnReadInDir);
+                this.columnAttributes = new System.Data.DataColumn("Attributes", typeof(short), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAttributes);
+                this.columnBarCodeType = new System.Data.DataColumn("BarCodeType", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnBarCodeType);
+                this.columnHandWritingStyle = new System.Data.DataColumn("HandWritingStyle", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnHandWritingStyle);
+                this.columnZoneID.AllowDBNull = false;
             }
             
             public FTBCaptureTemplateZonesRow NewFTBCaptureTemplateZonesRow() {
@@ -5607,6 +5650,15 @@ namespace ObjectAccessLayer {
                 this.tableFTBCaptureTemplateZones = ((FTBCaptureTemplateZonesDataTable)(this.Table));
             }
             
+            public System.Guid ZoneID {
+                get {
+                    return ((System.Guid)(this[this.tableFTBCaptureTemplateZones.ZoneIDColumn]));
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.ZoneIDColumn] = value;
+                }
+            }
+            
             public System.Guid TemplatePageID {
                 get {
                     try {
@@ -5621,12 +5673,276 @@ namespace ObjectAccessLayer {
                 }
             }
             
+            public int SequenceNumber {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.SequenceNumberColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.SequenceNumberColumn] = value;
+                }
+            }
+            
+            public int XPos {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.XPosColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.XPosColumn] = value;
+                }
+            }
+            
+            public int YPos {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.YPosColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.YPosColumn] = value;
+                }
+            }
+            
+            public int Width {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.WidthColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.WidthColumn] = value;
+                }
+            }
+            
+            public int Height {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.HeightColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.HeightColumn] = value;
+                }
+            }
+            
+            public System.Guid FieldID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBCaptureTemplateZones.FieldIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.FieldIDColumn] = value;
+                }
+            }
+            
+            public int ZoneType {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.ZoneTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.ZoneTypeColumn] = value;
+                }
+            }
+            
+            public int TextType {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.TextTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.TextTypeColumn] = value;
+                }
+            }
+            
+            public int ReadInDir {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.ReadInDirColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.ReadInDirColumn] = value;
+                }
+            }
+            
+            public short Attributes {
+                get {
+                    try {
+                        return ((short)(this[this.tableFTBCaptureTemplateZones.AttributesColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.AttributesColumn] = value;
+                }
+            }
+            
+            public int BarCodeType {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.BarCodeTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.BarCodeTypeColumn] = value;
+                }
+            }
+            
+            public int HandWritingStyle {
+                get {
+                    try {
+                        return ((int)(this[this.tableFTBCaptureTemplateZones.HandWritingStyleColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBCaptureTemplateZones.HandWritingStyleColumn] = value;
+                }
+            }
+            
             public bool IsTemplatePageIDNull() {
                 return this.IsNull(this.tableFTBCaptureTemplateZones.TemplatePageIDColumn);
             }
             
             public void SetTemplatePageIDNull() {
                 this[this.tableFTBCaptureTemplateZones.TemplatePageIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsSequenceNumberNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.SequenceNumberColumn);
+            }
+            
+            public void SetSequenceNumberNull() {
+                this[this.tableFTBCaptureTemplateZones.SequenceNumberColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsXPosNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.XPosColumn);
+            }
+            
+            public void SetXPosNull() {
+                this[this.tableFTBCaptureTemplateZones.XPosColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsYPosNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.YPosColumn);
+            }
+            
+            public void SetYPosNull() {
+                this[this.tableFTBCaptureTemplateZones.YPosColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsWidthNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.WidthColumn);
+            }
+            
+            public void SetWidthNull() {
+                this[this.tableFTBCaptureTemplateZones.WidthColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsHeightNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.HeightColumn);
+            }
+            
+            public void SetHeightNull() {
+                this[this.tableFTBCaptureTemplateZones.HeightColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsFieldIDNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.FieldIDColumn);
+            }
+            
+            public void SetFieldIDNull() {
+                this[this.tableFTBCaptureTemplateZones.FieldIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsZoneTypeNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.ZoneTypeColumn);
+            }
+            
+            public void SetZoneTypeNull() {
+                this[this.tableFTBCaptureTemplateZones.ZoneTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsTextTypeNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.TextTypeColumn);
+            }
+            
+            public void SetTextTypeNull() {
+                this[this.tableFTBCaptureTemplateZones.TextTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsReadInDirNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.ReadInDirColumn);
+            }
+            
+            public void SetReadInDirNull() {
+                this[this.tableFTBCaptureTemplateZones.ReadInDirColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsAttributesNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.AttributesColumn);
+            }
+            
+            public void SetAttributesNull() {
+                this[this.tableFTBCaptureTemplateZones.AttributesColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsBarCodeTypeNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.BarCodeTypeColumn);
+            }
+            
+            public void SetBarCodeTypeNull() {
+                this[this.tableFTBCaptureTemplateZones.BarCodeTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsHandWritingStyleNull() {
+                return this.IsNull(this.tableFTBCaptureTemplateZones.HandWritingStyleColumn);
+            }
+            
+            public void SetHandWritingStyleNull() {
+                this[this.tableFTBCaptureTemplateZones.HandWritingStyleColumn] = System.Convert.DBNull;
             }
         }
         

@@ -296,9 +296,9 @@ CREATE TABLE FTBDDAttribute (
 GO
 CREATE TABLE FTBDataDictionary (
   DDFieldID uuid NOT NULL,
-  Name varchar,
-  ColumnName varchar,
   FieldName varchar,
+  ColumnName varchar,
+  Name varchar,
   DataType varchar,
   Size integer,
   Precision integer,
@@ -799,6 +799,7 @@ CREATE TABLE FTBOCRSettings (
 GO
 CREATE TABLE FTBFieldAttribute (
   FieldID uuid NOT NULL,
+  TypeID uuid,
   MinSize integer,
   MaxSize integer,
   MinReal double precision,
@@ -808,9 +809,9 @@ CREATE TABLE FTBFieldAttribute (
   InputFormatID uuid,
   OutputFormatID uuid,
   PicklistID uuid,
-  InputSource varchar,
-  TypeID uuid,
   AutoNumberID uuid,
+  InputSource varchar,
+  Attributes integer,
   PRIMARY KEY (FieldID)
 );
 GO
@@ -1131,17 +1132,11 @@ CREATE TABLE FTBField (
 );
 GO
 CREATE TABLE FTBFieldGroup (
-  FieldID uuid,
-  Position integer,
-  Attributes integer,
   FieldGroupID uuid NOT NULL,
+  TypeID uuid,
   FieldGroupName varchar,
-  ObjectID uuid,
-  ObjectName varchar,
-  ObjectPath varchar,
-  objDataBaseID uuid,
-  ObjectType integer,
   TableName varchar,
+  ViewName varchar,
   PRIMARY KEY (FieldGroupID)
 );
 GO
