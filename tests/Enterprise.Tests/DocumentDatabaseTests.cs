@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using DORLERIA.Fortis.Data.DAL;
@@ -44,6 +45,105 @@ namespace Enterprise.Tests
             }
             finally
             {
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, own.Connection, type);
+            }
+        }
+
+        // Two types made as the tests make one: the first is updated (description, a field added
+        // before its field, which so moves to position 2, with its attributes overridden) and read
+        // back changed; the second is deleted with its field rows.
+        [Fact]
+        public void ATypeIsUpdatedAndReadBackAndAnotherIsDeletedWithItsRows()
+        {
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Guid[] kept = ObjectAccessLayerTests.AddInvoiceType(helper, own.Connection), gone = ObjectAccessLayerTests.AddInvoiceType(helper, own.Connection);
+            Func<Guid, TypeDefinition> get = id => admin.DocumentTypeGet(new DocumentTypeGetRequest { UserInfo = own.Session(own.UserName, own.Token), TypeID = id }).Type;
+            try
+            {
+                TypeDefinition type = get(kept[0]);
+                FieldDefinition added = get(gone[0]).Fields[0];
+                added.ID = Guid.Empty;
+                type.Description = "Supplier invoices";
+                FieldDefinition field = type.Fields[0];
+                field.AttributesOverridden = field.UseMinMax = true;
+                field.MinSize = 2;
+                field.MaxSize = 12;
+                type.Fields = new[] { added, field };
+                DocumentTypeUpdateResponse updated = admin.DocumentTypeUpdate(new DocumentTypeUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), TypeInfo = type });
+                Assert.True(updated.ResultInfo.ResultCode == "0", updated.ResultInfo.ResultMessage);
+                type = get(kept[0]);
+                Assert.Equal("Supplier invoices", type.Description);
+                Assert.Equal(kept[1], type.Fields[1].ID);
+                Assert.True(type.Fields[1].AttributesOverridden && type.Fields[1].MinSize == 2 && type.Fields[1].MaxSize == 12);
+
+                DocumentTypeDeleteResponse deleted = admin.DocumentTypeDelete(new DocumentTypeDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), TypeID = gone[0] });
+                Assert.True(deleted.ResultInfo.ResultCode == "0", deleted.ResultInfo.ResultMessage);
+                Assert.Empty(helper.ExecuteDataset(own.Connection, CommandType.Text, "SELECT [TypeID] FROM [FTBField] WHERE [TypeID] = @p0 UNION SELECT [TypeID] FROM [FTBType] WHERE [TypeID] = @p0",
+                    helper.GetParameter("@p0", gone[0])).Tables[0].Rows);
+            }
+            finally
+            {
+                admin.DocumentTypeDelete(new DocumentTypeDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), TypeID = kept[0] });
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, own.Connection, kept);
+                ObjectAccessLayerTests.RemoveInvoiceType(helper, own.Connection, gone);
+            }
+        }
+
+        // Two data dictionary fields are added and listed by their names; a third with a name
+        // already used is refused.
+        [Fact]
+        public void DataDictionaryFieldsAreListedByTheirNamesAndANameIsUsedOnce()
+        {
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            Func<string, DataDictionaryFieldAddResponse> add = name => admin.DataDictionaryFieldAdd(new DataDictionaryFieldAddRequest { UserInfo = own.Session(own.UserName, own.Token),
+                DataDictionaryField = new DataDictionaryField(new DORLERIA.FortisBlue.Server.DataContracts.DataDictionaryField { Name = name, DataType = "Character", Size = 30, Description = "" }) });
+            Guid[] ids = { add("Supplier").DDFieldID, add("Due Date").DDFieldID };
+            try
+            {
+                string[] names = admin.DataDictionariesGet(new DataDictionariesGetRequest { UserInfo = own.Session(own.UserName, own.Token) })
+                    .DataDictionaryFields.Where(f => ids.Contains(f.ID)).Select(f => f.Name).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "Due Date", "Supplier" }, names);
+                Assert.NotEqual("0", add("Supplier").ResultInfo.ResultCode);
+            }
+            finally
+            {
+                foreach (Guid id in ids)
+                    admin.DataDictionaryFieldDelete(new DataDictionaryFieldDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), DDFieldID = id });
+            }
+        }
+
+        // A capture template of a type, with two pages and their zones, is created, read back,
+        // updated (its name, a zone moved, a zone removed) and read back again.
+        [Fact]
+        public void ACaptureTemplateIsCreatedReadBackUpdatedAndReadBackAgain()
+        {
+            IDocumentService documents = own.NewClient<IDocumentService>("DocumentService.svc");
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Guid[] type = ObjectAccessLayerTests.AddInvoiceType(helper, own.Connection);
+            Func<int, int, Zone> zone = (sequence, x) => new Zone { SequenceNumber = sequence, XPos = x, YPos = 20, Width = 100, Height = 30, FieldID = type[1] };
+            Guid id = Guid.Empty;
+            Func<CaptureTemplate> get = () => documents.CaptureTemplateGet(new CaptureTemplateGetRequest { UserInfo = own.Session(own.UserName, own.Token), TemplateID = id }).TemplateDefinitions;
+            Func<CaptureTemplate, string> shape = t => t.DisplayName + string.Concat(t.PageTemplates.Select(p => " " + p.PageNumber + ":" + string.Join(",", p.Zones.Select(z => z.SequenceNumber + "@" + z.XPos))));
+            try
+            {
+                CaptureTemplateCreateResponse created = documents.CaptureTemplateCreate(new CaptureTemplateCreateRequest { UserInfo = own.Session(own.UserName, own.Token), TemplateDefinition = new CaptureTemplate { TypeID = type[0], DisplayName = "Invoice capture", Description = "",
+                    PageTemplates = new[] { new PageTemplate { PageNumber = 1, Zones = new[] { zone(1, 10), zone(2, 200) } }, new PageTemplate { PageNumber = 2, Zones = new[] { zone(1, 50) } } } } });
+                Assert.True(created.ResultInfo.ResultCode == "0", created.ResultInfo.ResultMessage);
+                id = created.TemplateDefinition.TemplateID;
+                CaptureTemplate template = get();
+                Assert.Equal("Invoice capture 1:1@10,2@200 2:1@50", shape(template));
+
+                template.DisplayName = "Invoice capture 2";
+                template.PageTemplates[0].Zones = template.PageTemplates[0].Zones.Take(1).ToArray();
+                template.PageTemplates[1].Zones[0].XPos = 75;
+                CaptureTemplateUpdateResponse updated = documents.CaptureTemplateUpdate(new CaptureTemplateUpdateRequest { UserInfo = own.Session(own.UserName, own.Token), TemplateDefinition = template });
+                Assert.True(updated.ResultInfo.ResultCode == "0", updated.ResultInfo.ResultMessage);
+                Assert.Equal("Invoice capture 2 1:1@10 2:1@75", shape(get()));
+            }
+            finally
+            {
+                documents.CaptureTemplateDelete(new CaptureTemplateDeleteRequest { UserInfo = own.Session(own.UserName, own.Token), TemplateID = id });
                 ObjectAccessLayerTests.RemoveInvoiceType(helper, own.Connection, type);
             }
         }
