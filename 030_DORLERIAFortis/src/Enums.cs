@@ -21,9 +21,9 @@ namespace DORLERIA.Fortis
         After,
         Replace,
         END,
-        ToBeforeBook,
-        ToAfterBook,
-        ReplaceBook
+        ToBeforeBook = Before,
+        ToAfterBook = After,
+        ReplaceBook = 6
     }
 
     /// <summary>

@@ -48,7 +48,12 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public S.RenditionInfo AdhocRenderPages(string filePath, Guid documentID)
 		{
-			return BaseFactory.GetRenditionService().Output(filePath, documentID, 0);
+			DORLERIA.RenditionEngine.RenditionService renderService = BaseFactory.GetRenditionService();
+			int pageCount = 0;
+			string mimeType;
+			bool isSupported;
+			renderService.GetFilePageCountAndMimeType(Guid.Empty, Guid.Empty, Guid.Empty, System.IO.File.GetLastWriteTimeUtc(filePath), filePath, Guid.Empty, 0, ref pageCount, out mimeType, out isSupported, false);
+			return renderService.Output(filePath, documentID, pageCount);
 		}
 
 		/// <summary>
@@ -162,7 +167,7 @@ namespace DORLERIA.FortisBlue.OAL
 				{
 					S.PageDetail page = new S.PageDetail();
 					page.fileID = file.fileID;
-					page.filePageNumber = pageToRotate - file.sequentialPageNum + 1;
+					page.filePageNumber = pageToRotate - file.sequentialPageNum;
 					page.rotationDegree = (short)addAngle;
 					doc.UpdatePageDetails(new S.PageDetail[] { page });
 				}
@@ -326,7 +331,7 @@ namespace DORLERIA.FortisBlue.OAL
 			foreach (Guid versionID in versionIDs)
 			{
 				Document doc = GetDocument(dbID, versionID);
-				doc.CopyDocument(new Guid[] { versionID }, doc.Container.ID, doc.Container.ID, dbID, S.MultiSelectOptions.OAThrowAll, false);
+				doc.CopyDocument(new Guid[] { versionID }, doc.Container.ID, doc.Container.ID, dbID, S.MultiSelectOptions.OAThrowAll, true);
 			}
 		}
 
@@ -338,7 +343,7 @@ namespace DORLERIA.FortisBlue.OAL
 		public void CopyDocument(Guid dbID, Guid[] versionIDs, Guid newDbID, Guid newParentFolderID)
 		{
 			Document doc = GetDocument(dbID, versionIDs[0]);
-			doc.CopyDocument(versionIDs, doc.Container.ID, newParentFolderID, newDbID, S.MultiSelectOptions.OAThrowAll, false);
+			doc.CopyDocument(versionIDs, doc.Container.ID, newParentFolderID, newDbID, S.MultiSelectOptions.OAThrowAll, true);
 		}
 
 		public void MoveDocument(Guid dbID, Guid[] versionIDs, Guid newDbID, Guid newParentFolderID)
@@ -454,8 +459,10 @@ namespace DORLERIA.FortisBlue.OAL
 		{
 			Document doc = GetDocument(dbID, versionID);
 			Database sourceDB = GetDB(sourceDbID);
-			foreach (Guid sourceVersionID in sourceVersionIDs)
+			// sources put before or after the same page go last first, so that they keep their order
+			for (int i = sourceVersionIDs.Length - 1; i >= 0; i--)
 			{
+				Guid sourceVersionID = sourceVersionIDs[insertAtEnd ? sourceVersionIDs.Length - 1 - i : i];
 				doc.MergeDocumentPages(sourceDB, sourceVersionID, fileIDs, insertAtEnd, deleteFromSource, sourcePageNumber, pageOperation, destPageNumber, location, sourceTargetSame);
 			}
 		}

@@ -141,7 +141,7 @@ namespace DORLERIA.FortisBlue.OAL
 		public void CopyDocumentForQueue(Guid dbID, Guid[] versionIDs, Guid destDbID, Guid destFolderID, DC.User requester)
 		{
 			Document doc = GetDocument(dbID, versionIDs[0]);
-			doc.CopyDocumentForQueue(versionIDs, doc.Container.ID, destFolderID, destDbID, S.MultiSelectOptions.OAThrowAll, false, UserFactory.GetFactory().GetUserByID(requester.ID).GetUserObj());
+			doc.CopyDocumentForQueue(versionIDs, doc.Container.ID, destFolderID, destDbID, S.MultiSelectOptions.OAThrowAll, true, UserFactory.GetFactory().GetUserByID(requester.ID).GetUserObj());
 		}
 
 		public void MoveDocumentForQueue(Guid dbID, Guid[] versionIDs, Guid destDbID, Guid destFolderID, DC.User requester)

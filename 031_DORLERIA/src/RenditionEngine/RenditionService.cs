@@ -832,8 +832,9 @@ namespace DORLERIA.RenditionEngine
             // system.
             string multiPageFilter = "*" + exportFileType.ToLower();
             FileInfo[] files = di.GetFiles(multiPageFilter);
-            // GetFiles order is taken as page order; the first file keeps its name and the rest
-            // become Pg000000002 and up, nine digits wide.
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+            // The order of the names is taken as page order; the first file keeps its name and the
+            // rest become Pg000000002 and up, nine digits wide.
             if (files.Length > 1) // skip the first page, it is ok
             {
                 for (int i = 1; i < files.Length; i++)
@@ -869,6 +870,7 @@ namespace DORLERIA.RenditionEngine
 
             // search in the directory for the generated page files and return their names.
             files = di.GetFiles(multiPageFilter);
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
             ret.Files = new string[files.Length];
             for (int i = 0; i < files.Length; i++)
             {

@@ -263,7 +263,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					{
 						foreach (PageFileInfo currentFileInfo in currentImportInfo.pageFileInfoArray)
 						{
-							addFilePages(currentFileInfo, currentImportInfo.originalFilename, StorageType.SQLServer, null,
+							addFilePages(currentFileInfo, currentImportInfo.originalFilename, StorageType.FILESYSTEM, null,
 								currentImportInfo.captureSource, true);
 						}
 					}

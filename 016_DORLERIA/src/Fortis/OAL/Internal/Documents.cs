@@ -121,9 +121,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 DocumentDS.FTBPageInfoRow[] FTBPageInfos = typedDS.FTBPageInfo.Select(SearchString
                                         , typedDS.FTBPageInfo.SeqPageNumberColumn.ColumnName + " ASC") as DocumentDS.FTBPageInfoRow[];
 
-                // This stays at startPage for every row. It only decides whether the move goes
-                // forward (toward higher numbers) or backward.
-                int moveitempagenumber = startPageToReorder;
                 foreach (DocumentDS.FTBPageInfoRow rowinserted in FTBPageInfos)
                 {
                     //here determine number of pages of the row being deleted
@@ -132,7 +129,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // When moving forward, taking the row out later shifts the destination down by
                     // the row's page count, so that count is subtracted in advance. When moving
                     // backward nothing shifts.
-                    int iRowIndexFrom = moveitempagenumber < destBoundaryPgNumber ? rowinserted.NumberOfPages : 0;
+                    int iRowIndexFrom = rowinserted.SeqPageNumber < destBoundaryPgNumber ? rowinserted.NumberOfPages : 0;
                     //this is for File moving only 1
                     int intSequenceToUse = ResetInsertSeqPageNumbers(iRowpagecount, destBoundaryPgNumber, pageLocation) - iRowIndexFrom;
 
@@ -142,11 +139,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     //this is for File moving only 2
                     rowinserted.SeqPageNumber = intSequenceToUse;
-                    // With After, the next moved file must follow the one just placed. The
-                    // boundary advances by the placed row's pages, which are counted only when
-                    // moving forward.
-                    if (pageLocation == PageLocation.After)
-                        destBoundaryPgNumber += iRowIndexFrom;
+                    // The next moved file must follow the one just placed. Moving backward, the
+                    // boundary advances by the placed row's pages; moving forward, taking the row
+                    // out has already brought the placed row back to the boundary.
+                    destBoundaryPgNumber += iRowpagecount - iRowIndexFrom;
                 }
 
                 // One update writes all renumbered rows after the loop, not one database call per
