@@ -280,5 +280,84 @@ namespace Enterprise.Tests
                 System.Web.HttpUtility.UrlEncode(viewState.Substring(0, viewState.IndexOf('"'))) + "&__EVENTTARGET=" + thumbnails + "&__EVENTARGUMENT=0");
             Assert.True(ShowsTheRectangle(postback.Text));
         }
+
+        Guid WithFile(Guid version, string name, int pages, int page, bool before)
+        {
+            Assert.Equal("0", site.Client.DocumentInsertPage(new DocumentInsertPageRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version, FileInfo = new[] { Tiff(name, pages) }, InsertPage = page, InsertBefore = before }).ResultInfo.ResultCode);
+            return version;
+        }
+
+        string Files(Guid version)
+        {
+            return (string)site.Scalar("SELECT string_agg(CaptureFileName || ' ' || SeqPageNumber, ', ' ORDER BY SeqPageNumber) FROM FTBPageInfo WHERE VersionID = @p0", version);
+        }
+
+        RenderPagesRespond Render(Guid version, int pages)
+        {
+            return site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = pages });
+        }
+
+        // A page of 400x200 and a file of two pages of 300x200: pages 1 and 3 turn.
+        [Fact]
+        public void RotatedPagesAreThoseAskedFor()
+        {
+            Guid version = WithFile(site.Store("6101"), "rot2.tif", 2, 1, false);
+            foreach (int page in new[] { 1, 3 })
+                Assert.Equal("0", site.Client.RotateDocumentPage(new RotateDocumentPageRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, VersionId = version, AddAngle = 90, PageToRotate = page }).ResultInfo.ResultCode);
+            RenditionInfo images = Render(version, 3).DocumentResults.Documents[0].RenderedImages;
+            Assert.Equal("200x400 300x200 200x300", string.Join(" ", Array.ConvertAll(images.Files, f => { using (var page = new System.Drawing.Bitmap(Path.Combine(site.Site, images.DocumentPath, f))) return page.Width + "x" + page.Height; })));
+        }
+
+        [Fact]
+        public void ARangeOfTwoFilesMovesBackAndForthInOrder()
+        {
+            Guid version = WithFile(WithFile(WithFile(site.Store("6201"), "mv2.tif", 2, 1, false), "mv1.tif", 1, 3, false), "mv3.tif", 3, 4, false);
+            DocumentReorderPagesRequest move = new DocumentReorderPagesRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DocumentID = version, StartPageNumber = 4, EndPageNumber = 7, DestPageNumber = 1, ReorderBefore = true };
+            Assert.Equal("0", site.Client.DocumentReorderPages(move).ResultInfo.ResultCode);
+            Assert.Equal("mv1.tif 1, mv3.tif 2, receipt.tif 5, mv2.tif 6", Files(version));
+            move.StartPageNumber = 1; move.EndPageNumber = 4; move.DestPageNumber = 7; move.ReorderBefore = false;
+            Assert.Equal("0", site.Client.DocumentReorderPages(move).ResultInfo.ResultCode);
+            Assert.Equal("receipt.tif 1, mv2.tif 2, mv1.tif 4, mv3.tif 5", Files(version));
+        }
+
+        [Fact]
+        public void DocumentsMergedAtTheFrontComeFirstInOrder()
+        {
+            Guid version = WithFile(site.Store("6301"), "mg2.tif", 2, 1, true);
+            DocumentMergeResponse merged = site.Client.DocumentMerge(new DocumentMergeRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version, SourceDatabaseID = site.Services.DatabaseID,
+                SourceVersionIDs = new[] { WithFile(site.Store("6302"), "mga.tif", 1, 1, true), WithFile(site.Store("6303"), "mgb.tif", 1, 1, true) } });
+            Assert.True(merged.ResultInfo.ResultCode == "0", merged.ResultInfo.ResultMessage);
+            Assert.Equal("mga.tif 1, receipt.tif 2, mgb.tif 3, receipt.tif 4, mg2.tif 5, receipt.tif 7", Files(version));
+        }
+
+        [Fact]
+        public void ADuplicateAndACopyRenderAfterTheOriginalIsDeleted()
+        {
+            Guid version = site.Store("6401");
+            Assert.Equal("0", site.Client.DocumentDuplicate(new DocumentDuplicateRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionIDs = new[] { version } }).ResultInfo.ResultCode);
+            Assert.Equal("0", site.Client.DocumentCopy(new DocumentCopyRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionIDs = new[] { version }, NewDatabaseID = site.Services.DatabaseID, NewParentFolderID = site.Folder }).ResultInfo.ResultCode);
+            Assert.Equal("0", site.Client.DocumentDelete(new DocumentDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).ResultInfo.ResultCode);
+            string[] copies = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',') FROM FTBDocument WHERE Name = 'Receipt 6401'")).Split(',');
+            Assert.Equal(2, copies.Length);
+            foreach (string copy in copies)
+                Assert.Equal("0", Render(new Guid(copy), 1).ResultInfo.ResultCode);
+        }
+
+        [Fact]
+        public void AnAdhocRenderGivesEveryPage()
+        {
+            Assert.Equal(3, site.Client.AdhocRenderPages(new AdhocRenderRequest { UserInfo = site.User, FilePath = Tiff("adhoc3.tif", 3) }).RenderInfo.Files.Length);
+        }
+
+        [Fact]
+        public void ACsvOfTwoLinesImportsTwoDocumentsWithTheirValues()
+        {
+            string csv = Path.Combine(site.Services.Folder, "import.csv");
+            File.WriteAllText(csv, "Imported 1,,6501," + Tiff("imp1.tif", 1) + "\nImported 2,,6502," + Tiff("imp2.tif", 2) + "\n");
+            ImportDataAndDocsResponse imported = site.Client.ImportDataAndDocs(new ImportDataAndDocsRequest { UserInfo = site.User, ImportDDInfo = new ImportDataAndDocsInfo { DataFile = csv, DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = site.Folder, TypeID = site.Type } });
+            Assert.True(imported.ResultInfo.ResultCode == "0", imported.ResultInfo.ResultMessage);
+            string[] versions = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',' ORDER BY Name) FROM FTBDocument WHERE Name LIKE 'Imported %'")).Split(',');
+            Assert.Equal(new[] { "6501 1", "6502 2" }, Array.ConvertAll(versions, v => Get(new Guid(v)).FieldData[0] + " " + Get(new Guid(v)).PageCount));
+        }
     }
 }
