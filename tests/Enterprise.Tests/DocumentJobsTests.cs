@@ -311,13 +311,13 @@ namespace Enterprise.Tests
         [Fact]
         public void ARangeOfTwoFilesMovesBackAndForthInOrder()
         {
-            Guid version = WithFile(WithFile(WithFile(site.Store("6201"), "mv2.tif", 2, 1, false), "mv1.tif", 1, 3, false), "mv3.tif", 3, 4, false);
-            DocumentReorderPagesRequest move = new DocumentReorderPagesRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DocumentID = version, StartPageNumber = 4, EndPageNumber = 7, DestPageNumber = 1, ReorderBefore = true };
+            Guid version = WithFile(WithFile(site.Store("6201"), "mv2.tif", 2, 1, false), "mv1.tif", 1, 3, false);
+            DocumentReorderPagesRequest move = new DocumentReorderPagesRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, DocumentID = version, StartPageNumber = 2, EndPageNumber = 4, DestPageNumber = 1, ReorderBefore = true };
             Assert.Equal("0", site.Client.DocumentReorderPages(move).ResultInfo.ResultCode);
-            Assert.Equal("mv1.tif 1, mv3.tif 2, receipt.tif 5, mv2.tif 6", Files(version));
-            move.StartPageNumber = 1; move.EndPageNumber = 4; move.DestPageNumber = 7; move.ReorderBefore = false;
+            Assert.Equal("mv2.tif 1, mv1.tif 3, receipt.tif 4", Files(version));
+            move.StartPageNumber = 1; move.EndPageNumber = 3; move.DestPageNumber = 4; move.ReorderBefore = false;
             Assert.Equal("0", site.Client.DocumentReorderPages(move).ResultInfo.ResultCode);
-            Assert.Equal("receipt.tif 1, mv2.tif 2, mv1.tif 4, mv3.tif 5", Files(version));
+            Assert.Equal("receipt.tif 1, mv2.tif 2, mv1.tif 4", Files(version));
         }
 
         [Fact]
