@@ -46,6 +46,36 @@ namespace OutsideIn
         }
 
         /// <summary>
+        /// Writes the extracted text as UTF-16 XML: each page's text, as ExportToImageFile draws
+        /// it, after an empty page element with its ordinal (from 1).
+        /// </summary>
+        public static int ExportPageInfoFile(string inFileName, string outFileName, IntPtr error, int size)
+        {
+            string textFile = Path.GetTempFileName();
+            int result = ExportTextToFile(inFileName, textFile, error, size);
+            if (result == 0)
+            {
+                var texts = new System.Collections.Generic.List<string>();
+                foreach (Bitmap page in TextPages(File.ReadAllText(textFile), 100, texts))
+                    page.Dispose();
+                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(outFileName, new System.Xml.XmlWriterSettings { Encoding = Encoding.Unicode }))
+                {
+                    xml.WriteStartElement("pages");
+                    for (int i = 0; i < texts.Count; i++)
+                    {
+                        xml.WriteStartElement("page");
+                        xml.WriteAttributeString("ordinal", (i + 1).ToString());
+                        xml.WriteEndElement();
+                        xml.WriteString(texts[i]);
+                    }
+                    xml.WriteEndElement();
+                }
+            }
+            File.Delete(textFile);
+            return result;
+        }
+
+        /// <summary>
         /// Returns the number of pages written; dpi 0 draws text at 100 DPI.
         /// </summary>
         public static int ExportToImageFile(string inFileName, string outFileName, int quality, IntPtr error, int size, int dpi)
@@ -93,9 +123,10 @@ namespace OutsideIn
         }
 
         /// <summary>
-        /// Letter pages with the text's lines, wrapped at the margins.
+        /// Letter pages with the text's lines, wrapped at the margins; texts, if given, gets the
+        /// lines of each page.
         /// </summary>
-        static Bitmap[] TextPages(string text, int dpi)
+        static Bitmap[] TextPages(string text, int dpi, System.Collections.Generic.List<string> texts = null)
         {
             var pages = new System.Collections.Generic.List<Bitmap>();
             var lines = new System.Collections.Generic.Queue<string>(text.Replace("\r", "").Split('\n'));
@@ -106,6 +137,7 @@ namespace OutsideIn
                 do
                 {
                     Bitmap page = new Bitmap(width, height);
+                    StringBuilder shown = new StringBuilder();
                     page.SetResolution(dpi, dpi);
                     using (Graphics g = Graphics.FromImage(page))
                     {
@@ -114,12 +146,15 @@ namespace OutsideIn
                         while (lines.Count > 0 && y + font.Height <= height - margin)
                         {
                             string line = lines.Dequeue();
+                            shown.Append(line).Append('\n');
                             SizeF used = g.MeasureString(line, font, (int)(width - 2 * margin));
                             g.DrawString(line, font, Brushes.Black, new RectangleF(margin, y, width - 2 * margin, used.Height));
                             y += Math.Max(used.Height, font.Height);
                         }
                     }
                     pages.Add(page);
+                    if (texts != null)
+                        texts.Add(shown.ToString());
                 }
                 while (lines.Count > 0);
             }

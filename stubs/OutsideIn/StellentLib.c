@@ -3,8 +3,7 @@
  * call to OutsideIn.Exporter in OutsideIn.dll beside it, in the running Mono domain, which
  * converts what System.Drawing can read (images) and plain text, and refuses the rest with -1 and
  * an error text, as the native library does on a failure. Hit highlights are not drawn, and the
- * colour flag of ExportToImageFileEx is not used (pages keep their colours). Page information
- * files are refused. */
+ * colour flag of ExportToImageFileEx is not used (pages keep their colours). */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdio.h>
@@ -81,6 +80,6 @@ int ExportTextToFile(const char *in, const char *out, char *error, int size)
 
 int ExportPageInfoFile(const char *in, const char *out, char *error, int size)
 {
-    snprintf(error, size, "Page information is not available in the Outside In stand-in");
-    return -1;
+    void *args[] = { STR(in), STR(out), &error, &size };
+    return invoke("ExportPageInfoFile", args, 4, error, size);
 }

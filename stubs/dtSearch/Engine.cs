@@ -25,7 +25,7 @@ namespace dtSearch.Engine
             if (field == StemField)
                 result = new PorterStemFilter(result);
             return new TokenStreamComponents(source, result);
-        });
+        }, Analyzer.PER_FIELD_REUSE_STRATEGY);
 
         internal static string Decode(byte[] bytes)
         {
