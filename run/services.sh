@@ -83,13 +83,17 @@ sed -e "s#/tmp/fortis-run#$dir#g" -e "s#127.0.0.1:8080/#127.0.0.1:$web_port/#g" 
 cp "$formit"/bin/Debug/*.dll "$formit"/bin/Debug/*.dll.config "$formit"/bin/Debug/*.so "$dir/formit-site/bin/"
 ln -sfn "$dir/formit-site" "$dir/www/FormIt"
 
+# Mono's registry (HKEY_CLASSES_ROOT under MONO_REGISTRY_PATH): the Content Type of the image file
+# types as Windows registers them, by which the sites tell images (run/registry).
+mkdir -p "$dir/registry" && cp -r "$root/run/registry/." "$dir/registry/"
+
 if [ -f "$dir/fastcgi.pid" ] && kill -0 "$(cat "$dir/fastcgi.pid")" 2>/dev/null; then
     kill "$(cat "$dir/fastcgi.pid")"; sleep 1
 fi
 cd "$dir"
 # ASP.NET runs shadow copies of the assemblies, beside which Mono does not find the native
 # stand-ins that their .dll.config maps to: it finds them on the library path.
-LD_LIBRARY_PATH="$dir/site/bin:$dir/client/bin:$dir/formit-site/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/",/FormIt:"$dir/formit-site/" \
+LD_LIBRARY_PATH="$dir/site/bin:$dir/client/bin:$dir/formit-site/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all MONO_REGISTRY_PATH="$dir/registry" nohup fastcgi-mono-server4 /applications=/FortisBlueServices:"$dir/site/",/FortisBlueClient:"$dir/client/",/FormIt:"$dir/formit-site/" \
     /socket=tcp:127.0.0.1:$fcgi_port /logfile="$dir/log/fastcgi.log" /loglevels=Standard \
     >"$dir/log/fastcgi.out" 2>&1 </dev/null &
 echo $! >"$dir/fastcgi.pid"
