@@ -17,11 +17,13 @@ namespace Enterprise.Tests
     /// The services and the viewer of ClientSiteFixture with a type "Receipt" (one field, Receipt No)
     /// and a folder whose security policy lets the administrators do everything, as an
     /// administrator's setup leaves them; each test stores its own one-page document through
-    /// Upload and Import.
+    /// Upload and Import. A full-text type "Letter" beside it; Mono's registry as run/services.sh
+    /// gives it to the site, set before the site starts.
     /// </summary>
     public class DocumentJobsFixture : ClientSiteFixture
     {
-        public readonly Guid Type = Guid.NewGuid(), Field = Guid.NewGuid(), Folder;
+        public readonly Guid Type = Guid.NewGuid(), Field = Guid.NewGuid(), Letter = Guid.NewGuid(), Folder;
+        readonly string registry = Registry();
         public readonly IDocumentService Client;
         public readonly DORLERIA.FortisBlue.DataContracts.UserInfo User;
 
@@ -32,26 +34,44 @@ namespace Enterprise.Tests
             DORLERIA.FortisBlue.DataContracts.Folder folder = Services.NewFolder("Receipts", Services.AdminGroupID);
             Folder = folder.ID;
             Services.Run("INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES (@p0, 'Receipt No', 'ReceiptNo', 'Receipt No', 'Character', 20, 0, 0, 0, now(), now(), '');" +
-                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Receipt', 'FTBuJobsReceipt', '', 257, now(), now(), '', '', @p2);" +
-                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0);" +
-                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1), (@p2, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 2)",
-                Guid.NewGuid(), Type, Field, folder.SecurityPolicyID);
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p1, 'Receipt', 'FTBuJobsReceipt', '', 257, now(), now(), '', '', @p2), (@p4, 'Letter', 'FTBuJobsLetter', '', 259, now(), now(), '', '', @p5);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p2, @p1, @p0, 1, 0), (@p5, @p4, @p0, 1, 0);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p1, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1), (@p2, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 2), (@p4, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 1), (@p5, @p3, 'c4cc3d78-bd60-49b9-93dc-9a8cfac5b5d0', 2)",
+                Guid.NewGuid(), Type, Field, folder.SecurityPolicyID, Letter, Guid.NewGuid());
         }
 
-        /// <summary>Stores a one-page TIFF as a Receipt with that number; returns its version.</summary>
-        public Guid Store(string number)
+        // run/registry copied to a folder of the test, named by MONO_REGISTRY_PATH
+        static string Registry()
+        {
+            string dir = TestPaths.NewFolder();
+            System.Diagnostics.Process.Start("cp", "-r \"" + Path.Combine(TestDatabase.SourceRoot(), "run", "registry") + "/.\" \"" + dir + "\"").WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", dir);
+            return dir;
+        }
+
+        /// <summary>Stores a one-page TIFF, with draw's marks, as a Receipt with that number; returns its version.</summary>
+        public Guid Store(string number, Action<System.Drawing.Graphics> draw = null)
         {
             byte[] tif;
             using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(400, 200))
             using (MemoryStream ms = new MemoryStream())
             {
                 using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+                {
                     g.Clear(System.Drawing.Color.White);
+                    draw?.Invoke(g);
+                }
                 page.Save(ms, System.Drawing.Imaging.ImageFormat.Tiff);
                 tif = ms.ToArray();
             }
-            var up = Client.Upload(new UploadRequest { UserInfo = User, DatabaseID = Services.DatabaseID, DestinationFolderID = Folder, Bytes = tif, SequenceNumber = 1, OriginalFilename = "receipt.tif", Source = CaptureSource.Import });
-            var imp = Client.Import(new ImportRequest { UserInfo = User, FileInfo = new[] { up.UploadID.ToString() }, Import = new ImportInfo { DBID = Services.DatabaseID, DestinationFolderOrInboxID = Folder, TypeID = Type, Name = "Receipt " + number, FieldData = new object[] { number } } });
+            return Store(number, tif, "receipt.tif", Type);
+        }
+
+        /// <summary>Stores the file as a document of the type with that number; returns its version.</summary>
+        public Guid Store(string number, byte[] file, string name, Guid type)
+        {
+            var up = Client.Upload(new UploadRequest { UserInfo = User, DatabaseID = Services.DatabaseID, DestinationFolderID = Folder, Bytes = file, SequenceNumber = 1, OriginalFilename = name, Source = CaptureSource.Import });
+            var imp = Client.Import(new ImportRequest { UserInfo = User, FileInfo = new[] { up.UploadID.ToString() }, Import = new ImportInfo { DBID = Services.DatabaseID, DestinationFolderOrInboxID = Folder, TypeID = type, Name = name + " " + number, FieldData = new object[] { number } } });
             Assert.Equal("0", imp.ResultInfo.ResultCode);
             return imp.VersionIDs[0];
         }
@@ -177,6 +197,36 @@ namespace Enterprise.Tests
             DocumentDeleteResponse deleted = site.Client.DocumentDelete(new DocumentDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version });
             Assert.Equal("0", deleted.ResultInfo.ResultCode);
             Assert.Equal(0L, site.Scalar("SELECT count(*) FROM FTBDocumentVersion WHERE VersionID = @p0", version));
+        }
+
+        // Two text documents of a full-text type, indexed, are found each by a word of its own, on its page 1.
+        [Fact]
+        public void TextDocumentsOfAFullTextTypeAreFoundByTheirWordsWithTheirPage()
+        {
+            Guid minutes = site.Store("6001", Encoding.UTF8.GetBytes("Minutes of the zebra committee.\n"), "minutes.txt", site.Letter);
+            Guid invoice = site.Store("6002", Encoding.UTF8.GetBytes("The quarterly invoice from Acme.\n"), "invoice.txt", site.Letter);
+            foreach (Guid version in new[] { minutes, invoice })
+                Assert.Equal("0", site.Client.DocumentFullTextIndex(new DocumentFullTextIndexRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).ResultInfo.ResultCode);
+            foreach (var (word, version) in new[] { ("zebra", minutes), ("quarterly", invoice) })
+            {
+                SimpleQueryRunByTypeResponse found = site.Client.SimpleQueryRunByType(new SimpleQueryRunByTypeRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, TypeId = site.Letter, SearchFolderId = site.Folder, FullTextCriteria = word });
+                Assert.Equal(new[] { version }, Array.ConvertAll(found.DocumentResults.Documents, d => d.ID));
+                RenderPagesRespond pages = site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 1, FTSearchText = word });
+                Assert.Equal(new[] { 1 }, pages.DocumentResults.Documents[0].Hits.Pages);
+            }
+        }
+
+        // A skewed page enhanced with Deskew (pages counted from 0) is stored level.
+        [Fact]
+        public void ASkewedPageEnhancedWithDeskewIsStoredLevel()
+        {
+            Guid version = site.Store("7001", g => g.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, 3), 20, 80, 380, 80 + (float)(360 * Math.Tan(4 * Math.PI / 180))));
+            string file = Get(version).FileInfo[0].Path;
+            Assert.InRange(ImagingTests.LineAngle(file), 3.8, 4.2);
+            ImageEnhanceDocumentPageResponse enhanced = site.Client.ImageEnhanceDocumentPages(new ImageEnhanceDocumentPageRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, VersionId = version,
+                PageItems = new[] { new EnhanceDocumentPagesItem { PageToEnhance = 0, ImageEnhanceSettings = new ImageEnhancementSettings { Deskew = true } } } });
+            Assert.Equal("0", enhanced.ResultInfo.ResultCode);
+            Assert.InRange(ImagingTests.LineAngle(file), -1, 1);
         }
 
         // The port of the site's mail settings, where a test's SMTP listener takes the mail.

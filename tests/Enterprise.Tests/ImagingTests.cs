@@ -34,7 +34,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Degrees (clockwise) of the straight line formed by the dark pixels of the file.</summary>
-        static double LineAngle(string path)
+        internal static double LineAngle(string path)
         {
             double n = 0, sx = 0, sy = 0, sxx = 0, sxy = 0;
             using (Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(path))))
