@@ -521,7 +521,7 @@ namespace Enterprise.Tests
             Assert.Equal("0", site.Client.DocumentDuplicate(new DocumentDuplicateRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionIDs = new[] { version } }).ResultInfo.ResultCode);
             Assert.Equal("0", site.Client.DocumentCopy(new DocumentCopyRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionIDs = new[] { version }, NewDatabaseID = site.Services.DatabaseID, NewParentFolderID = site.Folder }).ResultInfo.ResultCode);
             Assert.Equal("0", site.Client.DocumentDelete(new DocumentDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).ResultInfo.ResultCode);
-            string[] copies = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',') FROM FTBDocument WHERE Name = 'Receipt 6401'")).Split(',');
+            string[] copies = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',') FROM FTBDocument WHERE Name LIKE '% 6401'")).Split(',');
             Assert.Equal(2, copies.Length);
             foreach (string copy in copies)
                 Assert.Equal("0", Render(new Guid(copy), 1).ResultInfo.ResultCode);
