@@ -178,11 +178,14 @@ GO
 -- Setting 1: the audit settings, whose timestamp Auditing compares with the one it cached.
 INSERT INTO FTBTimestamps (Setting) VALUES (1);
 GO
+-- User names compare as SQL Server's default collation compares them: without regard to case.
+CREATE COLLATION IF NOT EXISTS nocase (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
+GO
 CREATE TABLE FTBUser (
   UserID uuid NOT NULL,
-  DistinguishedName varchar,
+  DistinguishedName varchar COLLATE nocase,
   FriendlyName varchar,
-  DomainUserName varchar,
+  DomainUserName varchar COLLATE nocase,
   UserType varchar,
   ObjectGuid varchar,
   Description varchar,
@@ -1208,10 +1211,11 @@ CREATE TABLE FTBFlatGroupMembership (
   PRIMARY KEY (GroupID, UserID)
 );
 GO
+-- A group's members and those of its nested groups; a member may be reached more than once
+-- (through the group that holds it and through its own group), so a pair may repeat.
 CREATE TABLE FTBGroupMembership (
   GroupID uuid NOT NULL,
-  UserID uuid NOT NULL,
-  PRIMARY KEY (GroupID, UserID)
+  UserID uuid NOT NULL
 );
 GO
 CREATE TABLE FTBReservedLicenses (

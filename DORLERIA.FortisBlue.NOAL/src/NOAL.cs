@@ -147,7 +147,7 @@ namespace DORLERIA.FortisBlue.OAL
 
 		public S.User[] GetDeletedUsers()
 		{
-			return user.GetDeletedUsers();
+			return user.GetDeletedUsers() ?? new S.User[0];
 		}
 
 		public S.Group CreateGroup(S.Group grp)

@@ -817,7 +817,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     ID = typedDS.FTBUser[0].UserID,
                     Name = typedDS.FTBUser[0].DistinguishedName,
                     TimeStamp = typedDS.FTBUser[0].Timestamp,
-                    UserLevel = (AccountLevel)typedDS.FTBUser[0].AccountType,
+                    UserLevel = typedDS.FTBUser[0].IsAccountTypeNull() ? 0 : (AccountLevel)typedDS.FTBUser[0].AccountType,
                     Password = "" ,
                     Type = typedDS.FTBUser[0].UserType,
                     EmailAddress = typedDS.FTBUser[0].EMail,
