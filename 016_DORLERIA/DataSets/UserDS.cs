@@ -609,6 +609,12 @@ namespace ObjectAccessLayer {
                 return rowFTBGroupMembershipRow;
             }
             
+            public FTBGroupMembershipRow FindByGroupIDUserID(System.Guid GroupID, System.Guid UserID) {
+                return ((FTBGroupMembershipRow)(this.Rows.Find(new object[] {
+                            GroupID,
+                            UserID})));
+            }
+            
             public System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -633,6 +639,9 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnGroupID);
                 this.columnUserID = new System.Data.DataColumn("UserID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnUserID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("FTBGroupMembership_PK", new System.Data.DataColumn[] {
+                                this.columnGroupID,
+                                this.columnUserID}, true));
                 this.columnGroupID.AllowDBNull = false;
                 this.columnUserID.AllowDBNull = false;
             }

@@ -1211,11 +1211,10 @@ CREATE TABLE FTBFlatGroupMembership (
   PRIMARY KEY (GroupID, UserID)
 );
 GO
--- A group's members and those of its nested groups; a member may be reached more than once
--- (through the group that holds it and through its own group), so a pair may repeat.
 CREATE TABLE FTBGroupMembership (
   GroupID uuid NOT NULL,
-  UserID uuid NOT NULL
+  UserID uuid NOT NULL,
+  PRIMARY KEY (GroupID, UserID)
 );
 GO
 CREATE TABLE FTBReservedLicenses (

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -54,6 +55,30 @@ namespace Enterprise.Tests
             return helper.ExecuteDataset(database.ConnectionString, CommandType.Text, sql).Tables[0];
         }
 
+        // The site's AdministrationService, in an application domain of the site's configuration.
+        IAdministrationService Open()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
+            listener.Stop();
+            domain = AppDomain.CreateDomain("AdministrationService", null, site);
+            host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
+            host.Open(address);
+            return new ChannelFactory<IAdministrationService>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
+        }
+
+        // The administrator's session, its token as a sign-in leaves it.
+        Session SignIn()
+        {
+            string token = Guid.NewGuid().ToString();
+            string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
+            helper.ExecuteNonQuery(database.ConnectionString, CommandType.StoredProcedure, "fsp_SetNewToken",
+                helper.GetParameter("@token", token), helper.GetParameter("@productid", "Base Client"), helper.GetParameter("@sessionid", session),
+                helper.GetParameter("@username", UserName), helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
+            return new Session { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
+        }
+
         [Fact]
         public void FirstUseBringsTheDirectoryInAndTheInboxDatabaseAnswers()
         {
@@ -75,14 +100,7 @@ namespace Enterprise.Tests
             }
 
             Assert.Contains("<add key=\"RefreshUsersOnStartup\" value=\"No\" />", File.ReadAllText(site.ConfigurationFile));
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
-            listener.Stop();
-            domain = AppDomain.CreateDomain("AdministrationService", null, site);
-            host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
-            host.Open(address);
-            IAdministrationService client = new ChannelFactory<IAdministrationService>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
+            IAdministrationService client = Open();
             // The directory takes the password (a wrong one answers 1); the seat count reads the
             // licence, and there is none: no session begins.
             Session signIn = new Session { UserName = UserName, Password = ShippedDirectory.Password, IPAddress = "127.0.0.1", ProductID = "Base Client" };
@@ -92,12 +110,7 @@ namespace Enterprise.Tests
             // Behind the licence check: the administrator's token, as a sign-in leaves it. The
             // administrator's database list reads the licence (LicenseManager.IsExpressInstall),
             // and there is none; the inbox database's top level answers the inbox calls.
-            string token = Guid.NewGuid().ToString();
-            string session = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes("127.0.0.1" + UserName)));
-            helper.ExecuteNonQuery(database.ConnectionString, CommandType.StoredProcedure, "fsp_SetNewToken",
-                helper.GetParameter("@token", token), helper.GetParameter("@productid", "Base Client"), helper.GetParameter("@sessionid", session),
-                helper.GetParameter("@username", UserName), helper.GetParameter("@timeout", 1200), helper.GetParameter("@groupid", Guid.Empty.ToString()));
-            Session user = new Session { UserName = UserName, AuthenticationToken = token, IPAddress = "127.0.0.1", ProductID = "Base Client" };
+            Session user = SignIn();
             DatabaseAdminGetListResponse databases = client.DatabaseAdminGetList(new DatabaseAdminGetListRequest { UserInfo = user });
             Assert.Equal("501", databases.ResultInfo.ResultCode);
 
@@ -106,6 +119,55 @@ namespace Enterprise.Tests
             InboxesGetListResponse inboxes = client.InboxGetList(new InboxesGetListRequest { UserInfo = user });
             Assert.Equal("0", inboxes.ResultInfo.ResultCode);
             Assert.Contains(inboxes.Inboxes, i => i.ID == created.InboxInfo.ID && i.Name == "Scans");
+        }
+
+        // A user brought in from the directory, stored without an account level, reads back by
+        // name; no user has left the directory, and the deleted users are an empty list.
+        [Fact]
+        public void ADirectoryUserReadsBackAndNoUserIsDeleted()
+        {
+            AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
+            IAdministrationService client = Open();
+            UserGetResponse read = client.UserGet(new UserGetRequest { UserInfo = SignIn(), UserName = UserName });
+            Assert.True(read.ResultInfo.ResultCode == "0", read.ResultInfo.ResultDetail);
+            Assert.Equal(UserName, read.User.DomainUserName);
+            DeletedUsersGetResponse deleted = client.DeletedUsersGet(new DeletedUsersGetRequest { UserInfo = SignIn() });
+            Assert.True(deleted.ResultInfo.ResultCode == "0", deleted.ResultInfo.ResultDetail);
+            Assert.Empty(deleted.DeletedUsers);
+        }
+
+        // A group of two members nested in the users group: first use brings it in, and each
+        // member's groups name it.
+        [Fact]
+        public void FirstUseBringsInAGroupNestedInTheUsersGroup()
+        {
+            string ldif = Path.Combine(folder, "nested.ldif"), uri = Environment.GetEnvironmentVariable("LDAPURI");
+            File.WriteAllText(ldif, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "run", "fortis.ldif")).Replace("TgQAAA==\n", "TgQAAA==\nmember: cn=team,dc=fortis,dc=local\n") +
+                "\ndn: cn=team,dc=fortis,dc=local\nobjectClass: group\ncn: team\nsAMAccountName: team\nobjectCategory: group\nobjectSid:: AQUAAAAAAAUVAAAA3PTcO4M9K0aCi6YoUAQAAA==\n" +
+                "member: cn=erin,dc=fortis,dc=local\nmember: cn=frank,dc=fortis,dc=local\n" + Person("erin", "UQQ") + Person("frank", "UgQ"));
+            int port = ShippedDirectory.Ldap("start", Path.Combine(folder, "ldap"), ldif);
+            try
+            {
+                Environment.SetEnvironmentVariable("LDAPURI", "ldap://127.0.0.1:" + port);
+                AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
+                IAdministrationService client = Open();
+                foreach (DataRow member in Rows("SELECT [UserID] FROM [FTBUser] WHERE [DistinguishedName] IN ('erin', 'frank')").Select())
+                {
+                    GroupNamesOfUserGetResponse groups = client.GroupNamesOfUserGet(new GroupNamesOfUserGetRequest { UserInfo = SignIn(), UserID = (Guid)member[0] });
+                    Assert.Equal(new[] { "Everyone", "team" }, Array.ConvertAll(groups.Groups, g => g.Name).OrderBy(n => n));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LDAPURI", uri);
+                ShippedDirectory.Ldap("stop", Path.Combine(folder, "ldap"), null);
+            }
+        }
+
+        static string Person(string name, string rid)
+        {
+            return "\ndn: cn=" + name + ",dc=fortis,dc=local\nobjectClass: user\ncn: " + name + "\nsn: " + name + "\nsAMAccountName: " + name +
+                "\nobjectCategory: person\nobjectSid:: AQUAAAAAAAUVAAAA3PTcO4M9K0aCi6Yo" + rid + "AAA==\n";
         }
 
         public void Dispose()
@@ -139,12 +201,7 @@ namespace Enterprise.Tests
             {
                 if (holders++ > 0)
                     return;
-                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                Ldap("start", port);
-                Environment.SetEnvironmentVariable("LDAPURI", "ldap://127.0.0.1:" + port);
+                Environment.SetEnvironmentVariable("LDAPURI", "ldap://127.0.0.1:" + Ldap("start", folder, Path.Combine(TestDatabase.SourceRoot(), "run", "fortis.ldif")));
             }
         }
 
@@ -153,14 +210,18 @@ namespace Enterprise.Tests
             lock (folder)
             {
                 if (--holders == 0)
-                    Ldap("stop", 0);
+                    Ldap("stop", folder, null);
             }
         }
 
-        static void Ldap(string command, int port)
+        // run/ldap.sh on a free port, with the directory's state in dir and its entries from ldif.
+        public static int Ldap(string command, string dir, string ldif)
         {
-            string root = TestDatabase.SourceRoot();
-            ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "run", "ldap.sh") + "\" " + command + " \"" + folder + "\" \"" + Path.Combine(root, "run", "fortis.ldif") + "\"");
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(TestDatabase.SourceRoot(), "run", "ldap.sh") + "\" " + command + " \"" + dir + "\" \"" + ldif + "\"");
             start.UseShellExecute = false;
             start.EnvironmentVariables["LDAP_PORT"] = port.ToString();
             using (Process process = Process.Start(start))
@@ -168,6 +229,7 @@ namespace Enterprise.Tests
                 process.WaitForExit();
                 Assert.True(process.ExitCode == 0, "run/ldap.sh " + command + " failed");
             }
+            return port;
         }
     }
 }

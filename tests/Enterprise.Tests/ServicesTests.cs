@@ -131,6 +131,16 @@ namespace Enterprise.Tests
             Assert.Null(answer.Databases);
         }
 
+        // A logout ends the session: its token is refused afterwards.
+        [Fact]
+        public void ALoggedOutTokenIsRefused()
+        {
+            string token = service.Member("FORTIS\\LEAVER");
+            IDocumentService client = service.NewClient<IDocumentService>("DocumentService.svc");
+            Assert.Equal("0", client.LogoutUser(new AuthenticateUserRequest { UserInfo = service.Session("FORTIS\\LEAVER", token) }).ResultInfo.ResultCode);
+            Assert.Equal("1", client.DatabaseGetList(new DatabaseGetListRequest(service.Session("FORTIS\\LEAVER", token))).ResultInfo.ResultCode);
+        }
+
         [Fact]
         public void TheJsonTwinAnswersJson()
         {

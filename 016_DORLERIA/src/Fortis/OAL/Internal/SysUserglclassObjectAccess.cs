@@ -537,7 +537,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 									groupID = (Guid)parentIDs[j];
 								}
 								Guid userID = rows[0].UserID;
-								typedDS.FTBGroupMembership.AddFTBGroupMembershipRow(groupID, userID);
+								// A nested group's members were reached already when the group that holds it was walked.
+								if(typedDS.FTBGroupMembership.FindByGroupIDUserID(groupID, userID) == null)
+									typedDS.FTBGroupMembership.AddFTBGroupMembershipRow(groupID, userID);
 							}
 						}
 					}
