@@ -129,10 +129,10 @@ namespace Enterprise.Tests
             AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
             IAdministrationService client = Open();
             UserGetResponse read = client.UserGet(new UserGetRequest { UserInfo = SignIn(), UserName = UserName });
-            Assert.True(read.ResultInfo.ResultCode == "0", read.ResultInfo.ResultDetail);
+            Assert.Equal("0", read.ResultInfo.ResultCode);
             Assert.Equal(UserName, read.User.DomainUserName);
             DeletedUsersGetResponse deleted = client.DeletedUsersGet(new DeletedUsersGetRequest { UserInfo = SignIn() });
-            Assert.True(deleted.ResultInfo.ResultCode == "0", deleted.ResultInfo.ResultDetail);
+            Assert.Equal("0", deleted.ResultInfo.ResultCode);
             Assert.Empty(deleted.DeletedUsers);
         }
 
