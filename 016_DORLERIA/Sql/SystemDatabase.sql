@@ -24,17 +24,17 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- The token is valid when it was issued for this product, session and user, has not been idle
--- longer than inactivity seconds and is not older than session minutes. A token past either limit
--- is ended (limits of 0, as a logout passes, end it at once) and tokenID is null; a valid token's
--- LastActivity is renewed and the token returned in tokenID.
+-- longer than inactivity seconds and is not older than session minutes. A valid token's
+-- LastActivity is renewed and the token returned in tokenID; otherwise null. Limits of 0, as a
+-- logout passes them, end the token at once: it is deleted.
 CREATE FUNCTION fsp_EvaluateToken(token varchar, productid varchar, sessionid varchar, username varchar, inactivity integer, session integer, OUT tokenID varchar)
 LANGUAGE sql AS $$
   DELETE FROM FTBAuthentication a
-  WHERE a.TokenID = $1 AND a.ProductID = $2 AND a.SessionID = $3 AND a.DomainUserName = $4
-    AND ($5 = 0 OR $6 = 0 OR datediff('second', a.LastActivity, now() AT TIME ZONE 'utc') > $5
-      OR datediff('minute', a.CreationDate, now() AT TIME ZONE 'utc') > $6);
+  WHERE a.TokenID = $1 AND a.ProductID = $2 AND a.SessionID = $3 AND a.DomainUserName = $4 AND ($5 = 0 OR $6 = 0);
   UPDATE FTBAuthentication a SET LastActivity = now() AT TIME ZONE 'utc'
   WHERE a.TokenID = $1 AND a.ProductID = $2 AND a.SessionID = $3 AND a.DomainUserName = $4
+    AND datediff('second', a.LastActivity, now() AT TIME ZONE 'utc') <= $5
+    AND datediff('minute', a.CreationDate, now() AT TIME ZONE 'utc') <= $6
   RETURNING a.TokenID
 $$;
 
