@@ -151,7 +151,9 @@ namespace Enterprise.Tests
                 Environment.SetEnvironmentVariable("LDAPURI", "ldap://127.0.0.1:" + port);
                 AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
                 IAdministrationService client = Open();
-                foreach (DataRow member in Rows("SELECT [UserID] FROM [FTBUser] WHERE [DistinguishedName] IN ('erin', 'frank')").Select())
+                DataRow[] members = Rows("SELECT [UserID] FROM [FTBUser] WHERE [DistinguishedName] IN ('erin', 'frank')").Select();
+                Assert.Equal(2, members.Length);
+                foreach (DataRow member in members)
                 {
                     GroupNamesOfUserGetResponse groups = client.GroupNamesOfUserGet(new GroupNamesOfUserGetRequest { UserInfo = SignIn(), UserID = (Guid)member[0] });
                     Assert.Equal(new[] { "Everyone", "team" }, Array.ConvertAll(groups.Groups, g => g.Name).OrderBy(n => n));
