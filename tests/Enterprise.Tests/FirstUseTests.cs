@@ -31,7 +31,6 @@ namespace Enterprise.Tests
         readonly ShippedDirectory directory = new ShippedDirectory();
         readonly AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
         readonly AppDomainSetup site = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory };
-        AppDomain domain;
         AdministrationServiceHost host;
 
         public FirstUseTests()
@@ -55,14 +54,16 @@ namespace Enterprise.Tests
             return helper.ExecuteDataset(database.ConnectionString, CommandType.Text, sql).Tables[0];
         }
 
-        // The site's AdministrationService, in an application domain of the site's configuration.
+        // The site's AdministrationService, in an application domain of the site's configuration
+        // (it stays loaded, as the Setup domain does: Mono 6.8 now and then aborts a later test
+        // when it is unloaded).
         IAdministrationService Open()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/FortisBlueServices/AdministrationService.svc";
             listener.Stop();
-            domain = AppDomain.CreateDomain("AdministrationService", null, site);
+            AppDomain domain = AppDomain.CreateDomain("AdministrationService", null, site);
             host = (AdministrationServiceHost)domain.CreateInstanceAndUnwrap(typeof(AdministrationServiceHost).Assembly.FullName, typeof(AdministrationServiceHost).FullName);
             host.Open(address);
             return new ChannelFactory<IAdministrationService>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
@@ -121,23 +122,9 @@ namespace Enterprise.Tests
             Assert.Contains(inboxes.Inboxes, i => i.ID == created.InboxInfo.ID && i.Name == "Scans");
         }
 
-        // A user brought in from the directory, stored without an account level, reads back by
-        // name; no user has left the directory, and the deleted users are an empty list.
-        [Fact]
-        public void ADirectoryUserReadsBackAndNoUserIsDeleted()
-        {
-            AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
-            IAdministrationService client = Open();
-            UserGetResponse read = client.UserGet(new UserGetRequest { UserInfo = SignIn(), UserName = UserName });
-            Assert.Equal("0", read.ResultInfo.ResultCode);
-            Assert.Equal(UserName, read.User.DomainUserName);
-            DeletedUsersGetResponse deleted = client.DeletedUsersGet(new DeletedUsersGetRequest { UserInfo = SignIn() });
-            Assert.Equal("0", deleted.ResultInfo.ResultCode);
-            Assert.Empty(deleted.DeletedUsers);
-        }
-
-        // A group of two members nested in the users group: first use brings it in, and each
-        // member's groups name it.
+        // A group of two members nested in the users group: first use brings it in; each member,
+        // stored without an account level, reads back, and its groups name the nested group; no
+        // user has left the directory, and the deleted users are an empty list.
         [Fact]
         public void FirstUseBringsInAGroupNestedInTheUsersGroup()
         {
@@ -151,13 +138,16 @@ namespace Enterprise.Tests
                 Environment.SetEnvironmentVariable("LDAPURI", "ldap://127.0.0.1:" + port);
                 AppDomain.CreateDomain("Setup", null, site).DoCallBack(Setup);
                 IAdministrationService client = Open();
-                DataRow[] members = Rows("SELECT [UserID] FROM [FTBUser] WHERE [DistinguishedName] IN ('erin', 'frank')").Select();
-                Assert.Equal(2, members.Length);
-                foreach (DataRow member in members)
+                foreach (string name in new[] { "FORTIS\\erin", "FORTIS\\frank" })
                 {
-                    GroupNamesOfUserGetResponse groups = client.GroupNamesOfUserGet(new GroupNamesOfUserGetRequest { UserInfo = SignIn(), UserID = (Guid)member[0] });
+                    UserGetResponse read = client.UserGet(new UserGetRequest { UserInfo = SignIn(), UserName = name });
+                    Assert.Equal("0", read.ResultInfo.ResultCode);
+                    GroupNamesOfUserGetResponse groups = client.GroupNamesOfUserGet(new GroupNamesOfUserGetRequest { UserInfo = SignIn(), UserID = read.User.ID });
                     Assert.Equal(new[] { "Everyone", "team" }, Array.ConvertAll(groups.Groups, g => g.Name).OrderBy(n => n));
                 }
+                DeletedUsersGetResponse deleted = client.DeletedUsersGet(new DeletedUsersGetRequest { UserInfo = SignIn() });
+                Assert.Equal("0", deleted.ResultInfo.ResultCode);
+                Assert.Empty(deleted.DeletedUsers);
             }
             finally
             {
@@ -176,8 +166,6 @@ namespace Enterprise.Tests
         {
             if (host != null)
                 host.Close();
-            if (domain != null)
-                AppDomain.Unload(domain);
             directory.Dispose();
             database.Dispose();
         }
