@@ -178,11 +178,14 @@ GO
 -- Setting 1: the audit settings, whose timestamp Auditing compares with the one it cached.
 INSERT INTO FTBTimestamps (Setting) VALUES (1);
 GO
+-- User names compare as SQL Server's default collation compares them: without regard to case.
+CREATE COLLATION IF NOT EXISTS nocase (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
+GO
 CREATE TABLE FTBUser (
   UserID uuid NOT NULL,
-  DistinguishedName varchar,
+  DistinguishedName varchar COLLATE nocase,
   FriendlyName varchar,
-  DomainUserName varchar,
+  DomainUserName varchar COLLATE nocase,
   UserType varchar,
   ObjectGuid varchar,
   Description varchar,
