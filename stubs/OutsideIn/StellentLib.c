@@ -1,7 +1,7 @@
 /* Stand-in for Server.StellentLib.dll, the native wrapper over Oracle Outside In that the
  * Stellent class (017) calls. Mono loads this library in its place; each entry point hands the
  * call to OutsideIn.Exporter in OutsideIn.dll beside it, in the running Mono domain, which
- * converts what System.Drawing can read (images) and plain text, and refuses the rest with -1 and
+ * converts what System.Drawing can read (images), plain text and e-mail files, and refuses the rest with -1 and
  * an error text, as the native library does on a failure. Hit highlights are not drawn, and the
  * colour flag of ExportToImageFileEx is not used (pages keep their colours). */
 #define _GNU_SOURCE

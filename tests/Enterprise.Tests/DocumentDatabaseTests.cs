@@ -254,14 +254,7 @@ namespace Enterprise.Tests
         public void AnEmailInboxMonitorIsSavedWithItsScheduleAndListed()
         {
             string folder = TestPaths.NewFolder();
-            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
-            string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
-                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", own.SchedulerAddress)
-                .Replace("http://127.0.0.1:8080/FortisBlueServices/", own.Address));
-            AppDomain domain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = folder, PrivateBinPath = "bin", ConfigurationFile = config });
-            var scheduler = (SchedulerServiceRun)domain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
-            scheduler.Start();
+            AppDomain domain = own.StartScheduler(folder, out SchedulerServiceRun scheduler);
             try
             {
                 var monitor = (EmailInboxMonitorData)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(EmailInboxMonitorData));
@@ -271,16 +264,7 @@ namespace Enterprise.Tests
                 monitor.Database = own.DatabaseID;
                 monitor.User = "invoices@example.com";
                 monitor.Password = "secret";
-                Func<string, object, string> post = (operation, request) =>
-                {
-                    var body = new MemoryStream();
-                    new System.Runtime.Serialization.Json.DataContractJsonSerializer(request.GetType()).WriteObject(body, request);
-                    using (var client = new System.Net.WebClient())
-                    {
-                        client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
-                        return client.UploadString(own.Address + "AdministrationService.svc/json/" + operation, System.Text.Encoding.UTF8.GetString(body.ToArray()));
-                    }
-                };
+                Func<string, object, string> post = own.PostJson;
                 Assert.Contains("\"ResultMessage\":\"Success\"", post("EmailInboxMonitorUpdateJSON", new EmailInboxMonitorDataRequest { UserInfo = own.Session(own.UserName, own.Token), EmailInboxMonitorData = monitor }));
                 Assert.Contains("<Name>15 Minute Repeat</Name>", File.ReadAllText(Path.Combine(folder, "Settings", "ScheduleSettings.xml")));
 

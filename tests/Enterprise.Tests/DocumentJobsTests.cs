@@ -401,18 +401,11 @@ namespace Enterprise.Tests
         public void TheInboxMonitorsImportTheNewMessagesOfTheirMailbox()
         {
             string folder = TestPaths.NewFolder(), mail = Path.Combine(TestDatabase.SourceRoot(), "run", "mail.sh");
-            Func<int> free = () => { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return port; };
-            int imap = free(), pop3 = free();
+            int imap = SchedulerServiceFixture.FreePort(), pop3 = SchedulerServiceFixture.FreePort();
             for (int i = 1; i <= 2; i++)
                 File.WriteAllText(Path.Combine(folder, i + ".eml"), "From: clerk@example.com\nSubject: M-10" + i + "\nContent-Type: multipart/mixed; boundary=b\n\n--b\n\nSee the file\n--b\nContent-Disposition: attachment; filename=r" + i + ".txt\n\nReceipt " + i + "\n--b--\n");
             System.Diagnostics.Process.Start("env", "MAIL_IMAP_PORT=" + imap + " MAIL_POP3_PORT=" + pop3 + " bash " + mail + " start " + folder + "/mail " + folder + "/1.eml " + folder + "/2.eml").WaitForExit();
-            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
-            string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
-                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", site.Services.SchedulerAddress).Replace("http://127.0.0.1:8080/FortisBlueServices/", site.Services.Address));
-            AppDomain domain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = folder, PrivateBinPath = "bin", ConfigurationFile = config });
-            var scheduler = (SchedulerServiceRun)domain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
-            scheduler.Start();
+            AppDomain domain = site.Services.StartScheduler(folder, out SchedulerServiceRun scheduler);
             IAdministrationService admin = site.Services.NewClient<IAdministrationService>("AdministrationService.svc");
             try
             {
@@ -426,13 +419,7 @@ namespace Enterprise.Tests
                     monitor.IncomingMailServerPort = type == "IMAP" ? imap : pop3;
                     monitor.ImportAttachmentsOnly = type == "POP3";
                     monitor.EmailMapping = new[] { new EmailInboxMonitorMapping { FieldID = site.Field, MappingID = 4 } };
-                    var body = new MemoryStream();
-                    new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(EmailInboxMonitorDataRequest)).WriteObject(body, new EmailInboxMonitorDataRequest { UserInfo = site.User, EmailInboxMonitorData = monitor });
-                    using (var client = new WebClient())
-                    {
-                        client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                        Assert.Contains("\"ResultMessage\":\"Success\"", client.UploadString(site.Services.Address + "AdministrationService.svc/json/EmailInboxMonitorUpdateJSON", Encoding.UTF8.GetString(body.ToArray())));
-                    }
+                    Assert.Contains("\"ResultMessage\":\"Success\"", site.Services.PostJson("EmailInboxMonitorUpdateJSON", new EmailInboxMonitorDataRequest { UserInfo = site.User, EmailInboxMonitorData = monitor }));
                 }
                 foreach (EmailInboxMonitor listed in admin.EmailInboxMonitorGetList(new EmailInboxMonitorRequest { UserInfo = site.User }).EmailInboxMonitor)
                     for (int run = 0; run < 2; run++)

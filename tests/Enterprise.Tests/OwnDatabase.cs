@@ -93,6 +93,37 @@ namespace Enterprise.Tests
             DatabaseID = created.DBProps.ID;
         }
 
+        /// <summary>
+        /// The scheduler service (003) started in an application domain of folder (its settings are
+        /// kept there), at SchedulerAddress, confirming its callers through this site.
+        /// </summary>
+        internal AppDomain StartScheduler(string folder, out SchedulerServiceRun scheduler)
+        {
+            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
+            string config = Path.Combine(folder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
+                .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", SchedulerAddress)
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/", Address));
+            AppDomain domain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = folder, PrivateBinPath = "bin", ConfigurationFile = config });
+            scheduler = (SchedulerServiceRun)domain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
+            scheduler.Start();
+            return domain;
+        }
+
+        /// <summary>
+        /// The answer of the operation's JSON twin of the AdministrationService, as the admin pages call it.
+        /// </summary>
+        internal string PostJson(string operation, object request)
+        {
+            var body = new MemoryStream();
+            new System.Runtime.Serialization.Json.DataContractJsonSerializer(request.GetType()).WriteObject(body, request);
+            using (var client = new System.Net.WebClient())
+            {
+                client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(Address + "AdministrationService.svc/json/" + operation, System.Text.Encoding.UTF8.GetString(body.ToArray()));
+            }
+        }
+
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
