@@ -1,11 +1,13 @@
 // Stand-in for dtSearch.Engine.SearchJob, SearchFlags, SearchResults and SearchResultsItem of the
 // dtSearch Engine .NET API, searching the Lucene.Net indexes that IndexJob writes. The request is
-// read by Lucene's classic query parser with AND between words (and/or/not in any case).
+// read by Lucene's classic query parser with AND between words (and/or/not in any case); words side
+// by side without a connector are a phrase, as dtSearch reads them, and only the phrase's matches
+// are hits.
 // dtsSearchFuzzy matches words within Fuzziness edits (Lucene allows at most 2), dtsSearchStemming
 // searches the stems. Phonic and synonym searching have no data here (no phonetic package, no
 // WordNet), so those flags search the words as written. Each hit is reported as dtSearch does:
 // HitDetails entries term="" word="" count="" hits="<word offsets> ", and GetHitByteOffsets
-// "wordOffset byteOffset page paragraph;" per hit in document order, where the byte offset is the
+// "wordOffset byteOffset page paragraph;" per hit, the last first, where the byte offset is the
 // hit's offset in the indexed bytes, the page counts form feeds and the paragraph line breaks
 // before the hit.
 using System;
@@ -19,6 +21,7 @@ using Lucene.Net.Documents;
 using Lucene.Net.Index;
 using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
+using Lucene.Net.Search.Spans;
 using Lucene.Net.Store;
 
 namespace dtSearch.Engine
@@ -56,6 +59,8 @@ namespace dtSearch.Engine
             string field = (SearchFlags & SearchFlags.dtsSearchStemming) != 0 ? Engine.StemField : Engine.TextField;
             int edits = (SearchFlags & SearchFlags.dtsSearchFuzzy) != 0 ? Math.Min(Math.Max(Fuzziness, 0), 2) : -1;
             string request = Regex.Replace(Request ?? "", @"\b(and|or|not)\b", m => m.Value.ToUpperInvariant(), RegexOptions.IgnoreCase);
+            const string word = @"(?!(?:AND|OR|NOT)(?!\S))\w[\w'.-]*";
+            request = Regex.Replace(request, "\"[^\"]*\"|(?<![^\\s(])" + word + @"(?:\s+" + word + @")+(?![^\s)])", m => m.Value.StartsWith("\"") ? m.Value : "\"" + m.Value + "\"");
             foreach (string path in IndexesToSearch)
             {
                 using (FSDirectory dir = FSDirectory.Open(path))
@@ -68,11 +73,12 @@ namespace dtSearch.Engine
                         RequestParser parser = new RequestParser(field, edits);
                         Query query = searcher.Rewrite(parser.Parse(request));
                         ISet<Term> terms = new HashSet<Term>();
-                        query.ExtractTerms(terms);
+                        List<SpanQuery> phrases = new List<SpanQuery>();
+                        Split(query, terms, phrases);
                         TopDocs top = searcher.Search(query, Math.Max(reader.MaxDoc, 1));
                         foreach (ScoreDoc sd in top.ScoreDocs)
                         {
-                            results.Add(MakeItem(searcher.Doc(sd.Doc), field, terms));
+                            results.Add(MakeItem(searcher.Doc(sd.Doc), field, terms, PhrasePositions(reader, sd.Doc, phrases)));
                         }
                     }
                 }
@@ -80,7 +86,45 @@ namespace dtSearch.Engine
             return true;
         }
 
-        private static SearchResultsItem MakeItem(Document doc, string field, ISet<Term> terms)
+        // The terms of words that are hits wherever they stand, and the phrases whose words are hits
+        // only where the whole phrase stands.
+        private static void Split(Query query, ISet<Term> terms, List<SpanQuery> phrases)
+        {
+            BooleanQuery boolean = query as BooleanQuery;
+            if (boolean != null)
+            {
+                foreach (BooleanClause clause in boolean.Clauses)
+                {
+                    if (!clause.IsProhibited)
+                        Split(clause.Query, terms, phrases);
+                }
+            }
+            else if (query is SpanQuery)
+                phrases.Add((SpanQuery)query);
+            else
+                query.ExtractTerms(terms);
+        }
+
+        // The word positions of the phrases' matches in the document.
+        private static ISet<int> PhrasePositions(IndexReader reader, int doc, List<SpanQuery> phrases)
+        {
+            ISet<int> positions = new HashSet<int>();
+            AtomicReaderContext leaf = reader.Leaves[ReaderUtil.SubIndex(doc, reader.Leaves)];
+            foreach (SpanQuery phrase in phrases)
+            {
+                Spans spans = phrase.GetSpans(leaf, null, new Dictionary<Term, TermContext>());
+                bool more = spans.SkipTo(doc - leaf.DocBase);
+                while (more && spans.Doc == doc - leaf.DocBase)
+                {
+                    for (int p = spans.Start; p < spans.End; p++)
+                        positions.Add(p);
+                    more = spans.Next();
+                }
+            }
+            return positions;
+        }
+
+        private static SearchResultsItem MakeItem(Document doc, string field, ISet<Term> terms, ISet<int> phrasePositions)
         {
             Encoding encoding;
             int preamble;
@@ -104,7 +148,7 @@ namespace dtSearch.Engine
                 {
                     position += posAtt.PositionIncrement;
                     string term = termAtt.ToString();
-                    if (!terms.Contains(new Term(field, term)))
+                    if (!terms.Contains(new Term(field, term)) && !phrasePositions.Contains(position))
                         continue;
                     int start = offsetAtt.StartOffset;
                     string word = text.Substring(start, offsetAtt.EndOffset - start).ToLowerInvariant();
@@ -119,10 +163,7 @@ namespace dtSearch.Engine
                     wordCounts[word]++;
                     item.HitCount++;
                     string before = text.Substring(0, start);
-                    offsets.Append(position).Append(' ')
-                        .Append(preamble + encoding.GetByteCount(before)).Append(' ')
-                        .Append(Count(before, '\f')).Append(' ')
-                        .Append(Count(before, '\n')).Append(';');
+                    offsets.Insert(0, position + " " + (preamble + encoding.GetByteCount(before)) + " " + Count(before, '\f') + " " + Count(before, '\n') + ";");
                 }
                 ts.End();
             }
@@ -165,6 +206,21 @@ namespace dtSearch.Engine
             protected override Query NewTermQuery(Term term)
             {
                 return edits >= 0 ? new FuzzyQuery(term, edits) : base.NewTermQuery(term);
+            }
+
+            // A phrase is searched as spans, so that its matches can be told apart, each word fuzzy
+            // as NewTermQuery makes it.
+            protected override Query GetFieldQuery(string field, string queryText, bool quoted)
+            {
+                Query query = base.GetFieldQuery(field, queryText, quoted);
+                PhraseQuery phrase = query as PhraseQuery;
+                if (phrase == null)
+                    return query;
+                Term[] words = phrase.GetTerms();
+                SpanQuery[] clauses = new SpanQuery[words.Length];
+                for (int i = 0; i < words.Length; i++)
+                    clauses[i] = edits >= 0 ? (SpanQuery)new SpanMultiTermQueryWrapper<FuzzyQuery>(new FuzzyQuery(words[i], edits)) : new SpanTermQuery(words[i]);
+                return new SpanNearQuery(clauses, 0, true);
             }
         }
     }

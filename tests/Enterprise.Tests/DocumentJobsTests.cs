@@ -530,5 +530,20 @@ namespace Enterprise.Tests
             string[] versions = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',' ORDER BY Name) FROM FTBDocument WHERE Name LIKE 'Imported %'")).Split(',');
             Assert.Equal(new[] { "6501 1", "6502 2" }, Array.ConvertAll(versions, v => Get(new Guid(v)).FieldData[0] + " " + Get(new Guid(v)).PageCount));
         }
+
+        // A text of three pages, with the word "page" in its lines, is found by two words side by side, and each word on its pages.
+        [Fact]
+        public void FullTextHitsOfAThreePageTextAreOnTheirPages()
+        {
+            var text = new StringBuilder();
+            for (int i = 1; i <= 128; i++)
+                text.Append("Line ").Append(i).Append(i == 2 ? " alpha" : i == 64 ? " omega" : "").Append(" of the report, common to each page.\n");
+            Guid version = site.Store("6601", Encoding.UTF8.GetBytes(text.ToString()), "report.txt", site.Letter);
+            Assert.Equal("0", site.Client.DocumentFullTextIndex(new DocumentFullTextIndexRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).ResultInfo.ResultCode);
+            SimpleQueryRunByTypeResponse found = site.Client.SimpleQueryRunByType(new SimpleQueryRunByTypeRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, TypeId = site.Letter, SearchFolderId = site.Folder, FullTextCriteria = "common to" });
+            Assert.Equal(new[] { version }, Array.ConvertAll(found.DocumentResults.Documents, d => d.ID));
+            foreach (var (word, pages) in new[] { ("alpha", new[] { 1 }), ("omega", new[] { 2 }), ("common", new[] { 1, 2, 3 }) })
+                Assert.Equal(pages, site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 3, FTSearchText = word }).DocumentResults.Documents[0].Hits.Pages);
+        }
     }
 }
