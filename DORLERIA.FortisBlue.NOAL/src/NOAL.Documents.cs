@@ -41,7 +41,7 @@ namespace DORLERIA.FortisBlue.OAL
 			Document doc = GetDocument(dbID, versionID);
 			if (forceRotationUpdate)
 			{
-				doc.RemoveCachedFiles(null);
+				doc.UpdateDocumentCache();
 			}
 			return doc.Get(true, true, true, startPage, endPage, queryID, hhPath, ftSearchText);
 		}

@@ -530,5 +530,22 @@ namespace Enterprise.Tests
             string[] versions = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',' ORDER BY Name) FROM FTBDocument WHERE Name LIKE 'Imported %'")).Split(',');
             Assert.Equal(new[] { "6501 1", "6502 2" }, Array.ConvertAll(versions, v => Get(new Guid(v)).FieldData[0] + " " + Get(new Guid(v)).PageCount));
         }
+
+        // Pages rendered before pages 1 and 3 turn are drawn again turned when the render forces
+        // the rotations; another document keeps its cached page.
+        [Fact]
+        public void ARenderForcingTheRotationsDrawsTheTurnedPagesAgain()
+        {
+            Guid version = WithFile(site.Store("6601"), "rc2.tif", 2, 1, false), other = site.Store("6602");
+            Render(version, 3);
+            RenditionInfo cached = Render(other, 1).DocumentResults.Documents[0].RenderedImages;
+            string otherPage = Path.Combine(site.Site, cached.DocumentPath, cached.Files[0]);
+            DateTime otherWritten = File.GetLastWriteTimeUtc(otherPage);
+            foreach (int page in new[] { 1, 3 })
+                Assert.Equal("0", site.Client.RotateDocumentPage(new RotateDocumentPageRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, VersionId = version, AddAngle = 90, PageToRotate = page }).ResultInfo.ResultCode);
+            RenditionInfo images = site.Client.RenderPages(new RenderPagesRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, DocumentId = version, StartPage = 1, EndPage = 3, ForceRotationUpdate = true }).DocumentResults.Documents[0].RenderedImages;
+            Assert.Equal("200x400 300x200 200x300", string.Join(" ", Array.ConvertAll(images.Files, f => { using (var page = new System.Drawing.Bitmap(Path.Combine(site.Site, images.DocumentPath, f))) return page.Width + "x" + page.Height; })));
+            Assert.Equal(otherWritten, File.GetLastWriteTimeUtc(otherPage));
+        }
     }
 }
