@@ -1420,6 +1420,18 @@ CREATE VIEW sysobjects AS
   SELECT c.relname::citext AS name FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = current_schema() AND c.relkind IN ('r', 'v');
 GO
+-- The catalog of columns that SQL Server keeps in sys.columns, and its Object_ID of a table or view, as
+-- ColumnExists asks them: by name, without regard to case.
+CREATE SCHEMA IF NOT EXISTS sys;
+GO
+CREATE VIEW sys.columns AS
+  SELECT a.attname::citext AS name, a.attrelid AS object_id FROM pg_attribute a WHERE a.attnum > 0 AND NOT a.attisdropped;
+GO
+CREATE FUNCTION object_id(name citext) RETURNS oid LANGUAGE sql STABLE AS $$
+  SELECT c.oid FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+  WHERE n.nspname = current_schema() AND c.relname::citext = name AND c.relkind IN ('r', 'v')
+$$;
+GO
 -- The users of the system database, as the views of document types join them (the checked-out-by
 -- name), and its document types, as FortisType.GetViewableTypes reads them: the provider reads a
 -- table of another database from the schema of that name.

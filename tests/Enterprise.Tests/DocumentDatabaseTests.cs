@@ -90,6 +90,59 @@ namespace Enterprise.Tests
             }
         }
 
+        // A type whose table holds two documents gets two fields (one a decimal) in one update and
+        // loses an old one in another; a third document stored with values in the new fields is
+        // found by one, and the three read back their remaining values.
+        [Fact]
+        public void FieldsAreAddedToAndRemovedFromATypeWhoseTableHoldsDocuments()
+        {
+            IAdministrationService admin = own.NewClient<IAdministrationService>("AdministrationService.svc");
+            IDocumentService documents = own.NewClient<IDocumentService>("DocumentService.svc");
+            var user = own.Session(own.UserName, own.Token);
+            Folder folder = own.NewFolder("Bills", own.AdminGroupID);
+            Guid type = Guid.NewGuid(), supplier = Guid.NewGuid(), total = Guid.NewGuid();
+            own.Run("INSERT INTO FTBDataDictionary (DDFieldID, Name, ColumnName, FieldName, DataType, Size, Precision, Scale, FieldType, DateCreated, DateModified, Description) VALUES " +
+                "(@p0, 'Bill No', 'BillNo', 'Bill No', 'Character', 20, 0, 0, 0, now(), now(), ''), (@p1, 'Bill Amount', 'BillAmount', 'Bill Amount', 'Character', 20, 0, 0, 0, now(), now(), ''), " +
+                "(@p2, 'Bill Supplier', 'BillSupplier', 'Bill Supplier', 'Character', 30, 0, 0, 0, now(), now(), ''), (@p3, 'Bill Total', 'BillTotal', 'Bill Total', 'Decimal', 0, 18, 2, 0, now(), now(), '');" +
+                "INSERT INTO FTBType (TypeID, Name, TableName, ViewName, Attributes, DateCreated, DateModified, Description, AutoCreateFolder, PrimaryFieldID) VALUES (@p4, 'Bill', 'FTBuBill', '', 257, now(), now(), '', '', @p5);" +
+                "INSERT INTO FTBField (FieldID, TypeID, DDFieldID, Position, Attributes) VALUES (@p5, @p4, @p0, 1, 0), (@p6, @p4, @p1, 2, 0);" +
+                "INSERT INTO FTBObjectSecurity (ObjectID, ListID, OwnerID, ObjectType) VALUES (@p4, @p7, @p8, 1), (@p5, @p7, @p8, 2), (@p6, @p7, @p8, 2)",
+                Guid.NewGuid(), Guid.NewGuid(), supplier, total, type, Guid.NewGuid(), Guid.NewGuid(), folder.SecurityPolicyID, own.UserID);
+            Func<string, object[], Guid> store = (name, values) => documents.Import(new ImportRequest { UserInfo = user, FileInfo = new[] { documents.Upload(new UploadRequest { UserInfo = user, DatabaseID = own.DatabaseID,
+                DestinationFolderID = folder.ID, Bytes = System.Text.Encoding.ASCII.GetBytes(name), SequenceNumber = 1, OriginalFilename = "bill.txt", Source = CaptureSource.Import }).UploadID.ToString() },
+                Import = new ImportInfo { DBID = own.DatabaseID, DestinationFolderOrInboxID = folder.ID, TypeID = type, Name = name, FieldData = values } }).VersionIDs[0];
+            Func<TypeDefinition> get = () => admin.DocumentTypeGet(new DocumentTypeGetRequest { UserInfo = user, TypeID = type }).Type;
+            Func<TypeDefinition, DocumentTypeUpdateResponse> update = t => admin.DocumentTypeUpdate(new DocumentTypeUpdateRequest { UserInfo = user, TypeInfo = t });
+            Func<Guid, string> read = v => string.Join("|", documents.DocumentGetEx(new DocumentGetExRequest { UserInfo = user, DatabaseID = own.DatabaseID, VersionID = v }).Document.Documents[0].FieldData);
+            try
+            {
+                Guid[] versions = { store("Bill 1", new object[] { "1", "10" }), store("Bill 2", new object[] { "2", "20" }) };
+                TypeDefinition bill = get();
+                bill.Fields = bill.Fields.Concat(new[] { new FieldDefinition(new DORLERIA.FortisBlue.Server.DataContracts.FieldDefinition { DDID = supplier, Name = "Bill Supplier", DataType = "Character", Size = 30 }),
+                    new FieldDefinition(new DORLERIA.FortisBlue.Server.DataContracts.FieldDefinition { DDID = total, Name = "Bill Total", DataType = "Decimal", Precision = 18, Scale = 2 }) }).ToArray();
+                var added = update(bill).ResultInfo;
+                Assert.True(added.ResultCode == "0", added.ResultMessage);
+                bill = get();
+                Assert.Equal(new[] { "Bill No", "Bill Amount", "Bill Supplier", "Bill Total" }, bill.Fields.Select(f => f.Name));
+
+                versions = versions.Concat(new[] { store("Bill 3", new object[] { "3", "30", "Globex", 12.5m }) }).ToArray();
+                SimpleQueryRunResponse found = documents.SimpleQueryRun(new SimpleQueryRunRequest { UserInfo = user, DatabaseId = own.DatabaseID, TypeId = type, SearchFolderId = folder.ID,
+                    SimpleQueryCriteria = new[] { new SimpleQueryCriteria { FieldID = bill.Fields[2].ID, SearchValue = "Globex" } } });
+                Assert.Equal(new[] { versions[2] }, found.DocumentResults.SelectMany(r => r.Documents).Select(d => d.ID));
+
+                bill.Fields = bill.Fields.Where(f => f.Name != "Bill Amount").ToArray();
+                var removed = update(bill).ResultInfo;
+                Assert.True(removed.ResultCode == "0", removed.ResultMessage);
+                Assert.Equal(new[] { "Bill No", "Bill Supplier", "Bill Total" }, get().Fields.Select(f => f.Name));
+                Assert.Equal(new[] { "1||", "2||", "3|Globex|12.50" }, versions.Select(read));
+            }
+            finally
+            {
+                // its rows, as its documents keep DocumentTypeDelete from removing it
+                own.Run("DELETE FROM FTBObjectSecurity WHERE ObjectID = @p0 OR ObjectID IN (SELECT FieldID FROM FTBField WHERE TypeID = @p0); DELETE FROM FTBField WHERE TypeID = @p0; DELETE FROM FTBType WHERE TypeID = @p0", type);
+            }
+        }
+
         // Two data dictionary fields are added and listed by their names; a third with a name
         // already used is refused.
         [Fact]
