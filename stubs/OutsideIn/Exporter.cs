@@ -125,8 +125,9 @@ namespace OutsideIn
             if (starts("\xD0\xCF\x11\xE0") && Encoding.Unicode.GetString(File.ReadAllBytes(path)).Contains("__substg1.0_")) return FI_OUTLOOK_MSG;
             if (Array.IndexOf(head, (byte)0, 0, n) >= 0) return 0;
             string text = Encoding.UTF8.GetString(head, 0, n).TrimStart().ToLowerInvariant();
-            // an Internet message begins with its header lines, among them From:
-            if (System.Text.RegularExpressions.Regex.IsMatch(text, @"^([!-9;-~]+:.*\r?\n([ \t].*\r?\n)*)*from:")) return FI_MIMEMAIL;
+            // an Internet message begins with its header lines, among them From:; the whole header block, up to its first empty line, is read
+            string header = string.Join("\n", File.ReadLines(path).SkipWhile(string.IsNullOrWhiteSpace).TakeWhile(line => line.Length > 0)).TrimStart().ToLowerInvariant();
+            if (System.Text.RegularExpressions.Regex.IsMatch(header + "\n", @"^([!-9;-~]+:.*\r?\n([ \t].*\r?\n)*)*from:")) return FI_MIMEMAIL;
             return text.StartsWith("<html") || text.StartsWith("<!doctype html") ? FI_HTML : FI_TEXT;
         }
 

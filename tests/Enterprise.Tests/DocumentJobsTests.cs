@@ -530,5 +530,18 @@ namespace Enterprise.Tests
             string[] versions = ((string)site.Scalar("SELECT string_agg(VersionID::text, ',' ORDER BY Name) FROM FTBDocument WHERE Name LIKE 'Imported %'")).Split(',');
             Assert.Equal(new[] { "6501 1", "6502 2" }, Array.ConvertAll(versions, v => Get(new Guid(v)).FieldData[0] + " " + Get(new Guid(v)).PageCount));
         }
+
+        // A message relayed through 30 servers, signed, its From: past the first 4 KB, is stored as a
+        // message: one page with its sender, recipients, date, subject and body, not its source.
+        [Fact]
+        public void AMessageWithALongHeaderBlockIsStoredAsAMessage()
+        {
+            StringBuilder eml = new StringBuilder("DKIM-Signature: v=1; a=rsa-sha256; d=example.com; s=s1;\n\tb=" + new string('A', 400) + "\n");
+            for (int i = 1; i <= 30; i++)
+                eml.Insert(0, "Received: from relay" + i + ".example.com (relay" + i + ".example.com [192.0.2." + i + "])\n\tby mx" + i + ".example.com with ESMTPS id " + new string('x', 40) + "\n\tfor <clerk@example.com>; Mon, 3 Jun 2024 10:00:00 +0000\n");
+            eml.Append("From: sender@example.com\nSubject: Long header\nContent-Type: multipart/mixed; boundary=b\n\n--b\n\nSee the file\n--b\nContent-Disposition: attachment; filename=r.txt\n\nReceipt\n--b--\n");
+            Guid version = site.Store("6601", Encoding.ASCII.GetBytes(eml.ToString()), "long.eml", site.Type);
+            Assert.Equal("message/rfc822 1", site.Scalar("SELECT FileType || ' ' || NumberOfPages FROM FTBPageInfo WHERE VersionID = @p0", version));
+        }
     }
 }
