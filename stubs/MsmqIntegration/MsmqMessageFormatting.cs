@@ -2,7 +2,8 @@
 // XmlSerializer, its default MsmqMessageSerializationFormat.Xml). Mono 6.8's MsmqMessage<T> has
 // no body member and no default constructor, so its own formatters send an empty message and
 // cannot build the parameter. MsmqMessageFormatting formats the operations whose parameter is an
-// MsmqMessage<T>, on the sending and on the receiving side.
+// MsmqMessage<T>, on the sending and on the receiving side. On a host it also gives each queue its
+// own listener (Validate).
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -21,9 +22,28 @@ namespace MsmqIntegration
     public class MsmqMessageFormatting : IServiceBehavior, IEndpointBehavior
     {
         public void AddBindingParameters(ServiceDescription description, ServiceHostBase host, Collection<ServiceEndpoint> endpoints, BindingParameterCollection parameters) { }
-        public void Validate(ServiceDescription description, ServiceHostBase host) { }
         public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection parameters) { }
         public void Validate(ServiceEndpoint endpoint) { }
+
+        // Mono 6.8's ServiceHost builds one channel listener per binding object, on the address of
+        // the first endpoint that uses it, so a second endpoint on the same binding (021's
+        // FortisBlueEmail beside FortisBlue) is never read. On Windows one binding serves any number
+        // of endpoints, each listening on its own queue: each further address of a shared binding
+        // gets a copy of the binding. Validate runs before the host builds its listeners.
+        public void Validate(ServiceDescription description, ServiceHostBase host)
+        {
+            foreach (IGrouping<Binding, ServiceEndpoint> shared in description.Endpoints.GroupBy(e => e.Binding).ToList())
+            {
+                foreach (IGrouping<Uri, ServiceEndpoint> queue in shared.GroupBy(e => e.ListenUri).Skip(1))
+                {
+                    Binding own = new CustomBinding(shared.Key);
+                    foreach (ServiceEndpoint endpoint in queue)
+                    {
+                        endpoint.Binding = own;
+                    }
+                }
+            }
+        }
 
         public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase host)
         {

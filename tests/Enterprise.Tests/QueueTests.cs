@@ -315,5 +315,47 @@ namespace Enterprise.Tests
             Wait(() => fixture.DocumentNames(fixture.TargetFolderID, "Source").Length == 2);
             Assert.Equal(new[] { "ACME 4711", "ACME 4712" }, fixture.DocumentNames(fixture.TargetFolderID, "Source"));
         }
+
+        // An attachments-only IMAP monitor of run/mail.sh's mailbox (one message, a file attached),
+        // saved as the site saves it (NOAL, in a domain of the site's configuration), is run through
+        // AdministrationService's EmailInboxMonitorInit, which hands it to the e-mail queue (016
+        // EmailInboxMonitorBase.AddToQueue); the service takes it from FortisBlueEmail and imports
+        // the attachment into the monitor's folder, named by the message's subject
+        [Fact]
+        public void AnEmailMonitorRunIsTakenFromTheEmailQueue()
+        {
+            string mail = Path.Combine(TestDatabase.SourceRoot(), "run", "mail.sh");
+            int imap = SchedulerServiceFixture.FreePort();
+            File.WriteAllText(Path.Combine(runDir, "1.eml"), "From: clerk@example.com\nSubject: M-301\nContent-Type: multipart/mixed; boundary=b\n\n--b\n\nSee the file\n--b\nContent-Disposition: attachment; filename=r1.txt\n\nReceipt 1\n--b--\n");
+            Process.Start("env", "MAIL_IMAP_PORT=" + imap + " MAIL_POP3_PORT=" + SchedulerServiceFixture.FreePort() + " bash " + mail + " start " + runDir + "/mail " + runDir + "/1.eml").WaitForExit();
+            AppDomain domain = AppDomain.CreateDomain("Monitor", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = fixture.Config });
+            try
+            {
+                domain.SetData("monitor", new object[] { imap, fixture.DatabaseID, fixture.TargetFolderID, fixture.TypeID });
+                domain.DoCallBack(SaveMonitor);
+                Environment.SetEnvironmentVariable("FORTISBLUE_QUEUES", queues);
+                IAdministrationService admin = fixture.NewClient<IAdministrationService>("AdministrationService.svc");
+                Assert.Equal("0", admin.EmailInboxMonitorInit(new EmailInboxMonitorInitRequest { UserInfo = fixture.Session(), ID = (int)domain.GetData("id") }).ResultInfo.ResultCode);
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                Guid root = (Guid)helper.ExecuteDataset(fixture.DocumentConnection, CommandType.Text, "SELECT [ParentID] FROM [FTBContainer] WHERE [ContainerID] = @p0", helper.GetParameter("@p0", fixture.TargetFolderID)).Tables[0].Rows[0][0];
+                Wait(() => fixture.DocumentNames(root, "Target").Contains("M-301"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Process.Start("bash", mail + " stop " + runDir + "/mail").WaitForExit();
+            }
+        }
+
+        static void SaveMonitor()
+        {
+            object[] values = (object[])AppDomain.CurrentDomain.GetData("monitor");
+            var monitor = (EmailInboxMonitorData)FormatterServices.GetUninitializedObject(typeof(EmailInboxMonitorData));
+            monitor.Name = monitor.AccountType = "IMAP";
+            monitor.ImportAttachmentsOnly = true;
+            monitor.User = "monitor"; monitor.Password = "monitor-pw"; monitor.IncomingMailServer = "127.0.0.1"; monitor.IncomingMailServerPort = (int)values[0];
+            monitor.Database = (Guid)values[1]; monitor.Folder = (Guid)values[2]; monitor.DocType = (Guid)values[3];
+            AppDomain.CurrentDomain.SetData("id", new DORLERIA.FortisBlue.OAL.NOAL(true).EmailInboxMonitorUpdate(monitor));
+        }
     }
 }
