@@ -2466,7 +2466,7 @@ public class WebImageViewer : System.Web.UI.Page
             {
                 if (i + 1 == req.DocumentResults.Documents[0].Hits.Pages.Length)
                 {
-                    hitMatches.Append(req.DocumentResults.Documents[0].Hits.Pages[i].ToString() + "];");
+                    hitMatches.Append(req.DocumentResults.Documents[0].Hits.Pages[i].ToString());
                 }
                 else
                 {
@@ -2474,6 +2474,7 @@ public class WebImageViewer : System.Web.UI.Page
                 }
             }
 
+            hitMatches.Append("];");
             hitMatches.Append("_searchText = '" + req.DocumentResults.Documents[0].Hits.SearchText.Replace("'", @"\'") + "';</script>");
             ClientScript.RegisterStartupScript(this.GetType(), "HitHighlightArray", hitMatches.ToString());
         }

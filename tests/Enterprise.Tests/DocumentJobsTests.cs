@@ -575,5 +575,18 @@ namespace Enterprise.Tests
             Guid version = site.Store("6801", Encoding.ASCII.GetBytes(eml.ToString()), "long.eml", site.Type);
             Assert.Equal("message/rfc822 1", site.Scalar("SELECT FileType || ' ' || NumberOfPages FROM FTBPageInfo WHERE VersionID = @p0", version));
         }
+
+        // The viewer opened with a search word writes its hits' pages as a script: page 2 of a three-page text, or none.
+        [Fact]
+        public void TheViewerWritesTheSearchWordsHitPagesAlsoWhenThereAreNone()
+        {
+            var text = new StringBuilder();
+            for (int i = 1; i <= 128; i++)
+                text.Append("Line ").Append(i).Append(i == 64 ? " omega" : "").Append(" of the report, common to each page.\n");
+            Guid version = site.Store("6901", Encoding.UTF8.GetBytes(text.ToString()), "hits.txt", site.Letter);
+            Assert.Equal("0", site.Client.DocumentFullTextIndex(new DocumentFullTextIndexRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, VersionID = version }).ResultInfo.ResultCode);
+            foreach (var (word, hits) in new[] { ("omega", "[2]"), ("nothingsuch", "[]") })
+                Assert.Contains("_HHHits= " + hits + ";_searchText = '" + word + "';", site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + version + "&ftSearchText=" + word).Text);
+        }
     }
 }
