@@ -3,13 +3,16 @@ using System.Collections;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceProcess;
+using System.Threading;
 
 namespace DORLERIA.FortisBlue.SchedulerService
 {
     /// <summary>
     /// The Windows service that hosts SchedulerWebServices on the endpoint of its configuration
     /// (system.serviceModel/services), and keeps the monitoring tasks and the next run times of
-    /// the enabled schedules in memory while it runs.
+    /// the enabled schedules in memory while it runs. At start it loads the saved schedules and
+    /// asks the AdministrationService and the Webflow service for their tasks; when a time of a
+    /// schedule comes, it runs the tasks of that schedule.
     /// </summary>
     public class SchedulerWindowsService : ServiceBase
     {
@@ -17,6 +20,8 @@ namespace DORLERIA.FortisBlue.SchedulerService
         // Schedule GUID (lower case) to its next run times, as SchedulerLib computes them.
         public static Hashtable listSchedules = new Hashtable();
         private ServiceHost shSchedulerWebServices;
+        private Thread thdMonitor;
+        private ManualResetEvent mreStop = new ManualResetEvent(false);
 
         public SchedulerWindowsService()
         {
@@ -32,11 +37,149 @@ namespace DORLERIA.FortisBlue.SchedulerService
         {
             shSchedulerWebServices = new ServiceHost(typeof(SchedulerWebServices));
             shSchedulerWebServices.Open();
+
+            long lCurrentTicks = DateTime.Now.Ticks;
+            foreach (SchedulerLib.ScheduleSettings ssSettings in new SchedulerLib.Settings().GetAllSchedules())
+            {
+                try
+                {
+                    if (Convert.ToBoolean(ssSettings.strEnabled))
+                    {
+                        AddNewScheduleToMonitorList(ssSettings.strGUID, lCurrentTicks);
+                    }
+                }
+                catch (Exception err)
+                {
+                    DORLERIA.Fortis.LogManager.LogError(err);
+                }
+            }
+
+            try
+            {
+                FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest adminRequest = new FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest();
+                adminRequest.AuthGUID = "Scheduler:YOUR-SCHEDULER-AUTH-GUID";
+                FBAdministrationService.AdministrationServiceClient adminServiceProxy = new FBAdministrationService.AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
+                AddInitialTasks(adminServiceProxy.GetInitialTaskListToMonitor(adminRequest).Tasks);
+                adminServiceProxy.Close();
+            }
+            catch (Exception err)
+            {
+                DORLERIA.Fortis.LogManager.LogError(err);
+            }
+            try
+            {
+                WebflowScheduledWebServices.GetInitialTaskListToMonitorJSONGenericRequest webflowRequest = new WebflowScheduledWebServices.GetInitialTaskListToMonitorJSONGenericRequest();
+                webflowRequest.AuthGUID = "Scheduler:YOUR-SCHEDULER-AUTH-GUID";
+                WebflowScheduledWebServices.WebflowScheduledWebServicesClient tcpClient = new WebflowScheduledWebServices.WebflowScheduledWebServicesClient("NetTcpBinding_IWebflowScheduledWebServices");
+                AddInitialTasks(tcpClient.GetInitialTaskListToMonitorJSON(webflowRequest).Tasks);
+                tcpClient.Close();
+            }
+            catch (Exception err)
+            {
+                DORLERIA.Fortis.LogManager.LogError(err);
+            }
+
+            thdMonitor = new Thread(MonitorSchedules);
+            thdMonitor.IsBackground = true;
+            thdMonitor.Start();
         }
 
         protected override void OnStop()
         {
+            mreStop.Set();
+            thdMonitor.Join();
             shSchedulerWebServices.Close();
+        }
+
+        private void AddInitialTasks(Task[] tasks)
+        {
+            foreach (Task task in tasks)
+            {
+                CreateMonitoringTask(task);
+            }
+        }
+
+        // Once a second: each schedule whose next time has come moves on to its later times, and
+        // the tasks that name it run once.
+        private void MonitorSchedules()
+        {
+            while (!mreStop.WaitOne(1000))
+            {
+                try
+                {
+                    long lCurrentTicks = DateTime.Now.Ticks;
+                    ArrayList alDue = new ArrayList();
+                    lock (listSchedules)
+                    {
+                        foreach (DictionaryEntry deSchedule in listSchedules)
+                        {
+                            long[] arrlTimes = (long[])deSchedule.Value;
+                            if (arrlTimes.Length > 0 && arrlTimes[0] <= lCurrentTicks)
+                            {
+                                alDue.Add(deSchedule.Key);
+                            }
+                        }
+                    }
+
+                    foreach (string strGUID in alDue)
+                    {
+                        AddNewScheduleToMonitorList(strGUID, lCurrentTicks + 1);
+                        SchedulerLib.ScheduleSettings ssSettings = new SchedulerLib.Settings().GetSchedule(strGUID);
+                        Task[] tasks;
+                        lock (listTasks)
+                        {
+                            tasks = (Task[])listTasks.ToArray(typeof(Task));
+                        }
+                        foreach (Task task in tasks)
+                        {
+                            if (Array.Exists(task.Schedules, schedule => schedule.ToString().ToLower() == strGUID))
+                            {
+                                RunTask(task, ssSettings);
+                            }
+                        }
+                    }
+                }
+                catch (Exception err)
+                {
+                    DORLERIA.Fortis.LogManager.LogError(err);
+                }
+            }
+        }
+
+        private void RunTask(Task task, SchedulerLib.ScheduleSettings ssSettings)
+        {
+            try
+            {
+                switch (task.TaskType)
+                {
+                    case enumTaskType.EmailMonitor:
+                        DORLERIA.FortisBlue.DataContracts.EmailInboxMonitorInitRequest eimRequest = new DORLERIA.FortisBlue.DataContracts.EmailInboxMonitorInitRequest();
+                        eimRequest.ID = Convert.ToInt32(task.Options[0]);
+                        FBAdministrationService.AdministrationServiceClient adminServiceProxy = new FBAdministrationService.AdministrationServiceClient("BasicHttpBinding_IAdministrationService");
+                        DORLERIA.FortisBlue.DataContracts.EmailInboxMonitorInitResponse eimResponse = adminServiceProxy.EmailInboxMonitorInit(eimRequest);
+                        adminServiceProxy.Close();
+                        if (eimResponse.ResultInfo.ResultCode != "0")
+                        {
+                            DORLERIA.Fortis.LogManager.LogError(eimResponse.ResultInfo.ResultMessage);
+                        }
+                        break;
+                    case enumTaskType.WebflowProcess:
+                        WebflowScheduledWebServices.RunScheduledProcessJSONRequest rspRequest = new WebflowScheduledWebServices.RunScheduledProcessJSONRequest();
+                        rspRequest.ProcessStartType = WebflowScheduledWebServices.enumProcessStartType.New;
+                        rspRequest.Name = task.Options[0].ToString();
+                        rspRequest.RunType = "Scheduled";
+                        rspRequest.RunScheduleName = ssSettings.strName;
+                        rspRequest.RunScheduleGUID = ssSettings.strGUID;
+                        WebflowScheduledWebServices.WebflowScheduledWebServicesClient tcpClient = new WebflowScheduledWebServices.WebflowScheduledWebServicesClient("NetTcpBinding_IWebflowScheduledWebServices");
+                        tcpClient.RunScheduledProcessJSON(rspRequest);
+                        tcpClient.Close();
+                        break;
+                }
+            }
+            catch (Exception err)
+            {
+                DORLERIA.Fortis.LogManager.LogError(err);
+            }
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Enterprise.Tests
         readonly AppDomain siteDomain;
         readonly AppDomain schedulerDomain;
         public readonly SchedulerSite Site;
-        public readonly string AdminAddress, SchedulerAddress;
+        public readonly string AdminAddress, SchedulerAddress, WebflowAddress;
         readonly SchedulerServiceRun scheduler;
 
         public SchedulerServiceFixture()
@@ -48,6 +48,7 @@ namespace Enterprise.Tests
             string root = TestDatabase.SourceRoot();
             AdminAddress = adminAddress;
             SchedulerAddress = schedulerAddress;
+            WebflowAddress = "net.tcp://127.0.0.1:" + FreePort() + "/WebflowScheduledWebServices";
 
             string siteFolder = TestPaths.NewFolder();
             foreach (string sub in new[] { "files", "log", "license", "export" })
@@ -82,7 +83,8 @@ namespace Enterprise.Tests
             string schedulerConfig = Path.Combine(schedulerFolder, "DORLERIA.FortisBlue.SchedulerService.exe.config");
             File.WriteAllText(schedulerConfig, File.ReadAllText(Path.Combine(root, "003_DORLERIAFortisBlueSchedulerServi", "App.config"))
                 .Replace("net.tcp://127.0.0.1:8523/SchedulerWebServices", schedulerAddress)
-                .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", adminAddress));
+                .Replace("http://127.0.0.1:8080/FortisBlueServices/AdministrationService.svc", adminAddress)
+                .Replace("net.tcp://127.0.0.1:8524/WebflowScheduledWebServices", WebflowAddress));
             schedulerDomain = AppDomain.CreateDomain("SchedulerService", null, new AppDomainSetup { ApplicationBase = schedulerFolder, PrivateBinPath = "bin", ConfigurationFile = schedulerConfig });
             scheduler = (SchedulerServiceRun)schedulerDomain.CreateInstanceAndUnwrap(typeof(SchedulerServiceRun).Assembly.FullName, typeof(SchedulerServiceRun).FullName);
             scheduler.Start();
@@ -172,6 +174,23 @@ namespace Enterprise.Tests
         }
     }
 
+    /// <summary>
+    /// Where the Webflow service (009) would listen: it keeps the runs the scheduler asks for.
+    /// </summary>
+    public class ScheduledRunRecorder : WebflowServices.IWebflowScheduledWebServices
+    {
+        public static readonly System.Collections.Generic.List<Tuple<DateTime, WebflowServices.RunScheduledProcessJSONRequest>> Runs = new System.Collections.Generic.List<Tuple<DateTime, WebflowServices.RunScheduledProcessJSONRequest>>();
+
+        public void RunScheduledProcessJSON(WebflowServices.RunScheduledProcessJSONRequest request)
+        {
+            lock (Runs) Runs.Add(Tuple.Create(DateTime.Now, request));
+        }
+
+        public WebflowServices.GetInitialTaskListToMonitorJSONGenericResponse GetInitialTaskListToMonitorJSON(WebflowServices.GetInitialTaskListToMonitorJSONGenericRequest request) { throw new NotSupportedException(); }
+        public WebflowServices.UpdateServiceSettingsJSONResponse UpdateServiceSettingsJSON(WebflowServices.UpdateServiceSettingsJSONRequest request) { throw new NotSupportedException(); }
+        public DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse GetValidAuthenticationToken() { throw new NotSupportedException(); }
+    }
+
     public class SchedulerTests : IClassFixture<SchedulerServiceFixture>
     {
         readonly SchedulerServiceFixture fixture;
@@ -231,6 +250,43 @@ namespace Enterprise.Tests
             Assert.Equal("1", refused.ResultInfo.ResultCode);
             Assert.Null(refused.GUID);
             Assert.DoesNotContain(Schedules("").SSettings, schedule => schedule.strName == "Refused");
+        }
+
+        // A Webflow process saved with a schedule that runs once, a few seconds ahead: at that time
+        // the scheduler asks the Webflow service to run it, once.
+        [Fact]
+        public void TaskIsRunOnceWhenATimeOfItsScheduleComes()
+        {
+            var host = new ServiceHost(typeof(ScheduledRunRecorder));
+            host.AddServiceEndpoint(typeof(WebflowServices.IWebflowScheduledWebServices), new NetTcpBinding(), fixture.WebflowAddress);
+            host.Open();
+            try
+            {
+                DateTime at = DateTime.Now.AddSeconds(5);
+                at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
+                FB.SaveScheduleJSONRequest once = NewDaily(fixture.Token, "Once ahead");
+                once.ScheduleType = "Once";
+                once.StartOn = at.ToString("yyyy-MM-ddTHH:mm:ss");
+                var saved = (FB.SaveScheduleJSONResponse)fixture.Site.Call("SaveScheduleJSON", once);
+                var created = (FB.CreateMonitoringTaskJSONResponse)fixture.Site.Call("CreateMonitoringTaskJSON", new FB.CreateMonitoringTaskJSONRequest
+                {
+                    UserInfo = fixture.Caller(fixture.Token),
+                    Task = new FB.SchedulerWindowsServiceTask { GUID = Guid.NewGuid().ToString(), TaskType = FB.enumTaskType.WebflowProcess, Name = "Invoices", Description = "", Options = new object[] { "Invoices" }, Schedules = new object[] { saved.GUID } }
+                });
+                Assert.Equal("0", created.ResultInfo.ResultCode);
+
+                System.Threading.Thread.Sleep(at.AddSeconds(5) - DateTime.Now);
+
+                var run = Assert.Single(ScheduledRunRecorder.Runs);
+                Assert.InRange(run.Item1, at, at.AddSeconds(3));
+                Assert.Equal(WebflowServices.enumProcessStartType.New, run.Item2.ProcessStartType);
+                Assert.Equal(new[] { "Invoices", "Scheduled", "Once ahead", saved.GUID },
+                    new[] { run.Item2.Name, run.Item2.RunType, run.Item2.RunScheduleName, run.Item2.RunScheduleGUID });
+            }
+            finally
+            {
+                host.Close();
+            }
         }
 
         // With no administration service to confirm the caller, the request is refused.
