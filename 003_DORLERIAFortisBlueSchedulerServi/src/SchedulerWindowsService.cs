@@ -68,7 +68,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
             }
             try
             {
-                WebflowScheduledWebServices.GetInitialTaskListToMonitorJSONGenericRequest webflowRequest = new WebflowScheduledWebServices.GetInitialTaskListToMonitorJSONGenericRequest();
+                FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest webflowRequest = new FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest();
                 webflowRequest.AuthGUID = "Scheduler:YOUR-SCHEDULER-AUTH-GUID";
                 WebflowScheduledWebServices.WebflowScheduledWebServicesClient tcpClient = new WebflowScheduledWebServices.WebflowScheduledWebServicesClient("NetTcpBinding_IWebflowScheduledWebServices");
                 AddInitialTasks(tcpClient.GetInitialTaskListToMonitorJSON(webflowRequest).Tasks);

@@ -11,7 +11,7 @@ namespace DORLERIA.FortisBlue.SchedulerService.WebflowScheduledWebServices
     public interface IWebflowScheduledWebServices
     {
         [System.ServiceModel.OperationContractAttribute()]
-        GetInitialTaskListToMonitorJSONGenericResponse GetInitialTaskListToMonitorJSON(GetInitialTaskListToMonitorJSONGenericRequest request);
+        GetInitialTaskListToMonitorJSONGenericResponse GetInitialTaskListToMonitorJSON(FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest request);
 
         [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
         void RunScheduledProcessJSON(RunScheduledProcessJSONRequest request);
@@ -24,7 +24,7 @@ namespace DORLERIA.FortisBlue.SchedulerService.WebflowScheduledWebServices
         {
         }
 
-        public GetInitialTaskListToMonitorJSONGenericResponse GetInitialTaskListToMonitorJSON(GetInitialTaskListToMonitorJSONGenericRequest request)
+        public GetInitialTaskListToMonitorJSONGenericResponse GetInitialTaskListToMonitorJSON(FBAdministrationService.GetInitialTaskListToMonitorJSONGenericRequest request)
         {
             return base.Channel.GetInitialTaskListToMonitorJSON(request);
         }
@@ -56,13 +56,6 @@ namespace DORLERIA.FortisBlue.SchedulerService.WebflowScheduledWebServices
     {
         [DataMember]
         public ResultInfo ResultInfo { get; set; }
-    }
-
-    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/DORLERIA.FortisBlue.SchedulerService")]
-    public class GetInitialTaskListToMonitorJSONGenericRequest
-    {
-        [DataMember]
-        public string AuthGUID { get; set; }
     }
 
     // 009 answers the tasks in the scheduler's wire namespace, on its own CBaseResponse.
