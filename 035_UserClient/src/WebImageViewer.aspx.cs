@@ -2386,7 +2386,7 @@ public class WebImageViewer : System.Web.UI.Page
         }
 
 
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "handleExceptionSelbeLix", @"<script>handleExceptionSelbeLix('" + userMsg + "' ,'" + errCode + @"', '" + exceptionMsg.Replace("'", "").Replace("\r\n", "") + @"');</script>");
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "handleExceptionSelbeLix", @"<script>handleExceptionSelbeLix('" + userMsg + "' ,'" + errCode + @"', '" + exceptionMsg.Replace("'", "").Replace("\r", "").Replace("\n", "") + @"');</script>");
 
         if (logThisNonExc)
         {

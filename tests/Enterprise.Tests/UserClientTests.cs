@@ -422,7 +422,10 @@ namespace Enterprise.Tests
         {
             ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + Guid.NewGuid());
             Assert.Equal(200, answer.Status);
-            Assert.Contains("handleExceptionSelbeLix(", answer.Text);
+            string script = answer.Text.Substring(answer.Text.IndexOf("handleExceptionSelbeLix('"));
+            script = script.Substring(0, script.IndexOf("</script>"));
+            Assert.DoesNotContain("\n", script);
+            Assert.EndsWith("');", script);
         }
     }
 }
