@@ -116,10 +116,13 @@ namespace DORLERIA.FortisBlue.OCRServiceFactory
           throw new OALException("Unable to contact an active OCR service.");
         }
 
-        serviceIndex++;
-        if (serviceIndex == serviceCount)
+        lock (typeof(OCRFactoryManager))
         {
-          serviceIndex = 0;
+          serviceIndex++;
+          if (serviceIndex == serviceCount)
+          {
+            serviceIndex = 0;
+          }
         }
       }
 
