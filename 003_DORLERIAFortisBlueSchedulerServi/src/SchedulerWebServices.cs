@@ -483,6 +483,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
                         SchedulerWindowsService.Task stTask = (SchedulerWindowsService.Task)(SchedulerWindowsService.listTasks[i]);
                         if (request.GUID != null && request.GUID == stTask.GUID && request.TaskType == stTask.TaskType)
                         {
+                            alTasks.Clear();
                             alTasks.Add(stTask);
                             break;
                         }
@@ -501,6 +502,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
                     {
                         response.Tasks[i] = (SchedulerWindowsService.Task)(alTasks[i]);
                     }
+                    response.ResultInfo.ResultCode = "0";
                 }
                 else
                 {
@@ -539,7 +541,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
                         if (stTask.TaskType == request.TaskType)
                         {
                             swsNew.RemoveMonitoringTask(stTask.GUID);
-                            i = 0;
+                            i = -1;
                         }
                     }
                 }
@@ -605,6 +607,7 @@ namespace DORLERIA.FortisBlue.SchedulerService
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref ResultInfo))
                 {
+                    response.ResultInfo.ResultCode = "0";
                     SchedulerWindowsService.Task Task = request.Task;
                     bool bFound = false;
                     switch (request.Task.TaskType)
