@@ -38,7 +38,7 @@ public class CEmail
     /// <summary>
     /// Builds and sends one message for the selected form, writing progress lines to alEmailLog. It
     /// returns false when no SMTP server is set, when To or From is empty, or when an exception
-    /// escapes the setup. A failed send is only logged, and the method still returns true.
+    /// escapes the setup. A failed send is logged, and the method returns false.
     /// </summary>
     public bool CreateEmail()
     {        
@@ -98,7 +98,10 @@ public class CEmail
 
                         for (i = 0; i <= myarray.Length - 1; i++)
                         {
-                            mail.To.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            if (myarray[i].Replace(" ", "").Length > 0)
+                            {
+                                mail.To.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            }
                         }
                     }
                     else
@@ -266,7 +269,7 @@ public class CEmail
                     }
                     #endregion
 
-                    // A send error is logged here and does not change bReturn.
+                    // A send error is logged here and sets bReturn to false.
                     try
                     {
                         //send the message
@@ -275,7 +278,8 @@ public class CEmail
                     catch (Exception e)
                     {
                         alEmailLog.Add("");
-                        alEmailLog.Add(e.Message + "  Partial Email sent.");
+                        bReturn = false;
+                        alEmailLog.Add(e.Message + "  Email not sent.");
                     }
 
                     //Cleanup
