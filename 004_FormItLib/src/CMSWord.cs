@@ -354,14 +354,14 @@ public class CMSWord
                                             if (textNodes.ElementAt(intStartIndex).Text.Contains("**"))
                                             {
                                                 textNodes.ElementAt(intStartIndex).Text = textNodes.ElementAt(intStartIndex).Text.Substring(0, textNodes.ElementAt(intStartIndex).Text.LastIndexOf("**"));
-                                                // The drawing is only inserted when the start node
-                                                // held the full "**". When a lone '*' was split off,
-                                                // the text is removed but no drawing is added.
+                                                // The drawing is inserted after the start node's run,
+                                                // whether it held the full "**" or a lone '*'.
                                                 textNodes.ElementAt(intStartIndex).Parent.InsertAfterSelf(element);
                                             }
                                             else
                                             {
                                                 textNodes.ElementAt(intStartIndex).Text = textNodes.ElementAt(intStartIndex).Text.Substring(0, textNodes.ElementAt(intStartIndex).Text.LastIndexOf('*'));
+                                                textNodes.ElementAt(intStartIndex).Parent.InsertAfterSelf(element);
                                             }
                                             // Nodes wholly inside the placeholder are emptied
                                             // rather than removed, so that node indexes and
@@ -742,6 +742,7 @@ public class CMSWord
                 //Save and close the word document
                 wordDoc.Close();
                 wordDoc.Dispose();
+                wordDoc = null;
                 //Copy the File
                 File.Copy(objWordTemplatePath.ToString(), objWordOutputPath + ".docx");
                 // From here on the output path includes the ".docx" extension.
@@ -954,6 +955,7 @@ public class CMSWord
                         else
                         {
                             textNodes.ElementAt(intStartIndex).Text = textNodes.ElementAt(intStartIndex).Text.Substring(0, textNodes.ElementAt(intStartIndex).Text.LastIndexOf('*'));
+                            textNodes.ElementAt(intStartIndex).Parent.InsertAfterSelf(element);
                         }
                         for (int i = intStartIndex + 1; i <= intEndIndex - 1; i++)
                         {
