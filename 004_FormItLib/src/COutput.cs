@@ -188,7 +188,10 @@ public class COutput
                         }
 
                         //create template.
-                        File.Copy(cSet.GetBaseDataDirectory() + "\\Data\\Templates\\" + fsSelectedTemplate.strFile, strRealConfigPath + "\\" + fsSelectedTemplate.strFile);
+                        if (fsSelectedTemplate.strFile.Length > 0)
+                        {
+                            File.Copy(cSet.GetBaseDataDirectory() + "\\Data\\Templates\\" + fsSelectedTemplate.strFile, strRealConfigPath + "\\" + fsSelectedTemplate.strFile);
+                        }
                     }
                     else
                     {
