@@ -110,6 +110,7 @@ public class XMLParse
 				string strName = rsFirst.strRepeatName.ToString();
 				int intCount = 0;
 				ArrayList alNames = new ArrayList();
+				ArrayList alGroup = new ArrayList();
 
 				for (j = i + 1; j <= alSections.Count - 1; j++) {
 					RepeatSections rsOther = (RepeatSections)alSections[j];
@@ -123,6 +124,7 @@ public class XMLParse
 							}
 						}
 						rsOther.strRepeatName = strName + "_" + intCount;
+						alGroup.Add(rsOther);
 
 						for (k = 0; k <= rsOther.alRepeatPieces.Count - 1; k++) {
 							for (m = 0; m <= alNames.Count - 1; m++) {
@@ -143,9 +145,8 @@ public class XMLParse
 				intCount = 1;
 				for (j = i + 1; j <= alSections.Count - 1; j++) {
 					RepeatSections rsOther = (RepeatSections)alSections[j];
-					// StartsWith also matches sections with different names that share the same
-					// leading text.
-					if (rsOther.strRepeatName.ToString().StartsWith(strName)) {
+					// Only later instances of the same section, as numbered above, are matched.
+					if (alGroup.Contains(rsOther)) {
 						// The first instance is padded only once, on the first matching later
 						// section.
 						if (intCount == 1) {
