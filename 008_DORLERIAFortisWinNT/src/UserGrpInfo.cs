@@ -207,7 +207,8 @@ namespace DORLERIA.Fortis.WinNT
 				}
 				string tempStr = id.Name.Substring(0, index);
 
-				if(tempStr != sDomain)
+				string shortDomain = sDomain.IndexOf('.') == -1 ? sDomain : sDomain.Substring(0, sDomain.IndexOf('.'));
+				if(string.Compare(tempStr, sDomain, true) != 0 && string.Compare(tempStr, shortDomain, true) != 0)
 				{
 					return null;
 				}
