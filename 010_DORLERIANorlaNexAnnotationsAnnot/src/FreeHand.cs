@@ -74,10 +74,11 @@ namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
         #endregion
         public FreeHand() : base() { }
         /// <summary>
-        /// Copies nothing from the argument, unlike the FreehandData overload below.
+        /// Copies what the FreehandData overload below copies, plus the annotation id.
         /// </summary>
-        public FreeHand(FreeHand rect)
+        public FreeHand(FreeHand rect) : this((FreehandData)rect)
         {
+            annotationId = rect.AnnotationId;
         }
 
         /// <summary>
