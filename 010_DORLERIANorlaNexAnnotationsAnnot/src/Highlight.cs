@@ -76,9 +76,9 @@ namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
         public Highlight() : base() { }
 
         /// <summary>
-        /// Copies nothing from the argument, unlike the RectangleData overload below.
+        /// Copies the same data from the argument as the RectangleData overload below.
         /// </summary>
-        public Highlight(Highlight hlt)
+        public Highlight(Highlight hlt) : this((RectangleData)hlt)
         {
         }
 
