@@ -227,11 +227,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             ArrayList arrconfig = new ArrayList();
             ArrayList arrlogconfig = new ArrayList();
             
-            NOAL oal;
-            if (request.UserInfo.UserName == "System")
-                oal = new NOAL(true);
-            else
-                oal = new NOAL(request.UserInfo, null,false);
+            NOAL oal = new NOAL(request.UserInfo, null,false);
 
             
             if (request.ConfigType == "Service")  // Service configuration
