@@ -260,7 +260,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                   }
                 
                 
-                // Disabling checking removes the task. The task is identified by the request's ID
+                // Disabling checking removes the task. The task is identified by the monitor's ID
                 // in Options[0], not by a GUID.
                 if (!request.EmailInboxMonitorData.CheckEnabled)
                    {
@@ -270,7 +270,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     removeTaskRequest.Task.TaskType = enumTaskType.EmailMonitor;
                     removeTaskRequest.Task.GUID = "";
                     removeTaskRequest.Task.Options = new object[1];
-                    removeTaskRequest.Task.Options[0] = request.ID;
+                    removeTaskRequest.Task.Options[0] = ID;
                     removeTaskRequest.Task.Schedules = new object[] { };
                     local_schedulerWS.RemoveMonitoringTaskJSON(removeTaskRequest);
                     }
