@@ -612,13 +612,13 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                         oalZone.Punctuation = zone.Punctuation;
                         oalZone.Miscellaneous = zone.Miscellaneous;
                         oalZone.AppendData = zone.AppendData;
-                        oalZone.SequenceNumber = zone.HandWritingStyle;
+                        oalZone.HandWritingStyle = zone.HandWritingStyle;
                         oalZone.XPos = zone.XPos;
                         oalZone.YPos = zone.YPos;
                         oalZone.Width = zone.Width;
                         oalZone.Height = zone.Height;
-                        // SequenceNumber is set here after the earlier assignment on the same
-                        // property, so this value is the one the server receives.
+                        // SequenceNumber is set here from the zone's own sequence number, and
+                        // this value is the one the server receives.
                         oalZone.SequenceNumber = zone.SequenceNumber;
                         oalZone.FieldID = zone.FieldID;
 
