@@ -115,6 +115,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     break;
                 }
             }
+            if (selSpRepository == null)
+            {
+                throw new DORLERIA.Fortis.OALSafeException("The requested SharePoint site has not been configured in the FortisBlue Admin station");
+            }
 
             // Mappings are looked up for the requested content type on the site that matched
             // SPSiteID.
@@ -490,10 +494,13 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             response.UserInfo.AuthenticationToken = noalConnection.Token;
             response.UserInfo.Password = "";//don't send the password back in the response
             response.ResultInfo = resultInfo;
-            // The reply always ends with a one-element DocumentResults array. Its element is null
-            // when the query returned no result types.
-            response.DocumentResults = new DocumentResults[1];
-            response.DocumentResults[0] = documentResults;
+            // The reply carries a one-element DocumentResults array when the query returned a
+            // result type, and an empty array otherwise.
+            if (documentResults != null)
+            {
+                response.DocumentResults = new DocumentResults[1];
+                response.DocumentResults[0] = documentResults;
+            }
 
             return response;
         }
