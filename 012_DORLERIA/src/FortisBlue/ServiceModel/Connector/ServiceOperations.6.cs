@@ -253,9 +253,8 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             // success.
             if (!checkedOutDocs)
             {
-                // Every document in the database is purged here, not only those found in this
-                // folder; the purge runs only when no document in the folder is checked out.
-                _noal.PurgeDocumentsInDatabase(request.DatabaseID);
+                // Deleting the folder purges the documents in it; it runs only when no
+                // document in the folder is checked out.
                 _noal.DeleteFolder(request.DatabaseID, request.FolderID);
             }
 
