@@ -570,8 +570,8 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 
 
                          }
-                         // The array is sized to every field ID merged so far, but it is filled in
-                         // the order given by the type definition. A field ID that is not in that
+                         // The array is filled in the order given by the type definition and then
+                         // trimmed to the fields placed. A field ID that is not in that
                          // definition is not placed in the array.
                          inType.Fields = new DataContracts.Field[retFlds.Count];
                          int cntr = 0;
@@ -597,6 +597,9 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                                  cntr++;
                              }
                          }
+                         DataContracts.Field[] placedFlds = inType.Fields;
+                         Array.Resize(ref placedFlds, cntr);
+                         inType.Fields = placedFlds;
                          #endregion
 
                          #region FieldGroup processing for resolution
