@@ -233,7 +233,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 					DORLERIA.FortisBlue.DataContracts.DatabaseInfo database = new DORLERIA.FortisBlue.DataContracts.DatabaseInfo(allDatabases[index]);
 
 					DORLERIA.FortisBlue.Server.DataContracts.Folder[] serverFolders = oal.GetFolderList(database.ID, Guid.Empty);
-					DORLERIA.FortisBlue.DataContracts.Folder[] folders = new DORLERIA.FortisBlue.DataContracts.Folder[serverFolders.Length];
+					DORLERIA.FortisBlue.DataContracts.Folder[] folders = serverFolders == null ? null : new DORLERIA.FortisBlue.DataContracts.Folder[serverFolders.Length];
 
 					// Folders are attached only when the first root folder has a non-empty ID.
 					// Otherwise Folders stays null and the database is dropped by the filter
