@@ -51,10 +51,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             dldresults[0].TypeName = request.TypeNameOrID.ToString();
             dldresults[0].TypeID = new Guid("30BD82F0-F293-4474-B3A6-16A5D4519D92"); //This type id (Unstructured) is used for UI display purposes
 
-            // The total count, and the field list below, are read from the first file only, so a
-            // page with no files cannot be turned into a result here; each file is expected to
+            // The total count, and the field list below, are read from the first file only; a
+            // page with no files gives a zero count and no fields. Each file is expected to
             // carry the same TotalCount and Fields.
-            respond.Count = fbSPFiles[0].TotalCount;
+            respond.Count = fbSPFiles.Length > 0 ? fbSPFiles[0].TotalCount : 0;
             dldresults[0].Documents = new Server.DataContracts.Document[fbSPFiles.Length];
 
             //Populate the Document objects of return type
@@ -77,11 +77,11 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
 
             //Populate the field definitions for the virtual 'Unstructured' type. The list of columns returned from FB SharePoint Integration service
             //are static and hard coded out of the box for now.
-            dldresults[0].Fields = new Server.DataContracts.Field[fbSPFiles[0].Fields.Length];
+            dldresults[0].Fields = new Server.DataContracts.Field[fbSPFiles.Length > 0 ? fbSPFiles[0].Fields.Length : 0];
             // Every column is reported as a read-only character field, whatever the SharePoint
             // column type is, so clients must not try to edit these values or rely on typed
             // comparisons.
-            for (int fieldColumnCounter = 0; fieldColumnCounter < fbSPFiles[0].Fields.Length; fieldColumnCounter++)
+            for (int fieldColumnCounter = 0; fieldColumnCounter < dldresults[0].Fields.Length; fieldColumnCounter++)
             {
                 dldresults[0].Fields[fieldColumnCounter] = new Server.DataContracts.Field();
                 dldresults[0].Fields[fieldColumnCounter].Name = fbSPFiles[0].Fields[fieldColumnCounter].Name;
