@@ -222,7 +222,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             foreach (var item in origQuery.ResultTypes)
             {
                 var type = api.GetType(request.DatabaseId, item.TypeID);
-                if (type.HasFullTextSystemField && item.FTOptions.ShowPrompt)
+                if (type.HasFullTextSystemField && item.FTOptions != null && item.FTOptions.ShowPrompt)
                 {
                     var promptField = new QueryPromptFields();
                     promptField.FullText = true;
