@@ -82,7 +82,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     var serverDb = dbs[i];
                     var databaseInfo = new DatabaseInfo(serverDb);
                     var serverFolders = regularOALSession.GetFolderList(databaseInfo.ID, Guid.Empty);
-                    var folders = new Folder[serverFolders.Length];
+                    var folders = new Folder[serverFolders == null ? 0 : serverFolders.Length];
                     // Databases with no folders also keep Folders null and are dropped further
                     // down.
                     if (serverFolders != null && serverFolders.Length > 0)
