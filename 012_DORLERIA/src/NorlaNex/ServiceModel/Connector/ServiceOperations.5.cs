@@ -110,12 +110,12 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                                       destDatabaseID, destContainerID, request.FieldData, tempFieldGroupData);
 
             // Annotations and redactions are applied to the new version, and the returned ID
-            // replaces NewVersionID. The update uses destDatabaseID, which is empty when no
-            // NewLocation was sent.
+            // replaces NewVersionID. The update uses destDatabaseID, or the request's database
+            // when no NewLocation was sent.
             if (oalPageAnnoArray != null ||
                 oalRedactionArray != null)
             {
-                response.NewVersionID = nDocument.UpdateDocumentAnnotationAndFields(destDatabaseID, response.NewVersionID,
+                response.NewVersionID = nDocument.UpdateDocumentAnnotationAndFields(destDatabaseID == Guid.Empty ? request.DatabaseID : destDatabaseID, response.NewVersionID,
                                                    null, oalPageAnnoArray, oalRedactionArray, out oalPageAnnoArrayOut);
             }
 
