@@ -459,7 +459,7 @@ namespace DORLERIA.FortisBlue.DataContracts
             HasDocumentPrint = dbFA.HasDocumentPrint;
             HasDocumentUnDoCheckOut = dbFA.HasDocumentUndoCheckOut;
             HasFolderAdd = dbFA.HasFolderAdd;
-            HasInboxAdd = dbFA.HasFolderAdd;
+            HasInboxAdd = dbFA.HasInboxAdd;
             HasQueryAdd = dbFA.HasQueryAdd;
             HasQueryExport = dbFA.HasQueryExport;
         }
