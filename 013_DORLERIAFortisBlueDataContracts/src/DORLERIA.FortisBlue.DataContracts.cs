@@ -564,8 +564,9 @@ namespace DORLERIA.FortisBlue.DataContracts
 						{
 							// Field values are checked by exact runtime type, so only a DateTime
 							// gets the compact form and every other value goes through its own
-							// ToString(). A null entry in a row throws here, because GetType() is
-							// called on it before any null test.
+							// ToString(). A null entry in a row stays null in the output row.
+							if(fldGrData.FieldData[i][j] == null)
+								continue;
 							if(fldGrData.FieldData[i][j].GetType() == typeof(System.DateTime))
 							{
 								// The date is built from numeric parts with no padding, in the
@@ -641,7 +642,9 @@ namespace DORLERIA.FortisBlue.DataContracts
 						// This is the same exact-type test and unpadded year/month/day
 						// hour:minute:second format used by FieldGroupData. Keep both in step so
 						// flat field values and grouped field values look alike to clients. A null
-						// element throws at GetType().
+						// element stays null in FieldData.
+						if(objFieldData[i] == null)
+							continue;
 						if(objFieldData[i].GetType() == typeof(System.DateTime))
 							_fieldData[i] = 
 								((System.DateTime)objFieldData[i]).Year.ToString() + "/" + 
