@@ -1066,7 +1066,8 @@ namespace DORLERIA.FortisBlue.DataContracts
                 SetData.FieldID = act.SetData.FieldID;
                 // The server value becomes text through ToString, so the string form depends on
                 // the type of the server value and, for dates and numbers, on the current culture.
-                SetData.SetData = act.SetData.SetData.ToString();
+                object setValue = act.SetData.SetData;
+                SetData.SetData = setValue == null ? null : setValue.ToString();
                 SetData.TypeID = act.SetData.TypeID;
             }
             if(act.MoveData != null)
