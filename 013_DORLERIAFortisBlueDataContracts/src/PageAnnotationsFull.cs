@@ -115,7 +115,13 @@ namespace DORLERIA.FortisBlue.DataContracts
             }
 
 			AnnotationData theData =sourceData as AnnotationData;
-			// theData is null when the payload is not AnnotationData, and this line then throws.
+			// theData is null when the payload is not AnnotationData, and both fields are then left empty.
+			if(theData==null)
+			{
+				ret[0]="";
+				ret[1]="";
+				return ret;
+			}
 			ret[0] = theData.GetType().ToString();
 			ret[1]="";
 			// Only rubber stamp and text annotations supply text; all others keep an empty string.
