@@ -380,6 +380,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 throw new OALSafeException("Activity not current.");
             }
+            _objActivityDS.Clear();
             _objActivityDS.FTBActivity.NewFTBActivityRow();
 
 
