@@ -850,7 +850,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 {
                     throw new OALException(rsMgr.GetText("InvalidParameters"));
                 }
-            }
             eventGroupName = evRows[0].EventGroupName;
             eventName = evRows[0].EventName;
             // A database-specific event is matched on both event and database. A system-wide event
@@ -890,6 +889,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
 
             return false;
+            }
         }
 
         private void auditEvent(AuditingEventRecordData auditEventRecordData, int eventNameID, bool useTransaction = true)
