@@ -266,11 +266,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // deserialization.
                 YAXSerializer serializer = new YAXSerializer(importDS_Temp.GetType(), handlY, typesY, optsY);
 
-                importDS_Temp = (BatchImportInfo)serializer.Deserialize(importInfo);
+                importDS_Temp = (BatchImportInfo)serializer.Deserialize(importInfo) ?? batchImportTasks[index];
 
                 // An empty FieldData or FieldGroupData array is returned as null.
-                batchImportTasks[index].FieldData = ((object[])importDS_Temp.FieldData).Length == 0 ? null : (object[])importDS_Temp.FieldData;
-                batchImportTasks[index].FieldGroupData = importDS_Temp.FieldGroupData.Length == 0 ? null : importDS_Temp.FieldGroupData;
+                batchImportTasks[index].FieldData = importDS_Temp.FieldData == null || ((object[])importDS_Temp.FieldData).Length == 0 ? null : (object[])importDS_Temp.FieldData;
+                batchImportTasks[index].FieldGroupData = importDS_Temp.FieldGroupData == null || importDS_Temp.FieldGroupData.Length == 0 ? null : importDS_Temp.FieldGroupData;
                 batchImportTasks[index].CaptureTemplateId = importDS_Temp.CaptureTemplateId;
                 // DBID and TypeID from the serialized settings replace the values just read from
                 // the table columns.
