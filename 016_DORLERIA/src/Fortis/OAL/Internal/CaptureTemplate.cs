@@ -408,6 +408,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 
         public void Delete(Guid templateID)
         {
+            this.TestFA();
+
             using (TransactionScope scope = new TransactionScope(scopeOption, options))
             {
                 object[][] pageTemplates = GetRows(typedDS.FTBCaptureTemplatePages, null,
