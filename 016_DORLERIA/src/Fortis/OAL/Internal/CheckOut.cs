@@ -170,6 +170,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             // the same document and major.minor, the action becomes the set-as-master text
             // instead. The lookup and the insert share one transaction.
             Guid userID = DB.User.ID;
+
+            // Clearing first means the insert below sends only the new history row.
+            checkoutDS.FTBCheckinHistory.Clear();
             using (TransactionScope scope = new TransactionScope(this.scopeOption, this.options))
             {
                 //check to see if master version already exists -- for example, Master version exists (1.2 Master), then user adds version (2.2 Draft) and that 
