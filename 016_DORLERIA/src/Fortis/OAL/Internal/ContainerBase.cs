@@ -1589,8 +1589,16 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
 
                 Document d = new Document(DB);
-                Guid[] descendantDocIDs = d.GetVersionIDsInFolder(ID);
-                d.DeleteDocuments(descendantDocIDs);  //docs in subfolders also
+                if (delete)
+                {
+                    Guid[] descendantDocIDs = d.GetVersionIDsInFolder(ID);
+                    d.DeleteDocuments(descendantDocIDs);  //docs in subfolders also
+                }
+                else
+                {
+                    Guid[] deletedDocIDs = d.GetMarkedAsDeletedDocumentIDs(ObjectID);
+                    d.DeleteUndelete(deletedDocIDs, false, option, false);
+                }
 
                 try
                 {
