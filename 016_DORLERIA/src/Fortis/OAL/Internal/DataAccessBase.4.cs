@@ -542,6 +542,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						}
 					}
 					m++;
+					k++;
 				}
 				
 				return rowsEffected;
@@ -681,6 +682,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						}
 					}
 					m++;
+					k++;
 				}
 				
 				return rowsEffected;
