@@ -1091,7 +1091,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				case "Real Number":
 					return "CAST(" + formattedColumnname + " AS real)";
 				case "Short Integer":
-					return "CAST(" + formattedColumnname + " AS small int)";
+					return "CAST(" + formattedColumnname + " AS smallint)";
 				case "Unicode Character":
 					return "CAST(" + formattedColumnname + " AS nvarchar(" + column.MaxLength + "))";
 				default:
