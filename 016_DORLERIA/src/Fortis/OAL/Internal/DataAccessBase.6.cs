@@ -178,15 +178,15 @@ namespace DORLERIA.Fortis.OAL.Internal
 					"UPDATE " + FormatTablename(tablename) + " SET ");
 				for (int i = 0; i < setColumns.Length; i++)
 				{
-					// The "col = " text is appended before the source is known. A column whose
-					// source comes back null therefore leaves a dangling assignment in the text.
-					queryBuf.Append(FormatColumnname(setColumns[i].ColumnName) + " = ");
+					// The "col = " text is appended together with its source, so a column whose
+					// source comes back null is left out of the text.
+					string setText = FormatColumnname(setColumns[i].ColumnName) + " = ";
 					if (srcTablenames[i] == null)
 					{
 						string tmp = FormatColumnnameWithCastAsRequired(dalHelper, primaryTablename, srcColumns[i], setColumns[i]);
 						if (tmp != null)
 						{
-							queryBuf.Append(tmp + ", ");
+							queryBuf.Append(setText + tmp + ", ");
 							bSetCol = true;
 						}
 					}
@@ -195,7 +195,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						string tmp = FormatColumnnameWithCastAsRequired(dalHelper, srcTablenames[i], srcColumns[i], setColumns[i]);
 						if (tmp != null)
 						{
-							queryBuf.Append(tmp + ", ");
+							queryBuf.Append(setText + tmp + ", ");
 							bSetCol = true;
 						}	
 					}
@@ -254,11 +254,11 @@ namespace DORLERIA.Fortis.OAL.Internal
 					"UPDATE " + FormatTablename(tablename) + " SET ");
 				for (int i = 0; i < setColumns.Length; i++)
 				{
-					queryBuf.Append(FormatColumnname(setColumns[i].ColumnName) + " = ");
+					string setText = FormatColumnname(setColumns[i].ColumnName) + " = ";
 					string tmp = FormatColumnnameWithCastAsRequired(dalHelper, null, srcColumns[i], setColumns[i]);
 					if (tmp != null)
 					{
-						queryBuf.Append(tmp + ", ");
+						queryBuf.Append(setText + tmp + ", ");
 						bSetCol = true;
 					}
 				}
@@ -605,7 +605,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 				int numIndices = sourceColumns.Length;
 				for(int iContr=0;iContr<numIndices;iContr++)
 				{
-					queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
+					if (iContr == 0 || FormatColumnnameWithCastAsRequired(dalHelper, null,
+						sourceColumns[iContr], destColumns[iContr]) != null)
+						queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
 				}
 				if(queryBuf.ToString().EndsWith( ","))
 				{
@@ -616,10 +618,11 @@ namespace DORLERIA.Fortis.OAL.Internal
 				// This starts at 1 because column 0 was already supplied by the ID literal above.
 				for(int iContr=1 ; iContr<numIndices ; iContr++)
 				{
-					// A null from the cast helper is concatenated as an empty string, which leaves
-					// an empty entry in the SELECT list.
-					queryBuf.Append(FormatColumnnameWithCastAsRequired(dalHelper, null,
-						sourceColumns[iContr], destColumns[iContr]) + ",");
+					// A null from the cast helper leaves the column out, as in the column list.
+					string srcCol = FormatColumnnameWithCastAsRequired(dalHelper, null,
+						sourceColumns[iContr], destColumns[iContr]);
+					if (srcCol != null)
+						queryBuf.Append(srcCol + ",");
 				}
                 if (queryBuf.ToString().Trim().EndsWith(","))
                 {
@@ -855,7 +858,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                 int numIndices = sourceColumns.Length;
                 for (int iContr = 0; iContr < numIndices; iContr++)
                 {
-                    queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
+                    if (iContr == 0 || FormatColumnnameWithCastAsRequired(dalHelper,
+                        null, sourceColumns[iContr], destColumns[iContr]) != null)
+                        queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
                 }
                 if (queryBuf.ToString().EndsWith(","))
                 {
@@ -865,8 +870,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                 queryBuf.Append(" (SELECT " + FormatColumnname(sourceColumns[0].ColumnName) + ",");
                 for (int iContr = 1; iContr < numIndices; iContr++)
                 {
-                    queryBuf.Append(FormatColumnnameWithCastAsRequired(dalHelper,
-                        null, sourceColumns[iContr], destColumns[iContr]) + ",");
+                    string srcCol = FormatColumnnameWithCastAsRequired(dalHelper,
+                        null, sourceColumns[iContr], destColumns[iContr]);
+                    if (srcCol != null)
+                        queryBuf.Append(srcCol + ",");
                 }
                 if (queryBuf.ToString().EndsWith(","))
                 {
@@ -885,8 +892,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     {
                         queryBuf.Append(" SELECT " + FormatColumnname(sourceColumns[0].ColumnName) + " FROM " + FormatTablename(objectTableName));
                         queryBuf.Append(" WHERE " + FormatColumnname(objectDocColName) + " IN ");
+                        queryBuf.Append("(");
                     }
-                    queryBuf.Append("(");
                     foreach (Guid id in objectIDs)
                     {
                         queryBuf.Append(FormatLiteral(id) + ",");
