@@ -54,7 +54,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // and the IN list stays empty.
             if (query.ToString().Trim().EndsWith(","))
                 query.Remove(query.ToString().Trim().LastIndexOf(","), 1);
-            query.Append("))");
+            query.Append(")) AND " + FormatColumnname(objectIDColName) + " IN (" + string.Join(",", Array.ConvertAll(sourceObjectIDs, id => FormatLiteral(id))) + ")");
             // Both queries fill the same DataSet. The source rows go into a table named
             // SourceTable.
             DALHelper.FillDataset(conStr, CommandType.Text, query.ToString(), ds, new string[] { sourceTable.TableName });
@@ -81,7 +81,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
             if (query.ToString().Trim().EndsWith(","))
                 query.Remove(query.ToString().Trim().LastIndexOf(","), 1);
-            query.Append("))");
+            query.Append(")) AND " + FormatColumnname(objectIDColName) + " IN (" + string.Join(",", Array.ConvertAll(sourceObjectIDs, id => FormatLiteral(id))) + ")");
             // The cast rows go into a table named DestTable in the same DataSet as SourceTable.
             DALHelper.FillDataset(conStr, CommandType.Text, query.ToString(), ds, new string[] { destTable.TableName });
 
