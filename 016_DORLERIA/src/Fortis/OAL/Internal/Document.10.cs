@@ -80,11 +80,13 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 		public DataSet HistoryDataSet()
 		{
+			TestDocumentView();
 			return checkout.GetHistoryData(this.DocumentID);
 		}
 
 		public DataSet PageAnnotationDataSet()
 		{
+			TestDocumentView();
 			DocumentAnnotations annotationsDocument = AnnotationsFactory.GetFactory().GetDocumentAnnotations(DB, this.ID);
 			return annotationsDocument.GetPageAnnotationData(ID); 
 		}
@@ -435,6 +437,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 					// Verify permissions
 					fortisType = TypeFactory.GetFactory().GetType(this.DB, typeIDSearch);
 					if (!fortisType.HasPermission(ACL.Permission.View))
+						continue;
+
+					if (!fortisType.TypeTableExists)
 						continue;
 
 					if (!fortisType.ViewExists)
