@@ -954,18 +954,18 @@ namespace DORLERIA.Fortis.OAL.Internal
                 DocumentDS.FTBDocumentRecordSeriesRow ftbDocStoreRow = typedDS.FTBDocumentRecordSeries.NewFTBDocumentRecordSeriesRow();
                 this.disposition = (string)row0[typedDS.fvw_DocumentSysColumns.DispositionColumn.ColumnName];
 
-                // ItemArray returns a copy of the values, so writing to its elements below does
-                // not change the row; only this assigned array is stored.
+                // ItemArray returns a copy of the values, so the date columns below are written
+                // through the row indexer.
                 ftbDocStoreRow.ItemArray = new Object[] { this.versionID, archiveLogOnly, this.disposition, null, null, null, null, this.nextDispositionApprovalRequired };
 
                 if (this.dispositionChangeApproval != DateTime.MinValue)
-                    ftbDocStoreRow.ItemArray[4] = this.dispositionChangeApproval;
+                    ftbDocStoreRow[4] = this.dispositionChangeApproval;
 
                 if (this.dispositionChanged != DateTime.MinValue)
-                    ftbDocStoreRow.ItemArray[5] = this.dispositionChanged;
+                    ftbDocStoreRow[5] = this.dispositionChanged;
 
                 if (this.nextDispositionDT != DateTime.MinValue)
-                    ftbDocStoreRow.ItemArray[6] = this.nextDispositionDT;
+                    ftbDocStoreRow[6] = this.nextDispositionDT;
 
 
                 typedDS.FTBDocumentRecordSeries.AddFTBDocumentRecordSeriesRow(ftbDocStoreRow);
