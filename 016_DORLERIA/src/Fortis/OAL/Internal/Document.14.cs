@@ -49,6 +49,17 @@ namespace DORLERIA.Fortis.OAL.Internal
                         result.Documents[0].FieldData[i] = "";
                     }
                 }
+                else if (result.Documents[0].FieldData.Length < result.Fields.Length)
+                {
+                    object[] fieldData = result.Documents[0].FieldData;
+                    int oldLength = fieldData.Length;
+                    Array.Resize(ref fieldData, result.Fields.Length);
+                    for (int i = oldLength; i < fieldData.Length; ++i)
+                    {
+                        fieldData[i] = "";
+                    }
+                    result.Documents[0].FieldData = fieldData;
+                }
             }
 
             string imageDir = result.Documents[0].RenderedImages.DocumentPath + "\\";
