@@ -238,9 +238,8 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
             else
             {
-                // A -1 from purgeDocVersionRecords also returns 0 here, so callers of this
-                // overload see failure only through exceptions.
-                return 0;
+                // A -1 from purgeDocVersionRecords is passed back to the caller.
+                return result;
             }
             return 0;
 
@@ -767,7 +766,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     returnValue[i1].fileID[i2] = pageInfo[i2].fileID;
                     // GetFile fills pageData with the file's metadata, so the fields read below
                     // depend on this call coming first.
-                    returnValue[i1].storagePath[i2] = page.GetFile(versionID, pageInfo[i2].fileID, pageData, false);
+                    returnValue[i1].storagePath[i2] = page.GetFile(versionInfo[i1], pageInfo[i2].fileID, pageData, false);
                     returnValue[i1].fileLastModified[i2] = pageData.lastModified;
                     returnValue[i1].pageCount[i2] = pageData.numOfPages;
                     returnValue[i1].sequenceNum[i2] = pageData.sequentialPageNum;
@@ -839,8 +838,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     ImageDocProperties[] docprop = GetFileInformation(versionInfo.ToArray(), DB);
                     listItem.documentProps = docprop;
                     this.FullTextFiles.Add(listItem);
-                    if (!FullTextTypeIDs.Contains(changeType.destTypeID))
-                        this.FullTextTypeIDs.Add(changeType.destTypeID);
+                    if (!FullTextTypeIDs.Contains(changeType.sourceTypeID))
+                        this.FullTextTypeIDs.Add(changeType.sourceTypeID);
                 }
                 else
                 {
