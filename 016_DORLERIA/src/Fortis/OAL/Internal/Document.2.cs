@@ -517,25 +517,33 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // The upshot of this is that the storageid is passed into the cache entry no matter what
                 folderPath = getFolderPathAndSetStorageID();
                 Guid[] documents;
-                documents = importDocumentsThread(batchImportInfo, batchImportFiles.ToArray(), folderPath, false, out docsImported);
-                importedDocGuids.AddRange(documents);
-                
-                if (batchImportInfo.ImageEnhancementSettings.Despeckle || batchImportInfo.ImageEnhancementSettings.Deskew)
+                try
                 {
-                    // we will delete all the temporary copies of the source import file
-                    foreach (FileImportInfo ffii in batchImportFiles)
-                    {
-                        // When enhancement is on, fullPathname points at the temporary copy, so
-                        // only the copies are deleted here.
-                        File.Delete(ffii.fullPathname);
-                    }
+                    documents = importDocumentsThread(batchImportInfo, batchImportFiles.ToArray(), folderPath, false, out docsImported);
+                    importedDocGuids.AddRange(documents);
                 }
-
-                foreach (string cleanup in cleanupEncFiles)
+                finally
                 {
-                    if (File.Exists(cleanup))
+                    if (batchImportInfo.ImageEnhancementSettings.Despeckle || batchImportInfo.ImageEnhancementSettings.Deskew)
                     {
-                        File.Delete(cleanup);
+                        // we will delete all the temporary copies of the source import file
+                        foreach (FileImportInfo ffii in batchImportFiles)
+                        {
+                            // When enhancement is on, fullPathname points at the temporary copy, so
+                            // only the copies are deleted here.
+                            if (File.Exists(ffii.fullPathname))
+                            {
+                                File.Delete(ffii.fullPathname);
+                            }
+                        }
+                    }
+
+                    foreach (string cleanup in cleanupEncFiles)
+                    {
+                        if (File.Exists(cleanup))
+                        {
+                            File.Delete(cleanup);
+                        }
                     }
                 }
 
@@ -1043,12 +1051,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                     File.Move(fileToMove, Path.Combine(folder, filenameBase+"_"+DateTime.Now.ToString("yyyyMMddHHmmssfff")+filenameExtension));
                 }
             }
-            // This may happen if the file is currently in the process of being read/imported.  Just try again.
-            catch (System.IO.IOException)
+            // This may happen if the file is currently in the process of being read/imported.  The file is left in place.
+            catch (System.IO.IOException ioex)
             {
-                // An IOException retries the move with no delay and no limit, so a file that stays
-                // locked keeps this call recursing until the lock clears or the stack runs out.
-                moveToFolder(fileToMove, folder);
+                // An IOException is logged and the file stays where it is.
+                LogManager.LogError("Unable to move " + fileToMove + ": " + ioex.ToString());
             }
             catch (Exception ex)
             {
