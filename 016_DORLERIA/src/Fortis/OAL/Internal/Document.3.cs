@@ -157,6 +157,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 					while((data = file.ReadLine())!=null) {
 						++lineNumber;
+						if(data.Trim().Length == 0) {
+							continue;
+						}
 
 						string[] splitData = splitLine(data, ',', '"', out documents);
 						getNameAndDescription(splitData, out name, out description);
@@ -165,7 +168,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						fieldDataStartIndex += fieldDataCount;
 						getFieldGroupData(splitData, fieldDataStartIndex, out fieldGroupData);
 						getDocments(documents, out documentFiles);
-						name = getDocumentNameDynamic(name, documentFiles[0]);
+						name = getDocumentNameDynamic(name, documentFiles.Length > 0 ? documentFiles[0] : "");
 
 						//if the input files are relative to the data files CSV
 						string dataFileFolder = Path.GetDirectoryName(info.DataFile);
