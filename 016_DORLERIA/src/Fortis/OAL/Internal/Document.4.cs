@@ -72,8 +72,12 @@ namespace DORLERIA.Fortis.OAL.Internal
                         foreach (var tempFile in renderedPages)
                         {
                             // A page that does not fit starts a new list and counts as its first
-                            // entry. The blank check is applied only on the fitting branch, so a
-                            // page that opens a new list is kept even when blank.
+                            // entry. With deleteBlankPage, a blank page is dropped before it can
+                            // open a new list.
+                            if (deleteBlankPage && pageCount != 0 && currentCount >= pageCount && new ImageProcessing(tempFile).IsImageBlank)
+                            {
+                                continue;
+                            }
                             if (pageCount == 0 || currentCount < pageCount)
                             {
                                 if (deleteBlankPage)
@@ -138,6 +142,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                         var renderedPages = new[] { currentFile.fullPathname };
                         foreach (var tempFile in renderedPages)
                         {
+                            if (deleteBlankPage && pageCount != 0 && currentCount >= pageCount && new ImageProcessing(tempFile).IsImageBlank)
+                            {
+                                continue;
+                            }
                             if (pageCount == 0 || currentCount < pageCount)
                             {
                                 if (deleteBlankPage)
@@ -756,6 +764,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             var deleteBlankPage = importInfo.DeleteBlankPage;
             var fileCount = 0;
             var returnValues = new List<Guid>();
+            var copiedFileInfos = new List<FileImportInfo>();
 
             try
             {
@@ -800,6 +809,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // Attachment extraction may change the file array, so the paths collected
                     // below and curFiles[0] reflect its result.
                     curFiles = extractAttachments(curFiles, null);
+                    if (curFiles.Length == 0)
+                    {
+                        continue;
+                    }
                     var curFilePaths = new string[curFiles.Length];
                     for (var j = 0; j < curFiles.Length; j++)
                     {
@@ -820,6 +833,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // This sets copiedFullPathnames, tempStorageLocation and pageFileInfoArray on
                     // each file. The page loop inside the transaction below relies on
                     // pageFileInfoArray being set here.
+                    copiedFileInfos.AddRange(curFiles);
                     copyFilesLocalConvertMagsGetPageCount(curFiles, null, folderPath, localFiles, importInfo.TypeID);
 
                     // The outer scope wraps document insert, page rows, system-entered field
@@ -947,6 +961,13 @@ namespace DORLERIA.Fortis.OAL.Internal
                             {
                                 Directory.Delete(tempInfo.tempStorageLocation, true);
                             }
+                        }
+                    }
+                    foreach (var tempInfo in copiedFileInfos)
+                    {
+                        if (!string.IsNullOrEmpty(tempInfo.tempStorageLocation) && Directory.Exists(tempInfo.tempStorageLocation))
+                        {
+                            Directory.Delete(tempInfo.tempStorageLocation, true);
                         }
                     }
                     logImportThreadCompletion(threadGuid, returnValues.ToArray());
