@@ -49,6 +49,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 				inputProxy1.ProcessFortisItem(msg1);
 				ts.Complete();
 			}
+			((IClientChannel)inputProxy1).Close();
+			inputFactory1.Close();
 		}
 
 		private void AddItemToFullTextQueueNoActivity(Guid databaseID, Guid verId)
@@ -82,6 +84,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 				inputProxy1.ProcessFortisItem(msg1);
 				ts.Complete();
 			}
+			((IClientChannel)inputProxy1).Close();
+			inputFactory1.Close();
 		}
 
 		private void AddItemToDeleteIndex(Guid dbID, Guid typeId)
@@ -114,6 +118,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 				inputProxy1.ProcessFortisItem(msg1);
 				ts.Complete();
 			}
+			((IClientChannel)inputProxy1).Close();
+			inputFactory1.Close();
 		}
 
 		internal override bool HasPermission(ACL.Permission permission)
