@@ -375,9 +375,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 					}
 					sortStoragePaths(ref storagePaths, pageFileOrder);
 				}
-				// When the last slot is null it is filled from the one before it. With a single
-				// element this reads index -1 and throws.
-				if (storagePaths[storagePaths.Length-1] == null)
+				// When the last slot is null it is filled from the one before it, if there is one.
+				if (storagePaths.Length > 1 && storagePaths[storagePaths.Length-1] == null)
 				{
 					storagePaths[storagePaths.Length-1] = storagePaths[storagePaths.Length-2];
 				}
@@ -741,8 +740,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 		/// <summary>
 		/// The deleted and legal-hold checks always run. The permission tests run only for explicit
-		/// checkouts. The in-memory checkout flags are set before the transaction, so they remain
-		/// set if the checkout later throws.
+		/// checkouts. The in-memory checkout flags are set before the transaction. If the document
+		/// is already held, the current user is marked as the holder only if the holder is he.
 		/// </summary>
 		public Guid[] Checkout(string location, out Guid checkedOutVersionID, bool isMinorVersionRevision, bool isExplicit)
 		{
@@ -786,6 +785,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				}
 				else
 				{
+					hasCheckedOut = (DB.User.Name == tmp);
 					throw new OALSafeException(String.Format(rsMgr.GetText("UsrChkOut"), tmp));
 				}
 			}
