@@ -191,6 +191,29 @@ namespace DORLERIA.Fortis.OAL.Internal
 							}
 						}
 					}
+
+					// Cached annotations of the file that are no longer in the database are dropped.
+					for (i = this.annotationsArrayList.Count - 1; i >= 0; i--)
+					{
+						a = (Annotation)this.annotationsArrayList[i];
+						if ((a.fileID == fileID) && (a.id != Guid.Empty))
+						{
+							bool present = false;
+							for (j = 0; j < c; j++)
+							{
+								if ((Guid)rows[j][0] == a.id)
+								{
+									present = true;
+									break;
+								}
+							}
+							if (!present)
+							{
+								this.annotationsArrayList.RemoveAt(i);
+								this.updateCache = true;
+							}
+						}
+					}
 					
 					if (this.annotationCacheLastCheckedList.ContainsKey(fileID))
 					{
