@@ -117,13 +117,14 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                 //Check if the ocrID already exists in database
                 ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, (DataColumn)typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
-                // With no recognition row yet, a new ID is made, but the table insert below adds
-                // no row holding it.
+                // With no recognition row yet, a new ID is made and a row holding it is inserted.
                 if (ocrID == Guid.Empty)
                 {//Create a new OCR ID and insert it into database
                     ocrID = Guid.NewGuid();
                     typedDS.FTBDocumentOCRRecognition.AcceptChanges();
+                    typedDS.FTBDocumentOCRRecognition.AddFTBDocumentOCRRecognitionRow(ocrID, this.ObjectID);
                     InsertDataTableRecords(new System.Data.DataTable[] { typedDS.FTBDocumentOCRRecognition });
+                    typedDS.FTBDocumentOCRRecognition.AcceptChanges();
                 }
 
                 //Remove entries of specific pages in database;   Insert new entries for each page.
@@ -331,10 +332,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                     {
                         pageResult.BarCodeResults[i] = new DORLERIA.OCR.BarCodeResult();
                         pageResult.BarCodeResults[i].TextResult = barcodeObjs[i][4].ToString();
-                        // Barcode rows hold text at 4, then top at 5 and left at 6. This is the
-                        // reverse of the word-block order, so the indexes differ.
-                        pageResult.BarCodeResults[i].Top = (Int32)barcodeObjs[i][5];
-                        pageResult.BarCodeResults[i].Left = (Int32)barcodeObjs[i][6];
+                        // Barcode rows hold text at 4, then left at 5 and top at 6. This is the
+                        // word-block order, but the indexes differ.
+                        pageResult.BarCodeResults[i].Left = (Int32)barcodeObjs[i][5];
+                        pageResult.BarCodeResults[i].Top = (Int32)barcodeObjs[i][6];
                         pageResult.BarCodeResults[i].Width = (Int32)barcodeObjs[i][7];
                         pageResult.BarCodeResults[i].Height = (Int32)barcodeObjs[i][8];
                     }
@@ -360,8 +361,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     {
                         pageResult.HandwritingResults[i] = new DORLERIA.OCR.HandwritingResult();
                         pageResult.HandwritingResults[i].TextResult = handwritingObjs[i][4].ToString();
-                        pageResult.HandwritingResults[i].Top = (Int32)handwritingObjs[i][5];
-                        pageResult.HandwritingResults[i].Left = (Int32)handwritingObjs[i][6];
+                        pageResult.HandwritingResults[i].Left = (Int32)handwritingObjs[i][5];
+                        pageResult.HandwritingResults[i].Top = (Int32)handwritingObjs[i][6];
                         pageResult.HandwritingResults[i].Width = (Int32)handwritingObjs[i][7];
                         pageResult.HandwritingResults[i].Height = (Int32)handwritingObjs[i][8];
                     }
@@ -387,8 +388,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     {
                         pageResult.MicrResults[i] = new DORLERIA.OCR.MicrResult();
                         pageResult.MicrResults[i].TextResult = micrObjs[i][4].ToString();
-                        pageResult.MicrResults[i].Top = (Int32)micrObjs[i][5];
-                        pageResult.MicrResults[i].Left = (Int32)micrObjs[i][6];
+                        pageResult.MicrResults[i].Left = (Int32)micrObjs[i][5];
+                        pageResult.MicrResults[i].Top = (Int32)micrObjs[i][6];
                         pageResult.MicrResults[i].Width = (Int32)micrObjs[i][7];
                         pageResult.MicrResults[i].Height = (Int32)micrObjs[i][8];
                     }
@@ -537,8 +538,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                         {
                             pageResult.BarCodeResults[i] = new DORLERIA.OCR.BarCodeResult();
                             pageResult.BarCodeResults[i].TextResult = barcodeObjs[i][4].ToString();
-                            pageResult.BarCodeResults[i].Top = (Int32)barcodeObjs[i][5];
-                            pageResult.BarCodeResults[i].Left = (Int32)barcodeObjs[i][6];
+                            pageResult.BarCodeResults[i].Left = (Int32)barcodeObjs[i][5];
+                            pageResult.BarCodeResults[i].Top = (Int32)barcodeObjs[i][6];
                             pageResult.BarCodeResults[i].Width = (Int32)barcodeObjs[i][7];
                             pageResult.BarCodeResults[i].Height = (Int32)barcodeObjs[i][8];
                         }
@@ -567,8 +568,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                         {
                             pageResult.HandwritingResults[i] = new DORLERIA.OCR.HandwritingResult();
                             pageResult.HandwritingResults[i].TextResult = handwritingObjs[i][4].ToString();
-                            pageResult.HandwritingResults[i].Top = (Int32)handwritingObjs[i][5];
-                            pageResult.HandwritingResults[i].Left = (Int32)handwritingObjs[i][6];
+                            pageResult.HandwritingResults[i].Left = (Int32)handwritingObjs[i][5];
+                            pageResult.HandwritingResults[i].Top = (Int32)handwritingObjs[i][6];
                             pageResult.HandwritingResults[i].Width = (Int32)handwritingObjs[i][7];
                             pageResult.HandwritingResults[i].Height = (Int32)handwritingObjs[i][8];
                         }
@@ -597,8 +598,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                         {
                             pageResult.MicrResults[i] = new DORLERIA.OCR.MicrResult();
                             pageResult.MicrResults[i].TextResult = micrObjs[i][4].ToString();
-                            pageResult.MicrResults[i].Top = (Int32)micrObjs[i][5];
-                            pageResult.MicrResults[i].Left = (Int32)micrObjs[i][6];
+                            pageResult.MicrResults[i].Left = (Int32)micrObjs[i][5];
+                            pageResult.MicrResults[i].Top = (Int32)micrObjs[i][6];
                             pageResult.MicrResults[i].Width = (Int32)micrObjs[i][7];
                             pageResult.MicrResults[i].Height = (Int32)micrObjs[i][8];
                         }
@@ -683,9 +684,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                             docResult.PlainText = data;
                         }
                         // Word blocks, barcodes, MICR and handwriting are filtered by page number
-                        // only, so rows of other documents with the same page number are also
-                        // returned.
-                        values = this.GetRows(typedDS.FTBPageOCRWordBlocks, new System.Data.DataColumn[] { typedDS.FTBPageOCRWordBlocks.TextColumn, typedDS.FTBPageOCRWordBlocks.OriginalTextColumn, typedDS.FTBPageOCRWordBlocks.XPosColumn, typedDS.FTBPageOCRWordBlocks.YPosColumn, typedDS.FTBPageOCRWordBlocks.WidthColumn, typedDS.FTBPageOCRWordBlocks.HeightColumn }, (DataColumn)typedDS.FTBPageOCRWordBlocks.DocPageNumberColumn, FormatLiteral(i));
+                        // and OCR ID.
+                        values = this.GetRows(typedDS.FTBPageOCRWordBlocks, new System.Data.DataColumn[] { typedDS.FTBPageOCRWordBlocks.TextColumn, typedDS.FTBPageOCRWordBlocks.OriginalTextColumn, typedDS.FTBPageOCRWordBlocks.XPosColumn, typedDS.FTBPageOCRWordBlocks.YPosColumn, typedDS.FTBPageOCRWordBlocks.WidthColumn, typedDS.FTBPageOCRWordBlocks.HeightColumn }, new System.Data.DataColumn[] { typedDS.FTBPageOCRWordBlocks.DocPageNumberColumn, typedDS.FTBPageOCRWordBlocks.OCRIDColumn }, new string[] { FormatLiteral(i), FormatLiteral(this.ocrID) }, null);
                         if (values.Length > 0)
                         {
                             docResult.WordBlockResults = new OCR.WordBlockResult[values.Length];
@@ -701,7 +701,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                                 docResult.WordBlockResults[j] = blockResult;
                             }
                         }
-                        values = this.GetRows(typedDS.FTBPageOCRBarCodes, new System.Data.DataColumn[] { typedDS.FTBPageOCRBarCodes.TextColumn, typedDS.FTBPageOCRBarCodes.XPosColumn, typedDS.FTBPageOCRBarCodes.YPosColumn, typedDS.FTBPageOCRBarCodes.WidthColumn, typedDS.FTBPageOCRBarCodes.HeightColumn }, (DataColumn)typedDS.FTBPageOCRBarCodes.DocPageNumberColumn, FormatLiteral(i));
+                        values = this.GetRows(typedDS.FTBPageOCRBarCodes, new System.Data.DataColumn[] { typedDS.FTBPageOCRBarCodes.TextColumn, typedDS.FTBPageOCRBarCodes.XPosColumn, typedDS.FTBPageOCRBarCodes.YPosColumn, typedDS.FTBPageOCRBarCodes.WidthColumn, typedDS.FTBPageOCRBarCodes.HeightColumn }, new System.Data.DataColumn[] { typedDS.FTBPageOCRBarCodes.DocPageNumberColumn, typedDS.FTBPageOCRBarCodes.OCRIDColumn }, new string[] { FormatLiteral(i), FormatLiteral(this.ocrID) }, null);
                         if (values.Length > 0)
                         {
                             docResult.BarCodeResults = new OCR.BarCodeResult[values.Length];
@@ -716,7 +716,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                                 docResult.BarCodeResults[j] = barcodeResult;
                             }
                         }
-                        values = this.GetRows(typedDS.FTBPageOCRMICR, new System.Data.DataColumn[] { typedDS.FTBPageOCRMICR.TextColumn, typedDS.FTBPageOCRMICR.XPosColumn, typedDS.FTBPageOCRMICR.YPosColumn, typedDS.FTBPageOCRMICR.WidthColumn, typedDS.FTBPageOCRMICR.HeightColumn }, (DataColumn)typedDS.FTBPageOCRMICR.DocPageNumberColumn, FormatLiteral(i));
+                        values = this.GetRows(typedDS.FTBPageOCRMICR, new System.Data.DataColumn[] { typedDS.FTBPageOCRMICR.TextColumn, typedDS.FTBPageOCRMICR.XPosColumn, typedDS.FTBPageOCRMICR.YPosColumn, typedDS.FTBPageOCRMICR.WidthColumn, typedDS.FTBPageOCRMICR.HeightColumn }, new System.Data.DataColumn[] { typedDS.FTBPageOCRMICR.DocPageNumberColumn, typedDS.FTBPageOCRMICR.OCRIDColumn }, new string[] { FormatLiteral(i), FormatLiteral(this.ocrID) }, null);
                         if (values.Length > 0)
                         {
                             docResult.MicrResults = new OCR.MicrResult[values.Length];
@@ -733,7 +733,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         }
                         // Only text and position are read for handwriting, so Width and Height
                         // stay at their defaults.
-                        values = this.GetRows(typedDS.FTBPageOCRHandwriting, new System.Data.DataColumn[] { typedDS.FTBPageOCRHandwriting.TextColumn, typedDS.FTBPageOCRHandwriting.XPosColumn, typedDS.FTBPageOCRHandwriting.YPosColumn }, (DataColumn)typedDS.FTBPageOCRHandwriting.DocPageNumberColumn, FormatLiteral(i));
+                        values = this.GetRows(typedDS.FTBPageOCRHandwriting, new System.Data.DataColumn[] { typedDS.FTBPageOCRHandwriting.TextColumn, typedDS.FTBPageOCRHandwriting.XPosColumn, typedDS.FTBPageOCRHandwriting.YPosColumn }, new System.Data.DataColumn[] { typedDS.FTBPageOCRHandwriting.DocPageNumberColumn, typedDS.FTBPageOCRHandwriting.OCRIDColumn }, new string[] { FormatLiteral(i), FormatLiteral(this.ocrID) }, null);
                         if (values.Length > 0)
                         {
                             docResult.HandwritingResults = new OCR.HandwritingResult[values.Length];
@@ -1025,8 +1025,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             using (TransactionScope transaction = new TransactionScope(scopeOption, options))
             {
-                // Old handwriting rows of the page are removed before the new set is added; width
-                // and height are not stored here.
+                // Old handwriting rows of the page are removed before the new set is added.
                 deletePageEntries(typedDS.FTBPageOCRHandwriting, pageNum);
                 foreach (OCR.HandwritingResult hwr in hwrl)
                 {
@@ -1039,6 +1038,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     newRec.Text = hwr.TextResult;
                     newRec.XPos = hwr.Left;
                     newRec.YPos = hwr.Top;
+                    newRec.Width = hwr.Width;
+                    newRec.Height = hwr.Height;
                     newRec.LastModified = System.DateTime.UtcNow;
                     typedDS.FTBPageOCRHandwriting.AddFTBPageOCRHandwritingRow(newRec);
                 }
@@ -1090,10 +1091,10 @@ namespace DORLERIA.Fortis.OAL.Internal
         public DORLERIA.OCR.BarCodeResult[] GetBarcodeResult(int pageNumber)
         {
             DORLERIA.OCR.BarCodeResult[] bcrl = null;
-            if (this.docOCRResults != null)
+            if (this.docOCRResults != null && docOCRResults[pageNumber - 1] != null)
             {
-                // This reads the cached array only, and throws NullReferenceException when the
-                // page slot was never filled.
+                // This reads the cached array only, and returns null when the page slot was
+                // never filled.
                 bcrl = docOCRResults[pageNumber - 1].BarCodeResults;
             }
             return bcrl;
@@ -1107,7 +1108,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         public DORLERIA.OCR.MicrResult[] GetMicrResult(int pageNumber)
         {
             DORLERIA.OCR.MicrResult[] mrl = null;
-            if (this.docOCRResults != null)
+            if (this.docOCRResults != null && docOCRResults[pageNumber - 1] != null)
             {
                 mrl = docOCRResults[pageNumber - 1].MicrResults;
             }
@@ -1122,7 +1123,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         public DORLERIA.OCR.ZoneResult[] GetZoneResult(int pageNumber)
         {
             DORLERIA.OCR.ZoneResult[] zrl = null;
-            if (this.docOCRResults != null)
+            if (this.docOCRResults != null && docOCRResults[pageNumber - 1] != null)
             {
                 zrl = docOCRResults[pageNumber - 1].ZoneResults;
             }
@@ -1137,7 +1138,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         public DORLERIA.OCR.HandwritingResult[] GetHandwritingResult(int pageNumber)
         {
             DORLERIA.OCR.HandwritingResult[] hwrl = null;
-            if (this.docOCRResults != null)
+            if (this.docOCRResults != null && docOCRResults[pageNumber - 1] != null)
             {
                 hwrl = docOCRResults[pageNumber - 1].HandwritingResults;
             }
@@ -1152,7 +1153,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         public DORLERIA.OCR.WordBlockResult[] GetTextBehind(int pageNumber)
         {
             DORLERIA.OCR.WordBlockResult[] wbrl = null;
-            if (this.docOCRResults != null)
+            if (this.docOCRResults != null && docOCRResults[pageNumber - 1] != null)
             {
                 wbrl = docOCRResults[pageNumber - 1].WordBlockResults;
             }
@@ -1324,9 +1325,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                 fieldArray[0] = "OCRID";
                 DeleteDataTableRecords(tableArray, fieldArray, new string[] { FormatLiteral(ocrID) });
                 tableArray[0] = typedDS.FTBDocumentOCRRecognition.TableName;
-                // The recognition row is deleted by an OCRID column, while the lookups use ItemID
+                // The recognition row is deleted by its ItemID, as the lookups use ItemID
                 // and VersionID.
-                fieldArray[0] = "OCRID";
+                fieldArray[0] = typedDS.FTBDocumentOCRRecognition.ItemIDColumn.ColumnName;
                 DeleteDataTableRecords(tableArray, fieldArray, new string[] { FormatLiteral(ocrID) });
                 transaction.Complete();
             }
