@@ -59,8 +59,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                     scope.Complete();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LogManager.LogError(ex);
+                throw;
             }     
         }
 
@@ -333,9 +335,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 else
                 {
                     DORLERIA.FortisBlue.EmailInboxMonitor[] databaseEmailInboxMonitors = this.LoadAll();
-                    bool mappingsAreChanged = !databaseEmailInboxMonitors[i].Mappings.DictionaryEqual<Guid, int>(data[i].Mappings);
+                    int currentId = data[i].ID;
+                    DORLERIA.FortisBlue.EmailInboxMonitor databaseEmailInboxMonitor = Array.Find(databaseEmailInboxMonitors, m => m.ID == currentId);
+                    bool mappingsAreChanged = databaseEmailInboxMonitor != null && !databaseEmailInboxMonitor.Mappings.DictionaryEqual<Guid, int>(data[i].Mappings);
 
-                    if ((!string.IsNullOrEmpty(databaseEmailInboxMonitors[i].AccountInfo.MailSettings.SubjectFilter) && databaseEmailInboxMonitors[i].AccountInfo.MailSettings.SubjectFilter != data[i].AccountInfo.MailSettings.SubjectFilter) || mappingsAreChanged)
+                    if (databaseEmailInboxMonitor != null && ((!string.IsNullOrEmpty(databaseEmailInboxMonitor.AccountInfo.MailSettings.SubjectFilter) && databaseEmailInboxMonitor.AccountInfo.MailSettings.SubjectFilter != data[i].AccountInfo.MailSettings.SubjectFilter) || mappingsAreChanged))
                     {
                         //If the subject filter is different in the new data compared to database we need to change all PROCESSED to False
                         //Unless the email has been imported this will allow the processed emails to pass the next criteria
