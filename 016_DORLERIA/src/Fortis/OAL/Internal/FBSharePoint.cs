@@ -82,7 +82,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // GetSharePointRepositories selects. Index 10 (server ID) is not read here.
                 ObjectID = new Guid(objRow[0].ToString()); //spid
                 ObjectName = (string)objRow[1]; //name
-                ObjectDescription = objRow[2] != null ? (string)objRow[2] : string.Empty; //description
+                ObjectDescription = objRow[2] != System.DBNull.Value ? Convert.ToString(objRow[2]) : string.Empty; //description
                 ObjectDateCreated = Convert.ToDateTime(objRow[8]); //DateCreated
                 ObjectDateModified = Convert.ToDateTime(objRow[9]); //DateModified
                 // A null timestamp becomes a fresh Rowver, so a later concurrency check still has
@@ -135,11 +135,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                                       {
                                           SPID = (Guid)objRow[0],
                                           Name = (string)objRow[1],
-                                          Description = (string)objRow[2],
+                                          Description = objRow[2].GetType() == typeof(System.DBNull) ? "" : (string)objRow[2],
                                           SPAddress = (string)objRow[3],
                                           SPIntegrationEPAddress = (string)objRow[4],
-                                          SPVersion = (string)objRow[5],
-                                          SPSharedFolder = (string)objRow[6],
+                                          SPVersion = objRow[5].GetType() == typeof(System.DBNull) ? "" : (string)objRow[5],
+                                          SPSharedFolder = objRow[6].GetType() == typeof(System.DBNull) ? "" : (string)objRow[6],
                                           TimeStamp = (byte[])objRow[7],
                                           DateCreated = (DateTime)objRow[8],
                                           DateModified = (DateTime)objRow[9],
@@ -186,11 +186,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                 var objRow = objRows[0];
                 repository.SPID = (Guid)objRow[0];
                 repository.Name = (string)objRow[1];
-                repository.Description = (string)objRow[2];
+                repository.Description = objRow[2].GetType() == typeof(System.DBNull) ? "" : (string)objRow[2];
                 repository.SPAddress = (string)objRow[3];
                 repository.SPIntegrationEPAddress = (string)objRow[4];
-                repository.SPVersion = (string)objRow[5];
-                repository.SPSharedFolder = (string)objRow[6];
+                repository.SPVersion = objRow[5].GetType() == typeof(System.DBNull) ? "" : (string)objRow[5];
+                repository.SPSharedFolder = objRow[6].GetType() == typeof(System.DBNull) ? "" : (string)objRow[6];
                 repository.TimeStamp = (byte[])objRow[7];
                 repository.DateCreated = (DateTime)objRow[8];
                 repository.DateModified = (DateTime)objRow[9];
