@@ -258,7 +258,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         /// <returns></returns>
         private string getStringFromPDFTronDate(pdftron.PDF.Date date)
         {
-            if ((object)date == null)
+            if ((object)date == null || date.year == 0 || date.month == 0 || date.day == 0)
             {
                 return "";
             }
@@ -371,22 +371,22 @@ namespace DORLERIA.Fortis.OAL.Internal
             if (path.EndsWith(".pptx"))
             {
                 PresentationDocument doc = PresentationDocument.Open(path, false);
-                // Throws NullReferenceException when the package has no extended-properties part.
-                Properties coreProp = doc.ExtendedFilePropertiesPart.Properties;
+                // Uses empty properties when the package has no extended-properties part.
+                Properties coreProp = doc.ExtendedFilePropertiesPart != null ? doc.ExtendedFilePropertiesPart.Properties : new Properties();
                 doc.Close();
                 return coreProp;
             }
             else if (path.EndsWith(".docx"))
             {
                 WordprocessingDocument doc = WordprocessingDocument.Open(path, false);
-                Properties coreProp = doc.ExtendedFilePropertiesPart.Properties;
+                Properties coreProp = doc.ExtendedFilePropertiesPart != null ? doc.ExtendedFilePropertiesPart.Properties : new Properties();
                 doc.Close();
                 return coreProp;
             }
             else if (path.EndsWith(".xlsx"))
             {
                 SpreadsheetDocument doc = SpreadsheetDocument.Open(path, false);
-                Properties coreProp = doc.ExtendedFilePropertiesPart.Properties;
+                Properties coreProp = doc.ExtendedFilePropertiesPart != null ? doc.ExtendedFilePropertiesPart.Properties : new Properties();
                 doc.Close();
                 return coreProp;
             }
@@ -484,8 +484,8 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 // A png or jpg counts as an image only when the RTF body refers to it as
                 // "cid:<name>". An unreferenced png is treated as a normal attachment. A null RTF
-                // body throws here.
-                if (Path.GetExtension(filename).ToLower() == extension.ToLower() && RTFBody.Contains("cid:" + filename))
+                // body refers to nothing.
+                if (Path.GetExtension(filename).ToLower() == extension.ToLower() && RTFBody != null && RTFBody.Contains("cid:" + filename))
                 {
                     return true;
                 }
