@@ -570,7 +570,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             trows = this.GetRows(this.typedDS.FTBContainer, TableColumnArray, this.typedDS.FTBContainer.ParentIDColumn, this.FormatLiteral(SourceFldrID));
             foreach (object[] trow in trows)
             {
-                this.MoveInDB((System.Guid)trow[0], failureOptions, MoveFiles, copiedFiles, out fileMoveException);
+                bool childFileMoveException;
+                this.MoveInDB((System.Guid)trow[0], failureOptions, MoveFiles, copiedFiles, out childFileMoveException);
+                fileMoveException = fileMoveException || childFileMoveException;
             }
         }
 
