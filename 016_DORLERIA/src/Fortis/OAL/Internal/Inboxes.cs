@@ -269,7 +269,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             //Update the tbstorage table with the new path
                             objStorage.UpdateStorageLocation(strChildInboxPath);
                             //Get the the current storage name
-                            strFileNameArray = objDoc.GetFileName(guidStorage);
+                            strFileNameArray = AppendFileNames(strFileNameArray, objDoc.GetFileName(guidStorage));
                         }
                     }
                     //Update the database
@@ -308,6 +308,16 @@ namespace DORLERIA.Fortis.OAL.Internal
                     GetDirectoryDetails(strOldFolderPath, strNewFolderPath, FileName);
                 }
             }
+        }
+
+        private static string[] AppendFileNames(string[] existing, string[] added)
+        {
+            if (existing == null)
+                return added;
+            string[] merged = new string[existing.Length + added.Length];
+            Array.Copy(existing, merged, existing.Length);
+            Array.Copy(added, 0, merged, existing.Length, added.Length);
+            return merged;
         }
 
         //Function to get all Inboxes.
@@ -744,9 +754,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                     objContainerProperties.ContainerID = (Guid)loopRow[this.typedDS.FTBContainer.ContainerIDColumn.ColumnName];
                     objContainerProperties.TypeID = (Guid)loopRow[this.typedDS.FTBContainer.TypeIDColumn.ColumnName];
                     objContainerProperties.ParentID = (Guid)loopRow[this.typedDS.FTBContainer.ParentIDColumn.ColumnName];
-                    // The casts below assume Description, InitialStorageLocation and the other
-                    // columns are not DBNull, because a null value would throw
-                    // InvalidCastException.
+                    // The casts below assume InitialStorageLocation and the other columns are not
+                    // DBNull, because a null value would throw InvalidCastException. A null
+                    // Description becomes an empty string.
                     objContainerProperties.Owner = loopRow[this.typedDS.FTBContainer.OwnerIDColumn.ColumnName].ToString();
                     if (((int)loopRow[this.typedDS.FTBContainer.AttributesColumn.ColumnName] & 32) == 32)
                     {
@@ -760,7 +770,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     objContainerProperties.InitialStorageLocation = (string)loopRow[this.typedDS.FTBContainer.InitialStorageLocationColumn.ColumnName];
                     objContainerProperties.DateCreated = (DateTime)loopRow[this.typedDS.FTBContainer.DateCreatedColumn.ColumnName];
                     objContainerProperties.DateModified = (DateTime)loopRow[this.typedDS.FTBContainer.DateModifiedColumn.ColumnName];
-                    objContainerProperties.Description = (string)loopRow[this.typedDS.FTBContainer.DescriptionColumn.ColumnName];
+                    objContainerProperties.Description = loopRow.IsNull(this.typedDS.FTBContainer.DescriptionColumn.ColumnName) ? string.Empty : (string)loopRow[this.typedDS.FTBContainer.DescriptionColumn.ColumnName];
                     objContainerProperties.GlobalVariableID = (Guid)loopRow[this.typedDS.FTBContainer.GlobalVariableIDColumn.ColumnName];
                     objContainerProperties.ObjectPath = this.DB.DisplayName + "/" + objContainerProperties.ContainerName;
 
