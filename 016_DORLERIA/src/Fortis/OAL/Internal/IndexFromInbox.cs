@@ -88,10 +88,10 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 string strFile = strStoragePaths[FileCount];
 
-                // Everything after the last dot is compared case-insensitively, so "a.msg" and
-                // "a.MSG" both take the Outlook path. A path with no dot makes LastIndexOf return
-                // -1 and Substring throw, and nothing here catches that.
-                if (strFile.Substring(strFile.LastIndexOf(".")).ToUpper() == ".MSG")
+                // The extension is compared case-insensitively, so "a.msg" and
+                // "a.MSG" both take the Outlook path. A path with no extension takes the
+                // DSOFile path below.
+                if (Path.GetExtension(strFile).ToUpper() == ".MSG")
                 {
 
                     #region "MailItem"
@@ -154,6 +154,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                             if (objInboxIndexing.DataIndexObject.dataFields[i].fieldName.ToUpper() == "SUBJECT")
                                 ((Object[])objInboxIndexing.DataIndexObject.fieldData)[i] = objMailItem.Subject;
                         }
+                        continue;
                     }
                     catch (System.Exception)
                     {
@@ -163,9 +164,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     #endregion
 
                     #region "NoteItem"
-                    // This block runs only after the mail block has succeeded, so it loads the
-                    // same file a second time. Because the same file cannot also cast to NoteItem,
-                    // a mail file reaches the catch here and the method returns null.
+                    // A successful mail attempt moves on to the next file, so a mail file does
+                    // not reach this block.
                     try
                     {
                         // Unlike the mail attempt, this call passes the default Inbox folder as
