@@ -40,10 +40,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             if ((int) row[0] == 1)
             {
                 settings.IsUsingIndexTemplate = true;
-                // The template id is parsed from column 2, the same column read as the full-page
-                // flag below, so a row that enables the template must hold a value that both
-                // parses as a Guid and unboxes as an int.
-                settings.TemplateID = new Guid(row[2].ToString());
+                // The template id is parsed from column 1; column 2 holds the full-page flag read
+                // below.
+                settings.TemplateID = new Guid(row[1].ToString());
             }
             else
             {
