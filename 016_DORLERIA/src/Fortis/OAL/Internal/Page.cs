@@ -1244,7 +1244,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 throw new OALException(ResourceMgr.ResourceMgr.GetInstance().GetText("AuxFileNotFound"));
 
             // Sets the storageID, ObjectID and filename fields. PutAuxFile relies on storageID.
-            pgData = new PageData();
+            if (pgData == null)
+                pgData = new PageData();
             storageID = (Guid)row[0];
             ObjectID = (Guid)row[1];
             filename = (string)row[2];
@@ -1483,6 +1484,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             if (copiedFiles == null)
             {
                 copiedFiles = new ArrayList();
+                copiedFilesArray = copiedFiles;
                 deleteCopiedFiles = true;
             }
             GetDataSetRecords(pageDS, new[] { pageDS.FTBPageInfo }, pageDS.FTBPageInfo.VersionIDColumn, FormatLiteral(versionID));
@@ -1519,7 +1521,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     UpdateDataTableRecords(new[] { changedData },
                                            new[] { pageDS.FTBPageInfo.TableName },
                                            new[] { pageDS.FTBPageInfo.StorageIDColumn },
-                                           new[] { pageDS.FTBPageInfo.VersionIDColumn });
+                                           new[] { pageDS.FTBPageInfo.VersionIDColumn, pageDS.FTBPageInfo.FileIDColumn });
                 }
                 if ((changedData = pageDS.FTBAuxFile.GetChanges(DataRowState.Modified)) != null)
                 {
