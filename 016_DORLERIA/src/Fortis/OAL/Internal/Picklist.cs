@@ -452,7 +452,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             ObjectDateModified = (DateTime)row[13];
             // When the stored timestamp is missing, a new Rowver is used as the default.
             ObjectTimestamp = (row[10] != null) ? (Rowver)(byte[])row[10] : new Rowver();
-            ObjectDescription = (row[11] != null) ? (string)row[11] : "";
+            ObjectDescription = (row[11] != DBNull.Value) ? (string)row[11] : "";
 
             picklistType = (row[2] != DBNull.Value) ? (int)row[2] : 0;
             plValue = (row[4] != DBNull.Value) ? (string)row[4] : "";
