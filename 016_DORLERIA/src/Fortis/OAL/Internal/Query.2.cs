@@ -348,7 +348,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 				endRow = totalCount;
 			if (ds.Tables.Count > 0)
 			{
-				documents = new FederatedSearchDocumentResult[endRow-(startRow-1)];
+				documents = new FederatedSearchDocumentResult[Math.Max(0, endRow-(startRow-1))];
 				if (ds.Tables[0].Rows.Count > 0)
 				{
 					int iCount = 0;
