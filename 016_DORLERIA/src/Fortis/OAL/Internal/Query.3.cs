@@ -317,7 +317,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // Validation runs before any defaults are applied. A rejected field throws
                     // after the earlier criteria rows of this result type have already been added
                     // to the dataset.
-                    validateCriteriaField(f, queryTypeDefinition.TypeID);
+                    validateCriteriaField(f, openQueryType(queryTypeDefinition));
 
                     // set default values
                     if (f.SystemFieldColumnName == null)
@@ -343,9 +343,13 @@ namespace DORLERIA.Fortis.OAL.Internal
         // moved this from query designer. 
         private void validateCriteriaField(CriteriaField field, Guid typeID)
         {
+            validateCriteriaField(field, TypeFactory.GetFactory().GetType(this.DB, typeID));
+        }
+
+        private void validateCriteriaField(CriteriaField field, FortisType checkType)
+        {
             // Fields not found on the type are not checked at all. Only the first field with a
             // matching ID is examined.
-            FortisType checkType = TypeFactory.GetFactory().GetType(this.DB, typeID);
             foreach (Field fld in checkType.AllFields)
             {
                 if (fld.ID == field.FieldID)
