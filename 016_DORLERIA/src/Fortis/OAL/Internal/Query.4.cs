@@ -440,8 +440,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                             // The email test below reads fld.InputSource, so the criteria field id
                             // must resolve to a field of the query type.
                             Field fld = queryType.FindField(criteriaFld.FieldID);                   // pull the fortistype field associated with this FieldID on the criteria row
-                            bool fieldIsEmail = (fld.InputSource == "MSG - Recipients: To") || (fld.InputSource == "MSG - Recipients: CC")
-                                || (fld.InputSource == "MSG - Recipients: BCC") || (fld.InputSource == "MSG - Recipients: All");
+                            bool fieldIsEmail = fld != null && ((fld.InputSource == "MSG - Recipients: To") || (fld.InputSource == "MSG - Recipients: CC")
+                                || (fld.InputSource == "MSG - Recipients: BCC") || (fld.InputSource == "MSG - Recipients: All"));
 
                             // handle the first first which is an attempt to support date operators not acutally supported by the db
                             if (dataType == "Date" && criteriaFld.SearchOperator == SearchOperators.Equals)
@@ -640,9 +640,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // space on each side, so " AND " is 3 + 2 = 5 characters and " OR " is 2 + 2 = 4.
                 // This strips the operator that follows the last row, because the closing text
                 // appended below must not follow a dangling AND/OR. The width is taken from the
-                // last row written, so it has to carry the same operator as the row that really
-                // ended the list.
-                int stringWitdth = lastFldWritten.ContinuationOperator.ToString().Length + 2;
+                // last criteria row, whose operator is the one that was written last.
+                int stringWitdth = resultType.CriteriaFields[resultType.CriteriaFields.Length - 1].ContinuationOperator.ToString().Length + 2;
                 sb.Remove(sb.Length - stringWitdth, stringWitdth);
             }
 
@@ -963,9 +962,9 @@ namespace DORLERIA.Fortis.OAL.Internal
                             criteriaToAppend = criteriaToAppend.Trim(new Char[] { ';', '\'' });
 
                             queryString = "(" + FormatColumnname(fldGroupField.ColumnName) + " " + getSearchOperator(SearchOperators.Equals) + " " + FormatLiteral(criteriaToAppend);
-                            queryString += " OR " + FormatColumnname(fldGroupField.ColumnName) + " " + getSearchOperator(SearchOperators.BeginsWith) + " " + FormatLiteral(criteriaToAppend + ";");
-                            queryString += " OR " + FormatColumnname(fldGroupField.ColumnName) + " " + getSearchOperator(SearchOperators.Contains) + " " + FormatLiteral(";" + criteriaToAppend + ";");
-                            queryString += " OR " + FormatColumnname(fldGroupField.ColumnName) + " " + getSearchOperator(SearchOperators.EndsWith) + " " + FormatLiteral(";" + criteriaToAppend) + ")";
+                            queryString += " OR " + getAppropriateBeginsWithSQL(fld, fieldList, fldGroupField.ColumnName, FormatLiteral(criteriaToAppend + ";"), false);
+                            queryString += " OR " + getAppropriateContainsSQL(fld, fieldList, fldGroupField.ColumnName, FormatLiteral(";" + criteriaToAppend + ";"), false);
+                            queryString += " OR " + getAppropriateEndsWithSQL(fld, fieldList, fldGroupField.ColumnName, FormatLiteral(";" + criteriaToAppend), false) + ")";
                         }
                         else
                         {
