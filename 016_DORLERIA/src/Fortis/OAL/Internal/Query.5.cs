@@ -695,7 +695,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					FTSearchResult ftsearchResult = new FTSearchResult();
 					// The full-text search runs before the permission check, so it also runs for a
 					// repository whose rows are not read.
-					if (queryType.Fulltext && fulltextSearchString != "")
+					if (queryType.Fulltext && (resultType.FTOptions != null) && fulltextSearchString != "")
 					{
 						FTSearchOptions options = new FTSearchOptions();
 						options.SearchText = fulltextSearchString;
@@ -927,7 +927,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 			DataSet queryDataSet = new DataSet();
 			// The sort applies only to the first table; other tables are copied unsorted.
-			if (sortString != "")
+			if (sortString != "" && allResultsDS.Tables.Count > 0)
 			{
 				allResultsDS.Tables[0].DefaultView.Sort = sortString;
 				// ToTable materialises the sorted view, because DefaultView.Sort alone does not
@@ -1104,7 +1104,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 									}
 									// The separator depends on the position in SortFields, not on
 									// whether a later field matches. For example, if the last sort
-									// field is not found, a trailing ", " remains.
+									// field is not found, a trailing ", " is trimmed before returning.
 									if (i < resultType.SortFields.Length - 1)
 									{
 										sortString += ", ";
@@ -1115,6 +1115,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					}
 				}
 			}
+			sortString = sortString.TrimEnd(',', ' ');
 			return sortString;
 		}
 
