@@ -244,6 +244,10 @@ namespace DORLERIA.Fortis.OAL.Internal
             }
 
             Folder folder = FolderFactory.GetFactory().GetFolder(this.DB, DestParentFldrID);
+            if (!folder.HasPermission(ACL.Permission.Add))
+            {
+                throw new OALSafeException(String.Format(rsMgr.GetText("NoAddPerm"), rsMgr.GetText("FolderObject"), rsMgr.GetText("QueryObject")));
+            }
             this.ObjectName = this.TestUniquenessAndCleanName(folder, this.ObjectName, false);
 			// Assumes the query row is loaded, which EstablishObject guarantees by failing when
 			// the row count is not exactly one.
@@ -597,10 +601,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                         this.RemoveName(this.ObjectID);
                     }
                     QueryFactory.GetFactory().DeleteObjectFromCache(ID);
-                    // Purge runs inside this transaction on both the delete and the restore path.
-                    // It removes all query rows and the security record, so neither path leaves a
-                    // restorable query behind.
-                    this.Purge();
 
                     // delete any associated scheduled task
                     TaskScheduler.DeleteTaskSchedule(this.ID);
