@@ -183,9 +183,11 @@ namespace DORLERIA.Fortis.OAL.Internal
          {
             QueryPromptFields promptField = (QueryPromptFields)promptFieldArray[i];
             if (newPrompt == promptField.PromptString.Trim().ToUpper() &&
+               (newPromptField.Field == null || promptField.Field == null ?
+               newPromptField.Field == promptField.Field :
                newPromptField.Field.FormatMask == promptField.Field.FormatMask &&
                newPromptField.Field.PicklistID == promptField.Field.PicklistID &&
-               newPromptField.Field.DataType == promptField.Field.DataType)
+               newPromptField.Field.DataType == promptField.Field.DataType))
             {
                return false;
             }
