@@ -45,7 +45,8 @@ namespace DORLERIA.Fortis.OAL.Internal
             if (q.DB.User.ID == db.User.ID) return q;
             this.DeleteObjectFromCache(id, db.ID);
             q = (Query)GetReadOnlyCachedObject(db, id, maxTimeBetweenTimestampChecksInSeconds, true);
-            return q;
+            if (q.DB.User.ID == db.User.ID) return q;
+            return (Query)CreateObject(db, id);
 		}
 
         /// <summary>
