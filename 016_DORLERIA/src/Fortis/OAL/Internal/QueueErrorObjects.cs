@@ -287,7 +287,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		public void Retry( )
 		{
 			// Any failure during deserialization, the retried work or the final Delete is
-			// swallowed here, so the caller never sees it and the error row stays in place for a
+			// passed on to the caller, and the error row stays in place for a
 			// later retry.
 			try
 			{
@@ -303,8 +303,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 				switch ( item.ItemType )
 				{
 					case DORLERIA.FortisBlue.DataContracts.QueueItemType.FullTextIndex:
-						// An item whose type has no handler is only logged, yet the code still
-						// falls through to Delete, so its error row is removed as well.
+						// An item whose type has no handler is only logged and returns before
+						// Delete, so its error row is kept.
 						DoFullTextIndex( item );
 						break;
 					case DORLERIA.FortisBlue.DataContracts.QueueItemType.Copy:
@@ -312,7 +312,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						break;
 					default:
 						LogManager.LogError( ResourceMgr.GetInstance( ).GetText( "FortisQueueUnsupportedItemType" ) );
-						break;
+						return;
 				}
 
 				// Record and remove the error
@@ -320,6 +320,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 			catch ( Exception )
 			{
+				throw;
 			}
 		}
 
