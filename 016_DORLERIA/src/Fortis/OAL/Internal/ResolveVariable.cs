@@ -435,7 +435,7 @@ namespace DORLERIA.Fortis.OAL.Internal
       }
       if (string.Compare(_gvField.Name, rsMgr.GetText("IvParentFolderPath"), true) == 0)
       {
-        return System.IO.Path.GetFullPath(document.GetPath());
+        return document.Container.GetPath();
       }
       if (string.Compare(_gvField.Name, rsMgr.GetText("IvFileName"), true) == 0)
       {
