@@ -196,7 +196,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 						if(dt.Columns.Contains(colView.ColumnName))			
 						{
 							// add the column to our ordered DataTable
-							viewsDT.Columns.Add(colView.ColumnName);
+							viewsDT.Columns.Add(colView.ColumnName, dt.Columns[colView.ColumnName].DataType);
 							
 							// The first sorted column has no leading separator; for example Name
 							// Asc then Size Desc gives "Name, Size DESC".
