@@ -184,8 +184,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             catch (System.Exception ex)
             {
                 // The error code depends on the capture source. For any source other than
-                // Distributor, Files or Documents the exception is swallowed and Guid.Empty is
-                // returned below, so callers must treat Guid.Empty as failure.
+                // Distributor, Files or Documents the original exception is rethrown.
                 if(objSetting.SettingsSubType == CaptureSource.Distributor)
                 {
                     throw new OALException("ADM:504", ex);
@@ -197,6 +196,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                 else if(objSetting.SettingsSubType == CaptureSource.Documents)
                 {
                     throw new OALException("ADM:506", ex);
+                }
+                else
+                {
+                    throw;
                 }
             }
 
