@@ -405,7 +405,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 _objTypedDS.FTBSchedule.Rows.Clear();
                 _objTypedDS.FTBSchedule.AddFTBScheduleRow(ObjectID, _settingsId,
-                    _scheduleObject, _nextDateTime.ToUniversalTime(), _runAs, (int)_status, _occurrences,
+                    _scheduleObject, _nextDateTime, _runAs, (int)_status, _occurrences,
                     (byte[])ObjectTimestamp, ObjectDescription, ObjectDateCreated, ObjectDateModified);
                 _objTypedDS.FTBSchedule.AcceptChanges();
                 _objTypedDS.FTBSchedule[0].Status = (int)ScheduleStatus.Inactive;
@@ -447,7 +447,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 _objTypedDS.FTBSchedule.Rows.Clear();
                 _objTypedDS.FTBSchedule.AddFTBScheduleRow(ObjectID, _settingsId,
-                    _scheduleObject, _nextDateTime.ToUniversalTime(), _runAs, (int)_status, _occurrences,
+                    _scheduleObject, _nextDateTime, _runAs, (int)_status, _occurrences,
                     (byte[])ObjectTimestamp, ObjectDescription, ObjectDateCreated, ObjectDateModified);
                 _objTypedDS.FTBSchedule.AcceptChanges();
                 _objTypedDS.FTBSchedule[0].Status = (int)ScheduleStatus.Active;
