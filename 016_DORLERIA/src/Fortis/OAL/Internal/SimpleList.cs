@@ -126,7 +126,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     this.typedDS.FTBSimpleListItems});
                 // Header and item inserts run in one scope, so throwing before Complete undoes
                 // both.
-                if (rowsDone[0] != 1 && rowsDone[1] != simpleList.Item.Length)
+                if (rowsDone[0] != 1 || rowsDone[1] != simpleList.Item.Length)
                 {
                     throw new OALException(string.Format(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("SimpleListAddError"), Name));
                 }
