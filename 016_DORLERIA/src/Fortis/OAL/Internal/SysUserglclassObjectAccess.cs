@@ -510,7 +510,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 						{
 							// if found, and it's a group, do recursion first -- 
 							//   we want lowest levels to commit the changes first
-							if(rows[0].UserType == UserType.Group.ToString())
+							if(rows[0].UserType == UserType.Group.ToString() &&
+								rows[0].UserID != row.UserID && !parentIDs.Contains(rows[0].UserID))
 							{
 								// The list is copied so that sibling subgroups do not see each
 								// other's path.
