@@ -5,7 +5,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 	public class TypeBase : ObjectBase
 	{
 		Guid typeACL;
-		ACLPermissions typePermissions;
+		volatile ACLPermissions typePermissions;
 		
 		object typeBaseLock = new object();
 
@@ -42,9 +42,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 					// typePermissions; others waiting on the lock reuse the result.
 					if (typePermissions == null)
 					{
-						typePermissions = new ACLPermissions();
+						ACLPermissions loadedPermissions = new ACLPermissions();
 						ObjectSecurity os = new ObjectSecurity(DB, true);
-						int permResult = os.GetPermissions(ObjectID, typePermissions);
+						int permResult = os.GetPermissions(ObjectID, loadedPermissions);
+						typePermissions = loadedPermissions;
 						ObjectPermissionsObtained = true;
 
 						if (permResult < 0)
