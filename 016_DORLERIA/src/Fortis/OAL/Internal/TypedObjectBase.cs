@@ -934,10 +934,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 						for (int count = fieldGroupData.GetUpperBound(0), loop = 0; loop <= count; loop++)
 						{
 							object oldData = fieldGroupData[loop][counter];
-							// update is false on this path, so the last argument is true and the
-							// value is handled as a working version. This skips length and pick
-							// list checks and lets a missing required value through.
-							object modifiedData = SetFieldData(oldData, field, update, null, !update);
+							// The value is handled as a working version only when the object
+							// being created is one. Otherwise length, pick list and required
+							// checks apply.
+							object modifiedData = SetFieldData(oldData, field, update, null, !update && fieldGroupWorkingVersion);
 							if (modifiedData != null)
 							{
 								// Find the row in the fieldGroupData that matches with the primary
@@ -1851,6 +1851,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		{
 			// Get the field groups
 			ArrayList fieldGroups = type.AllFieldGroups;
+			fieldGroupWorkingVersion = isWorkingVersion;
 
 			DataTable[] tables = new DataTable[fieldGroups.Count];
 			// Create tables for each fieldgroup.
@@ -2709,6 +2710,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
 		#region Private variables
 		private static Mutex createType = new Mutex();
+		private bool fieldGroupWorkingVersion;
 		#endregion
 	}
 }
