@@ -940,6 +940,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             // Add member to newly created group
             if (grp.UsersAndGroups != null && grp.UsersAndGroups.Length > 0)
             {
+                HashSet<Guid> addedIDs = new HashSet<Guid>(grp.UsersAndGroups);
                 // Each member is written in its own insert. The dataset tables are cleared at the
                 // start of every pass so that GetChanges returns only this member's rows and
                 // earlier ones are not inserted again.
@@ -970,7 +971,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // For each member of the group add them to the group membership.
                     for (int j = 0; j < listofIDs.Count; j++)
                     {
-                        userds.FTBGroupMembership.AddFTBGroupMembershipRow(grp.ID, (Guid)listofIDs[j]);
+                        if (addedIDs.Add((Guid)listofIDs[j]))
+                            userds.FTBGroupMembership.AddFTBGroupMembershipRow(grp.ID, (Guid)listofIDs[j]);
 
                     }
                     DataTable table = userds.FTBGroupMembership.GetChanges();
@@ -1003,9 +1005,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 throw new OALSafeException(rsMgr.GetText("cannotModifyEveryoneGroup"));
             }
-            // As in CreateGroup, UsersAndGroups must not be null here even though the code below
-            // checks it for null.
-            for (int i = 0; i < grp.UsersAndGroups.Length; i++)
+            // A null UsersAndGroups skips this check, because the code below then leaves
+            // membership untouched.
+            for (int i = 0; grp.UsersAndGroups != null && i < grp.UsersAndGroups.Length; i++)
             {
                 if (grp.UsersAndGroups[i] == everyoneGroupID)
                 {
@@ -1073,6 +1075,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     new string[] { userds.FTBFlatGroupMembership.GroupIDColumn.ColumnName },
                     new string[] { FormatLiteral(grp.ID) });
 
+                HashSet<Guid> addedIDs = new HashSet<Guid>(grp.UsersAndGroups);
                 // Add new members to the group
                 for (int i = 0; i < grp.UsersAndGroups.Length; i++)
                 {
@@ -1098,8 +1101,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     // for each member of the group add them to the group membership.
                     for (int j = 0; j < listofIDs.Count; j++)
-                        userds.FTBGroupMembership.AddFTBGroupMembershipRow(
-                            grp.ID, (Guid)listofIDs[j]);
+                        if (addedIDs.Add((Guid)listofIDs[j]))
+                            userds.FTBGroupMembership.AddFTBGroupMembershipRow(
+                                grp.ID, (Guid)listofIDs[j]);
 
                     DataTable table = userds.FTBGroupMembership.GetChanges();
                     DataTable pathTable = userds.FTBFlatGroupMembership.GetChanges();
@@ -1177,6 +1181,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     new string[] { typedDS.FTBGroupMembership.GroupIDColumn.ColumnName },
                     new string[] { FormatLiteral(grp.ID) });
 
+                HashSet<Guid> addedIDs = new HashSet<Guid>(grp.UsersAndGroups);
                 // Add new members to the group
                 for (int i = 0; i < grp.UsersAndGroups.Length; i++)
                 {
@@ -1203,8 +1208,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                         // for each member of the group add them to the group membership.
                         for (int j = 0; j < listofIDs.Count; j++)
-                            typedDS.FTBGroupMembership.AddFTBGroupMembershipRow(
-                                grp.ID, (Guid)listofIDs[j]);
+                            if (addedIDs.Add((Guid)listofIDs[j]))
+                                typedDS.FTBGroupMembership.AddFTBGroupMembershipRow(
+                                    grp.ID, (Guid)listofIDs[j]);
 
                         // GetChanges returns only the rows added since the Clear above, so each
                         // member's rows are inserted exactly once.
@@ -1396,6 +1402,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 this.ClearMembershipInRolesAndPolicies(groupID);
                 scope.Complete();
             }
+            // Groups that contained this one hold expanded rows that are now stale.
+            RefreshFortisUsersAndGroups();
             this.clearUserCache();
 
             return toReturn;
@@ -2379,9 +2387,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                     typedDS.FTBUser.UserTypeColumn, typedDS.FTBUser.DistinguishedNameColumn};
             DataColumn[] userTableWhereColumns = new DataColumn[] {
                     typedDS.FTBUser.UserTypeColumn, typedDS.FTBUser.UserTypeColumn,
-                    typedDS.FTBUser.UserTypeColumn};
-            // There are four values for three where columns here. How GetRecords pairs them
-            // decides whether FortisGroup rows are included.
+                    typedDS.FTBUser.UserTypeColumn, typedDS.FTBUser.UserTypeColumn};
+            // Each value pairs with the where column at the same index.
             string[] whereValues = new string[] {
                     FormatLiteral(UserType.User.ToString()), FormatLiteral(UserType.System.ToString()),
                     FormatLiteral(UserType.Group.ToString()),FormatLiteral(UserType.FortisGroup.ToString())};
