@@ -202,7 +202,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             this._primaryKey = Convert.ToInt32(userPreference[0]);
             this._attributes = Convert.ToInt32(userPreference[2]);
 
-            if (userPreference[3] != null)
+            if (userPreference[3] != null && userPreference[3] != DBNull.Value)
             {
                 this._interfaceLimitSearchTimeValue = Convert.ToInt32(userPreference[3]);
             }
@@ -226,7 +226,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             this._barType = Convert.ToInt16(userPreference[16]);
             this._printFormat = Convert.ToInt16(userPreference[17]);
             
-            if (userPreference[18] != null)
+            if (userPreference[18] != null && userPreference[18] != DBNull.Value)
             {
                 this._moveErrOpt = Convert.ToInt16(userPreference[18]);
             }
@@ -235,7 +235,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 this._moveErrOpt = MOVEERROROPTION;
             }
             
-            if (userPreference[19] != null)
+            if (userPreference[19] != null && userPreference[19] != DBNull.Value)
             {
                 this._undoErrOpt = Convert.ToInt16(userPreference[19]);
             }
