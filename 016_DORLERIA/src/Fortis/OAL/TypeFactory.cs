@@ -104,9 +104,9 @@ namespace DORLERIA.Fortis.OAL
                 return t;
             }
 
-            // The stale entry is removed under the id as passed, so for an empty id the key
-            // removed is Guid.Empty rather than SystemTypeID.
-            DeleteObjectFromCache(id, db.ID);
+            // The stale entry is removed under the key it was cached with, so an empty id
+            // removes SystemTypeID.
+            DeleteObjectFromCache((id == Guid.Empty) ? TypeFactory.SystemTypeID : id, db.ID);
 
             t = (FortisType)((id == Guid.Empty) ? GetReadOnlyCachedObject(db, TypeFactory.SystemTypeID, maxTimeBetweenTimestampChecksInSeconds, true) : GetReadOnlyCachedObject(db, id, maxTimeBetweenTimestampChecksInSeconds, true));
 
