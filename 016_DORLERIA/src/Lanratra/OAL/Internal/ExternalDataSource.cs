@@ -242,7 +242,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             try
             {
-                if (objEdsField.Request.IndexOf(_PREINSERT) > 0)
+                if (objEdsField.Request.IndexOf(_PREINSERT) > -1)
                 {
                     if (objResolveVariable == null)
                     {
