@@ -274,8 +274,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 
         /// <summary>
         /// An empty ObjectID inserts a new profile with a new id; any other id updates name,
-        /// database and query of the existing row. The ref parameter is never assigned, so the
-        /// caller's Guid is not changed.
+        /// database and query of the existing row. On insert the new id is written to the ref
+        /// parameter; on update the caller's Guid is not changed.
         /// </summary>
         public bool UpdateProfileInfo(ref Guid guidProfile, ProfileField objProfileDetail)
         {
@@ -302,6 +302,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         string strToken = ResourceMgr.GetInstance().GetText("ErrAddProfilesByID");
                         throw new OALException(strToken);
                     }
+                    guidProfile = ObjectID;
                     return true;
                 }
 
