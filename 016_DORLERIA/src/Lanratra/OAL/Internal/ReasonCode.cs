@@ -72,8 +72,8 @@ namespace DORLERIA.Fortis.OAL.Internal
     {
         private ObjectAccessLayer.ReasonCodeDS _objTypedDS;
         /// <summary>
-        /// Holds the code text loaded by EstablishObject; UpdateReasonCode uses it to rebuild the
-        /// current row.
+        /// Holds the code text loaded by EstablishObject or last written by UpdateReasonCode;
+        /// UpdateReasonCode uses it to rebuild the current row.
         /// </summary>
         public string _strReasonCode;
 
@@ -297,6 +297,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                     scope.Complete();
                 }
+                _strReasonCode = objReasonCode.ReasonCode;
+                ObjectDescription = objReasonCode.Description;
             }
             catch (Exception ex)
             {
