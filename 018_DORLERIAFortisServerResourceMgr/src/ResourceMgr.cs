@@ -167,6 +167,14 @@ namespace DORLERIA.Fortis.Server.ResourceMgr
 			return "concat('" + value.Replace("'", "', \"'\", '") + "')";
 		}
 
+		/// <summary>
+		/// Escapes text for use inside a single-quoted script string literal.
+		/// </summary>
+		private static string ScriptLiteralText(string value)
+		{
+			return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("</", "<\\/");
+		}
+
 		public object GetResource(string key)
 		{
 			object obj = null;
@@ -228,9 +236,9 @@ namespace DORLERIA.Fortis.Server.ResourceMgr
 			builder.Append("<SCRIPT Language='javascript'>");
 			
 			// Hashtable order is unspecified, so the script lines come out in no fixed order.
-			// Texts are placed between single quotes without escaping.
+			// Texts are escaped and placed between single quotes.
 			foreach (string s in hashTable.Keys)
-				builder.Append("Privirex.Resource." + s + "=" + strQuote+hashTable[s].ToString() + strQuote + ";\n");
+				builder.Append("Privirex.Resource." + s + "=" + strQuote+ScriptLiteralText(hashTable[s].ToString()) + strQuote + ";\n");
 
 			builder.Append("Privirex.Resource.DefaultDateFormat=" + strQuote + StringUtils.ConvertNetToPHP(DateTimeFormatInfo.CurrentInfo.ShortDatePattern) + strQuote + ";\n");	
 			builder.Append("Privirex.Resource.DefaultTimeFormat=" + strQuote + StringUtils.ConvertNetToPHP(DateTimeFormatInfo.CurrentInfo.ShortTimePattern) + strQuote + ";\n");	
