@@ -99,10 +99,12 @@ namespace DORLERIA.FortisBlue.Server.Imaging
             _atalaImage = new AtalaImage(path);
             // A count above one marks the file as multi-page; the first page is already loaded
             // into the image field for single-page use.
-            if (new FileSystemImageSource(path, true).Count > 1)
+            FileSystemImageSource countSource = new FileSystemImageSource(path, true);
+            if (countSource.Count > 1)
             {
                 _isMultiPageTiff = true;
             }
+            countSource.Dispose();
 
             _path = path;
         }
@@ -118,7 +120,7 @@ namespace DORLERIA.FortisBlue.Server.Imaging
         private static AtalaImage DeskewImage(AtalaImage img, Color bgColor)
         {
             AutoDeskewCommand adc = new AutoDeskewCommand();
-            adc.ApplyToAnyPixelFormat = false;
+            adc.ApplyToAnyPixelFormat = true;
 
             try
             {
@@ -210,6 +212,8 @@ namespace DORLERIA.FortisBlue.Server.Imaging
                     // Release the Image source memory after each acquire
                     fileSource.Release(_img);
                 }
+
+                fileSource.Dispose();
 
                 // If input and output paths match, overwrite the original file. 
                 if (_isSameFormats)

@@ -161,7 +161,7 @@ namespace Atalasoft.Imaging
     }
 
     /// <summary>Reads the pages of an image file one at a time.</summary>
-    public class FileSystemImageSource
+    public class FileSystemImageSource : IDisposable
     {
         private string _fileName;
         private int _count;
@@ -197,6 +197,11 @@ namespace Atalasoft.Imaging
         public void Release(AtalaImage image)
         {
             image.Dispose();
+        }
+
+        /// <summary>The stand-in opens the file only while it reads a page, so nothing is left open here.</summary>
+        public void Dispose()
+        {
         }
     }
 
