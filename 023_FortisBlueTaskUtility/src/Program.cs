@@ -127,8 +127,16 @@ namespace FortisBlue.TaskUtility
             {
                 // Runs after success and after a logged failure alike, closing both proxies before
                 // the exit.
-                svc.Close();
-                adminSvc.Close();
+                if (svc != null)
+                {
+                    try { svc.Close(); }
+                    catch (Exception) { }
+                }
+                if (adminSvc != null)
+                {
+                    try { adminSvc.Close(); }
+                    catch (Exception) { }
+                }
                 Application.Exit();
             }
         }
