@@ -608,14 +608,12 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
                foreach (string str in request.SpFileURL)
                {
-                   SPSite thisSite = new SPSite(str);
-
+                   using (SPSite thisSite = new SPSite(str))
+                   using (SPWeb topWebInFarm = thisSite.OpenWeb())
                    //get the web (users permission are going to be there
-                   if (thisSite.OpenWeb().DoesUserHavePermissions(SPBasePermissions.Open))
+                   if (topWebInFarm.DoesUserHavePermissions(SPBasePermissions.Open))
                    {
-                       SPUserToken fileToken = thisSite.OpenWeb().AllUsers[request.UserInfo.UserName].UserToken;
-
-                       SPWeb topWebInFarm = thisSite.OpenWeb();
+                       SPUserToken fileToken = topWebInFarm.AllUsers[request.UserInfo.UserName].UserToken;
 
                        //check if the user has permission to view the file list items
                        if (topWebInFarm.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
@@ -780,13 +778,11 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
                 string testURL = request.SpFileURL;
 
-                SPSite topPage = new SPSite(testURL);
-
-                if (topPage.OpenWeb().DoesUserHavePermissions(SPBasePermissions.Open))
+                using (SPSite topPage = new SPSite(testURL))
+                using (SPWeb webInFarm = topPage.OpenWeb())
+                if (webInFarm.DoesUserHavePermissions(SPBasePermissions.Open))
                 {
-                    SPUserToken fileToken = topPage.OpenWeb().AllUsers[request.UserInfo.UserName].UserToken;
-                    
-                    SPWeb webInFarm = topPage.OpenWeb();
+                    SPUserToken fileToken = webInFarm.AllUsers[request.UserInfo.UserName].UserToken;
 
                         //check if the user has permission to view the file list items
                         if (webInFarm.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
