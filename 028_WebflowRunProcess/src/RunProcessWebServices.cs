@@ -117,6 +117,15 @@ namespace WebflowRunProcess
                         docGetReq.VersionID = new Guid(runDocRequest.ID);
 
                         documentResponse = wsTemp.WebflowWebGetDocumentDataJSON(docGetReq);
+                        int iDocRetryCount = 0;
+                        while (documentResponse.ResultInfo.ResultCode == "1" && iDocRetryCount < 5)
+                        {
+                            iDocRetryCount = iDocRetryCount + 1;
+                            rpTemp.UpdateAuthenticationToken();
+                            if (bLog) doTemp.LogError("Token Expired: Reauthenticating...", runDocRequest.LogName, runDocRequest.LogPath, false);
+                            docGetReq.UserInfo = rpTemp.GetUserInfo();
+                            documentResponse = wsTemp.WebflowWebGetDocumentDataJSON(docGetReq);
+                        }
                         if (documentResponse.ResultInfo.ResultCode == "0")
                         {
                             strFieldData = documentResponse.OriginalFields;
@@ -131,6 +140,8 @@ namespace WebflowRunProcess
                         {
                             // get document failed, set to null so we dont run actions
                             documentResponse = null;
+                            if (bLog) doTemp.LogError("Document Field data could not be retrieved. Actions skipped.", runDocRequest.LogName, runDocRequest.LogPath, false);
+                            return;
                         }
                     }
 
