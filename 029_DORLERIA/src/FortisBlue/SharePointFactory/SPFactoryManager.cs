@@ -281,6 +281,12 @@ namespace DORLERIA.FortisBlue.SharePointFactory
             {
                 Microsoft.SharePoint.Client.FileInformation fileInformation = Microsoft.SharePoint.Client.File.OpenBinaryDirect(ctx, url);
                 string filePath = UploadPath + @"/" + System.IO.Path.GetFileName(url);
+                int suffix = 1;
+                while (response.FileNames.Take(index).Contains(filePath, StringComparer.OrdinalIgnoreCase))
+                {
+                    filePath = UploadPath + @"/" + System.IO.Path.GetFileNameWithoutExtension(url) + "(" + suffix + ")" + System.IO.Path.GetExtension(url);
+                    suffix++;
+                }
                 System.IO.FileStream outputStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 ReadWriteStream(fileInformation.Stream, outputStream);                
                 response.FileNames[index] = filePath;
