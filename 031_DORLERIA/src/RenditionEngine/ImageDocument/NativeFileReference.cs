@@ -276,6 +276,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
             for (int i = 0; i < tempFiles.Length; i++)
             {
                 int pageNumberInFile;
+                int cachePage = -1;
 
                 if (tempFiles[i].Name != wildCardFilename)
                 {
@@ -310,6 +311,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                         // Indexed by page number within the file, so a page number at or beyond
                         // the match count overflows the array.
                         this.cacheFilePaths[pageNumberInFile] = GenerateNoPathFileName(pageNumberInFile);
+                        cachePage = pageNumberInFile;
                     }
 
                     pageNumberInFile++;
@@ -317,6 +319,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                 else
                 {
                     this.cacheFilePaths[0] = tempFiles[i].Name;
+                    cachePage = 0;
                 }
 
                 // The re-save encoder must match the cache format chosen by quality, as in the
@@ -333,14 +336,15 @@ namespace DORLERIA.RenditionEngine.ImageDocument
 
                 foreach (DORLERIA.RenditionEngine.RenditionBase.PageRotation rp in rotatedPages.PageRotations)
                 {
-                    // Compares the loop index i with the page number, but opens fileName, which
-                    // still holds the last renamed page rather than page i.
-                    if (this.FileID == rp.FileID && i == rp.PageNum)
+                    // Compares the page within the file handled in this pass and opens that
+                    // page's cache file.
+                    if (this.FileID == rp.FileID && cachePage == rp.PageNum)
                     {
-                        AtalaImage img = new AtalaImage(fileName);
+                        string pageFile = GenerateFileName(cachePage);
+                        AtalaImage img = new AtalaImage(pageFile);
                         img = rp.ApplyRotation(img);
 
-                        img.Save(fileName, saveEncoder, null);
+                        img.Save(pageFile, saveEncoder, null);
                         img.Dispose();
                     }
                 }
