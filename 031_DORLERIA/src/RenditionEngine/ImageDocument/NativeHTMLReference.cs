@@ -39,6 +39,12 @@ namespace DORLERIA.RenditionEngine.ImageDocument
             try
             {
 
+                if (this.InputFilePath.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+                {
+                    this.GeneratePDFPages(quality, startPage, endPage, ftHits, rotatedPages);
+                    return;
+                }
+
                 // The whole file is read as one string, so relative links resolve without any base
                 // URL.
                 StreamReader sr = new StreamReader(this.InputFilePath);
