@@ -133,6 +133,12 @@ namespace Atalasoft.Imaging
             return (Bitmap)_bitmap.Clone();
         }
 
+        /// <summary>A copy of the image in another pixel format.</summary>
+        public AtalaImage GetChangedPixelFormat(PixelFormat pixelFormat)
+        {
+            return new Atalasoft.Imaging.ImageProcessing.ChangePixelFormatCommand(pixelFormat).Apply(this).Image;
+        }
+
         public Graphics GetGraphics()
         {
             return Graphics.FromImage(_bitmap);

@@ -342,6 +342,14 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                                         }
                                     }                                    
 
+                                    if (quality <= 0 && returnimg.PixelFormat != Atalasoft.Imaging.PixelFormat.Pixel1bppIndexed)
+                                    {
+                                        AtalaImage bilevel = returnimg.GetChangedPixelFormat(Atalasoft.Imaging.PixelFormat.Pixel1bppIndexed);
+                                        if (returnimg != atalaimg)
+                                            returnimg.Dispose();
+                                        returnimg = bilevel;
+                                    }
+
                                     returnimg.Save(fileName, enc, null);
 
                                     returnimg.Dispose();
