@@ -480,6 +480,16 @@ namespace DORLERIA.RenditionEngine.ImageDocument
             // number.
             int endPageInFile = filePage.SequenceNumber + (filePage.PageCount == 0 ? 0 : filePage.PageCount - 1);
 
+            if (nonContiguousOperation)
+            {
+                foreach (int pageNum in NonContiguousPageArray)
+                {
+                    if (pageNum >= startPageInFile && pageNum <= endPageInFile)
+                        return true;
+                }
+                return false;
+            }
+
             // check if range is completely below or above the requested range
             if (StartPageNumber > endPageInFile)
                 return false;
@@ -1487,6 +1497,9 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                     waiting = false;
 
                     string[] rrFiles = Directory.GetFiles(directory, "*.bin");
+                    // Hit-highlight subfolders hold no record of their own; use the doc folder's.
+                    if (rrFiles.Length == 0)
+                        rrFiles = Directory.GetFiles(Path.GetDirectoryName(directory), "*.bin");
                     if (rrFiles.Length > 0)
                     {
                         // The scrub type comes from the first .bin file only; all files in one doc
