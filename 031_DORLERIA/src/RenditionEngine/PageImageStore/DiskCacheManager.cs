@@ -127,8 +127,8 @@ namespace DORLERIA.RenditionEngine.PageImageStore
         /// </summary>
         public virtual void BuildSortedCacheList()
         {
-            // The list is keyed by LastWriteTime, so the oldest directory comes first. Two
-            // subdirectories with the same time make Add throw.
+            // The list is keyed by LastWriteTime, so the oldest directory comes first. A
+            // subdirectory whose time is already present is keyed one tick later.
             sortedCacheList = new SortedList(65536); // 256^2
             DirectoryInfo rootDir = new System.IO.DirectoryInfo(CacheRootPath);
             
@@ -143,7 +143,12 @@ namespace DORLERIA.RenditionEngine.PageImageStore
 
                 foreach (System.IO.DirectoryInfo subDir in dirList)
                 {
-                    SortedCacheList.Add(subDir.LastWriteTime, subDir);
+                    DateTime key = subDir.LastWriteTime;
+                    while (SortedCacheList.ContainsKey(key))
+                    {
+                        key = key.AddTicks(1);
+                    }
+                    SortedCacheList.Add(key, subDir);
                 }
             }
         }
