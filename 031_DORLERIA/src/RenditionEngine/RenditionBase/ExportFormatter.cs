@@ -56,14 +56,15 @@ namespace DORLERIA.RenditionEngine.RenditionBase
         }
 
         /// <summary>
-        /// renderedPages is not cleared here, so pages added earlier stay in the next export while
-        /// pageCount restarts at 0.
+        /// renderedPages is cleared here along with pagePaths, so the next export starts empty
+        /// with pageCount at 0.
         /// </summary>
         public void Reset()
         {
             fileBytes = null;
             pageCount = 0;
             pagePaths = new ArrayList(256);
+            renderedPages = new ArrayList(256);
         }
 
         public virtual void AddPagex(string pagePath)
