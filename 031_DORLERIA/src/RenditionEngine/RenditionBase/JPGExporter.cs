@@ -20,7 +20,7 @@ namespace DORLERIA.RenditionEngine.RenditionBase
 
         public override string MimeType()
         {
-            return "image\\jpg";
+            return "image/jpeg";
         }
 
         /// <summary>
