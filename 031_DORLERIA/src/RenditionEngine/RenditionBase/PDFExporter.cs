@@ -58,7 +58,7 @@ namespace DORLERIA.RenditionEngine.RenditionBase
 		/// <returns></returns>
 		public override string MimeType()
 		{
-			return @"image\pdf";
+			return @"application/pdf";
 		}
 
 		/// <summary>
@@ -219,7 +219,7 @@ namespace DORLERIA.RenditionEngine.RenditionBase
                     // A 1-bit image with no annotations gets its bitmap from the cached page
                     // bytes; every other page uses the Atalasoft image with annotations burned in.
                     if (aiImage.PixelFormat == Atalasoft.Imaging.PixelFormat.Pixel1bppIndexed && (this.Annotations == null || this.Annotations.Length == 0))
-                        bmpImage = new System.Drawing.Bitmap(imgdata);
+                        bmpImage = new System.Drawing.Bitmap(new MemoryStream(page.CacheBytes));
                     else
                         bmpImage = aiImage.ToBitmap();
 
