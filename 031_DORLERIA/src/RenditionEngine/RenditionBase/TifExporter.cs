@@ -18,7 +18,7 @@ namespace DORLERIA.RenditionEngine.RenditionBase
 
         public override string MimeType()
         {
-            return @"image\tiff";
+            return @"image/tiff";
         }
  
         /**
