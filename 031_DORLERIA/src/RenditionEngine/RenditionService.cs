@@ -844,10 +844,11 @@ namespace DORLERIA.RenditionEngine
                     newName = newName + (pgNo).ToString("D9") + exportFileType.ToLower();
                     newName = ret.DocumentPath + newName;
                     int fileNo;
-                    int charPos = files[i].Name.LastIndexOf(exportFileType.ToLower());
+                    int charPos = files[i].Name.LastIndexOf(exportFileType.ToLower(), StringComparison.OrdinalIgnoreCase);
                     // fileNo parses the four hex characters before the extension and is never
-                    // used; a name shorter than that makes Substring throw.
-                    int.TryParse(files[i].Name.Substring(charPos - 4, 4), System.Globalization.NumberStyles.HexNumber, null, out fileNo);
+                    // used; a name shorter than that is not parsed.
+                    if (charPos >= 4)
+                        int.TryParse(files[i].Name.Substring(charPos - 4, 4), System.Globalization.NumberStyles.HexNumber, null, out fileNo);
                     try
                     {
                         File.Move(ret.DocumentPath + files[i].Name, newName);
@@ -1042,8 +1043,8 @@ namespace DORLERIA.RenditionEngine
                 nativeCount = 0;
                 mimeType = "";
             }
-            // Runs even when nativeFile is null, where it throws NullReferenceException.
-            renderedFileType = nativeFile.RenderedFileType;
+            // Runs even when nativeFile is null, where it reports false.
+            renderedFileType = nativeFile != null && nativeFile.RenderedFileType;
         }
 
         public bool IsSkipRenditionExtension(string extension)
