@@ -477,6 +477,7 @@ public class FormItService : IFormItService
         GroupGetResponse grResponse = GroupGetJSONProxy(request);
         if (grResponse.ResultInfo.ResultCode == "0")
         {
+            groupMembers.Add(groupID, uList);
             foreach (Guid gdCheckItem in grResponse.Group.UsersAndGroups)
             {
                 if (userMapping.ContainsKey(gdCheckItem))
@@ -498,7 +499,6 @@ public class FormItService : IFormItService
                     }
                 }
             }
-            groupMembers.Add(groupID, uList);
         }
         else
         {
@@ -1309,6 +1309,10 @@ public class FormItService : IFormItService
                     Directory.CreateDirectory(strSettingsFolder);
                 }
 
+                if (!IsPathInDirectory(strSettingsFolder + request.ImportFileName, strSettingsFolder))
+                {
+                    throw new ArgumentException("Invalid import file name.");
+                }
                 zipUtils.ExtractZip(strSettingsFolder + request.ImportFileName, strSettingsFolder + @"Temp");
 
                 if (Directory.Exists(strSettingsFolder + @"Temp\Configuration Data"))
@@ -1983,11 +1987,17 @@ public class FormItService : IFormItService
                     {
                         impUser.undoImpersonation();
                     }
-                }
 
-                response.ResultInfo.ResultCode = "0";
-                response.ResultInfo.ResultDetail = rsMgr.GetText("FormItSvcSuccess");
-                response.ResultInfo.ResultMessage = rsMgr.GetText("FormItSvcSuccess");
+                    response.ResultInfo.ResultCode = "0";
+                    response.ResultInfo.ResultDetail = rsMgr.GetText("FormItSvcSuccess");
+                    response.ResultInfo.ResultMessage = rsMgr.GetText("FormItSvcSuccess");
+                }
+                else
+                {
+                    response.ResultInfo.ResultCode = "-5";
+                    response.ResultInfo.ResultDetail = rsMgr.GetText("FormItSvcInvalidUserCredDetail");
+                    response.ResultInfo.ResultMessage = rsMgr.GetText("FormItSvcInvalidUserCredMsg");
+                }
             }
             else
             {
@@ -2367,7 +2377,7 @@ public class FormItService : IFormItService
                             string strGUID = Guid.NewGuid().ToString();
                             settings.SetTemplateValue(strGUID, "Name", strFile);
                             settings.SetTemplateValue(strGUID, "Description", strFile);
-                            settings.SetTemplateValue(strGUID, "Type", strFile.ToLower().Split('.')[1]);
+                            settings.SetTemplateValue(strGUID, "Type", strFile.ToLower().Split('.').Last());
                             settings.SetTemplateValue(strGUID, "File", strFile);
                         }
                     }
@@ -4141,7 +4151,7 @@ public class FormItService : IFormItService
                         wftWebFormTags.FormFieldData[iCount]);
                 }
             }
-            strWork = Regex.Replace(strWork, @"\*\*F\:.+\*\*", "");
+            strWork = Regex.Replace(strWork, @"\*\*F\:.+?\*\*", "");
             if (strWork == @"\")
             {
                 strWork = "";
@@ -4228,7 +4238,7 @@ public class FormItService : IFormItService
                 if (strWork.Contains(@"**O:System Time**"))
                 {
                     strWork = strWork.Replace(@"**O:System Time**",
-                        strNewDateTime.Split(' ')[1] + " " + strNewDateTime.Split(' ')[2]);
+                        strNewDateTime.Substring(strNewDateTime.IndexOf(' ') + 1));
                 }
             }
             if (strWork.Contains(@"**O:Server Name**"))
