@@ -25,7 +25,7 @@ namespace FortisBluePrinting
             pd.PrintPage += new System.EventHandler<System.Windows.Printing.PrintPageEventArgs>((s, args) =>
             {
                 Image cur = new Image();
-                Uri curImage = new Uri(System.Windows.Browser.HtmlPage.Document.DocumentUri.Scheme + "://localhost/FortisBlueClient/" + filestoprint[pagecounter], UriKind.Absolute);
+                Uri curImage = new Uri(System.Windows.Browser.HtmlPage.Document.DocumentUri, "/FortisBlueClient/" + filestoprint[pagecounter]);
                 cur.Source = new BitmapImage(curImage);
 
                 cur.Height = args.PrintableArea.Height + args.PageMargins.Top;
