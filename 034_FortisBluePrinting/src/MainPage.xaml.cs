@@ -163,6 +163,16 @@ namespace FortisBluePrinting
                     downloadNextItem(curPageDownload);
                 }
             }
+            else
+            {
+                Deployment.Current.Dispatcher.BeginInvoke(delegate
+                {
+                    loadingBarPrint.Visibility = System.Windows.Visibility.Collapsed;
+                    btnCancel.IsEnabled = true;
+                    btnCancel.Visibility = System.Windows.Visibility.Visible;
+                    MessageBox.Show("error getting files for print.");
+                });
+            }
         }
 
         private void chkPrintAll_Checked(object sender, RoutedEventArgs e)
@@ -206,6 +216,8 @@ namespace FortisBluePrinting
                 MessageBox.Show("Please select a valid page range");
                 return;
             }
+            if (endPage > files.Length)
+                endPage = files.Length;
             if (startPage > endPage)
             {
                 MessageBox.Show("Please select a valid page range");
