@@ -154,11 +154,12 @@ namespace AdminClient
                     }
                 }
 
-                if (results.EventData.Length < MINROWS)
+                int eventCount = results.EventData == null ? 0 : results.EventData.Length;
+                if (eventCount < MINROWS)
                 {
-                    for (int i = 0; i < MINROWS - results.EventData.Length; i++) 
+                    for (int i = 0; i < MINROWS - eventCount; i++) 
                     {
-                        xlsTable.Cells[results.EventData.Length + i +1, 0] = new Cell("");
+                        xlsTable.Cells[eventCount + i +1, 0] = new Cell("");
                     }
 
                 }
@@ -282,11 +283,12 @@ namespace AdminClient
                         }
                     }
 
-                    if (results.SystemLogs.Length < MINROWS)
+                    int logCount = results.SystemLogs == null ? 0 : results.SystemLogs.Length;
+                    if (logCount < MINROWS)
                     {
-                        for (int i = 0; i < MINROWS - results.SystemLogs.Length; i++)
+                        for (int i = 0; i < MINROWS - logCount; i++)
                         {
-                            xlsTable.Cells[results.SystemLogs.Length + i + 1, 0] = new Cell("");
+                            xlsTable.Cells[logCount + i + 1, 0] = new Cell("");
                         }
 
                     }
