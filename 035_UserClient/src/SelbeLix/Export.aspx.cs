@@ -518,7 +518,8 @@ namespace SelbeLix
                 }
 
                 dataSourceDirectory = dataSourcePath.Substring(0, dataSourcePath.LastIndexOf("\\"));
-                Directory.Delete(dataSourceDirectory, true);//Usually not needed, but occasionally CSV and FEX files will be in their own directories, but not always.
+                if (Directory.GetFileSystemEntries(dataSourceDirectory).Length == 0)
+                    Directory.Delete(dataSourceDirectory, false);//Usually not needed, but occasionally CSV and FEX files will be in their own directories, but not always.
             }
         }
         /// <summary>
