@@ -294,7 +294,7 @@ namespace SelbeLix
                     {
                         File.Delete(file);
                     }
-                    if (Directory.Exists(Path.GetDirectoryName(file)))
+                    if (Path.GetExtension(file).ToLower() != ".fbenc" && Directory.Exists(Path.GetDirectoryName(file)))
                     {
                         Directory.Delete(Path.GetDirectoryName(file));
                     }
