@@ -536,7 +536,7 @@ namespace SchedulerLib
                                             // as the next run. A matching day not after now only
                                             // moves the repeat-window start forward, and the scan
                                             // continues with the next day.
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Sunday && strDate.ToLower().Contains("sun"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Sunday && strDate.ToLower().Contains("sun") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -547,7 +547,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Monday && strDate.ToLower().Contains("mon"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Monday && strDate.ToLower().Contains("mon") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -558,7 +558,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Tuesday && strDate.ToLower().Contains("tues"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Tuesday && strDate.ToLower().Contains("tues") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -569,7 +569,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Wednesday && strDate.ToLower().Contains("wed"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Wednesday && strDate.ToLower().Contains("wed") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -580,7 +580,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Thursday && strDate.ToLower().Contains("thur"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Thursday && strDate.ToLower().Contains("thur") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -591,7 +591,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Friday && strDate.ToLower().Contains("fri"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Friday && strDate.ToLower().Contains("fri") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -602,7 +602,7 @@ namespace SchedulerLib
                                                 lRepeatStartDateTicks = dNextComputedStartDateTicks.Ticks;
                                                 break;
                                             }
-                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Saturday && strDate.ToLower().Contains("sat"))
+                                            if (dNextComputedStartDateTicks.DayOfWeek == System.DayOfWeek.Saturday && strDate.ToLower().Contains("sat") && dNextComputedStartDateTicks.Ticks >= lScheduledStartTicks)
                                             {
                                                 if (dNextComputedStartDateTicks.Ticks > lCurrentTimeTicks)
                                                 {
@@ -636,7 +636,7 @@ namespace SchedulerLib
                                     // anchor stays on the start date's weekday, and the Sunday
                                     // rewind above realigns it. A recur value of 0 would repeat
                                     // the same week for ever.
-                                    if (lNextComputedSubStartDateTicks >= lCurrentTimeTicks)
+                                    if (lNextComputedSubStartDateTicks >= lCurrentTimeTicks && lNextComputedSubStartDateTicks >= lScheduledStartTicks)
                                     {
                                         bGetScheduled = true;
                                     }
