@@ -375,8 +375,8 @@ namespace WebflowServiceProxy
 
                         for (iRule = 0; iRule <= qcQueryCondition.TargetConditionRule.Length - 1; iRule++)
                         {
-                            // bSearchPass is reset for each group. After the do loop, it holds the
-                            // value set by the last rule evaluated in the chain.
+                            // bSearchPass is reset for each group. After the do loop, it is false
+                            // if any rule evaluated in the chain failed.
                             bSearchPass = true;
 
                             do
@@ -439,7 +439,7 @@ namespace WebflowServiceProxy
                                                     ref dValue,
                                                     ref dtValue);
                                     
-                                    bSearchPass = EvaluateExpression(tqTargetConditionQuery.QOperator,
+                                    bSearchPass &= EvaluateExpression(tqTargetConditionQuery.QOperator,
                                                                         tqTargetConditionQuery.QField,
                                                                         strFieldType,
                                                                         strField,
@@ -550,7 +550,7 @@ namespace WebflowServiceProxy
                                             ref dValue,
                                             ref dtValue);
                     
-                            bSearchPass = EvaluateExpression(tqTargetConditionQuery.QOperator,
+                            bSearchPass &= EvaluateExpression(tqTargetConditionQuery.QOperator,
                                                                 tqTargetConditionQuery.QField,
                                                                 strFieldType,
                                                                 strField,
