@@ -237,7 +237,7 @@ public partial class WebflowService : IWebflowService
                 // Each piece is expected to read as a unit letter followed by a signed number and
                 // a closing ")". Pieces that do not end in ")" are reported as NOT VALID and not
                 // applied.
-                arrFindAssoc = strTimeMask.Split('(');
+                arrFindAssoc = Regex.Replace(strTimeMask, "([A-Za-z])\\(", "($1").Split(new[] { '(' }, StringSplitOptions.RemoveEmptyEntries);
                 for (intLoop = 0; intLoop <= arrFindAssoc.Length - 1; intLoop++)
                 {
                     string strDetailMessg = "";
@@ -516,12 +516,12 @@ public partial class WebflowService : IWebflowService
                             strDescription = strDescription + intCount + " zero(s)";
                             break;
                         case '!':
-                            // These bracket-colon forms are written into the string as they stand.
-                            strRegEx = strRegEx + "[:punct:]{" + intCount + "}";
+                            // These ASCII ranges stand for punctuation and printable characters.
+                            strRegEx = strRegEx + "[!-/:-@\\[-`{-~]{" + intCount + "}";
                             strDescription = strDescription + intCount + " punctuation character(s)";
                             break;
                         case '*':
-                            strRegEx = strRegEx + "[:print:]{" + intCount + "}";
+                            strRegEx = strRegEx + "[ -~]{" + intCount + "}";
                             strDescription = strDescription + intCount + " printable character(s)";
                             break;
                     }
