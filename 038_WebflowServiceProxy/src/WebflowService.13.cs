@@ -339,11 +339,11 @@ namespace WebflowServiceProxy
             }
             else if (strDataType == "time")
             {
-              if (dtField.Value.TimeOfDay.ToString().Length == 0) bRet = true;
+              if (dtField == null) bRet = true;
             }
             else if (strDataType == "date")
             {
-              if (dtField.Value.Date.ToString().Length == 0) bRet = true;
+              if (dtField == null) bRet = true;
             }
 
             strOperatorLang = rsMgr.GetText("WebflowSvcIsEmpty");
@@ -818,7 +818,7 @@ namespace WebflowServiceProxy
           for (j = 0; j <= strarrSteps.Length - 1; j++)
           {
             // The step names are compared exactly and case-sensitively.
-            if (strarrSteps[j] != strStepName)
+            if ((strarrSteps[j] != strStepName) && (strarrSteps[j].Length > 0))
             {
               if (strNewSteps.Length > 0)
               {
