@@ -208,7 +208,7 @@ public partial class WebflowService : IWebflowService
                         // Web shortcuts are stored as one string; entries are joined by "*&*" and
                         // each entry splits on "*|*" into at least a name and a type, for example
                         // "Form1*|*FormIt*&*Other*|*URL".
-                        string[] shortcuts = Process.strWebShortcuts.Split(new string[] { "*&*" }, StringSplitOptions.None);
+                        string[] shortcuts = Process.strWebShortcuts.Split(new string[] { "*&*" }, StringSplitOptions.RemoveEmptyEntries);
 
                         for (inx2 = 0; inx2 <= shortcuts.Length - 1; inx2++)
                         {
@@ -267,6 +267,7 @@ public partial class WebflowService : IWebflowService
     public WebflowGetAllRolesJSONResponse WebflowGetAllRolesJSON(WebflowGetAllRolesJSONRequest request)
     {
         WebflowGetAllRolesJSONResponse retVal = new WebflowGetAllRolesJSONResponse();
+        retVal.ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
 
         try
         {
