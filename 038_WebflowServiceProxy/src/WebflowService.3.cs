@@ -28,6 +28,9 @@ public partial class WebflowService : IWebflowService
                 DORLERIA.FortisBlue.DataContracts.ResultInfo fd_resultInfo = FBConvertResultInfo(tempResultInfo);
 
                 bAuthenticated = IsFortisBlueUserAuthenticated(FBConvertUserInfo(request.UserInfo),ref fd_resultInfo, true);
+                tempResultInfo.ResultCode = fd_resultInfo.ResultCode;
+                tempResultInfo.ResultDetail = fd_resultInfo.ResultDetail;
+                tempResultInfo.ResultMessage = fd_resultInfo.ResultMessage;
             }
         
             if (bAuthenticated)
