@@ -440,7 +440,7 @@ public partial class WebflowService : IWebflowService {
                 response.DefaultAccount = new DefaultUserAccount();
                 response.DefaultAccount.AccountType = defaultSettings.strAccountType;
                 response.DefaultAccount.AccountUser = defaultSettings.strAccountUser;
-                response.DefaultAccount.AccountPass = defaultSettings.strAccountPass;
+                response.DefaultAccount.AccountPass = "";
                 response.DefaultAccount.AccountServer = System.Environment.MachineName;
                 if (defaultSettings.strAccountType == "Local") {
                     response.DefaultAccount.AccountServer = defaultSettings.strAccountDomain;
