@@ -162,7 +162,7 @@ public partial class WebflowService : IWebflowService
                             }
                             else if (strStrCriteria.Contains("**O:System Time**"))
                             {
-                                paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].Criteria = strDateConvert.Split(new char[1] { ' ' })[1] + " " + strDateConvert.Split(new char[1] { ' ' })[2];
+                                paramsInFeddoc.QueryDef.QueryTypes[0].CriteriaFields[queryFieldRulesCount].Criteria = strDateConvert.Substring(strDateConvert.IndexOf(' ') + 1);
                             }
                         }
                         else
@@ -307,7 +307,7 @@ public partial class WebflowService : IWebflowService
                     // Variables replacement
                     for (i = 0; i <= request.Variables.Length - 1; i++)
                     {
-                        request.CommandStatement = request.CommandStatement.Replace("{" + i + "}", request.Variables[i]);
+                        request.CommandStatement = request.CommandStatement.Replace("{" + i + "}", request.Variables[i].Replace("'", "''"));
                     }
                 }
 
@@ -390,7 +390,7 @@ public partial class WebflowService : IWebflowService
                     // Variables replacement
                     for (i = 0; i <= request.Variables.Length - 1; i++)
                     {
-                        request.SelectStatement = request.SelectStatement.Replace("{" + i + "}", request.Variables[i]);
+                        request.SelectStatement = request.SelectStatement.Replace("{" + i + "}", request.Variables[i].Replace("'", "''"));
                     }
                 }
 
