@@ -464,13 +464,10 @@ public partial class WebflowService : IWebflowService
 
         if (resp.ResultInfo.ResultCode == "0")
         {
+            groupMembers.Add(groupID, memberList);
             foreach (Guid memID in resp.Group.UsersAndGroups)
             {
-                if (!memberList.Contains(memID))
-                {
-                    memberList.Add(memID);
-                }
-                else if (groupList.Contains(memID))
+                if (groupList.Contains(memID))
                 {
                     List<Guid> childGroup = GetGroupMembers(memID, groupList, groupMembers, uInfo);
                     foreach (Guid sgID in childGroup)
@@ -481,8 +478,11 @@ public partial class WebflowService : IWebflowService
                         }
                     }
                 }
+                else if (!memberList.Contains(memID))
+                {
+                    memberList.Add(memID);
+                }
             }
-            groupMembers.Add(groupID, memberList);
         }
         else
         {
