@@ -92,7 +92,7 @@ namespace WebflowServiceProxy
                                     {
                                         //start the service, wait for it to finish starting
                                         sc.Start();
-                                        sc.WaitForStatus(ServiceControllerStatus.StartPending, timeout);
+                                        sc.Refresh();
                                         //wait for the StartPending status to clear
                                         ServiceControllerStatus servStatus;
                                         do
@@ -705,7 +705,7 @@ namespace WebflowServiceProxy
                                         UpReq.Task.Schedules[i] = ScheduleUIDs[i];
                                     }
                                 }
-                                if (request.Action == "Add" || request.Action == "Copy")
+                                if (bSettingSave == true && (request.Action == "Add" || request.Action == "Copy"))
                                 {
                                     CreateMonitoringTaskJSONProxy(Req);
                                 }
