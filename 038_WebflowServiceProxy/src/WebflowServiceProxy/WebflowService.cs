@@ -304,11 +304,11 @@ namespace WebflowServiceProxy
 			    debugOut.LogError(" " + ex.StackTrace, "Webflow");
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
-				// An exception anywhere replaces the result with "-5" and sends the exception
-				// message and stack trace to the caller, in addition to writing them to the log.
+				// An exception anywhere replaces the result with "-5" and a generic message; the
+				// exception message and stack trace are written only to the log.
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}
@@ -528,8 +528,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}
@@ -589,8 +589,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}		
@@ -634,11 +634,11 @@ namespace WebflowServiceProxy
 					}
 					else if (request.DateMask.Contains("**O:System Time**"))
 					{
-						// The time part is taken as the second and third space-separated tokens of
-						// the computed value, the clock time and the day-period marker, so this
-						// relies on the current culture's default DateTime format having exactly
-						// that layout.
-						response.DateComputed = finalResult.Split(' ')[1] + " " + finalResult.Split(' ')[2];
+						// The time part is taken as everything after the first space of the
+						// computed value, the clock time and any day-period marker, so this
+						// relies on the current culture's default DateTime format putting the
+						// date first.
+						response.DateComputed = finalResult.Substring(finalResult.IndexOf(' ') + 1);
 					}
 					
 					response.DateDetails = dateDetails;
@@ -662,8 +662,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}	
@@ -731,8 +731,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}
@@ -836,8 +836,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}
@@ -889,7 +889,7 @@ namespace WebflowServiceProxy
 							// Process shortcut entries use the same layout as the step lists:
 							// entries joined by "*&*", and the name and type inside each entry
 							// joined by "*|*".
-							string[] tmpArray = process.strWebShortcuts.Split(new string[]{"*&*"}, System.StringSplitOptions.None);
+							string[] tmpArray = process.strWebShortcuts.Split(new string[]{"*&*"}, System.StringSplitOptions.RemoveEmptyEntries);
 							
 							for (loop = 0; loop <= tmpArray.Length - 1; loop++)
 							{
@@ -937,8 +937,8 @@ namespace WebflowServiceProxy
 			    debugOut.LogError("---------------------------------------------------------------------", "Webflow");
 
 				response.ResultInfo.ResultCode ="-5"; //Generic Server Error
-				response.ResultInfo.ResultDetail = ex.StackTrace;
-				response.ResultInfo.ResultMessage = ex.Message;
+				response.ResultInfo.ResultDetail = "Generic Server Error";
+				response.ResultInfo.ResultMessage = "Generic Server Error";
 			}
 			return response;
 		}		
