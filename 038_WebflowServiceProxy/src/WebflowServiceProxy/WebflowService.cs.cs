@@ -262,7 +262,7 @@ namespace WebflowServiceProxy
                         }
                     case AuthenticationLevel.USER:
                         {
-                            if (bIsAdmin == true)
+                            if (bIsUser == true || bIsAdmin == true)
                             {
                                 bRetVal = true;
                             }
