@@ -286,6 +286,26 @@ namespace WebflowServiceProxy
             };
         }
 
+        private bool IsStoredRunHistoryLog(WebflowEmailScheduledRunHistoryJSONRequest request)
+        {
+            DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetResponse proxyResult = WorkflowRunHistoryGetJSONProxy(new DORLERIA.FortisBlue.DataContracts.WorkflowRunHistoryGetRequest()
+            {
+                UserInfo = request.UserInfo,
+                Filter = new DORLERIA.FortisBlue.DataContracts.WorkflowSearchFilter() { ProcessName = request.RunHistory.strProcessName },
+                StartRow = 0,
+                PageSize = 0,
+                SortField = ""
+            });
+            if (proxyResult.ResultInfo.ResultCode != "0" || proxyResult.History == null)
+                return false;
+            foreach (DORLERIA.FortisBlue.DataContracts.WorkflowRunEntry entry in proxyResult.History)
+            {
+                if (string.Equals(entry.GUID.ToString(), request.RunHistory.strGUID, StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(entry.VerboseLogFile) && string.Equals(entry.VerboseLogFile, request.RunHistory.strVerboseLogFile, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
+
 
 
         /// <summary> 
@@ -445,7 +465,7 @@ namespace WebflowServiceProxy
                                 message.From = new System.Net.Mail.MailAddress(request.From.ToString());
 
                                 //add attachment
-                                if (Convert.ToBoolean(request.AttachLog) && File.Exists(request.RunHistory.strVerboseLogFile))
+                                if (Convert.ToBoolean(request.AttachLog) && File.Exists(request.RunHistory.strVerboseLogFile) && IsStoredRunHistoryLog(request))
                                 {
                                     message.Attachments.Add(new System.Net.Mail.Attachment(request.RunHistory.strVerboseLogFile));
                                 }
