@@ -937,6 +937,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 proxy.ProcessFortisItem(msg);
                 transScope.Complete();
             }
+            ((IClientChannel)proxy).Close();
+            factory.Close();
         }
 
         /// <summary>
