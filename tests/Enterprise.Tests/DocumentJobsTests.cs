@@ -531,6 +531,17 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "6501 1", "6502 2" }, Array.ConvertAll(versions, v => Get(new Guid(v)).FieldData[0] + " " + Get(new Guid(v)).PageCount));
         }
 
+        // A blank line between the lines of a CSV is passed over: the lines after it import too.
+        [Fact]
+        public void ACsvWithABlankLineImportsTheLinesAroundIt()
+        {
+            string csv = Path.Combine(site.Services.Folder, "blank.csv");
+            File.WriteAllText(csv, "Around 1,,6511," + Tiff("around1.tif", 1) + "\n\nAround 2,,6512," + Tiff("around2.tif", 1) + "\n");
+            ImportDataAndDocsResponse imported = site.Client.ImportDataAndDocs(new ImportDataAndDocsRequest { UserInfo = site.User, ImportDDInfo = new ImportDataAndDocsInfo { DataFile = csv, DBID = site.Services.DatabaseID, DestinationFolderOrInboxID = site.Folder, TypeID = site.Type } });
+            Assert.True(imported.ResultInfo.ResultCode == "0", imported.ResultInfo.ResultMessage);
+            Assert.Equal(2L, site.Scalar("SELECT count(*) FROM FTBDocument WHERE Name LIKE 'Around %'"));
+        }
+
         // A text of three pages, with the word "page" in its lines, is found by two words side by side, and each word on its pages.
         [Fact]
         public void FullTextHitsOfAThreePageTextAreOnTheirPages()
