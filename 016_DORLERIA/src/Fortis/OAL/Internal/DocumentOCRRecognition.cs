@@ -116,7 +116,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 Guid ocrID = Guid.Empty;
 
                 //Check if the ocrID already exists in database
-                ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, (DataColumn)typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
+                ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, typedDS.FTBDocumentOCRRecognition.ItemIDColumn, typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
                 // With no recognition row yet, a new ID is made and a row holding it is inserted.
                 if (ocrID == Guid.Empty)
                 {//Create a new OCR ID and insert it into database
@@ -255,7 +255,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             OCR.RecognitionResult pageResult = null;
             //retrive ocrID
-            Guid ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, (DataColumn)typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
+            Guid ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, typedDS.FTBDocumentOCRRecognition.ItemIDColumn, typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
             // A document with no recognition row gives null, not an empty result.
             if (ocrID == Guid.Empty)
             {
@@ -460,7 +460,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             OCR.RecognitionResult pageResult = null;
             //retrive ocrID
-            Guid ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, (DataColumn)typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
+            Guid ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, typedDS.FTBDocumentOCRRecognition.ItemIDColumn, typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
             if (ocrID == Guid.Empty)
             {
                 return null;
@@ -665,7 +665,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 this.ocrID = Guid.Empty;
                 // The recognition row is looked up by the document ID held in VersionID; a null
                 // result means none exists yet, and one is created in the else branch.
-                getPrimary = this.GetRow(typedDS.FTBDocumentOCRRecognition, new System.Data.DataColumn[] { typedDS.FTBDocumentOCRRecognition.ItemIDColumn }, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
+                getPrimary = this.GetRow(typedDS.FTBDocumentOCRRecognition, new System.Data.DataColumn[] { typedDS.FTBDocumentOCRRecognition.ItemIDColumn }, typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
                 if (getPrimary != null)
                 {
                     this.ocrID = (Guid)getPrimary[0];
@@ -748,7 +748,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                         }
 
                         // The zone rows are filtered by OCR ID as well as by page.
-                        Guid tmp = this.GetID(this.typedDS.FTBDocumentOCRRecognition, (DataColumn)this.typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)this.typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
+                        Guid tmp = this.GetID(this.typedDS.FTBDocumentOCRRecognition, this.typedDS.FTBDocumentOCRRecognition.ItemIDColumn, this.typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(this.ObjectID));
                         
                         values = this.GetRows(typedDS.FTBPageOCRZone, new System.Data.DataColumn[] {
                         typedDS.FTBPageOCRZone.XPosColumn, typedDS.FTBPageOCRZone.YPosColumn, typedDS.FTBPageOCRZone.WidthColumn, typedDS.FTBPageOCRZone.HeightColumn, typedDS.FTBPageOCRZone.SequenceNumberColumn, typedDS.FTBPageOCRZone.TextColumn },
@@ -1222,7 +1222,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             Guid ocrID = Guid.Empty;
             // The OCR ID is looked up before the scope opens, so that read is not part of the
             // transaction.
-            ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, (DataColumn)typedDS.FTBDocumentOCRRecognition.ItemIDColumn, (DataColumn)typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(versionID));
+            ocrID = this.GetID(typedDS.FTBDocumentOCRRecognition, typedDS.FTBDocumentOCRRecognition.ItemIDColumn, typedDS.FTBDocumentOCRRecognition.VersionIDColumn, FormatLiteral(versionID));
             using (TransactionScope transaction = new TransactionScope(scopeOption, options))
             {
 
