@@ -323,7 +323,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     var criteriaFld = resultType.CriteriaFields[i];
                     // Each row is checked against the result type before any SQL is emitted from
                     // it.
-                    validateCriteriaField(criteriaFld, resultType.TypeID);
+                    validateCriteriaField(criteriaFld, queryType);
                     if (criteriaFld.LeftBracket == null)
                     {
                         // "" is needed for later string concatenation
