@@ -237,6 +237,20 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { second, first }, Array.ConvertAll(run.DocumentResults[0].Documents, d => d.ID));
         }
 
+        // A saved query whose criterion is the system column Name finds the document of that name.
+        [Fact]
+        public void ASavedQueryFindsADocumentByItsName()
+        {
+            Guid version = site.Store("7201");
+            site.Store("7202");
+            QueryType type = new QueryType { DatabaseID = site.Services.DatabaseID, TypeID = site.Type, SearchFolderID = site.Folder, SelectFields = new[] { new SelectField { FieldID = site.Field } },
+                CriteriaFields = new[] { new CriteriaField { SystemFieldColumnName = "Name", Criteria = "receipt.tif 7201" } } };
+            Guid id = site.Client.QueryCreate(new QueryCreateRequest { UserInfo = site.User, NewQuery = new Query { Name = "Receipt named 7201", ParentFolderId = site.Folder, DatabaseId = site.Services.DatabaseID, QueryTypes = new[] { type } } }).NewQuery.ID;
+            QueryRunResponse run = site.Client.QueryRun(new QueryRunRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, QueryId = id });
+            Assert.True(run.ResultInfo.ResultCode == "0", run.ResultInfo.ResultMessage);
+            Assert.Equal(new[] { version }, Array.ConvertAll(run.DocumentResults[0].Documents, d => d.ID));
+        }
+
         // A reason-code list of three codes is saved and read back, then updated to two.
         [Fact]
         public void AReasonCodeListOfSeveralCodesIsSavedAndUpdated()
