@@ -251,6 +251,17 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { version }, Array.ConvertAll(run.DocumentResults[0].Documents, d => d.ID));
         }
 
+        // A deleted query stays in the database, marked deleted, so that it can be restored.
+        [Fact]
+        public void ADeletedQueryIsKeptMarkedDeleted()
+        {
+            QueryType type = new QueryType { DatabaseID = site.Services.DatabaseID, TypeID = site.Type, SearchFolderID = site.Folder, SelectFields = new[] { new SelectField { FieldID = site.Field } },
+                CriteriaFields = new[] { new CriteriaField { FieldID = site.Field, Criteria = "7301" } } };
+            Guid id = site.Client.QueryCreate(new QueryCreateRequest { UserInfo = site.User, NewQuery = new Query { Name = "Receipt 7301", ParentFolderId = site.Folder, DatabaseId = site.Services.DatabaseID, QueryTypes = new[] { type } } }).NewQuery.ID;
+            Assert.Equal("0", site.Client.QueryDelete(new QueryDeleteRequest { UserInfo = site.User, DatabaseId = site.Services.DatabaseID, QueryId = id }).ResultInfo.ResultCode);
+            Assert.Equal(true, site.Scalar("SELECT MarkedAsDeleted FROM FTBQuery WHERE QueryID = @p0", id));
+        }
+
         // A reason-code list of three codes is saved and read back, then updated to two.
         [Fact]
         public void AReasonCodeListOfSeveralCodesIsSavedAndUpdated()
