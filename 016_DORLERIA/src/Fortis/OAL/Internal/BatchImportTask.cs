@@ -361,10 +361,10 @@ namespace DORLERIA.Fortis.OAL.Internal
                 BatchImportInfo importDS_Temp = new BatchImportInfo();
                 YAXSerializer serializer = new YAXSerializer(importDS_Temp.GetType(), handlY, typesY, optsY);
 
-                importDS_Temp = (BatchImportInfo)serializer.Deserialize(importInfo);
+                importDS_Temp = (BatchImportInfo)serializer.Deserialize(importInfo) ?? batchImportTask;
 
-                batchImportTask.FieldData = ((object[])importDS_Temp.FieldData).Length == 0 ? null : (object[])importDS_Temp.FieldData;
-                batchImportTask.FieldGroupData = importDS_Temp.FieldGroupData.Length == 0 ? null : importDS_Temp.FieldGroupData;
+                batchImportTask.FieldData = importDS_Temp.FieldData == null || ((object[])importDS_Temp.FieldData).Length == 0 ? null : (object[])importDS_Temp.FieldData;
+                batchImportTask.FieldGroupData = importDS_Temp.FieldGroupData == null || importDS_Temp.FieldGroupData.Length == 0 ? null : importDS_Temp.FieldGroupData;
                 batchImportTask.CaptureTemplateId = importDS_Temp.CaptureTemplateId;
                 batchImportTask.DBID = importDS_Temp.DBID;
                 batchImportTask.DeleteBlankPage = importDS_Temp.DeleteBlankPage;
