@@ -726,7 +726,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 					case "Real Number":
 						return " real ";
 					case "Short Integer":
-						return " small int ";
+						return " smallint ";
 					case "Unicode Character":
 						return " nvarchar(" + column.MaxLength + ") ";
 				}
