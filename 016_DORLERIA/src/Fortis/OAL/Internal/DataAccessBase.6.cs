@@ -653,7 +653,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 			    int numIndices = sourceColumns.Length;
 			    for(int iContr=0;iContr<numIndices;iContr++)
 			    {
-				    queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
+				    if (iContr == 0 || FormatColumnnameWithCastAsRequired(dalHelper, null,
+					    sourceColumns[iContr], destColumns[iContr]) != null)
+					    queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
 			    }
 			    if(queryBuf.ToString().EndsWith( ","))
 			    {
@@ -663,8 +665,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 			    queryBuf.Append(" (SELECT " + FormatColumnname(sourceColumns[0].ColumnName) + ",");
 			    for(int iContr=1 ; iContr<numIndices ; iContr++)
 			    {
-				    queryBuf.Append(FormatColumnnameWithCastAsRequired(dalHelper, null,
-					    sourceColumns[iContr], destColumns[iContr]) + ",");
+				    string srcCol = FormatColumnnameWithCastAsRequired(dalHelper, null,
+					    sourceColumns[iContr], destColumns[iContr]);
+				    if (srcCol != null)
+					    queryBuf.Append(srcCol + ",");
 			    }
                 if (queryBuf.ToString().Trim().EndsWith(","))
                 {
@@ -708,7 +712,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             int numIndices = sourceColumns.Length;
             for (int iContr = 0; iContr < numIndices; iContr++)
             {
-                queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
+                if (iContr == 0 || FormatColumnnameWithCastAsRequired(dalHelper,
+                    null, sourceColumns[iContr], destColumns[iContr]) != null)
+                    queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
             }
             if (queryBuf.ToString().EndsWith(","))
             {
@@ -718,8 +724,10 @@ namespace DORLERIA.Fortis.OAL.Internal
             queryBuf.Append(" (SELECT " + FormatColumnname(sourceColumns[0].ColumnName) + ",");
             for (int iContr = 1; iContr < numIndices; iContr++)
             {
-                queryBuf.Append(FormatColumnnameWithCastAsRequired(dalHelper, null,
-                    sourceColumns[iContr], destColumns[iContr]) + ",");
+                string srcCol = FormatColumnnameWithCastAsRequired(dalHelper, null,
+                    sourceColumns[iContr], destColumns[iContr]);
+                if (srcCol != null)
+                    queryBuf.Append(srcCol + ",");
             }
             if (queryBuf.ToString().Trim().EndsWith(","))
             {
@@ -802,7 +810,9 @@ namespace DORLERIA.Fortis.OAL.Internal
 					int numIndices = sourceColumns.Length;
 					for (int iContr = 0; iContr < numIndices; iContr++)
 					{
-						queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
+						if (iContr == 0 || FormatColumnnameWithCastAsRequired(dalHelper,
+							null, sourceColumns[iContr], destColumns[iContr]) != null)
+							queryBuf.Append(FormatColumnname(destColumns[iContr].ColumnName) + ",");
 					}
 					if (queryBuf.ToString().Trim().EndsWith(","))
 					{
@@ -812,8 +822,10 @@ namespace DORLERIA.Fortis.OAL.Internal
 					queryBuf.Append(" (SELECT " + FormatLiteral(destObjectIDs[tContr]) + ",");
 					for (int iContr = 1; iContr < numIndices; iContr++)
 					{
-						queryBuf.Append(FormatColumnnameWithCastAsRequired(dalHelper,
-							null, sourceColumns[iContr], destColumns[iContr]) + ",");
+						string srcCol = FormatColumnnameWithCastAsRequired(dalHelper,
+							null, sourceColumns[iContr], destColumns[iContr]);
+						if (srcCol != null)
+							queryBuf.Append(srcCol + ",");
 					}
 					if (queryBuf.ToString().Trim().EndsWith(","))
 					{
