@@ -639,7 +639,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             trows = this.GetRows(typedfldrDS.FTBContainer, TableColumnArray, typedfldrDS.FTBContainer.ParentIDColumn, this.FormatLiteral(SourceFldrID));
             foreach (object[] trow in trows)
             {
-                this.MoveAcrossDBs((System.Guid)trow[0], newFolderID, destDB, failureOptions, copiedFiles, MoveFiles, out fileMoveException, ref FileError);
+                bool childFileMoveException;
+                this.MoveAcrossDBs((System.Guid)trow[0], newFolderID, destDB, failureOptions, copiedFiles, MoveFiles, out childFileMoveException, ref FileError);
+                fileMoveException = fileMoveException || childFileMoveException;
             }
             // Removes the documents from the nessecary DBs, and removes the Container and any subcontainers
             // from the source DB.
@@ -743,7 +745,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             trows = this.GetRows(typedfldrDS.FTBContainer, TableColumnArray, typedfldrDS.FTBContainer.ParentIDColumn, this.FormatLiteral(SourceFldrID));
             foreach (object[] trow in trows)
             {
-                this.CopyObject((System.Guid)trow[0], newFolderID, destDB, failureOptions, copiedFiles, CopyFile, out fileMoveException, ref FileError, user);
+                bool childFileMoveException;
+                this.CopyObject((System.Guid)trow[0], newFolderID, destDB, failureOptions, copiedFiles, CopyFile, out childFileMoveException, ref FileError, user);
+                fileMoveException = fileMoveException || childFileMoveException;
             }
         }
 
