@@ -359,7 +359,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // current culture's formatting.
                     objInboxProperties.DateCreated = DateTime.Parse(objValues[i][10].ToString());
                     objInboxProperties.DateModified = DateTime.Parse(objValues[i][11].ToString());
-                    objInboxProperties.Description = (string)objValues[i][13];
+                    objInboxProperties.Description = objValues[i][13] is DBNull ? string.Empty : (string)objValues[i][13];
                     objInboxProperties.GlobalVariableID = (Guid)objValues[i][14];
                     // The path is always one level deep, the database name plus the inbox name,
                     // whatever the real parent.
