@@ -83,7 +83,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 picklists[i] = new DORLERIA.FortisBlue.Server.DataContracts.Picklist();
                 picklists[i].ID = (Guid)row[0];
                 picklists[i].Name = (string)row[1];
-                picklists[i].Description = (string)row[2];
+                picklists[i].Description = (row[2] != DBNull.Value) ? (string)row[2] : "";
                 picklists[i].PicklistType = (int)row[3];
                 picklists[i].Timestamp = (byte[])row[4];
                 picklists[i].DateCreated = (DateTime)row[5];
@@ -115,7 +115,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 object[] row = rows[0];
                 picklist.ID = (Guid)row[0];
                 picklist.Name = (string)row[1];
-                picklist.Description = (string)row[2];
+                picklist.Description = (row[2] != DBNull.Value) ? (string)row[2] : "";
                 picklist.PicklistType = (int)row[3];
                 picklist.Timestamp = (byte[])row[4];
                 picklist.DateCreated = (DateTime)row[5];
