@@ -247,5 +247,31 @@ namespace Enterprise.Tests
             InDomain("WrongToken");
             Assert.Equal("OALSafeException: " + DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("AuthenticationFailure"), (string)domain.GetData("result"));
         }
+
+        // A picklist saved without a description, as a caller that leaves the field empty saves
+        // it, is read back and listed with an empty description.
+        static void PicklistWithoutDescription()
+        {
+            NOAL noal = Session("token-noaladmin");
+            Guid id = noal.SetPickList(new S.Picklist { Name = "Regions" }, new[] { new S.PicklistItem { ValueField = "North" } });
+            try
+            {
+                S.PicklistItem[] items;
+                AppDomain.CurrentDomain.SetData("read", noal.GetPicklistDefinition(id, out items).Description);
+                AppDomain.CurrentDomain.SetData("listed", noal.GetPicklists().Single(p => p.ID == id).Description);
+            }
+            finally
+            {
+                noal.DeletePicklist(id);
+            }
+        }
+
+        [Fact]
+        public void APicklistWithoutADescriptionIsReadBackAndListed()
+        {
+            InDomain("PicklistWithoutDescription");
+            Assert.Equal("", (string)domain.GetData("read"));
+            Assert.Equal("", (string)domain.GetData("listed"));
+        }
     }
 }
