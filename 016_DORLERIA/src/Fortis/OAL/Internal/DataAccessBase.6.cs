@@ -696,7 +696,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 		    }
 
         /// <summary>
-        /// CR46 Change for Database Indices
+        /// Copies the index rows of the given objects, or of all objects, into the destination index table.
         /// </summary>
         protected void CopyIndexData(string objectTableName, string objectIDColName, string objectDocColName, string sourceIndexTableName, string destIndexTableName,
             DataColumn[] sourceColumns, DataColumn[] destColumns, Guid[] objectIDs, bool copy, bool allDBObjects)
@@ -761,7 +761,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 {
                     // Closes the inner IN list, the outer IN list and the parenthesis opened
                     // before the outer SELECT.
-                    queryBuf.Append(")))");// CR46 for session_ids scenario.
+                    queryBuf.Append(")))");// for session_ids scenario.
                 }
                 else
                 {
@@ -841,7 +841,6 @@ namespace DORLERIA.Fortis.OAL.Internal
 		}
 
         /// <summary>
-        /// CR46 Change for Database Indices
         /// Copy field Group
         /// </summary>
         protected void CopyFieldGroupData(string objectTableName, string objectIDColName, string objectDocColName,
@@ -918,7 +917,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 // list, the outer IN and the SELECT wrapper. Two are needed without it.
                 if (!string.IsNullOrEmpty(objectDocColName))
                 {
-                    queryBuf.Append(")));");// CR46 for session_ids scenario.
+                    queryBuf.Append(")));");// for session_ids scenario.
                 }
                 else
                 {
@@ -932,7 +931,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         }
 
         /// <summary>
-        /// CR46 Database indices are updated in multiple tables. 1. session_field DB 2. session_index DB 3. Document_Fields DB 4. Document_Index DB
+        /// Database indices are updated in multiple tables. 1. session_field DB 2. session_index DB 3. Document_Fields DB 4. Document_Index DB
         /// </summary>
 protected void DeleteFieldGroupData(Hashtable htSrcFieldGroups, string objectTableName, 
             string objectIDColumnName,string objectDocColName, Guid[] objectIDs, bool allDBObjects)
@@ -955,7 +954,7 @@ protected void DeleteFieldGroupData(Hashtable htSrcFieldGroups, string objectTab
                 if (allDBObjects == false || bOverWriteData == true)
                 {
                     queryBuf.Append(" WHERE " + FormatColumnname(objectIDColumnName) + " IN ");
-						if( !string.IsNullOrEmpty(objectDocColName))// CR46 exclusively for session_fields data
+						if( !string.IsNullOrEmpty(objectDocColName))// exclusively for session_fields data
 						{
 							queryBuf.Append(" (SELECT " + FormatColumnname(objectIDColumnName) + " FROM " + FormatTablename(objectTableName));
 							queryBuf.Append(" WHERE " + FormatColumnname(objectDocColName) + " IN ");
@@ -969,9 +968,9 @@ protected void DeleteFieldGroupData(Hashtable htSrcFieldGroups, string objectTab
                     {
                         queryBuf.Remove(queryBuf.ToString().LastIndexOf(","), 1);
                     }
-						if( !string.IsNullOrEmpty(objectDocColName))// CR46 exclusively for session_fields data
+						if( !string.IsNullOrEmpty(objectDocColName))// exclusively for session_fields data
 						{
-							queryBuf.Append("));");// CR46 for session_ids scenario.
+							queryBuf.Append("));");// for session_ids scenario.
 						}
 						else
 						{
@@ -983,7 +982,7 @@ protected void DeleteFieldGroupData(Hashtable htSrcFieldGroups, string objectTab
 
         }
         /// <summary>
-        /// CR46 Deletes the index rows of the given objects, or all rows when allDBObjects is set.
+        /// Deletes the index rows of the given objects, or all rows when allDBObjects is set.
         /// </summary>
 protected void DeleteIndexData(string objectTableName, string objectIDColumnName, string objectColumnName, string sourceIndexTableName,
             DataColumn[] sourceColumns, Guid[] objectIDs,bool allDBObjects)
@@ -999,7 +998,7 @@ protected void DeleteIndexData(string objectTableName, string objectIDColumnName
             {
                 queryBuf.Append(" WHERE " + FormatColumnname(objectIDColumnName) +
                         " IN (");
-					if( !string.IsNullOrEmpty(objectColumnName))// CR46 exclusively for document_index DB data
+					if( !string.IsNullOrEmpty(objectColumnName))// exclusively for document_index DB data
 					{
 						queryBuf.Append(" SELECT " + FormatColumnname(objectIDColumnName) + " FROM " + FormatTablename(objectTableName));
 						queryBuf.Append(" WHERE " + FormatColumnname(objectColumnName) + " IN (");
@@ -1012,7 +1011,7 @@ protected void DeleteIndexData(string objectTableName, string objectIDColumnName
                 {
                     queryBuf.Remove(queryBuf.ToString().LastIndexOf(","), 1);
                 }
-					if( !string.IsNullOrEmpty(objectColumnName))// CR46 exclusively for document_index DB data
+					if( !string.IsNullOrEmpty(objectColumnName))// exclusively for document_index DB data
 					{
 						queryBuf.Append("))");
 					}

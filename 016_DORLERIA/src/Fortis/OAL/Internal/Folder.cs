@@ -386,7 +386,7 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 using (System.Transactions.TransactionScope scope = new System.Transactions.TransactionScope(this.scopeOption, this.options))
                 {
-                    // QFE 5242 pass current transaction as transaction parameter
+                    // pass current transaction as transaction parameter
                     System.Transactions.TransactionInterop.GetTransmitterPropagationToken(System.Transactions.Transaction.Current);
 
                     base.DeleteUndeleteContainer(delete, undeleteContents, option);
@@ -1064,7 +1064,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             ContainerProperties results = GetContainer();
 
-            // QFE 5313, don't allow any operations on main database folder.
+            // don't allow any operations on main database folder.
             if (this.parentID == Guid.Empty)
                 results.UsersEffPerms.Folder_Delete = false;
 
