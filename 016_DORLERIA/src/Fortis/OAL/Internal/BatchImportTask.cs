@@ -289,7 +289,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 TaskSchedule taskSched = TaskScheduler.GetTaskSchedule(batchImportTasks[index].TaskID);
                 if (taskSched != null)
                 {
-                    batchImportTasks[index].TaskSchedule = new TaskSchedule();
                     batchImportTasks[index].TaskSchedule = taskSched;
                 }
             }
@@ -385,7 +384,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 TaskSchedule taskSched = TaskScheduler.GetTaskSchedule(batchImportTask.TaskID);
                 if (taskSched != null)
                 {
-                    batchImportTask.TaskSchedule = new TaskSchedule();
                     batchImportTask.TaskSchedule = taskSched;
                 }
             }

@@ -209,7 +209,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 TaskSchedule taskSchedule = TaskScheduler.GetTaskSchedule(fti[i].TaskID);
                 if (taskSchedule != null)
                 {
-                    fti[i].TaskSchedule = new TaskSchedule();
                     fti[i].TaskSchedule = taskSchedule;
                 }
             }
@@ -256,7 +255,6 @@ namespace DORLERIA.Fortis.OAL.Internal
                 TaskSchedule taskSchedule = TaskScheduler.GetTaskSchedule(ftiTask.TaskID);
                 if (taskSchedule != null)
                 {
-                    ftiTask.TaskSchedule = new TaskSchedule();
                     ftiTask.TaskSchedule = taskSchedule;
                 }
             }
