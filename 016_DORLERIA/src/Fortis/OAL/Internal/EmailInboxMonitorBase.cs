@@ -42,7 +42,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 EndpointAddress email_Address = new EndpointAddress("msmq.formatname:DIRECT=OS:.\\private$\\FortisBlueEmail");
                 ChannelFactory<IFortisQueueEmailProcessing> email_Factory = new ChannelFactory<IFortisQueueEmailProcessing>(email_Binding, email_Address);
                 email_Factory.Endpoint.Behaviors.Add(new MsmqIntegration.MsmqMessageFormatting());
-                IFortisQueueEmailProcessing iwinnPol_reader = email_Factory.CreateChannel();
+                IFortisQueueEmailProcessing email_Channel = email_Factory.CreateChannel();
 
                 fortisBlueQueueItem.ActivityID = Guid.Empty;
                 fortisBlueQueueItem.DatabaseID = Guid.Empty;
@@ -55,7 +55,7 @@ namespace DORLERIA.Fortis.OAL.Internal
 
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
                 {
-                    iwinnPol_reader.ProcessFortisBlueEmailItem(messageForQueue);
+                    email_Channel.ProcessFortisBlueEmailItem(messageForQueue);
                     scope.Complete();
                 }
             }
