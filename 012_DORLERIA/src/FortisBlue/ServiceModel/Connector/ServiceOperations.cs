@@ -438,6 +438,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     tmpFBSPFile = SPFactoryManager.FBSPGetDocumentDataByURL(tmpSp.SPAddress,request.FileUrl,tmpSp.SPAdminName,tmpSp.SPAdminPassword);
                 }
             }
+            if (tmpFBSPFile == null)
+            {
+                throw new OALSafeException("The requested SharePoint site has not been configured in the FortisBlue Admin station");
+            }
 
             DateTime tmpModified = DateTime.Parse(tmpFBSPFile.Modified);
 
@@ -558,6 +562,10 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                     tmpFBSPFile = SPFactoryManager.FBSPGetDocumentDataByURL(tmpSp.SPAddress, request.FileUrl, tmpSp.SPAdminName, tmpSp.SPAdminPassword);
                     break;
                 }
+            }
+            if (tmpFBSPFile == null)
+            {
+                throw new OALSafeException("The requested SharePoint site has not been configured in the FortisBlue Admin station");
             }
 
             DateTime tmpModified = DateTime.Parse(tmpFBSPFile.Modified);
