@@ -628,6 +628,9 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
                                  cntr++;
                              }
                          }
+                         DataContracts.FieldGroup[] placedGrps = inType.FieldGroups;
+                         Array.Resize(ref placedGrps, cntr);
+                         inType.FieldGroups = placedGrps;
                          #endregion
 
                         // Capture templates are read by type ID alone, so each pass over a
