@@ -286,6 +286,18 @@ namespace Enterprise.Tests
             Assert.Equal(0L, site.Scalar("SELECT count(*) FROM FTBDocumentVersion WHERE VersionID = @p0", version));
         }
 
+        // Deleting a folder leaves a document marked deleted in another folder.
+        [Fact]
+        public void AFolderDeleteLeavesTheDeletedDocumentsOfOtherFolders()
+        {
+            Guid version = site.Store("2002");
+            site.Scalar("UPDATE FTBDocumentVersion SET MarkedAsDeleted = true WHERE VersionID = @p0", version);
+            Guid folder = site.Services.NewFolder("Emptied", site.Services.AdminGroupID).ID;
+            FolderDeleteResponse deleted = site.Client.FolderDelete(new FolderDeleteRequest { UserInfo = site.User, DatabaseID = site.Services.DatabaseID, FolderID = folder });
+            Assert.Equal("0", deleted.ResultInfo.ResultCode);
+            Assert.Equal(1L, site.Scalar("SELECT count(*) FROM FTBDocumentVersion WHERE VersionID = @p0", version));
+        }
+
         // Two text documents of a full-text type, indexed, are found each by a word of its own, on its page 1.
         [Fact]
         public void TextDocumentsOfAFullTextTypeAreFoundByTheirWordsWithTheirPage()
