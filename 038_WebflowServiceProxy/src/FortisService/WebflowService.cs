@@ -634,12 +634,11 @@ namespace WebflowServiceProxy
                             }
                             else if (strTag.Contains("**O:System Time**"))
                             {
-                                // The time part is taken from the second and third space-separated
-                                // pieces of the default DateTime.ToString() text, so it assumes a
-                                // culture whose default format has an AM/PM designator after the
-                                // time; a 24-hour culture has no third piece and throws here,
-                                // which the catch below turns into an unfinished replacement.
-                                rtnString = sb.Insert(Index, strNewDateTime.Split(' ')[1] + " " + strNewDateTime.Split(' ')[2]).ToString();
+                                // The time part is everything after the first space of the
+                                // default DateTime.ToString() text, the clock time and any
+                                // day-period marker, so it assumes a culture whose default
+                                // format puts the date first.
+                                rtnString = sb.Insert(Index, strNewDateTime.Substring(strNewDateTime.IndexOf(' ') + 1)).ToString();
                             }
                             // Matching resumes at Index rather than at the start because the
                             // inserted date text no longer matches the pattern; the next tag found
