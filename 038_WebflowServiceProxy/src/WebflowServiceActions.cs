@@ -290,7 +290,7 @@ public partial class WebflowService : IWebflowService
                 response.DefaultAccount = new DefaultUserAccount();
                 response.DefaultAccount.AccountType = GSettings.strAccountType;
                 response.DefaultAccount.AccountUser = GSettings.strAccountUser;
-                response.DefaultAccount.AccountPass = GSettings.strAccountPass;
+                response.DefaultAccount.AccountPass = "";
                 response.DefaultAccount.AccountServer = System.Environment.MachineName;
                 if (GSettings.strAccountType == "Local")
                 {
