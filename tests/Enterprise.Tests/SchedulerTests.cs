@@ -242,6 +242,26 @@ namespace Enterprise.Tests
             Assert.Empty(Schedules(saved.GUID).SSettings);
         }
 
+        // A weekly schedule that starts on a Wednesday: the Monday of that week, before the start,
+        // is no run.
+        [Fact]
+        public void WeeklyScheduleStartingMidWeekRunsFromItsStart()
+        {
+            FB.SaveScheduleJSONRequest weekly = NewDaily(fixture.Token, "Weekly");
+            weekly.StartOn = "2026-01-07T09:00:00";
+            weekly.ScheduleType = "Weekly";
+            weekly.WeeklyRecurEveryWeeks = "1";
+            weekly.WeeklyRecurEveryWeeksOn = new[] { "Mon.", "Fri." };
+            var saved = (FB.SaveScheduleJSONResponse)fixture.Site.Call("SaveScheduleJSON", weekly);
+
+            var next = (FB.GetMultipleNextRunTimesJSONResponse)fixture.Site.Call("GetMultipleNextRunTimesJSON", new FB.GetMultipleNextRunTimesJSONRequest
+            {
+                UserInfo = fixture.Caller(fixture.Token), GUID = saved.GUID, NumberToGet = 2, StartTimeTick = new DateTime(2026, 1, 1, 12, 0, 0).Ticks
+            });
+            Assert.Equal(new[] { "1/9/2026 9:00:00 AM", "1/12/2026 9:00:00 AM" },
+                Array.ConvertAll(next.NextRunTimes, run => run[0][0] + " " + run[0][1]));
+        }
+
         [Fact]
         public void RequestWithAWrongKeyIsRefused()
         {
