@@ -91,6 +91,16 @@ namespace Enterprise.Tests
             Assert.NotEqual("0", result[0]);
             Assert.Equal("0", result[1]);
         }
+
+        // A date mask with a days offset, as the administrator tries it: the offset is applied.
+        [Fact]
+        public void DateMaskOffsetIsApplied()
+        {
+            WebflowTestDateJSONResponse response = new WebflowService().WebflowTestDateJSON(
+                new WebflowTestDateJSONRequest { DateMask = "**O:System Date** (D(-10))" });
+
+            Assert.Equal(DateTime.Now.AddDays(-10).ToString().Split(' ')[0], response.DateComputed);
+        }
     }
 }
 
