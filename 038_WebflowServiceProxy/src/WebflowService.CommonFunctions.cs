@@ -619,7 +619,7 @@ public partial class WebflowService : IWebflowService
                         string[] strRecipients = strToValue.Split(emailSplitter);
                         for (intLoop = 0; intLoop <= strRecipients.Length - 1; intLoop++)
                         {
-                            mailMessage.To.Add(new MailAddress(strRecipients[intLoop].Replace(" ", "").ToString()));
+                            mailMessage.To.Add(new MailAddress(strRecipients[intLoop].Replace(" ", "")));
                         }
                     }
                     else
@@ -652,7 +652,7 @@ public partial class WebflowService : IWebflowService
                         string[] strCCRecipients = strCCValue.Split(emailSplitter);
                         for (intLoop = 0; intLoop <= strCCRecipients.Length - 1; intLoop++)
                         {
-                            mailMessage.CC.Add(new MailAddress(strCCRecipients[intLoop].Replace(" ", "").ToString()));
+                            mailMessage.CC.Add(new MailAddress(strCCRecipients[intLoop].Replace(" ", "")));
                         }
                     }
 
@@ -663,7 +663,7 @@ public partial class WebflowService : IWebflowService
                         string[] strBCCRecipients = strBCCValue.Split(emailSplitter);
                         for (intLoop = 0; intLoop <= strBCCRecipients.Length - 1; intLoop++)
                         {
-                            mailMessage.Bcc.Add(new MailAddress(strBCCRecipients[intLoop].Replace(" ", "").ToString()));
+                            mailMessage.Bcc.Add(new MailAddress(strBCCRecipients[intLoop].Replace(" ", "")));
                         }
                     }
 

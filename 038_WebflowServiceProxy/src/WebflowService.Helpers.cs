@@ -86,7 +86,7 @@ public partial class WebflowService : IWebflowService {
                     var emailTo = ootoEmailTo.Split(strSeperators);
 
                     for (x = 0; x <= (emailTo.Length - 1); x++) {
-                        emailMessage.To.Add(new System.Net.Mail.MailAddress(emailTo[x].Replace(" ", "").ToString()));
+                        emailMessage.To.Add(new System.Net.Mail.MailAddress(emailTo[x].Replace(" ", "")));
                     }
                 }
                 else {
@@ -106,7 +106,7 @@ public partial class WebflowService : IWebflowService {
                     var emailCC = ootoEmailCC.Split(strSeperators);
 
                     for (x = 0; x <= (emailCC.Length - 1); x++) {
-                        emailMessage.CC.Add(new System.Net.Mail.MailAddress(emailCC[x].Replace(" ", "").ToString()));
+                        emailMessage.CC.Add(new System.Net.Mail.MailAddress(emailCC[x].Replace(" ", "")));
                     }
                 }
 
@@ -115,7 +115,7 @@ public partial class WebflowService : IWebflowService {
                     var emailBCC = ootoEmailBCC.Split(strSeperators);
 
                     for (x = 0; x <= (emailBCC.Length - 1); x++) {
-                        emailMessage.Bcc.Add(new System.Net.Mail.MailAddress(emailBCC[x].Replace(" ", "").ToString()));
+                        emailMessage.Bcc.Add(new System.Net.Mail.MailAddress(emailBCC[x].Replace(" ", "")));
                     }
                 }
 

@@ -709,14 +709,14 @@ namespace WebflowServiceProxy
                             // build the message
                             for (int i = 0; i <= emails.Length - 1; i++)
                             {
-                                msg.To.Add(new MailAddress(emails[i].Replace(" ", "").ToString()));
+                                msg.To.Add(new MailAddress(emails[i].Replace(" ", "")));
                             }
 
                             // now see if there is a "from" address
                             if (request.From.Length > 0)
                             {
                                 // there is a "from" address so lets add it
-                                msg.From = new MailAddress(request.From.ToString());
+                                msg.From = new MailAddress(request.From);
 
                                 //Check to see if this file exists.
                                 string vAttachedFileNames = "";

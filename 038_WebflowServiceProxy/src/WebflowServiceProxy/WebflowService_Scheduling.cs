@@ -456,13 +456,13 @@ namespace WebflowServiceProxy
                             string[] arrTos = request.To.Split(delimiters);
                             for (int i = 0; i <= arrTos.Length - 1; i++)
                             {
-                                message.To.Add(new System.Net.Mail.MailAddress(arrTos[i].Replace(" ", "").ToString()));
+                                message.To.Add(new System.Net.Mail.MailAddress(arrTos[i].Replace(" ", "")));
                             }
 
                             //create from 
                             if (request.From.Length > 0)
                             {
-                                message.From = new System.Net.Mail.MailAddress(request.From.ToString());
+                                message.From = new System.Net.Mail.MailAddress(request.From);
 
                                 //add attachment
                                 if (Convert.ToBoolean(request.AttachLog) && File.Exists(request.RunHistory.strVerboseLogFile) && IsStoredRunHistoryLog(request))
