@@ -247,7 +247,7 @@ public partial class WebflowService : IWebflowService
                         // The text after the unit letter must parse both as a double and as an
                         // Int32. A fractional value such as "1.5" passes the double parse but
                         // throws in ToInt32, and that ends the loop through the outer catch.
-                        double intValue = Convert.ToDouble(arrFindAssoc[intLoop].Substring(1, arrFindAssoc[intLoop].Length - 1));
+                        double dblValue = Convert.ToDouble(arrFindAssoc[intLoop].Substring(1, arrFindAssoc[intLoop].Length - 1));
                         int intIntegerValue = Convert.ToInt32(arrFindAssoc[intLoop].Substring(1, arrFindAssoc[intLoop].Length - 1));
                         // Units are case-sensitive: upper-case Y, M and D mean years, months and
                         // days, and lower-case h, m and s mean hours, minutes and seconds. Any
@@ -270,19 +270,19 @@ public partial class WebflowService : IWebflowService
                             case 'D':
                                 // The detail text always shows the integer value even though the
                                 // double is applied, so the two agree only for whole numbers.
-                                dtSearch = dtSearch.AddDays(intValue);
+                                dtSearch = dtSearch.AddDays(dblValue);
                                 strDetailMessg = "(Days + " + intIntegerValue + ")";
                                 break;
                             case 'h':
-                                dtSearch = dtSearch.AddHours(intValue);
+                                dtSearch = dtSearch.AddHours(dblValue);
                                 strDetailMessg = "(Hours + " + intIntegerValue + ")";
                                 break;
                             case 'm':
-                                dtSearch = dtSearch.AddMinutes(intValue);
+                                dtSearch = dtSearch.AddMinutes(dblValue);
                                 strDetailMessg = "(Minutes + " + intIntegerValue + ")";
                                 break;
                             case 's':
-                                dtSearch = dtSearch.AddSeconds(intValue);
+                                dtSearch = dtSearch.AddSeconds(dblValue);
                                 strDetailMessg = "(Seconds + " + intIntegerValue + ")";
                                 break;
                         }
