@@ -388,13 +388,13 @@ namespace WebflowServiceProxy
             {
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true))
                 {
-                    WebflowWebQueryJSONRequest WebflowWequestWQ = new WebflowWebQueryJSONRequest();
+                    WebflowWebQueryJSONRequest WebflowRequestWQ = new WebflowWebQueryJSONRequest();
                     WebflowWebQueryJSONResponse webflowWWresponseWQ = new WebflowWebQueryJSONResponse();
 
-                    WebflowWequestWQ.DocType = request.UserProcess.DocType;
-                    WebflowWequestWQ.ProcessName = request.UserProcess.ProcessName;
-                    WebflowWequestWQ.ProcessDescription = request.UserProcess.ProcessDescription;
-                    WebflowWequestWQ.UserInfo = this.FBConvertUserInfo(request.UserInfo);
+                    WebflowRequestWQ.DocType = request.UserProcess.DocType;
+                    WebflowRequestWQ.ProcessName = request.UserProcess.ProcessName;
+                    WebflowRequestWQ.ProcessDescription = request.UserProcess.ProcessDescription;
+                    WebflowRequestWQ.UserInfo = this.FBConvertUserInfo(request.UserInfo);
                    
                     response.AllDocuments = new WebflowSnapshotDocuments[request.UserProcess.Steps.Length];
 
@@ -402,8 +402,8 @@ namespace WebflowServiceProxy
                     {
                         for (i = 0; i <= request.UserProcess.Steps.Length - 1; i++)
                         {
-                            WebflowWequestWQ.Step = request.UserProcess.Steps[i];
-                            webflowWWresponseWQ = this.WebflowWebQueryJSON(WebflowWequestWQ);
+                            WebflowRequestWQ.Step = request.UserProcess.Steps[i];
+                            webflowWWresponseWQ = this.WebflowWebQueryJSON(WebflowRequestWQ);
 
                             if (webflowWWresponseWQ.ResultInfo.ResultCode == "0")
                             {
