@@ -2044,16 +2044,10 @@ namespace WebflowRunProcess
 
                 doTemp.LogError("    Error:  Check the WebflowRunProcess log for technical details." + msgID, runDocRequest.LogName, runDocRequest.LogPath, false);
 
-                string strTemp;
-
-                strTemp = "ProcessScheduledItem - RunProcessWebServices.cs - Error Caught:" + err.Message;
-                doTemp.LogError(strTemp, "WebflowRunProcess");
-                strTemp = " " + err.Source;
-                doTemp.LogError(strTemp, "WebflowRunProcess");
-                strTemp = " " + err.StackTrace;
-                doTemp.LogError(strTemp, "WebflowRunProcess");
-                strTemp = "---------------------------------------------------------------------";
-                doTemp.LogError(strTemp, "WebflowRunProcess");
+                doTemp.LogError("ProcessScheduledItem - RunProcessWebServices.cs - Error Caught:" + err.Message, "WebflowRunProcess");
+                doTemp.LogError(" " + err.Source, "WebflowRunProcess");
+                doTemp.LogError(" " + err.StackTrace, "WebflowRunProcess");
+                doTemp.LogError("---------------------------------------------------------------------", "WebflowRunProcess");
 
 
             }
