@@ -71,6 +71,13 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                 }
             }
 
+            if (quality <= 0 && rotImg.PixelFormat != PixelFormat.Pixel1bppIndexed)
+            {
+                AtalaImage bilevel = rotImg.GetChangedPixelFormat(PixelFormat.Pixel1bppIndexed);
+                rotImg.Dispose();
+                rotImg = bilevel;
+            }
+
             // Save file
             string fullPath = this.GenerateFileName(0);
             // Only the rotated image is disposed after saving; when a rotation returns a new
