@@ -75,6 +75,12 @@ namespace DORLERIA.RenditionEngine.ImageDocument
             AtalaImage atalaimg = new AtalaImage(tmpImage);
             AtalaImage retimg = atalaimg;
 
+            if (quality <= 0)
+            {
+                retimg = atalaimg.GetChangedPixelFormat(Atalasoft.Imaging.PixelFormat.Pixel1bppIndexed);
+                atalaimg.Dispose();
+            }
+
             retimg.Save(outFile, enc, null);
             retimg.Dispose();
 
