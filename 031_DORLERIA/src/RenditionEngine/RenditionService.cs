@@ -765,7 +765,6 @@ namespace DORLERIA.RenditionEngine
             RenditionInfo ret = new RenditionInfo();
             ret.DocumentPath = cacheBasePath + adhocDirectoryName + "\\";
             Guid id = Guid.Empty;
-                // TFS:85
                 if (documentId != Guid.Empty)
                 { 
                     id = documentId;
@@ -774,7 +773,6 @@ namespace DORLERIA.RenditionEngine
                 // each other's output.
                 ret.DocumentPath = ret.DocumentPath + id.ToString() + "\\";
 
-            // TFS:1109
             if (Directory.Exists(ret.DocumentPath))
             {
                 if (ret.DocumentPath != null || ret.DocumentPath != "")
@@ -809,14 +807,14 @@ namespace DORLERIA.RenditionEngine
                     knownPageCount = 1;
                 }
 
-                //we will call this for tiff files only. TFS:75
+                //we will call this for tiff files only.
                 NativeFileReference nativeFile = NativeFileRef.Builder.Create(filePath, Guid.Empty, System.DateTime.UtcNow, 1, knownPageCount, "", Guid.Empty, true, true);
                 nativeFile.OutputFilePath = ret.DocumentPath;
                 string outputFileName = nativeFile.GenerateFileName(0);
                 StringBuilder errmsgsb = new StringBuilder(256);
                 // PDF and multi-image files are paged by the reference itself; everything else
                 // goes through the Stellent exporter to outputFileName.
-                if (nativeFile.GetType() == typeof(NativePDFReference) || nativeFile.GetType() == typeof(MultiImageFileReference))  // TFS:50046
+                if (nativeFile.GetType() == typeof(NativePDFReference) || nativeFile.GetType() == typeof(MultiImageFileReference))
                 {
                     nativeFile.GenerateCachePages(exportFileType, quality, 1, knownPageCount, null, "", new DocumentRotations());
                 } 
@@ -855,7 +853,6 @@ namespace DORLERIA.RenditionEngine
                     }
                     catch (Exception)
                     {
-                        //SCNPRV-725
                         if (File.Exists(newName))
                         {
                             File.Delete(newName);
@@ -909,7 +906,7 @@ namespace DORLERIA.RenditionEngine
             VirtualDocument vd = new VirtualDocument(dbID, versionID, docProps.scrubSetting, nativeFiles.ToArray(), cacheBasePath);
             if (opReq.format == RenditionFormat.PDF)
             {
-                PDFExporter pdfExporter = new PDFExporter(); // TFS:87 creates a 0-foot PDF, some value needed but zero is incorrect.
+                PDFExporter pdfExporter = new PDFExporter(); // creates a 0-foot PDF, some value needed but zero is incorrect.
                 pdfExporter.PDFLandscape = opReq.PDFLandscape;
                 pdfExporter.PDFPaperHeightInches = opReq.PDFPaperHeightInches;
                 pdfExporter.PDFPaperWidthInches = opReq.PDFPaperWidthInches;
@@ -918,11 +915,11 @@ namespace DORLERIA.RenditionEngine
                 pdfExporter.PDFPageFitOption = opReq.PDFPageFitOption;
                 vd.Exporter = pdfExporter;
             }
-            else if (opReq.format == RenditionFormat.Tif) // TFS:118
+            else if (opReq.format == RenditionFormat.Tif)
             {
                 vd.Exporter = new TifExporter();
             }
-            else if (opReq.format == RenditionFormat.GIF||opReq.format == RenditionFormat.JPG) // TFS:118
+            else if (opReq.format == RenditionFormat.GIF||opReq.format == RenditionFormat.JPG)
             {
                 vd.Exporter = new JPGExporter();
                 vd.Exporter.Quality = opReq.Quality;
@@ -958,7 +955,7 @@ namespace DORLERIA.RenditionEngine
                         maxPage = pageNum;
                 }
                 vd.StartPageNumber = minPage;
-                vd.EndPageNumber = maxPage; // TFS:49697
+                vd.EndPageNumber = maxPage;
                 vd.NonContiguousPageArray = opReq.PageArray;
                 ret = vd.GetExportedDocumentPages();
             }
@@ -1120,7 +1117,7 @@ namespace DORLERIA.RenditionEngine
                 }
                 catch (Exception ex)
                 {
-                    if (isFatal == true) // TFS:6311 no more retries on functional StellentError, got bad type like a midi
+                    if (isFatal == true) // no more retries on functional StellentError, got bad type like a midi
                         throw;
                     if (unsuccessfulCalls++ < MaxRetry)
                         continue; // retry if not maxed yet
