@@ -31,16 +31,14 @@ namespace DORLERIA.FortisBlue.Services.RenditionService
 
         public static int StellentExportToImageFileWithHitHighlights(string inFileName, string outFileName, int quality, StringBuilder error, int size, int[] offsets, int hitcount, int[] hitsize)
         {
-            int result = Stellent.StellentExportToImageFileWithHitHighlights(inFileName, outFileName, quality, error, size, offsets, hitcount, hitsize);
-            return result;
+            return Stellent.StellentExportToImageFileWithHitHighlights(inFileName, outFileName, quality, error, size, offsets, hitcount, hitsize);
         }
 
         public static int StellentExportToImageFile(string inFileName, string outFileName, int quality, StringBuilder error, int size)
         {
             try
             {
-                int result = Stellent.StellentExportToImageFile(inFileName, outFileName, quality, error, size);
-                return result;
+                return Stellent.StellentExportToImageFile(inFileName, outFileName, quality, error, size);
             }
             catch (Exception)
             {
@@ -52,8 +50,7 @@ namespace DORLERIA.FortisBlue.Services.RenditionService
         {
             try
             {
-                int result = Stellent.StellentExportToImageFileEx(inFileName, outFileName, quality, error, size, dpi, bColor);
-                return result;
+                return Stellent.StellentExportToImageFileEx(inFileName, outFileName, quality, error, size, dpi, bColor);
             }
             catch (Exception)
             {
@@ -63,20 +60,17 @@ namespace DORLERIA.FortisBlue.Services.RenditionService
 
         public static int StellentGetNativeDocType(string inFileName, StringBuilder error, int size)
         {
-            int result = Stellent.StellentGetNativeDocType(inFileName, error, size);
-            return result;
+            return Stellent.StellentGetNativeDocType(inFileName, error, size);
         }
 
         public static int StellentExportTextToFile(string inFileName, string outFileName, StringBuilder error, int size)
         {
-            int result = Stellent.StellentExportTextToFile(inFileName, outFileName, error, size);
-            return result;
+            return Stellent.StellentExportTextToFile(inFileName, outFileName, error, size);
         }
 
         public static int StellentExportPageInfoFile(string inFileName, string outFileName, StringBuilder error, int size)
         {
-            int result = Stellent.StellentExportPageInfoFile(inFileName, outFileName, error, size);
-            return result;
+            return Stellent.StellentExportPageInfoFile(inFileName, outFileName, error, size);
         }
 
     }
