@@ -131,7 +131,10 @@ public class CEmail
 
                         for (i = 0; i <= myarray.Length - 1; i++)
                         {
-                            mail.CC.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            if (myarray[i].Replace(" ", "").Length > 0)
+                            {
+                                mail.CC.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            }
                         }
                     }
                     else
@@ -147,7 +150,10 @@ public class CEmail
 
                         for (i = 0; i <= myarray.Length - 1; i++)
                         {
-                            mail.Bcc.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            if (myarray[i].Replace(" ", "").Length > 0)
+                            {
+                                mail.Bcc.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                            }
                         }
                     }
                     else
