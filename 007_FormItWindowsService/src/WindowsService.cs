@@ -1450,12 +1450,14 @@ namespace FormItWindowsService
                         if (cServiceSettings.strEmailErrorsSMTPTo.Length > 0)
                         {
                             // Addresses are split on ';' with all spaces removed. An empty entry,
-                            // as after a trailing ';', makes MailAddress throw, and no email is
-                            // sent.
+                            // as after a trailing ';', is skipped.
                             strToAddress = cServiceSettings.strEmailErrorsSMTPTo.Split(cDelim);
                             for (int i = 0; i <= strToAddress.Length - 1; i++)
                             {
-                                msgMail.To.Add(new System.Net.Mail.MailAddress(strToAddress[i].Replace(" ", "").ToString()));
+                                if (strToAddress[i].Replace(" ", "").Length > 0)
+                                {
+                                    msgMail.To.Add(new System.Net.Mail.MailAddress(strToAddress[i].Replace(" ", "").ToString()));
+                                }
                             }
                         }
                         else
@@ -1480,7 +1482,10 @@ namespace FormItWindowsService
                             strCCAddress = cServiceSettings.strEmailErrorsSMTPCC.Split(cDelim);
                             for (int i = 0; i <= strCCAddress.Length - 1; i++)
                             {
-                                msgMail.CC.Add(new System.Net.Mail.MailAddress(strCCAddress[i].Replace(" ", "").ToString()));
+                                if (strCCAddress[i].Replace(" ", "").Length > 0)
+                                {
+                                    msgMail.CC.Add(new System.Net.Mail.MailAddress(strCCAddress[i].Replace(" ", "").ToString()));
+                                }
                             }
                         }
 
@@ -1490,7 +1495,10 @@ namespace FormItWindowsService
                             strBCCAddress = cServiceSettings.strEmailErrorsSMTPBCC.Split(cDelim);
                             for (int i = 0; i <= strBCCAddress.Length - 1; i++)
                             {
-                                msgMail.Bcc.Add(new System.Net.Mail.MailAddress(strBCCAddress[i].Replace(" ", "").ToString()));
+                                if (strBCCAddress[i].Replace(" ", "").Length > 0)
+                                {
+                                    msgMail.Bcc.Add(new System.Net.Mail.MailAddress(strBCCAddress[i].Replace(" ", "").ToString()));
+                                }
                             }
                         }
 
