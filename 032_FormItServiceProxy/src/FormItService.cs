@@ -2246,7 +2246,10 @@ public class FormItService : IFormItService
                         {
                             try
                             {
-                                mMailMessage.To.Add(new MailAddress(strAddress[iCount].Replace(" ", "")));
+                                if (strAddress[iCount].Replace(" ", "").Length > 0)
+                                {
+                                    mMailMessage.To.Add(new MailAddress(strAddress[iCount].Replace(" ", "")));
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -2444,7 +2447,7 @@ public class FormItService : IFormItService
                 {
                     settings.SetTemplateValue(request.GUID, "Name", request.Name);
                     settings.SetTemplateValue(request.GUID, "Description", request.Description);
-                    settings.SetTemplateValue(request.GUID, "Type", request.File.Split('.')[1]);
+                    settings.SetTemplateValue(request.GUID, "Type", request.File.Split('.').Last());
                     settings.SetTemplateValue(request.GUID, "File", request.File);
                 }
                 else if (request.Action == "Copy")
@@ -2469,17 +2472,17 @@ public class FormItService : IFormItService
                             iCount++;
                             if (iCount == 1)
                             {
-                                strFileName = strFileName.Split('.')[0] + " - Copy." + strFileName.Split('.')[1];
+                                strFileName = Path.GetFileNameWithoutExtension(strFileName) + " - Copy." + strFileName.Split('.').Last();
                             }
                             else
                             {
-                                strFileName = strFileName.Split('.')[0] + " (" + iCount + ")." + strFileName.Split('.')[1];
+                                strFileName = Path.GetFileNameWithoutExtension(strFileName) + " (" + iCount + ")." + strFileName.Split('.').Last();
                             }
                         }
                     }
                     settings.SetTemplateValue(strGUID, "Name", request.Name);
                     settings.SetTemplateValue(strGUID, "Description", request.Description);
-                    settings.SetTemplateValue(strGUID, "Type", strFileName.Split('.')[1]);
+                    settings.SetTemplateValue(strGUID, "Type", strFileName.Split('.').Last());
                     settings.SetTemplateValue(strGUID, "File", strFileName);
                 }
                 else
@@ -2487,7 +2490,7 @@ public class FormItService : IFormItService
                     string strGUID = Guid.NewGuid().ToString();
                     settings.SetTemplateValue(strGUID, "Name", request.Name);
                     settings.SetTemplateValue(strGUID, "Description", request.Description);
-                    settings.SetTemplateValue(strGUID, "Type", request.File.Split('.')[1]);
+                    settings.SetTemplateValue(strGUID, "Type", request.File.Split('.').Last());
                     settings.SetTemplateValue(strGUID, "File", request.File);
                 }
 
@@ -3797,7 +3800,10 @@ public class FormItService : IFormItService
                             {
                                 try
                                 {
-                                    mMailMessage.To.Add(new MailAddress(strAddress[iCount].Replace(" ", "")));
+                                    if (strAddress[iCount].Replace(" ", "").Length > 0)
+                                    {
+                                        mMailMessage.To.Add(new MailAddress(strAddress[iCount].Replace(" ", "")));
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
