@@ -205,5 +205,21 @@ namespace Enterprise.Tests
             // The published RC4 test vector: stored files from elsewhere decrypt the same.
             Assert.Equal("BB-F3-16-E8-D9-40-AF-0A-D3", items[3]);
         }
+
+        // A message that no SMTP server takes (nothing listens on the port).
+        static void SendToAClosedPort()
+        {
+            CEmail email = new CEmail();
+            email.gsGeneral = new GeneralSettings { strSMTPServer = "127.0.0.1:9", strSMTPUseSSL = "false" };
+            email.fsSelectedForm = new FormSubmissionSettings { strEmailTo = "clerk@example.org", strEmailFrom = "formit@example.org" };
+            AppDomain.CurrentDomain.SetData("items", new[] { email.CreateEmail().ToString() });
+        }
+
+        [Fact]
+        public void AnEmailThatIsNotSentIsReportedSo()
+        {
+            Assert.Equal(new[] { "False" }, InDomain(SendToAClosedPort));
+        }
+
     }
 }
