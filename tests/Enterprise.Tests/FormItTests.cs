@@ -221,5 +221,17 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "False" }, InDomain(SendToAClosedPort));
         }
 
+        // Two repeating sections, one named with the start of the other's name: only the
+        // instances of the same section are padded to the same fields.
+        [Fact]
+        public void RepeatingSectionsArePaddedOnlyWithTheirOwnFields()
+        {
+            string xml = Path.Combine(TestPaths.NewFolder(), "data.xml");
+            File.WriteAllText(xml, "<ns:form xmlns:ns=\"urn:formit\"><Item><Name>Pen</Name></Item><Item><Name>Ink</Name><Qty>2</Qty></Item>" +
+                "<ItemNote><Text>Urgent</Text></ItemNote></ns:form>");
+            ArrayList fields = new ArrayList(), values = new ArrayList(), multiValue = new ArrayList();
+            new XMLParse().GetXML(xml, ref fields, ref values, ref multiValue);
+            Assert.Equal(new[] { "Name", "Qty", "Name", "Qty", "Text" }, fields.ToArray(typeof(string)));
+        }
     }
 }
