@@ -281,6 +281,14 @@ namespace Enterprise.Tests
             Assert.False(File.Exists(Path.Combine(folder, "formit", "Settings", "ServiceSettings.xml")));
         }
 
+        // A service action whose service account cannot sign in (none is configured) is refused.
+        [Fact]
+        public void AServiceActionWithoutItsAccountIsRefused()
+        {
+            string answer = Post(TestPaths.NewFolder(), "FormItServiceActionJSON", Request(service.Token, ",\"Action\":\"Start\""))[0];
+            Assert.Contains("\"ResultCode\":\"-5\"", answer);
+        }
+
         [Fact]
         public void StartStopsWhenFortisBlueCannotBeReached()
         {
