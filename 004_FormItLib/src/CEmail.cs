@@ -100,7 +100,7 @@ public class CEmail
                         {
                             if (myarray[i].Replace(" ", "").Length > 0)
                             {
-                                mail.To.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                                mail.To.Add(new MailAddress(myarray[i].Replace(" ", "")));
                             }
                         }
                     }
@@ -114,7 +114,7 @@ public class CEmail
                     if (fsSelectedForm.strEmailFrom.Length > 0)
                     {
                         // Unlike the recipient lists, the sender address keeps its spaces.
-                        mail.From = new MailAddress(fsSelectedForm.strEmailFrom.ToString());
+                        mail.From = new MailAddress(fsSelectedForm.strEmailFrom);
                     }
                     else
                     {
@@ -133,7 +133,7 @@ public class CEmail
                         {
                             if (myarray[i].Replace(" ", "").Length > 0)
                             {
-                                mail.CC.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                                mail.CC.Add(new MailAddress(myarray[i].Replace(" ", "")));
                             }
                         }
                     }
@@ -152,7 +152,7 @@ public class CEmail
                         {
                             if (myarray[i].Replace(" ", "").Length > 0)
                             {
-                                mail.Bcc.Add(new MailAddress(myarray[i].Replace(" ", "").ToString()));
+                                mail.Bcc.Add(new MailAddress(myarray[i].Replace(" ", "")));
                             }
                         }
                     }

@@ -107,16 +107,16 @@ public class XMLParse
 			//Number sections with the same name and collect every field name they use
 			for (i = 0; i <= alSections.Count - 1; i++) {
 				RepeatSections rsFirst = (RepeatSections)alSections[i];
-				string strName = rsFirst.strRepeatName.ToString();
+				string strName = rsFirst.strRepeatName;
 				int intCount = 0;
 				ArrayList alNames = new ArrayList();
 				ArrayList alGroup = new ArrayList();
 
 				for (j = i + 1; j <= alSections.Count - 1; j++) {
 					RepeatSections rsOther = (RepeatSections)alSections[j];
-					if (strName == rsOther.strRepeatName.ToString()) {
+					if (strName == rsOther.strRepeatName) {
 						intCount++;
-						if (rsFirst.strRepeatName.ToString() != strName + "_1") {
+						if (rsFirst.strRepeatName != strName + "_1") {
 							rsFirst.strRepeatName = strName + "_" + intCount;
 							intCount++;
 							for (k = 0; k <= rsFirst.alRepeatPieces.Count - 1; k++) {

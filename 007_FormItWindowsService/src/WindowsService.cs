@@ -1456,7 +1456,7 @@ namespace FormItWindowsService
                             {
                                 if (strToAddress[i].Replace(" ", "").Length > 0)
                                 {
-                                    msgMail.To.Add(new System.Net.Mail.MailAddress(strToAddress[i].Replace(" ", "").ToString()));
+                                    msgMail.To.Add(new System.Net.Mail.MailAddress(strToAddress[i].Replace(" ", "")));
                                 }
                             }
                         }
@@ -1484,7 +1484,7 @@ namespace FormItWindowsService
                             {
                                 if (strCCAddress[i].Replace(" ", "").Length > 0)
                                 {
-                                    msgMail.CC.Add(new System.Net.Mail.MailAddress(strCCAddress[i].Replace(" ", "").ToString()));
+                                    msgMail.CC.Add(new System.Net.Mail.MailAddress(strCCAddress[i].Replace(" ", "")));
                                 }
                             }
                         }
@@ -1497,7 +1497,7 @@ namespace FormItWindowsService
                             {
                                 if (strBCCAddress[i].Replace(" ", "").Length > 0)
                                 {
-                                    msgMail.Bcc.Add(new System.Net.Mail.MailAddress(strBCCAddress[i].Replace(" ", "").ToString()));
+                                    msgMail.Bcc.Add(new System.Net.Mail.MailAddress(strBCCAddress[i].Replace(" ", "")));
                                 }
                             }
                         }
