@@ -74,9 +74,9 @@ namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
         public Redaction() : base() { }
 
         /// <summary>
-        /// Copies nothing from the argument; use the RectangleData overload to copy geometry.
+        /// Copies the same data from the argument as the RectangleData overload below.
         /// </summary>
-        public Redaction(Redaction redact)
+        public Redaction(Redaction redact) : this((RectangleData)redact)
         {
         }
 
