@@ -843,9 +843,9 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
         {
             DateTime end = DateTime.Parse(date);
 
-            end = end.AddHours((double)23);
-            end = end.AddMinutes((double)59);
-            end = end.AddSeconds((double)59);
+            end = end.AddHours(23);
+            end = end.AddMinutes(59);
+            end = end.AddSeconds(59);
 
             return end.ToString("s");
 
