@@ -76,9 +76,9 @@ namespace DORLERIA.FortisBlue.Annotations.AnnotationClasses
         /// <summary>
         /// Copies what the FreehandData overload below copies, plus the annotation id.
         /// </summary>
-        public FreeHand(FreeHand rect) : this((FreehandData)rect)
+        public FreeHand(FreeHand freeHand) : this((FreehandData)freeHand)
         {
-            annotationId = rect.AnnotationId;
+            annotationId = freeHand.AnnotationId;
         }
 
         /// <summary>
