@@ -14,7 +14,7 @@ namespace DORLERIA.FortisBlue.ServiceModel.Connector
             NOAL noal = new NOAL(request.UserInfo);
 
             Server.DataContracts.SharePointRepository spinfo = noal.GetSharePointRepository(request.SPID);
-            Server.FBSPIntegrationContracts.FBSPFile file = DORLERIA.FortisBlue.SharePointFactory.SPFactoryManager.FBSPGetDocumentDataByURL(spinfo.SPAddress, request.FileUrl, spinfo.SPAdminPassword, spinfo.SPAdminPassword);
+            Server.FBSPIntegrationContracts.FBSPFile file = DORLERIA.FortisBlue.SharePointFactory.SPFactoryManager.FBSPGetDocumentDataByURL(spinfo.SPAddress, request.FileUrl, spinfo.SPAdminName, spinfo.SPAdminPassword);
 
             Server.DataContracts.DocumentResults ServerDocResults = new FortisBlue.Server.DataContracts.DocumentResults();
 
