@@ -366,6 +366,66 @@ namespace Enterprise.Tests
             Assert.StartsWith(texts.GetText("SQL") + "=SELECT", attributes[1]);
         }
 
+        // Two Invoice documents, a delivery note added to the first as its auxiliary file: the
+        // note is read through its own document, and refused through the other document and to
+        // the clerk, whom the folder's access list lets view nothing.
+        static void ReadAuxFile()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            Guid folder = root.CreateFolder(new ContainerProperties { ContainerName = "Deliveries", ParentID = root.ID, InheritACL = true }, false);
+            Guid[] versions = new Guid[2];
+            for (int i = 0; i < versions.Length; i++)
+            {
+                Guid file = DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).PutFileBits(folder, Encoding.ASCII.GetBytes("Invoice 480" + i), 1, "invoice.txt", CaptureSource.DragAndDropDataCapture);
+                versions[i] = DocumentFactory.GetFactory().GetDocument(db, Guid.Empty).Import(new ImportInfo
+                {
+                    DBID = Db, DestinationFolderOrInboxID = folder, TypeID = (Guid)AppDomain.CurrentDomain.GetData("type"), Name = "ACME 480" + i,
+                    FieldData = new object[] { "480" + i }, ImageEnhancementSettings = new ImageEnhancementSettings(),
+                }, new[] { file.ToString() })[0];
+            }
+            int pages;
+            Guid owner = DocumentFactory.GetFactory().GetDocument(db, versions[0]).InsertFilePage(Encoding.ASCII.GetBytes("Delivery note 4800"), "note.txt",
+                DORLERIA.FortisBlue.DataContracts.StorageType.Aux, CaptureSource.DragAndDropDataCapture, "", 1, DORLERIA.Fortis.PageLocation.After, out pages);
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            Guid aux = (Guid)helper.ExecuteDataset(db.ConnectString, CommandType.Text, "SELECT [AuxFileID] FROM [FTBAuxFile] WHERE [FileID] = @p0", helper.GetParameter("@p0", owner)).Tables[0].Rows[0][0];
+            Database clerks = DatabaseFactory.GetFactory().GetDatabase(Db, User(Clerk));
+            string[] results = new string[3];
+            Document[] askedThrough = { DocumentFactory.GetFactory().GetDocument(db, versions[0]), DocumentFactory.GetFactory().GetDocument(db, versions[1]),
+                DocumentFactory.GetFactory().GetDocument(clerks, versions[0]) };
+            for (int i = 0; i < results.Length; i++)
+            {
+                try
+                {
+                    results[i] = Encoding.ASCII.GetString(askedThrough[i].GetAuxFile(aux, null));
+                }
+                catch (Exception e)
+                {
+                    results[i] = e.Message;
+                }
+            }
+            AppDomain.CurrentDomain.SetData("results", results);
+        }
+
+        [Fact]
+        public void AnAuxFileIsGivenOnlyThroughItsOwnDocumentToAViewer()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("ReadAuxFile");
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+            }
+            DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr texts = DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance();
+            Assert.Equal(new[] { "Delivery note 4800", texts.GetText("AuxFileNotFound"), texts.GetText("NoDocViewPerm") }, (string[])domain.GetData("results"));
+        }
+
         // A data dictionary field that a type uses cannot be deleted: the refusal names the type.
         static void DeleteUsedField()
         {

@@ -126,6 +126,15 @@ namespace DORLERIA.Fortis.OAL.Internal
 		public byte[] GetAuxFile(Guid auxID, PageData pgData)
 		{
 			handleDelayedImportsAndZeroPageCount();
+			FileDataInfo[] fileInfo = GetFileDataInfo();
+			// only an aux file of one of this document's files
+			bool found = false;
+			foreach ( FileDataInfo file in fileInfo)
+				if ( file.auxFiles != null )
+					foreach ( AuxFileInfo auxInfo in file.auxFiles )
+						found |= auxInfo.auxFileID == auxID;
+			if ( !found )
+				throw new OALException(rsMgr.GetText("AuxFileNotFound"));
 			String fileLocationPath = page.GetAuxFile(auxID, pgData);
 			return StreamingUtils.GetFileBytes(fileLocationPath);
 		} 

@@ -958,7 +958,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 fileData[i].isImageFormat = IsImageFormat(mimeType);
 
                 var auxdata = GetRows(pageDS.FTBAuxFile,
-                    new DataColumn[] { pageDS.FTBAuxFile.FileIDColumn, pageDS.FTBAuxFile.CaptureFileNameColumn, 
+                    new DataColumn[] { pageDS.FTBAuxFile.AuxFileIDColumn, pageDS.FTBAuxFile.CaptureFileNameColumn, 
                                        pageDS.FTBAuxFile.RelativeFolderColumn }, pageDS.FTBAuxFile.FileIDColumn,
                                        FormatLiteral(row.FileID));
                 if (auxdata.Length > 0)
