@@ -78,6 +78,21 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { VersionB + " " + FileB + " zebra@15/3" }, InDomain(IndexTwoDocumentsAndSearch));
         }
 
+        static void IndexTwoDocumentsWithOneEngineAndSearch()
+        {
+            FullTextEngine engine = new FullTextEngine(Db, DocType);
+            engine.AddFullTextIndex(VersionA, FileA, Write("a.txt", "The quarterly invoice from Acme."));
+            engine.AddFullTextIndex(VersionB, FileB, Write("b.txt", "Minutes of the zebra committee."));
+            Search("invoice");
+        }
+
+        // The engine that made the index for the first document adds the second to it.
+        [Fact]
+        public void OneEngineKeepsTheFirstDocumentWhenItIndexesASecond()
+        {
+            Assert.Equal(new[] { VersionA + " " + FileA + " invoice@14/2" }, InDomain(IndexTwoDocumentsWithOneEngineAndSearch));
+        }
+
         static void IndexThenRemoveAndSearch()
         {
             FullText fullText = new FullText();

@@ -707,11 +707,11 @@ namespace DORLERIA.FortisBlue.OAL.FullText
         /// <summary>
         /// Creates any missing folder on the way to the index. _create is set to true when a folder
         /// is created or index_a.ix is missing, so the next IndexJob creates the index instead of
-        /// adding to one that does not exist. Nothing here sets it back to false.
+        /// adding to one that does not exist, and to false otherwise.
         /// </summary>
         private string getFTIndexPath()
         {
-            
+            _create = false;
            string path = ConfigurationManager.Item(FortisConstants.CONFIG_SECTION_IMAGE_SERVICE, FortisConstants.CONFIG_KEY_IMAGE_FULLTEXTPATH).ToString();
             if (!System.IO.Directory.Exists(path))
             {
