@@ -388,6 +388,22 @@ namespace Enterprise.Tests
             });
         }
 
+        // The export page's download of an exported file (filename) takes the session's token:
+        // without it the page answers the sign-in failure and the file stays.
+        [Fact]
+        public void TheExportPagesDownloadTakesTheSessionsToken()
+        {
+            WithStoredDocument(Page(), "invoice.tif", (svc, ui, version) =>
+            {
+                ClientAnswer answer = site.Get("SelbeLix/Export.aspx", site.Session() + "&formatType=JPG&exportRangeFrom=1&exportRangeThru=1&databaseId=" + site.Services.DatabaseID + "&documentId=" + version);
+                string link = answer.Text.Substring(answer.Text.IndexOf("href=\"") + 6);
+                link = Uri.UnescapeDataString(link.Substring(0, link.IndexOf('"')));
+                ClientAnswer refused = site.Get("SelbeLix/Export.aspx", "filename=" + HttpUtility.UrlEncode(link));
+                Assert.Contains("The user name or password is incorrect.", refused.Text);
+                Assert.True(File.Exists(Path.Combine(site.Site, "SelbeLix", link)));
+            });
+        }
+
         // A file posted to the upload page is imported from the path the page saved it under.
         [Fact]
         public void TheUploadPageStoresAnUploadedFile()

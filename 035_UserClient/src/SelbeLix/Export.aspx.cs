@@ -185,6 +185,16 @@ namespace SelbeLix
 
             if (!string.IsNullOrEmpty(filename))
             {
+                // the download takes the session's token, as the page's exports do
+                DocumentServiceClient localDocSvc = new DocumentServiceClient("BasicHttpBinding_IDocumentService");
+                UserFeatureAccessGetRequest accessRequest = new UserFeatureAccessGetRequest();
+                accessRequest.UserInfo = user;
+                UserFeatureAccessGetResponse accessResponse = localDocSvc.UserFeatureAccessGet(accessRequest);
+                if (accessResponse.ResultInfo.ResultCode != "0")
+                {
+                    throw new SelbeLixWcfException(accessResponse.ResultInfo.ResultMessage, new Exception(accessResponse.ResultInfo.ResultDetail), accessResponse.ResultInfo.ResultCode);
+                }
+
                 filename = HttpUtility.UrlDecode(filename);
 
                 string[] pathSplit = filename.Split('/');
@@ -230,6 +240,12 @@ namespace SelbeLix
                         strFilePath += pathSplit[i];
                         strShortFilePath += pathSplit[i];
                     }
+                }
+
+                // the file must lie in the export folder that the page's download links name
+                if (!Path.GetFullPath(strFilePath).StartsWith(Path.GetFullPath(Server.MapPath("RenditionCache/RenderedOutput")) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new ArgumentException("Invalid file name.", "filename");
                 }
  
                 //  the documentum file needs extended notification to work
