@@ -2475,7 +2475,7 @@ public class WebImageViewer : System.Web.UI.Page
             }
 
             hitMatches.Append("];");
-            hitMatches.Append("_searchText = '" + req.DocumentResults.Documents[0].Hits.SearchText.Replace("'", @"\'") + "';</script>");
+            hitMatches.Append("_searchText = '" + HttpUtility.JavaScriptStringEncode(req.DocumentResults.Documents[0].Hits.SearchText) + "';</script>");
             ClientScript.RegisterStartupScript(this.GetType(), "HitHighlightArray", hitMatches.ToString());
         }
         

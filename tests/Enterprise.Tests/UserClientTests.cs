@@ -433,6 +433,17 @@ namespace Enterprise.Tests
             Assert.Contains("var installType = 'dorleria.lanratra';", answer.Text);
         }
 
+        // The full-text search text (here a folder path) reaches the viewer's script as the text searched for.
+        [Fact]
+        public void TheViewerWritesTheSearchTextIntoItsScript()
+        {
+            WithStoredDocument(Page(), "invoice.tif", (svc, ui, version) =>
+            {
+                ClientAnswer answer = site.Get("WebImageViewer.aspx", site.Session() + "&databaseId=" + site.Services.DatabaseID + "&documentId=" + version + "&ftSearchText=" + HttpUtility.UrlEncode(@"Invoices\2011"));
+                Assert.Contains(@"_searchText = 'Invoices\\2011';", answer.Text);
+            });
+        }
+
         [Fact]
         public void TheViewerWritesTheErrorOfADocumentThatIsNotStored()
         {
