@@ -3926,7 +3926,7 @@ public class FormItService : IFormItService
                     StandaloneUserSettings sSettings = (StandaloneUserSettings)uArray[i];
                     if (sSettings.strUsername == uiUserInfo.UserName)
                     {
-                        if (sSettings.strPassword == uiUserInfo.Password || sSettings.strPassword == settings.DecryptString(uiUserInfo.AuthenticationToken))
+                        if (settings.CheckStandaloneUserPassword(sSettings.strPassword, uiUserInfo.Password) || settings.CheckStandaloneUserPassword(sSettings.strPassword, settings.DecryptString(uiUserInfo.AuthenticationToken)))
                         {
                             riResultInfo.ResultCode = "0";
                             bIsValid = true;

@@ -206,6 +206,36 @@ namespace Enterprise.Tests
             Assert.Equal("BB-F3-16-E8-D9-40-AF-0A-D3", items[3]);
         }
 
+        // A standalone user whose password is set now, and one stored as older versions stored it
+        // (the RC4 encryption that EncryptString gives), sign in through 032's credential check.
+        static void StoreStandaloneUserPasswords()
+        {
+            Settings settings = new Settings();
+            settings.SetStandaloneUserValue("clerk", "Password", "pässword 2");
+            string file = settings.GetBaseDirectory() + "\\Settings\\StandaloneUsersSettings.xml";
+            FormItDataSet.dtStandaloneUsersDataTable users = new FormItDataSet.dtStandaloneUsersDataTable();
+            users.ReadXml(file);
+            string stored = ((FormItDataSet.dtStandaloneUsersRow)users.Rows[0]).Password;
+            FormItDataSet.dtStandaloneUsersRow older = (FormItDataSet.dtStandaloneUsersRow)users.NewRow();
+            older.Username = "older";
+            older.Password = settings.EncryptString("old pässword");
+            users.AdddtStandaloneUsersRow(older);
+            users.WriteXml(file, System.Data.XmlWriteMode.IgnoreSchema);
+            FormItService service = new FormItService();
+            ResultInfo result = new ResultInfo();
+            AppDomain.CurrentDomain.SetData("items", new[] { (settings.DecryptString(stored) == "pässword 2").ToString(),
+                service.IsFortisUserAuthenticated(new UserInfo { UserName = "clerk", Password = "pässword 2" }, ref result, "").ToString(),
+                service.IsFortisUserAuthenticated(new UserInfo { UserName = "clerk", Password = "password 2" }, ref result, "").ToString(),
+                service.IsFortisUserAuthenticated(new UserInfo { UserName = "older", Password = "old pässword" }, ref result, "").ToString() });
+        }
+
+        [Fact]
+        public void StandaloneUserPasswordsAreStoredHashedAndOlderOnesStillSignIn()
+        {
+            // The stored password does not decrypt back; the right one signs in, a wrong one not.
+            Assert.Equal(new[] { "False", "True", "False", "True" }, InDomain(StoreStandaloneUserPasswords));
+        }
+
         // A message that no SMTP server takes (nothing listens on the port).
         static void SendToAClosedPort()
         {

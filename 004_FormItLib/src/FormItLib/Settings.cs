@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Collections;
 using System.Configuration;
+using System.Security.Cryptography;
 using WTIRC4;
 
     // Main class that controls all of the settings in an XML settings files
@@ -401,9 +402,9 @@ using WTIRC4;
                 {
                     case "Password":
                         {
-                            RC4 rc4 = new RC4();
-                            string strCryptKey = "CRYPT_KEY_PLACEHOLDER";
-                            dataRow.Password = rc4.base64Encode(rc4.Encrypt(strCryptKey, strValue, false));
+                            // Stored as a salted PBKDF2 hash; CheckStandaloneUserPassword reads it.
+                            Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(strValue, 16, 10000);
+                            dataRow.Password = "PBKDF2:" + Convert.ToBase64String(pbkdf2.Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
                             break;
                         }
                     default:
@@ -436,8 +437,6 @@ using WTIRC4;
         {
             int x = 0;
             StandaloneUserSettings returnStruct = new StandaloneUserSettings();
-            RC4 rc4 = new RC4();
-            string strCryptKey = "CRYPT_KEY_PLACEHOLDER";
 
             try
             {
@@ -460,7 +459,7 @@ using WTIRC4;
                     {
                         dataRow = (FormItDataSet.dtStandaloneUsersRow)standaloneUsersTable.Rows[x];
                         returnStruct.strUsername = dataRow.Username;
-                        returnStruct.strPassword = rc4.Decrypt(strCryptKey, rc4.base64Decode(dataRow.Password), false);
+                        returnStruct.strPassword = dataRow.Password;
                         break; // Found a match... we can stop looking
                     }
                 }
@@ -494,14 +493,12 @@ using WTIRC4;
                 if (File.Exists(strXML))
                 {
                     standaloneUsersTable.ReadXml(strXML);
-                    RC4 rc4 = new RC4();
-                    string strCryptKey = "CRYPT_KEY_PLACEHOLDER";
 
                     // Loop through all of the settings and return all settings found
                     for (x = 0; x <= (standaloneUsersTable.Rows.Count - 1); x++)
                     {
                         FormItDataSet.dtStandaloneUsersRow dataRow = (FormItDataSet.dtStandaloneUsersRow)standaloneUsersTable.Rows[x];
-                        StandaloneUserSettings retItem = new StandaloneUserSettings { strUsername = dataRow.Username, strPassword = rc4.Decrypt(strCryptKey, rc4.base64Decode(dataRow.Password), false) };
+                        StandaloneUserSettings retItem = new StandaloneUserSettings { strUsername = dataRow.Username, strPassword = dataRow.Password };
                         returnStruct.Add(retItem);
                     }
                 }
@@ -516,6 +513,25 @@ using WTIRC4;
             }
 
             return returnStruct;
+        }
+
+        /// <summary>
+        /// This will check a password against the stored password of a standalone user: a salted PBKDF2 hash,
+        /// or the RC4 encryption that older versions stored.
+        /// </summary>
+        /// <param name="strStored">The stored password, strPassword of StandaloneUserSettings.</param>
+        /// <param name="strPassword">The password to check.</param>
+        /// <returns>True if the password is the stored one.</returns>
+        public bool CheckStandaloneUserPassword(string strStored, string strPassword)
+        {
+            if (strStored.StartsWith("PBKDF2:"))
+            {
+                string[] strParts = strStored.Split(':');
+                return strPassword != null && Convert.ToBase64String(new Rfc2898DeriveBytes(strPassword, Convert.FromBase64String(strParts[1]), 10000).GetBytes(32)) == strParts[2];
+            }
+            RC4 rc4 = new RC4();
+            string strCryptKey = "CRYPT_KEY_PLACEHOLDER";
+            return rc4.Decrypt(strCryptKey, rc4.base64Decode(strStored), false) == strPassword;
         }
 
         /// <summary>
