@@ -2202,6 +2202,7 @@ public class FormItService : IFormItService
     {
         FormItServiceMonitorSendEmailJSONResponse response = new FormItServiceMonitorSendEmailJSONResponse();
         response.ResultInfo = new ResultInfo();
+        ResultInfo ri = new ResultInfo();
         DebugOut doError = new DebugOut();
         int iCount = 0;
 
@@ -2217,7 +2218,11 @@ public class FormItService : IFormItService
             Settings settings = new Settings();
             GeneralSettings generalSettings = settings.GetGeneral("");
 
-            if (!String.IsNullOrEmpty(generalSettings.strSMTPServer))
+            if (!IsFortisUserAuthenticated(request.UserInfo, ref ri, request.FortisInstallType))
+            {
+                response.ResultInfo = ri;
+            }
+            else if (!String.IsNullOrEmpty(generalSettings.strSMTPServer))
             {
                 if (request.To.Length > 0 && request.From.Length > 0)
                 {

@@ -2,10 +2,10 @@ using System;
 using System.Runtime.Serialization;
 
 /// <summary>
-/// Sends log text by email. Carries no UserInfo.
+/// Sends log text by email.
 /// </summary>
 [DataContract]
-public class FormItServiceMonitorSendEmailJSONRequest
+public class FormItServiceMonitorSendEmailJSONRequest : CBaseAdministrationRequest
 {
 
     #region Private Members

@@ -281,6 +281,22 @@ namespace Enterprise.Tests
             Assert.False(File.Exists(Path.Combine(folder, "formit", "Settings", "ServiceSettings.xml")));
         }
 
+        // The monitoring page mails a log through the configured SMTP server (here one that takes no
+        // connection): with a session the services do not know, no mail is tried.
+        [Fact]
+        public void AMonitorLogMailWithAWrongSessionIsRefused()
+        {
+            string mail = ",\"To\":\"clerk@example.org\",\"From\":\"formit@example.org\",\"Log\":\"Form Processing: Done\"";
+            string[] answers = Post(TestPaths.NewFolder(),
+                "FormItSaveGeneralJSON", Request(service.Token, ",\"FortisUser\":\"\",\"FortisPassword\":\"\",\"SMTPServer\":\"127.0.0.1:9\",\"SMTPUser\":\"\",\"SMTPPassword\":\"\",\"SMTPUseSSL\":\"false\",\"FormItAdminUsers\":[]"),
+                "FormItServiceMonitorSendEmailJSON", Request(Guid.NewGuid().ToString(), mail),
+                "FormItServiceMonitorSendEmailJSON", Request(service.Token, mail));
+            Assert.Contains("\"ResultCode\":\"0\"", answers[0]);
+            Assert.Contains("\"ResultCode\":\"1\"", answers[1]);
+            // The administrator's mail is tried, and fails at the server.
+            Assert.Contains("\"ResultCode\":\"-5\"", answers[2]);
+        }
+
         // A service action whose service account cannot sign in (none is configured) is refused.
         [Fact]
         public void AServiceActionWithoutItsAccountIsRefused()
