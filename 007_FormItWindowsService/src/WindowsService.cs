@@ -1311,9 +1311,12 @@ namespace FormItWindowsService
                 }
                 else
                 {
-                    // Directory.Delete throws when the output folder does not exist, and the
-                    // requeue or error copy below is then skipped.
-                    Directory.Delete(cSettings.GetBaseDataDirectory() + "\\Data\\Output\\" + fssCurrentFormSettings.strWebForm + "\\" + strInputGUID + "-&-" + fssCurrentFormSettings.strName + "\\", true);
+                    // The output folder is there only when MakeForm made it.
+                    string strOutputPath = cSettings.GetBaseDataDirectory() + "\\Data\\Output\\" + fssCurrentFormSettings.strWebForm + "\\" + strInputGUID + "-&-" + fssCurrentFormSettings.strName + "\\";
+                    if (Directory.Exists(strOutputPath))
+                    {
+                        Directory.Delete(strOutputPath, true);
+                    }
 
                     // Reprocessing on error is selected.
                     if (Convert.ToBoolean(cServiceSettings.strReprocessFormSubmission) == true)

@@ -155,6 +155,39 @@ namespace Enterprise.Tests
             Assert.Contains("Add to FortisBlue: Count not find configured Document Type.", items[2]);
         }
 
+        // A poll of a started service of a standalone install: nothing goes to FortisBlue.
+        static void StandalonePoll()
+        {
+            Settings settings = new Settings();
+            WindowsService service = new WindowsService();
+            SetField(service, "strLogPath", settings.GetBaseDataDirectory() + "\\Data\\Logs\\");
+            SetField(service, "bLoadFormsEachPoll", true);
+            SetField(service, "riResultInfo", new ResultInfo { ResultCode = "0" });
+            WindowsService.semaOneAtATime.Release();
+            typeof(WindowsService).GetMethod("TimerProcessEvent_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null });
+        }
+
+        // The form's template setting is gone, so no form is made.
+        static void PollWithoutTemplate()
+        {
+            string submission = Configure(Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+            Settings settings = new Settings();
+            foreach (TemplateSettings template in settings.GetAllTemplates(""))
+                settings.DeleteTemplate(template.strGUID);
+            StandalonePoll();
+            string failed = settings.GetBaseDataDirectory() + "\\Data\\Processing Errors\\Intake\\" + submission;
+            AppDomain.CurrentDomain.SetData("items", new[] { Directory.Exists(failed) && Directory.GetFiles(failed, submission + "-&-*.xml").Length == 1 ? "failed" : "", Log() });
+        }
+
+        [Fact]
+        public void PollSetsAsideASubmissionWhoseFormIsNotMade()
+        {
+            domain.DoCallBack(PollWithoutTemplate);
+            string[] items = (string[])domain.GetData("items");
+            Assert.Contains("Failed to create form", items[1]);
+            Assert.Equal("failed", items[0]);
+        }
+
         // A configured service whose FortisBlue services cannot be reached: the start logs in
         // first, and stops there, before the FormIt licence check; no poll runs.
         static void StartWithoutFortisBlue()
