@@ -457,7 +457,7 @@ namespace FormItWindowsService
                                         }
                                     }
 
-                                    if (bAlreadyParsed == false)
+                                    if (bAlreadyParsed == false && alValidFormSettings.Count > 0)
                                     {
                                         if (File.Exists(diaFormSubmissions[i].FullName + "\\" + diaFormSubmissions[i].Name + ".xml"))
                                         {
@@ -509,12 +509,18 @@ namespace FormItWindowsService
                                             ProcessForm(alValidFormSettings, diaFormSubmissions[i], fiaOutputFiles, alMonitoringLogs);
                                         }
                                     }
+                                    else
+                                    {
+                                        // No form setting matches: the submission goes back to
+                                        // Web Form Data, where it waits for one.
+                                        System.IO.Directory.Move(diaFormSubmissions[i].FullName, cSettings.GetBaseDataDirectory() + "\\Data\\Web Form Data\\" + diaForms[x].Name + "\\" + diaFormSubmissions[i].Name);
+                                    }
                                 }
                             }
 
                             // Deletes the whole Processing copy of this form, including the
-                            // Attachments folders. Only what CleanUp has already copied to Web
-                            // Form Data or Processing Errors outlives the tick.
+                            // Attachments folders. Only what was moved back or what CleanUp has
+                            // already copied to Web Form Data or Processing Errors outlives the tick.
                             System.IO.Directory.Delete(cSettings.GetBaseDataDirectory() + "\\Data\\Processing\\" + diaForms[x].Name, true);
                         }
                     }
@@ -750,6 +756,17 @@ namespace FormItWindowsService
                 else
                 {
                     dcLog.LogError("        Failed to Move Attachments", "FormItWindowsService", strLogPath, alMonitoringLogs);
+
+                    // Each setting's copy of the submission is requeued or set aside as a failed one.
+                    for (i = 0; i <= alValidFormSettings.Count - 1; i = i + 1)
+                    {
+                        FormSubmissionSettings fssFailedFormSettings = (FormSubmissionSettings)alValidFormSettings[i];
+                        string strFailedSubmissionFile = diCurFormSubmission.FullName + "\\" + diCurFormSubmission.Name + "-&-" + fssFailedFormSettings.strGUID + ".xml";
+                        if (File.Exists(strFailedSubmissionFile) == true)
+                        {
+                            CleanUp(strFailedSubmissionFile, diCurFormSubmission, false, fssFailedFormSettings, diCurFormSubmission.Name, alMonitoringLogs);
+                        }
+                    }
                 }
             }
             catch (Exception e)

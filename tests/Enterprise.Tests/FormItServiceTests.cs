@@ -188,6 +188,27 @@ namespace Enterprise.Tests
             Assert.Equal("failed", items[0]);
         }
 
+        // A submission of a web form that no form setting names.
+        static void PollWithoutFormSetting()
+        {
+            Settings settings = new Settings();
+            settings.MakeFormItDirectories();
+            string submission = Guid.NewGuid().ToString();
+            string data = settings.GetBaseDataDirectory() + "\\Data\\Web Form Data\\Survey\\" + submission;
+            Directory.CreateDirectory(data);
+            File.WriteAllText(data + "\\" + submission + ".xml", "<ns:form xmlns:ns=\"urn:formit\"><FirstName>Ada</FirstName></ns:form>");
+            StandalonePoll();
+            AppDomain.CurrentDomain.SetData("items", new[] { File.Exists(data + "\\" + submission + ".xml").ToString() });
+        }
+
+        [Fact]
+        public void PollKeepsASubmissionThatNoFormSettingNames()
+        {
+            domain.DoCallBack(PollWithoutFormSetting);
+            // It waits in Web Form Data, its data with it.
+            Assert.Equal(new[] { "True" }, (string[])domain.GetData("items"));
+        }
+
         // A configured service whose FortisBlue services cannot be reached: the start logs in
         // first, and stops there, before the FormIt licence check; no poll runs.
         static void StartWithoutFortisBlue()
