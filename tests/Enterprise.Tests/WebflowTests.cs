@@ -358,11 +358,12 @@ namespace Enterprise.Tests
         readonly AppDomain domain;
         readonly WebflowSiteHost host;
         readonly string address;
+        readonly string folder;
 
         public WebflowSiteTests(SchedulerServiceFixture scheduler)
         {
             this.scheduler = scheduler;
-            string folder = TestPaths.NewFolder();
+            folder = TestPaths.NewFolder();
             Directory.CreateDirectory(Path.Combine(folder, "settings"));
             address = "http://127.0.0.1:" + SchedulerServiceFixture.FreePort() + "/Webflow/WebflowService.svc";
             string config = Path.Combine(folder, "web.config");
@@ -443,6 +444,28 @@ namespace Enterprise.Tests
             delete.Name = "Invoices";
             Assert.Contains("\"ResultMessage\":\"Success\"", Post("WebflowDeleteScheduledProcessJSON", delete));
             Assert.DoesNotContain("Invoices", Post("WebflowGetAllScheduledProcessesJSON", list));
+        }
+
+        // The run history's logs are deleted with its entries: WebflowRunProcess writes them in
+        // the log folder (the settings folder's \Logs\, named as the service names it), and a file
+        // elsewhere stays.
+        [Fact]
+        public void DeletingRunHistoryDeletesItsLogsOfTheLogFolderOnly()
+        {
+            string log = Path.Combine(folder, "settings") + "\\Logs\\Processing Logs\\Invoices-1.log";
+            string notes = Path.Combine(folder, "notes.txt");
+            Directory.CreateDirectory(Path.Combine(folder, "settings", "Logs", "Processing Logs"));
+            File.WriteAllText(log, "Start Process");
+            File.WriteAllText(notes, "Notes");
+
+            WebflowDeleteScheduledRunHistoryJSONRequest delete = new WebflowDeleteScheduledRunHistoryJSONRequest();
+            delete.UserInfo = Admin();
+            delete.RunHistoryGUIDS = new Guid[0];
+            delete.RunHistoryLogs = new string[] { log, notes };
+            Post("WebflowDeleteScheduledRunHistoryJSON", delete);
+
+            Assert.False(File.Exists(log));
+            Assert.True(File.Exists(notes));
         }
 
         // The service account is tested by signing it in on this machine (an administrator: a

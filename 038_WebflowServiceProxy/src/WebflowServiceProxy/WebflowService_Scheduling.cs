@@ -586,11 +586,12 @@ namespace WebflowServiceProxy
                 retValue.ResultInfo.ResultCode = "0";
                 if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref AuthResultInfo, false))
                 {
+                    string strLogPath = Path.GetFullPath(new DebugOut().GetLogPath());
                     for (int i = 0; i < request.RunHistoryLogs.Length; i++)
                     {
                         if (!string.IsNullOrEmpty(request.RunHistoryLogs[i]))
                         {
-                            if (File.Exists(request.RunHistoryLogs[i]))
+                            if (File.Exists(request.RunHistoryLogs[i]) && Path.GetFullPath(request.RunHistoryLogs[i]).StartsWith(strLogPath, StringComparison.OrdinalIgnoreCase))
                             {
                                 File.Delete(request.RunHistoryLogs[i]);
                             }
