@@ -350,6 +350,12 @@ namespace Enterprise.Tests
         {
             host.Close();
         }
+
+        // A value of the site's general settings, as its administration page saves it.
+        public void SetGeneralValue(string name, string value)
+        {
+            new WebflowLib::Settings().SetGeneralValue(name, value);
+        }
     }
 
     public class WebflowSiteTests : IClassFixture<SchedulerServiceFixture>, IDisposable
@@ -444,6 +450,66 @@ namespace Enterprise.Tests
             delete.Name = "Invoices";
             Assert.Contains("\"ResultMessage\":\"Success\"", Post("WebflowDeleteScheduledProcessJSON", delete));
             Assert.DoesNotContain("Invoices", Post("WebflowGetAllScheduledProcessesJSON", list));
+        }
+
+        // A small SMTP server: takes one message and gives its text.
+        static string ReceiveOne(System.Net.Sockets.TcpListener listener)
+        {
+            using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+            using (System.Net.Sockets.NetworkStream stream = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(stream, System.Text.Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                System.Text.StringBuilder data = new System.Text.StringBuilder();
+                writer.WriteLine("220 127.0.0.1");
+                for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                {
+                    if (line.StartsWith("DATA"))
+                    {
+                        writer.WriteLine("354 go on");
+                        for (line = reader.ReadLine(); line != "."; line = reader.ReadLine())
+                            data.AppendLine(line);
+                    }
+                    writer.WriteLine("250 OK");
+                }
+                writer.WriteLine("221 bye");
+                return data.ToString();
+            }
+        }
+
+        // Logs are e-mailed from the log folder (the settings folder's \Logs\, where the site's
+        // general settings list them); a file elsewhere is not attached.
+        [Fact]
+        public void EmailedLogsAreThoseOfTheLogFolder()
+        {
+            string logs = Path.Combine(folder, "settings") + "\\Logs\\";
+            Directory.CreateDirectory(Path.Combine(folder, "settings", "Logs"));
+            File.WriteAllText(logs + "Webflow.log", "Webflow started");
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "Notes");
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                host.SetGeneralValue("SMTPServer", "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+                host.SetGeneralValue("SMTPUseSSL", "False");
+                System.Threading.Tasks.Task<string> received = System.Threading.Tasks.Task.Run(() => ReceiveOne(listener));
+
+                WebflowEmailLogsJSONRequest email = new WebflowEmailLogsJSONRequest();
+                email.UserInfo = Admin();
+                email.To = "boss@example.com";
+                email.From = "webflow@example.com";
+                email.Logs = new LogObject[] { new LogObject { Path = logs, FileName = "Webflow.log", FriendlyName = "WebServices" },
+                    new LogObject { Path = folder + "/", FileName = "notes.txt", FriendlyName = "Notes" } };
+                Assert.Contains("\"ResultCode\":\"0\"", Post("WebflowEmailLogsJSON", email));
+
+                string mail = received.Result;
+                Assert.Contains("Webflow.log", mail);
+                Assert.DoesNotContain("notes.txt", mail);
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         // The run history's logs are deleted with its entries: WebflowRunProcess writes them in

@@ -720,9 +720,10 @@ namespace WebflowServiceProxy
 
                                 //Check to see if this file exists.
                                 string vAttachedFileNames = "";
+                                string vLogPath = System.IO.Path.GetFullPath(SettingsObj.GetBaseDirectory() + "\\" + "Logs" + "\\");
                                 for (int i = 0; i <= request.Logs.Length - 1; i++)
                                 {
-                                    if (System.IO.File.Exists(request.Logs[i].Path + request.Logs[i].FileName) == true)
+                                    if (System.IO.File.Exists(request.Logs[i].Path + request.Logs[i].FileName) == true && System.IO.Path.GetFullPath(request.Logs[i].Path + request.Logs[i].FileName).StartsWith(vLogPath, StringComparison.OrdinalIgnoreCase))
                                     {
                                         msg.Attachments.Add(new System.Net.Mail.Attachment(request.Logs[i].Path + request.Logs[i].FileName));
                                         vAttachedFileNames += "<BR><FONT color=red size=3>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;" + request.Logs[i].FriendlyName + ": " + request.Logs[i].FileName + "</FONT>";
