@@ -372,8 +372,8 @@ public partial class WebflowService : IWebflowService
             dg = new DebugOut();
             settings = new Settings();
 
-            // Authenticate User
-            if (IsFortisBlueUserAuthenticated(request.UserInfo, ref resultInfo, true))
+            // Authenticate User; a statement of the request's own takes an administrator
+            if (request.SettingsName.Length > 0 ? IsFortisBlueUserAuthenticated(request.UserInfo, ref resultInfo, true) : IsFortisBlueAdminAuthenticated(request.UserInfo, ref resultInfo, true))
             {
                 //Create Connection String
                 if (request.SettingsName.Length > 0)

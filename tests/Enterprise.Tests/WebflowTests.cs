@@ -277,6 +277,31 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("result", new string[] { actionSaved.ResultInfo.ResultCode, stepSaved.ResultInfo.ResultCode, processSaved.ResultInfo.ResultCode });
         }
 
+        // A user of the users group, no administrator, signed in: name and token.
+        internal string[] Member(string name)
+        {
+            return new string[] { name, own.Member(name) };
+        }
+
+        // A select of the request's own (no stored custom SQL named), sent by "member"; gives
+        // the answer's result code and message.
+        internal static void SelectOwnStatement()
+        {
+            string[] member = (string[])AppDomain.CurrentDomain.GetData("member");
+            WebflowSQLServerSelectJSONRequest select = new WebflowSQLServerSelectJSONRequest();
+            select.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = member[0], AuthenticationToken = member[1], IPAddress = "127.0.0.1", ProductID = "Base Client" };
+            select.SettingsName = "";
+            select.AuthType = "SQL";
+            select.Server = "127.0.0.1";
+            select.Database = "Invoices";
+            select.User = "clerk";
+            select.Password = "clerk-pw";
+            select.SelectStatement = "SELECT InvoiceNo FROM Invoices";
+            select.Variables = new string[0];
+            WebflowSQLServerSelectJSONResponse response = new WebflowService().WebflowSQLServerSelectJSON(select);
+            AppDomain.CurrentDomain.SetData("result", new string[] { response.ResultInfo.ResultCode, response.ResultInfo.ResultMessage });
+        }
+
         public void Dispose()
         {
             webflowDomain.DoCallBack(StopWebflowService);
@@ -325,6 +350,17 @@ namespace Enterprise.Tests
             // log tells that the process held no step.
             Assert.Equal(new[] { "No such process", "Manual", "started", "finished" }, result.Take(4));
             Assert.Contains("Process contains 0 Steps", result[4]);
+        }
+
+        // A statement and database of the request's own are for administrators: a user's select
+        // is refused before any connection is made.
+        [Fact]
+        public void AUsersOwnSelectStatementIsRefused()
+        {
+            fixture.webflowDomain.SetData("member", fixture.Member("FORTIS\\CLERK"));
+            fixture.webflowDomain.DoCallBack(WebflowRunFixture.SelectOwnStatement);
+
+            Assert.StartsWith("This operation is only open to administrators.", ((string[])fixture.webflowDomain.GetData("result"))[1]);
         }
     }
 }
