@@ -81,13 +81,18 @@ public partial class WebflowService : IWebflowService
                     authUserResponse.ResultInfo = authUserResponse2.ResultInfo;
                     authUserResponse.UserInfo = authUserResponse2.UserInfo;
 
+                    DORLERIA.FortisBlue.DataContracts.ResultInfo snapshotResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo();
                     if (request.SnapshotUserID == null)
                     {
                         strUserID = authUserResponse.UserInfo.UserID.ToString();
                     }
-                    else
+                    else if (IsFortisBlueAdminAuthenticated(request.UserInfo, ref snapshotResultInfo, true))
                     {
                         strUserID = request.SnapshotUserID;
+                    }
+                    else
+                    {
+                        authUserResponse.ResultInfo = snapshotResultInfo;
                     }
                 }
 

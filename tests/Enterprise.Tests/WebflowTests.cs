@@ -302,6 +302,23 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("result", new string[] { response.ResultInfo.ResultCode, response.ResultInfo.ResultMessage });
         }
 
+        internal Guid AdminID()
+        {
+            return own.UserID;
+        }
+
+        // The web login of "member" (name, token) asking for the snapshot of the user "snapshot";
+        // gives the answer's result code and message.
+        internal static void LoginWithSnapshot()
+        {
+            string[] member = (string[])AppDomain.CurrentDomain.GetData("member");
+            WebflowWebLoginJSONRequest login = new WebflowWebLoginJSONRequest();
+            login.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = member[0], AuthenticationToken = member[1], IPAddress = "127.0.0.1", ProductID = "Base Client", Password = "" };
+            login.SnapshotUserID = (string)AppDomain.CurrentDomain.GetData("snapshot");
+            WebflowWebLoginJSONResponse response = new WebflowService().WebflowWebLoginJSON(login);
+            AppDomain.CurrentDomain.SetData("result", new string[] { response.ResultInfo.ResultCode, response.ResultInfo.ResultMessage });
+        }
+
         public void Dispose()
         {
             webflowDomain.DoCallBack(StopWebflowService);
@@ -350,6 +367,18 @@ namespace Enterprise.Tests
             // log tells that the process held no step.
             Assert.Equal(new[] { "No such process", "Manual", "started", "finished" }, result.Take(4));
             Assert.Contains("Process contains 0 Steps", result[4]);
+        }
+
+        // Another user's snapshot (his roles, steps and processes) is for administrators: a
+        // user's login that asks for the administrator's is refused.
+        [Fact]
+        public void AUsersLoginWithAnotherUsersSnapshotIsRefused()
+        {
+            fixture.webflowDomain.SetData("member", fixture.Member("FORTIS\\CASHIER"));
+            fixture.webflowDomain.SetData("snapshot", fixture.AdminID().ToString());
+            fixture.webflowDomain.DoCallBack(WebflowRunFixture.LoginWithSnapshot);
+
+            Assert.StartsWith("This operation is only open to administrators.", ((string[])fixture.webflowDomain.GetData("result"))[1]);
         }
 
         // A statement and database of the request's own are for administrators: a user's select
