@@ -338,7 +338,7 @@ namespace Enterprise.Tests
         }
 
         // A small SMTP server: takes one message and returns its text.
-        static string ReceiveOne(TcpListener listener)
+        internal static string ReceiveOne(TcpListener listener)
         {
             using (TcpClient client = listener.AcceptTcpClient())
             using (NetworkStream stream = client.GetStream())

@@ -517,31 +517,6 @@ namespace Enterprise.Tests
             Assert.DoesNotContain("Invoices", Post("WebflowGetAllScheduledProcessesJSON", list));
         }
 
-        // A small SMTP server: takes one message and gives its text.
-        static string ReceiveOne(System.Net.Sockets.TcpListener listener)
-        {
-            using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
-            using (System.Net.Sockets.NetworkStream stream = client.GetStream())
-            {
-                StreamReader reader = new StreamReader(stream, System.Text.Encoding.ASCII);
-                StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-                System.Text.StringBuilder data = new System.Text.StringBuilder();
-                writer.WriteLine("220 127.0.0.1");
-                for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
-                {
-                    if (line.StartsWith("DATA"))
-                    {
-                        writer.WriteLine("354 go on");
-                        for (line = reader.ReadLine(); line != "."; line = reader.ReadLine())
-                            data.AppendLine(line);
-                    }
-                    writer.WriteLine("250 OK");
-                }
-                writer.WriteLine("221 bye");
-                return data.ToString();
-            }
-        }
-
         // Logs are e-mailed from the log folder (the settings folder's \Logs\, where the site's
         // general settings list them); a file elsewhere is not attached.
         [Fact]
@@ -557,7 +532,7 @@ namespace Enterprise.Tests
             {
                 host.SetGeneralValue("SMTPServer", "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
                 host.SetGeneralValue("SMTPUseSSL", "False");
-                System.Threading.Tasks.Task<string> received = System.Threading.Tasks.Task.Run(() => ReceiveOne(listener));
+                System.Threading.Tasks.Task<string> received = System.Threading.Tasks.Task.Run(() => DocumentJobsTests.ReceiveOne(listener));
 
                 WebflowEmailLogsJSONRequest email = new WebflowEmailLogsJSONRequest();
                 email.UserInfo = Admin();
