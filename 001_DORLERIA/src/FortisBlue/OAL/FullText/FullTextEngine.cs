@@ -228,7 +228,7 @@ namespace DORLERIA.FortisBlue.OAL.FullText
                         // The flag false targets the whole-document entry that AddFullTextIndex
                         // created.
                         PageFileDataSource wholeSource = new PageFileDataSource(text, fileID.ToString(), versionID.ToString(), false);
-                        source.DocBytes = null;
+                        wholeSource.DocBytes = null;
                         using (dtSearch.Engine.IndexJob index = new dtSearch.Engine.IndexJob())
                         {
                             index.IndexPath = getFTIndexPath();
