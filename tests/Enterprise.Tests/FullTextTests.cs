@@ -121,5 +121,29 @@ namespace Enterprise.Tests
         {
             Assert.Equal(new[] { VersionB + " " + FileB + " zebra@15/3" }, InDomain(IndexDocumentAndPagesAndSearch));
         }
+
+        // Of one version's three files, the first two have page entries; each file's hits take the
+        // page numbers of its own page entry, and hits of a file without one stay at page 0.
+        static void IndexFilesWithAndWithoutPagesAndSearchPages()
+        {
+            FullText fullText = new FullText();
+            Guid fileC = new Guid("cccccccc-0000-0000-0000-000000000002");
+            fullText.AddToFullTextIndex(Write("a.txt", "Minutes of the meeting held on Monday. zebra committee."), Db, DocType, VersionA, FileA);
+            fullText.AddToFullTextPageIndex(Write("a.xml", "<page ordinal=\"1\">Minutes of the meeting held on Monday.</page><page ordinal=\"2\">zebra committee.</page>"), Db, DocType, VersionA, FileA);
+            fullText.AddToFullTextIndex(Write("b.txt", "Cover. Index. A zebra at the zoo."), Db, DocType, VersionA, FileB);
+            fullText.AddToFullTextPageIndex(Write("b.xml", "<page ordinal=\"1\">Cover.</page><page ordinal=\"2\">Index.</page><page ordinal=\"3\">A zebra at the zoo.</page>"), Db, DocType, VersionA, FileB);
+            fullText.AddToFullTextIndex(Write("c.txt", "A zebra crossing."), Db, DocType, VersionA, fileC);
+            FTSearchRequest request = new FTSearchRequest { DatabaseID = Db, TypeID = DocType, SearchOptions = new FTSearchOptions { SearchText = "zebra" } };
+            FTSearchResult result = fullText.SearchPageIndex(request, VersionA);
+            AppDomain.CurrentDomain.SetData("items", result.Items.Select(i => i.PageFileID + " " +
+                string.Join(",", i.Offsets.Select(o => o.Word + "@page" + o.PageOffset))).OrderBy(i => i).ToArray());
+        }
+
+        [Fact]
+        public void PageSearchGivesEachFileTheHitPagesOfItsOwnPageEntry()
+        {
+            Assert.Equal(new[] { FileA + " zebra@page2", FileB + " zebra@page3", "cccccccc-0000-0000-0000-000000000002 zebra@page0" },
+                InDomain(IndexFilesWithAndWithoutPagesAndSearchPages));
+        }
     }
 }

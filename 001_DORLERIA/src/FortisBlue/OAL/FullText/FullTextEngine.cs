@@ -577,14 +577,19 @@ namespace DORLERIA.FortisBlue.OAL.FullText
                         {
                             for (int j = result.Items[i].Offsets.Length - 1; j > -1; j--)
                             {
-                                // paresults[i] is read with the same index as result.Items[i], so
-                                // the two lists are expected to line up item for item. The Length
+                                // The page entry and page markers of result.Items[i]'s own file are
+                                // read; a file without a page entry keeps PageOffset 0. The Length
                                 // check guards against a shorter offset list.
-                                if (paresults[i].Offsets.Length > j)
+                                FTIndexItem pageItem = Array.Find(paresults, p => p.PageFileID == result.Items[i].PageFileID);
+                                if (pageItem != null && pageItem.Offsets.Length > j)
                                 {
-                                    int charOff = paresults[i].Offsets[j].CharacterOffset;
+                                    int charOff = pageItem.Offsets[j].CharacterOffset;
                                     for (int k = pwresults.Length - 1; k > -1; k--)
                                     {
+                                        if (pwresults[k].PageFileID != pageItem.PageFileID)
+                                        {
+                                            continue;
+                                        }
                                         int l = 0;
                                         // l counts markers from the end of this list. Each marker
                                         // whose CharacterOffset lies before charOff overwrites
