@@ -405,7 +405,8 @@ public class COutput
                 }
                 break;
             case "Code 39":
-                if (IsStringNumeric(strValue) == false)
+                // Code 39 takes 0 to 9, A to Z, space and - . $ / + %; an empty value passes.
+                if (strValue.Any(c => "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ-. $/+%".IndexOf(c) < 0))
                 {
                     bValid = false;
                 }

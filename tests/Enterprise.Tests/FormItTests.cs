@@ -130,7 +130,7 @@ namespace Enterprise.Tests
         }
 
         // A Word template: its **Field** marks take the submitted values, a barcode field becomes a
-        // picture of the barcode.
+        // picture of the barcode (Code 39 takes capitals, space and - . $ / + % as well as digits).
         static void FillWordTemplateFromSubmission()
         {
             string templateGuid = Guid.NewGuid().ToString();
@@ -144,9 +144,10 @@ namespace Enterprise.Tests
             {
                 word.AddMainDocumentPart().Document = new Document(new Body(
                     new Paragraph(new Run(new Text("Dear **FirstName**,") { Space = SpaceProcessingModeValues.Preserve })),
-                    new Paragraph(new Run(new Text("**Order**")))));
+                    new Paragraph(new Run(new Text("**Order**"))),
+                    new Paragraph(new Run(new Text("**Part**")))));
             }
-            File.WriteAllText(processing + "\\data.xml", "<ns:form xmlns:ns=\"urn:formit\"><FirstName>Ada</FirstName><Order>ORD42</Order></ns:form>");
+            File.WriteAllText(processing + "\\data.xml", "<ns:form xmlns:ns=\"urn:formit\"><FirstName>Ada</FirstName><Order>ORD42</Order><Part>AB-12 X</Part></ns:form>");
 
             ArrayList fields = new ArrayList(), values = new ArrayList(), multiValue = new ArrayList();
             new XMLParse().GetXML(processing + "\\data.xml", ref fields, ref values, ref multiValue);
@@ -155,7 +156,7 @@ namespace Enterprise.Tests
             output.alFormValues = values;
             output.fsSelectedForm = new FormSubmissionSettings { strGUID = Guid.NewGuid().ToString(), strName = "Letter", strWebForm = "Letter", strTemplateGUID = templateGuid };
             output.objFieldMapping = new object[0][];
-            output.objBarcodes = new[] { new object[] { "Order", "Code 128", "No" } };
+            output.objBarcodes = new[] { new object[] { "Order", "Code 128", "No" }, new object[] { "Part", "Code 39", "No" } };
             output.strInputGUID = submission;
             output.strFormName = "Letter";
             string result = output.MakeForm();
@@ -182,7 +183,7 @@ namespace Enterprise.Tests
         [Fact]
         public void FillsAWordTemplateFromASubmission()
         {
-            Assert.Equal(new[] { ".docx", "Dear Ada,", "", "ORD42" }, InDomain(FillWordTemplateFromSubmission));
+            Assert.Equal(new[] { ".docx", "Dear Ada,", "", "", "ORD42", "AB-12 X" }, InDomain(FillWordTemplateFromSubmission));
         }
 
         static void StorePasswords()
