@@ -43,10 +43,6 @@ namespace FortisBlue.UpgradeUtility
                         program.ShiftAnnotations(0.46F);
                         break;
                 }
-                // RemoveUnique runs after every recognised or unrecognised command, so
-                // "REMOVEUNIQUE" executes it twice; it is skipped only when the argument count is
-                // not exactly one.
-                program.RemoveUnique();
             }
         }
 

@@ -201,7 +201,7 @@ namespace Enterprise.Tests
         // before active workflows (no ActiveProcess value), a process set inactive since, and a
         // type whose table was made with a UNIQUE constraint on a field column. The utility works
         // without a caller, with the site's settings, and no group of the database has it as a
-        // member; after the chosen step it always removes the unique constraints.
+        // member; it runs only the chosen step.
         [Fact]
         public void UpgradeUtilityActivatesOldProcessesAndRemovesUniqueConstraintsOfTypeTables()
         {
@@ -226,22 +226,26 @@ namespace Enterprise.Tests
             string exe = Path.Combine(folder, "FortisBlue.UpgradeUtility.exe");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FortisBlue.UpgradeUtility.exe"), exe);
             File.WriteAllText(exe + ".config", File.ReadAllText(fixture.Config).Replace(Path.Combine(fixture.Folder, "log", "FortisBlueServices.log"), log));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" UPGRADEPROCESSES") { UseShellExecute = false };
-            start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
-            using (Process program = Process.Start(start))
+            // Only the step asked for runs: the unique constraint stays until REMOVEUNIQUE.
+            foreach (string step in new[] { "UPGRADEPROCESSES", "REMOVEUNIQUE" })
             {
-                Assert.True(program.WaitForExit(120000));
-                Assert.Equal(0, program.ExitCode);
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + step) { UseShellExecute = false };
+                start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+                using (Process program = Process.Start(start))
+                {
+                    Assert.True(program.WaitForExit(120000));
+                    Assert.Equal(0, program.ExitCode);
+                }
+                Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
+                DataSet constraints = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [constraint_type] FROM [information_schema].[table_constraints] WHERE [table_name] = @p0",
+                    helper.GetParameter("@p0", table));
+                Assert.Contains("PRIMARY KEY", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.Equal(step == "UPGRADEPROCESSES", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]).Contains("UNIQUE"));
             }
-            Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
 
             DataSet processes = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [ContainerID], [ActiveProcess] FROM [FTBContainer] WHERE [ContainerID] IN (@p0, @p1) ORDER BY [Name]",
                 helper.GetParameter("@p0", old), helper.GetParameter("@p1", stopped));
             Assert.Equal(new object[] { old, true, stopped, false }, processes.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
-            DataSet constraints = helper.ExecuteDataset(connection, CommandType.Text, "SELECT [constraint_type] FROM [information_schema].[table_constraints] WHERE [table_name] = @p0",
-                helper.GetParameter("@p0", table));
-            Assert.Contains("PRIMARY KEY", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
-            Assert.DoesNotContain("UNIQUE", constraints.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         static void Run(AdoHelper helper, string connection, string sql, params object[] values)
