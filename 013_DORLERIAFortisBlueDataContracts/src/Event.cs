@@ -38,8 +38,8 @@ namespace DORLERIA.FortisBlue.DataContracts
             this.ObjectPath = auditEvent.ObjectPath;
             this.ObjectID = auditEvent.ObjectID;
             this.ObjectName = auditEvent.ObjectName;
-            // ObjectType is filled from the source EventGroupName.
-            this.ObjectType = auditEvent.EventGroupName;
+            this.EventGroupName = auditEvent.EventGroupName;
+            this.ObjectType = auditEvent.ObjectType.ToString();
             this.EventID = auditEvent.EventID;
             this.DocumentID = auditEvent.DocumentID;
             this.DatabaseID = auditEvent.DatabaseID;

@@ -193,7 +193,10 @@ namespace Enterprise.Tests
                 Assert.Equal("DisplayFolder", sheet.GetRow(1).GetCell(3).StringCellValue);
                 Assert.Equal(root.Name, sheet.GetRow(1).GetCell(5).StringCellValue);
                 Assert.Equal(site.Services.UserName, sheet.GetRow(1).GetCell(7).StringCellValue);
+                Assert.Equal("System", sheet.GetRow(1).GetCell(2).StringCellValue);
             }
+            var audited = admin.AuditReportGet(new DORLERIA.FortisBlue.DataContracts.AuditReportGetRequest { UserInfo = ui, EndRow = 10, Filter = new DORLERIA.FortisBlue.DataContracts.AuditReportFilter { EventName = "DisplayFolder" } }).EventData[0];
+            Assert.Equal("System|Folder", audited.EventGroupName + "|" + audited.ObjectType);
         }
 
         // A one-page TIFF with a line of text on it.

@@ -144,7 +144,7 @@ namespace AdminClient
                     {
                         xlsTable.Cells[count + 1, 0] = new Cell(results.EventData[count].EventTime);
                         xlsTable.Cells[count + 1, 1] = new Cell(results.EventData[count].DatabaseName);
-                        xlsTable.Cells[count + 1, 2] = new Cell(results.EventData[count].ObjectType);
+                        xlsTable.Cells[count + 1, 2] = new Cell(results.EventData[count].EventGroupName);
                         xlsTable.Cells[count + 1, 3] = new Cell(results.EventData[count].EventName);
                         xlsTable.Cells[count + 1, 4] = new Cell(results.EventData[count].DocumentID);
                         xlsTable.Cells[count + 1, 5] = new Cell(results.EventData[count].ObjectName);
