@@ -82,6 +82,30 @@ namespace Enterprise.Tests
             RenditionInfo info = new RenditionService().Output(Guid.NewGuid(), Guid.NewGuid(), request, docProps, annotations);
             return File.ReadAllBytes(info.DocumentPath + info.Files[0]);
         }
+
+        /// <summary>
+        /// Renders page 1 of a stored two-page TIFF into the cache, then pages 1 to 2 of the same
+        /// version, as the viewer does when paging on; returns the cached names of the second call.
+        /// </summary>
+        public string[] RenderFirstPageThenBoth(string file)
+        {
+            ImageDocProperties docProps = new ImageDocProperties();
+            docProps.fileID = new[] { Guid.NewGuid() };
+            docProps.pageCount = new[] { 2 };
+            docProps.storagePath = new[] { file };
+            docProps.sequenceNum = new[] { 1 };
+            docProps.mimeType = new[] { "image/tiff" };
+            docProps.originalFileName = new[] { Path.GetFileName(file) };
+            docProps.fileLastModified = new[] { File.GetLastWriteTimeUtc(file) };
+            docProps.renderedFileType = new[] { true };
+            docProps.scrubSetting = FileScrubMode.None;
+            Guid dbID = Guid.NewGuid(), versionID = Guid.NewGuid();
+            string[] imageFiles;
+            int[] pageCounts;
+            new RenditionService().RenderPages(dbID, versionID, 1, 1, null, docProps, null, "", out imageFiles, new System.Collections.ArrayList(), out pageCounts);
+            new RenditionService().RenderPages(dbID, versionID, 1, 2, null, docProps, null, "", out imageFiles, new System.Collections.ArrayList(), out pageCounts);
+            return imageFiles;
+        }
     }
 
     /// <summary>
@@ -251,6 +275,16 @@ namespace Enterprise.Tests
                             dark++;
                 Assert.True(dark > 200, dark + " dark pixels at the top of the page");
             }
+        }
+
+        [Fact]
+        public void PagingOnKeepsTheCachedNameOfAPageAlreadyRendered()
+        {
+            string[] pages = fixture.Host.RenderFirstPageThenBoth(TwoPageTiff());
+
+            Assert.Equal(2, pages.Length);
+            Assert.False(string.IsNullOrEmpty(pages[0]), "page 1 has no cached name");
+            Assert.False(string.IsNullOrEmpty(pages[1]), "page 2 has no cached name");
         }
 
         [Fact]

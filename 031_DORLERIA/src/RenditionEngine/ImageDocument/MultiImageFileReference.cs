@@ -80,9 +80,9 @@ namespace DORLERIA.RenditionEngine.ImageDocument
                         saveImg.Save(newFileName, saveEncoder, null);
 
                         saveImg.Dispose();
-
-                        cacheFilePaths[i] = GenerateNoPathFileName(i);
                     }
+
+                    cacheFilePaths[i] = GenerateNoPathFileName(i);
                 }
 
                 tiffStream.Close();
