@@ -112,7 +112,7 @@ namespace DORLERIA.RenditionEngine
             // Use a process lock to ensure that file processing is only accessed by one thread
             FileStream lockStream = null;
             // isReady stays true only until File.Create succeeds; while another process holds the
-            // lock file, File.Create throws and the loop retries right away with no delay or
+            // lock file, File.Create throws and the loop retries after a one-second wait, with no
             // limit.
             bool isReady = true;
             GetCachePathFromConfig();
@@ -146,6 +146,10 @@ namespace DORLERIA.RenditionEngine
                     if (!isReady)
                     {
                         LogManager.LogError(ex);
+                    }
+                    else
+                    {
+                        Thread.Sleep(1000);
                     }
                 }
                 finally
