@@ -44,7 +44,7 @@ namespace DORLERIA.RenditionEngine.ImageDocument
             graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             int textWidth = (int)(graph.MeasureString(text, myFont).Width);
             int textHeight = (int)graph.MeasureString(text, myFont).Height;
-            graph.DrawString(text, myFont, new SolidBrush(Color.Black),
+            graph.DrawString(text, myFont, Brushes.Black,
               new Rectangle(width / 2 - (textWidth / 2), height / 3 - (textHeight / 2), textWidth + 1, textHeight));
             graph.Flush();
             
@@ -71,6 +71,9 @@ namespace DORLERIA.RenditionEngine.ImageDocument
 
             // The bitmap goes through the same shared temporary BMP path that PDF rendering uses.
             using (Stream s = File.Create(tmpImage)) bmpOut.Save(s, ImageFormat.Bmp);
+            graph.Dispose();
+            myFont.Dispose();
+            bmpOut.Dispose();
 
             AtalaImage atalaimg = new AtalaImage(tmpImage);
             AtalaImage retimg = atalaimg;
