@@ -99,7 +99,8 @@ namespace DORLERIA.RenditionEngine.RenditionBase
 
         /// <summary>
         /// Returns the input image unchanged when there is nothing to burn. Otherwise the result
-        /// may be a new 32bpp copy, and the caller must dispose it.
+        /// may be a new 32bpp copy; the input is then disposed here, and the caller must dispose
+        /// the copy.
         /// </summary>
         public AtalaImage BurnAnnotations(DORLERIA.FortisBlue.Server.DataContracts.PageAnnotations[] pageAnnotationsArray, int pageNumber, AtalaImage image)
         {
@@ -160,6 +161,9 @@ namespace DORLERIA.RenditionEngine.RenditionBase
                             // constructor has no renderer here.
                             renderer.RenderAnnotation(ad, renderEnvironment);
                     }// end of foreach
+
+                    if (resultImage != image)
+                        image.Dispose();
                 }// end of checking Annotations
             }// end of checking if image is valid
 

@@ -54,8 +54,8 @@ namespace DORLERIA.RenditionEngine.RenditionBase
                         // PageAnnotations.Page.
                         img = BurnAnnotations(this.Annotations, rp.PageNumber, img);
                         tiffEncoder.Save(ms, img, null); //this saves a page, not a file
-                        // Disposes only the result. When annotations caused a format conversion,
-                        // the decoded original is not disposed.
+                        // Disposes the result. When annotations caused a format conversion,
+                        // BurnAnnotations has already disposed the decoded original.
                         img.Dispose();
                     }
                 }
