@@ -299,6 +299,50 @@ namespace Enterprise.Tests
             });
         }
 
+        // A page of 400 by 200 pixels, white with a black band on its left, in a folder of the site's
+        // rendition cache; its path there.
+        string CachedPage(string name, System.Drawing.Imaging.ImageFormat format)
+        {
+            string page = Guid.NewGuid() + "/" + name;
+            Directory.CreateDirectory(Path.Combine(site.Site, "RenditionCache", Path.GetDirectoryName(page)));
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 200))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    g.FillRectangle(System.Drawing.Brushes.Black, 0, 0, 50, 200);
+                }
+                bmp.Save(Path.Combine(site.Site, "RenditionCache", page), format);
+            }
+            return page;
+        }
+
+        static System.Drawing.Bitmap Read(string file)
+        {
+            return new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(file)));
+        }
+
+        // The viewer page (a copy of its markup beside it) called as its client calls it: its viewer
+        // opens the cached page, then Remote_ProcessImage runs the command on it.
+        void ProcessImage(string markup, string page, string command)
+        {
+            string copy = Path.Combine(Path.GetDirectoryName(markup), Guid.NewGuid().ToString("N") + ".aspx");
+            File.WriteAllText(Path.Combine(site.Site, copy), File.ReadAllText(Path.Combine(site.Site, markup)).Replace("AutoEventWireup=\"true\"", "AutoEventWireup=\"false\"") +
+                "<script runat=\"server\">protected override void OnLoad(EventArgs e) { WebImageViewer1.OpenUrl(\"/FortisBlueClient/RenditionCache/" + page + "\"); Remote_ProcessImage(\"" + command + "\", 0); }</script>");
+            Assert.Equal(200, site.Get(copy, "").Status);
+        }
+
+        // A page file with the four-letter TIFF extension, turned in the SharePoint viewer, keeps its
+        // image, turned.
+        [Fact]
+        public void TheSharePointViewerTurnsATiffPage()
+        {
+            string page = CachedPage("page.tiff", System.Drawing.Imaging.ImageFormat.Tiff);
+            ProcessImage("UserClient/DocumentViewer.aspx", page, "+90");
+            using (System.Drawing.Bitmap turned = Read(Path.Combine(site.Site, "RenditionCache", page)))
+                Assert.Equal(new System.Drawing.Size(200, 400), turned.Size);
+        }
+
         // A blue rectangle stored on the document's first page.
         void Annotate(IDocumentService svc, DORLERIA.FortisBlue.DataContracts.UserInfo ui, Guid version)
         {

@@ -215,7 +215,7 @@ namespace UserClient
             int currentPageIndex = WebImageViewer1.CurrentPage - 1;
 
             FileStream file = new FileStream(absolutedFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-            if (absolutedFilePath.ToLower().EndsWith("tif"))
+            if (absolutedFilePath.ToLower().EndsWith("tif") || absolutedFilePath.ToLower().EndsWith("tiff"))
             {
                 TiffFile tf = new TiffFile();
                 tf.Read(file);
@@ -228,6 +228,10 @@ namespace UserClient
             else if (absolutedFilePath.ToLower().EndsWith("jpg"))
             {
                 image.Save(absolutedFilePath + "_tmp", new JpegEncoder(), null);
+            }
+            else
+            {
+                image.Save(absolutedFilePath + "_tmp", RegisteredDecoders.GetImageInfo(absolutedFilePath).ImageType, null);
             }
             file.Close();
             File.Delete(absolutedFilePath);
