@@ -2669,7 +2669,7 @@ public class WebImageViewer : System.Web.UI.Page
         inputStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
 
         //save changes back to the actual image
-        if (fileName.ToLower().EndsWith("tif"))
+        if (fileName.ToLower().EndsWith("tif") || fileName.ToLower().EndsWith("tiff"))
         {
             Atalasoft.Imaging.Codec.Tiff.TiffFile aTIFF = new Atalasoft.Imaging.Codec.Tiff.TiffFile();
             aTIFF.Read(inputStream);
@@ -2681,6 +2681,10 @@ public class WebImageViewer : System.Web.UI.Page
         else if (fileName.ToLower().EndsWith("jpg"))
         {
             image.Save(fileName + "_tmp", new Atalasoft.Imaging.Codec.JpegEncoder(), null);
+        }
+        else
+        {
+            image.Save(fileName + "_tmp", Atalasoft.Imaging.Codec.RegisteredDecoders.GetImageInfo(fileName).ImageType, null);
         }
         inputStream.Close();
         System.IO.File.Delete(fileName);

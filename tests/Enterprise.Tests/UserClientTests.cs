@@ -343,6 +343,18 @@ namespace Enterprise.Tests
                 Assert.Equal(new System.Drawing.Size(200, 400), turned.Size);
         }
 
+        // PNG and four-letter TIFF page files, turned in the viewer, keep their image, turned.
+        [Fact]
+        public void TheViewerTurnsPngAndTiffPages()
+        {
+            foreach (string page in new[] { CachedPage("page.png", System.Drawing.Imaging.ImageFormat.Png), CachedPage("page.tiff", System.Drawing.Imaging.ImageFormat.Tiff) })
+            {
+                ProcessImage("WebImageViewer.aspx", page, "+90");
+                using (System.Drawing.Bitmap turned = Read(Path.Combine(site.Site, "RenditionCache", page)))
+                    Assert.Equal(new System.Drawing.Size(200, 400), turned.Size);
+            }
+        }
+
         // A blue rectangle stored on the document's first page.
         void Annotate(IDocumentService svc, DORLERIA.FortisBlue.DataContracts.UserInfo ui, Guid version)
         {
