@@ -299,8 +299,8 @@ namespace Enterprise.Tests
             });
         }
 
-        // A page of 400 by 200 pixels, white with a black band on its left, in a folder of the site's
-        // rendition cache; its path there.
+        // A page of 400 by 200 pixels, white with a black band on its left and a black speck in its
+        // middle, in a folder of the site's rendition cache; its path there.
         string CachedPage(string name, System.Drawing.Imaging.ImageFormat format)
         {
             string page = Guid.NewGuid() + "/" + name;
@@ -312,6 +312,7 @@ namespace Enterprise.Tests
                     g.Clear(System.Drawing.Color.White);
                     g.FillRectangle(System.Drawing.Brushes.Black, 0, 0, 50, 200);
                 }
+                bmp.SetPixel(200, 100, System.Drawing.Color.Black);
                 bmp.Save(Path.Combine(site.Site, "RenditionCache", page), format);
             }
             return page;
@@ -341,6 +342,19 @@ namespace Enterprise.Tests
             ProcessImage("UserClient/DocumentViewer.aspx", page, "+90");
             using (System.Drawing.Bitmap turned = Read(Path.Combine(site.Site, "RenditionCache", page)))
                 Assert.Equal(new System.Drawing.Size(200, 400), turned.Size);
+        }
+
+        // The SharePoint viewer's noise removal is saved to the page file: the speck is gone, the band stays.
+        [Fact]
+        public void TheSharePointViewerSavesAPageWithoutNoise()
+        {
+            string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
+            ProcessImage("UserClient/DocumentViewer.aspx", page, "RemoveNoise");
+            using (System.Drawing.Bitmap cleaned = Read(Path.Combine(site.Site, "RenditionCache", page)))
+            {
+                Assert.Equal(255, cleaned.GetPixel(200, 100).R);
+                Assert.Equal(0, cleaned.GetPixel(10, 100).R);
+            }
         }
 
         // PNG and four-letter TIFF page files, turned in the viewer, keep their image, turned.

@@ -194,7 +194,7 @@ namespace UserClient
                         WebImageViewer1.ApplyCommand(command);
                         SaveChanges(WebImageViewer1.Image);
                     }
-                    else if (command.GetType().Name == "DocumentDespeckleCommand" || command.GetType().Name == "AutoDeskewCommand")
+                    else if (command.GetType().Name == "DocumentDespeckleCommand" || command.GetType().Name == "AutoDeskewCommand" || command.GetType().Name == "DocumentMedianCommand" || command.GetType().Name == "FlipCommand")
                     {
                         command.ApplyToAnyPixelFormat = true;
                         WebImageViewer1.ApplyCommand(command);
