@@ -879,6 +879,13 @@ public partial class WebflowService : IWebflowService
 										m_debugOut.LogError(" " + ex.Source, "Webflow");
 										m_debugOut.LogError(" " + ex.StackTrace, "Webflow");
 										m_debugOut.LogError("---------------------------------------------------------------------", "Webflow");
+										WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultCode = "-5";
+										WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultDetail = ex.StackTrace;
+										WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultMessage = ex.Message;
+										lstActionName.Add("Document & Data Export Action Name");
+										lstActionResult.Add(objActionRule.RuleDefinition[i].DataExportDefinition.DataExportRuleName + " - Failed: " + WebflowWebProcessDocumentActionJSONResult.ResultInfo.ResultMessage);
+										fwError = true;
+										break;
 									}
 									finally
 									{

@@ -162,6 +162,7 @@ namespace Enterprise.Tests
         // type, field, folder and version ids.
         internal Guid[] ImportInvoice()
         {
+            if (invoice != null) return invoice;
             Guid folder = own.NewFolder("Payables", own.AdminGroupID).ID;
             Guid[] type = ObjectAccessLayerTests.AddInvoiceType(DORLERIA.Fortis.Data.DAL.AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql"), own.Connection);
             DORLERIA.FortisBlue.ServiceModel.IDocumentService documents = own.NewClient<DORLERIA.FortisBlue.ServiceModel.IDocumentService>("DocumentService.svc");
@@ -170,8 +171,9 @@ namespace Enterprise.Tests
             DORLERIA.FortisBlue.DataContracts.ImportResponse imported = documents.Import(new DORLERIA.FortisBlue.DataContracts.ImportRequest { UserInfo = own.Session(own.UserName, own.Token), FileInfo = new[] { up.UploadID.ToString() },
                 Import = new DORLERIA.FortisBlue.DataContracts.ImportInfo { DBID = own.DatabaseID, DestinationFolderOrInboxID = folder, TypeID = type[0], Name = "ACME 4711", FieldData = new object[] { "4711" } } });
             Assert.True(imported.ResultInfo.ResultCode == "0", imported.ResultInfo.ResultMessage + " " + imported.ResultInfo.ResultDetail);
-            return new[] { own.DatabaseID, type[0], type[1], folder, imported.VersionIDs[0] };
+            return invoice = new[] { own.DatabaseID, type[0], type[1], folder, imported.VersionIDs[0] };
         }
+        Guid[] invoice;
 
         // The invoice's index values as its document database holds them now.
         internal string[] InvoiceValues()
@@ -277,6 +279,25 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.SetData("result", new string[] { actionSaved.ResultInfo.ResultCode, stepSaved.ResultInfo.ResultCode, processSaved.ResultInfo.ResultCode });
         }
 
+        // The /Webflow site's ASP.NET application domain, its folder beside the services' (as
+        // run/services.sh lays the sites out), its FortisBlue services OwnDatabase's; made at first use.
+        internal WebflowSiteHost Site()
+        {
+            if (site != null) return site;
+            string folder = Path.Combine(own.Folder, "../Webflow");
+            Directory.CreateDirectory(Path.Combine(folder, "settings"));
+            File.WriteAllText(Path.Combine(folder, "web.config"), File.ReadAllText(Path.Combine(TestDatabase.SourceRoot(), "038_WebflowServiceProxy", "web.config"))
+                .Replace("/tmp/webflow-run", folder).Replace("http://127.0.0.1:8080/FortisBlueServices/", own.Address));
+            System.Diagnostics.Process.Start("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" \"" + Path.Combine(folder, "bin") + "\"").WaitForExit();
+            return site = (WebflowSiteHost)System.Web.Hosting.ApplicationHost.CreateApplicationHost(typeof(WebflowSiteHost), "/Webflow", folder);
+        }
+        WebflowSiteHost site;
+
+        internal string[] Admin()
+        {
+            return new string[] { own.UserName, own.Token };
+        }
+
         // A user of the users group, no administrator, signed in: name and token.
         internal string[] Member(string name)
         {
@@ -369,6 +390,16 @@ namespace Enterprise.Tests
             Assert.Contains("Process contains 0 Steps", result[4]);
         }
 
+        // A data export whose data file cannot be written (a file stands where its folder would
+        // be made) fails, and the answer says so.
+        [Fact]
+        public void ADataExportThatCannotWriteItsFileFails()
+        {
+            string folder = TestPaths.NewFolder();
+            File.WriteAllText(Path.Combine(folder, "exports"), "");
+            Assert.Equal("-5", fixture.Site().ExportDocument(fixture.Admin(), fixture.ImportInvoice(), Path.Combine(folder, "exports", "invoices")));
+        }
+
         // Another user's snapshot (his roles, steps and processes) is for administrators: a
         // user's login that asks for the administrator's is refused.
         [Fact]
@@ -414,6 +445,31 @@ namespace Enterprise.Tests
         public void Close()
         {
             host.Close();
+        }
+
+        // The data export action "Export invoices" of a step, run from the user station by the
+        // user (name, token) on a document (database, type and version ids as ImportInvoice gives
+        // them), its data file in the folder path; gives the answer's result code.
+        public string ExportDocument(string[] user, Guid[] document, string path)
+        {
+            new WebflowLib::Settings().SetDataExportActionValue("Export invoices", "AccountType", "Local");
+            ActionRule rule = new ActionRule { RuleName = "Export", ConditionDefinition = new ActionConditionDefinition[0], RuleDefinition = new[] { new ActionRuleDefinition { RuleType = "Data Export", Order = "0",
+                DataExportDefinition = new DataExportTypeRule { DataExportRuleName = "Export invoices", DataExportRuleDataFilePath = path, DataExportRuleDataFileName = "invoices.csv",
+                    DataExportRuleDataFileMode = "Create", DataExportRuleFormatDefinition = "4711", DataExportRuleExportDocuments = "False" } } } };
+            WebflowWebProcessDocumentActionJSONRequest request = new WebflowWebProcessDocumentActionJSONRequest();
+            request.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = user[0], AuthenticationToken = user[1], IPAddress = "127.0.0.1", ProductID = "Base Client" };
+            request.DatabaseID = document[0].ToString();
+            request.DocTypeID = document[1].ToString();
+            request.DocTypeName = "Invoice";
+            request.ID = document[4].ToString();
+            request.DocumentID = document[4].ToString();
+            request.FieldData = new string[0];
+            request.DocTypeFields = new DORLERIA.FortisBlue.DataContracts.Field[0];
+            request.ActionNameToProcess = "Export";
+            request.ProcessName = "Invoices";
+            request.StepToProcess = new UserStep { StepName = "Pay invoices", Role = new UserRole { RoleName = "Cashiers" }, StepActionRules = new[] { rule } };
+            WebflowWebProcessDocumentActionJSONResponse response = new WebflowService().WebflowWebProcessDocumentActionJSON(request);
+            return response.ResultInfo.ResultCode;
         }
 
         // A value of the site's general settings, as its administration page saves it.
