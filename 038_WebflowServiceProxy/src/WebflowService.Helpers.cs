@@ -197,16 +197,18 @@ public partial class WebflowService : IWebflowService {
 
     private void AddActiveUser(DORLERIA.FortisBlue.DataContracts.UserInfo uiUserInfo, string strWebflowStationType) {
         try {
-            var loggedInUser = from LoggedInUser in alLoggedInUsers.Cast<LoggedInUser>()
-                               where LoggedInUser.UserInfo.AuthenticationToken == uiUserInfo.AuthenticationToken
-                               select LoggedInUser;
+            lock (alLoggedInUsers.SyncRoot) {
+                var loggedInUser = from LoggedInUser in alLoggedInUsers.Cast<LoggedInUser>()
+                                   where LoggedInUser.UserInfo.AuthenticationToken == uiUserInfo.AuthenticationToken
+                                   select LoggedInUser;
 
-            if (loggedInUser.Count() == 0) {
-                LoggedInUser liU = new LoggedInUser();
-                liU.UserInfo = uiUserInfo;
-                liU.WebflowStationType = strWebflowStationType;
-                liU.LastActive = System.DateTime.Now.ToString();
-                alLoggedInUsers.Add(liU);
+                if (loggedInUser.Count() == 0) {
+                    LoggedInUser liU = new LoggedInUser();
+                    liU.UserInfo = uiUserInfo;
+                    liU.WebflowStationType = strWebflowStationType;
+                    liU.LastActive = System.DateTime.Now.ToString();
+                    alLoggedInUsers.Add(liU);
+                }
             }
         } catch (System.Exception ex) {
             DebugOut dbg = new DebugOut();
