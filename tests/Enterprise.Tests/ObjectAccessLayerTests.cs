@@ -459,6 +459,37 @@ namespace Enterprise.Tests
             Assert.Equal(string.Format(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("FldDelUsage"), "Invoice"), (string)domain.GetData("result"));
         }
 
+        // A saved setting run by two schedules, each logging its run through one logger: the log
+        // of the schedule asked for is read back, whichever schedule the logger was made for.
+        static void ViewScheduleLog()
+        {
+            Database system = DatabaseFactory.GetFactory().GetDatabase(User(Admin));
+            Guid setting = SavedSettingsFactory.GetFactory().GetSavedSetting(system, Guid.Empty).SetSavedSetting(new SavedSettingsField
+                { Name = "Import " + Guid.NewGuid().ToString("N"), SettingsType = SettingType.Standard, SettingsSubType = CaptureSource.Files, SettingsObject = "" });
+            AppDomain.CurrentDomain.SetData("setting", setting);
+            Guid nightly = Guid.NewGuid(), weekly = Guid.NewGuid();
+            SchedulerLogger logger = SchedulerLoggerFactory.GetFactory().GetSchedulerLogger(system, nightly);
+            logger.WriteToLog(new ScheduleLog { ScheduleID = nightly, SettingID = setting, MessageType = "Info", LogMessage = "Nightly run", Comments = "" });
+            logger.WriteToLog(new ScheduleLog { ScheduleID = weekly, SettingID = setting, MessageType = "Info", LogMessage = "Weekly run", Comments = "" });
+            AppDomain.CurrentDomain.SetData("result", logger.ViewLog(weekly).Select(l => l.LogMessage).ToArray());
+        }
+
+        [Fact]
+        public void TheLogOfTheScheduleAskedForIsRead()
+        {
+            try
+            {
+                InDomain("ViewScheduleLog");
+            }
+            finally
+            {
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                helper.ExecuteNonQuery((string)domain.GetData("connection"), CommandType.Text, "DELETE FROM [FTBSchedulerLog] WHERE [SettingID] = @p0; DELETE FROM [FTBSetting] WHERE [ID] = @p0",
+                    helper.GetParameter("@p0", domain.GetData("setting") ?? Guid.Empty));
+            }
+            Assert.Equal(new[] { "Weekly run" }, (string[])domain.GetData("result"));
+        }
+
         // The clerk may use the database (its group is the database's user group), but the root
         // folder's access list grants it nothing: adding a folder is refused.
         static void ClerkCreatesFolder()

@@ -96,7 +96,7 @@ namespace DORLERIA.Fortis.OAL.Internal
         internal SchedulerLogger(Database db, Guid id)
             : this(db, new SchedularLoggerDS())
         {
-            // ObjectID is the schedule whose entries ViewLog reads back.
+            // ObjectID is the schedule this logger is made for; ViewLog reads the one it is given.
             ObjectID = id;
         }
 
@@ -139,12 +139,12 @@ namespace DORLERIA.Fortis.OAL.Internal
         {
             try
             {
-                // This selects rows whose schedule column equals this logger's ObjectID, sorted by
+                // This selects rows whose schedule column equals objScheduleID, sorted by
                 // DateCreated. The indexes read below assume the column order used by
                 // AddFTBSchedulerLogRow: 0 key, 1 schedule, 2 setting, 3 date, 4 type, 5 message,
                 // 6 comments.
                 _objArrLog = base.GetRows((DataTable)_objSchedularLoggerDS.FTBSchedulerLog, null, _objSchedularLoggerDS.FTBSchedulerLog.ScheduleIDColumn,
-                        base.FormatLiteral(ObjectID), _objSchedularLoggerDS.FTBSchedulerLog.DateCreatedColumn.ColumnName);
+                        base.FormatLiteral(objScheduleID), _objSchedularLoggerDS.FTBSchedulerLog.DateCreatedColumn.ColumnName);
                 ScheduleLog[] objScheduleLog = null;
                 // When no rows match, the method returns null, not an empty array, so callers must
                 // check for null.
