@@ -490,6 +490,49 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "Weekly run" }, (string[])domain.GetData("result"));
         }
 
+        // A schedule made and then moved to the next day at 9:00 local time, on a server whose
+        // time zone is five and a half hours ahead of UTC: both next run times are stored in UTC.
+        static void MoveSchedule()
+        {
+            Database system = DatabaseFactory.GetFactory().GetDatabase(User(Admin));
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Guid id = DORLERIA.Fortis.OAL.ScheduleFactory.GetFactory().GetSchedule(system, Guid.Empty).SetSchedule(new SchedulingField
+                    { SettingsId = Guid.NewGuid(), Schedule = "", DateTime = new DateTime(2027, 1, 4, 9, 0, 0), Status = ScheduleStatus.Active, Description = "" });
+                AppDomain.CurrentDomain.SetData("schedule", id);
+                Schedule schedule = DORLERIA.Fortis.OAL.ScheduleFactory.GetFactory().GetSchedule(system, id);
+                SchedulingField moved = schedule.GetSchedule();
+                AppDomain.CurrentDomain.SetData("added", moved.DateTime);
+                moved.DateTime = new DateTime(2027, 1, 5, 9, 0, 0);
+                schedule.SetSchedule(moved);
+                AppDomain.CurrentDomain.SetData("moved", DORLERIA.Fortis.OAL.ScheduleFactory.GetFactory().GetSchedule(system, id).GetSchedule().DateTime);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", null);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
+        public void AMovedScheduleKeepsItsNextRunTimeInUtc()
+        {
+            try
+            {
+                InDomain("MoveSchedule");
+            }
+            finally
+            {
+                AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+                helper.ExecuteNonQuery((string)domain.GetData("connection"), CommandType.Text, "DELETE FROM [FTBSchedule] WHERE [ID] = @p0",
+                    helper.GetParameter("@p0", domain.GetData("schedule") ?? Guid.Empty));
+            }
+            Assert.Equal(new DateTime(2027, 1, 4, 3, 30, 0), (DateTime)domain.GetData("added"));
+            Assert.Equal(new DateTime(2027, 1, 5, 3, 30, 0), (DateTime)domain.GetData("moved"));
+        }
+
         // The clerk may use the database (its group is the database's user group), but the root
         // folder's access list grants it nothing: adding a folder is refused.
         static void ClerkCreatesFolder()

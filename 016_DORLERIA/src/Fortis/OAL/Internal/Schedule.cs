@@ -349,9 +349,9 @@ namespace DORLERIA.Fortis.OAL.Internal
             {
                 _objTypedDS.FTBSchedule[0].ScheduleObject = Utils.Serialize(objSchedule.Schedule);
             }
-            if (_objTypedDS.FTBSchedule[0].NextDateTime != objSchedule.DateTime)
+            if (_objTypedDS.FTBSchedule[0].NextDateTime != objSchedule.DateTime.ToUniversalTime())
             {
-                _objTypedDS.FTBSchedule[0].NextDateTime = objSchedule.DateTime;
+                _objTypedDS.FTBSchedule[0].NextDateTime = objSchedule.DateTime.ToUniversalTime();
             }
 
             if (_objTypedDS.FTBSchedule[0].Status != (int)objSchedule.Status)
