@@ -2554,8 +2554,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                             new DataColumn[]{this.typedDS.FTBFileScrubSetting.FileScrubModeColumn, this.typedDS.FTBFileScrubSetting.AttributesColumn},
                             new DataColumn[]{this.typedDS.FTBFileScrubSetting.TypeIDColumn});
                     }
-                    return;
                 }
+                return;
             }
             if (fileScrubSetting != FileScrubMode.None)
             {
