@@ -1731,9 +1731,6 @@ namespace DORLERIA.Fortis.OAL.Internal
 					{}
 				}
 				os.GetPermissions(objectID, objectPermissions);
-				// The owner is cleared after loading, so OwnerName then reports the system owner
-				// name.
-				ownerID = Guid.Empty;
 				// The flag is set before the ACL timestamp is recorded. ArePermissionsCurrent
 				// treats a null aclTimestamp as current.
 				objectPermissionsObtained = true;
