@@ -211,6 +211,30 @@ namespace Enterprise.Tests
             Assert.Equal("Invoices", (string)domain.GetData("result"));
         }
 
+        // A folder's path, spelt as the folder was named, resolves to the folder under the root
+        // folder of the new database.
+        static void ResolveFolderPath()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            Folder root = FolderFactory.GetFactory().GetFolder(db, Guid.Empty);
+            Guid id = root.CreateFolder(new ContainerProperties { ContainerName = "Ledgers", ParentID = root.ID, InheritACL = true }, false);
+            Guid dbID, containerID, objectID, documentID, fileID;
+            int pageNum;
+            FortisObjectType type;
+            new PathNames(db).ResolvePath("OAL Test/Ledgers", out dbID, out containerID, out objectID, out documentID, out fileID, out pageNum, out type);
+            AppDomain.CurrentDomain.SetData("expected", new[] { Db, root.ID, id });
+            AppDomain.CurrentDomain.SetData("result", new[] { dbID, containerID, objectID });
+            AppDomain.CurrentDomain.SetData("type", type.ToString());
+        }
+
+        [Fact]
+        public void AFolderPathResolvesToTheFolder()
+        {
+            InDomain("ResolveFolderPath");
+            Assert.Equal((Guid[])domain.GetData("expected"), (Guid[])domain.GetData("result"));
+            Assert.Equal("Folder", (string)domain.GetData("type"));
+        }
+
         // A document type as an installed type leaves it in the system database (RWFortisType.Add
         // checks the licence's DocumentTypeLimit, which no licence here passes): its data
         // dictionary field, the type and its field, and its access list. Removed again after the

@@ -103,9 +103,8 @@ namespace DORLERIA.Fortis.OAL.Internal
                 string[] matchCols = new string[] {
                     typedDS.FTBUniqueNameCounter.ContainerIDColumn.ColumnName,
                     typedDS.FTBUniqueNameCounter.NamePatternColumn.ColumnName };
-                // The name is matched here without upper-casing, while GetUniqueNameCounter
-                // matches the upper-cased name.
-                string[] matchVals = new string[] { FormatLiteral(containerID), FormatLiteral(name) };
+                // The name is matched upper-cased, as GetUniqueNameCounter reads it.
+                string[] matchVals = new string[] { FormatLiteral(containerID), FormatLiteral(name.ToUpper()) };
                 int numUpdated = UpdateDataTableRecords(dt, updCols, updVals, matchCols, matchVals);
 
                 // Any result other than exactly one updated row, including zero, falls through to
@@ -114,7 +113,7 @@ namespace DORLERIA.Fortis.OAL.Internal
                 {
                     // Cleared first so only the new row is sent by the insert.
                     typedDS.FTBUniqueNameCounter.Clear();
-                    typedDS.FTBUniqueNameCounter.AddFTBUniqueNameCounterRow(containerID, name, count);
+                    typedDS.FTBUniqueNameCounter.AddFTBUniqueNameCounterRow(containerID, name.ToUpper(), count);
                     InsertDataTableRecords(typedDS.FTBUniqueNameCounter);
                 }
 
@@ -207,8 +206,8 @@ namespace DORLERIA.Fortis.OAL.Internal
 			DataColumn[] matchCols = new DataColumn[] { 
 				typedDS.FTBPathNames.ContainerIDColumn,
 				typedDS.FTBPathNames.ObjectNameColumn };
-			// The name is matched as given, without upper-casing.
-			object[] result = GetRow( dt, cols, matchCols, new string[] { FormatLiteral( containerID ), FormatLiteral(name) } );
+			// The name is matched upper-cased, as InsertName stores it.
+			object[] result = GetRow( dt, cols, matchCols, new string[] { FormatLiteral( containerID ), FormatLiteral(name.ToUpper()) } );
 
 			if (result == null || result.Length != 2)
 			{
