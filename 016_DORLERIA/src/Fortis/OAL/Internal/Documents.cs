@@ -802,7 +802,11 @@ namespace DORLERIA.Fortis.OAL.Internal
                         //remove new lines from the input so it isn't read as invalid date
                         objValue = objValue.ToString().Replace("\r\n", "");
 
-                        System.DateTime currdt = DateTime.Parse(objValue.ToString());
+                        // The mask is tried first, then the current culture, as the caller
+                        // parses the value.
+                        System.DateTime currdt;
+                        if (!DateTime.TryParseExact(objValue.ToString(), fmtMask, null, DateTimeStyles.None, out currdt))
+                            currdt = DateTime.Parse(objValue.ToString());
                         break;
                     case "Character":
                     case "Unicode Character":
