@@ -233,11 +233,11 @@ namespace ObjectAccessLayer {
             
             private System.Data.DataColumn columnParentPicklistID;
             
-            private System.Data.DataColumn columnParentItemID;
-            
             private System.Data.DataColumn columnChildPicklistID;
             
             private System.Data.DataColumn columnChildItemID;
+            
+            private System.Data.DataColumn columnParentItemID;
             
             private System.Data.DataColumn columnOrder;
             
@@ -292,12 +292,6 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn ParentItemIDColumn {
-                get {
-                    return this.columnParentItemID;
-                }
-            }
-            
             internal System.Data.DataColumn ChildPicklistIDColumn {
                 get {
                     return this.columnChildPicklistID;
@@ -307,6 +301,12 @@ namespace ObjectAccessLayer {
             internal System.Data.DataColumn ChildItemIDColumn {
                 get {
                     return this.columnChildItemID;
+                }
+            }
+            
+            internal System.Data.DataColumn ParentItemIDColumn {
+                get {
+                    return this.columnParentItemID;
                 }
             }
             
@@ -334,15 +334,15 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBNestedPickListItemRow AddFTBNestedPickListItemRow(System.Guid NestedPLItemID, System.Guid NestedID, System.Guid ParentPicklistID, System.Guid ParentItemID, System.Guid ChildPicklistID, System.Guid ChildItemID, int Order) {
+            public FTBNestedPickListItemRow AddFTBNestedPickListItemRow(System.Guid NestedPLItemID, System.Guid NestedID, System.Guid ParentPicklistID, System.Guid ChildPicklistID, System.Guid ChildItemID, System.Guid ParentItemID, int Order) {
                 FTBNestedPickListItemRow rowFTBNestedPickListItemRow = ((FTBNestedPickListItemRow)(this.NewRow()));
                 rowFTBNestedPickListItemRow.ItemArray = new object[] {
                         NestedPLItemID,
                         NestedID,
                         ParentPicklistID,
-                        ParentItemID,
                         ChildPicklistID,
                         ChildItemID,
+                        ParentItemID,
                         Order};
                 this.Rows.Add(rowFTBNestedPickListItemRow);
                 return rowFTBNestedPickListItemRow;
@@ -366,9 +366,9 @@ namespace ObjectAccessLayer {
                 this.columnNestedPLItemID = this.Columns["NestedPLItemID"];
                 this.columnNestedID = this.Columns["NestedID"];
                 this.columnParentPicklistID = this.Columns["ParentPicklistID"];
-                this.columnParentItemID = this.Columns["ParentItemID"];
                 this.columnChildPicklistID = this.Columns["ChildPicklistID"];
                 this.columnChildItemID = this.Columns["ChildItemID"];
+                this.columnParentItemID = this.Columns["ParentItemID"];
                 this.columnOrder = this.Columns["Order"];
             }
             
@@ -379,12 +379,12 @@ namespace ObjectAccessLayer {
                 this.Columns.Add(this.columnNestedID);
                 this.columnParentPicklistID = new System.Data.DataColumn("ParentPicklistID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnParentPicklistID);
-                this.columnParentItemID = new System.Data.DataColumn("ParentItemID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnParentItemID);
                 this.columnChildPicklistID = new System.Data.DataColumn("ChildPicklistID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnChildPicklistID);
                 this.columnChildItemID = new System.Data.DataColumn("ChildItemID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnChildItemID);
+                this.columnParentItemID = new System.Data.DataColumn("ParentItemID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnParentItemID);
                 this.columnOrder = new System.Data.DataColumn("Order", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOrder);
             }
@@ -486,20 +486,6 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public System.Guid ParentItemID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBNestedPickListItem.ParentItemIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBNestedPickListItem.ParentItemIDColumn] = value;
-                }
-            }
-            
             public System.Guid ChildPicklistID {
                 get {
                     try {
@@ -525,6 +511,20 @@ namespace ObjectAccessLayer {
                 }
                 set {
                     this[this.tableFTBNestedPickListItem.ChildItemIDColumn] = value;
+                }
+            }
+            
+            public System.Guid ParentItemID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBNestedPickListItem.ParentItemIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBNestedPickListItem.ParentItemIDColumn] = value;
                 }
             }
             
@@ -566,14 +566,6 @@ namespace ObjectAccessLayer {
                 this[this.tableFTBNestedPickListItem.ParentPicklistIDColumn] = System.Convert.DBNull;
             }
             
-            public bool IsParentItemIDNull() {
-                return this.IsNull(this.tableFTBNestedPickListItem.ParentItemIDColumn);
-            }
-            
-            public void SetParentItemIDNull() {
-                this[this.tableFTBNestedPickListItem.ParentItemIDColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsChildPicklistIDNull() {
                 return this.IsNull(this.tableFTBNestedPickListItem.ChildPicklistIDColumn);
             }
@@ -588,6 +580,14 @@ namespace ObjectAccessLayer {
             
             public void SetChildItemIDNull() {
                 this[this.tableFTBNestedPickListItem.ChildItemIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsParentItemIDNull() {
+                return this.IsNull(this.tableFTBNestedPickListItem.ParentItemIDColumn);
+            }
+            
+            public void SetParentItemIDNull() {
+                this[this.tableFTBNestedPickListItem.ParentItemIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsOrderNull() {

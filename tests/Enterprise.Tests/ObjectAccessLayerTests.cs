@@ -557,6 +557,61 @@ namespace Enterprise.Tests
             Assert.Equal(new DateTime(2027, 1, 5, 3, 30, 0), (DateTime)domain.GetData("moved"));
         }
 
+        // A nested pick list of regions and their cities, saved as the administrator saves one: a
+        // row for each region at the top, a row for each city under its region. While it stands,
+        // its pick list of cities cannot be deleted. Removed again afterwards.
+        static void SaveNestedPicklist()
+        {
+            Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string[][] values = { new[] { "North", "South" }, new[] { "Oslo", "Rome" } };
+            Guid[] lists = new Guid[2];
+            Guid[][] items = new Guid[2][];
+            for (int i = 0; i < lists.Length; i++)
+            {
+                lists[i] = PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Set(new S.Picklist { Name = i == 0 ? "Nested regions" : "Nested cities" },
+                    values[i].Select(v => new S.PicklistItem { ValueField = v }).ToArray());
+                items[i] = values[i].Select(v => (Guid)helper.ExecuteDataset((string)AppDomain.CurrentDomain.GetData("connection"), CommandType.Text,
+                    "SELECT [ItemID] FROM [FTBPicklistItem] WHERE [PicklistID] = @p0 AND [ItemDescription] = @p1",
+                    helper.GetParameter("@p0", lists[i]), helper.GetParameter("@p1", v)).Tables[0].Rows[0][0]).ToArray();
+            }
+            NestedPickListItem[] rows = {
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], items[0][0], Guid.Empty, 1),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], items[0][1], Guid.Empty, 2),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[1][0], items[0][0], 1),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[1][1], items[0][1], 1),
+            };
+            Guid nested = NestedPickListFactory.GetFactory().GetNestedPickList(db, Guid.Empty).UpdateNestedPickListInfo(new NestedPickListDetail(
+                new NestedPickListField(Guid.Empty, "Regions and cities", new DORLERIA.Fortis.Rowver(), "", DateTime.UtcNow.ToString(), DateTime.UtcNow.ToString()), rows));
+            NestedPicklist read = NestedPickListFactory.GetFactory().GetNestedPickList(db, nested);
+            string cities = "deleted";
+            try
+            {
+                try
+                {
+                    PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(lists[1]);
+                }
+                catch (DORLERIA.Fortis.OALSafeException e)
+                {
+                    cities = e.Message;
+                }
+                AppDomain.CurrentDomain.SetData("cities", cities);
+            }
+            finally
+            {
+                read.DeleteNestedPickList();
+                foreach (Guid list in cities == "deleted" ? lists.Take(1) : lists)
+                    PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(list);
+            }
+        }
+
+        [Fact]
+        public void APicklistInANestedPicklistIsNotDeleted()
+        {
+            InDomain("SaveNestedPicklist");
+            Assert.Equal(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("PicklistInUseNoDelete"), (string)domain.GetData("cities"));
+        }
+
         // The clerk may use the database (its group is the database's user group), but the root
         // folder's access list grants it nothing: adding a folder is refused.
         static void ClerkCreatesFolder()
