@@ -992,9 +992,9 @@ namespace ObjectAccessLayer {
         [System.Diagnostics.DebuggerStepThrough()]
         public class FTBNestedPicklistAssociationDataTable : System.Data.TypedTableBase<FTBNestedPicklistAssociationRow> {
             
-            private System.Data.DataColumn columnNestedID;
-            
             private System.Data.DataColumn columnNestedPicklistID;
+            
+            private System.Data.DataColumn columnNestedID;
             
             private System.Data.DataColumn columnPicklistAssociationID;
             
@@ -1031,15 +1031,15 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            internal System.Data.DataColumn NestedIDColumn {
-                get {
-                    return this.columnNestedID;
-                }
-            }
-            
             internal System.Data.DataColumn NestedPicklistIDColumn {
                 get {
                     return this.columnNestedPicklistID;
+                }
+            }
+            
+            internal System.Data.DataColumn NestedIDColumn {
+                get {
+                    return this.columnNestedID;
                 }
             }
             
@@ -1067,11 +1067,11 @@ namespace ObjectAccessLayer {
                 this.Rows.Add(row);
             }
             
-            public FTBNestedPicklistAssociationRow AddFTBNestedPicklistAssociationRow(System.Guid NestedID, System.Guid NestedPicklistID, System.Guid PicklistAssociationID) {
+            public FTBNestedPicklistAssociationRow AddFTBNestedPicklistAssociationRow(System.Guid NestedPicklistID, System.Guid NestedID, System.Guid PicklistAssociationID) {
                 FTBNestedPicklistAssociationRow rowFTBNestedPicklistAssociationRow = ((FTBNestedPicklistAssociationRow)(this.NewRow()));
                 rowFTBNestedPicklistAssociationRow.ItemArray = new object[] {
-                        NestedID,
                         NestedPicklistID,
+                        NestedID,
                         PicklistAssociationID};
                 this.Rows.Add(rowFTBNestedPicklistAssociationRow);
                 return rowFTBNestedPicklistAssociationRow;
@@ -1092,16 +1092,16 @@ namespace ObjectAccessLayer {
             }
             
             internal void InitVars() {
-                this.columnNestedID = this.Columns["NestedID"];
                 this.columnNestedPicklistID = this.Columns["NestedPicklistID"];
+                this.columnNestedID = this.Columns["NestedID"];
                 this.columnPicklistAssociationID = this.Columns["PicklistAssociationID"];
             }
             
             private void InitClass() {
-                this.columnNestedID = new System.Data.DataColumn("NestedID", typeof(System.Guid), null, System.Data.MappingType.Element);
-                this.Columns.Add(this.columnNestedID);
                 this.columnNestedPicklistID = new System.Data.DataColumn("NestedPicklistID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnNestedPicklistID);
+                this.columnNestedID = new System.Data.DataColumn("NestedID", typeof(System.Guid), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnNestedID);
                 this.columnPicklistAssociationID = new System.Data.DataColumn("PicklistAssociationID", typeof(System.Guid), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnPicklistAssociationID);
             }
@@ -1161,20 +1161,6 @@ namespace ObjectAccessLayer {
                 this.tableFTBNestedPicklistAssociation = ((FTBNestedPicklistAssociationDataTable)(this.Table));
             }
             
-            public System.Guid NestedID {
-                get {
-                    try {
-                        return ((System.Guid)(this[this.tableFTBNestedPicklistAssociation.NestedIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
-                    }
-                }
-                set {
-                    this[this.tableFTBNestedPicklistAssociation.NestedIDColumn] = value;
-                }
-            }
-            
             public System.Guid NestedPicklistID {
                 get {
                     try {
@@ -1186,6 +1172,20 @@ namespace ObjectAccessLayer {
                 }
                 set {
                     this[this.tableFTBNestedPicklistAssociation.NestedPicklistIDColumn] = value;
+                }
+            }
+            
+            public System.Guid NestedID {
+                get {
+                    try {
+                        return ((System.Guid)(this[this.tableFTBNestedPicklistAssociation.NestedIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tableFTBNestedPicklistAssociation.NestedIDColumn] = value;
                 }
             }
             
@@ -1203,20 +1203,20 @@ namespace ObjectAccessLayer {
                 }
             }
             
-            public bool IsNestedIDNull() {
-                return this.IsNull(this.tableFTBNestedPicklistAssociation.NestedIDColumn);
-            }
-            
-            public void SetNestedIDNull() {
-                this[this.tableFTBNestedPicklistAssociation.NestedIDColumn] = System.Convert.DBNull;
-            }
-            
             public bool IsNestedPicklistIDNull() {
                 return this.IsNull(this.tableFTBNestedPicklistAssociation.NestedPicklistIDColumn);
             }
             
             public void SetNestedPicklistIDNull() {
                 this[this.tableFTBNestedPicklistAssociation.NestedPicklistIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsNestedIDNull() {
+                return this.IsNull(this.tableFTBNestedPicklistAssociation.NestedIDColumn);
+            }
+            
+            public void SetNestedIDNull() {
+                this[this.tableFTBNestedPicklistAssociation.NestedIDColumn] = System.Convert.DBNull;
             }
             
             public bool IsPicklistAssociationIDNull() {

@@ -559,7 +559,8 @@ namespace Enterprise.Tests
 
         // A nested pick list of regions and their cities, saved as the administrator saves one: a
         // row for each region at the top, a row for each city under its region. While it stands,
-        // its pick list of cities cannot be deleted. Removed again afterwards.
+        // its pick list of cities cannot be deleted, and the nested lists are listed with their
+        // pick lists. Removed again afterwards.
         static void SaveNestedPicklist()
         {
             Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
@@ -587,6 +588,8 @@ namespace Enterprise.Tests
             string cities = "deleted";
             try
             {
+                PickListItemDetail[] listed = read.GetNestedPickListsDetail().Single(d => d.nestedPickListID == nested).pickListItems ?? new PickListItemDetail[0];
+                AppDomain.CurrentDomain.SetData("listed", listed.Select(p => p.pickListName).OrderBy(n => n).ToArray());
                 try
                 {
                     PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(lists[1]);
@@ -610,6 +613,13 @@ namespace Enterprise.Tests
         {
             InDomain("SaveNestedPicklist");
             Assert.Equal(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("PicklistInUseNoDelete"), (string)domain.GetData("cities"));
+        }
+
+        [Fact]
+        public void NestedPicklistsAreListedWithTheirPickLists()
+        {
+            InDomain("SaveNestedPicklist");
+            Assert.Equal(new[] { "Nested cities", "Nested regions" }, (string[])domain.GetData("listed"));
         }
 
         // The clerk may use the database (its group is the database's user group), but the root
