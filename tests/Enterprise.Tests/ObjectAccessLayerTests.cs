@@ -559,8 +559,8 @@ namespace Enterprise.Tests
 
         // A nested pick list of regions and their cities, saved as the administrator saves one: a
         // row for each region at the top, a row for each city under its region. While it stands,
-        // its pick list of cities cannot be deleted, and the nested lists are listed with their
-        // pick lists. Removed again afterwards.
+        // its pick list of cities cannot be deleted, the nested lists are listed with their pick
+        // lists, and a city is a valid choice only under its own region. Removed again afterwards.
         static void SaveNestedPicklist()
         {
             Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
@@ -590,6 +590,9 @@ namespace Enterprise.Tests
             {
                 PickListItemDetail[] listed = read.GetNestedPickListsDetail().Single(d => d.nestedPickListID == nested).pickListItems ?? new PickListItemDetail[0];
                 AppDomain.CurrentDomain.SetData("listed", listed.Select(p => p.pickListName).OrderBy(n => n).ToArray());
+                Guid[] associations = lists.Select(l => read.GetAssociatedID(nested, l)).ToArray();
+                AppDomain.CurrentDomain.SetData("checks", new[] { read.ValidateNestedPickListValue(associations, new[] { "North", "Oslo" }),
+                    read.ValidateNestedPickListValue(associations, new[] { "North", "Rome" }) });
                 try
                 {
                     PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(lists[1]);
@@ -620,6 +623,13 @@ namespace Enterprise.Tests
         {
             InDomain("SaveNestedPicklist");
             Assert.Equal(new[] { "Nested cities", "Nested regions" }, (string[])domain.GetData("listed"));
+        }
+
+        [Fact]
+        public void ACityUnderAnotherRegionIsNotAValidNestedChoice()
+        {
+            InDomain("SaveNestedPicklist");
+            Assert.Equal(new[] { true, false }, (bool[])domain.GetData("checks"));
         }
 
         // The clerk may use the database (its group is the database's user group), but the root

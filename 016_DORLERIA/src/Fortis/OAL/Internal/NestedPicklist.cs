@@ -639,12 +639,22 @@ namespace DORLERIA.Fortis.OAL.Internal
                 }
 
                 Guid[] arrListId = new Guid[nestedPicklistAccociationIDs.Length];
+                Guid[] arrItemId = new Guid[nestedPicklistAccociationIDs.Length];
                 for (int i = 0; i < nestedPicklistAccociationIDs.Length; i++)
                 {
                     values = GetRow(_objNestedPLDS.FTBNestedPicklistAssociation, new DataColumn[] { _objNestedPLDS.FTBNestedPicklistAssociation.PicklistAssociationIDColumn }, _objNestedPLDS.FTBNestedPicklistAssociation.NestedPicklistIDColumn, FormatLiteral(nestedPicklistAccociationIDs[i]));
 
                     arrListId[i] = (Guid)values[0];
 
+                    // Each chosen value must be an item of its own list; an empty value chooses no
+                    // item.
+                    values = GetRow(plDS.FTBPicklistItem, new DataColumn[] { plDS.FTBPicklistItem.ItemIDColumn }, new DataColumn[] { plDS.FTBPicklistItem.PicklistIDColumn, plDS.FTBPicklistItem.ItemDescriptionColumn },
+                        new String[] { FormatLiteral(arrListId[i]), FormatLiteral(arrValue[i]) });
+                    if (values == null && arrValue[i].Length > 0)
+                    {
+                        return false;
+                    }
+                    arrItemId[i] = values == null ? Guid.Empty : (Guid)values[0];
                 }
 
                 Guid parentPickID = currentPL;
@@ -663,9 +673,18 @@ namespace DORLERIA.Fortis.OAL.Internal
                     // Index 3 of an item row is the child pick list ID, the order used when items
                     // are read in GetNestedPLDetail.
                     Guid temp = (Guid)values[3];
+                    Guid parentItemID = arrItemId[Array.IndexOf(arrListId, parentPickID)];
                     // On a match, parentPickID is moved to the child so that the next pass looks
                     // one level lower.
                     if (!IsChildPicklist(arrListId, temp, ref parentPickID))
+                    {
+                        return false;
+                    }
+
+                    // A chosen child value must be an item under the chosen parent value.
+                    int child = Array.IndexOf(arrListId, parentPickID);
+                    if (arrValue[child].Length > 0 && GetRow(_objNestedPLDS.FTBNestedPickListItem, null, new DataColumn[] { _objNestedPLDS.FTBNestedPickListItem.ParentItemIDColumn, _objNestedPLDS.FTBNestedPickListItem.ChildItemIDColumn, _objNestedPLDS.FTBNestedPickListItem.NestedIDColumn },
+                        new String[] { FormatLiteral(parentItemID), FormatLiteral(arrItemId[child]), FormatLiteral(nestedID) }) == null)
                     {
                         return false;
                     }
