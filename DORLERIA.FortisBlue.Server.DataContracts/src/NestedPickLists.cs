@@ -168,7 +168,7 @@ namespace DORLERIA.FortisBlue.Server.DataContracts
     [Serializable]
     public class NestedPickListItem
     {
-        public NestedPickListItem(Guid nestedPLItemID, Guid nestedPickListID, Guid parentPLID, Guid childPLID, Guid childItemID, Guid parentItemID, int order)
+        public NestedPickListItem(Guid nestedPLItemID, Guid nestedPickListID, Guid parentPLID, Guid childPLID, Guid parentItemID, Guid childItemID, int order)
         {
             guidNestedPLItemID = nestedPLItemID;
             guidNestedPickListID = nestedPickListID;

@@ -560,7 +560,8 @@ namespace Enterprise.Tests
         // A nested pick list of regions and their cities, saved as the administrator saves one: a
         // row for each region at the top, a row for each city under its region. While it stands,
         // its pick list of cities cannot be deleted, the nested lists are listed with their pick
-        // lists, and a city is a valid choice only under its own region. Removed again afterwards.
+        // lists, a city is a valid choice only under its own region, and the list reads back with
+        // the parent and child items it was saved with. Removed again afterwards.
         static void SaveNestedPicklist()
         {
             Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
@@ -577,10 +578,10 @@ namespace Enterprise.Tests
                     helper.GetParameter("@p0", lists[i]), helper.GetParameter("@p1", v)).Tables[0].Rows[0][0]).ToArray();
             }
             NestedPickListItem[] rows = {
-                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], items[0][0], Guid.Empty, 1),
-                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], items[0][1], Guid.Empty, 2),
-                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[1][0], items[0][0], 1),
-                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[1][1], items[0][1], 1),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], Guid.Empty, items[0][0], 1),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, Guid.Empty, lists[0], Guid.Empty, items[0][1], 2),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[0][0], items[1][0], 1),
+                new NestedPickListItem(Guid.NewGuid(), Guid.Empty, lists[0], lists[1], items[0][1], items[1][1], 1),
             };
             Guid nested = NestedPickListFactory.GetFactory().GetNestedPickList(db, Guid.Empty).UpdateNestedPickListInfo(new NestedPickListDetail(
                 new NestedPickListField(Guid.Empty, "Regions and cities", new DORLERIA.Fortis.Rowver(), "", DateTime.UtcNow.ToString(), DateTime.UtcNow.ToString()), rows));
@@ -593,6 +594,9 @@ namespace Enterprise.Tests
                 Guid[] associations = lists.Select(l => read.GetAssociatedID(nested, l)).ToArray();
                 AppDomain.CurrentDomain.SetData("checks", new[] { read.ValidateNestedPickListValue(associations, new[] { "North", "Oslo" }),
                     read.ValidateNestedPickListValue(associations, new[] { "North", "Rome" }) });
+                Func<NestedPickListItem, string> pair = r => r.guidParentItemID + ">" + r.guidChildItemID;
+                AppDomain.CurrentDomain.SetData("pairs", new[] { string.Join(",", rows.Select(pair).OrderBy(p => p)),
+                    string.Join(",", read.GetNestedPLDetail()._objPLItem.Select(pair).OrderBy(p => p)) });
                 try
                 {
                     PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(lists[1]);
@@ -630,6 +634,14 @@ namespace Enterprise.Tests
         {
             InDomain("SaveNestedPicklist");
             Assert.Equal(new[] { true, false }, (bool[])domain.GetData("checks"));
+        }
+
+        [Fact]
+        public void ANestedPicklistIsReadBackWithItsParentAndChildItems()
+        {
+            InDomain("SaveNestedPicklist");
+            string[] pairs = (string[])domain.GetData("pairs");
+            Assert.Equal(pairs[0], pairs[1]);
         }
 
         // The clerk may use the database (its group is the database's user group), but the root
