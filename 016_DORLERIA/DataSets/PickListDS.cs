@@ -573,11 +573,11 @@ namespace ObjectAccessLayer {
             
             public string ValueField {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.ValueFieldColumn]));
+                    if (this.IsValueFieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.ValueFieldColumn]));
                     }
                 }
                 set {
@@ -587,11 +587,11 @@ namespace ObjectAccessLayer {
             
             public string Alias1Field {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.Alias1FieldColumn]));
+                    if (this.IsAlias1FieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.Alias1FieldColumn]));
                     }
                 }
                 set {
@@ -601,11 +601,11 @@ namespace ObjectAccessLayer {
             
             public string Alias2Field {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.Alias2FieldColumn]));
+                    if (this.IsAlias2FieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.Alias2FieldColumn]));
                     }
                 }
                 set {
@@ -615,11 +615,11 @@ namespace ObjectAccessLayer {
             
             public string Alias3Field {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.Alias3FieldColumn]));
+                    if (this.IsAlias3FieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.Alias3FieldColumn]));
                     }
                 }
                 set {
@@ -629,11 +629,11 @@ namespace ObjectAccessLayer {
             
             public string Alias4Field {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.Alias4FieldColumn]));
+                    if (this.IsAlias4FieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.Alias4FieldColumn]));
                     }
                 }
                 set {
@@ -643,11 +643,11 @@ namespace ObjectAccessLayer {
             
             public string Alias5Field {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.Alias5FieldColumn]));
+                    if (this.IsAlias5FieldNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.Alias5FieldColumn]));
                     }
                 }
                 set {
@@ -671,11 +671,11 @@ namespace ObjectAccessLayer {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableFTBPicklist.DescriptionColumn]));
+                    if (this.IsDescriptionNull()) {
+                        return string.Empty;
                     }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    else {
+                        return ((string)(this[this.tableFTBPicklist.DescriptionColumn]));
                     }
                 }
                 set {

@@ -561,7 +561,8 @@ namespace Enterprise.Tests
         // row for each region at the top, a row for each city under its region. While it stands,
         // its pick list of cities cannot be deleted, the nested lists are listed with their pick
         // lists, a city is a valid choice only under its own region, and the list reads back with
-        // the parent and child items it was saved with. Removed again afterwards.
+        // the parent and child items it was saved with and its pick lists, top first. Removed
+        // again afterwards.
         static void SaveNestedPicklist()
         {
             Database db = DatabaseFactory.GetFactory().GetDatabase(Db, User(Admin));
@@ -597,6 +598,7 @@ namespace Enterprise.Tests
                 Func<NestedPickListItem, string> pair = r => r.guidParentItemID + ">" + r.guidChildItemID;
                 AppDomain.CurrentDomain.SetData("pairs", new[] { string.Join(",", rows.Select(pair).OrderBy(p => p)),
                     string.Join(",", read.GetNestedPLDetail()._objPLItem.Select(pair).OrderBy(p => p)) });
+                AppDomain.CurrentDomain.SetData("selected", read.GetPickListByNestedID()._objPLSelectedDetail.Select(p => p._objPLField.Name).ToArray());
                 try
                 {
                     PickListFactory.GetFactory().GetPickList(db, Guid.Empty).Delete(lists[1]);
@@ -642,6 +644,13 @@ namespace Enterprise.Tests
             InDomain("SaveNestedPicklist");
             string[] pairs = (string[])domain.GetData("pairs");
             Assert.Equal(pairs[0], pairs[1]);
+        }
+
+        [Fact]
+        public void ANestedPicklistOfManualPickListsIsReadWithItsSelectedLists()
+        {
+            InDomain("SaveNestedPicklist");
+            Assert.Equal(new[] { "Nested regions", "Nested cities" }, (string[])domain.GetData("selected"));
         }
 
         // The clerk may use the database (its group is the database's user group), but the root
