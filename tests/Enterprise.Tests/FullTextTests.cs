@@ -145,5 +145,22 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { FileA + " zebra@page2", FileB + " zebra@page3", "cccccccc-0000-0000-0000-000000000002 zebra@page0" },
                 InDomain(IndexFilesWithAndWithoutPagesAndSearchPages));
         }
+
+        // The page search's items keep the name of the file that each was indexed from.
+        static void IndexPagesAndSearchPagesForItemNames()
+        {
+            FullText fullText = new FullText();
+            fullText.AddToFullTextIndex(Write("a.txt", "Minutes of the zebra committee."), Db, DocType, VersionA, FileA);
+            fullText.AddToFullTextPageIndex(Write("a.xml", "<page ordinal=\"1\">Minutes of the zebra committee.</page>"), Db, DocType, VersionA, FileA);
+            FTSearchRequest request = new FTSearchRequest { DatabaseID = Db, TypeID = DocType, SearchOptions = new FTSearchOptions { SearchText = "zebra" } };
+            FTSearchResult result = fullText.SearchPageIndex(request, VersionA);
+            AppDomain.CurrentDomain.SetData("items", result.Items.Select(i => i.PageFileID + " " + Path.GetFileName(i.IndexItemName)).ToArray());
+        }
+
+        [Fact]
+        public void PageSearchKeepsTheItemName()
+        {
+            Assert.Equal(new[] { FileA + " a.txt" }, InDomain(IndexPagesAndSearchPagesForItemNames));
+        }
     }
 }

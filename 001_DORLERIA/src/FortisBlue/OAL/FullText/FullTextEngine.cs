@@ -619,6 +619,7 @@ namespace DORLERIA.FortisBlue.OAL.FullText
                             itemarray[k1].MatchingText = result.Items[j].MatchingText;
                             itemarray[k1].HitCount = result.Items[j].HitCount;
                             itemarray[k1].DatabaseID = result.Items[j].DatabaseID;
+                            itemarray[k1].IndexItemName = result.Items[j].IndexItemName;
                             itemarray[k1].Offsets = new FTOffsets[result.Items[j].Offsets.Length];
                             int x = 0;
                             for (int m = result.Items[j].Offsets.Length - 1; m > -1; m--)
