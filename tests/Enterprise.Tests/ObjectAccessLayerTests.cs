@@ -483,6 +483,37 @@ namespace Enterprise.Tests
             Assert.Equal(string.Format(DORLERIA.Fortis.Server.ResourceMgr.ResourceMgr.GetInstance().GetText("FldDelUsage"), "Invoice"), (string)domain.GetData("result"));
         }
 
+        // The Invoice type updated with a new description by a request that carries no related
+        // document definitions at all, as the Connector passes a client's type without them.
+        static void UpdateTypeWithoutRelatedDocuments()
+        {
+            Database system = DatabaseFactory.GetFactory().GetDatabase(User(Admin));
+            Guid id = (Guid)AppDomain.CurrentDomain.GetData("type");
+            TypeDefinition type = RWTypeFactory.GetFactory().GetRWType(system, id).GetTypeDefinition();
+            type.Description = "Supplier invoices";
+            type.RelatedDocuments = null;
+            RWTypeFactory.GetFactory().GetRWType(system, id).Update(type);
+        }
+
+        [Fact]
+        public void ATypeIsUpdatedByARequestWithoutRelatedDocuments()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] ids = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("type", ids[0]);
+                InDomain("UpdateTypeWithoutRelatedDocuments");
+                Assert.Equal("Supplier invoices", helper.ExecuteDataset(system, CommandType.Text, "SELECT [Description] FROM [FTBType] WHERE [TypeID] = @p0",
+                    helper.GetParameter("@p0", ids[0])).Tables[0].Rows[0][0]);
+            }
+            finally
+            {
+                RemoveInvoiceType(helper, system, ids);
+            }
+        }
+
         // A saved setting run by two schedules, each logging its run through one logger: the log
         // of the schedule asked for is read back, whichever schedule the logger was made for.
         static void ViewScheduleLog()

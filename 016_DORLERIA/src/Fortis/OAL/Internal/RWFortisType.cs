@@ -1297,13 +1297,16 @@ namespace DORLERIA.Fortis.OAL.Internal
 			}
 
             // All related document rows for the type are deleted and then inserted again from the
-            // request, so the request must always carry the full list; a null relDocs throws in
-            // the loop below.
+            // request, so the request must always carry the full list; a null relDocs, as in add,
+            // leaves the type with none.
             DeleteDataTableRecords(typedDS.FTBRelatedDocuments.TableName, typedDS.FTBRelatedDocuments.TypeIDColumn.ColumnName, this.FormatLiteral(this.ID));
 
-            foreach (InternalRelatedDocDefinition relDoc in fortisType.relDocs)
+            if (fortisType.relDocs != null)
             {
-                this.typedDS.FTBRelatedDocuments.AddFTBRelatedDocumentsRow(Guid.NewGuid(), relDoc.name, relDoc.keyFieldID, relDoc.targetDocumentTypeID, relDoc.targetFieldID, relDoc.typeID);
+                foreach (InternalRelatedDocDefinition relDoc in fortisType.relDocs)
+                {
+                    this.typedDS.FTBRelatedDocuments.AddFTBRelatedDocumentsRow(Guid.NewGuid(), relDoc.name, relDoc.keyFieldID, relDoc.targetDocumentTypeID, relDoc.targetFieldID, relDoc.typeID);
+                }
             }
 
 			// Inserts run first, then updates, then deletes, and the delete order is attributes,
