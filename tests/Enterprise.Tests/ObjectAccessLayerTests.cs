@@ -514,6 +514,44 @@ namespace Enterprise.Tests
             }
         }
 
+        // Two Invoice types, each updated in turn to add a field group named Lines holding a copy
+        // of its Invoice No field.
+        static void AddLinesGroups()
+        {
+            Database system = DatabaseFactory.GetFactory().GetDatabase(User(Admin));
+            foreach (Guid id in (Guid[])AppDomain.CurrentDomain.GetData("types"))
+            {
+                TypeDefinition type = RWTypeFactory.GetFactory().GetRWType(system, id).GetTypeDefinition();
+                FieldDefinition line = RWTypeFactory.GetFactory().GetRWType(system, id).GetTypeDefinition().Fields[0];
+                line.ID = Guid.Empty;
+                type.FieldGroups = new[] { new FieldGroupDefinition { Name = "Lines", Fields = new[] { line } } };
+                RWTypeFactory.GetFactory().GetRWType(system, id).Update(type);
+            }
+        }
+
+        [Fact]
+        public void FieldGroupsOfTheSameNameOnTwoTypesGetTheirOwnTables()
+        {
+            AdoHelper helper = AdoHelper.CreateHelper("PostgreSql", "DORLERIA.Fortis.Data.DAL.PostgreSql");
+            string system = (string)domain.GetData("connection");
+            Guid[] first = AddInvoiceType(helper, system), second = AddInvoiceType(helper, system);
+            try
+            {
+                domain.SetData("types", new[] { first[0], second[0] });
+                InDomain("AddLinesGroups");
+                DataTable tables = helper.ExecuteDataset(system, CommandType.Text, "SELECT [TableName] FROM [FTBFieldGroup] WHERE [TypeID] IN (@p0, @p1)",
+                    helper.GetParameter("@p0", first[0]), helper.GetParameter("@p1", second[0])).Tables[0];
+                Assert.Equal(2, tables.Rows.Cast<DataRow>().Select(r => r[0]).Distinct().Count());
+            }
+            finally
+            {
+                helper.ExecuteNonQuery(system, CommandType.Text, "DELETE FROM [FTBFieldGroup] WHERE [TypeID] IN (@p0, @p1)",
+                    helper.GetParameter("@p0", first[0]), helper.GetParameter("@p1", second[0]));
+                RemoveInvoiceType(helper, system, first);
+                RemoveInvoiceType(helper, system, second);
+            }
+        }
+
         // A saved setting run by two schedules, each logging its run through one logger: the log
         // of the schedule asked for is read back, whichever schedule the logger was made for.
         static void ViewScheduleLog()

@@ -676,16 +676,12 @@ namespace DORLERIA.Fortis.OAL.Internal
 			sbname.Replace(".", "");
 			string tablename = FortisType.tnFldGrpPrefix + sbname.ToString();
 
-			bool initialize;
-			if(fldGroups.Tables.Count < 1)
-				initialize = true;
-			else
-				initialize = false;
+			bool initialize = true;
 
 			int typeIDlen = 2;
 			int cnt = fldGrpID.ToString().Length;
-			// The cached list of field group table names is loaded only when it is still empty.
-			// Because it is static and shared, names created since the first load are not in it.
+			// The cached list of field group table names is loaded again before the first check,
+			// as for type names, so that names created since an earlier load are in it.
 			while (checkTypeNames(initialize, true, tablename))
 			{
 				tablename = FortisType.tnFldGrpPrefix + sbname.ToString() + fldGrpID.ToString().Substring(cnt - typeIDlen, typeIDlen);
