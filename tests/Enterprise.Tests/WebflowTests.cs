@@ -14,15 +14,15 @@ namespace Enterprise.Tests
     {
         // The Webflow settings folder comes from the running program's appSettings, so each test
         // runs in an application domain whose configuration names a temp folder. No FortisBlue
-        // AdministrationService answers at the configured address.
-        static AppDomain NewDomain()
+        // AdministrationService answers at the configured address, unless the test gives one.
+        static AppDomain NewDomain(string administration = "http://127.0.0.1:9/FortisBlueServices/AdministrationService.svc")
         {
             string folder = TestPaths.NewFolder() + "/";
             string config = Path.Combine(folder, "webflow.config");
             File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <appSettings>\n" +
                 "    <add key=\"WebflowSettingsBasePath\" value=\"" + folder + "\" />\n" +
                 "  </appSettings>\n  <system.serviceModel>\n    <client>\n" +
-                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"http://127.0.0.1:9/FortisBlueServices/AdministrationService.svc\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
+                "      <endpoint name=\"BasicHttpBinding_IAdministrationService\" address=\"" + administration + "\" binding=\"basicHttpBinding\" contract=\"DORLERIA.FortisBlue.ServiceModel.IAdministrationService\" />\n" +
                 "    </client>\n  </system.serviceModel>\n</configuration>\n");
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             return AppDomain.CreateDomain("WebflowTests" + Guid.NewGuid().ToString("N"), null, setup);
@@ -90,6 +90,63 @@ namespace Enterprise.Tests
 
             Assert.NotEqual("0", result[0]);
             Assert.Equal("0", result[1]);
+        }
+
+        // A FortisBlue AdministrationService that signs the administrator in but cannot give the
+        // groups and users.
+        [System.ServiceModel.ServiceContract(Name = "IAdministrationService")]
+        public interface IAdministrationWithoutUsers
+        {
+            [System.ServiceModel.OperationContract]
+            DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse AuthenticateAdminJSON(DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request);
+            [System.ServiceModel.OperationContract]
+            DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse GroupsAndUsersGetJSON(DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest request);
+        }
+
+        public class AdministrationWithoutUsers : IAdministrationWithoutUsers
+        {
+            public DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse AuthenticateAdminJSON(DORLERIA.FortisBlue.DataContracts.AuthenticateAdminRequest request)
+            {
+                return new DORLERIA.FortisBlue.DataContracts.AuthenticateAdminResponse { UserInfo = request.UserInfo, ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo { ResultCode = "0" } };
+            }
+
+            public DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse GroupsAndUsersGetJSON(DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetRequest request)
+            {
+                return new DORLERIA.FortisBlue.DataContracts.GroupsAndUsersGetResponse { UserInfo = request.UserInfo, ResultInfo = new DORLERIA.FortisBlue.DataContracts.ResultInfo { ResultCode = "-5", ResultMessage = "The directory cannot be reached." } };
+            }
+        }
+
+        // Settings of version 1.0 upgraded (as the administrator's login starts it) while the
+        // groups and users cannot be had. The backup reads the settings folder as the upgrade
+        // names it (base folder + "\Settings").
+        static void UpgradeWithoutGroupsAndUsers()
+        {
+            WebflowLib::Settings settings = new WebflowLib::Settings();
+            settings.SetGeneralValue("SettingsVersion", "1.0");
+            Directory.CreateDirectory(settings.GetBaseDirectory() + "\\Settings");
+            WebflowUpgradeSettingsJSONRequest request = new WebflowUpgradeSettingsJSONRequest();
+            request.UserInfo = new DORLERIA.FortisBlue.DataContracts.UserInfo { UserName = "admin", AuthenticationToken = Guid.NewGuid().ToString() };
+            WebflowUpgradeSettingsJSONResponse response = new WebflowService().WebflowUpgradeSettingsJSON(request);
+
+            AppDomain.CurrentDomain.SetData("result", new string[] { response.ResultInfo.ResultCode, new WebflowLib::Settings().GetGeneral().strSettingsVersion });
+        }
+
+        // The user and role ID migration has not run: the settings stay at 1.0, so that the next
+        // login upgrades them again, and the answer says the upgrade failed.
+        [Fact]
+        public void SettingsStayAtTheirVersionWhenTheGroupsAndUsersCannotBeHad()
+        {
+            string administration = "http://127.0.0.1:" + SchedulerServiceFixture.FreePort() + "/FortisBlueServices/AdministrationService.svc";
+            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(AdministrationWithoutUsers));
+            host.AddServiceEndpoint(typeof(IAdministrationWithoutUsers), new System.ServiceModel.BasicHttpBinding(), administration);
+            host.Open();
+            AppDomain domain = NewDomain(administration);
+            domain.DoCallBack(UpgradeWithoutGroupsAndUsers);
+            string[] result = (string[])domain.GetData("result");
+            // The domain stays loaded: Mono 6.8 aborts the next domain's service client when it is unloaded.
+            host.Close();
+
+            Assert.Equal(new[] { "-5", "1.0" }, result);
         }
 
         // A date mask with a days offset, as the administrator tries it: the offset is applied.

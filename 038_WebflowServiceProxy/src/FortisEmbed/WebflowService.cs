@@ -442,6 +442,10 @@ namespace WebflowServiceProxy
                                     vSettings.SetRoleValue(((CBaseSetting)vAllRoles.RSSettings[vRole]).strName, "Users", vNewRoleUsers);
                                 }
                             }
+                            else
+                            {
+                                throw new Exception(GroupsAndUsersGet.ResultInfo.ResultMessage);
+                            }
                             vSettings.SetGeneralValue("SettingsVersion", "1.1");
                             vSettingsVersion = "1.1";
                         }
