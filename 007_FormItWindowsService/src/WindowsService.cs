@@ -1149,6 +1149,13 @@ namespace FormItWindowsService
                         importRequest.Import.DestinationFolderOrInboxID = new Guid(fssCurrentFormSettings.strStartFolderGUID);
                     }
 
+                    // A folder path that was not found or made stops here, before anything is
+                    // uploaded or imported; the catch below returns false.
+                    if (result == false)
+                    {
+                        throw new Exception(riml.ResultMessage, new Exception(riml.ResultDetail));
+                    }
+
                     importRequest.Import.DBID = new Guid(strSelectedDBGuid);
                     importRequest.Import.TypeID = new Guid(strSelectedDocTypeGuid);
 

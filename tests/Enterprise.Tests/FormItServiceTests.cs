@@ -126,7 +126,11 @@ namespace Enterprise.Tests
         // fixture's token), the databases are what the start caches through FormIt's own service.
         static void Poll()
         {
-            string submission = Configure(Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+            Poll(Configure(Guid.NewGuid().ToString(), Guid.NewGuid().ToString()), null);
+        }
+
+        static void Poll(string submission, DORLERIA.FortisBlue.DataContracts.DatabaseInfo[] databases)
+        {
             Settings settings = new Settings();
             UserInfo session = new UserInfo { UserName = (string)AppDomain.CurrentDomain.GetData("sessionuser"), AuthenticationToken = (string)AppDomain.CurrentDomain.GetData("token"), IPAddress = "127.0.0.1", ProductID = "Base Client" };
             WindowsService service = new WindowsService();
@@ -135,7 +139,7 @@ namespace Enterprise.Tests
             SetField(service, "bLoadFormsEachPoll", true);
             SetField(service, "uiUserInfo", session);
             SetField(service, "riResultInfo", new ResultInfo { ResultCode = "0" });
-            SetField(service, "dbiDatabases", WindowsService.wsFormItWebService.FormItAdminCacheSettingsJSON(new FormItAdminCacheSettingsJSONRequest { FortisInstallType = "blue", UserInfo = session, AlreadyAuthenticated = true }).Databases);
+            SetField(service, "dbiDatabases", databases ?? WindowsService.wsFormItWebService.FormItAdminCacheSettingsJSON(new FormItAdminCacheSettingsJSONRequest { FortisInstallType = "blue", UserInfo = session, AlreadyAuthenticated = true }).Databases);
             WindowsService.semaOneAtATime.Release();
             typeof(WindowsService).GetMethod("TimerProcessEvent_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null });
             string[] failed = Folders("Processing Errors");
@@ -153,6 +157,29 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "0", "failed" }, new ArraySegment<string>(items, 0, 2));
             Assert.Contains("Field Mapping: Setting Field - FirstName    Value - Ada", items[2]);
             Assert.Contains("Add to FortisBlue: Count not find configured Document Type.", items[2]);
+        }
+
+        // A form whose documents go under "Clients" below a start folder that FortisBlue does not
+        // have, in a database with folders (the type as the cache would list it).
+        static void PollIntoAMissingFolder()
+        {
+            string type = Guid.NewGuid().ToString();
+            string submission = Configure(Guid.NewGuid().ToString(), type);
+            Settings settings = new Settings();
+            settings.SetFormSubmissionValue(((FormSubmissionSettings)settings.GetAllFormSubmissions("")[0]).strGUID, "AdditionalFolderPath", "Clients");
+            Poll(submission, new[] { new DORLERIA.FortisBlue.DataContracts.DatabaseInfo(new Guid((string)AppDomain.CurrentDomain.GetData("database")), "Forms", "", 0, 1)
+                { TypeInfos = new[] { new DORLERIA.FortisBlue.DataContracts.TypeInfo { ID = new Guid(type), Name = "Intake" } } } });
+        }
+
+        [Fact]
+        public void PollSendsNothingWhenItsFolderPathIsNotFound()
+        {
+            domain.DoCallBack(PollIntoAMissingFolder);
+            string[] items = (string[])domain.GetData("items");
+            // The submission is set aside, and no document is imported into another folder.
+            Assert.Equal(new[] { "0", "failed" }, new ArraySegment<string>(items, 0, 2));
+            Assert.Contains("Add to FortisBlue: Error getting folder path.", items[2]);
+            Assert.DoesNotContain("Operation Name: Import", items[2]);
         }
 
         // A poll of a started service of a standalone install: nothing goes to FortisBlue.
