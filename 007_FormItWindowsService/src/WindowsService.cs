@@ -327,10 +327,13 @@ namespace FormItWindowsService
             // target and method.
             TimerProcessEvent.Elapsed -= new ElapsedEventHandler(TimerProcessEvent_Tick);
 
-            DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
-            logoutRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
-            // Logout is sent for every install type, not just "blue".
-            wsFormItWebService.LogoutUserJSONProxy(logoutRequest);
+            // Logout is sent only for the "blue" install type, the one that logs in to FortisBlue.
+            if (strInstallType == "blue")
+            {
+                DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest logoutRequest = new DORLERIA.FortisBlue.DataContracts.AuthenticateUserRequest();
+                logoutRequest.UserInfo = wsFormItWebService.CreateFBDocumentUserInfo(uiUserInfo);
+                wsFormItWebService.LogoutUserJSONProxy(logoutRequest);
+            }
 
             dcLog.LogError("------------------------------------Service Stopped-------------------------------------", "FormItWindowsService", strLogPath, alMonitoringLogs);
         }
@@ -1823,7 +1826,12 @@ namespace FormItWindowsService
 
                 alMonitoringLogs = cSettings.GetAllMonitoringTasks();
 
-                EnsureValidToken();
+                // As in the processing tick, only the "blue" install type has a FortisBlue
+                // session to renew.
+                if (strInstallType == "blue")
+                {
+                    EnsureValidToken();
+                }
 
             }
             catch (Exception ex)

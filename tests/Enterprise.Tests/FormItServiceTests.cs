@@ -194,6 +194,29 @@ namespace Enterprise.Tests
             typeof(WindowsService).GetMethod("TimerProcessEvent_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null });
         }
 
+        // A keep-alive tick of a started service of a standalone install: its login was checked
+        // against its own users, and FortisBlue knows no such session.
+        static void StandaloneKeepAlive()
+        {
+            Settings settings = new Settings();
+            WindowsService service = new WindowsService();
+            SetField(service, "strInstallType", "fortis");
+            SetField(service, "strLogPath", settings.GetBaseDataDirectory() + "\\Data\\Logs\\");
+            SetField(service, "uiUserInfo", new UserInfo { UserName = "admin", Password = "admin", AuthenticationToken = settings.EncryptString("admin") });
+            SetField(service, "riResultInfo", new ResultInfo { ResultCode = "0" });
+            WindowsService.semaAuthentication.Release();
+            typeof(WindowsService).GetMethod("TimerKeepAuthenticated_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null });
+            AppDomain.CurrentDomain.SetData("items", new[] { ((ResultInfo)typeof(WindowsService).GetField("riResultInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service)).ResultCode });
+        }
+
+        [Fact]
+        public void AKeepAliveOfAStandaloneInstallLeavesItsLoginAsItIs()
+        {
+            domain.DoCallBack(StandaloneKeepAlive);
+            // The next poll still processes.
+            Assert.Equal(new[] { "0" }, (string[])domain.GetData("items"));
+        }
+
         // The form's template setting is gone, so no form is made.
         static void PollWithoutTemplate()
         {
