@@ -265,5 +265,18 @@ namespace Enterprise.Tests
             Assert.Contains("Operation Name: SharePointRepositorySet", set.ResultInfo.ResultMessage);
             Assert.Contains("Error adding the site: " + site, File.ReadAllText(Path.Combine(service.Folder, "log", "FortisBlueServices.log")));
         }
+
+        [Fact]
+        public void The_same_content_type_and_document_type_may_be_mapped_on_each_site()
+        {
+            Guid type = Guid.NewGuid();
+            foreach (Guid site in new[] { Guid.NewGuid(), Guid.NewGuid() })
+            {
+                DC.SharePointContentTypeMapping mapping = new DC.SharePointContentTypeMapping { SharePointSiteID = site, SharePointContentTypeID = "0x0101", SharePointContentTypeName = "Document", FortisBlueTypeID = type, FortisBlueTypeName = "Invoice", FieldMappings = new DC.SharePointFieldMapping[0] };
+                DC.SharePointMappingCreateResponse created = client.SharePointMappingCreate(new DC.SharePointMappingCreateRequest { UserInfo = service.Session(service.UserName, service.Token), Mapping = mapping });
+
+                Assert.Equal("Success", created.ResultInfo.ResultMessage);
+            }
+        }
     }
 }

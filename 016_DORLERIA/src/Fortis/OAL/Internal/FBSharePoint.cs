@@ -555,12 +555,12 @@ namespace DORLERIA.Fortis.OAL.Internal
             // Both tables are cleared so that rows from earlier calls are not inserted again.
             _objSharePointDS.FTBSharepointFieldMapping.Clear();
             _objSharePointDS.FTBSharepointTypeMapping.Clear();
-            // The duplicate check matches on content type ID and document type ID only, not on
-            // site, and it runs before the transaction opens.
+            // The duplicate check matches on site, content type ID and document type ID, and it
+            // runs before the transaction opens.
             Guid mappingID = GetID(_objSharePointDS.FTBSharepointTypeMapping,
                 _objSharePointDS.FTBSharepointTypeMapping.SharepointTypeMappingIDColumn,
-                new DataColumn[] { _objSharePointDS.FTBSharepointTypeMapping.ContentTypeIDColumn, _objSharePointDS.FTBSharepointTypeMapping.TypeIDColumn},
-                new string[] { FormatLiteral(mapping.SharePointContentTypeID), FormatLiteral(mapping.FortisBlueTypeID)});
+                new DataColumn[] { _objSharePointDS.FTBSharepointTypeMapping.SharepointSiteIDColumn, _objSharePointDS.FTBSharepointTypeMapping.ContentTypeIDColumn, _objSharePointDS.FTBSharepointTypeMapping.TypeIDColumn},
+                new string[] { FormatLiteral(mapping.SharePointSiteID), FormatLiteral(mapping.SharePointContentTypeID), FormatLiteral(mapping.FortisBlueTypeID)});
             if (mappingID != Guid.Empty)
             {
                 throw new OALSafeException(String.Format("A mapping for SharePoint Content Type '{0}' and FortisBlue Document Type '{1}' already exists",
@@ -613,8 +613,8 @@ namespace DORLERIA.Fortis.OAL.Internal
             _objSharePointDS.FTBSharepointTypeMapping.Clear();
             Guid mappingID = GetID(_objSharePointDS.FTBSharepointTypeMapping,
                 _objSharePointDS.FTBSharepointTypeMapping.SharepointTypeMappingIDColumn,
-                new DataColumn[] { _objSharePointDS.FTBSharepointTypeMapping.ContentTypeIDColumn, _objSharePointDS.FTBSharepointTypeMapping.TypeIDColumn },
-                new string[] { FormatLiteral(mapping.SharePointContentTypeID), FormatLiteral(mapping.FortisBlueTypeID) });
+                new DataColumn[] { _objSharePointDS.FTBSharepointTypeMapping.SharepointSiteIDColumn, _objSharePointDS.FTBSharepointTypeMapping.ContentTypeIDColumn, _objSharePointDS.FTBSharepointTypeMapping.TypeIDColumn },
+                new string[] { FormatLiteral(mapping.SharePointSiteID), FormatLiteral(mapping.SharePointContentTypeID), FormatLiteral(mapping.FortisBlueTypeID) });
             // Finding the same pair is allowed only when it belongs to this mapping itself.
             if (mappingID != Guid.Empty && mappingID != mapping.ID)
             {
