@@ -147,6 +147,17 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ListFolderGetList_of_a_site_the_host_does_not_hold_reports_the_failure()
+        {
+            string site = new Uri(service.Address).GetLeftPart(UriPartial.Authority) + "/sites/nowhere";
+
+            FBSPListFolderGetListRespose response = service.NewClient().FBSPListFolderGetList(new FBSPListFolderGetListRequest(User(site)));
+
+            Assert.Equal("501", response.ResultInfo.ResultCode);
+            Assert.Contains("/sites/nowhere", response.ResultInfo.ResultMessage);
+        }
+
+        [Fact]
         public void GetFile_copies_the_file_into_the_shared_folder_unchanged()
         {
             string site = service.NewSite("files", "Shared Documents/scan.tif");

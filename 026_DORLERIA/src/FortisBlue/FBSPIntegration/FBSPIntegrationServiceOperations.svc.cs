@@ -238,19 +238,22 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
                         }
                     }
                 }               
+
+                resultInfo.ResultCode = "0";
+                resultInfo.ResultDetail = "Success";
+                resultInfo.ResultMessage = "Success";
             }
             catch (System.Exception ex)
             {
                 LogManager.LogError(ex);
+                resultInfo.ResultCode = "501";
+                resultInfo.ResultDetail = ex.Message;
+                resultInfo.ResultMessage = ex.Message;
             }
             finally
             {
                 wic.Undo();
             }
-
-            resultInfo.ResultCode = "0";
-            resultInfo.ResultDetail = "Success";
-            resultInfo.ResultMessage = "Success";
 
             response.UserInfo = new UserInfo();
             response.UserInfo = request.UserInfo;
@@ -349,11 +352,18 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
                     response.ContentTypes[i] = str;
                     i++;
                 }
+
+                resultInfo.ResultCode = "0";
+                resultInfo.ResultDetail = "Success";
+                resultInfo.ResultMessage = "Success";
             }
 
             catch (System.Exception ex)
             {
                 LogManager.LogError(ex);
+                resultInfo.ResultCode = "501";
+                resultInfo.ResultDetail = ex.Message;
+                resultInfo.ResultMessage = ex.Message;
             }
             finally
             {
@@ -361,10 +371,6 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
                     wic.Undo();
             }
             
-            resultInfo.ResultCode = "0";
-            resultInfo.ResultDetail = "Success";
-            resultInfo.ResultMessage = "Success";
-
             response.UserInfo = new UserInfo();
             response.UserInfo = request.UserInfo;
             response.UserInfo.Password = "";
@@ -546,10 +552,16 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
                     arrIndex++;
                 }
 
+                resultInfo.ResultCode = "0";
+                resultInfo.ResultDetail = "Success";
+                resultInfo.ResultMessage = "Success";
             }
             catch (System.Exception ex)
             {
                 LogManager.LogError(ex);
+                resultInfo.ResultCode = "501";
+                resultInfo.ResultDetail = ex.Message;
+                resultInfo.ResultMessage = ex.Message;
             }
             finally
             {
@@ -558,10 +570,6 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
             }
 
 
-
-            resultInfo.ResultCode = "0";
-            resultInfo.ResultDetail = "Success";
-            resultInfo.ResultMessage = "Success";
 
             response.UserInfo = new UserInfo();
             response.UserInfo = request.UserInfo;
@@ -723,10 +731,16 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
 
 
+                resultInfo.ResultCode = "0";
+                resultInfo.ResultDetail = "Success";
+                resultInfo.ResultMessage = "Success";
             }
             catch (System.Exception ex)
             {
                 LogManager.LogError(ex);
+                resultInfo.ResultCode = "501";
+                resultInfo.ResultDetail = ex.Message;
+                resultInfo.ResultMessage = ex.Message;
             }
             finally
             {
@@ -735,10 +749,6 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
             }
 
            
-            resultInfo.ResultCode = "0";
-            resultInfo.ResultDetail = "Success";
-            resultInfo.ResultMessage = "Success";
-
             response.UserInfo = new UserInfo();
             response.UserInfo = request.UserInfo;
             response.UserInfo.Password = "";

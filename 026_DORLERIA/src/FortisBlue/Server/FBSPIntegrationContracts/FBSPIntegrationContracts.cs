@@ -94,8 +94,9 @@ namespace DORLERIA.FortisBlue.Server.FBSPIntegrationContracts
     }
 
     /// <summary>
-    /// A result code of "0" with "Success" text marks a successful call; fault results come from
-    /// the fault provider instead.
+    /// A result code of "0" with "Success" text marks a successful call; an operation whose work
+    /// fails sets code "501" with the error's message, and fault results come from the fault
+    /// provider.
     /// </summary>
     [DataContract]
     public class ResultInfo
