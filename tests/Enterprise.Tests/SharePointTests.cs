@@ -176,7 +176,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void GetFile_of_a_missing_file_logs_the_error_and_returns_no_name()
+        public void GetFile_of_a_missing_file_logs_the_error_and_reports_the_failure()
         {
             string site = service.NewSite("missing", "Shared Documents/there.pdf");
 
@@ -185,7 +185,7 @@ namespace Enterprise.Tests
             request.SharedFolder = SharePointServiceFixture.NewSharedFolder();
             FBSPGetFileResponse response = service.NewClient().FBSPGetFile(request);
 
-            Assert.Equal("0", response.ResultInfo.ResultCode);
+            Assert.Equal("501", response.ResultInfo.ResultCode);
             Assert.Null(response.FileNames[0]);
             Assert.Contains("gone.pdf", File.ReadAllText(service.LogFile));
         }

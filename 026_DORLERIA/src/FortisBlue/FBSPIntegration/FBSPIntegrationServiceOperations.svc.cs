@@ -649,20 +649,22 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
 
 
 
+               resultInfo.ResultCode = "0";
+               resultInfo.ResultDetail = "Success";
+               resultInfo.ResultMessage = "Success";
            }
            catch (System.Exception ex)
            {
                LogManager.LogError(ex);
+               resultInfo.ResultCode = "501";
+               resultInfo.ResultDetail = ex.Message;
+               resultInfo.ResultMessage = ex.Message;
            }
            finally
            {
                if (wic != null)
                    wic.Undo();
            }
-
-           resultInfo.ResultCode = "0";
-           resultInfo.ResultDetail = "Success";
-           resultInfo.ResultMessage = "Success";
 
            response.UserInfo = new UserInfo();
            response.UserInfo = request.UserInfo;
@@ -822,10 +824,16 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
                         }
                 }
 
+                resultInfo.ResultCode = "0";
+                resultInfo.ResultDetail = "Success";
+                resultInfo.ResultMessage = "Success";
             }
             catch (System.Exception ex)
             {
                 LogManager.LogError(ex);
+                resultInfo.ResultCode = "501";
+                resultInfo.ResultDetail = ex.Message;
+                resultInfo.ResultMessage = ex.Message;
             }
             finally
             {
@@ -834,10 +842,6 @@ namespace DORLERIA.FortisBlue.FBSPIntegration
             }
 
 
-
-            resultInfo.ResultCode = "0";
-            resultInfo.ResultDetail = "Success";
-            resultInfo.ResultMessage = "Success";
 
             response.UserInfo = new UserInfo();
             response.UserInfo = request.UserInfo;
