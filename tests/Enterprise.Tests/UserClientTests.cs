@@ -325,12 +325,12 @@ namespace Enterprise.Tests
 
         // The viewer page (a copy of its markup beside it) called as its client calls it: its viewer
         // opens the cached page, then Remote_ProcessImage runs the command on it.
-        void ProcessImage(string markup, string page, string command)
+        void ProcessImage(string markup, string page, string command, int status = 200)
         {
             string copy = Path.Combine(Path.GetDirectoryName(markup), Guid.NewGuid().ToString("N") + ".aspx");
             File.WriteAllText(Path.Combine(site.Site, copy), File.ReadAllText(Path.Combine(site.Site, markup)).Replace("AutoEventWireup=\"true\"", "AutoEventWireup=\"false\"") +
                 "<script runat=\"server\">protected override void OnLoad(EventArgs e) { WebImageViewer1.OpenUrl(\"/FortisBlueClient/RenditionCache/" + page + "\"); Remote_ProcessImage(\"" + command + "\", 0); }</script>");
-            Assert.Equal(200, site.Get(copy, "").Status);
+            Assert.Equal(status, site.Get(copy, "").Status);
         }
 
         // A page file with the four-letter TIFF extension, turned in the SharePoint viewer, keeps its
@@ -355,6 +355,16 @@ namespace Enterprise.Tests
                 Assert.Equal(255, cleaned.GetPixel(200, 100).R);
                 Assert.Equal(0, cleaned.GetPixel(10, 100).R);
             }
+        }
+
+        // A page turned in the SharePoint viewer while another save holds its temporary file gives its
+        // client an error.
+        [Fact]
+        public void TheSharePointViewerAnswersAnErrorForAPageItCannotSave()
+        {
+            string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
+            using (File.Open(Path.Combine(site.Site, "RenditionCache", page + "_tmp"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                ProcessImage("UserClient/DocumentViewer.aspx", page, "+90", 500);
         }
 
         // PNG and four-letter TIFF page files, turned in the viewer, keep their image, turned.

@@ -205,6 +205,7 @@ namespace UserClient
             }
             catch
             {
+                throw;
             }
         }
 
