@@ -1842,6 +1842,12 @@ public class WebImageViewer : System.Web.UI.Page
                         SaveChanges(WebImageViewer1.Image);
                     }
                 }
+                else if (commandType == "DocumentMedianCommand" || commandType == "FlipCommand" || commandType == "CropCommand")
+                {
+                    command.ApplyToAnyPixelFormat = true;
+                    WebImageViewer1.ApplyCommand(command);
+                    SaveChanges(WebImageViewer1.Image);
+                }
 
             }
 

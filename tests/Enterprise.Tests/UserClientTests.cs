@@ -367,6 +367,19 @@ namespace Enterprise.Tests
                 ProcessImage("UserClient/DocumentViewer.aspx", page, "+90", 500);
         }
 
+        // The viewer's noise removal is saved to the page file: the speck is gone, the band stays.
+        [Fact]
+        public void TheViewerSavesAPageWithoutNoise()
+        {
+            string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
+            ProcessImage("WebImageViewer.aspx", page, "RemoveNoise");
+            using (System.Drawing.Bitmap cleaned = Read(Path.Combine(site.Site, "RenditionCache", page)))
+            {
+                Assert.Equal(255, cleaned.GetPixel(200, 100).R);
+                Assert.Equal(0, cleaned.GetPixel(10, 100).R);
+            }
+        }
+
         // PNG and four-letter TIFF page files, turned in the viewer, keep their image, turned.
         [Fact]
         public void TheViewerTurnsPngAndTiffPages()
