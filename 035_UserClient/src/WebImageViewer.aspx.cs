@@ -2679,7 +2679,7 @@ public class WebImageViewer : System.Web.UI.Page
         {
             Atalasoft.Imaging.Codec.Tiff.TiffFile aTIFF = new Atalasoft.Imaging.Codec.Tiff.TiffFile();
             aTIFF.Read(inputStream);
-            Atalasoft.Imaging.Codec.Tiff.TiffDirectory dir = new Atalasoft.Imaging.Codec.Tiff.TiffDirectory(image, Atalasoft.Imaging.Codec.TiffCompression.Modified1D);
+            Atalasoft.Imaging.Codec.Tiff.TiffDirectory dir = new Atalasoft.Imaging.Codec.Tiff.TiffDirectory(image, image.PixelFormat == PixelFormat.Pixel1bppIndexed ? Atalasoft.Imaging.Codec.TiffCompression.Modified1D : Atalasoft.Imaging.Codec.TiffCompression.Lzw);
             aTIFF.Images.RemoveAt(page);
             aTIFF.Images.Insert(page, dir);
             aTIFF.Save(fileName + "_tmp");

@@ -380,6 +380,22 @@ namespace Enterprise.Tests
             }
         }
 
+        // A red TIFF page, turned in the viewer, stays red.
+        [Fact]
+        public void TheViewerTurnsAColourTiffPageInColour()
+        {
+            string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 200))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                    g.Clear(System.Drawing.Color.Red);
+                bmp.Save(Path.Combine(site.Site, "RenditionCache", page), System.Drawing.Imaging.ImageFormat.Tiff);
+            }
+            ProcessImage("WebImageViewer.aspx", page, "+90");
+            using (System.Drawing.Bitmap turned = Read(Path.Combine(site.Site, "RenditionCache", page)))
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), turned.GetPixel(100, 200).ToArgb());
+        }
+
         // PNG and four-letter TIFF page files, turned in the viewer, keep their image, turned.
         [Fact]
         public void TheViewerTurnsPngAndTiffPages()
