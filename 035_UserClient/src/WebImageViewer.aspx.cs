@@ -2591,9 +2591,9 @@ public class WebImageViewer : System.Web.UI.Page
                             using (FileStream smallStream = new FileStream(RenditionFileName, System.IO.FileMode.Open))
                             {
                                 atImg = decoder.ReadScaled(smallStream, 0, 0.75, null);
+                                smallStream.Close();
                                 atImg.Save(RenditionFileName, new Atalasoft.Imaging.Codec.TiffEncoder(), null);
                                 atImg.Dispose();
-                                smallStream.Close();
                             }
                         }
                         catch (Exception exc)
