@@ -49,6 +49,7 @@ namespace DORLERIA.Fortis.Data.DAL
 		static readonly Regex columnTypes = new Regex(@"(?<=\s)(uniqueidentifier|datetime|money|nvarchar|(small)?int\s+IDENTITY)(?=[\s(])", RegexOptions.IgnoreCase);
 		static readonly Regex identCurrent = new Regex(@"\bIDENT_CURRENT\s*\(\s*('[^']*')\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex singleUserDrop = new Regex(@"^\s*ALTER\s+DATABASE\s.*?\sSET\s+SINGLE_USER\s+WITH\s+ROLLBACK\s+IMMEDIATE\s*;\s*(DROP\s+DATABASE\s.*?)\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex tableIndex = new Regex(@"^\s*IF\s+EXISTS\s*\(\s*SELECT\s+indid\s+FROM\s+sysindexes\b.*?\)\s*\)\s*DROP\s+INDEX\s+((""[^""]*""\.)*)""([^""]*)""\.""([^""]*)""\s*(CREATE\s+INDEX\s+""[^""]*""\s+ON\s+(\S+)\s*\(\s*(""[^""]*"")\s*\))?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex noEnlist = new Regex(@"Enlist\s*=\s*False;?", RegexOptions.IgnoreCase);
 		static readonly Regex databaseQualifier = new Regex(@"""([^""]*)""\.""public""\.(?="")");
 		static readonly Regex identifier = new Regex(@"\[([^\]]+)\]|""([^""]+)""|\b([A-Za-z_][A-Za-z0-9_]*)\b");
@@ -386,6 +387,10 @@ namespace DORLERIA.Fortis.Data.DAL
 			if (alter.Success)
 				result = nextColumn.Replace(result, ", " + alter.Groups[2].Value.ToUpperInvariant() + " ");
 			result = singleUserDrop.Replace(result, "$1 WITH (FORCE)");
+			// An index named after its column, dropped if it exists and made again: SQL Server keeps index
+			// names per table, PostgreSQL per schema, so the index is named after its table and column.
+			result = tableIndex.Replace(result, m => "DROP INDEX IF EXISTS " + m.Groups[1].Value + "\"" + m.Groups[3].Value + "_" + m.Groups[4].Value + "\"" +
+				(m.Groups[5].Success ? "; CREATE INDEX \"" + m.Groups[3].Value + "_" + m.Groups[4].Value + "\" ON " + m.Groups[6].Value + " (" + m.Groups[7].Value + ")" : ""));
 			Match match = top.Match(result);
 			if (match.Success)
 				result = match.Groups[1].Value + result.Substring(match.Length).TrimEnd(' ', '\t', '\r', '\n', ';') + " LIMIT " + match.Groups[3].Value;
