@@ -344,12 +344,14 @@ namespace Enterprise.Tests
                 Assert.Equal(new System.Drawing.Size(200, 400), turned.Size);
         }
 
-        // The SharePoint viewer's noise removal is saved to the page file: the speck is gone, the band stays.
-        [Fact]
-        public void TheSharePointViewerSavesAPageWithoutNoise()
+        // Each viewer's noise removal is saved to the page file: the speck is gone, the band stays.
+        [Theory]
+        [InlineData("UserClient/DocumentViewer.aspx")]
+        [InlineData("WebImageViewer.aspx")]
+        public void TheViewersSaveAPageWithoutNoise(string markup)
         {
             string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
-            ProcessImage("UserClient/DocumentViewer.aspx", page, "RemoveNoise");
+            ProcessImage(markup, page, "RemoveNoise");
             using (System.Drawing.Bitmap cleaned = Read(Path.Combine(site.Site, "RenditionCache", page)))
             {
                 Assert.Equal(255, cleaned.GetPixel(200, 100).R);
@@ -365,19 +367,6 @@ namespace Enterprise.Tests
             string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
             using (File.Open(Path.Combine(site.Site, "RenditionCache", page + "_tmp"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 ProcessImage("UserClient/DocumentViewer.aspx", page, "+90", 500);
-        }
-
-        // The viewer's noise removal is saved to the page file: the speck is gone, the band stays.
-        [Fact]
-        public void TheViewerSavesAPageWithoutNoise()
-        {
-            string page = CachedPage("page.tif", System.Drawing.Imaging.ImageFormat.Tiff);
-            ProcessImage("WebImageViewer.aspx", page, "RemoveNoise");
-            using (System.Drawing.Bitmap cleaned = Read(Path.Combine(site.Site, "RenditionCache", page)))
-            {
-                Assert.Equal(255, cleaned.GetPixel(200, 100).R);
-                Assert.Equal(0, cleaned.GetPixel(10, 100).R);
-            }
         }
 
         // A red TIFF page, turned in the viewer, stays red.
